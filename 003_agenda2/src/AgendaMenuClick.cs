@@ -1,0 +1,7 @@
+namespace agenda2
+{
+	/// <summary>
+	/// Parameterless callback for a menu click.
+	/// </summary>
+	public delegate void AgendaMenuClick();
+}

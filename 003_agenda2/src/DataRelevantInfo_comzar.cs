@@ -1,0 +1,7 @@
+using System.Management;
+using LogInService;
+using MainTools;
+
+namespace agenda2
+{
+}

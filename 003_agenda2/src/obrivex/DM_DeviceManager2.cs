@@ -1,0 +1,7 @@
+namespace obrivex
+{
+	/// <summary>
+	/// Carries the target log file name together with the text.
+	/// </summary>
+	public delegate void DM_LogHandler(string fileName, string log);
+}
