@@ -646,12 +646,73 @@ namespace reporter
 		public void vypisOznam(string text) 
 		{
 			// log input command
-			StreamWriter sw = File.AppendText(workingDir+"\\temp\\vykazylog.txt");
-			DateTime d = DateTime.Now;
-			sw.WriteLine(d.ToString("yyyy-MM-dd")+" "+d.ToString("T")+" "+text);
-			sw.Close();
+			// Worker threads log at the same time, so the file is opened by one at a time.
+			lock (logZamok)
+			{
+				StreamWriter sw = File.AppendText(workingDir+"\\temp\\vykazylog.txt");
+				DateTime d = DateTime.Now;
+				sw.WriteLine(d.ToString("yyyy-MM-dd")+" "+d.ToString("T")+" "+text);
+				sw.Close();
+			}
 			
-			Application.DoEvents();
+			obnovOkno();
+		}
+
+		private static readonly object logZamok = new object();
+		private int progressPoslat = 0;
+
+		// Mono's WinForms and GDI+ are not thread safe: the worker threads change the controls only
+		// through the window's own thread, in the order they ask.
+		private void naUI(MethodInvoker akcia)
+		{
+			if (InvokeRequired)
+			{
+				try
+				{
+					BeginInvoke(akcia);
+				}
+				catch (InvalidOperationException)
+				{
+					// okno je uz zatvorene
+				}
+			}
+			else
+			{
+				akcia();
+			}
+		}
+
+		// DoEvents only on the window's thread; on a worker thread there is nothing to pump.
+		private void obnovOkno()
+		{
+			if (!InvokeRequired)
+			{
+				Application.DoEvents();
+			}
+		}
+
+		// progressBar.Increment(1) from any thread; workers send the steps in batches of 100.
+		private void posunProgress()
+		{
+			if (!InvokeRequired)
+			{
+				progressBar.Increment(1);
+			}
+			else if (Interlocked.Increment(ref progressPoslat) % 100 == 0)
+			{
+				naUI(delegate { progressBar.Increment(100); });
+			}
+		}
+
+		private void nastavProgress(string krok, int maximum)
+		{
+			naUI(delegate
+			{
+				label2.Text = krok;
+				progressBar.Minimum = 0;
+				progressBar.Maximum = maximum;
+				progressBar.Value = 0;
+			});
 		}
 
 		public string vyhodnotPrikaz(Prikaz prikaz) 
@@ -681,13 +742,9 @@ namespace reporter
 		public void prejdiSubor() 
 		{
 			vypisOznam("Vykonávam krok 1/3 - hľadanie príkazov");
-			label2.Text = "Krok 1/3: hľadanie príkazov";
-
-			progressBar.Minimum = 0;
 			// One increment per scanned cell, so this must equal maxRows*maxCols per sheet
 			// (500*200 = 20000).
-			progressBar.Maximum = 20000*book.Worksheets.Count;
-			progressBar.Value = 0;
+			nastavProgress("Krok 1/3: hľadanie príkazov", 20000*book.Worksheets.Count);
 
 			int sheetNum, row, col;
 			// moc takych informacii mozme strpiet
@@ -711,7 +768,7 @@ namespace reporter
 						}
 						pauseEvent.WaitOne();
 
-                        progressBar.Increment(1);
+                        posunProgress();
 						// pozicia
 						string pos = indexToPos(row,col);
 
@@ -768,11 +825,7 @@ namespace reporter
 		public void nacitajData()
 		{
 			vypisOznam("Vykonávam krok 2/3 - načítanie dát");
-			label2.Text = "Krok 2/3: načítanie dát";
-
-			progressBar.Minimum = 0;
-			progressBar.Maximum = tabulkyStlpce.Count;
-			progressBar.Value = 0;
+			nastavProgress("Krok 2/3: načítanie dát", tabulkyStlpce.Count);
 
 			XmlDocument doc;
 
@@ -822,7 +875,7 @@ namespace reporter
 				}
 				catch (Exception e)
 				{
-					MessageBox.Show("Vyskytla sa chyba pri načítavaní údajov: " + e.Message);
+					naUI(delegate { MessageBox.Show("Vyskytla sa chyba pri načítavaní údajov: " + e.Message); });
 					vypisOznam("Chyba pri načítavaní dát: " + e.Message);
 				}
 
@@ -852,7 +905,7 @@ namespace reporter
 						{
 							vypisOznam("nedostal som stĺpec, ktorý som chcel: "+s+";");
 						}
-						Application.DoEvents();
+						obnovOkno();
 					}
 
 					foreach (XmlNode node in koren.ChildNodes) 
@@ -870,7 +923,7 @@ namespace reporter
 								{
 									vypisOznam("Neviem o tom, že by som chcel stĺpec s názvom "+properties[node2.Name].ToString());
 								}
-								Application.DoEvents();
+								obnovOkno();
 							}
 							publicTable.Rows.Add(row);
 						}
@@ -881,7 +934,7 @@ namespace reporter
 				{
 					vypisOznam("dáta pre tabuľku "+novatabulka+" nedodané");
 				}
-				progressBar.Increment(1);
+				posunProgress();
 
 				if (threadDie)
 				{
@@ -921,7 +974,7 @@ namespace reporter
 					}
 					pauseEvent.WaitOne();
 
-					progressBar.Increment(1);
+					posunProgress();
 					try 
 					{
 						actPrikaz.vykonaj();
@@ -957,11 +1010,14 @@ namespace reporter
                 catch
                 {
                     vypisOznam("Nemôžem otvoriť súbor, pravdepodobne sa používa: " + fileName);
-                    MessageBox.Show("Nemôžem otvoriť súbor s predlohou výkazu, pravdepodobne sa používa. Zatvorte všetky programy a skúste znova, prípadne preinštalujte agendu.",
+                    naUI(delegate
+                    {
+                        MessageBox.Show("Nemôžem otvoriť súbor s predlohou výkazu, pravdepodobne sa používa. Zatvorte všetky programy a skúste znova, prípadne preinštalujte agendu.",
                             "Oznam",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
-                    closeWindow();
+                        closeWindow();
+                    });
                     return;
                 }
 				if (book != null) 
@@ -1004,11 +1060,7 @@ namespace reporter
 					if (firstTable != "") 
 					{
 						vypisOznam("Vykonávam krok 3/3 - vyhodnotenie príkazov");
-						label2.Text = "Krok 3/3: vyhodnotenie príkazov";
-					
-						progressBar.Minimum = 0;
-						progressBar.Maximum = prikazy.Count;
-						progressBar.Value = 0;
+						nastavProgress("Krok 3/3: vyhodnotenie príkazov", prikazy.Count);
 
 						executeCompletedThreads = 0;
 					
@@ -1027,7 +1079,7 @@ namespace reporter
 								return;
 							}
 							pauseEvent.WaitOne();
-							Application.DoEvents();
+							obnovOkno();
 							Thread.Sleep(1000);
 						}
 						vypisOznam("skoncil som s prikazmi");
@@ -1051,13 +1103,16 @@ namespace reporter
 					book.SaveAs(saveFileName);
 
 					vypisOznam("HOTOVO");
-					label2.Text = "Hotovo";
 					TryToDisplayGeneratedFile(saveFileName);
-					pauseBtn.Enabled = false;
+					naUI(delegate
+					{
+						label2.Text = "Hotovo";
+						pauseBtn.Enabled = false;
 
-					progressPanel.Visible = false;
-					vykazPanel.Visible = false;
-					finishPanel.Visible = true;
+						progressPanel.Visible = false;
+						vykazPanel.Visible = false;
+						finishPanel.Visible = true;
+					});
 				}
 			} 
 			else 
