@@ -665,6 +665,11 @@ namespace reporter
 		// through the window's own thread, in the order they ask.
 		private void naUI(MethodInvoker akcia)
 		{
+			if (IsDisposed)
+			{
+				// okno je uz zatvorene
+				return;
+			}
 			if (InvokeRequired)
 			{
 				try
@@ -685,7 +690,7 @@ namespace reporter
 		// DoEvents only on the window's thread; on a worker thread there is nothing to pump.
 		private void obnovOkno()
 		{
-			if (!InvokeRequired)
+			if (!IsDisposed && !InvokeRequired)
 			{
 				Application.DoEvents();
 			}
@@ -694,6 +699,10 @@ namespace reporter
 		// progressBar.Increment(1) from any thread; workers send the steps in batches of 100.
 		private void posunProgress()
 		{
+			if (IsDisposed)
+			{
+				return;
+			}
 			if (!InvokeRequired)
 			{
 				progressBar.Increment(1);
