@@ -16,10 +16,8 @@ using ICSharpCode.SharpZipLib.Checksums;
 
 namespace agenda2
 {
-    public class database : Component
+    public partial class database : Component
     {
-        public MainForm m_Form;
-        public OleDbConnection mainDBConnection;
 
         public XmlDocument GetDatabaseInfo(string mdb)
         {

@@ -115,6 +115,9 @@ namespace agenda2 {
 		public System.Data.OleDb.OleDbDataAdapter DALoginLog;
 		public System.Data.OleDb.OleDbDataAdapter DAStudentGlobal;
 		public System.Data.OleDb.OleDbDataAdapter DASkladUcebnic;
+		/// <summary>
+		/// Insert writes UcebnicaTypID explicitly, so each new row must already carry its ID.
+		/// </summary>
 		public System.Data.OleDb.OleDbDataAdapter DAUcebnicaTyp;
 		/// <summary>
 		/// In this group the select command ends in 19 and the other three end in 18. Don't pair
@@ -150,6 +153,9 @@ namespace agenda2 {
 		private System.Data.OleDb.OleDbCommand oleDbUpdateCommand43;
 		private System.Data.OleDb.OleDbCommand oleDbDeleteCommand43;
 		public System.Data.OleDb.OleDbDataAdapter DAZaverecnaSprava;
+		/// <summary>
+		/// The IsNull_ parameters send 1 when the original value is null and 0 otherwise.
+		/// </summary>
 		public System.Data.OleDb.OleDbDataAdapter DAVyber;
 		private System.Data.OleDb.OleDbCommand oleDbSelectCommand47;
 		private System.Data.OleDb.OleDbCommand oleDbInsertCommand47;
@@ -159,6 +165,9 @@ namespace agenda2 {
 		private System.Data.OleDb.OleDbCommand oleDbSelectCommand48;
 		private System.Data.OleDb.OleDbCommand oleDbInsertCommand48;
 		private System.Data.OleDb.OleDbCommand oleDbUpdateCommand48;
+		/// <summary>
+		/// Rows are identified by PredmetID, StudentID, UcitelID and YearID together.
+		/// </summary>
 		private System.Data.OleDb.OleDbCommand oleDbDeleteCommand48;
 		public System.Data.OleDb.OleDbDataAdapter DAZvonenie;
 		private System.Data.OleDb.OleDbCommand oleDbSelectCommand46;
@@ -295,6 +304,11 @@ namespace agenda2 {
 		private System.Data.OleDb.OleDbCommand oleDbSelectCommand44;
 		private System.Data.OleDb.OleDbCommand oleDbInsertCommand44;
 		private System.Data.OleDb.OleDbCommand oleDbUpdateCommand44;
+		/// <summary>
+		/// Each original value is bound twice (X and X1) because "col = ? OR ? IS NULL AND col IS
+		/// NULL" uses two placeholders. If a row was changed elsewhere, nothing matches and Update
+		/// throws DBConcurrencyException.
+		/// </summary>
 		private System.Data.OleDb.OleDbCommand oleDbDeleteCommand44;
 		/// <summary>
 		/// Select ends in 21 and the rest in 20. The name oleDbSelectCommand20 belongs to the next
@@ -564,6 +578,14 @@ namespace agenda2 {
 		///		Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
+		/// <summary>
+		/// Komponent databazy hlavneho formulara: vytvori adaptery a prikazy.
+		/// </summary>
+		public database(MainForm form)
+		{
+			m_Form = form;
+			InitializeComponent();
+		}
 		/// <summary>
 		/// An int field with no initializer, so it is 0 until assigned. Code that compares versions
 		/// sees 0 if it runs before any assignment.
