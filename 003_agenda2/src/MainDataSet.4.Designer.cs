@@ -4,12 +4,6 @@ namespace agenda2 {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("MainDataSet")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     public partial class MainDataSet : global::System.Data.DataSet {
         /// <summary>
         ///Represents the strongly named DataTable class.
@@ -346,8 +340,8 @@ namespace agenda2 {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.MaturitaRowDeleted != null)) {
-                    this.MaturitaRowDeleted(this, new MaturitaRowChangeEvent(((MaturitaRow)(e.Row)), e.Action));
+                if ((this.js != null)) {
+                    this.js(this, new MaturitaRowChangeEvent(((MaturitaRow)(e.Row)), e.Action));
                 }
             }
             
