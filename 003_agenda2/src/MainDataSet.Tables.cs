@@ -399,14 +399,6 @@ namespace agenda2 {
         
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
-        public UcebneOsnovyDataTable UcebneOsnovy {
-            get {
-                return this.tableUcebneOsnovy;
-            }
-        }
-        
-        [global::System.ComponentModel.Browsable(false)]
-        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
         public DokumentDataTable Dokument {
             get {
                 return this.tableDokument;
@@ -783,18 +775,10 @@ namespace agenda2 {
             return cln;
         }
         
-        protected override bool ShouldSerializeTables() {
-            return false;
-        }
-        
-        protected override bool ShouldSerializeRelations() {
-            return false;
-        }
-        
         private void InitClass() {
             this.DataSetName = "MainDataSet";
             this.Prefix = "";
-            this.EnforceConstraints = false;
+            this.EnforceConstraints = true;
             this.SchemaSerializationMode = global::System.Data.SchemaSerializationMode.IncludeSchema;
             this.tableCinnost = new CinnostDataTable();
             base.Tables.Add(this.tableCinnost);
@@ -1062,12 +1046,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn CinnostIDColumn {
-                get {
-                    return this.columnCinnostID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_MenoColumn {
                 get {
                     return this.columnp_Meno;
@@ -1080,39 +1058,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_SkratkaColumn {
-                get {
-                    return this.columnp_Skratka;
-                }
-            }
-            
             public global::System.Data.DataColumn p_typColumn {
                 get {
                     return this.columnp_typ;
                 }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public CinnostRow this[int index] {
-                get {
-                    return ((CinnostRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddCinnostRow(CinnostRow row) {
-                this.Rows.Add(row);
             }
             
             public CinnostRow FindByCinnostID(int CinnostID) {
@@ -1156,13 +1105,13 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_Skratka);
                 this.columnp_typ = new global::System.Data.DataColumn("p_typ", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_typ);
+                this.columnp_Meno.MaxLength = 150;
+                this.columnp_popis.MaxLength = 255;
+                this.columnp_Skratka.MaxLength = 50;
+                this.columnp_typ.MaxLength = 255;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnCinnostID}, true));
                 this.columnCinnostID.AllowDBNull = false;
-            }
-            
-            public CinnostRow NewCinnostRow() {
-                return ((CinnostRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -1171,10 +1120,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(CinnostRow);
-            }
-            
-            public void RemoveCinnostRow(CinnostRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -1189,20 +1134,6 @@ namespace agenda2 {
             internal CinnostRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableCinnost = ((CinnostDataTable)(this.Table));
-            }
-            
-            public int CinnostID {
-                get {
-                    try {
-                        return ((int)(this[this.tableCinnost.CinnostIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CinnostID\' in table \'Cinnost\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableCinnost.CinnostIDColumn] = value;
-                }
             }
             
             public string p_Meno {
@@ -1233,20 +1164,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableCinnost.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'Cinnost\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableCinnost.p_popisColumn] = value;
-                }
-            }
-            
             public string p_typ {
                 get {
                     try {
@@ -1263,14 +1180,6 @@ namespace agenda2 {
             
             public bool Isp_MenoNull() {
                 return this.IsNull(this.tableCinnost.p_MenoColumn);
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableCinnost.p_popisColumn);
-            }
-            
-            public bool Isp_typNull() {
-                return this.IsNull(this.tableCinnost.p_typColumn);
             }
             
         }
@@ -1320,22 +1229,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_hodinColumn {
-                get {
-                    return this.columnp_hodin;
-                }
-            }
-            
             public global::System.Data.DataColumn UcitelIDColumn {
                 get {
                     return this.columnUcitelID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
                 }
             }
             
@@ -1347,17 +1243,6 @@ namespace agenda2 {
             
             public void AddCinnost_ucitelRow(Cinnost_ucitelRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public Cinnost_ucitelRow AddCinnost_ucitelRow(int CinnostID, double p_hodin, int UcitelID) {
-                Cinnost_ucitelRow rowCinnost_ucitelRow = ((Cinnost_ucitelRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        CinnostID,
-                        p_hodin,
-                        UcitelID};
-                rowCinnost_ucitelRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowCinnost_ucitelRow);
-                return rowCinnost_ucitelRow;
             }
             
             public Cinnost_ucitelRow FindByCinnostIDUcitelID(int CinnostID, int UcitelID) {
@@ -1412,10 +1297,6 @@ namespace agenda2 {
                 return typeof(Cinnost_ucitelRow);
             }
             
-            public void RemoveCinnost_ucitelRow(Cinnost_ucitelRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -1456,14 +1337,6 @@ namespace agenda2 {
                 set {
                     this[this.tableCinnost_ucitel.UcitelIDColumn] = value;
                 }
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableCinnost_ucitel.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableCinnost_ucitel.UcitelIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -1523,63 +1396,9 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn FirmaIDColumn {
-                get {
-                    return this.columnFirmaID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_nazovColumn {
                 get {
                     return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ulicaColumn {
-                get {
-                    return this.columnp_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pscColumn {
-                get {
-                    return this.columnp_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_mestoColumn {
-                get {
-                    return this.columnp_mesto;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kontaktColumn {
-                get {
-                    return this.columnp_kontakt;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_tel1Column {
-                get {
-                    return this.columnp_tel1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_tel2Column {
-                get {
-                    return this.columnp_tel2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poznamkaColumn {
-                get {
-                    return this.columnp_poznamka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zameranieColumn {
-                get {
-                    return this.columnp_zameranie;
                 }
             }
             
@@ -1589,21 +1408,10 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public FirmaRow this[int index] {
                 get {
                     return ((FirmaRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddFirmaRow(FirmaRow row) {
-                this.Rows.Add(row);
             }
             
             public FirmaRow FindByFirmaID(int FirmaID) {
@@ -1667,20 +1475,12 @@ namespace agenda2 {
                 this.columnFirmaID.AllowDBNull = false;
             }
             
-            public FirmaRow NewFirmaRow() {
-                return ((FirmaRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new FirmaRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(FirmaRow);
-            }
-            
-            public void RemoveFirmaRow(FirmaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -1695,90 +1495,6 @@ namespace agenda2 {
             internal FirmaRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableFirma = ((FirmaDataTable)(this.Table));
-            }
-            
-            public int FirmaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableFirma.FirmaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'FirmaID\' in table \'Firma\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFirma.FirmaIDColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableFirma.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Firma\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFirma.p_nazovColumn] = value;
-                }
-            }
-            
-            public string p_ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableFirma.p_ulicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_ulica\' in table \'Firma\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFirma.p_ulicaColumn] = value;
-                }
-            }
-            
-            public string p_psc {
-                get {
-                    try {
-                        return ((string)(this[this.tableFirma.p_pscColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_psc\' in table \'Firma\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFirma.p_pscColumn] = value;
-                }
-            }
-            
-            public string p_poznamka {
-                get {
-                    try {
-                        return ((string)(this[this.tableFirma.p_poznamkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poznamka\' in table \'Firma\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFirma.p_poznamkaColumn] = value;
-                }
-            }
-            
-            public string p_zameranie {
-                get {
-                    try {
-                        return ((string)(this[this.tableFirma.p_zameranieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zameranie\' in table \'Firma\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFirma.p_zameranieColumn] = value;
-                }
             }
             
             public int p_typ {
@@ -1844,41 +1560,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn InventarTypIDColumn {
-                get {
-                    return this.columnInventarTypID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public InventarTypRow this[int index] {
-                get {
-                    return ((InventarTypRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddInventarTypRow(InventarTypRow row) {
-                this.Rows.Add(row);
-            }
-            
             public InventarTypRow FindByInventarTypID(int InventarTypID) {
                 return ((InventarTypRow)(this.Rows.Find(new object[] {
                         InventarTypID})));
@@ -1916,20 +1597,12 @@ namespace agenda2 {
                 this.columnInventarTypID.AllowDBNull = false;
             }
             
-            public InventarTypRow NewInventarTypRow() {
-                return ((InventarTypRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new InventarTypRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(InventarTypRow);
-            }
-            
-            public void RemoveInventarTypRow(InventarTypRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -1944,56 +1617,6 @@ namespace agenda2 {
             internal InventarTypRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableInventarTyp = ((InventarTypDataTable)(this.Table));
-            }
-            
-            public int InventarTypID {
-                get {
-                    try {
-                        return ((int)(this[this.tableInventarTyp.InventarTypIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'InventarTypID\' in table \'InventarTyp\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventarTyp.InventarTypIDColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableInventarTyp.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'InventarTyp\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventarTyp.p_nazovColumn] = value;
-                }
-            }
-            
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableInventarTyp.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'InventarTyp\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventarTyp.p_popisColumn] = value;
-                }
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableInventarTyp.p_nazovColumn);
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableInventarTyp.p_popisColumn);
             }
             
         }
@@ -2055,23 +1678,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public MailLogRow this[int index] {
-                get {
-                    return ((MailLogRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddMailLogRow(MailLogRow row) {
-                this.Rows.Add(row);
-            }
-            
             public MailLogRow FindByObjektIDTypID(int ObjektID, int TypID) {
                 return ((MailLogRow)(this.Rows.Find(new object[] {
                         ObjektID,
@@ -2112,20 +1718,12 @@ namespace agenda2 {
                 this.columnTypID.AllowDBNull = false;
             }
             
-            public MailLogRow NewMailLogRow() {
-                return ((MailLogRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new MailLogRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(MailLogRow);
-            }
-            
-            public void RemoveMailLogRow(MailLogRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -2241,24 +1839,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_kodColumn {
-                get {
-                    return this.columnp_kod;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_odborColumn {
-                get {
-                    return this.columnp_odbor;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovALTColumn {
-                get {
-                    return this.columnp_nazovALT;
-                }
-            }
-            
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -2274,19 +1854,6 @@ namespace agenda2 {
             
             public void AddNarodnostRow(NarodnostRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public NarodnostRow AddNarodnostRow(int NarodnostID, string p_nazov, string p_kod, string p_odbor, string p_nazovALT) {
-                NarodnostRow rowNarodnostRow = ((NarodnostRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        NarodnostID,
-                        p_nazov,
-                        p_kod,
-                        p_odbor,
-                        p_nazovALT};
-                rowNarodnostRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowNarodnostRow);
-                return rowNarodnostRow;
             }
             
             public NarodnostRow FindByNarodnostID(int NarodnostID) {
@@ -2344,10 +1911,6 @@ namespace agenda2 {
                 return typeof(NarodnostRow);
             }
             
-            public void RemoveNarodnostRow(NarodnostRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -2390,26 +1953,8 @@ namespace agenda2 {
                 }
             }
             
-            public string p_kod {
-                get {
-                    try {
-                        return ((string)(this[this.tableNarodnost.p_kodColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kod\' in table \'Narodnost\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableNarodnost.p_kodColumn] = value;
-                }
-            }
-            
             public bool Isp_nazovNull() {
                 return this.IsNull(this.tableNarodnost.p_nazovColumn);
-            }
-            
-            public bool Isp_kodNull() {
-                return this.IsNull(this.tableNarodnost.p_kodColumn);
             }
             
         }
@@ -2453,41 +1998,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn p_kodColumn {
-                get {
-                    return this.columnp_kod;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn PohlavieIDColumn {
-                get {
-                    return this.columnPohlavieID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public PohlavieRow this[int index] {
-                get {
-                    return ((PohlavieRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddPohlavieRow(PohlavieRow row) {
-                this.Rows.Add(row);
-            }
-            
             public PohlavieRow FindByPohlavieID(int PohlavieID) {
                 return ((PohlavieRow)(this.Rows.Find(new object[] {
                         PohlavieID})));
@@ -2520,13 +2030,11 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_nazov);
                 this.columnPohlavieID = new global::System.Data.DataColumn("PohlavieID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPohlavieID);
+                this.columnp_kod.MaxLength = 20;
+                this.columnp_nazov.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnPohlavieID}, true));
                 this.columnPohlavieID.AllowDBNull = false;
-            }
-            
-            public PohlavieRow NewPohlavieRow() {
-                return ((PohlavieRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -2535,10 +2043,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PohlavieRow);
-            }
-            
-            public void RemovePohlavieRow(PohlavieRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -2553,56 +2057,6 @@ namespace agenda2 {
             internal PohlavieRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tablePohlavie = ((PohlavieDataTable)(this.Table));
-            }
-            
-            public string p_kod {
-                get {
-                    try {
-                        return ((string)(this[this.tablePohlavie.p_kodColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kod\' in table \'Pohlavie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePohlavie.p_kodColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tablePohlavie.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Pohlavie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePohlavie.p_nazovColumn] = value;
-                }
-            }
-            
-            public int PohlavieID {
-                get {
-                    try {
-                        return ((int)(this[this.tablePohlavie.PohlavieIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PohlavieID\' in table \'Pohlavie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePohlavie.PohlavieIDColumn] = value;
-                }
-            }
-            
-            public bool Isp_kodNull() {
-                return this.IsNull(this.tablePohlavie.p_kodColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tablePohlavie.p_nazovColumn);
             }
             
         }
@@ -2680,39 +2134,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public PremenneRow this[int index] {
-                get {
-                    return ((PremenneRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddPremenneRow(PremenneRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PremenneRow AddPremenneRow(int ID, string p_kluc, string p_hodnota, global::System.DateTime p_pouzite_datum, int p_pouzite_pocet) {
-                PremenneRow rowPremenneRow = ((PremenneRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        ID,
-                        p_kluc,
-                        p_hodnota,
-                        p_pouzite_datum,
-                        p_pouzite_pocet};
-                rowPremenneRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPremenneRow);
-                return rowPremenneRow;
-            }
-            
-            public PremenneRow FindByID(int ID) {
-                return ((PremenneRow)(this.Rows.Find(new object[] {
-                        ID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -2763,10 +2186,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PremenneRow);
-            }
-            
-            public void RemovePremenneRow(PremenneRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -2906,24 +2325,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skratkaColumn {
-                get {
-                    return this.columnp_skratka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovALTColumn {
-                get {
-                    return this.columnp_nazovALT;
-                }
-            }
-            
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -2935,10 +2336,6 @@ namespace agenda2 {
                 get {
                     return ((StatRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddStatRow(StatRow row) {
-                this.Rows.Add(row);
             }
             
             public StatRow FindByStatID(int StatID) {
@@ -2981,20 +2378,12 @@ namespace agenda2 {
                 this.columnStatID.AllowDBNull = false;
             }
             
-            public StatRow NewStatRow() {
-                return ((StatRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new StatRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(StatRow);
-            }
-            
-            public void RemoveStatRow(StatRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -3023,46 +2412,6 @@ namespace agenda2 {
                 set {
                     this[this.tableStat.StatIDColumn] = value;
                 }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableStat.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Stat\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStat.p_nazovColumn] = value;
-                }
-            }
-            
-            public string p_skratka {
-                get {
-                    try {
-                        return ((string)(this[this.tableStat.p_skratkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_skratka\' in table \'Stat\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStat.p_skratkaColumn] = value;
-                }
-            }
-            
-            public bool IsStatIDNull() {
-                return this.IsNull(this.tableStat.StatIDColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableStat.p_nazovColumn);
-            }
-            
-            public bool Isp_skratkaNull() {
-                return this.IsNull(this.tableStat.p_skratkaColumn);
             }
             
         }
@@ -3118,12 +2467,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn AppointmentIDColumn {
-                get {
-                    return this.columnAppointmentID;
-                }
-            }
-            
             public global::System.Data.DataColumn SubjectColumn {
                 get {
                     return this.columnSubject;
@@ -3142,33 +2485,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn EndDateColumn {
-                get {
-                    return this.columnEndDate;
-                }
-            }
-            
-            public global::System.Data.DataColumn ReminderDateColumn {
-                get {
-                    return this.columnReminderDate;
-                }
-            }
-            
             public global::System.Data.DataColumn AppointmentCategoryIDColumn {
                 get {
                     return this.columnAppointmentCategoryID;
-                }
-            }
-            
-            public global::System.Data.DataColumn CustomerIDColumn {
-                get {
-                    return this.columnCustomerID;
-                }
-            }
-            
-            public global::System.Data.DataColumn OtherContactColumn {
-                get {
-                    return this.columnOtherContact;
                 }
             }
             
@@ -3183,15 +2502,6 @@ namespace agenda2 {
                 get {
                     return ((UdalostiRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddUdalostiRow(UdalostiRow row) {
-                this.Rows.Add(row);
-            }
-            
-            public UdalostiRow FindByAppointmentID(int AppointmentID) {
-                return ((UdalostiRow)(this.Rows.Find(new object[] {
-                        AppointmentID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -3244,20 +2554,12 @@ namespace agenda2 {
                 this.columnAppointmentID.AllowDBNull = false;
             }
             
-            public UdalostiRow NewUdalostiRow() {
-                return ((UdalostiRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new UdalostiRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(UdalostiRow);
-            }
-            
-            public void RemoveUdalostiRow(UdalostiRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -3272,20 +2574,6 @@ namespace agenda2 {
             internal UdalostiRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableUdalosti = ((UdalostiDataTable)(this.Table));
-            }
-            
-            public int AppointmentID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUdalosti.AppointmentIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'AppointmentID\' in table \'Udalosti\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUdalosti.AppointmentIDColumn] = value;
-                }
             }
             
             public string Subject {
@@ -3423,38 +2711,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public agSettingsRow this[int index] {
-                get {
-                    return ((agSettingsRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddagSettingsRow(agSettingsRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public agSettingsRow AddagSettingsRow(string Hodnota, string HodnotaMemo, int ID, string Meno) {
-                agSettingsRow rowagSettingsRow = ((agSettingsRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        Hodnota,
-                        HodnotaMemo,
-                        ID,
-                        Meno};
-                rowagSettingsRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowagSettingsRow);
-                return rowagSettingsRow;
-            }
-            
-            public agSettingsRow FindByID(int ID) {
-                return ((agSettingsRow)(this.Rows.Find(new object[] {
-                        ID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -3487,6 +2745,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnID);
                 this.columnMeno = new global::System.Data.DataColumn("Meno", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMeno);
+                this.columnHodnota.MaxLength = 255;
+                this.columnMeno.MaxLength = 255;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnID}, true));
                 this.columnID.AllowDBNull = false;
@@ -3502,10 +2762,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(agSettingsRow);
-            }
-            
-            public void RemoveagSettingsRow(agSettingsRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -3625,12 +2881,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn KrajIDColumn {
-                get {
-                    return this.columnKrajID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_nazovColumn {
                 get {
                     return this.columnp_nazov;
@@ -3643,27 +2893,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nazovALTColumn {
-                get {
-                    return this.columnp_nazovALT;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public KrajRow this[int index] {
                 get {
                     return ((KrajRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddKrajRow(KrajRow row) {
-                this.Rows.Add(row);
             }
             
             public KrajRow FindByKrajID(int KrajID) {
@@ -3706,20 +2939,12 @@ namespace agenda2 {
                 this.columnKrajID.AllowDBNull = false;
             }
             
-            public KrajRow NewKrajRow() {
-                return ((KrajRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new KrajRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(KrajRow);
-            }
-            
-            public void RemoveKrajRow(KrajRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -3734,20 +2959,6 @@ namespace agenda2 {
             internal KrajRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableKraj = ((KrajDataTable)(this.Table));
-            }
-            
-            public int KrajID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKraj.KrajIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'KrajID\' in table \'Kraj\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKraj.KrajIDColumn] = value;
-                }
             }
             
             public string p_nazov {
@@ -3776,10 +2987,6 @@ namespace agenda2 {
                 set {
                     this[this.tableKraj.StatIDColumn] = value;
                 }
-            }
-            
-            public bool IsKrajIDNull() {
-                return this.IsNull(this.tableKraj.KrajIDColumn);
             }
             
             public bool Isp_nazovNull() {
@@ -3839,28 +3046,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
             public global::System.Data.DataColumn KrajIDColumn {
                 get {
                     return this.columnKrajID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovALTColumn {
-                get {
-                    return this.columnp_nazovALT;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
                 }
             }
             
@@ -3868,10 +3056,6 @@ namespace agenda2 {
                 get {
                     return ((OkresRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddOkresRow(OkresRow row) {
-                this.Rows.Add(row);
             }
             
             public OkresRow FindByOkresID(int OkresID) {
@@ -3914,20 +3098,12 @@ namespace agenda2 {
                 this.columnOkresID.AllowDBNull = false;
             }
             
-            public OkresRow NewOkresRow() {
-                return ((OkresRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new OkresRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(OkresRow);
-            }
-            
-            public void RemoveOkresRow(OkresRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -3958,20 +3134,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableOkres.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Okres\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOkres.p_nazovColumn] = value;
-                }
-            }
-            
             public int KrajID {
                 get {
                     try {
@@ -3984,10 +3146,6 @@ namespace agenda2 {
                 set {
                     this[this.tableOkres.KrajIDColumn] = value;
                 }
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableOkres.p_nazovColumn);
             }
             
             public bool IsKrajIDNull() {
@@ -4101,78 +3259,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn mesiac1Column {
-                get {
-                    return this.columnmesiac1;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac2Column {
-                get {
-                    return this.columnmesiac2;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac3Column {
-                get {
-                    return this.columnmesiac3;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac4Column {
-                get {
-                    return this.columnmesiac4;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac5Column {
-                get {
-                    return this.columnmesiac5;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac6Column {
-                get {
-                    return this.columnmesiac6;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac7Column {
-                get {
-                    return this.columnmesiac7;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac8Column {
-                get {
-                    return this.columnmesiac8;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac9Column {
-                get {
-                    return this.columnmesiac9;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac10Column {
-                get {
-                    return this.columnmesiac10;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac11Column {
-                get {
-                    return this.columnmesiac11;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac12Column {
-                get {
-                    return this.columnmesiac12;
-                }
-            }
-            
             public global::System.Data.DataColumn V1Column {
                 get {
                     return this.columnV1;
@@ -4182,18 +3268,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn V2Column {
                 get {
                     return this.columnV2;
-                }
-            }
-            
-            public global::System.Data.DataColumn KL1Column {
-                get {
-                    return this.columnKL1;
-                }
-            }
-            
-            public global::System.Data.DataColumn KL2Column {
-                get {
-                    return this.columnKL2;
                 }
             }
             
@@ -4209,18 +3283,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn chybanie1Column {
-                get {
-                    return this.columnchybanie1;
-                }
-            }
-            
-            public global::System.Data.DataColumn chybanie2Column {
-                get {
-                    return this.columnchybanie2;
-                }
-            }
-            
             public global::System.Data.DataColumn p_zmenaColumn {
                 get {
                     return this.columnp_zmena;
@@ -4233,25 +3295,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn P1Column {
-                get {
-                    return this.columnP1;
-                }
-            }
-            
-            public global::System.Data.DataColumn P2Column {
-                get {
-                    return this.columnP2;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public ZnamkyRow this[int index] {
                 get {
                     return ((ZnamkyRow)(this.Rows[index]));
@@ -4260,41 +3303,6 @@ namespace agenda2 {
             
             public void AddZnamkyRow(ZnamkyRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZnamkyRow AddZnamkyRow(int StudentID, int YearID, int PredmetID, string mesiac1, string mesiac2, string mesiac3, string mesiac4, string mesiac5, string mesiac6, string mesiac7, string mesiac8, string mesiac9, string mesiac10, string mesiac11, string mesiac12, string V1, string V2, string KL1, string KL2, int Typ1, int Typ2, string chybanie1, string chybanie2, global::System.DateTime p_zmena, int p_zmena_user, string P1, string P2) {
-                ZnamkyRow rowZnamkyRow = ((ZnamkyRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        YearID,
-                        PredmetID,
-                        mesiac1,
-                        mesiac2,
-                        mesiac3,
-                        mesiac4,
-                        mesiac5,
-                        mesiac6,
-                        mesiac7,
-                        mesiac8,
-                        mesiac9,
-                        mesiac10,
-                        mesiac11,
-                        mesiac12,
-                        V1,
-                        V2,
-                        KL1,
-                        KL2,
-                        Typ1,
-                        Typ2,
-                        chybanie1,
-                        chybanie2,
-                        p_zmena,
-                        p_zmena_user,
-                        P1,
-                        P2};
-                rowZnamkyRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZnamkyRow);
-                return rowZnamkyRow;
             }
             
             public ZnamkyRow FindByPredmetIDStudentIDYearID(int PredmetID, int StudentID, int YearID) {
@@ -4422,10 +3430,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZnamkyRow);
-            }
-            
-            public void RemoveZnamkyRow(ZnamkyRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -4568,30 +3572,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableZnamky.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableZnamky.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZnamky.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZnamky.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableZnamky.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableZnamky.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsV1Null() {
                 return this.IsNull(this.tableZnamky.V1Column);
             }
@@ -4727,106 +3707,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn n_ulozit_znamkyColumn {
-                get {
-                    return this.columnn_ulozit_znamky;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_ulozit_kruzkyColumn {
-                get {
-                    return this.columnn_ulozit_kruzky;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_ulozit_prijimackyColumn {
-                get {
-                    return this.columnn_ulozit_prijimacky;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_ulozit_cinnostiColumn {
-                get {
-                    return this.columnn_ulozit_cinnosti;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_generovat_vysvedceniaColumn {
-                get {
-                    return this.columnn_generovat_vysvedcenia;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_export_htmlColumn {
-                get {
-                    return this.columnn_export_html;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_export_excelColumn {
-                get {
-                    return this.columnn_export_excel;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_tlacColumn {
-                get {
-                    return this.columnn_tlac;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_edit_StudentColumn {
-                get {
-                    return this.columnn_edit_Student;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_edit_TriedaColumn {
-                get {
-                    return this.columnn_edit_Trieda;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_edit_UcitelColumn {
-                get {
-                    return this.columnn_edit_Ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_edit_DochadzkaColumn {
-                get {
-                    return this.columnn_edit_Dochadzka;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_edit_PredmetColumn {
-                get {
-                    return this.columnn_edit_Predmet;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_edit_KruzokColumn {
-                get {
-                    return this.columnn_edit_Kruzok;
-                }
-            }
-            
             public global::System.Data.DataColumn p_ipColumn {
                 get {
                     return this.columnp_ip;
-                }
-            }
-            
-            public global::System.Data.DataColumn n_www_syncColumn {
-                get {
-                    return this.columnn_www_sync;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
                 }
             }
             
@@ -4838,36 +3721,6 @@ namespace agenda2 {
             
             public void AddLoginLogRow(LoginLogRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public LoginLogRow AddLoginLogRow(int LoginLogID, int UcitelID, global::System.DateTime p_login, global::System.DateTime p_logout, string p_stav, string p_pocitac, int n_ulozit_znamky, int n_ulozit_kruzky, int n_ulozit_prijimacky, int n_ulozit_cinnosti, int n_generovat_vysvedcenia, int n_export_html, int n_export_excel, int n_tlac, int n_edit_Student, int n_edit_Trieda, int n_edit_Ucitel, int n_edit_Dochadzka, int n_edit_Predmet, int n_edit_Kruzok, string p_ip, int n_www_sync) {
-                LoginLogRow rowLoginLogRow = ((LoginLogRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        LoginLogID,
-                        UcitelID,
-                        p_login,
-                        p_logout,
-                        p_stav,
-                        p_pocitac,
-                        n_ulozit_znamky,
-                        n_ulozit_kruzky,
-                        n_ulozit_prijimacky,
-                        n_ulozit_cinnosti,
-                        n_generovat_vysvedcenia,
-                        n_export_html,
-                        n_export_excel,
-                        n_tlac,
-                        n_edit_Student,
-                        n_edit_Trieda,
-                        n_edit_Ucitel,
-                        n_edit_Dochadzka,
-                        n_edit_Predmet,
-                        n_edit_Kruzok,
-                        p_ip,
-                        n_www_sync};
-                rowLoginLogRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowLoginLogRow);
-                return rowLoginLogRow;
             }
             
             public LoginLogRow FindByLoginLogID(int LoginLogID) {
@@ -4974,10 +3827,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(LoginLogRow);
-            }
-            
-            public void RemoveLoginLogRow(LoginLogRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -5092,14 +3941,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableLoginLog.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableLoginLog.UcitelIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_logoutNull() {
                 return this.IsNull(this.tableLoginLog.p_logoutColumn);
             }
@@ -5157,39 +3998,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_farbaColumn {
-                get {
-                    return this.columnp_farba;
-                }
-            }
-            
-            public global::System.Data.DataColumn VysledokColumn {
-                get {
-                    return this.columnVysledok;
-                }
-            }
-            
             public global::System.Data.DataColumn VysledokIDColumn {
                 get {
                     return this.columnVysledokID;
                 }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public PrimackyVysledokRow this[int index] {
-                get {
-                    return ((PrimackyVysledokRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddPrimackyVysledokRow(PrimackyVysledokRow row) {
-                this.Rows.Add(row);
             }
             
             public PrimackyVysledokRow FindByVysledokID(int VysledokID) {
@@ -5227,13 +4039,11 @@ namespace agenda2 {
                 base.Columns.Add(this.columnVysledok);
                 this.columnVysledokID = new global::System.Data.DataColumn("VysledokID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVysledokID);
+                this.columnp_farba.MaxLength = 50;
+                this.columnVysledok.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnVysledokID}, true));
                 this.columnVysledokID.AllowDBNull = false;
-            }
-            
-            public PrimackyVysledokRow NewPrimackyVysledokRow() {
-                return ((PrimackyVysledokRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -5242,10 +4052,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PrimackyVysledokRow);
-            }
-            
-            public void RemovePrimackyVysledokRow(PrimackyVysledokRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -5276,20 +4082,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_farba {
-                get {
-                    try {
-                        return ((string)(this[this.tablePrimackyVysledok.p_farbaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_farba\' in table \'PrimackyVysledok\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePrimackyVysledok.p_farbaColumn] = value;
-                }
-            }
-            
             public int VysledokID {
                 get {
                     try {
@@ -5306,14 +4098,6 @@ namespace agenda2 {
             
             public bool IsbPrijatyNull() {
                 return this.IsNull(this.tablePrimackyVysledok.bPrijatyColumn);
-            }
-            
-            public bool Isp_farbaNull() {
-                return this.IsNull(this.tablePrimackyVysledok.p_farbaColumn);
-            }
-            
-            public void Setp_farbaNull() {
-                this[this.tablePrimackyVysledok.p_farbaColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -5432,22 +4216,6 @@ namespace agenda2 {
                 this.Rows.Add(row);
             }
             
-            public RightsRow AddRightsRow(int ID, int UcitelID, int RightTypeID, string p_RightType, int PredmetID, int TriedaID, int IneID, int p_read_edit_flag) {
-                RightsRow rowRightsRow = ((RightsRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        ID,
-                        UcitelID,
-                        RightTypeID,
-                        p_RightType,
-                        PredmetID,
-                        TriedaID,
-                        IneID,
-                        p_read_edit_flag};
-                rowRightsRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowRightsRow);
-                return rowRightsRow;
-            }
-            
             public RightsRow FindByID(int ID) {
                 return ((RightsRow)(this.Rows.Find(new object[] {
                         ID})));
@@ -5510,10 +4278,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(RightsRow);
-            }
-            
-            public void RemoveRightsRow(RightsRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -5630,10 +4394,6 @@ namespace agenda2 {
             
             public bool IsUcitelIDNull() {
                 return this.IsNull(this.tableRights.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableRights.UcitelIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool IsRightTypeIDNull() {
@@ -5756,19 +4516,6 @@ namespace agenda2 {
                 this.Rows.Add(row);
             }
             
-            public ZamestnanecTypRow AddZamestnanecTypRow(int p_dolezitost, string p_nazov_muz, string p_nazov_zena, int p_nepedagogicky, int ZamestnanecTypID) {
-                ZamestnanecTypRow rowZamestnanecTypRow = ((ZamestnanecTypRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_dolezitost,
-                        p_nazov_muz,
-                        p_nazov_zena,
-                        p_nepedagogicky,
-                        ZamestnanecTypID};
-                rowZamestnanecTypRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZamestnanecTypRow);
-                return rowZamestnanecTypRow;
-            }
-            
             public ZamestnanecTypRow FindByZamestnanecTypID(int ZamestnanecTypID) {
                 return ((ZamestnanecTypRow)(this.Rows.Find(new object[] {
                         ZamestnanecTypID})));
@@ -5807,6 +4554,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_nepedagogicky);
                 this.columnZamestnanecTypID = new global::System.Data.DataColumn("ZamestnanecTypID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZamestnanecTypID);
+                this.columnp_nazov_muz.MaxLength = 50;
+                this.columnp_nazov_zena.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZamestnanecTypID}, true));
                 this.columnZamestnanecTypID.AllowDBNull = false;
@@ -5822,10 +4571,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZamestnanecTypRow);
-            }
-            
-            public void RemoveZamestnanecTypRow(ZamestnanecTypRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -5981,18 +4726,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn p_datumColumn {
-                get {
-                    return this.columnp_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_zadaniaColumn {
-                get {
-                    return this.columnp_datum_zadania;
-                }
-            }
-            
             public global::System.Data.DataColumn p_kamColumn {
                 get {
                     return this.columnp_kam;
@@ -6008,12 +4741,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_pocetColumn {
                 get {
                     return this.columnp_pocet;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
                 }
             }
             
@@ -6045,23 +4772,6 @@ namespace agenda2 {
                 get {
                     return this.columnUcebnicaTyp;
                 }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public SkladUcebnicRow this[int index] {
-                get {
-                    return ((SkladUcebnicRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddSkladUcebnicRow(SkladUcebnicRow row) {
-                this.Rows.Add(row);
             }
             
             public SkladUcebnicRow FindBySkladUcebnicID(int SkladUcebnicID) {
@@ -6120,13 +4830,10 @@ namespace agenda2 {
                 base.Columns.Add(this.columnTriedaOdkial);
                 this.columnUcebnicaTyp = new global::System.Data.DataColumn("UcebnicaTyp", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUcebnicaTyp);
+                this.columnp_popis.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnSkladUcebnicID}, true));
                 this.columnSkladUcebnicID.AllowDBNull = false;
-            }
-            
-            public SkladUcebnicRow NewSkladUcebnicRow() {
-                return ((SkladUcebnicRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -6135,10 +4842,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(SkladUcebnicRow);
-            }
-            
-            public void RemoveSkladUcebnicRow(SkladUcebnicRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -6153,20 +4856,6 @@ namespace agenda2 {
             internal SkladUcebnicRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableSkladUcebnic = ((SkladUcebnicDataTable)(this.Table));
-            }
-            
-            public global::System.DateTime p_datum {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableSkladUcebnic.p_datumColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_datum\' in table \'SkladUcebnic\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkladUcebnic.p_datumColumn] = value;
-                }
             }
             
             public int p_kam {
@@ -6208,20 +4897,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableSkladUcebnic.p_pocetColumn] = value;
-                }
-            }
-            
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableSkladUcebnic.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'SkladUcebnic\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkladUcebnic.p_popisColumn] = value;
                 }
             }
             
@@ -6295,10 +4970,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_datumNull() {
-                return this.IsNull(this.tableSkladUcebnic.p_datumColumn);
-            }
-            
             public bool Isp_kamNull() {
                 return this.IsNull(this.tableSkladUcebnic.p_kamColumn);
             }
@@ -6309,10 +4980,6 @@ namespace agenda2 {
             
             public bool Isp_pocetNull() {
                 return this.IsNull(this.tableSkladUcebnic.p_pocetColumn);
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableSkladUcebnic.p_popisColumn);
             }
             
             public bool Isp_stornoNull() {
@@ -6422,36 +5089,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public VyberRow this[int index] {
-                get {
-                    return ((VyberRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddVyberRow(VyberRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public VyberRow AddVyberRow(int VyberID, string p_tabulka, string p_ids, int p_user, global::System.DateTime p_vznik, string p_nazov, int p_tajne) {
-                VyberRow rowVyberRow = ((VyberRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        VyberID,
-                        p_tabulka,
-                        p_ids,
-                        p_user,
-                        p_vznik,
-                        p_nazov,
-                        p_tajne};
-                rowVyberRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowVyberRow);
-                return rowVyberRow;
             }
             
             public VyberRow FindByVyberID(int VyberID) {
@@ -6513,10 +5152,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(VyberRow);
-            }
-            
-            public void RemoveVyberRow(VyberRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -6631,10 +5266,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableVyber.p_nazovColumn);
-            }
-            
         }
         
         /// <summary>
@@ -6710,34 +5341,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public StudentPredmetRow this[int index] {
-                get {
-                    return ((StudentPredmetRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddStudentPredmetRow(StudentPredmetRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public StudentPredmetRow AddStudentPredmetRow(int p_uci_sa, int PredmetID, int StudentID, int UcitelID, int YearID) {
-                StudentPredmetRow rowStudentPredmetRow = ((StudentPredmetRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_uci_sa,
-                        PredmetID,
-                        StudentID,
-                        UcitelID,
-                        YearID};
-                rowStudentPredmetRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowStudentPredmetRow);
-                return rowStudentPredmetRow;
             }
             
             public StudentPredmetRow FindByPredmetIDStudentIDUcitelIDYearID(int PredmetID, int StudentID, int UcitelID, int YearID) {
@@ -6802,10 +5407,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(StudentPredmetRow);
-            }
-            
-            public void RemoveStudentPredmetRow(StudentPredmetRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -6894,38 +5495,6 @@ namespace agenda2 {
             
             public bool Isp_uci_saNull() {
                 return this.IsNull(this.tableStudentPredmet.p_uci_saColumn);
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableStudentPredmet.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableStudentPredmet.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableStudentPredmet.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableStudentPredmet.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableStudentPredmet.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableStudentPredmet.UcitelIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableStudentPredmet.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableStudentPredmet.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -7051,40 +5620,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZaverecnaSpravaRow this[int index] {
-                get {
-                    return ((ZaverecnaSpravaRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZaverecnaSpravaRow(ZaverecnaSpravaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZaverecnaSpravaRow AddZaverecnaSpravaRow(string p_csv, string p_html, string p_nazvy_stlpcov, string p_paragraf, int p_podcast, string p_sirky_stlpcov, int p_tabulka_pismo, string p_text, global::System.DateTime p_zmena, int p_zmena_uzivatel, int YearID) {
-                ZaverecnaSpravaRow rowZaverecnaSpravaRow = ((ZaverecnaSpravaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_csv,
-                        p_html,
-                        p_nazvy_stlpcov,
-                        p_paragraf,
-                        p_podcast,
-                        p_sirky_stlpcov,
-                        p_tabulka_pismo,
-                        p_text,
-                        p_zmena,
-                        p_zmena_uzivatel,
-                        YearID};
-                rowZaverecnaSpravaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZaverecnaSpravaRow);
-                return rowZaverecnaSpravaRow;
             }
             
             public ZaverecnaSpravaRow FindByp_paragrafp_podcastYearID(string p_paragraf, int p_podcast, int YearID) {
@@ -7145,6 +5682,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_zmena_uzivatel);
                 this.columnYearID = new global::System.Data.DataColumn("YearID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnYearID);
+                this.columnp_paragraf.MaxLength = 2;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnp_paragraf,
                         this.columnp_podcast,
@@ -7164,10 +5702,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZaverecnaSpravaRow);
-            }
-            
-            public void RemoveZaverecnaSpravaRow(ZaverecnaSpravaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -7366,24 +5900,8 @@ namespace agenda2 {
                 return this.IsNull(this.tableZaverecnaSprava.p_tabulka_pismoColumn);
             }
             
-            public bool Isp_textNull() {
-                return this.IsNull(this.tableZaverecnaSprava.p_textColumn);
-            }
-            
             public void Setp_textNull() {
                 this[this.tableZaverecnaSprava.p_textColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_zmenaNull() {
-                return this.IsNull(this.tableZaverecnaSprava.p_zmenaColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZaverecnaSprava.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZaverecnaSprava.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -7469,40 +5987,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZvonenieRow this[int index] {
-                get {
-                    return ((ZvonenieRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZvonenieRow(ZvonenieRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZvonenieRow AddZvonenieRow(global::System.DateTime p_cas, string p_popis, int p_typ, string p_ucebneIDs, int ZvonenieID, int ZvonenieZvukID) {
-                ZvonenieRow rowZvonenieRow = ((ZvonenieRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_cas,
-                        p_popis,
-                        p_typ,
-                        p_ucebneIDs,
-                        ZvonenieID,
-                        ZvonenieZvukID};
-                rowZvonenieRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZvonenieRow);
-                return rowZvonenieRow;
-            }
-            
-            public ZvonenieRow FindByZvonenieID(int ZvonenieID) {
-                return ((ZvonenieRow)(this.Rows.Find(new object[] {
-                        ZvonenieID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -7541,6 +6027,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZvonenieID);
                 this.columnZvonenieZvukID = new global::System.Data.DataColumn("ZvonenieZvukID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZvonenieZvukID);
+                this.columnp_popis.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZvonenieID}, true));
                 this.columnZvonenieID.AllowDBNull = false;
@@ -7556,10 +6043,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZvonenieRow);
-            }
-            
-            public void RemoveZvonenieRow(ZvonenieRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -7660,10 +6143,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_casNull() {
-                return this.IsNull(this.tableZvonenie.p_casColumn);
-            }
-            
             public bool Isp_popisNull() {
                 return this.IsNull(this.tableZvonenie.p_popisColumn);
             }
@@ -7723,12 +6202,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn p_opakovatColumn {
-                get {
-                    return this.columnp_opakovat;
-                }
-            }
-            
             public global::System.Data.DataColumn p_popisColumn {
                 get {
                     return this.columnp_popis;
@@ -7747,33 +6220,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZvonenieZvukRow this[int index] {
-                get {
-                    return ((ZvonenieZvukRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZvonenieZvukRow(ZvonenieZvukRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZvonenieZvukRow AddZvonenieZvukRow(int p_opakovat, string p_popis, string p_subor, int ZvonenieZvukID) {
-                ZvonenieZvukRow rowZvonenieZvukRow = ((ZvonenieZvukRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_opakovat,
-                        p_popis,
-                        p_subor,
-                        ZvonenieZvukID};
-                rowZvonenieZvukRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZvonenieZvukRow);
-                return rowZvonenieZvukRow;
             }
             
             public ZvonenieZvukRow FindByZvonenieZvukID(int ZvonenieZvukID) {
@@ -7811,6 +6259,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_subor);
                 this.columnZvonenieZvukID = new global::System.Data.DataColumn("ZvonenieZvukID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZvonenieZvukID);
+                this.columnp_popis.MaxLength = 50;
+                this.columnp_subor.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZvonenieZvukID}, true));
                 this.columnZvonenieZvukID.AllowDBNull = false;
@@ -7826,10 +6276,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZvonenieZvukRow);
-            }
-            
-            public void RemoveZvonenieZvukRow(ZvonenieZvukRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -7886,14 +6332,6 @@ namespace agenda2 {
                 set {
                     this[this.tableZvonenieZvuk.ZvonenieZvukIDColumn] = value;
                 }
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableZvonenieZvuk.p_popisColumn);
-            }
-            
-            public bool IsZvonenieZvukIDNull() {
-                return this.IsNull(this.tableZvonenieZvuk.ZvonenieZvukIDColumn);
             }
             
         }
@@ -7971,13 +6409,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public ZriadKruzokRow this[int index] {
                 get {
                     return ((ZriadKruzokRow)(this.Rows[index]));
@@ -7986,25 +6417,6 @@ namespace agenda2 {
             
             public void AddZriadKruzokRow(ZriadKruzokRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadKruzokRow AddZriadKruzokRow(string p_meno, int p_pocet, int YearID, int ZriadKruzokID, int ZriadSkolaID) {
-                ZriadKruzokRow rowZriadKruzokRow = ((ZriadKruzokRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_meno,
-                        p_pocet,
-                        YearID,
-                        ZriadKruzokID,
-                        ZriadSkolaID};
-                rowZriadKruzokRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadKruzokRow);
-                return rowZriadKruzokRow;
-            }
-            
-            public ZriadKruzokRow FindByZriadKruzokIDYearID(int ZriadKruzokID, int YearID) {
-                return ((ZriadKruzokRow)(this.Rows.Find(new object[] {
-                        ZriadKruzokID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -8040,6 +6452,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZriadKruzokID);
                 this.columnZriadSkolaID = new global::System.Data.DataColumn("ZriadSkolaID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZriadSkolaID);
+                this.columnp_meno.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZriadKruzokID,
                         this.columnYearID}, true));
@@ -8057,10 +6470,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadKruzokRow);
-            }
-            
-            public void RemoveZriadKruzokRow(ZriadKruzokRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -8145,22 +6554,6 @@ namespace agenda2 {
                 set {
                     this[this.tableZriadKruzok.ZriadSkolaIDColumn] = value;
                 }
-            }
-            
-            public bool Isp_menoNull() {
-                return this.IsNull(this.tableZriadKruzok.p_menoColumn);
-            }
-            
-            public bool Isp_pocetNull() {
-                return this.IsNull(this.tableZriadKruzok.p_pocetColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadKruzok.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadKruzok.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -8270,13 +6663,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public ZriadUcebnaRow this[int index] {
                 get {
                     return ((ZriadUcebnaRow)(this.Rows[index]));
@@ -8285,29 +6671,6 @@ namespace agenda2 {
             
             public void AddZriadUcebnaRow(ZriadUcebnaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadUcebnaRow AddZriadUcebnaRow(int p_kapacita, string p_nazov, int p_typ, double p_velkost_m2, double p_velkost_m3, int p_vyuzitie, int YearID, int ZriadSkolaID, int ZriadUcebnaID) {
-                ZriadUcebnaRow rowZriadUcebnaRow = ((ZriadUcebnaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_kapacita,
-                        p_nazov,
-                        p_typ,
-                        p_velkost_m2,
-                        p_velkost_m3,
-                        p_vyuzitie,
-                        YearID,
-                        ZriadSkolaID,
-                        ZriadUcebnaID};
-                rowZriadUcebnaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadUcebnaRow);
-                return rowZriadUcebnaRow;
-            }
-            
-            public ZriadUcebnaRow FindByZriadUcebnaIDYearID(int ZriadUcebnaID, int YearID) {
-                return ((ZriadUcebnaRow)(this.Rows.Find(new object[] {
-                        ZriadUcebnaID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -8355,6 +6718,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZriadSkolaID);
                 this.columnZriadUcebnaID = new global::System.Data.DataColumn("ZriadUcebnaID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZriadUcebnaID);
+                this.columnp_nazov.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZriadUcebnaID,
                         this.columnYearID}, true));
@@ -8372,10 +6736,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadUcebnaRow);
-            }
-            
-            public void RemoveZriadUcebnaRow(ZriadUcebnaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -8518,26 +6878,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_kapacitaNull() {
-                return this.IsNull(this.tableZriadUcebna.p_kapacitaColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableZriadUcebna.p_nazovColumn);
-            }
-            
-            public bool Isp_typNull() {
-                return this.IsNull(this.tableZriadUcebna.p_typColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadUcebna.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadUcebna.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -8579,39 +6919,10 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn DochSystemIDColumn {
-                get {
-                    return this.columnDochSystemID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_hodnotaColumn {
                 get {
                     return this.columnp_hodnota;
                 }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public DochSystemParametreRow this[int index] {
-                get {
-                    return ((DochSystemParametreRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddDochSystemParametreRow(DochSystemParametreRow row) {
-                this.Rows.Add(row);
             }
             
             public DochSystemParametreRow AddDochSystemParametreRow(int DochSystemID, string p_hodnota, string p_nazov) {
@@ -8658,15 +6969,13 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_hodnota);
                 this.columnp_nazov = new global::System.Data.DataColumn("p_nazov", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_nazov);
+                this.columnp_hodnota.MaxLength = 255;
+                this.columnp_nazov.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnDochSystemID,
                         this.columnp_nazov}, true));
                 this.columnDochSystemID.AllowDBNull = false;
                 this.columnp_nazov.AllowDBNull = false;
-            }
-            
-            public DochSystemParametreRow NewDochSystemParametreRow() {
-                return ((DochSystemParametreRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -8675,10 +6984,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(DochSystemParametreRow);
-            }
-            
-            public void RemoveDochSystemParametreRow(DochSystemParametreRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -8695,20 +7000,6 @@ namespace agenda2 {
                 this.tableDochSystemParametre = ((DochSystemParametreDataTable)(this.Table));
             }
             
-            public int DochSystemID {
-                get {
-                    try {
-                        return ((int)(this[this.tableDochSystemParametre.DochSystemIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DochSystemID\' in table \'DochSystemParametre\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDochSystemParametre.DochSystemIDColumn] = value;
-                }
-            }
-            
             public string p_hodnota {
                 get {
                     try {
@@ -8723,26 +7014,8 @@ namespace agenda2 {
                 }
             }
             
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableDochSystemParametre.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'DochSystemParametre\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDochSystemParametre.p_nazovColumn] = value;
-                }
-            }
-            
             public bool Isp_hodnotaNull() {
                 return this.IsNull(this.tableDochSystemParametre.p_hodnotaColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableDochSystemParametre.p_nazovColumn);
             }
             
         }
@@ -8794,39 +7067,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_period_lengthColumn {
-                get {
-                    return this.columnp_period_length;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_period_startColumn {
-                get {
-                    return this.columnp_period_start;
-                }
-            }
-            
             public global::System.Data.DataColumn PristupIDColumn {
                 get {
                     return this.columnPristupID;
                 }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public PristupRow this[int index] {
-                get {
-                    return ((PristupRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddPristupRow(PristupRow row) {
-                this.Rows.Add(row);
             }
             
             public PristupRow AddPristupRow(string p_name, string p_period_length, string p_period_start, int PristupID) {
@@ -8876,13 +7120,12 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_period_start);
                 this.columnPristupID = new global::System.Data.DataColumn("PristupID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPristupID);
+                this.columnp_name.MaxLength = 50;
+                this.columnp_period_length.MaxLength = 50;
+                this.columnp_period_start.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnPristupID}, true));
                 this.columnPristupID.AllowDBNull = false;
-            }
-            
-            public PristupRow NewPristupRow() {
-                return ((PristupRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -9018,23 +7261,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public PristupCasyRow this[int index] {
-                get {
-                    return ((PristupCasyRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddPristupCasyRow(PristupCasyRow row) {
-                this.Rows.Add(row);
-            }
-            
             public PristupCasyRow AddPristupCasyRow(int p_do_hodina, int p_do_minuta, int p_od_hodina, int p_od_minuta, int PristupID) {
                 PristupCasyRow rowPristupCasyRow = ((PristupCasyRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
@@ -9046,13 +7272,6 @@ namespace agenda2 {
                 rowPristupCasyRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowPristupCasyRow);
                 return rowPristupCasyRow;
-            }
-            
-            public PristupCasyRow FindByPristupIDp_od_hodinap_od_minuta(int PristupID, int p_od_hodina, int p_od_minuta) {
-                return ((PristupCasyRow)(this.Rows.Find(new object[] {
-                        PristupID,
-                        p_od_hodina,
-                        p_od_minuta})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -9095,10 +7314,6 @@ namespace agenda2 {
                 this.columnPristupID.AllowDBNull = false;
                 this.columnp_od_hodina.AllowDBNull = false;
                 this.columnp_od_minuta.AllowDBNull = false;
-            }
-            
-            public PristupCasyRow NewPristupCasyRow() {
-                return ((PristupCasyRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -9238,12 +7453,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn OsobaIDColumn {
-                get {
-                    return this.columnOsobaID;
-                }
-            }
-            
             public global::System.Data.DataColumn PristupIDColumn {
                 get {
                     return this.columnPristupID;
@@ -9254,23 +7463,6 @@ namespace agenda2 {
                 get {
                     return this.columnTerminalID;
                 }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public PristupOsobaTerminalRow this[int index] {
-                get {
-                    return ((PristupOsobaTerminalRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddPristupOsobaTerminalRow(PristupOsobaTerminalRow row) {
-                this.Rows.Add(row);
             }
             
             public PristupOsobaTerminalRow AddPristupOsobaTerminalRow(int OsobaID, int PristupID, int TerminalID) {
@@ -9324,20 +7516,12 @@ namespace agenda2 {
                 this.columnTerminalID.AllowDBNull = false;
             }
             
-            public PristupOsobaTerminalRow NewPristupOsobaTerminalRow() {
-                return ((PristupOsobaTerminalRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new PristupOsobaTerminalRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(PristupOsobaTerminalRow);
-            }
-            
-            public void RemovePristupOsobaTerminalRow(PristupOsobaTerminalRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -9352,20 +7536,6 @@ namespace agenda2 {
             internal PristupOsobaTerminalRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tablePristupOsobaTerminal = ((PristupOsobaTerminalDataTable)(this.Table));
-            }
-            
-            public int OsobaID {
-                get {
-                    try {
-                        return ((int)(this[this.tablePristupOsobaTerminal.OsobaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OsobaID\' in table \'PristupOsobaTerminal\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePristupOsobaTerminal.OsobaIDColumn] = value;
-                }
             }
             
             public int PristupID {
@@ -9443,12 +7613,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn DochSystemIDColumn {
-                get {
-                    return this.columnDochSystemID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_kodColumn {
                 get {
                     return this.columnp_kod;
@@ -9458,12 +7622,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_nazovColumn {
                 get {
                     return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
                 }
             }
             
@@ -9477,28 +7635,6 @@ namespace agenda2 {
                 get {
                     return this.columnTerminalID;
                 }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public TerminalRow this[int index] {
-                get {
-                    return ((TerminalRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddTerminalRow(TerminalRow row) {
-                this.Rows.Add(row);
-            }
-            
-            public TerminalRow FindByTerminalID(int TerminalID) {
-                return ((TerminalRow)(this.Rows.Find(new object[] {
-                        TerminalID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -9537,13 +7673,12 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_typ);
                 this.columnTerminalID = new global::System.Data.DataColumn("TerminalID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTerminalID);
+                this.columnp_kod.MaxLength = 50;
+                this.columnp_nazov.MaxLength = 100;
+                this.columnp_popis.MaxLength = 255;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnTerminalID}, true));
                 this.columnTerminalID.AllowDBNull = false;
-            }
-            
-            public TerminalRow NewTerminalRow() {
-                return ((TerminalRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -9552,10 +7687,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(TerminalRow);
-            }
-            
-            public void RemoveTerminalRow(TerminalRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -9600,20 +7731,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableTerminal.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'Terminal\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTerminal.p_popisColumn] = value;
-                }
-            }
-            
             public int p_typ {
                 get {
                     try {
@@ -9648,10 +7765,6 @@ namespace agenda2 {
             
             public bool Isp_nazovNull() {
                 return this.IsNull(this.tableTerminal.p_nazovColumn);
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableTerminal.p_popisColumn);
             }
             
             public bool Isp_typNull() {
@@ -9733,40 +7846,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZriadUcitelRow this[int index] {
-                get {
-                    return ((ZriadUcitelRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZriadUcitelRow(ZriadUcitelRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadUcitelRow AddZriadUcitelRow(int p_platova_trieda, int p_typ_zamestnanca, int YearID, decimal ZriadSkolaID, int ZriadUcitelID) {
-                ZriadUcitelRow rowZriadUcitelRow = ((ZriadUcitelRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_platova_trieda,
-                        p_typ_zamestnanca,
-                        YearID,
-                        ZriadSkolaID,
-                        ZriadUcitelID};
-                rowZriadUcitelRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadUcitelRow);
-                return rowZriadUcitelRow;
-            }
-            
-            public ZriadUcitelRow FindByZriadUcitelIDYearID(int ZriadUcitelID, int YearID) {
-                return ((ZriadUcitelRow)(this.Rows.Find(new object[] {
-                        ZriadUcitelID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -9819,10 +7900,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadUcitelRow);
-            }
-            
-            public void RemoveZriadUcitelRow(ZriadUcitelRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -9909,18 +7986,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_platova_triedaNull() {
-                return this.IsNull(this.tableZriadUcitel.p_platova_triedaColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadUcitel.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadUcitel.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -9996,34 +8061,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZnamkyExtraRow this[int index] {
-                get {
-                    return ((ZnamkyExtraRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZnamkyExtraRow(ZnamkyExtraRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZnamkyExtraRow AddZnamkyExtraRow(string obdobie, string p_data, int PredmetID, int StudentID, int YearID) {
-                ZnamkyExtraRow rowZnamkyExtraRow = ((ZnamkyExtraRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        obdobie,
-                        p_data,
-                        PredmetID,
-                        StudentID,
-                        YearID};
-                rowZnamkyExtraRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZnamkyExtraRow);
-                return rowZnamkyExtraRow;
             }
             
             public ZnamkyExtraRow FindByobdobiePredmetIDStudentIDYearID(string obdobie, int PredmetID, int StudentID, int YearID) {
@@ -10067,6 +8106,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnStudentID);
                 this.columnYearID = new global::System.Data.DataColumn("YearID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnYearID);
+                this.columnobdobie.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnobdobie,
                         this.columnPredmetID,
@@ -10088,10 +8128,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZnamkyExtraRow);
-            }
-            
-            public void RemoveZnamkyExtraRow(ZnamkyExtraRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -10182,30 +8218,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableZnamkyExtra.p_dataColumn);
             }
             
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableZnamkyExtra.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableZnamkyExtra.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableZnamkyExtra.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableZnamkyExtra.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZnamkyExtra.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZnamkyExtra.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -10289,41 +8301,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZriadObecRow this[int index] {
-                get {
-                    return ((ZriadObecRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZriadObecRow(ZriadObecRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadObecRow AddZriadObecRow(string p_obec, int p_okres, int p_pocet_ziakov, int YearID, int ZriadObecID, int ZriadSkolaID) {
-                ZriadObecRow rowZriadObecRow = ((ZriadObecRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_obec,
-                        p_okres,
-                        p_pocet_ziakov,
-                        YearID,
-                        ZriadObecID,
-                        ZriadSkolaID};
-                rowZriadObecRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadObecRow);
-                return rowZriadObecRow;
-            }
-            
-            public ZriadObecRow FindByZriadObecIDYearID(int ZriadObecID, int YearID) {
-                return ((ZriadObecRow)(this.Rows.Find(new object[] {
-                        ZriadObecID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -10362,6 +8341,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZriadObecID);
                 this.columnZriadSkolaID = new global::System.Data.DataColumn("ZriadSkolaID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZriadSkolaID);
+                this.columnp_obec.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZriadObecID,
                         this.columnYearID}, true));
@@ -10379,10 +8359,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadObecRow);
-            }
-            
-            public void RemoveZriadObecRow(ZriadObecRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -10481,14 +8457,6 @@ namespace agenda2 {
                 set {
                     this[this.tableZriadObec.ZriadSkolaIDColumn] = value;
                 }
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadObec.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadObec.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -10604,222 +8572,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn p_neospravedlneneColumn {
-                get {
-                    return this.columnp_neospravedlnene;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_neospravedlnene_praxColumn {
-                get {
-                    return this.columnp_neospravedlnene_prax;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ospravedlneneColumn {
-                get {
-                    return this.columnp_ospravedlnene;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ospravedlnene_praxColumn {
-                get {
-                    return this.columnp_ospravedlnene_prax;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pocet_integrovanychColumn {
-                get {
-                    return this.columnp_pocet_integrovanych;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pocet_neospravedlnenych_15Column {
-                get {
-                    return this.columnp_pocet_neospravedlnenych_15;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pocet_neospravedlnenych_60Column {
-                get {
-                    return this.columnp_pocet_neospravedlnenych_60;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pocet_triedColumn {
-                get {
-                    return this.columnp_pocet_tried;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pocet_ziakovColumn {
-                get {
-                    return this.columnp_pocet_ziakov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_polrokColumn {
-                get {
-                    return this.columnp_polrok;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_ajColumn {
-                get {
-                    return this.columnp_predmet_aj;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_bColumn {
-                get {
-                    return this.columnp_predmet_b;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_dColumn {
-                get {
-                    return this.columnp_predmet_d;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_fColumn {
-                get {
-                    return this.columnp_predmet_f;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_fjColumn {
-                get {
-                    return this.columnp_predmet_fj;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_gColumn {
-                get {
-                    return this.columnp_predmet_g;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_hvColumn {
-                get {
-                    return this.columnp_predmet_hv;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_chColumn {
-                get {
-                    return this.columnp_predmet_ch;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_iColumn {
-                get {
-                    return this.columnp_predmet_i;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_mColumn {
-                get {
-                    return this.columnp_predmet_m;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_mjColumn {
-                get {
-                    return this.columnp_predmet_mj;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_njColumn {
-                get {
-                    return this.columnp_predmet_nj;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_pvColumn {
-                get {
-                    return this.columnp_predmet_pv;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_sjColumn {
-                get {
-                    return this.columnp_predmet_sj;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_tvColumn {
-                get {
-                    return this.columnp_predmet_tv;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predmet_vvColumn {
-                get {
-                    return this.columnp_predmet_vv;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prospech_neklasifikovanyColumn {
-                get {
-                    return this.columnp_prospech_neklasifikovany;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prospech_neprospelColumn {
-                get {
-                    return this.columnp_prospech_neprospel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prospech_prospelColumn {
-                get {
-                    return this.columnp_prospech_prospel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prospech_prospel_s_vyznamenanimColumn {
-                get {
-                    return this.columnp_prospech_prospel_s_vyznamenanim;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prospech_prospel_velmi_dobreColumn {
-                get {
-                    return this.columnp_prospech_prospel_velmi_dobre;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rocnikColumn {
-                get {
-                    return this.columnp_rocnik;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spravanie_1Column {
-                get {
-                    return this.columnp_spravanie_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spravanie_2Column {
-                get {
-                    return this.columnp_spravanie_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spravanie_3Column {
-                get {
-                    return this.columnp_spravanie_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spravanie_4Column {
-                get {
-                    return this.columnp_spravanie_4;
-                }
-            }
-            
             public global::System.Data.DataColumn YearIDColumn {
                 get {
                     return this.columnYearID;
@@ -10838,74 +8590,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZriadRocnikStatistikaRow this[int index] {
-                get {
-                    return ((ZriadRocnikStatistikaRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZriadRocnikStatistikaRow(ZriadRocnikStatistikaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadRocnikStatistikaRow AddZriadRocnikStatistikaRow(double p_neospravedlnene, double p_neospravedlnene_prax, double p_ospravedlnene, double p_ospravedlnene_prax, int p_pocet_integrovanych, int p_pocet_neospravedlnenych_15, int p_pocet_neospravedlnenych_60, int p_pocet_tried, int p_pocet_ziakov, int p_polrok, double p_predmet_aj, double p_predmet_b, double p_predmet_d, double p_predmet_f, double p_predmet_fj, double p_predmet_g, double p_predmet_hv, double p_predmet_ch, double p_predmet_i, double p_predmet_m, double p_predmet_mj, double p_predmet_nj, double p_predmet_pv, double p_predmet_sj, double p_predmet_tv, double p_predmet_vv, int p_prospech_neklasifikovany, int p_prospech_neprospel, int p_prospech_prospel, int p_prospech_prospel_s_vyznamenanim, int p_prospech_prospel_velmi_dobre, int p_rocnik, int p_spravanie_1, int p_spravanie_2, int p_spravanie_3, int p_spravanie_4, int YearID, int ZriadRocnikStatistikaID, int ZriadSkolaID) {
-                ZriadRocnikStatistikaRow rowZriadRocnikStatistikaRow = ((ZriadRocnikStatistikaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_neospravedlnene,
-                        p_neospravedlnene_prax,
-                        p_ospravedlnene,
-                        p_ospravedlnene_prax,
-                        p_pocet_integrovanych,
-                        p_pocet_neospravedlnenych_15,
-                        p_pocet_neospravedlnenych_60,
-                        p_pocet_tried,
-                        p_pocet_ziakov,
-                        p_polrok,
-                        p_predmet_aj,
-                        p_predmet_b,
-                        p_predmet_d,
-                        p_predmet_f,
-                        p_predmet_fj,
-                        p_predmet_g,
-                        p_predmet_hv,
-                        p_predmet_ch,
-                        p_predmet_i,
-                        p_predmet_m,
-                        p_predmet_mj,
-                        p_predmet_nj,
-                        p_predmet_pv,
-                        p_predmet_sj,
-                        p_predmet_tv,
-                        p_predmet_vv,
-                        p_prospech_neklasifikovany,
-                        p_prospech_neprospel,
-                        p_prospech_prospel,
-                        p_prospech_prospel_s_vyznamenanim,
-                        p_prospech_prospel_velmi_dobre,
-                        p_rocnik,
-                        p_spravanie_1,
-                        p_spravanie_2,
-                        p_spravanie_3,
-                        p_spravanie_4,
-                        YearID,
-                        ZriadRocnikStatistikaID,
-                        ZriadSkolaID};
-                rowZriadRocnikStatistikaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadRocnikStatistikaRow);
-                return rowZriadRocnikStatistikaRow;
-            }
-            
-            public ZriadRocnikStatistikaRow FindByZriadRocnikStatistikaIDYearID(int ZriadRocnikStatistikaID, int YearID) {
-                return ((ZriadRocnikStatistikaRow)(this.Rows.Find(new object[] {
-                        ZriadRocnikStatistikaID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -11062,10 +8748,6 @@ namespace agenda2 {
                 return typeof(ZriadRocnikStatistikaRow);
             }
             
-            public void RemoveZriadRocnikStatistikaRow(ZriadRocnikStatistikaRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -11078,104 +8760,6 @@ namespace agenda2 {
             internal ZriadRocnikStatistikaRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableZriadRocnikStatistika = ((ZriadRocnikStatistikaDataTable)(this.Table));
-            }
-            
-            public int p_pocet_integrovanych {
-                get {
-                    try {
-                        return ((int)(this[this.tableZriadRocnikStatistika.p_pocet_integrovanychColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pocet_integrovanych\' in table \'ZriadRocnikStatistika\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZriadRocnikStatistika.p_pocet_integrovanychColumn] = value;
-                }
-            }
-            
-            public int p_pocet_neospravedlnenych_15 {
-                get {
-                    try {
-                        return ((int)(this[this.tableZriadRocnikStatistika.p_pocet_neospravedlnenych_15Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pocet_neospravedlnenych_15\' in table \'ZriadRocnikStatistika\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZriadRocnikStatistika.p_pocet_neospravedlnenych_15Column] = value;
-                }
-            }
-            
-            public int p_pocet_neospravedlnenych_60 {
-                get {
-                    try {
-                        return ((int)(this[this.tableZriadRocnikStatistika.p_pocet_neospravedlnenych_60Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pocet_neospravedlnenych_60\' in table \'ZriadRocnikStatistika\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZriadRocnikStatistika.p_pocet_neospravedlnenych_60Column] = value;
-                }
-            }
-            
-            public int p_pocet_tried {
-                get {
-                    try {
-                        return ((int)(this[this.tableZriadRocnikStatistika.p_pocet_triedColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pocet_tried\' in table \'ZriadRocnikStatistika\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZriadRocnikStatistika.p_pocet_triedColumn] = value;
-                }
-            }
-            
-            public int p_pocet_ziakov {
-                get {
-                    try {
-                        return ((int)(this[this.tableZriadRocnikStatistika.p_pocet_ziakovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pocet_ziakov\' in table \'ZriadRocnikStatistika\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZriadRocnikStatistika.p_pocet_ziakovColumn] = value;
-                }
-            }
-            
-            public int p_polrok {
-                get {
-                    try {
-                        return ((int)(this[this.tableZriadRocnikStatistika.p_polrokColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_polrok\' in table \'ZriadRocnikStatistika\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZriadRocnikStatistika.p_polrokColumn] = value;
-                }
-            }
-            
-            public int p_rocnik {
-                get {
-                    try {
-                        return ((int)(this[this.tableZriadRocnikStatistika.p_rocnikColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_rocnik\' in table \'ZriadRocnikStatistika\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZriadRocnikStatistika.p_rocnikColumn] = value;
-                }
             }
             
             public int YearID {
@@ -11218,18 +8802,6 @@ namespace agenda2 {
                 set {
                     this[this.tableZriadRocnikStatistika.ZriadSkolaIDColumn] = value;
                 }
-            }
-            
-            public bool Isp_rocnikNull() {
-                return this.IsNull(this.tableZriadRocnikStatistika.p_rocnikColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadRocnikStatistika.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadRocnikStatistika.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -11428,32 +9000,6 @@ namespace agenda2 {
                 this.Rows.Add(row);
             }
             
-            public ZriadSkolaRow AddZriadSkolaRow(int ZriadSkolaID, int YearID, string p_cymeza, string p_heslo, global::System.DateTime p_synchronizacia, global::System.DateTime p_cas_upload, string p_nazov, string p_ulica, string p_obec, string p_psc, string p_ico, string p_email, int p_pocet_ziakov, int p_pocet_dievcat, int p_pocet_chlapcov, string p_verzia, string p_druh_skoly, int p_stav_priprav) {
-                ZriadSkolaRow rowZriadSkolaRow = ((ZriadSkolaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        ZriadSkolaID,
-                        YearID,
-                        p_cymeza,
-                        p_heslo,
-                        p_synchronizacia,
-                        p_cas_upload,
-                        p_nazov,
-                        p_ulica,
-                        p_obec,
-                        p_psc,
-                        p_ico,
-                        p_email,
-                        p_pocet_ziakov,
-                        p_pocet_dievcat,
-                        p_pocet_chlapcov,
-                        p_verzia,
-                        p_druh_skoly,
-                        p_stav_priprav};
-                rowZriadSkolaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadSkolaRow);
-                return rowZriadSkolaRow;
-            }
-            
             public ZriadSkolaRow FindByYearIDZriadSkolaID(int YearID, int ZriadSkolaID) {
                 return ((ZriadSkolaRow)(this.Rows.Find(new object[] {
                         YearID,
@@ -11549,10 +9095,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadSkolaRow);
-            }
-            
-            public void RemoveZriadSkolaRow(ZriadSkolaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -11821,20 +9363,8 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadSkola.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadSkola.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_cymezaNull() {
                 return this.IsNull(this.tableZriadSkola.p_cymezaColumn);
-            }
-            
-            public bool Isp_hesloNull() {
-                return this.IsNull(this.tableZriadSkola.p_hesloColumn);
             }
             
             public bool Isp_synchronizaciaNull() {
@@ -11940,41 +9470,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZriadUcebnyPlanRow this[int index] {
-                get {
-                    return ((ZriadUcebnyPlanRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZriadUcebnyPlanRow(ZriadUcebnyPlanRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadUcebnyPlanRow AddZriadUcebnyPlanRow(int p_pocet_tried, int p_pocet_ziakov, int p_ucebny_plan, int YearID, int ZriadSkolaID, decimal ZriadUcebnyPlanID) {
-                ZriadUcebnyPlanRow rowZriadUcebnyPlanRow = ((ZriadUcebnyPlanRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_pocet_tried,
-                        p_pocet_ziakov,
-                        p_ucebny_plan,
-                        YearID,
-                        ZriadSkolaID,
-                        ZriadUcebnyPlanID};
-                rowZriadUcebnyPlanRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadUcebnyPlanRow);
-                return rowZriadUcebnyPlanRow;
-            }
-            
-            public ZriadUcebnyPlanRow FindByZriadUcebnyPlanIDYearID(decimal ZriadUcebnyPlanID, int YearID) {
-                return ((ZriadUcebnyPlanRow)(this.Rows.Find(new object[] {
-                        ZriadUcebnyPlanID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -12030,10 +9527,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadUcebnyPlanRow);
-            }
-            
-            public void RemoveZriadUcebnyPlanRow(ZriadUcebnyPlanRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -12132,18 +9625,6 @@ namespace agenda2 {
                 set {
                     this[this.tableZriadUcebnyPlan.ZriadUcebnyPlanIDColumn] = value;
                 }
-            }
-            
-            public bool Isp_ucebny_planNull() {
-                return this.IsNull(this.tableZriadUcebnyPlan.p_ucebny_planColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadUcebnyPlan.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadUcebnyPlan.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -12285,13 +9766,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public ZriadOdborRow this[int index] {
                 get {
                     return ((ZriadOdborRow)(this.Rows[index]));
@@ -12300,33 +9774,6 @@ namespace agenda2 {
             
             public void AddZriadOdborRow(ZriadOdborRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadOdborRow AddZriadOdborRow(string p_kod, string p_nazov, int p_pocet, int p_rocnik1, int p_rocnik2, int p_rocnik3, int p_rocnik4, int p_rocnik5, string p_zameranie, string p_zameranie_kod, int YearID, int ZriadOdborID, int ZriadSkolaID) {
-                ZriadOdborRow rowZriadOdborRow = ((ZriadOdborRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_kod,
-                        p_nazov,
-                        p_pocet,
-                        p_rocnik1,
-                        p_rocnik2,
-                        p_rocnik3,
-                        p_rocnik4,
-                        p_rocnik5,
-                        p_zameranie,
-                        p_zameranie_kod,
-                        YearID,
-                        ZriadOdborID,
-                        ZriadSkolaID};
-                rowZriadOdborRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadOdborRow);
-                return rowZriadOdborRow;
-            }
-            
-            public ZriadOdborRow FindByZriadOdborIDYearID(int ZriadOdborID, int YearID) {
-                return ((ZriadOdborRow)(this.Rows.Find(new object[] {
-                        ZriadOdborID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -12386,6 +9833,10 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZriadOdborID);
                 this.columnZriadSkolaID = new global::System.Data.DataColumn("ZriadSkolaID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZriadSkolaID);
+                this.columnp_kod.MaxLength = 50;
+                this.columnp_nazov.MaxLength = 100;
+                this.columnp_zameranie.MaxLength = 150;
+                this.columnp_zameranie_kod.MaxLength = 10;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZriadOdborID,
                         this.columnYearID}, true));
@@ -12403,10 +9854,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadOdborRow);
-            }
-            
-            public void RemoveZriadOdborRow(ZriadOdborRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -12605,26 +10052,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_kodNull() {
-                return this.IsNull(this.tableZriadOdbor.p_kodColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableZriadOdbor.p_nazovColumn);
-            }
-            
-            public bool Isp_pocetNull() {
-                return this.IsNull(this.tableZriadOdbor.p_pocetColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadOdbor.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadOdbor.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -12742,46 +10169,8 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_odpovedColumn {
-                get {
-                    return this.columnp_odpoved;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public VcelickaRow this[int index] {
-                get {
-                    return ((VcelickaRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddVcelickaRow(VcelickaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public VcelickaRow AddVcelickaRow(int VcelickaID, int YearID, int StudentID, int PredmetID, int UcitelID, global::System.DateTime p_datum, string p_text, int p_typ, global::System.DateTime p_datum_email, global::System.DateTime p_datum_view, string p_odpoved) {
-                VcelickaRow rowVcelickaRow = ((VcelickaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        VcelickaID,
-                        YearID,
-                        StudentID,
-                        PredmetID,
-                        UcitelID,
-                        p_datum,
-                        p_text,
-                        p_typ,
-                        p_datum_email,
-                        p_datum_view,
-                        p_odpoved};
-                rowVcelickaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowVcelickaRow);
-                return rowVcelickaRow;
             }
             
             public VcelickaRow FindByVcelickaID(int VcelickaID) {
@@ -12855,10 +10244,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(VcelickaRow);
-            }
-            
-            public void RemoveVcelickaRow(VcelickaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -13015,48 +10400,8 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableVcelicka.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableVcelicka.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableVcelicka.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableVcelicka.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableVcelicka.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableVcelicka.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableVcelicka.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableVcelicka.UcitelIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_datumNull() {
-                return this.IsNull(this.tableVcelicka.p_datumColumn);
-            }
-            
             public bool Isp_textNull() {
                 return this.IsNull(this.tableVcelicka.p_textColumn);
-            }
-            
-            public void Setp_textNull() {
-                this[this.tableVcelicka.p_textColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_typNull() {
@@ -13224,19 +10569,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_hodinyColumn {
-                get {
-                    return this.columnp_hodiny;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public DochadzkaRow this[int index] {
                 get {
                     return ((DochadzkaRow)(this.Rows[index]));
@@ -13245,29 +10577,6 @@ namespace agenda2 {
             
             public void AddDochadzkaRow(DochadzkaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public DochadzkaRow AddDochadzkaRow(int StudentID, global::System.DateTime Datum, int YearID, int Typ, int PredmetID, double Ospr, double Neosp, string Poznamka, int Neskore, double PraxOspr, double PraxNeosp, global::System.DateTime p_zmena, int p_zmena_user, int DochadzkaID, string p_hodiny) {
-                DochadzkaRow rowDochadzkaRow = ((DochadzkaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        Datum,
-                        YearID,
-                        Typ,
-                        PredmetID,
-                        Ospr,
-                        Neosp,
-                        Poznamka,
-                        Neskore,
-                        PraxOspr,
-                        PraxNeosp,
-                        p_zmena,
-                        p_zmena_user,
-                        DochadzkaID,
-                        p_hodiny};
-                rowDochadzkaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowDochadzkaRow);
-                return rowDochadzkaRow;
             }
             
             public DochadzkaRow FindByDatumPredmetIDStudentIDTypYearID(global::System.DateTime Datum, int PredmetID, int StudentID, int Typ, int YearID) {
@@ -13365,10 +10674,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(DochadzkaRow);
-            }
-            
-            public void RemoveDochadzkaRow(DochadzkaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -13581,44 +10886,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_hodiny {
-                get {
-                    try {
-                        return ((string)(this[this.tableDochadzka.p_hodinyColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_hodiny\' in table \'Dochadzka\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDochadzka.p_hodinyColumn] = value;
-                }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableDochadzka.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableDochadzka.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableDochadzka.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableDochadzka.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableDochadzka.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableDochadzka.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsOsprNull() {
                 return this.IsNull(this.tableDochadzka.OsprColumn);
             }
@@ -13641,10 +10908,6 @@ namespace agenda2 {
             
             public bool IsPraxNeospNull() {
                 return this.IsNull(this.tableDochadzka.PraxNeospColumn);
-            }
-            
-            public bool Isp_zmenaNull() {
-                return this.IsNull(this.tableDochadzka.p_zmenaColumn);
             }
             
             public bool IsDochadzkaIDNull() {
@@ -13742,42 +11005,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZriadStudentRow this[int index] {
-                get {
-                    return ((ZriadStudentRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddZriadStudentRow(ZriadStudentRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZriadStudentRow AddZriadStudentRow(global::System.DateTime p_datumNarodenia, string p_meno, string p_priezvisko, int p_rocnik, int YearID, int ZriadSkolaID, int ZriadStudentID) {
-                ZriadStudentRow rowZriadStudentRow = ((ZriadStudentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_datumNarodenia,
-                        p_meno,
-                        p_priezvisko,
-                        p_rocnik,
-                        YearID,
-                        ZriadSkolaID,
-                        ZriadStudentID};
-                rowZriadStudentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZriadStudentRow);
-                return rowZriadStudentRow;
-            }
-            
-            public ZriadStudentRow FindByZriadStudentIDYearID(int ZriadStudentID, int YearID) {
-                return ((ZriadStudentRow)(this.Rows.Find(new object[] {
-                        ZriadStudentID,
-                        YearID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -13819,6 +11048,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZriadSkolaID);
                 this.columnZriadStudentID = new global::System.Data.DataColumn("ZriadStudentID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZriadStudentID);
+                this.columnp_meno.MaxLength = 50;
+                this.columnp_priezvisko.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnZriadStudentID,
                         this.columnYearID}, true));
@@ -13836,10 +11067,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZriadStudentRow);
-            }
-            
-            public void RemoveZriadStudentRow(ZriadStudentRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -13954,30 +11181,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_datumNarodeniaNull() {
-                return this.IsNull(this.tableZriadStudent.p_datumNarodeniaColumn);
-            }
-            
-            public bool Isp_menoNull() {
-                return this.IsNull(this.tableZriadStudent.p_menoColumn);
-            }
-            
-            public bool Isp_priezviskoNull() {
-                return this.IsNull(this.tableZriadStudent.p_priezviskoColumn);
-            }
-            
-            public bool Isp_rocnikNull() {
-                return this.IsNull(this.tableZriadStudent.p_rocnikColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZriadStudent.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZriadStudent.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -14085,43 +11288,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public SMSRow this[int index] {
-                get {
-                    return ((SMSRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddSMSRow(SMSRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public SMSRow AddSMSRow(int AdresatID, decimal OdosielatelID, string p_adresat_tabulka, global::System.DateTime p_datum, string p_mobil, int p_stav, string p_subadresat, string p_text, int SMSID) {
-                SMSRow rowSMSRow = ((SMSRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        AdresatID,
-                        OdosielatelID,
-                        p_adresat_tabulka,
-                        p_datum,
-                        p_mobil,
-                        p_stav,
-                        p_subadresat,
-                        p_text,
-                        SMSID};
-                rowSMSRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowSMSRow);
-                return rowSMSRow;
-            }
-            
-            public SMSRow FindBySMSID(int SMSID) {
-                return ((SMSRow)(this.Rows.Find(new object[] {
-                        SMSID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -14169,6 +11337,10 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_text);
                 this.columnSMSID = new global::System.Data.DataColumn("SMSID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSMSID);
+                this.columnp_adresat_tabulka.MaxLength = 20;
+                this.columnp_mobil.MaxLength = 20;
+                this.columnp_subadresat.MaxLength = 20;
+                this.columnp_text.MaxLength = 200;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnSMSID}, true));
                 this.columnSMSID.AllowDBNull = false;
@@ -14184,10 +11356,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(SMSRow);
-            }
-            
-            public void RemoveSMSRow(SMSRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -14330,22 +11498,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_datumNull() {
-                return this.IsNull(this.tableSMS.p_datumColumn);
-            }
-            
-            public bool Isp_mobilNull() {
-                return this.IsNull(this.tableSMS.p_mobilColumn);
-            }
-            
-            public bool Isp_textNull() {
-                return this.IsNull(this.tableSMS.p_textColumn);
-            }
-            
-            public void Setp_textNull() {
-                this[this.tableSMS.p_textColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -14397,74 +11549,10 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn UrazIDColumn {
-                get {
-                    return this.columnUrazID;
-                }
-            }
-            
-            public global::System.Data.DataColumn StudentIDColumn {
-                get {
-                    return this.columnStudentID;
-                }
-            }
-            
-            public global::System.Data.DataColumn YearIDColumn {
-                get {
-                    return this.columnYearID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datumColumn {
-                get {
-                    return this.columnp_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_osetrenieColumn {
-                get {
-                    return this.columnp_osetrenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pritomne_detiColumn {
-                get {
-                    return this.columnp_pritomne_deti;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcitelIDColumn {
-                get {
-                    return this.columnUcitelID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public UrazRow this[int index] {
                 get {
                     return ((UrazRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddUrazRow(UrazRow row) {
-                this.Rows.Add(row);
-            }
-            
-            public UrazRow FindByUrazID(int UrazID) {
-                return ((UrazRow)(this.Rows.Find(new object[] {
-                        UrazID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -14514,20 +11602,12 @@ namespace agenda2 {
                 this.columnUrazID.AllowDBNull = false;
             }
             
-            public UrazRow NewUrazRow() {
-                return ((UrazRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new UrazRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(UrazRow);
-            }
-            
-            public void RemoveUrazRow(UrazRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -14542,122 +11622,6 @@ namespace agenda2 {
             internal UrazRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableUraz = ((UrazDataTable)(this.Table));
-            }
-            
-            public int UrazID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUraz.UrazIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UrazID\' in table \'Uraz\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUraz.UrazIDColumn] = value;
-                }
-            }
-            
-            public int StudentID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUraz.StudentIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'StudentID\' in table \'Uraz\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUraz.StudentIDColumn] = value;
-                }
-            }
-            
-            public int YearID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUraz.YearIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'YearID\' in table \'Uraz\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUraz.YearIDColumn] = value;
-                }
-            }
-            
-            public global::System.DateTime p_datum {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableUraz.p_datumColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_datum\' in table \'Uraz\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUraz.p_datumColumn] = value;
-                }
-            }
-            
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableUraz.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'Uraz\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUraz.p_popisColumn] = value;
-                }
-            }
-            
-            public int UcitelID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUraz.UcitelIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcitelID\' in table \'Uraz\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUraz.UcitelIDColumn] = value;
-                }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableUraz.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableUraz.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableUraz.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableUraz.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_datumNull() {
-                return this.IsNull(this.tableUraz.p_datumColumn);
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableUraz.p_popisColumn);
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableUraz.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableUraz.UcitelIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -14795,25 +11759,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_pocet_znamokColumn {
-                get {
-                    return this.columnp_pocet_znamok;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_terminColumn {
-                get {
-                    return this.columnp_termin;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public ZnamkyUdalostRow this[int index] {
                 get {
                     return ((ZnamkyUdalostRow)(this.Rows[index]));
@@ -14822,28 +11767,6 @@ namespace agenda2 {
             
             public void AddZnamkyUdalostRow(ZnamkyUdalostRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZnamkyUdalostRow AddZnamkyUdalostRow(int UdalostID, int YearID, int TriedaID, int PredmetID, string Mesiac, string p_meno, double p_vaha, int p_typ_udalosti, int p_sirka_stlpca, int UcitelID, string p_farba, int p_najskor_priemer, int p_pocet_znamok, string p_termin) {
-                ZnamkyUdalostRow rowZnamkyUdalostRow = ((ZnamkyUdalostRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        UdalostID,
-                        YearID,
-                        TriedaID,
-                        PredmetID,
-                        Mesiac,
-                        p_meno,
-                        p_vaha,
-                        p_typ_udalosti,
-                        p_sirka_stlpca,
-                        UcitelID,
-                        p_farba,
-                        p_najskor_priemer,
-                        p_pocet_znamok,
-                        p_termin};
-                rowZnamkyUdalostRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZnamkyUdalostRow);
-                return rowZnamkyUdalostRow;
             }
             
             public ZnamkyUdalostRow FindByUdalostID(int UdalostID) {
@@ -14926,10 +11849,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZnamkyUdalostRow);
-            }
-            
-            public void RemoveZnamkyUdalostRow(ZnamkyUdalostRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -15114,42 +12033,8 @@ namespace agenda2 {
                 }
             }
             
-            public string p_termin {
-                get {
-                    try {
-                        return ((string)(this[this.tableZnamkyUdalost.p_terminColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_termin\' in table \'ZnamkyUdalost\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZnamkyUdalost.p_terminColumn] = value;
-                }
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZnamkyUdalost.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZnamkyUdalost.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsTriedaIDNull() {
                 return this.IsNull(this.tableZnamkyUdalost.TriedaIDColumn);
-            }
-            
-            public void SetTriedaIDNull() {
-                this[this.tableZnamkyUdalost.TriedaIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableZnamkyUdalost.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableZnamkyUdalost.PredmetIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool IsMesiacNull() {
@@ -15190,14 +12075,6 @@ namespace agenda2 {
             
             public bool Isp_najskor_priemerNull() {
                 return this.IsNull(this.tableZnamkyUdalost.p_najskor_priemerColumn);
-            }
-            
-            public bool Isp_terminNull() {
-                return this.IsNull(this.tableZnamkyUdalost.p_terminColumn);
-            }
-            
-            public void Setp_terminNull() {
-                this[this.tableZnamkyUdalost.p_terminColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -15387,48 +12264,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public MaturitaOpravnaRow this[int index] {
-                get {
-                    return ((MaturitaOpravnaRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddMaturitaOpravnaRow(MaturitaOpravnaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public MaturitaOpravnaRow AddMaturitaOpravnaRow(int StudentID, int PredmetID, int poradie, int Opakovanie, string p_ustna, string p_praktik, global::System.DateTime p_cas, string p_cislo_temy, string p_hodnotenia, int p_ucebna, int p_komisia, string p_maturita_z, string p_percentil, string p_pisomna, string p_pfic_kalkulacka, int p_skupina, int p_neucast_pfic, int p_neucast_pfec, int p_neucast_ufic) {
-                MaturitaOpravnaRow rowMaturitaOpravnaRow = ((MaturitaOpravnaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        PredmetID,
-                        poradie,
-                        Opakovanie,
-                        p_ustna,
-                        p_praktik,
-                        p_cas,
-                        p_cislo_temy,
-                        p_hodnotenia,
-                        p_ucebna,
-                        p_komisia,
-                        p_maturita_z,
-                        p_percentil,
-                        p_pisomna,
-                        p_pfic_kalkulacka,
-                        p_skupina,
-                        p_neucast_pfic,
-                        p_neucast_pfec,
-                        p_neucast_ufic};
-                rowMaturitaOpravnaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowMaturitaOpravnaRow);
-                return rowMaturitaOpravnaRow;
             }
             
             public MaturitaOpravnaRow FindByOpakovanieporadiePredmetIDStudentID(int Opakovanie, int poradie, int PredmetID, int StudentID) {
@@ -15535,10 +12372,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(MaturitaOpravnaRow);
-            }
-            
-            public void RemoveMaturitaOpravnaRow(MaturitaOpravnaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -15821,22 +12654,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableMaturitaOpravna.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableMaturitaOpravna.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableMaturitaOpravna.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableMaturitaOpravna.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_casNull() {
                 return this.IsNull(this.tableMaturitaOpravna.p_casColumn);
             }
@@ -16034,57 +12851,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_priemer_1Column {
-                get {
-                    return this.columnp_priemer_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_priemer_2Column {
-                get {
-                    return this.columnp_priemer_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prospech_1Column {
-                get {
-                    return this.columnp_prospech_1;
-                }
-            }
-            
             public global::System.Data.DataColumn p_prospech_2Column {
                 get {
                     return this.columnp_prospech_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spravanie_1Column {
-                get {
-                    return this.columnp_spravanie_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spravanie_2Column {
-                get {
-                    return this.columnp_spravanie_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vysvedeniedolozkaColumn {
-                get {
-                    return this.columnp_vysvedeniedolozka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaujmovkruzok_1Column {
-                get {
-                    return this.columnp_zaujmovkruzok_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaujmovkruzok_2Column {
-                get {
-                    return this.columnp_zaujmovkruzok_2;
                 }
             }
             
@@ -16127,37 +12896,6 @@ namespace agenda2 {
             
             public void AddVysvedcenieRow(VysvedcenieRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public VysvedcenieRow AddVysvedcenieRow(double p_neospravedlnene_1, double p_neospravedlnene_2, double p_ospravedlnene_1, double p_ospravedlnene_2, int p_neskore_1, int p_neskore_2, double p_neospravedlnene_prax_1, double p_neospravedlnene_prax_2, double p_ospravedlnene_prax_1, double p_ospravedlnene_prax_2, string p_priemer_1, string p_priemer_2, string p_prospech_1, string p_prospech_2, string p_spravanie_1, string p_spravanie_2, string p_vysvedeniedolozka, string p_zaujmovkruzok_1, string p_zaujmovkruzok_2, int StudentID, int YearID, int Kopia, int p_typprospech) {
-                VysvedcenieRow rowVysvedcenieRow = ((VysvedcenieRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_neospravedlnene_1,
-                        p_neospravedlnene_2,
-                        p_ospravedlnene_1,
-                        p_ospravedlnene_2,
-                        p_neskore_1,
-                        p_neskore_2,
-                        p_neospravedlnene_prax_1,
-                        p_neospravedlnene_prax_2,
-                        p_ospravedlnene_prax_1,
-                        p_ospravedlnene_prax_2,
-                        p_priemer_1,
-                        p_priemer_2,
-                        p_prospech_1,
-                        p_prospech_2,
-                        p_spravanie_1,
-                        p_spravanie_2,
-                        p_vysvedeniedolozka,
-                        p_zaujmovkruzok_1,
-                        p_zaujmovkruzok_2,
-                        StudentID,
-                        YearID,
-                        Kopia,
-                        p_typprospech};
-                rowVysvedcenieRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowVysvedcenieRow);
-                return rowVysvedcenieRow;
             }
             
             public VysvedcenieRow FindByStudentIDYearIDKopia(int StudentID, int YearID, int Kopia) {
@@ -16254,6 +12992,14 @@ namespace agenda2 {
                 base.Columns.Add(this.columnKopia);
                 this.columnp_typprospech = new global::System.Data.DataColumn("p_typprospech", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_typprospech);
+                this.columnp_priemer_1.MaxLength = 5;
+                this.columnp_priemer_2.MaxLength = 5;
+                this.columnp_prospech_1.MaxLength = 100;
+                this.columnp_prospech_2.MaxLength = 100;
+                this.columnp_spravanie_1.MaxLength = 1;
+                this.columnp_spravanie_2.MaxLength = 1;
+                this.columnp_zaujmovkruzok_1.MaxLength = 100;
+                this.columnp_zaujmovkruzok_2.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnStudentID,
                         this.columnYearID,
@@ -16273,10 +13019,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(VysvedcenieRow);
-            }
-            
-            public void RemoveVysvedcenieRow(VysvedcenieRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -16547,22 +13289,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableVysvedcenie.p_prospech_2Column);
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableVysvedcenie.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableVysvedcenie.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableVysvedcenie.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableVysvedcenie.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_typprospechNull() {
                 return this.IsNull(this.tableVysvedcenie.p_typprospechColumn);
             }
@@ -16616,33 +13342,9 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn p_autorColumn {
-                get {
-                    return this.columnp_autor;
-                }
-            }
-            
             public global::System.Data.DataColumn p_cenaColumn {
                 get {
                     return this.columnp_cena;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_isbnColumn {
-                get {
-                    return this.columnp_isbn;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rok_vydaniaColumn {
-                get {
-                    return this.columnp_rok_vydania;
                 }
             }
             
@@ -16650,29 +13352,6 @@ namespace agenda2 {
                 get {
                     return this.columnPredmetID;
                 }
-            }
-            
-            public global::System.Data.DataColumn UcebnicaTypIDColumn {
-                get {
-                    return this.columnUcebnicaTypID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public UcebnicaTypRow this[int index] {
-                get {
-                    return ((UcebnicaTypRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddUcebnicaTypRow(UcebnicaTypRow row) {
-                this.Rows.Add(row);
             }
             
             public UcebnicaTypRow FindByUcebnicaTypID(int UcebnicaTypID) {
@@ -16719,13 +13398,12 @@ namespace agenda2 {
                 base.Columns.Add(this.columnPredmetID);
                 this.columnUcebnicaTypID = new global::System.Data.DataColumn("UcebnicaTypID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUcebnicaTypID);
+                this.columnp_autor.MaxLength = 100;
+                this.columnp_isbn.MaxLength = 30;
+                this.columnp_nazov.MaxLength = 150;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnUcebnicaTypID}, true));
                 this.columnUcebnicaTypID.AllowDBNull = false;
-            }
-            
-            public UcebnicaTypRow NewUcebnicaTypRow() {
-                return ((UcebnicaTypRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -16734,10 +13412,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(UcebnicaTypRow);
-            }
-            
-            public void RemoveUcebnicaTypRow(UcebnicaTypRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -16768,20 +13442,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcebnicaTyp.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'UcebnicaTyp\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebnicaTyp.p_nazovColumn] = value;
-                }
-            }
-            
             public int PredmetID {
                 get {
                     try {
@@ -16796,34 +13456,12 @@ namespace agenda2 {
                 }
             }
             
-            public int UcebnicaTypID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebnicaTyp.UcebnicaTypIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcebnicaTypID\' in table \'UcebnicaTyp\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebnicaTyp.UcebnicaTypIDColumn] = value;
-                }
-            }
-            
             public bool Isp_cenaNull() {
                 return this.IsNull(this.tableUcebnicaTyp.p_cenaColumn);
             }
             
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableUcebnicaTyp.p_nazovColumn);
-            }
-            
             public bool IsPredmetIDNull() {
                 return this.IsNull(this.tableUcebnicaTyp.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableUcebnicaTyp.PredmetIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -17130,33 +13768,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_maturita_cprotColumn {
-                get {
-                    return this.columnp_maturita_cprot;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_celhodColumn {
-                get {
-                    return this.columnp_maturita_celhod;
-                }
-            }
-            
             public global::System.Data.DataColumn p_maturita_datumColumn {
                 get {
                     return this.columnp_maturita_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_p1Column {
-                get {
-                    return this.columnp_maturita_p1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_p2Column {
-                get {
-                    return this.columnp_maturita_p2;
                 }
             }
             
@@ -17190,507 +13804,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_maturita_z1Column {
-                get {
-                    return this.columnp_maturita_z1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_z2Column {
-                get {
-                    return this.columnp_maturita_z2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_z3Column {
-                get {
-                    return this.columnp_maturita_z3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_z4Column {
-                get {
-                    return this.columnp_maturita_z4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_z5Column {
-                get {
-                    return this.columnp_maturita_z5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_zd1Column {
-                get {
-                    return this.columnp_maturita_zd1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_maturita_zd2Column {
-                get {
-                    return this.columnp_maturita_zd2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_1Column {
-                get {
-                    return this.columnp_cas_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_2Column {
-                get {
-                    return this.columnp_cas_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_3Column {
-                get {
-                    return this.columnp_cas_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_4Column {
-                get {
-                    return this.columnp_cas_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_5Column {
-                get {
-                    return this.columnp_cas_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_d1Column {
-                get {
-                    return this.columnp_cas_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_d2Column {
-                get {
-                    return this.columnp_cas_d2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_uroven_1Column {
-                get {
-                    return this.columnp_uroven_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_uroven_2Column {
-                get {
-                    return this.columnp_uroven_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_uroven_3Column {
-                get {
-                    return this.columnp_uroven_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_uroven_4Column {
-                get {
-                    return this.columnp_uroven_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_uroven_5Column {
-                get {
-                    return this.columnp_uroven_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_uroven_d1Column {
-                get {
-                    return this.columnp_uroven_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_uroven_d2Column {
-                get {
-                    return this.columnp_uroven_d2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_komisia_1Column {
-                get {
-                    return this.columnp_komisia_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_komisia_2Column {
-                get {
-                    return this.columnp_komisia_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_komisia_3Column {
-                get {
-                    return this.columnp_komisia_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_komisia_4Column {
-                get {
-                    return this.columnp_komisia_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_komisia_5Column {
-                get {
-                    return this.columnp_komisia_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_komisia_d1Column {
-                get {
-                    return this.columnp_komisia_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_komisia_d2Column {
-                get {
-                    return this.columnp_komisia_d2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ucebna_1Column {
-                get {
-                    return this.columnp_ucebna_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ucebna_2Column {
-                get {
-                    return this.columnp_ucebna_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ucebna_3Column {
-                get {
-                    return this.columnp_ucebna_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ucebna_4Column {
-                get {
-                    return this.columnp_ucebna_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ucebna_5Column {
-                get {
-                    return this.columnp_ucebna_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ucebna_d1Column {
-                get {
-                    return this.columnp_ucebna_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ucebna_d2Column {
-                get {
-                    return this.columnp_ucebna_d2;
-                }
-            }
-            
             public global::System.Data.DataColumn p_poruchaColumn {
                 get {
                     return this.columnp_porucha;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kodColumn {
-                get {
-                    return this.columnp_kod;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_percentil_1Column {
-                get {
-                    return this.columnp_percentil_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_percentil_2Column {
-                get {
-                    return this.columnp_percentil_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_percentil_3Column {
-                get {
-                    return this.columnp_percentil_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_percentil_4Column {
-                get {
-                    return this.columnp_percentil_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_percentil_5Column {
-                get {
-                    return this.columnp_percentil_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_percentil_d1Column {
-                get {
-                    return this.columnp_percentil_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_percentil_d2Column {
-                get {
-                    return this.columnp_percentil_d2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_1Column {
-                get {
-                    return this.columnp_pisomna_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_2Column {
-                get {
-                    return this.columnp_pisomna_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_3Column {
-                get {
-                    return this.columnp_pisomna_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_4Column {
-                get {
-                    return this.columnp_pisomna_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_5Column {
-                get {
-                    return this.columnp_pisomna_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_d1Column {
-                get {
-                    return this.columnp_pisomna_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_d2Column {
-                get {
-                    return this.columnp_pisomna_d2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_1Column {
-                get {
-                    return this.columnp_ustna_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_2Column {
-                get {
-                    return this.columnp_ustna_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_3Column {
-                get {
-                    return this.columnp_ustna_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_4Column {
-                get {
-                    return this.columnp_ustna_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_5Column {
-                get {
-                    return this.columnp_ustna_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_d1Column {
-                get {
-                    return this.columnp_ustna_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_d2Column {
-                get {
-                    return this.columnp_ustna_d2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktik_1Column {
-                get {
-                    return this.columnp_praktik_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktik_2Column {
-                get {
-                    return this.columnp_praktik_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktik_3Column {
-                get {
-                    return this.columnp_praktik_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktik_4Column {
-                get {
-                    return this.columnp_praktik_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktik_5Column {
-                get {
-                    return this.columnp_praktik_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktik_d1Column {
-                get {
-                    return this.columnp_praktik_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktik_d2Column {
-                get {
-                    return this.columnp_praktik_d2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_angColumn {
-                get {
-                    return this.columnp_ang;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nemColumn {
-                get {
-                    return this.columnp_nem;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spaColumn {
-                get {
-                    return this.columnp_spa;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rusColumn {
-                get {
-                    return this.columnp_rus;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_fraColumn {
-                get {
-                    return this.columnp_fra;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matematikaColumn {
-                get {
-                    return this.columnp_matematika;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_talColumn {
-                get {
-                    return this.columnp_tal;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovensky_jazykColumn {
-                get {
-                    return this.columnp_slovensky_jazyk;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_sjslColumn {
-                get {
-                    return this.columnp_sjsl;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_madColumn {
-                get {
-                    return this.columnp_mad;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ukrColumn {
-                get {
-                    return this.columnp_ukr;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaver_pisomnaColumn {
-                get {
-                    return this.columnp_zaver_pisomna;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaver_ustnaColumn {
-                get {
-                    return this.columnp_zaver_ustna;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaver_praktickaColumn {
-                get {
-                    return this.columnp_zaver_prakticka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaver_celhodColumn {
-                get {
-                    return this.columnp_zaver_celhod;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaver_celhodALTColumn {
-                get {
-                    return this.columnp_zaver_celhodALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaver_datumColumn {
-                get {
-                    return this.columnp_zaver_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zaver_cprotColumn {
-                get {
-                    return this.columnp_zaver_cprot;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_svvp_forma_cjColumn {
-                get {
-                    return this.columnp_svvp_forma_cj;
                 }
             }
             
@@ -17700,147 +13816,15 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_skupina_1Column {
-                get {
-                    return this.columnp_skupina_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skupina_2Column {
-                get {
-                    return this.columnp_skupina_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skupina_3Column {
-                get {
-                    return this.columnp_skupina_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skupina_4Column {
-                get {
-                    return this.columnp_skupina_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skupina_5Column {
-                get {
-                    return this.columnp_skupina_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skupina_d1Column {
-                get {
-                    return this.columnp_skupina_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skupina_d2Column {
-                get {
-                    return this.columnp_skupina_d2;
-                }
-            }
-            
             public global::System.Data.DataColumn p_kod_skolyColumn {
                 get {
                     return this.columnp_kod_skoly;
                 }
             }
             
-            public global::System.Data.DataColumn p_nahodne_cisloColumn {
-                get {
-                    return this.columnp_nahodne_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_temy_1Column {
-                get {
-                    return this.columnp_cislo_temy_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_temy_2Column {
-                get {
-                    return this.columnp_cislo_temy_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_temy_3Column {
-                get {
-                    return this.columnp_cislo_temy_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_temy_4Column {
-                get {
-                    return this.columnp_cislo_temy_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_temy_5Column {
-                get {
-                    return this.columnp_cislo_temy_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_temy_d1Column {
-                get {
-                    return this.columnp_cislo_temy_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_temy_d2Column {
-                get {
-                    return this.columnp_cislo_temy_d2;
-                }
-            }
-            
             public global::System.Data.DataColumn p_pcoz_formaColumn {
                 get {
                     return this.columnp_pcoz_forma;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenia_1Column {
-                get {
-                    return this.columnp_hodnotenia_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenia_2Column {
-                get {
-                    return this.columnp_hodnotenia_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenia_3Column {
-                get {
-                    return this.columnp_hodnotenia_3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenia_4Column {
-                get {
-                    return this.columnp_hodnotenia_4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenia_5Column {
-                get {
-                    return this.columnp_hodnotenia_5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenia_d1Column {
-                get {
-                    return this.columnp_hodnotenia_d1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenia_d2Column {
-                get {
-                    return this.columnp_hodnotenia_d2;
                 }
             }
             
@@ -17941,20 +13925,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_kod {
-                get {
-                    try {
-                        return ((string)(this[this.tableMaturita.p_kodColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kod\' in table \'Maturita\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableMaturita.p_kodColumn] = value;
-                }
-            }
-            
             public int p_skupina {
                 get {
                     try {
@@ -17997,14 +13967,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableMaturita.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableMaturita.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsYearIDNull() {
                 return this.IsNull(this.tableMaturita.YearIDColumn);
             }
@@ -18037,16 +13999,8 @@ namespace agenda2 {
                 return this.IsNull(this.tableMaturita.p_poruchaColumn);
             }
             
-            public bool Isp_kodNull() {
-                return this.IsNull(this.tableMaturita.p_kodColumn);
-            }
-            
             public bool Isp_skupinaNull() {
                 return this.IsNull(this.tableMaturita.p_skupinaColumn);
-            }
-            
-            public void Setp_skupinaNull() {
-                this[this.tableMaturita.p_skupinaColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_kod_skolyNull() {
@@ -18201,39 +14155,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_Hodnotenie1Column {
-                get {
-                    return this.columnp_Hodnotenie1;
-                }
-            }
-            
             public global::System.Data.DataColumn PrimacieSkuskyIDColumn {
                 get {
                     return this.columnPrimacieSkuskyID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie2Column {
-                get {
-                    return this.columnp_Hodnotenie2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie3Column {
-                get {
-                    return this.columnp_Hodnotenie3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie4Column {
-                get {
-                    return this.columnp_Hodnotenie4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie5Column {
-                get {
-                    return this.columnp_Hodnotenie5;
                 }
             }
             
@@ -18249,165 +14173,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_PoznamkaColumn {
-                get {
-                    return this.columnp_Poznamka;
-                }
-            }
-            
             public global::System.Data.DataColumn p_KodZiakaColumn {
                 get {
                     return this.columnp_KodZiaka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie6Column {
-                get {
-                    return this.columnp_Hodnotenie6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie7Column {
-                get {
-                    return this.columnp_Hodnotenie7;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie8Column {
-                get {
-                    return this.columnp_Hodnotenie8;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie9Column {
-                get {
-                    return this.columnp_Hodnotenie9;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie10Column {
-                get {
-                    return this.columnp_Hodnotenie10;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie11Column {
-                get {
-                    return this.columnp_Hodnotenie11;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie12Column {
-                get {
-                    return this.columnp_Hodnotenie12;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie13Column {
-                get {
-                    return this.columnp_Hodnotenie13;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie14Column {
-                get {
-                    return this.columnp_Hodnotenie14;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie15Column {
-                get {
-                    return this.columnp_Hodnotenie15;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie16Column {
-                get {
-                    return this.columnp_Hodnotenie16;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie17Column {
-                get {
-                    return this.columnp_Hodnotenie17;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie18Column {
-                get {
-                    return this.columnp_Hodnotenie18;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie19Column {
-                get {
-                    return this.columnp_Hodnotenie19;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie20Column {
-                get {
-                    return this.columnp_Hodnotenie20;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie21Column {
-                get {
-                    return this.columnp_Hodnotenie21;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie22Column {
-                get {
-                    return this.columnp_Hodnotenie22;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie23Column {
-                get {
-                    return this.columnp_Hodnotenie23;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie24Column {
-                get {
-                    return this.columnp_Hodnotenie24;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie25Column {
-                get {
-                    return this.columnp_Hodnotenie25;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie26Column {
-                get {
-                    return this.columnp_Hodnotenie26;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie27Column {
-                get {
-                    return this.columnp_Hodnotenie27;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie28Column {
-                get {
-                    return this.columnp_Hodnotenie28;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie29Column {
-                get {
-                    return this.columnp_Hodnotenie29;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_Hodnotenie30Column {
-                get {
-                    return this.columnp_Hodnotenie30;
                 }
             }
             
@@ -18432,51 +14200,6 @@ namespace agenda2 {
             
             public void AddPrimackyRow(PrimackyRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PrimackyRow AddPrimackyRow(int StudentID, double p_Hodnotenie1, int PrimacieSkuskyID, double p_Hodnotenie2, double p_Hodnotenie3, double p_Hodnotenie4, double p_Hodnotenie5, double p_CelkoveHodnotenie, int p_Vysledok, string p_Poznamka, string p_KodZiaka, double p_Hodnotenie6, double p_Hodnotenie7, double p_Hodnotenie8, double p_Hodnotenie9, double p_Hodnotenie10, double p_Hodnotenie11, double p_Hodnotenie12, double p_Hodnotenie13, double p_Hodnotenie14, double p_Hodnotenie15, double p_Hodnotenie16, double p_Hodnotenie17, double p_Hodnotenie18, double p_Hodnotenie19, double p_Hodnotenie20, double p_Hodnotenie21, double p_Hodnotenie22, double p_Hodnotenie23, double p_Hodnotenie24, double p_Hodnotenie25, double p_Hodnotenie26, double p_Hodnotenie27, double p_Hodnotenie28, double p_Hodnotenie29, double p_Hodnotenie30, int p_termin) {
-                PrimackyRow rowPrimackyRow = ((PrimackyRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        p_Hodnotenie1,
-                        PrimacieSkuskyID,
-                        p_Hodnotenie2,
-                        p_Hodnotenie3,
-                        p_Hodnotenie4,
-                        p_Hodnotenie5,
-                        p_CelkoveHodnotenie,
-                        p_Vysledok,
-                        p_Poznamka,
-                        p_KodZiaka,
-                        p_Hodnotenie6,
-                        p_Hodnotenie7,
-                        p_Hodnotenie8,
-                        p_Hodnotenie9,
-                        p_Hodnotenie10,
-                        p_Hodnotenie11,
-                        p_Hodnotenie12,
-                        p_Hodnotenie13,
-                        p_Hodnotenie14,
-                        p_Hodnotenie15,
-                        p_Hodnotenie16,
-                        p_Hodnotenie17,
-                        p_Hodnotenie18,
-                        p_Hodnotenie19,
-                        p_Hodnotenie20,
-                        p_Hodnotenie21,
-                        p_Hodnotenie22,
-                        p_Hodnotenie23,
-                        p_Hodnotenie24,
-                        p_Hodnotenie25,
-                        p_Hodnotenie26,
-                        p_Hodnotenie27,
-                        p_Hodnotenie28,
-                        p_Hodnotenie29,
-                        p_Hodnotenie30,
-                        p_termin};
-                rowPrimackyRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPrimackyRow);
-                return rowPrimackyRow;
             }
             
             public PrimackyRow FindByPrimacieSkuskyIDStudentID(int PrimacieSkuskyID, int StudentID) {
@@ -18633,10 +14356,6 @@ namespace agenda2 {
                 return typeof(PrimackyRow);
             }
             
-            public void RemovePrimackyRow(PrimackyRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -18735,14 +14454,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tablePrimacky.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tablePrimacky.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public void Setp_CelkoveHodnotenieNull() {
                 this[this.tablePrimacky.p_CelkoveHodnotenieColumn] = global::System.Convert.DBNull;
             }
@@ -18757,10 +14468,6 @@ namespace agenda2 {
             
             public bool Isp_KodZiakaNull() {
                 return this.IsNull(this.tablePrimacky.p_KodZiakaColumn);
-            }
-            
-            public bool Isp_terminNull() {
-                return this.IsNull(this.tablePrimacky.p_terminColumn);
             }
             
             public void Setp_terminNull() {
@@ -18842,12 +14549,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn KomisiaIDColumn {
-                get {
-                    return this.columnKomisiaID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_cislo_protokoluColumn {
                 get {
                     return this.columnp_cislo_protokolu;
@@ -18914,13 +14615,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public AbsolventskaSkuskaRow this[int index] {
                 get {
                     return ((AbsolventskaSkuskaRow)(this.Rows[index]));
@@ -18929,28 +14623,6 @@ namespace agenda2 {
             
             public void AddAbsolventskaSkuskaRow(AbsolventskaSkuskaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public AbsolventskaSkuskaRow AddAbsolventskaSkuskaRow(int StudentID, int YearID, int KomisiaID, string p_cislo_protokolu, int p_dlzka_studia, string p_praca_tema, global::System.DateTime p_praca_datum, string p_praca_prospech, string p_skuska_tema, global::System.DateTime p_skuska_datum, string p_skuska_prospech, string p_celkove_hodnotenie, global::System.DateTime p_datum_vysvedcenie, string p_skuska_prakticka_prospech) {
-                AbsolventskaSkuskaRow rowAbsolventskaSkuskaRow = ((AbsolventskaSkuskaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        YearID,
-                        KomisiaID,
-                        p_cislo_protokolu,
-                        p_dlzka_studia,
-                        p_praca_tema,
-                        p_praca_datum,
-                        p_praca_prospech,
-                        p_skuska_tema,
-                        p_skuska_datum,
-                        p_skuska_prospech,
-                        p_celkove_hodnotenie,
-                        p_datum_vysvedcenie,
-                        p_skuska_prakticka_prospech};
-                rowAbsolventskaSkuskaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowAbsolventskaSkuskaRow);
-                return rowAbsolventskaSkuskaRow;
             }
             
             public AbsolventskaSkuskaRow FindByStudentID(int StudentID) {
@@ -19035,10 +14707,6 @@ namespace agenda2 {
                 return typeof(AbsolventskaSkuskaRow);
             }
             
-            public void RemoveAbsolventskaSkuskaRow(AbsolventskaSkuskaRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -19078,20 +14746,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableAbsolventskaSkuska.YearIDColumn] = value;
-                }
-            }
-            
-            public int KomisiaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableAbsolventskaSkuska.KomisiaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'KomisiaID\' in table \'AbsolventskaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableAbsolventskaSkuska.KomisiaIDColumn] = value;
                 }
             }
             
@@ -19249,14 +14903,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableAbsolventskaSkuska.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableAbsolventskaSkuska.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsYearIDNull() {
                 return this.IsNull(this.tableAbsolventskaSkuska.YearIDColumn);
             }
@@ -19372,114 +15018,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_administratorColumn {
-                get {
-                    return this.columnp_administrator;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_administrator_ucitelColumn {
-                get {
-                    return this.columnp_administrator_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel1Column {
-                get {
-                    return this.columnp_hodnotitel1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel1_ucitelColumn {
-                get {
-                    return this.columnp_hodnotitel1_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel2Column {
-                get {
-                    return this.columnp_hodnotitel2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel2_ucitelColumn {
-                get {
-                    return this.columnp_hodnotitel2_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel3Column {
-                get {
-                    return this.columnp_hodnotitel3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel3_ucitelColumn {
-                get {
-                    return this.columnp_hodnotitel3_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel4Column {
-                get {
-                    return this.columnp_hodnotitel4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel4_ucitelColumn {
-                get {
-                    return this.columnp_hodnotitel4_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel5Column {
-                get {
-                    return this.columnp_hodnotitel5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel5_ucitelColumn {
-                get {
-                    return this.columnp_hodnotitel5_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel6Column {
-                get {
-                    return this.columnp_hodnotitel6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel6_ucitelColumn {
-                get {
-                    return this.columnp_hodnotitel6_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel7Column {
-                get {
-                    return this.columnp_hodnotitel7;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotitel7_ucitelColumn {
-                get {
-                    return this.columnp_hodnotitel7_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kodColumn {
-                get {
-                    return this.columnp_kod;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
             public global::System.Data.DataColumn p_terminColumn {
                 get {
                     return this.columnp_termin;
@@ -19498,27 +15036,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn YearIDColumn {
-                get {
-                    return this.columnYearID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public MaturitnaSkupinaRow this[int index] {
                 get {
                     return ((MaturitnaSkupinaRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddMaturitnaSkupinaRow(MaturitnaSkupinaRow row) {
-                this.Rows.Add(row);
             }
             
             public MaturitnaSkupinaRow FindByMaturitnaSkupinaIDYearID(int MaturitnaSkupinaID, int YearID) {
@@ -19614,15 +15135,21 @@ namespace agenda2 {
                 base.Columns.Add(this.columnUcebnaID);
                 this.columnYearID = new global::System.Data.DataColumn("YearID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnYearID);
+                this.columnp_administrator.MaxLength = 100;
+                this.columnp_hodnotitel1.MaxLength = 100;
+                this.columnp_hodnotitel2.MaxLength = 100;
+                this.columnp_hodnotitel3.MaxLength = 100;
+                this.columnp_hodnotitel4.MaxLength = 100;
+                this.columnp_hodnotitel5.MaxLength = 100;
+                this.columnp_hodnotitel6.MaxLength = 100;
+                this.columnp_hodnotitel7.MaxLength = 100;
+                this.columnp_kod.MaxLength = 2;
+                this.columnp_nazov.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnMaturitnaSkupinaID,
                         this.columnYearID}, true));
                 this.columnMaturitnaSkupinaID.AllowDBNull = false;
                 this.columnYearID.AllowDBNull = false;
-            }
-            
-            public MaturitnaSkupinaRow NewMaturitnaSkupinaRow() {
-                return ((MaturitnaSkupinaRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -19631,10 +15158,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(MaturitnaSkupinaRow);
-            }
-            
-            public void RemoveMaturitnaSkupinaRow(MaturitnaSkupinaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -19662,34 +15185,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableMaturitnaSkupina.MaturitnaSkupinaIDColumn] = value;
-                }
-            }
-            
-            public string p_kod {
-                get {
-                    try {
-                        return ((string)(this[this.tableMaturitnaSkupina.p_kodColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kod\' in table \'MaturitnaSkupina\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableMaturitnaSkupina.p_kodColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableMaturitnaSkupina.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'MaturitnaSkupina\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableMaturitnaSkupina.p_nazovColumn] = value;
                 }
             }
             
@@ -19735,54 +15230,16 @@ namespace agenda2 {
                 }
             }
             
-            public int YearID {
-                get {
-                    try {
-                        return ((int)(this[this.tableMaturitnaSkupina.YearIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'YearID\' in table \'MaturitnaSkupina\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableMaturitnaSkupina.YearIDColumn] = value;
-                }
-            }
-            
-            public bool Isp_kodNull() {
-                return this.IsNull(this.tableMaturitnaSkupina.p_kodColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableMaturitnaSkupina.p_nazovColumn);
-            }
-            
             public bool Isp_terminNull() {
                 return this.IsNull(this.tableMaturitnaSkupina.p_terminColumn);
-            }
-            
-            public void Setp_terminNull() {
-                this[this.tableMaturitnaSkupina.p_terminColumn] = global::System.Convert.DBNull;
             }
             
             public bool IsPredmetIDNull() {
                 return this.IsNull(this.tableMaturitnaSkupina.PredmetIDColumn);
             }
             
-            public void SetPredmetIDNull() {
-                this[this.tableMaturitnaSkupina.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsUcebnaIDNull() {
                 return this.IsNull(this.tableMaturitnaSkupina.UcebnaIDColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableMaturitnaSkupina.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableMaturitnaSkupina.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -19846,33 +15303,15 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_menoColumn {
-                get {
-                    return this.columnp_meno;
-                }
-            }
-            
             public global::System.Data.DataColumn p_skratkaColumn {
                 get {
                     return this.columnp_skratka;
                 }
             }
             
-            public global::System.Data.DataColumn p_poplatkyColumn {
-                get {
-                    return this.columnp_poplatky;
-                }
-            }
-            
             public global::System.Data.DataColumn p_moze_byt_viackratColumn {
                 get {
                     return this.columnp_moze_byt_viackrat;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_surodenecka_zlavaColumn {
-                get {
-                    return this.columnp_surodenecka_zlava;
                 }
             }
             
@@ -19883,29 +15322,8 @@ namespace agenda2 {
                 }
             }
             
-            public PlatbaRow this[int index] {
-                get {
-                    return ((PlatbaRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddPlatbaRow(PlatbaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PlatbaRow AddPlatbaRow(int PlatbaID, int YearID, string p_meno, string p_skratka, string p_poplatky, int p_moze_byt_viackrat, string p_surodenecka_zlava) {
-                PlatbaRow rowPlatbaRow = ((PlatbaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        PlatbaID,
-                        YearID,
-                        p_meno,
-                        p_skratka,
-                        p_poplatky,
-                        p_moze_byt_viackrat,
-                        p_surodenecka_zlava};
-                rowPlatbaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPlatbaRow);
-                return rowPlatbaRow;
             }
             
             public PlatbaRow FindByPlatbaIDYearID(int PlatbaID, int YearID) {
@@ -19972,10 +15390,6 @@ namespace agenda2 {
                 return typeof(PlatbaRow);
             }
             
-            public void RemovePlatbaRow(PlatbaRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -20018,20 +15432,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_meno {
-                get {
-                    try {
-                        return ((string)(this[this.tablePlatba.p_menoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_meno\' in table \'Platba\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePlatba.p_menoColumn] = value;
-                }
-            }
-            
             public string p_skratka {
                 get {
                     try {
@@ -20058,18 +15458,6 @@ namespace agenda2 {
                 set {
                     this[this.tablePlatba.p_moze_byt_viackratColumn] = value;
                 }
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tablePlatba.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tablePlatba.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_menoNull() {
-                return this.IsNull(this.tablePlatba.p_menoColumn);
             }
             
             public bool Isp_skratkaNull() {
@@ -20161,69 +15549,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
-                }
-            }
-            
             public global::System.Data.DataColumn p_skratkaColumn {
                 get {
                     return this.columnp_skratka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_klapkaColumn {
-                get {
-                    return this.columnp_klapka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_dvereColumn {
-                get {
-                    return this.columnp_dvere;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_velkost_m2Column {
-                get {
-                    return this.columnp_velkost_m2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_velkost_m3Column {
-                get {
-                    return this.columnp_velkost_m3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vyuzitieColumn {
-                get {
-                    return this.columnp_vyuzitie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_typColumn {
-                get {
-                    return this.columnp_typ;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_upratovanie_periodaColumn {
-                get {
-                    return this.columnp_upratovanie_perioda;
-                }
-            }
-            
-            public global::System.Data.DataColumn BudovaIDColumn {
-                get {
-                    return this.columnBudovaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_www_hideColumn {
-                get {
-                    return this.columnp_www_hide;
                 }
             }
             
@@ -20238,10 +15566,6 @@ namespace agenda2 {
                 get {
                     return ((UcebnaRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddUcebnaRow(UcebnaRow row) {
-                this.Rows.Add(row);
             }
             
             public UcebnaRow FindByUcebnaID(int UcebnaID) {
@@ -20314,20 +15638,12 @@ namespace agenda2 {
                 this.columnUcebnaID.AllowDBNull = false;
             }
             
-            public UcebnaRow NewUcebnaRow() {
-                return ((UcebnaRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new UcebnaRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(UcebnaRow);
-            }
-            
-            public void RemoveUcebnaRow(UcebnaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -20386,20 +15702,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcebna.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'Ucebna\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebna.p_popisColumn] = value;
-                }
-            }
-            
             public string p_skratka {
                 get {
                     try {
@@ -20414,80 +15716,6 @@ namespace agenda2 {
                 }
             }
             
-            public double p_velkost_m2 {
-                get {
-                    try {
-                        return ((double)(this[this.tableUcebna.p_velkost_m2Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_velkost_m2\' in table \'Ucebna\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebna.p_velkost_m2Column] = value;
-                }
-            }
-            
-            public double p_velkost_m3 {
-                get {
-                    try {
-                        return ((double)(this[this.tableUcebna.p_velkost_m3Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_velkost_m3\' in table \'Ucebna\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebna.p_velkost_m3Column] = value;
-                }
-            }
-            
-            public int p_vyuzitie {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebna.p_vyuzitieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_vyuzitie\' in table \'Ucebna\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebna.p_vyuzitieColumn] = value;
-                }
-            }
-            
-            public int p_typ {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebna.p_typColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_typ\' in table \'Ucebna\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebna.p_typColumn] = value;
-                }
-            }
-            
-            public int p_www_hide {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebna.p_www_hideColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_hide\' in table \'Ucebna\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebna.p_www_hideColumn] = value;
-                }
-            }
-            
-            public bool IsUcebnaIDNull() {
-                return this.IsNull(this.tableUcebna.UcebnaIDColumn);
-            }
-            
             public bool Isp_nazovNull() {
                 return this.IsNull(this.tableUcebna.p_nazovColumn);
             }
@@ -20496,16 +15724,8 @@ namespace agenda2 {
                 return this.IsNull(this.tableUcebna.p_kapacitaColumn);
             }
             
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableUcebna.p_popisColumn);
-            }
-            
             public bool Isp_skratkaNull() {
                 return this.IsNull(this.tableUcebna.p_skratkaColumn);
-            }
-            
-            public bool Isp_typNull() {
-                return this.IsNull(this.tableUcebna.p_typColumn);
             }
             
         }
@@ -20555,64 +15775,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn DokumentIDColumn {
-                get {
-                    return this.columnDokumentID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rocnikColumn {
-                get {
-                    return this.columnp_rocnik;
-                }
-            }
-            
-            public global::System.Data.DataColumn PlanPredmetIDColumn {
-                get {
-                    return this.columnPlanPredmetID;
-                }
-            }
-            
-            public global::System.Data.DataColumn PredmetIDColumn {
-                get {
-                    return this.columnPredmetID;
-                }
-            }
-            
-            public global::System.Data.DataColumn TriedaIDColumn {
-                get {
-                    return this.columnTriedaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcebneOsnovyIDColumn {
-                get {
-                    return this.columnUcebneOsnovyID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public UcebneOsnovyRow this[int index] {
-                get {
-                    return ((UcebneOsnovyRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddUcebneOsnovyRow(UcebneOsnovyRow row) {
-                this.Rows.Add(row);
-            }
-            
-            public UcebneOsnovyRow FindByUcebneOsnovyID(int UcebneOsnovyID) {
-                return ((UcebneOsnovyRow)(this.Rows.Find(new object[] {
-                        UcebneOsnovyID})));
-            }
-            
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -20654,20 +15816,12 @@ namespace agenda2 {
                 this.columnUcebneOsnovyID.AllowDBNull = false;
             }
             
-            public UcebneOsnovyRow NewUcebneOsnovyRow() {
-                return ((UcebneOsnovyRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new UcebneOsnovyRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(UcebneOsnovyRow);
-            }
-            
-            public void RemoveUcebneOsnovyRow(UcebneOsnovyRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -20682,114 +15836,6 @@ namespace agenda2 {
             internal UcebneOsnovyRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableUcebneOsnovy = ((UcebneOsnovyDataTable)(this.Table));
-            }
-            
-            public int DokumentID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebneOsnovy.DokumentIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DokumentID\' in table \'UcebneOsnovy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebneOsnovy.DokumentIDColumn] = value;
-                }
-            }
-            
-            public int p_rocnik {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebneOsnovy.p_rocnikColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_rocnik\' in table \'UcebneOsnovy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebneOsnovy.p_rocnikColumn] = value;
-                }
-            }
-            
-            public int PlanPredmetID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebneOsnovy.PlanPredmetIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PlanPredmetID\' in table \'UcebneOsnovy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebneOsnovy.PlanPredmetIDColumn] = value;
-                }
-            }
-            
-            public int PredmetID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebneOsnovy.PredmetIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PredmetID\' in table \'UcebneOsnovy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebneOsnovy.PredmetIDColumn] = value;
-                }
-            }
-            
-            public int TriedaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebneOsnovy.TriedaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'TriedaID\' in table \'UcebneOsnovy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebneOsnovy.TriedaIDColumn] = value;
-                }
-            }
-            
-            public int UcebneOsnovyID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcebneOsnovy.UcebneOsnovyIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcebneOsnovyID\' in table \'UcebneOsnovy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcebneOsnovy.UcebneOsnovyIDColumn] = value;
-                }
-            }
-            
-            public bool IsDokumentIDNull() {
-                return this.IsNull(this.tableUcebneOsnovy.DokumentIDColumn);
-            }
-            
-            public bool Isp_rocnikNull() {
-                return this.IsNull(this.tableUcebneOsnovy.p_rocnikColumn);
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableUcebneOsnovy.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableUcebneOsnovy.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsTriedaIDNull() {
-                return this.IsNull(this.tableUcebneOsnovy.TriedaIDColumn);
-            }
-            
-            public void SetTriedaIDNull() {
-                this[this.tableUcebneOsnovy.TriedaIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -20855,100 +15901,8 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_suborColumn {
-                get {
-                    return this.columnp_subor;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_textColumn {
-                get {
-                    return this.columnp_text;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_csvColumn {
-                get {
-                    return this.columnp_csv;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_htmlColumn {
-                get {
-                    return this.columnp_html;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zmenaColumn {
-                get {
-                    return this.columnp_zmena;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zmena_uzivatelColumn {
-                get {
-                    return this.columnp_zmena_uzivatel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_sirky_stlpcovColumn {
-                get {
-                    return this.columnp_sirky_stlpcov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazvy_stlpcovColumn {
-                get {
-                    return this.columnp_nazvy_stlpcov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_tabulka_pismoColumn {
-                get {
-                    return this.columnp_tabulka_pismo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nadpisColumn {
-                get {
-                    return this.columnp_nadpis;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public DokumentRow this[int index] {
-                get {
-                    return ((DokumentRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddDokumentRow(DokumentRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public DokumentRow AddDokumentRow(int DokumentID, string p_subor, string p_text, string p_csv, string p_html, global::System.DateTime p_zmena, int p_zmena_uzivatel, string p_sirky_stlpcov, string p_nazvy_stlpcov, int p_tabulka_pismo, string p_nadpis) {
-                DokumentRow rowDokumentRow = ((DokumentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        DokumentID,
-                        p_subor,
-                        p_text,
-                        p_csv,
-                        p_html,
-                        p_zmena,
-                        p_zmena_uzivatel,
-                        p_sirky_stlpcov,
-                        p_nazvy_stlpcov,
-                        p_tabulka_pismo,
-                        p_nadpis};
-                rowDokumentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowDokumentRow);
-                return rowDokumentRow;
             }
             
             public DokumentRow FindByDokumentID(int DokumentID) {
@@ -21007,6 +15961,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_tabulka_pismo);
                 this.columnp_nadpis = new global::System.Data.DataColumn("p_nadpis", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_nadpis);
+                this.columnp_subor.MaxLength = 200;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnDokumentID}, true));
                 this.columnDokumentID.AllowDBNull = false;
@@ -21022,10 +15977,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(DokumentRow);
-            }
-            
-            public void RemoveDokumentRow(DokumentRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -21054,176 +16005,6 @@ namespace agenda2 {
                 set {
                     this[this.tableDokument.DokumentIDColumn] = value;
                 }
-            }
-            
-            public string p_subor {
-                get {
-                    try {
-                        return ((string)(this[this.tableDokument.p_suborColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_subor\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_suborColumn] = value;
-                }
-            }
-            
-            public string p_text {
-                get {
-                    try {
-                        return ((string)(this[this.tableDokument.p_textColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_text\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_textColumn] = value;
-                }
-            }
-            
-            public string p_csv {
-                get {
-                    try {
-                        return ((string)(this[this.tableDokument.p_csvColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_csv\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_csvColumn] = value;
-                }
-            }
-            
-            public string p_html {
-                get {
-                    try {
-                        return ((string)(this[this.tableDokument.p_htmlColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_html\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_htmlColumn] = value;
-                }
-            }
-            
-            public global::System.DateTime p_zmena {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableDokument.p_zmenaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zmena\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_zmenaColumn] = value;
-                }
-            }
-            
-            public int p_zmena_uzivatel {
-                get {
-                    try {
-                        return ((int)(this[this.tableDokument.p_zmena_uzivatelColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zmena_uzivatel\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_zmena_uzivatelColumn] = value;
-                }
-            }
-            
-            public string p_sirky_stlpcov {
-                get {
-                    try {
-                        return ((string)(this[this.tableDokument.p_sirky_stlpcovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_sirky_stlpcov\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_sirky_stlpcovColumn] = value;
-                }
-            }
-            
-            public string p_nazvy_stlpcov {
-                get {
-                    try {
-                        return ((string)(this[this.tableDokument.p_nazvy_stlpcovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazvy_stlpcov\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_nazvy_stlpcovColumn] = value;
-                }
-            }
-            
-            public int p_tabulka_pismo {
-                get {
-                    try {
-                        return ((int)(this[this.tableDokument.p_tabulka_pismoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_tabulka_pismo\' in table \'Dokument\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDokument.p_tabulka_pismoColumn] = value;
-                }
-            }
-            
-            public bool IsDokumentIDNull() {
-                return this.IsNull(this.tableDokument.DokumentIDColumn);
-            }
-            
-            public bool Isp_textNull() {
-                return this.IsNull(this.tableDokument.p_textColumn);
-            }
-            
-            public void Setp_textNull() {
-                this[this.tableDokument.p_textColumn] = global::System.Convert.DBNull;
-            }
-            
-            public void Setp_csvNull() {
-                this[this.tableDokument.p_csvColumn] = global::System.Convert.DBNull;
-            }
-            
-            public void Setp_htmlNull() {
-                this[this.tableDokument.p_htmlColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_zmenaNull() {
-                return this.IsNull(this.tableDokument.p_zmenaColumn);
-            }
-            
-            public bool Isp_sirky_stlpcovNull() {
-                return this.IsNull(this.tableDokument.p_sirky_stlpcovColumn);
-            }
-            
-            public void Setp_sirky_stlpcovNull() {
-                this[this.tableDokument.p_sirky_stlpcovColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_nazvy_stlpcovNull() {
-                return this.IsNull(this.tableDokument.p_nazvy_stlpcovColumn);
-            }
-            
-            public void Setp_nazvy_stlpcovNull() {
-                this[this.tableDokument.p_nazvy_stlpcovColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_tabulka_pismoNull() {
-                return this.IsNull(this.tableDokument.p_tabulka_pismoColumn);
             }
             
         }
@@ -21293,13 +16074,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public PlanPredmetRow this[int index] {
                 get {
                     return ((PlanPredmetRow)(this.Rows[index]));
@@ -21308,18 +16082,6 @@ namespace agenda2 {
             
             public void AddPlanPredmetRow(PlanPredmetRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PlanPredmetRow AddPlanPredmetRow(string p_hodiny, string p_nazov, string p_predmety, int PlanPredmetID) {
-                PlanPredmetRow rowPlanPredmetRow = ((PlanPredmetRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_hodiny,
-                        p_nazov,
-                        p_predmety,
-                        PlanPredmetID};
-                rowPlanPredmetRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPlanPredmetRow);
-                return rowPlanPredmetRow;
             }
             
             public PlanPredmetRow FindByPlanPredmetID(int PlanPredmetID) {
@@ -21357,6 +16119,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_predmety);
                 this.columnPlanPredmetID = new global::System.Data.DataColumn("PlanPredmetID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPlanPredmetID);
+                this.columnp_hodiny.MaxLength = 250;
+                this.columnp_nazov.MaxLength = 200;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnPlanPredmetID}, true));
                 this.columnPlanPredmetID.AllowDBNull = false;
@@ -21372,10 +16136,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PlanPredmetRow);
-            }
-            
-            public void RemovePlanPredmetRow(PlanPredmetRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -21448,10 +16208,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tablePlanPredmet.p_nazovColumn);
-            }
-            
         }
         
         /// <summary>
@@ -21519,12 +16275,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_autorColumn {
-                get {
-                    return this.columnp_autor;
-                }
-            }
-            
             public global::System.Data.DataColumn p_zmenaColumn {
                 get {
                     return this.columnp_zmena;
@@ -21555,12 +16305,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_www_hideColumn {
-                get {
-                    return this.columnp_www_hide;
-                }
-            }
-            
             public global::System.Data.DataColumn p_iscedColumn {
                 get {
                     return this.columnp_isced;
@@ -21582,24 +16326,6 @@ namespace agenda2 {
             
             public void AddPlanVzdelavaciRow(PlanVzdelavaciRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PlanVzdelavaciRow AddPlanVzdelavaciRow(int PlanVzdelavaciID, string p_nazov, int p_autor, global::System.DateTime p_zmena, int p_master_plan, string p_predmety_zmeny, string p_predmety_planu, int p_pocet_rokov, int p_www_hide, string p_isced) {
-                PlanVzdelavaciRow rowPlanVzdelavaciRow = ((PlanVzdelavaciRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        PlanVzdelavaciID,
-                        p_nazov,
-                        p_autor,
-                        p_zmena,
-                        p_master_plan,
-                        p_predmety_zmeny,
-                        p_predmety_planu,
-                        p_pocet_rokov,
-                        p_www_hide,
-                        p_isced};
-                rowPlanVzdelavaciRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPlanVzdelavaciRow);
-                return rowPlanVzdelavaciRow;
             }
             
             public PlanVzdelavaciRow FindByPlanVzdelavaciID(int PlanVzdelavaciID) {
@@ -21670,10 +16396,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PlanVzdelavaciRow);
-            }
-            
-            public void RemovePlanVzdelavaciRow(PlanVzdelavaciRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -21788,20 +16510,6 @@ namespace agenda2 {
                 }
             }
             
-            public int p_www_hide {
-                get {
-                    try {
-                        return ((int)(this[this.tablePlanVzdelavaci.p_www_hideColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_hide\' in table \'PlanVzdelavaci\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePlanVzdelavaci.p_www_hideColumn] = value;
-                }
-            }
-            
             public string p_isced {
                 get {
                     try {
@@ -21818,10 +16526,6 @@ namespace agenda2 {
             
             public bool Isp_nazovNull() {
                 return this.IsNull(this.tablePlanVzdelavaci.p_nazovColumn);
-            }
-            
-            public bool Isp_zmenaNull() {
-                return this.IsNull(this.tablePlanVzdelavaci.p_zmenaColumn);
             }
             
             public bool Isp_master_planNull() {
@@ -21927,12 +16631,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_id_kopiaColumn {
-                get {
-                    return this.columnp_id_kopia;
-                }
-            }
-            
             public global::System.Data.DataColumn p_zostavaColumn {
                 get {
                     return this.columnp_zostava;
@@ -21957,19 +16655,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_datum_odoslaniaColumn {
-                get {
-                    return this.columnp_datum_odoslania;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public PrintLogRow this[int index] {
                 get {
                     return ((PrintLogRow)(this.Rows[index]));
@@ -21978,30 +16663,6 @@ namespace agenda2 {
             
             public void AddPrintLogRow(PrintLogRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PrintLogRow AddPrintLogRow(int PrintID, int YearID, global::System.DateTime p_datum, string p_table, int p_id, int p_id_kopia, string p_zostava, string p_popis, string p_cislo_listu, string p_ask_values, global::System.DateTime p_datum_odoslania) {
-                PrintLogRow rowPrintLogRow = ((PrintLogRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        PrintID,
-                        YearID,
-                        p_datum,
-                        p_table,
-                        p_id,
-                        p_id_kopia,
-                        p_zostava,
-                        p_popis,
-                        p_cislo_listu,
-                        p_ask_values,
-                        p_datum_odoslania};
-                rowPrintLogRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPrintLogRow);
-                return rowPrintLogRow;
-            }
-            
-            public PrintLogRow FindByPrintID(int PrintID) {
-                return ((PrintLogRow)(this.Rows.Find(new object[] {
-                        PrintID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -22070,10 +16731,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PrintLogRow);
-            }
-            
-            public void RemovePrintLogRow(PrintLogRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -22218,10 +16875,6 @@ namespace agenda2 {
             
             public bool IsYearIDNull() {
                 return this.IsNull(this.tablePrintLog.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tablePrintLog.YearIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_datumNull() {
@@ -22491,24 +17144,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_cislo_opColumn {
-                get {
-                    return this.columnp_cislo_op;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_pasuColumn {
-                get {
-                    return this.columnp_cislo_pasu;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poistenieColumn {
-                get {
-                    return this.columnp_poistenie;
-                }
-            }
-            
             public global::System.Data.DataColumn p_narodeny_miestoColumn {
                 get {
                     return this.columnp_narodeny_miesto;
@@ -22533,45 +17168,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_obcianstvoColumn {
-                get {
-                    return this.columnp_obcianstvo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_ulicaColumn {
-                get {
-                    return this.columnp_domov_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_pscColumn {
-                get {
-                    return this.columnp_domov_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_mestoColumn {
-                get {
-                    return this.columnp_domov_mesto;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_telefonColumn {
-                get {
-                    return this.columnp_domov_telefon;
-                }
-            }
-            
             public global::System.Data.DataColumn p_domov_okresColumn {
                 get {
                     return this.columnp_domov_okres;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_titul_predColumn {
-                get {
-                    return this.columnp_otec_titul_pred;
                 }
             }
             
@@ -22587,72 +17186,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_otec_titul_poColumn {
-                get {
-                    return this.columnp_otec_titul_po;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_domov_ulicaColumn {
-                get {
-                    return this.columnp_otec_domov_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_domov_pscColumn {
-                get {
-                    return this.columnp_otec_domov_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_domov_mestoColumn {
-                get {
-                    return this.columnp_otec_domov_mesto;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_domov_telefonColumn {
-                get {
-                    return this.columnp_otec_domov_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_prace_telefonColumn {
-                get {
-                    return this.columnp_otec_prace_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_mobilColumn {
-                get {
-                    return this.columnp_otec_mobil;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_povolanieColumn {
-                get {
-                    return this.columnp_otec_povolanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_zamestnanieColumn {
-                get {
-                    return this.columnp_otec_zamestnanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_zamestnavatelColumn {
-                get {
-                    return this.columnp_otec_zamestnavatel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_titul_predColumn {
-                get {
-                    return this.columnp_matka_titul_pred;
-                }
-            }
-            
             public global::System.Data.DataColumn p_matka_menoColumn {
                 get {
                     return this.columnp_matka_meno;
@@ -22662,90 +17195,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_matka_priezviskoColumn {
                 get {
                     return this.columnp_matka_priezvisko;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_rodne_priezviskoColumn {
-                get {
-                    return this.columnp_matka_rodne_priezvisko;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_titul_poColumn {
-                get {
-                    return this.columnp_matka_titul_po;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_domov_ulicaColumn {
-                get {
-                    return this.columnp_matka_domov_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_domov_pscColumn {
-                get {
-                    return this.columnp_matka_domov_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_domov_mestoColumn {
-                get {
-                    return this.columnp_matka_domov_mesto;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_domov_telefonColumn {
-                get {
-                    return this.columnp_matka_domov_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_prace_telefonColumn {
-                get {
-                    return this.columnp_matka_prace_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_mobilColumn {
-                get {
-                    return this.columnp_matka_mobil;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_povolanieColumn {
-                get {
-                    return this.columnp_matka_povolanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_zamestnanieColumn {
-                get {
-                    return this.columnp_matka_zamestnanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_zamestnavatelColumn {
-                get {
-                    return this.columnp_matka_zamestnavatel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poznamkaColumn {
-                get {
-                    return this.columnp_poznamka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_mobilColumn {
-                get {
-                    return this.columnp_mobil;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zastupcaColumn {
-                get {
-                    return this.columnp_zastupca;
                 }
             }
             
@@ -22779,18 +17228,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_mailColumn {
-                get {
-                    return this.columnp_mail;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_mailRodiciaColumn {
-                get {
-                    return this.columnp_mailRodicia;
-                }
-            }
-            
             public global::System.Data.DataColumn p_rok_dochadzkyColumn {
                 get {
                     return this.columnp_rok_dochadzky;
@@ -22806,12 +17243,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn OdborIDColumn {
                 get {
                     return this.columnOdborID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zameranieColumn {
-                get {
-                    return this.columnp_zameranie;
                 }
             }
             
@@ -22836,18 +17267,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_predmet_orderColumn {
                 get {
                     return this.columnp_predmet_order;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_otec_emailColumn {
-                get {
-                    return this.columnp_otec_email;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_matka_emailColumn {
-                get {
-                    return this.columnp_matka_email;
                 }
             }
             
@@ -22878,86 +17297,6 @@ namespace agenda2 {
             
             public void AddStudentRow(StudentRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public StudentRow AddStudentRow(int StudentID, int YearID, int Kopia, string p_meno, string p_priezvisko, global::System.DateTime p_datumNarodenia, int TriedaID, int p_cislo_katalogu, string p_rodne_priezvisko, string p_rodne_cislo, string p_cislo_op, string p_cislo_pasu, string p_poistenie, string p_narodeny_miesto, int p_narodeny_okres, int p_pohlavie, int p_narodnost, int p_obcianstvo, string p_domov_ulica, string p_domov_psc, string p_domov_mesto, string p_domov_telefon, int p_domov_okres, int p_otec_titul_pred, string p_otec_meno, string p_otec_priezvisko, int p_otec_titul_po, string p_otec_domov_ulica, string p_otec_domov_psc, string p_otec_domov_mesto, string p_otec_domov_telefon, string p_otec_prace_telefon, string p_otec_mobil, string p_otec_povolanie, string p_otec_zamestnanie, string p_otec_zamestnavatel, int p_matka_titul_pred, string p_matka_meno, string p_matka_priezvisko, string p_matka_rodne_priezvisko, int p_matka_titul_po, string p_matka_domov_ulica, string p_matka_domov_psc, string p_matka_domov_mesto, string p_matka_domov_telefon, string p_matka_prace_telefon, string p_matka_mobil, string p_matka_povolanie, string p_matka_zamestnanie, string p_matka_zamestnavatel, string p_poznamka, string p_mobil, int p_zastupca, int PrimackyVysledok, bool bChodiNaKruzok, bool bExterny, bool bUplatnujePoukaz, string p_cisloVzdPoukazu, string p_mail, string p_mailRodicia, int p_rok_dochadzky, string p_TypUplatnuje, int OdborID, string p_zameranie, int p_rocnik, int p_zus_stupen, string p_platby, string p_predmet_order, string p_otec_email, string p_matka_email, string p_zakonni_zastupcovia, int p_pocet_rokov_casti) {
-                StudentRow rowStudentRow = ((StudentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        YearID,
-                        Kopia,
-                        p_meno,
-                        p_priezvisko,
-                        p_datumNarodenia,
-                        TriedaID,
-                        p_cislo_katalogu,
-                        p_rodne_priezvisko,
-                        p_rodne_cislo,
-                        p_cislo_op,
-                        p_cislo_pasu,
-                        p_poistenie,
-                        p_narodeny_miesto,
-                        p_narodeny_okres,
-                        p_pohlavie,
-                        p_narodnost,
-                        p_obcianstvo,
-                        p_domov_ulica,
-                        p_domov_psc,
-                        p_domov_mesto,
-                        p_domov_telefon,
-                        p_domov_okres,
-                        p_otec_titul_pred,
-                        p_otec_meno,
-                        p_otec_priezvisko,
-                        p_otec_titul_po,
-                        p_otec_domov_ulica,
-                        p_otec_domov_psc,
-                        p_otec_domov_mesto,
-                        p_otec_domov_telefon,
-                        p_otec_prace_telefon,
-                        p_otec_mobil,
-                        p_otec_povolanie,
-                        p_otec_zamestnanie,
-                        p_otec_zamestnavatel,
-                        p_matka_titul_pred,
-                        p_matka_meno,
-                        p_matka_priezvisko,
-                        p_matka_rodne_priezvisko,
-                        p_matka_titul_po,
-                        p_matka_domov_ulica,
-                        p_matka_domov_psc,
-                        p_matka_domov_mesto,
-                        p_matka_domov_telefon,
-                        p_matka_prace_telefon,
-                        p_matka_mobil,
-                        p_matka_povolanie,
-                        p_matka_zamestnanie,
-                        p_matka_zamestnavatel,
-                        p_poznamka,
-                        p_mobil,
-                        p_zastupca,
-                        PrimackyVysledok,
-                        bChodiNaKruzok,
-                        bExterny,
-                        bUplatnujePoukaz,
-                        p_cisloVzdPoukazu,
-                        p_mail,
-                        p_mailRodicia,
-                        p_rok_dochadzky,
-                        p_TypUplatnuje,
-                        OdborID,
-                        p_zameranie,
-                        p_rocnik,
-                        p_zus_stupen,
-                        p_platby,
-                        p_predmet_order,
-                        p_otec_email,
-                        p_matka_email,
-                        p_zakonni_zastupcovia,
-                        p_pocet_rokov_casti};
-                rowStudentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowStudentRow);
-                return rowStudentRow;
             }
             
             public StudentRow FindByStudentIDYearIDKopia(int StudentID, int YearID, int Kopia) {
@@ -23222,10 +17561,6 @@ namespace agenda2 {
                 return typeof(StudentRow);
             }
             
-            public void RemoveStudentRow(StudentRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -23380,62 +17715,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_cislo_op {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_cislo_opColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_op\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_cislo_opColumn] = value;
-                }
-            }
-            
-            public string p_cislo_pasu {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_cislo_pasuColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_pasu\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_cislo_pasuColumn] = value;
-                }
-            }
-            
-            public string p_poistenie {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_poistenieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poistenie\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_poistenieColumn] = value;
-                }
-            }
-            
-            public string p_narodeny_miesto {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_narodeny_miestoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_narodeny_miesto\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_narodeny_miestoColumn] = value;
-                }
-            }
-            
             public int p_narodeny_okres {
                 get {
                     try {
@@ -23475,76 +17754,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableStudent.p_narodnostColumn] = value;
-                }
-            }
-            
-            public int p_obcianstvo {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudent.p_obcianstvoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_obcianstvo\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_obcianstvoColumn] = value;
-                }
-            }
-            
-            public string p_domov_ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_domov_ulicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_ulica\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_domov_ulicaColumn] = value;
-                }
-            }
-            
-            public string p_domov_psc {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_domov_pscColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_psc\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_domov_pscColumn] = value;
-                }
-            }
-            
-            public string p_domov_mesto {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_domov_mestoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_mesto\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_domov_mestoColumn] = value;
-                }
-            }
-            
-            public string p_domov_telefon {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_domov_telefonColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_telefon\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_domov_telefonColumn] = value;
                 }
             }
             
@@ -23590,90 +17799,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_otec_domov_ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_otec_domov_ulicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_ulica\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_otec_domov_ulicaColumn] = value;
-                }
-            }
-            
-            public string p_otec_domov_psc {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_otec_domov_pscColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_psc\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_otec_domov_pscColumn] = value;
-                }
-            }
-            
-            public string p_otec_domov_mesto {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_otec_domov_mestoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_mesto\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_otec_domov_mestoColumn] = value;
-                }
-            }
-            
-            public string p_otec_domov_telefon {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_otec_domov_telefonColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_telefon\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_otec_domov_telefonColumn] = value;
-                }
-            }
-            
-            public string p_otec_povolanie {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_otec_povolanieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_povolanie\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_otec_povolanieColumn] = value;
-                }
-            }
-            
-            public string p_otec_zamestnavatel {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_otec_zamestnavatelColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_zamestnavatel\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_otec_zamestnavatelColumn] = value;
-                }
-            }
-            
             public string p_matka_meno {
                 get {
                     try {
@@ -23699,118 +17824,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableStudent.p_matka_priezviskoColumn] = value;
-                }
-            }
-            
-            public string p_matka_domov_ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_matka_domov_ulicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_ulica\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_matka_domov_ulicaColumn] = value;
-                }
-            }
-            
-            public string p_matka_domov_psc {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_matka_domov_pscColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_psc\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_matka_domov_pscColumn] = value;
-                }
-            }
-            
-            public string p_matka_domov_mesto {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_matka_domov_mestoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_mesto\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_matka_domov_mestoColumn] = value;
-                }
-            }
-            
-            public string p_matka_domov_telefon {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_matka_domov_telefonColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_telefon\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_matka_domov_telefonColumn] = value;
-                }
-            }
-            
-            public string p_matka_povolanie {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_matka_povolanieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_povolanie\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_matka_povolanieColumn] = value;
-                }
-            }
-            
-            public string p_matka_zamestnavatel {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_matka_zamestnavatelColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_zamestnavatel\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_matka_zamestnavatelColumn] = value;
-                }
-            }
-            
-            public string p_poznamka {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_poznamkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poznamka\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_poznamkaColumn] = value;
-                }
-            }
-            
-            public string p_mobil {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_mobilColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_mobil\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_mobilColumn] = value;
                 }
             }
             
@@ -23884,20 +17897,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_mail {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_mailColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_mail\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_mailColumn] = value;
-                }
-            }
-            
             public int p_rok_dochadzky {
                 get {
                     try {
@@ -23937,20 +17936,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableStudent.OdborIDColumn] = value;
-                }
-            }
-            
-            public string p_zameranie {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudent.p_zameranieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zameranie\' in table \'Student\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudent.p_zameranieColumn] = value;
                 }
             }
             
@@ -24038,22 +18023,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableStudent.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableStudent.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableStudent.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableStudent.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_menoNull() {
                 return this.IsNull(this.tableStudent.p_menoColumn);
             }
@@ -24068,10 +18037,6 @@ namespace agenda2 {
             
             public bool IsTriedaIDNull() {
                 return this.IsNull(this.tableStudent.TriedaIDColumn);
-            }
-            
-            public void SetTriedaIDNull() {
-                this[this.tableStudent.TriedaIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_cislo_kataloguNull() {
@@ -24104,10 +18069,6 @@ namespace agenda2 {
             
             public bool Isp_domov_okresNull() {
                 return this.IsNull(this.tableStudent.p_domov_okresColumn);
-            }
-            
-            public bool Isp_mobilNull() {
-                return this.IsNull(this.tableStudent.p_mobilColumn);
             }
             
             public bool IsPrimackyVysledokNull() {
@@ -24215,18 +18176,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn p_plati_doColumn {
-                get {
-                    return this.columnp_plati_do;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_plati_odColumn {
-                get {
-                    return this.columnp_plati_od;
-                }
-            }
-            
             public global::System.Data.DataColumn VseobIDColumn {
                 get {
                     return this.columnVseobID;
@@ -24262,24 +18211,6 @@ namespace agenda2 {
                 this.Rows.Add(row);
             }
             
-            public VseobRow AddVseobRow(global::System.DateTime p_plati_do, global::System.DateTime p_plati_od, int VseobID, string VseobName, string VseobValue) {
-                VseobRow rowVseobRow = ((VseobRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_plati_do,
-                        p_plati_od,
-                        VseobID,
-                        VseobName,
-                        VseobValue};
-                rowVseobRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowVseobRow);
-                return rowVseobRow;
-            }
-            
-            public VseobRow FindByVseobID(int VseobID) {
-                return ((VseobRow)(this.Rows.Find(new object[] {
-                        VseobID})));
-            }
-            
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -24313,6 +18244,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnVseobName);
                 this.columnVseobValue = new global::System.Data.DataColumn("VseobValue", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVseobValue);
+                this.columnVseobName.MaxLength = 50;
+                this.columnVseobValue.MaxLength = 255;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnVseobID}, true));
                 this.columnVseobID.AllowDBNull = false;
@@ -24328,10 +18261,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(VseobRow);
-            }
-            
-            public void RemoveVseobRow(VseobRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -24473,34 +18402,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public StudentPropertyRow this[int index] {
-                get {
-                    return ((StudentPropertyRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddStudentPropertyRow(StudentPropertyRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public StudentPropertyRow AddStudentPropertyRow(string data, int Kopia, string Property, int StudentID, int YearID) {
-                StudentPropertyRow rowStudentPropertyRow = ((StudentPropertyRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        data,
-                        Kopia,
-                        Property,
-                        StudentID,
-                        YearID};
-                rowStudentPropertyRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowStudentPropertyRow);
-                return rowStudentPropertyRow;
             }
             
             public StudentPropertyRow FindByKopiaPropertyStudentIDYearID(int Kopia, string Property, int StudentID, int YearID) {
@@ -24544,6 +18447,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnStudentID);
                 this.columnYearID = new global::System.Data.DataColumn("YearID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnYearID);
+                this.columnProperty.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnKopia,
                         this.columnProperty,
@@ -24565,10 +18469,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(StudentPropertyRow);
-            }
-            
-            public void RemoveStudentPropertyRow(StudentPropertyRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -24659,22 +18559,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableStudentProperty.dataColumn);
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableStudentProperty.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableStudentProperty.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableStudentProperty.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableStudentProperty.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -24748,51 +18632,9 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn InventarIDColumn {
-                get {
-                    return this.columnInventarID;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcebnaIDColumn {
-                get {
-                    return this.columnUcebnaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn InventarTypIDColumn {
-                get {
-                    return this.columnInventarTypID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cisloColumn {
-                get {
-                    return this.columnp_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
             public global::System.Data.DataColumn p_cenaColumn {
                 get {
                     return this.columnp_cena;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rokColumn {
-                get {
-                    return this.columnp_rok;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poznamkaColumn {
-                get {
-                    return this.columnp_poznamka;
                 }
             }
             
@@ -24802,86 +18644,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_vyrobne_cisloColumn {
-                get {
-                    return this.columnp_vyrobne_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_sposob_nadobColumn {
-                get {
-                    return this.columnp_sposob_nadob;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_fakColumn {
-                get {
-                    return this.columnp_cislo_fak;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_uctuColumn {
-                get {
-                    return this.columnp_cislo_uctu;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zodpovena_osobaColumn {
-                get {
-                    return this.columnp_zodpovena_osoba;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zodpovena_osoba_ucitelColumn {
-                get {
-                    return this.columnp_zodpovena_osoba_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_vyradeniaColumn {
-                get {
-                    return this.columnp_datum_vyradenia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_sposob_vyradColumn {
-                get {
-                    return this.columnp_sposob_vyrad;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_dovod_vyradColumn {
-                get {
-                    return this.columnp_dovod_vyrad;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_podcisloColumn {
-                get {
-                    return this.columnp_podcislo;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public InventarRow this[int index] {
                 get {
                     return ((InventarRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddInventarRow(InventarRow row) {
-                this.Rows.Add(row);
-            }
-            
-            public InventarRow FindByInventarID(int InventarID) {
-                return ((InventarRow)(this.Rows.Find(new object[] {
-                        InventarID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -24964,20 +18730,12 @@ namespace agenda2 {
                 this.columnInventarID.AllowDBNull = false;
             }
             
-            public InventarRow NewInventarRow() {
-                return ((InventarRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new InventarRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(InventarRow);
-            }
-            
-            public void RemoveInventarRow(InventarRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -24994,62 +18752,6 @@ namespace agenda2 {
                 this.tableInventar = ((InventarDataTable)(this.Table));
             }
             
-            public int InventarID {
-                get {
-                    try {
-                        return ((int)(this[this.tableInventar.InventarIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'InventarID\' in table \'Inventar\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventar.InventarIDColumn] = value;
-                }
-            }
-            
-            public int UcebnaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableInventar.UcebnaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcebnaID\' in table \'Inventar\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventar.UcebnaIDColumn] = value;
-                }
-            }
-            
-            public string p_cislo {
-                get {
-                    try {
-                        return ((string)(this[this.tableInventar.p_cisloColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo\' in table \'Inventar\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventar.p_cisloColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableInventar.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Inventar\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventar.p_nazovColumn] = value;
-                }
-            }
-            
             public double p_cena {
                 get {
                     try {
@@ -25061,20 +18763,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableInventar.p_cenaColumn] = value;
-                }
-            }
-            
-            public string p_poznamka {
-                get {
-                    try {
-                        return ((string)(this[this.tableInventar.p_poznamkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poznamka\' in table \'Inventar\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableInventar.p_poznamkaColumn] = value;
                 }
             }
             
@@ -25090,18 +18778,6 @@ namespace agenda2 {
                 set {
                     this[this.tableInventar.p_pocetColumn] = value;
                 }
-            }
-            
-            public bool IsUcebnaIDNull() {
-                return this.IsNull(this.tableInventar.UcebnaIDColumn);
-            }
-            
-            public bool Isp_cisloNull() {
-                return this.IsNull(this.tableInventar.p_cisloColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableInventar.p_nazovColumn);
             }
             
             public bool Isp_cenaNull() {
@@ -25211,12 +18887,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_ukoncena_dochadzkaColumn {
-                get {
-                    return this.columnp_ukoncena_dochadzka;
-                }
-            }
-            
             public global::System.Data.DataColumn p_cislo_kartyColumn {
                 get {
                     return this.columnp_cislo_karty;
@@ -25235,12 +18905,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_predch_vzdelanieColumn {
-                get {
-                    return this.columnp_predch_vzdelanie;
-                }
-            }
-            
             public global::System.Data.DataColumn p_srn_platnost_odColumn {
                 get {
                     return this.columnp_srn_platnost_od;
@@ -25250,36 +18914,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_srn_platnost_doColumn {
                 get {
                     return this.columnp_srn_platnost_do;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user_global1Column {
-                get {
-                    return this.columnp_user_global1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user_global2Column {
-                get {
-                    return this.columnp_user_global2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user_global3Column {
-                get {
-                    return this.columnp_user_global3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user_global4Column {
-                get {
-                    return this.columnp_user_global4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user_global5Column {
-                get {
-                    return this.columnp_user_global5;
                 }
             }
             
@@ -25307,49 +18941,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public StudentGlobalRow this[int index] {
-                get {
-                    return ((StudentGlobalRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddStudentGlobalRow(StudentGlobalRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public StudentGlobalRow AddStudentGlobalRow(int StudentID, int Kopia, global::System.DateTime p_zaciatok_studia, global::System.DateTime p_koniec_studia, int p_ukoncena_dochadzka, string p_cislo_karty, string p_cislo_snr, string p_cislo_cipu, string p_predch_vzdelanie, global::System.DateTime p_srn_platnost_od, global::System.DateTime p_srn_platnost_do, string p_user_global1, string p_user_global2, string p_user_global3, string p_user_global4, string p_user_global5, string p_prerusenie_intervaly, string p_surodenci, string p_eduid, string p_cestovne) {
-                StudentGlobalRow rowStudentGlobalRow = ((StudentGlobalRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        Kopia,
-                        p_zaciatok_studia,
-                        p_koniec_studia,
-                        p_ukoncena_dochadzka,
-                        p_cislo_karty,
-                        p_cislo_snr,
-                        p_cislo_cipu,
-                        p_predch_vzdelanie,
-                        p_srn_platnost_od,
-                        p_srn_platnost_do,
-                        p_user_global1,
-                        p_user_global2,
-                        p_user_global3,
-                        p_user_global4,
-                        p_user_global5,
-                        p_prerusenie_intervaly,
-                        p_surodenci,
-                        p_eduid,
-                        p_cestovne};
-                rowStudentGlobalRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowStudentGlobalRow);
-                return rowStudentGlobalRow;
             }
             
             public StudentGlobalRow FindByStudentIDKopia(int StudentID, int Kopia) {
@@ -25453,10 +19046,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(StudentGlobalRow);
-            }
-            
-            public void RemoveStudentGlobalRow(StudentGlobalRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -25655,14 +19244,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableStudentGlobal.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableStudentGlobal.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_zaciatok_studiaNull() {
                 return this.IsNull(this.tableStudentGlobal.p_zaciatok_studiaColumn);
             }
@@ -25774,13 +19355,6 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public TitulRow this[int index] {
                 get {
                     return ((TitulRow)(this.Rows[index]));
@@ -25789,18 +19363,6 @@ namespace agenda2 {
             
             public void AddTitulRow(TitulRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public TitulRow AddTitulRow(string p_nazov, int p_pozicia, string p_skratka, int TitulID) {
-                TitulRow rowTitulRow = ((TitulRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_nazov,
-                        p_pozicia,
-                        p_skratka,
-                        TitulID};
-                rowTitulRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowTitulRow);
-                return rowTitulRow;
             }
             
             public TitulRow FindByTitulID(int TitulID) {
@@ -25838,6 +19400,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_skratka);
                 this.columnTitulID = new global::System.Data.DataColumn("TitulID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTitulID);
+                this.columnp_nazov.MaxLength = 50;
+                this.columnp_skratka.MaxLength = 20;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnTitulID}, true));
                 this.columnTitulID.AllowDBNull = false;
@@ -25853,10 +19417,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(TitulRow);
-            }
-            
-            public void RemoveTitulRow(TitulRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -25929,10 +19489,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableTitul.p_nazovColumn);
-            }
-            
             public bool Isp_poziciaNull() {
                 return this.IsNull(this.tableTitul.p_poziciaColumn);
             }
@@ -25988,57 +19544,10 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn BudovaIDColumn {
-                get {
-                    return this.columnBudovaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_menoColumn {
-                get {
-                    return this.columnp_meno;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_obecColumn {
-                get {
-                    return this.columnp_obec;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pscColumn {
-                get {
-                    return this.columnp_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ulicaColumn {
-                get {
-                    return this.columnp_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn SkolaIDColumn {
-                get {
-                    return this.columnSkolaID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public BudovaRow this[int index] {
                 get {
                     return ((BudovaRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddBudovaRow(BudovaRow row) {
-                this.Rows.Add(row);
             }
             
             public BudovaRow FindByBudovaID(int BudovaID) {
@@ -26082,13 +19591,13 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_ulica);
                 this.columnSkolaID = new global::System.Data.DataColumn("SkolaID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSkolaID);
+                this.columnp_meno.MaxLength = 100;
+                this.columnp_obec.MaxLength = 100;
+                this.columnp_psc.MaxLength = 10;
+                this.columnp_ulica.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnBudovaID}, true));
                 this.columnBudovaID.AllowDBNull = false;
-            }
-            
-            public BudovaRow NewBudovaRow() {
-                return ((BudovaRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -26097,10 +19606,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(BudovaRow);
-            }
-            
-            public void RemoveBudovaRow(BudovaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -26115,98 +19620,6 @@ namespace agenda2 {
             internal BudovaRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableBudova = ((BudovaDataTable)(this.Table));
-            }
-            
-            public int BudovaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableBudova.BudovaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'BudovaID\' in table \'Budova\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableBudova.BudovaIDColumn] = value;
-                }
-            }
-            
-            public string p_meno {
-                get {
-                    try {
-                        return ((string)(this[this.tableBudova.p_menoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_meno\' in table \'Budova\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableBudova.p_menoColumn] = value;
-                }
-            }
-            
-            public string p_obec {
-                get {
-                    try {
-                        return ((string)(this[this.tableBudova.p_obecColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_obec\' in table \'Budova\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableBudova.p_obecColumn] = value;
-                }
-            }
-            
-            public string p_psc {
-                get {
-                    try {
-                        return ((string)(this[this.tableBudova.p_pscColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_psc\' in table \'Budova\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableBudova.p_pscColumn] = value;
-                }
-            }
-            
-            public string p_ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableBudova.p_ulicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_ulica\' in table \'Budova\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableBudova.p_ulicaColumn] = value;
-                }
-            }
-            
-            public int SkolaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableBudova.SkolaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SkolaID\' in table \'Budova\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableBudova.SkolaIDColumn] = value;
-                }
-            }
-            
-            public bool Isp_menoNull() {
-                return this.IsNull(this.tableBudova.p_menoColumn);
-            }
-            
-            public bool IsSkolaIDNull() {
-                return this.IsNull(this.tableBudova.SkolaIDColumn);
             }
             
         }
@@ -26296,48 +19709,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poplatkyColumn {
-                get {
-                    return this.columnp_poplatky;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_veduciColumn {
-                get {
-                    return this.columnp_veduci;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nameALTColumn {
-                get {
-                    return this.columnp_nameALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vysvedColumn {
-                get {
-                    return this.columnp_vysved;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vysvedALTColumn {
-                get {
-                    return this.columnp_vysvedALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skratkaColumn {
-                get {
-                    return this.columnp_skratka;
-                }
-            }
-            
             public global::System.Data.DataColumn p_nekopirovat_na_vysvedColumn {
                 get {
                     return this.columnp_nekopirovat_na_vysved;
@@ -26356,30 +19727,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_veduci2Column {
-                get {
-                    return this.columnp_veduci2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_terminColumn {
-                get {
-                    return this.columnp_termin;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcebnaIDColumn {
-                get {
-                    return this.columnUcebnaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_oblastColumn {
-                get {
-                    return this.columnp_oblast;
-                }
-            }
-            
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -26395,31 +19742,6 @@ namespace agenda2 {
             
             public void AddKruzokRow(KruzokRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public KruzokRow AddKruzokRow(int KruzokID, int YearID, string p_name, string p_popis, string p_poplatky, int p_veduci, string p_nameALT, string p_vysved, string p_vysvedALT, string p_skratka, int p_nekopirovat_na_vysved, int p_je_skd, int p_www_hide, int p_veduci2, string p_termin, int UcebnaID, int p_oblast) {
-                KruzokRow rowKruzokRow = ((KruzokRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        KruzokID,
-                        YearID,
-                        p_name,
-                        p_popis,
-                        p_poplatky,
-                        p_veduci,
-                        p_nameALT,
-                        p_vysved,
-                        p_vysvedALT,
-                        p_skratka,
-                        p_nekopirovat_na_vysved,
-                        p_je_skd,
-                        p_www_hide,
-                        p_veduci2,
-                        p_termin,
-                        UcebnaID,
-                        p_oblast};
-                rowKruzokRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowKruzokRow);
-                return rowKruzokRow;
             }
             
             public KruzokRow FindByKruzokIDYearID(int KruzokID, int YearID) {
@@ -26516,10 +19838,6 @@ namespace agenda2 {
                 return typeof(KruzokRow);
             }
             
-            public void RemoveKruzokRow(KruzokRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -26576,34 +19894,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableKruzok.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'Kruzok\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKruzok.p_popisColumn] = value;
-                }
-            }
-            
-            public string p_skratka {
-                get {
-                    try {
-                        return ((string)(this[this.tableKruzok.p_skratkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_skratka\' in table \'Kruzok\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKruzok.p_skratkaColumn] = value;
-                }
-            }
-            
             public int p_nekopirovat_na_vysved {
                 get {
                     try {
@@ -26646,52 +19936,8 @@ namespace agenda2 {
                 }
             }
             
-            public string p_termin {
-                get {
-                    try {
-                        return ((string)(this[this.tableKruzok.p_terminColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_termin\' in table \'Kruzok\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKruzok.p_terminColumn] = value;
-                }
-            }
-            
-            public int UcebnaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKruzok.UcebnaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcebnaID\' in table \'Kruzok\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKruzok.UcebnaIDColumn] = value;
-                }
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableKruzok.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableKruzok.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_nameNull() {
                 return this.IsNull(this.tableKruzok.p_nameColumn);
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableKruzok.p_popisColumn);
-            }
-            
-            public bool Isp_skratkaNull() {
-                return this.IsNull(this.tableKruzok.p_skratkaColumn);
             }
             
             public bool Isp_nekopirovat_na_vysvedNull() {
@@ -26700,18 +19946,6 @@ namespace agenda2 {
             
             public bool Isp_je_skdNull() {
                 return this.IsNull(this.tableKruzok.p_je_skdColumn);
-            }
-            
-            public bool Isp_terminNull() {
-                return this.IsNull(this.tableKruzok.p_terminColumn);
-            }
-            
-            public void Setp_terminNull() {
-                this[this.tableKruzok.p_terminColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsUcebnaIDNull() {
-                return this.IsNull(this.tableKruzok.UcebnaIDColumn);
             }
             
         }
@@ -26833,51 +20067,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nazovzColumn {
-                get {
-                    return this.columnp_nazovz;
-                }
-            }
-            
             public global::System.Data.DataColumn p_nazov_vysvedColumn {
                 get {
                     return this.columnp_nazov_vysved;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_priprava_aColumn {
-                get {
-                    return this.columnp_minut_priprava_a;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_odpoved_aColumn {
-                get {
-                    return this.columnp_minut_odpoved_a;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_priprava_bColumn {
-                get {
-                    return this.columnp_minut_priprava_b;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_odpoved_bColumn {
-                get {
-                    return this.columnp_minut_odpoved_b;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_priprava_cColumn {
-                get {
-                    return this.columnp_minut_priprava_c;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_odpoved_cColumn {
-                get {
-                    return this.columnp_minut_odpoved_c;
                 }
             }
             
@@ -26890,12 +20082,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_menoALTColumn {
                 get {
                     return this.columnp_menoALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazov_vysvedALTColumn {
-                get {
-                    return this.columnp_nazov_vysvedALT;
                 }
             }
             
@@ -26929,42 +20115,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nasa_skola_aColumn {
-                get {
-                    return this.columnp_nasa_skola_a;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nasa_skola_bColumn {
-                get {
-                    return this.columnp_nasa_skola_b;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nasa_skola_cColumn {
-                get {
-                    return this.columnp_nasa_skola_c;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nasa_skola_Column {
-                get {
-                    return this.columnp_nasa_skola_;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_priprava_Column {
-                get {
-                    return this.columnp_minut_priprava_;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minut_odpoved_Column {
-                get {
-                    return this.columnp_minut_odpoved_;
-                }
-            }
-            
             public global::System.Data.DataColumn p_vyprsal_v_rokuColumn {
                 get {
                     return this.columnp_vyprsal_v_roku;
@@ -26986,18 +20136,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_vzdelavacia_oblastColumn {
                 get {
                     return this.columnp_vzdelavacia_oblast;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_www_hideColumn {
-                get {
-                    return this.columnp_www_hide;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skolsky_vzd_programColumn {
-                get {
-                    return this.columnp_skolsky_vzd_program;
                 }
             }
             
@@ -27028,47 +20166,6 @@ namespace agenda2 {
             
             public void AddPredmetRow(PredmetRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PredmetRow AddPredmetRow(int PredmetID, string p_meno, string p_skratka, string p_nazovz, string p_nazov_vysved, int p_minut_priprava_a, int p_minut_odpoved_a, int p_minut_priprava_b, int p_minut_odpoved_b, int p_minut_priprava_c, int p_minut_odpoved_c, string p_maturita_ucebne, string p_menoALT, string p_nazov_vysvedALT, int p_neratatdoprospechu, int p_neklasifikovany_predmet, int p_maturita_nerozpisujesa, int p_maturita_typ, int p_maturitny_predmet, int p_nasa_skola_a, int p_nasa_skola_b, int p_nasa_skola_c, int p_nasa_skola_, int p_minut_priprava_, int p_minut_odpoved_, int p_vyprsal_v_roku, int p_vyucovaci_jazyk, int p_maturita_moze_byt_stvrty, string p_vzdelavacia_oblast, int p_www_hide, int p_skolsky_vzd_program, int p_typ_teoria_prax, int OddelenieID) {
-                PredmetRow rowPredmetRow = ((PredmetRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        PredmetID,
-                        p_meno,
-                        p_skratka,
-                        p_nazovz,
-                        p_nazov_vysved,
-                        p_minut_priprava_a,
-                        p_minut_odpoved_a,
-                        p_minut_priprava_b,
-                        p_minut_odpoved_b,
-                        p_minut_priprava_c,
-                        p_minut_odpoved_c,
-                        p_maturita_ucebne,
-                        p_menoALT,
-                        p_nazov_vysvedALT,
-                        p_neratatdoprospechu,
-                        p_neklasifikovany_predmet,
-                        p_maturita_nerozpisujesa,
-                        p_maturita_typ,
-                        p_maturitny_predmet,
-                        p_nasa_skola_a,
-                        p_nasa_skola_b,
-                        p_nasa_skola_c,
-                        p_nasa_skola_,
-                        p_minut_priprava_,
-                        p_minut_odpoved_,
-                        p_vyprsal_v_roku,
-                        p_vyucovaci_jazyk,
-                        p_maturita_moze_byt_stvrty,
-                        p_vzdelavacia_oblast,
-                        p_www_hide,
-                        p_skolsky_vzd_program,
-                        p_typ_teoria_prax,
-                        OddelenieID};
-                rowPredmetRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPredmetRow);
-                return rowPredmetRow;
             }
             
             public PredmetRow FindByPredmetID(int PredmetID) {
@@ -27208,10 +20305,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PredmetRow);
-            }
-            
-            public void RemovePredmetRow(PredmetRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -27438,20 +20531,6 @@ namespace agenda2 {
                 }
             }
             
-            public int p_www_hide {
-                get {
-                    try {
-                        return ((int)(this[this.tablePredmet.p_www_hideColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_hide\' in table \'Predmet\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePredmet.p_www_hideColumn] = value;
-                }
-            }
-            
             public int p_typ_teoria_prax {
                 get {
                     try {
@@ -27478,14 +20557,6 @@ namespace agenda2 {
                 set {
                     this[this.tablePredmet.OddelenieIDColumn] = value;
                 }
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tablePredmet.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tablePredmet.PredmetIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_menoNull() {
@@ -27701,153 +20772,9 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn datum1Column {
-                get {
-                    return this.columndatum1;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum10Column {
-                get {
-                    return this.columndatum10;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum11Column {
-                get {
-                    return this.columndatum11;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum12Column {
-                get {
-                    return this.columndatum12;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum2Column {
-                get {
-                    return this.columndatum2;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum3Column {
-                get {
-                    return this.columndatum3;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum4Column {
-                get {
-                    return this.columndatum4;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum5Column {
-                get {
-                    return this.columndatum5;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum6Column {
-                get {
-                    return this.columndatum6;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum7Column {
-                get {
-                    return this.columndatum7;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum8Column {
-                get {
-                    return this.columndatum8;
-                }
-            }
-            
-            public global::System.Data.DataColumn datum9Column {
-                get {
-                    return this.columndatum9;
-                }
-            }
-            
             public global::System.Data.DataColumn KruzokIDColumn {
                 get {
                     return this.columnKruzokID;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac1Column {
-                get {
-                    return this.columnmesiac1;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac10Column {
-                get {
-                    return this.columnmesiac10;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac11Column {
-                get {
-                    return this.columnmesiac11;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac12Column {
-                get {
-                    return this.columnmesiac12;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac2Column {
-                get {
-                    return this.columnmesiac2;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac3Column {
-                get {
-                    return this.columnmesiac3;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac4Column {
-                get {
-                    return this.columnmesiac4;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac5Column {
-                get {
-                    return this.columnmesiac5;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac6Column {
-                get {
-                    return this.columnmesiac6;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac7Column {
-                get {
-                    return this.columnmesiac7;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac8Column {
-                get {
-                    return this.columnmesiac8;
-                }
-            }
-            
-            public global::System.Data.DataColumn mesiac9Column {
-                get {
-                    return this.columnmesiac9;
                 }
             }
             
@@ -27863,165 +20790,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_oslobodeny_poplatkyColumn {
-                get {
-                    return this.columnp_oslobodeny_poplatky;
-                }
-            }
-            
             public global::System.Data.DataColumn p_platbaColumn {
                 get {
                     return this.columnp_platba;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poznamkaColumn {
-                get {
-                    return this.columnp_poznamka;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz1Column {
-                get {
-                    return this.columnpoukaz1;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz10Column {
-                get {
-                    return this.columnpoukaz10;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz11Column {
-                get {
-                    return this.columnpoukaz11;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz12Column {
-                get {
-                    return this.columnpoukaz12;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz2Column {
-                get {
-                    return this.columnpoukaz2;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz3Column {
-                get {
-                    return this.columnpoukaz3;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz4Column {
-                get {
-                    return this.columnpoukaz4;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz5Column {
-                get {
-                    return this.columnpoukaz5;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz6Column {
-                get {
-                    return this.columnpoukaz6;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz7Column {
-                get {
-                    return this.columnpoukaz7;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz8Column {
-                get {
-                    return this.columnpoukaz8;
-                }
-            }
-            
-            public global::System.Data.DataColumn poukaz9Column {
-                get {
-                    return this.columnpoukaz9;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob1Column {
-                get {
-                    return this.columnsposob1;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob10Column {
-                get {
-                    return this.columnsposob10;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob11Column {
-                get {
-                    return this.columnsposob11;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob12Column {
-                get {
-                    return this.columnsposob12;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob2Column {
-                get {
-                    return this.columnsposob2;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob3Column {
-                get {
-                    return this.columnsposob3;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob4Column {
-                get {
-                    return this.columnsposob4;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob5Column {
-                get {
-                    return this.columnsposob5;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob6Column {
-                get {
-                    return this.columnsposob6;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob7Column {
-                get {
-                    return this.columnsposob7;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob8Column {
-                get {
-                    return this.columnsposob8;
-                }
-            }
-            
-            public global::System.Data.DataColumn sposob9Column {
-                get {
-                    return this.columnsposob9;
                 }
             }
             
@@ -28058,71 +20829,6 @@ namespace agenda2 {
             
             public void AddKruzokStudentRow(KruzokStudentRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public KruzokStudentRow AddKruzokStudentRow(global::System.DateTime datum1, global::System.DateTime datum10, global::System.DateTime datum11, global::System.DateTime datum12, global::System.DateTime datum2, global::System.DateTime datum3, global::System.DateTime datum4, global::System.DateTime datum5, global::System.DateTime datum6, global::System.DateTime datum7, global::System.DateTime datum8, global::System.DateTime datum9, int KruzokID, double mesiac1, double mesiac10, double mesiac11, double mesiac12, double mesiac2, double mesiac3, double mesiac4, double mesiac5, double mesiac6, double mesiac7, double mesiac8, double mesiac9, int p_navstevuje_polrok1, int p_navstevuje_polrok2, int p_oslobodeny_poplatky, int p_platba, string p_poznamka, bool poukaz1, bool poukaz10, bool poukaz11, bool poukaz12, bool poukaz2, bool poukaz3, bool poukaz4, bool poukaz5, bool poukaz6, bool poukaz7, bool poukaz8, bool poukaz9, int sposob1, int sposob10, int sposob11, int sposob12, int sposob2, int sposob3, int sposob4, int sposob5, int sposob6, int sposob7, int sposob8, int sposob9, int StudentID, int YearID, int Kopia) {
-                KruzokStudentRow rowKruzokStudentRow = ((KruzokStudentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        datum1,
-                        datum10,
-                        datum11,
-                        datum12,
-                        datum2,
-                        datum3,
-                        datum4,
-                        datum5,
-                        datum6,
-                        datum7,
-                        datum8,
-                        datum9,
-                        KruzokID,
-                        mesiac1,
-                        mesiac10,
-                        mesiac11,
-                        mesiac12,
-                        mesiac2,
-                        mesiac3,
-                        mesiac4,
-                        mesiac5,
-                        mesiac6,
-                        mesiac7,
-                        mesiac8,
-                        mesiac9,
-                        p_navstevuje_polrok1,
-                        p_navstevuje_polrok2,
-                        p_oslobodeny_poplatky,
-                        p_platba,
-                        p_poznamka,
-                        poukaz1,
-                        poukaz10,
-                        poukaz11,
-                        poukaz12,
-                        poukaz2,
-                        poukaz3,
-                        poukaz4,
-                        poukaz5,
-                        poukaz6,
-                        poukaz7,
-                        poukaz8,
-                        poukaz9,
-                        sposob1,
-                        sposob10,
-                        sposob11,
-                        sposob12,
-                        sposob2,
-                        sposob3,
-                        sposob4,
-                        sposob5,
-                        sposob6,
-                        sposob7,
-                        sposob8,
-                        sposob9,
-                        StudentID,
-                        YearID,
-                        Kopia};
-                rowKruzokStudentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowKruzokStudentRow);
-                return rowKruzokStudentRow;
             }
             
             public KruzokStudentRow FindByKruzokIDStudentIDYearIDKopia(int KruzokID, int StudentID, int YearID, int Kopia) {
@@ -28322,6 +21028,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnYearID);
                 this.columnKopia = new global::System.Data.DataColumn("Kopia", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnKopia);
+                this.columnp_poznamka.MaxLength = 100;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnKruzokID,
                         this.columnStudentID,
@@ -28343,10 +21050,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(KruzokStudentRow);
-            }
-            
-            public void RemoveKruzokStudentRow(KruzokStudentRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -28419,20 +21122,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_poznamka {
-                get {
-                    try {
-                        return ((string)(this[this.tableKruzokStudent.p_poznamkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poznamka\' in table \'KruzokStudent\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKruzokStudent.p_poznamkaColumn] = value;
-                }
-            }
-            
             public int StudentID {
                 get {
                     try {
@@ -28485,22 +21174,6 @@ namespace agenda2 {
             
             public bool Isp_platbaNull() {
                 return this.IsNull(this.tableKruzokStudent.p_platbaColumn);
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableKruzokStudent.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableKruzokStudent.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableKruzokStudent.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableKruzokStudent.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -28660,456 +21333,14 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn JAZMZNP1Column {
-                get {
-                    return this.columnJAZMZNP1;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP10Column {
-                get {
-                    return this.columnJAZMZNP10;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP2Column {
-                get {
-                    return this.columnJAZMZNP2;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP3Column {
-                get {
-                    return this.columnJAZMZNP3;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP4Column {
-                get {
-                    return this.columnJAZMZNP4;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP5Column {
-                get {
-                    return this.columnJAZMZNP5;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP6Column {
-                get {
-                    return this.columnJAZMZNP6;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP7Column {
-                get {
-                    return this.columnJAZMZNP7;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP8Column {
-                get {
-                    return this.columnJAZMZNP8;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZNP9Column {
-                get {
-                    return this.columnJAZMZNP9;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC1Column {
-                get {
-                    return this.columnODVYUC1;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC10Column {
-                get {
-                    return this.columnODVYUC10;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC2Column {
-                get {
-                    return this.columnODVYUC2;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC3Column {
-                get {
-                    return this.columnODVYUC3;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC4Column {
-                get {
-                    return this.columnODVYUC4;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC5Column {
-                get {
-                    return this.columnODVYUC5;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC6Column {
-                get {
-                    return this.columnODVYUC6;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC7Column {
-                get {
-                    return this.columnODVYUC7;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC8Column {
-                get {
-                    return this.columnODVYUC8;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODVYUC9Column {
-                get {
-                    return this.columnODVYUC9;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR1Column {
-                get {
-                    return this.columnPOCHPR1;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR10Column {
-                get {
-                    return this.columnPOCHPR10;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR2Column {
-                get {
-                    return this.columnPOCHPR2;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR3Column {
-                get {
-                    return this.columnPOCHPR3;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR4Column {
-                get {
-                    return this.columnPOCHPR4;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR5Column {
-                get {
-                    return this.columnPOCHPR5;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR6Column {
-                get {
-                    return this.columnPOCHPR6;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR7Column {
-                get {
-                    return this.columnPOCHPR7;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR8Column {
-                get {
-                    return this.columnPOCHPR8;
-                }
-            }
-            
-            public global::System.Data.DataColumn POCHPR9Column {
-                get {
-                    return this.columnPOCHPR9;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP1Column {
-                get {
-                    return this.columnPOVSTP1;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP10Column {
-                get {
-                    return this.columnPOVSTP10;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP2Column {
-                get {
-                    return this.columnPOVSTP2;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP3Column {
-                get {
-                    return this.columnPOVSTP3;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP4Column {
-                get {
-                    return this.columnPOVSTP4;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP5Column {
-                get {
-                    return this.columnPOVSTP5;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP6Column {
-                get {
-                    return this.columnPOVSTP6;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP7Column {
-                get {
-                    return this.columnPOVSTP7;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP8Column {
-                get {
-                    return this.columnPOVSTP8;
-                }
-            }
-            
-            public global::System.Data.DataColumn POVSTP9Column {
-                get {
-                    return this.columnPOVSTP9;
-                }
-            }
-            
             public global::System.Data.DataColumn UcitelIDColumn {
                 get {
                     return this.columnUcitelID;
                 }
             }
             
-            public global::System.Data.DataColumn VPREDM1Column {
-                get {
-                    return this.columnVPREDM1;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM10Column {
-                get {
-                    return this.columnVPREDM10;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM2Column {
-                get {
-                    return this.columnVPREDM2;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM3Column {
-                get {
-                    return this.columnVPREDM3;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM4Column {
-                get {
-                    return this.columnVPREDM4;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM5Column {
-                get {
-                    return this.columnVPREDM5;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM6Column {
-                get {
-                    return this.columnVPREDM6;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM7Column {
-                get {
-                    return this.columnVPREDM7;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM8Column {
-                get {
-                    return this.columnVPREDM8;
-                }
-            }
-            
-            public global::System.Data.DataColumn VPREDM9Column {
-                get {
-                    return this.columnVPREDM9;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR1Column {
-                get {
-                    return this.columnZIAKODBOR1;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR10Column {
-                get {
-                    return this.columnZIAKODBOR10;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR2Column {
-                get {
-                    return this.columnZIAKODBOR2;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR3Column {
-                get {
-                    return this.columnZIAKODBOR3;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR4Column {
-                get {
-                    return this.columnZIAKODBOR4;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR5Column {
-                get {
-                    return this.columnZIAKODBOR5;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR6Column {
-                get {
-                    return this.columnZIAKODBOR6;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR7Column {
-                get {
-                    return this.columnZIAKODBOR7;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR8Column {
-                get {
-                    return this.columnZIAKODBOR8;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZIAKODBOR9Column {
-                get {
-                    return this.columnZIAKODBOR9;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public KvalifCRow this[int index] {
-                get {
-                    return ((KvalifCRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddKvalifCRow(KvalifCRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public KvalifCRow AddKvalifCRow(string JAZMZNP1, string JAZMZNP10, string JAZMZNP2, string JAZMZNP3, string JAZMZNP4, string JAZMZNP5, string JAZMZNP6, string JAZMZNP7, string JAZMZNP8, string JAZMZNP9, string ODVYUC1, string ODVYUC10, string ODVYUC2, string ODVYUC3, string ODVYUC4, string ODVYUC5, string ODVYUC6, string ODVYUC7, string ODVYUC8, string ODVYUC9, string POCHPR1, string POCHPR10, string POCHPR2, string POCHPR3, string POCHPR4, string POCHPR5, string POCHPR6, string POCHPR7, string POCHPR8, string POCHPR9, string POVSTP1, string POVSTP10, string POVSTP2, string POVSTP3, string POVSTP4, string POVSTP5, string POVSTP6, string POVSTP7, string POVSTP8, string POVSTP9, int UcitelID, string VPREDM1, string VPREDM10, string VPREDM2, string VPREDM3, string VPREDM4, string VPREDM5, string VPREDM6, string VPREDM7, string VPREDM8, string VPREDM9, string ZIAKODBOR1, string ZIAKODBOR10, string ZIAKODBOR2, string ZIAKODBOR3, string ZIAKODBOR4, string ZIAKODBOR5, string ZIAKODBOR6, string ZIAKODBOR7, string ZIAKODBOR8, string ZIAKODBOR9) {
-                KvalifCRow rowKvalifCRow = ((KvalifCRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        JAZMZNP1,
-                        JAZMZNP10,
-                        JAZMZNP2,
-                        JAZMZNP3,
-                        JAZMZNP4,
-                        JAZMZNP5,
-                        JAZMZNP6,
-                        JAZMZNP7,
-                        JAZMZNP8,
-                        JAZMZNP9,
-                        ODVYUC1,
-                        ODVYUC10,
-                        ODVYUC2,
-                        ODVYUC3,
-                        ODVYUC4,
-                        ODVYUC5,
-                        ODVYUC6,
-                        ODVYUC7,
-                        ODVYUC8,
-                        ODVYUC9,
-                        POCHPR1,
-                        POCHPR10,
-                        POCHPR2,
-                        POCHPR3,
-                        POCHPR4,
-                        POCHPR5,
-                        POCHPR6,
-                        POCHPR7,
-                        POCHPR8,
-                        POCHPR9,
-                        POVSTP1,
-                        POVSTP10,
-                        POVSTP2,
-                        POVSTP3,
-                        POVSTP4,
-                        POVSTP5,
-                        POVSTP6,
-                        POVSTP7,
-                        POVSTP8,
-                        POVSTP9,
-                        UcitelID,
-                        VPREDM1,
-                        VPREDM10,
-                        VPREDM2,
-                        VPREDM3,
-                        VPREDM4,
-                        VPREDM5,
-                        VPREDM6,
-                        VPREDM7,
-                        VPREDM8,
-                        VPREDM9,
-                        ZIAKODBOR1,
-                        ZIAKODBOR10,
-                        ZIAKODBOR2,
-                        ZIAKODBOR3,
-                        ZIAKODBOR4,
-                        ZIAKODBOR5,
-                        ZIAKODBOR6,
-                        ZIAKODBOR7,
-                        ZIAKODBOR8,
-                        ZIAKODBOR9};
-                rowKvalifCRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowKvalifCRow);
-                return rowKvalifCRow;
             }
             
             public KvalifCRow FindByUcitelID(int UcitelID) {
@@ -29318,6 +21549,66 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZIAKODBOR8);
                 this.columnZIAKODBOR9 = new global::System.Data.DataColumn("ZIAKODBOR9", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZIAKODBOR9);
+                this.columnJAZMZNP1.MaxLength = 50;
+                this.columnJAZMZNP10.MaxLength = 50;
+                this.columnJAZMZNP2.MaxLength = 50;
+                this.columnJAZMZNP3.MaxLength = 50;
+                this.columnJAZMZNP4.MaxLength = 50;
+                this.columnJAZMZNP5.MaxLength = 50;
+                this.columnJAZMZNP6.MaxLength = 50;
+                this.columnJAZMZNP7.MaxLength = 50;
+                this.columnJAZMZNP8.MaxLength = 50;
+                this.columnJAZMZNP9.MaxLength = 50;
+                this.columnODVYUC1.MaxLength = 50;
+                this.columnODVYUC10.MaxLength = 50;
+                this.columnODVYUC2.MaxLength = 50;
+                this.columnODVYUC3.MaxLength = 50;
+                this.columnODVYUC4.MaxLength = 50;
+                this.columnODVYUC5.MaxLength = 50;
+                this.columnODVYUC6.MaxLength = 50;
+                this.columnODVYUC7.MaxLength = 50;
+                this.columnODVYUC8.MaxLength = 50;
+                this.columnODVYUC9.MaxLength = 50;
+                this.columnPOCHPR1.MaxLength = 50;
+                this.columnPOCHPR10.MaxLength = 50;
+                this.columnPOCHPR2.MaxLength = 50;
+                this.columnPOCHPR3.MaxLength = 50;
+                this.columnPOCHPR4.MaxLength = 50;
+                this.columnPOCHPR5.MaxLength = 50;
+                this.columnPOCHPR6.MaxLength = 50;
+                this.columnPOCHPR7.MaxLength = 50;
+                this.columnPOCHPR8.MaxLength = 50;
+                this.columnPOCHPR9.MaxLength = 50;
+                this.columnPOVSTP1.MaxLength = 50;
+                this.columnPOVSTP10.MaxLength = 50;
+                this.columnPOVSTP2.MaxLength = 50;
+                this.columnPOVSTP3.MaxLength = 50;
+                this.columnPOVSTP4.MaxLength = 50;
+                this.columnPOVSTP5.MaxLength = 50;
+                this.columnPOVSTP6.MaxLength = 50;
+                this.columnPOVSTP7.MaxLength = 50;
+                this.columnPOVSTP8.MaxLength = 50;
+                this.columnPOVSTP9.MaxLength = 50;
+                this.columnVPREDM1.MaxLength = 50;
+                this.columnVPREDM10.MaxLength = 50;
+                this.columnVPREDM2.MaxLength = 50;
+                this.columnVPREDM3.MaxLength = 50;
+                this.columnVPREDM4.MaxLength = 50;
+                this.columnVPREDM5.MaxLength = 50;
+                this.columnVPREDM6.MaxLength = 50;
+                this.columnVPREDM7.MaxLength = 50;
+                this.columnVPREDM8.MaxLength = 50;
+                this.columnVPREDM9.MaxLength = 50;
+                this.columnZIAKODBOR1.MaxLength = 50;
+                this.columnZIAKODBOR10.MaxLength = 50;
+                this.columnZIAKODBOR2.MaxLength = 50;
+                this.columnZIAKODBOR3.MaxLength = 50;
+                this.columnZIAKODBOR4.MaxLength = 50;
+                this.columnZIAKODBOR5.MaxLength = 50;
+                this.columnZIAKODBOR6.MaxLength = 50;
+                this.columnZIAKODBOR7.MaxLength = 50;
+                this.columnZIAKODBOR8.MaxLength = 50;
+                this.columnZIAKODBOR9.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnUcitelID}, true));
                 this.columnUcitelID.AllowDBNull = false;
@@ -29333,10 +21624,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(KvalifCRow);
-            }
-            
-            public void RemoveKvalifCRow(KvalifCRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -29365,14 +21652,6 @@ namespace agenda2 {
                 set {
                     this[this.tableKvalifC.UcitelIDColumn] = value;
                 }
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableKvalifC.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableKvalifC.UcitelIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -29490,39 +21769,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public MaturitaPredmetStudentRow this[int index] {
-                get {
-                    return ((MaturitaPredmetStudentRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddMaturitaPredmetStudentRow(MaturitaPredmetStudentRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public MaturitaPredmetStudentRow AddMaturitaPredmetStudentRow(int StudentID, int PredmetID, int Dobrovolny, int Opakovanie, int p_nerozpisovat, int p_neucast_pfic, int p_neucast_pfec, int p_neucast_ufic, int p_nahrada, int p_jazyk_skusky) {
-                MaturitaPredmetStudentRow rowMaturitaPredmetStudentRow = ((MaturitaPredmetStudentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        PredmetID,
-                        Dobrovolny,
-                        Opakovanie,
-                        p_nerozpisovat,
-                        p_neucast_pfic,
-                        p_neucast_pfec,
-                        p_neucast_ufic,
-                        p_nahrada,
-                        p_jazyk_skusky};
-                rowMaturitaPredmetStudentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowMaturitaPredmetStudentRow);
-                return rowMaturitaPredmetStudentRow;
             }
             
             public MaturitaPredmetStudentRow FindByPredmetIDStudentIDDobrovolnyOpakovanie(int PredmetID, int StudentID, int Dobrovolny, int Opakovanie) {
@@ -29602,10 +21850,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(MaturitaPredmetStudentRow);
-            }
-            
-            public void RemoveMaturitaPredmetStudentRow(MaturitaPredmetStudentRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -29760,22 +22004,6 @@ namespace agenda2 {
                 set {
                     this[this.tableMaturitaPredmetStudent.p_jazyk_skuskyColumn] = value;
                 }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableMaturitaPredmetStudent.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableMaturitaPredmetStudent.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableMaturitaPredmetStudent.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableMaturitaPredmetStudent.PredmetIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_nerozpisovatNull() {
@@ -29967,48 +22195,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn APROBA1Column {
-                get {
-                    return this.columnAPROBA1;
-                }
-            }
-            
-            public global::System.Data.DataColumn APROBA2Column {
-                get {
-                    return this.columnAPROBA2;
-                }
-            }
-            
-            public global::System.Data.DataColumn APROBA3Column {
-                get {
-                    return this.columnAPROBA3;
-                }
-            }
-            
-            public global::System.Data.DataColumn APROBA4Column {
-                get {
-                    return this.columnAPROBA4;
-                }
-            }
-            
-            public global::System.Data.DataColumn DALVZPColumn {
-                get {
-                    return this.columnDALVZP;
-                }
-            }
-            
-            public global::System.Data.DataColumn DOCHPRColumn {
-                get {
-                    return this.columnDOCHPR;
-                }
-            }
-            
-            public global::System.Data.DataColumn DOPESTColumn {
-                get {
-                    return this.columnDOPEST;
-                }
-            }
-            
             public global::System.Data.DataColumn DRUHPPColumn {
                 get {
                     return this.columnDRUHPP;
@@ -30021,117 +22207,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn FUNKPRColumn {
-                get {
-                    return this.columnFUNKPR;
-                }
-            }
-            
-            public global::System.Data.DataColumn FUNKSRColumn {
-                get {
-                    return this.columnFUNKSR;
-                }
-            }
-            
-            public global::System.Data.DataColumn ICZEMEOColumn {
-                get {
-                    return this.columnICZEMEO;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZN1Column {
-                get {
-                    return this.columnJAZMZN1;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZN2Column {
-                get {
-                    return this.columnJAZMZN2;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZN3Column {
-                get {
-                    return this.columnJAZMZN3;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZMZN4Column {
-                get {
-                    return this.columnJAZMZN4;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZNAL1Column {
-                get {
-                    return this.columnJAZNAL1;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZNAL2Column {
-                get {
-                    return this.columnJAZNAL2;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZNAL3Column {
-                get {
-                    return this.columnJAZNAL3;
-                }
-            }
-            
-            public global::System.Data.DataColumn JAZNAL4Column {
-                get {
-                    return this.columnJAZNAL4;
-                }
-            }
-            
             public global::System.Data.DataColumn KLASPPColumn {
                 get {
                     return this.columnKLASPP;
-                }
-            }
-            
-            public global::System.Data.DataColumn KVALIFSKSKAColumn {
-                get {
-                    return this.columnKVALIFSKSKA;
-                }
-            }
-            
-            public global::System.Data.DataColumn NARODNColumn {
-                get {
-                    return this.columnNARODN;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODBVZD1Column {
-                get {
-                    return this.columnODBVZD1;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODBVZD2Column {
-                get {
-                    return this.columnODBVZD2;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODBVZD3Column {
-                get {
-                    return this.columnODBVZD3;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODPAREColumn {
-                get {
-                    return this.columnODPARE;
-                }
-            }
-            
-            public global::System.Data.DataColumn ODPARENEPEDColumn {
-                get {
-                    return this.columnODPARENEPED;
                 }
             }
             
@@ -30219,111 +22297,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn PRIEMMZDAColumn {
-                get {
-                    return this.columnPRIEMMZDA;
-                }
-            }
-            
-            public global::System.Data.DataColumn PRIEMMZDAPColumn {
-                get {
-                    return this.columnPRIEMMZDAP;
-                }
-            }
-            
             public global::System.Data.DataColumn PRIEMUVAZColumn {
                 get {
                     return this.columnPRIEMUVAZ;
-                }
-            }
-            
-            public global::System.Data.DataColumn RNAPZAMColumn {
-                get {
-                    return this.columnRNAPZAM;
-                }
-            }
-            
-            public global::System.Data.DataColumn ROZSTColumn {
-                get {
-                    return this.columnROZST;
-                }
-            }
-            
-            public global::System.Data.DataColumn SkolaIDColumn {
-                get {
-                    return this.columnSkolaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn SKUSPO1Column {
-                get {
-                    return this.columnSKUSPO1;
-                }
-            }
-            
-            public global::System.Data.DataColumn SKUSPO2Column {
-                get {
-                    return this.columnSKUSPO2;
-                }
-            }
-            
-            public global::System.Data.DataColumn SPCPEDColumn {
-                get {
-                    return this.columnSPCPED;
-                }
-            }
-            
-            public global::System.Data.DataColumn SPECIAColumn {
-                get {
-                    return this.columnSPECIA;
-                }
-            }
-            
-            public global::System.Data.DataColumn SPINSTColumn {
-                get {
-                    return this.columnSPINST;
-                }
-            }
-            
-            public global::System.Data.DataColumn STAPRED1Column {
-                get {
-                    return this.columnSTAPRED1;
-                }
-            }
-            
-            public global::System.Data.DataColumn STAPRED2Column {
-                get {
-                    return this.columnSTAPRED2;
-                }
-            }
-            
-            public global::System.Data.DataColumn STAPRED3Column {
-                get {
-                    return this.columnSTAPRED3;
-                }
-            }
-            
-            public global::System.Data.DataColumn STAPRED4Column {
-                get {
-                    return this.columnSTAPRED4;
-                }
-            }
-            
-            public global::System.Data.DataColumn STDVZD1Column {
-                get {
-                    return this.columnSTDVZD1;
-                }
-            }
-            
-            public global::System.Data.DataColumn STDVZD2Column {
-                get {
-                    return this.columnSTDVZD2;
-                }
-            }
-            
-            public global::System.Data.DataColumn STDVZD3Column {
-                get {
-                    return this.columnSTDVZD3;
                 }
             }
             
@@ -30333,90 +22309,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public KvalifBRow this[int index] {
-                get {
-                    return ((KvalifBRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddKvalifBRow(KvalifBRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public KvalifBRow AddKvalifBRow(string APROBA1, string APROBA2, string APROBA3, string APROBA4, string DALVZP, string DOCHPR, string DOPEST, string DRUHPP, global::System.DateTime DTNARO, string FUNKPR, string FUNKSR, string ICZEMEO, string JAZMZN1, string JAZMZN2, string JAZMZN3, string JAZMZN4, string JAZNAL1, string JAZNAL2, string JAZNAL3, string JAZNAL4, string KLASPP, string KVALIFSKSKA, string NARODN, string ODBVZD1, string ODBVZD2, string ODBVZD3, string ODPARE, string ODPARENEPED, string p_adaptacne_vzdelavanie, string p_aktualizacne_vzdelavanie, string p_funkcne_vzdelavanie, string p_inovacne_vzdelavanie, string p_karierova_pozicia, string p_karierovy_stupen, string p_kategoria, string p_kvalifikacne_vzdelavanie, string p_nick, string p_rok_narodenia, string p_specializacne_vzdelavanie, string POHLAV, string PORADCISLO, string POVERCIRKEV, string PRIEMMZDA, string PRIEMMZDAP, string PRIEMUVAZ, string RNAPZAM, string ROZST, int SkolaID, string SKUSPO1, string SKUSPO2, string SPCPED, string SPECIA, string SPINST, string STAPRED1, string STAPRED2, string STAPRED3, string STAPRED4, string STDVZD1, string STDVZD2, string STDVZD3, int UcitelID) {
-                KvalifBRow rowKvalifBRow = ((KvalifBRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        APROBA1,
-                        APROBA2,
-                        APROBA3,
-                        APROBA4,
-                        DALVZP,
-                        DOCHPR,
-                        DOPEST,
-                        DRUHPP,
-                        DTNARO,
-                        FUNKPR,
-                        FUNKSR,
-                        ICZEMEO,
-                        JAZMZN1,
-                        JAZMZN2,
-                        JAZMZN3,
-                        JAZMZN4,
-                        JAZNAL1,
-                        JAZNAL2,
-                        JAZNAL3,
-                        JAZNAL4,
-                        KLASPP,
-                        KVALIFSKSKA,
-                        NARODN,
-                        ODBVZD1,
-                        ODBVZD2,
-                        ODBVZD3,
-                        ODPARE,
-                        ODPARENEPED,
-                        p_adaptacne_vzdelavanie,
-                        p_aktualizacne_vzdelavanie,
-                        p_funkcne_vzdelavanie,
-                        p_inovacne_vzdelavanie,
-                        p_karierova_pozicia,
-                        p_karierovy_stupen,
-                        p_kategoria,
-                        p_kvalifikacne_vzdelavanie,
-                        p_nick,
-                        p_rok_narodenia,
-                        p_specializacne_vzdelavanie,
-                        POHLAV,
-                        PORADCISLO,
-                        POVERCIRKEV,
-                        PRIEMMZDA,
-                        PRIEMMZDAP,
-                        PRIEMUVAZ,
-                        RNAPZAM,
-                        ROZST,
-                        SkolaID,
-                        SKUSPO1,
-                        SKUSPO2,
-                        SPCPED,
-                        SPECIA,
-                        SPINST,
-                        STAPRED1,
-                        STAPRED2,
-                        STAPRED3,
-                        STAPRED4,
-                        STDVZD1,
-                        STDVZD2,
-                        STDVZD3,
-                        UcitelID};
-                rowKvalifBRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowKvalifBRow);
-                return rowKvalifBRow;
             }
             
             public KvalifBRow FindByUcitelID(int UcitelID) {
@@ -30625,6 +22519,64 @@ namespace agenda2 {
                 base.Columns.Add(this.columnSTDVZD3);
                 this.columnUcitelID = new global::System.Data.DataColumn("UcitelID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUcitelID);
+                this.columnAPROBA1.MaxLength = 50;
+                this.columnAPROBA2.MaxLength = 50;
+                this.columnAPROBA3.MaxLength = 50;
+                this.columnAPROBA4.MaxLength = 50;
+                this.columnDALVZP.MaxLength = 50;
+                this.columnDOCHPR.MaxLength = 50;
+                this.columnDOPEST.MaxLength = 50;
+                this.columnDRUHPP.MaxLength = 50;
+                this.columnFUNKPR.MaxLength = 50;
+                this.columnFUNKSR.MaxLength = 50;
+                this.columnICZEMEO.MaxLength = 2;
+                this.columnJAZMZN1.MaxLength = 50;
+                this.columnJAZMZN2.MaxLength = 50;
+                this.columnJAZMZN3.MaxLength = 50;
+                this.columnJAZMZN4.MaxLength = 50;
+                this.columnJAZNAL1.MaxLength = 50;
+                this.columnJAZNAL2.MaxLength = 50;
+                this.columnJAZNAL3.MaxLength = 50;
+                this.columnJAZNAL4.MaxLength = 50;
+                this.columnKLASPP.MaxLength = 50;
+                this.columnKVALIFSKSKA.MaxLength = 50;
+                this.columnNARODN.MaxLength = 2;
+                this.columnODBVZD1.MaxLength = 50;
+                this.columnODBVZD2.MaxLength = 50;
+                this.columnODBVZD3.MaxLength = 50;
+                this.columnODPARE.MaxLength = 50;
+                this.columnODPARENEPED.MaxLength = 50;
+                this.columnp_adaptacne_vzdelavanie.MaxLength = 50;
+                this.columnp_aktualizacne_vzdelavanie.MaxLength = 50;
+                this.columnp_funkcne_vzdelavanie.MaxLength = 50;
+                this.columnp_inovacne_vzdelavanie.MaxLength = 50;
+                this.columnp_karierova_pozicia.MaxLength = 50;
+                this.columnp_karierovy_stupen.MaxLength = 50;
+                this.columnp_kategoria.MaxLength = 50;
+                this.columnp_kvalifikacne_vzdelavanie.MaxLength = 50;
+                this.columnp_nick.MaxLength = 50;
+                this.columnp_rok_narodenia.MaxLength = 4;
+                this.columnp_specializacne_vzdelavanie.MaxLength = 50;
+                this.columnPOHLAV.MaxLength = 1;
+                this.columnPORADCISLO.MaxLength = 50;
+                this.columnPOVERCIRKEV.MaxLength = 50;
+                this.columnPRIEMMZDA.MaxLength = 50;
+                this.columnPRIEMMZDAP.MaxLength = 50;
+                this.columnPRIEMUVAZ.MaxLength = 50;
+                this.columnRNAPZAM.MaxLength = 50;
+                this.columnROZST.MaxLength = 50;
+                this.columnSKUSPO1.MaxLength = 50;
+                this.columnSKUSPO2.MaxLength = 50;
+                this.columnSPCPED.MaxLength = 50;
+                this.columnSPECIA.MaxLength = 50;
+                this.columnSPINST.MaxLength = 50;
+                this.columnSTAPRED1.MaxLength = 50;
+                this.columnSTAPRED2.MaxLength = 50;
+                this.columnSTAPRED3.MaxLength = 50;
+                this.columnSTAPRED4.MaxLength = 50;
+                this.columnSTDVZD1.MaxLength = 50;
+                this.columnSTDVZD2.MaxLength = 50;
+                this.columnSTDVZD3.MaxLength = 50;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnUcitelID}, true));
                 this.columnUcitelID.AllowDBNull = false;
@@ -30640,10 +22592,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(KvalifBRow);
-            }
-            
-            public void RemoveKvalifBRow(KvalifBRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -30912,20 +22860,6 @@ namespace agenda2 {
                 }
             }
             
-            public int SkolaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKvalifB.SkolaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SkolaID\' in table \'KvalifB\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKvalifB.SkolaIDColumn] = value;
-                }
-            }
-            
             public int UcitelID {
                 get {
                     try {
@@ -31008,18 +22942,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableKvalifB.PRIEMUVAZColumn);
             }
             
-            public bool IsSkolaIDNull() {
-                return this.IsNull(this.tableKvalifB.SkolaIDColumn);
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableKvalifB.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableKvalifB.UcitelIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -31085,12 +23007,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn DruhColumn {
-                get {
-                    return this.columnDruh;
-                }
-            }
-            
             public global::System.Data.DataColumn ICOColumn {
                 get {
                     return this.columnICO;
@@ -31103,82 +23019,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn NazovColumn {
-                get {
-                    return this.columnNazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn ObecColumn {
-                get {
-                    return this.columnObec;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cymezaColumn {
-                get {
-                    return this.columnp_cymeza;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_emailColumn {
-                get {
-                    return this.columnp_email;
-                }
-            }
-            
             public global::System.Data.DataColumn p_kod_skolyColumn {
                 get {
                     return this.columnp_kod_skoly;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_miesteColumn {
-                get {
-                    return this.columnp_mieste;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_riaditelColumn {
-                get {
-                    return this.columnp_riaditel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_telefonColumn {
-                get {
-                    return this.columnp_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_wwwColumn {
-                get {
-                    return this.columnp_www;
-                }
-            }
-            
-            public global::System.Data.DataColumn PSCColumn {
-                get {
-                    return this.columnPSC;
-                }
-            }
-            
-            public global::System.Data.DataColumn SKOLAIDColumn {
-                get {
-                    return this.columnSKOLAID;
-                }
-            }
-            
-            public global::System.Data.DataColumn UlicaColumn {
-                get {
-                    return this.columnUlica;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
                 }
             }
             
@@ -31186,10 +23029,6 @@ namespace agenda2 {
                 get {
                     return ((SkolyRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddSkolyRow(SkolyRow row) {
-                this.Rows.Add(row);
             }
             
             public SkolyRow FindBySKOLAID(int SKOLAID) {
@@ -31260,13 +23099,23 @@ namespace agenda2 {
                 base.Columns.Add(this.columnSKOLAID);
                 this.columnUlica = new global::System.Data.DataColumn("Ulica", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUlica);
+                this.columnDruh.MaxLength = 50;
+                this.columnICO.MaxLength = 50;
+                this.columnKODSKO.MaxLength = 50;
+                this.columnNazov.MaxLength = 255;
+                this.columnObec.MaxLength = 255;
+                this.columnp_cymeza.MaxLength = 50;
+                this.columnp_email.MaxLength = 100;
+                this.columnp_kod_skoly.MaxLength = 10;
+                this.columnp_mieste.MaxLength = 100;
+                this.columnp_riaditel.MaxLength = 100;
+                this.columnp_telefon.MaxLength = 100;
+                this.columnp_www.MaxLength = 100;
+                this.columnPSC.MaxLength = 10;
+                this.columnUlica.MaxLength = 255;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnSKOLAID}, true));
                 this.columnSKOLAID.AllowDBNull = false;
-            }
-            
-            public SkolyRow NewSkolyRow() {
-                return ((SkolyRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -31275,10 +23124,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(SkolyRow);
-            }
-            
-            public void RemoveSkolyRow(SkolyRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -31323,48 +23168,6 @@ namespace agenda2 {
                 }
             }
             
-            public string Nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableSkoly.NazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'Nazov\' in table \'Skoly\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkoly.NazovColumn] = value;
-                }
-            }
-            
-            public string p_cymeza {
-                get {
-                    try {
-                        return ((string)(this[this.tableSkoly.p_cymezaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cymeza\' in table \'Skoly\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkoly.p_cymezaColumn] = value;
-                }
-            }
-            
-            public string p_email {
-                get {
-                    try {
-                        return ((string)(this[this.tableSkoly.p_emailColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_email\' in table \'Skoly\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkoly.p_emailColumn] = value;
-                }
-            }
-            
             public string p_kod_skoly {
                 get {
                     try {
@@ -31379,62 +23182,12 @@ namespace agenda2 {
                 }
             }
             
-            public string PSC {
-                get {
-                    try {
-                        return ((string)(this[this.tableSkoly.PSCColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PSC\' in table \'Skoly\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkoly.PSCColumn] = value;
-                }
-            }
-            
-            public int SKOLAID {
-                get {
-                    try {
-                        return ((int)(this[this.tableSkoly.SKOLAIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SKOLAID\' in table \'Skoly\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkoly.SKOLAIDColumn] = value;
-                }
-            }
-            
-            public string Ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableSkoly.UlicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'Ulica\' in table \'Skoly\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkoly.UlicaColumn] = value;
-                }
-            }
-            
             public bool IsICONull() {
                 return this.IsNull(this.tableSkoly.ICOColumn);
             }
             
             public bool IsKODSKONull() {
                 return this.IsNull(this.tableSkoly.KODSKOColumn);
-            }
-            
-            public bool IsNazovNull() {
-                return this.IsNull(this.tableSkoly.NazovColumn);
-            }
-            
-            public bool Isp_cymezaNull() {
-                return this.IsNull(this.tableSkoly.p_cymezaColumn);
             }
             
             public bool Isp_kod_skolyNull() {
@@ -31526,33 +23279,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kategoriaColumn {
-                get {
-                    return this.columnp_kategoria;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_autorColumn {
-                get {
-                    return this.columnp_autor;
-                }
-            }
-            
             public global::System.Data.DataColumn p_pozicanedatumColumn {
                 get {
                     return this.columnp_pozicanedatum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_popisColumn {
-                get {
-                    return this.columnp_popis;
                 }
             }
             
@@ -31562,27 +23291,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_cisloColumn {
-                get {
-                    return this.columnp_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vyradeniedatumColumn {
-                get {
-                    return this.columnp_vyradeniedatum;
-                }
-            }
-            
             public global::System.Data.DataColumn p_cenaColumn {
                 get {
                     return this.columnp_cena;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vydavatelstvoColumn {
-                get {
-                    return this.columnp_vydavatelstvo;
                 }
             }
             
@@ -31598,51 +23309,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_zaevidovaniedatumColumn {
-                get {
-                    return this.columnp_zaevidovaniedatum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_isbnColumn {
-                get {
-                    return this.columnp_isbn;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zmenaColumn {
-                get {
-                    return this.columnp_zmena;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_sposob_nadobudnutiaColumn {
-                get {
-                    return this.columnp_sposob_nadobudnutia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kniznica_typColumn {
-                get {
-                    return this.columnp_kniznica_typ;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public KniznicaRow this[int index] {
                 get {
                     return ((KniznicaRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddKniznicaRow(KniznicaRow row) {
-                this.Rows.Add(row);
             }
             
             public KniznicaRow FindByKniznicaID(int KniznicaID) {
@@ -31730,20 +23400,12 @@ namespace agenda2 {
                 this.columnKniznicaID.AllowDBNull = false;
             }
             
-            public KniznicaRow NewKniznicaRow() {
-                return ((KniznicaRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new KniznicaRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(KniznicaRow);
-            }
-            
-            public void RemoveKniznicaRow(KniznicaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -31788,34 +23450,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableKniznica.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Kniznica\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKniznica.p_nazovColumn] = value;
-                }
-            }
-            
-            public string p_kategoria {
-                get {
-                    try {
-                        return ((string)(this[this.tableKniznica.p_kategoriaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kategoria\' in table \'Kniznica\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKniznica.p_kategoriaColumn] = value;
-                }
-            }
-            
             public global::System.DateTime p_pozicanedatum {
                 get {
                     try {
@@ -31830,20 +23464,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_popis {
-                get {
-                    try {
-                        return ((string)(this[this.tableKniznica.p_popisColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_popis\' in table \'Kniznica\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKniznica.p_popisColumn] = value;
-                }
-            }
-            
             public bool p_pozicane {
                 get {
                     try {
@@ -31855,20 +23475,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableKniznica.p_pozicaneColumn] = value;
-                }
-            }
-            
-            public string p_cislo {
-                get {
-                    try {
-                        return ((string)(this[this.tableKniznica.p_cisloColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo\' in table \'Kniznica\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKniznica.p_cisloColumn] = value;
                 }
             }
             
@@ -31914,20 +23520,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.DateTime p_zmena {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableKniznica.p_zmenaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zmena\' in table \'Kniznica\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKniznica.p_zmenaColumn] = value;
-                }
-            }
-            
             public bool IsStudentIDNull() {
                 return this.IsNull(this.tableKniznica.StudentIDColumn);
             }
@@ -31936,28 +23528,12 @@ namespace agenda2 {
                 this[this.tableKniznica.StudentIDColumn] = global::System.Convert.DBNull;
             }
             
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableKniznica.p_nazovColumn);
-            }
-            
-            public bool Isp_kategoriaNull() {
-                return this.IsNull(this.tableKniznica.p_kategoriaColumn);
-            }
-            
             public void Setp_pozicanedatumNull() {
                 this[this.tableKniznica.p_pozicanedatumColumn] = global::System.Convert.DBNull;
             }
             
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableKniznica.p_popisColumn);
-            }
-            
             public bool Isp_pozicaneNull() {
                 return this.IsNull(this.tableKniznica.p_pozicaneColumn);
-            }
-            
-            public bool Isp_cisloNull() {
-                return this.IsNull(this.tableKniznica.p_cisloColumn);
             }
             
             public bool Isp_cenaNull() {
@@ -31974,10 +23550,6 @@ namespace agenda2 {
             
             public bool Isp_ciarovy_kodNull() {
                 return this.IsNull(this.tableKniznica.p_ciarovy_kodColumn);
-            }
-            
-            public bool Isp_zmenaNull() {
-                return this.IsNull(this.tableKniznica.p_zmenaColumn);
             }
             
         }
@@ -32065,99 +23637,15 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn KomisiaIDColumn {
-                get {
-                    return this.columnKomisiaID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_absolventskaColumn {
                 get {
                     return this.columnp_absolventska;
                 }
             }
             
-            public global::System.Data.DataColumn p_clen1Column {
-                get {
-                    return this.columnp_clen1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen1_ucitelColumn {
-                get {
-                    return this.columnp_clen1_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen2Column {
-                get {
-                    return this.columnp_clen2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen2_ucitelColumn {
-                get {
-                    return this.columnp_clen2_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen3Column {
-                get {
-                    return this.columnp_clen3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen3_ucitelColumn {
-                get {
-                    return this.columnp_clen3_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen4Column {
-                get {
-                    return this.columnp_clen4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen4_ucitelColumn {
-                get {
-                    return this.columnp_clen4_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen5Column {
-                get {
-                    return this.columnp_clen5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen5_ucitelColumn {
-                get {
-                    return this.columnp_clen5_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen6Column {
-                get {
-                    return this.columnp_clen6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_clen6_ucitelColumn {
-                get {
-                    return this.columnp_clen6_ucitel;
-                }
-            }
-            
             public global::System.Data.DataColumn p_komisionalnaColumn {
                 get {
                     return this.columnp_komisionalna;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
                 }
             }
             
@@ -32173,52 +23661,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_podpredsedaColumn {
-                get {
-                    return this.columnp_podpredseda;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_podpredseda_ucitelColumn {
-                get {
-                    return this.columnp_podpredseda_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predsedaColumn {
-                get {
-                    return this.columnp_predseda;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_predseda_ucitelColumn {
-                get {
-                    return this.columnp_predseda_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skratkaColumn {
-                get {
-                    return this.columnp_skratka;
-                }
-            }
-            
             public global::System.Data.DataColumn p_zaverecnaColumn {
                 get {
                     return this.columnp_zaverecna;
-                }
-            }
-            
-            public global::System.Data.DataColumn PredmetIDColumn {
-                get {
-                    return this.columnPredmetID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
                 }
             }
             
@@ -32226,10 +23671,6 @@ namespace agenda2 {
                 get {
                     return ((KomisiaZaverAbsolRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddKomisiaZaverAbsolRow(KomisiaZaverAbsolRow row) {
-                this.Rows.Add(row);
             }
             
             public KomisiaZaverAbsolRow FindByKomisiaID(int KomisiaID) {
@@ -32330,13 +23771,19 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_zaverecna);
                 this.columnPredmetID = new global::System.Data.DataColumn("PredmetID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPredmetID);
+                this.columnp_clen1.MaxLength = 100;
+                this.columnp_clen2.MaxLength = 100;
+                this.columnp_clen3.MaxLength = 100;
+                this.columnp_clen4.MaxLength = 100;
+                this.columnp_clen5.MaxLength = 100;
+                this.columnp_clen6.MaxLength = 100;
+                this.columnp_nazov.MaxLength = 50;
+                this.columnp_podpredseda.MaxLength = 100;
+                this.columnp_predseda.MaxLength = 100;
+                this.columnp_skratka.MaxLength = 10;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnKomisiaID}, true));
                 this.columnKomisiaID.AllowDBNull = false;
-            }
-            
-            public KomisiaZaverAbsolRow NewKomisiaZaverAbsolRow() {
-                return ((KomisiaZaverAbsolRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -32345,10 +23792,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(KomisiaZaverAbsolRow);
-            }
-            
-            public void RemoveKomisiaZaverAbsolRow(KomisiaZaverAbsolRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -32363,20 +23806,6 @@ namespace agenda2 {
             internal KomisiaZaverAbsolRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableKomisiaZaverAbsol = ((KomisiaZaverAbsolDataTable)(this.Table));
-            }
-            
-            public int KomisiaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKomisiaZaverAbsol.KomisiaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'KomisiaID\' in table \'KomisiaZaverAbsol\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisiaZaverAbsol.KomisiaIDColumn] = value;
-                }
             }
             
             public int p_absolventska {
@@ -32404,20 +23833,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableKomisiaZaverAbsol.p_komisionalnaColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableKomisiaZaverAbsol.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'KomisiaZaverAbsol\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisiaZaverAbsol.p_nazovColumn] = value;
                 }
             }
             
@@ -32449,34 +23864,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_predseda {
-                get {
-                    try {
-                        return ((string)(this[this.tableKomisiaZaverAbsol.p_predsedaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_predseda\' in table \'KomisiaZaverAbsol\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisiaZaverAbsol.p_predsedaColumn] = value;
-                }
-            }
-            
-            public string p_skratka {
-                get {
-                    try {
-                        return ((string)(this[this.tableKomisiaZaverAbsol.p_skratkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_skratka\' in table \'KomisiaZaverAbsol\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisiaZaverAbsol.p_skratkaColumn] = value;
-                }
-            }
-            
             public int p_zaverecna {
                 get {
                     try {
@@ -32491,30 +23878,12 @@ namespace agenda2 {
                 }
             }
             
-            public int PredmetID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKomisiaZaverAbsol.PredmetIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PredmetID\' in table \'KomisiaZaverAbsol\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisiaZaverAbsol.PredmetIDColumn] = value;
-                }
-            }
-            
             public bool Isp_absolventskaNull() {
                 return this.IsNull(this.tableKomisiaZaverAbsol.p_absolventskaColumn);
             }
             
             public bool Isp_komisionalnaNull() {
                 return this.IsNull(this.tableKomisiaZaverAbsol.p_komisionalnaColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableKomisiaZaverAbsol.p_nazovColumn);
             }
             
             public bool Isp_platnost_doNull() {
@@ -32525,24 +23894,8 @@ namespace agenda2 {
                 return this.IsNull(this.tableKomisiaZaverAbsol.p_platnost_odColumn);
             }
             
-            public bool Isp_predsedaNull() {
-                return this.IsNull(this.tableKomisiaZaverAbsol.p_predsedaColumn);
-            }
-            
-            public bool Isp_skratkaNull() {
-                return this.IsNull(this.tableKomisiaZaverAbsol.p_skratkaColumn);
-            }
-            
             public bool Isp_zaverecnaNull() {
                 return this.IsNull(this.tableKomisiaZaverAbsol.p_zaverecnaColumn);
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableKomisiaZaverAbsol.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableKomisiaZaverAbsol.PredmetIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -32644,157 +23997,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn KomisiaIDColumn {
-                get {
-                    return this.columnKomisiaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_protokoluColumn {
-                get {
-                    return this.columnp_cislo_protokolu;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_dlzka_studiaColumn {
-                get {
-                    return this.columnp_dlzka_studia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_temaColumn {
-                get {
-                    return this.columnp_pisomna_tema;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_zhodnotenieColumn {
-                get {
-                    return this.columnp_pisomna_zhodnotenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_zaciatokColumn {
-                get {
-                    return this.columnp_pisomna_zaciatok;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_koniecColumn {
-                get {
-                    return this.columnp_pisomna_koniec;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_prospechColumn {
-                get {
-                    return this.columnp_pisomna_prospech;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomna_klasifikovalColumn {
-                get {
-                    return this.columnp_pisomna_klasifikoval;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prakticka_temaColumn {
-                get {
-                    return this.columnp_prakticka_tema;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prakticka_zhodnotenieColumn {
-                get {
-                    return this.columnp_prakticka_zhodnotenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prakticka_zaciatokColumn {
-                get {
-                    return this.columnp_prakticka_zaciatok;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prakticka_koniecColumn {
-                get {
-                    return this.columnp_prakticka_koniec;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prakticka_prospechColumn {
-                get {
-                    return this.columnp_prakticka_prospech;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prakticka_klasifikovalColumn {
-                get {
-                    return this.columnp_prakticka_klasifikoval;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_temaColumn {
-                get {
-                    return this.columnp_ustna_tema;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_zhodnotenieColumn {
-                get {
-                    return this.columnp_ustna_zhodnotenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_zaciatokColumn {
-                get {
-                    return this.columnp_ustna_zaciatok;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_koniecColumn {
-                get {
-                    return this.columnp_ustna_koniec;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_prospechColumn {
-                get {
-                    return this.columnp_ustna_prospech;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustna_klasifikovalColumn {
-                get {
-                    return this.columnp_ustna_klasifikoval;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_celkove_hodnotenieColumn {
-                get {
-                    return this.columnp_celkove_hodnotenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_celkove_hodnotenieALTColumn {
-                get {
-                    return this.columnp_celkove_hodnotenieALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_vysvedcenieColumn {
-                get {
-                    return this.columnp_datum_vysvedcenie;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public ZaverecnaSkuskaRow this[int index] {
                 get {
                     return ((ZaverecnaSkuskaRow)(this.Rows[index]));
@@ -32803,40 +24005,6 @@ namespace agenda2 {
             
             public void AddZaverecnaSkuskaRow(ZaverecnaSkuskaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ZaverecnaSkuskaRow AddZaverecnaSkuskaRow(int StudentID, int YearID, int KomisiaID, string p_cislo_protokolu, int p_dlzka_studia, string p_pisomna_tema, string p_pisomna_zhodnotenie, global::System.DateTime p_pisomna_zaciatok, global::System.DateTime p_pisomna_koniec, string p_pisomna_prospech, string p_pisomna_klasifikoval, string p_prakticka_tema, string p_prakticka_zhodnotenie, global::System.DateTime p_prakticka_zaciatok, global::System.DateTime p_prakticka_koniec, string p_prakticka_prospech, string p_prakticka_klasifikoval, string p_ustna_tema, string p_ustna_zhodnotenie, global::System.DateTime p_ustna_zaciatok, global::System.DateTime p_ustna_koniec, string p_ustna_prospech, string p_ustna_klasifikoval, string p_celkove_hodnotenie, string p_celkove_hodnotenieALT, global::System.DateTime p_datum_vysvedcenie) {
-                ZaverecnaSkuskaRow rowZaverecnaSkuskaRow = ((ZaverecnaSkuskaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        YearID,
-                        KomisiaID,
-                        p_cislo_protokolu,
-                        p_dlzka_studia,
-                        p_pisomna_tema,
-                        p_pisomna_zhodnotenie,
-                        p_pisomna_zaciatok,
-                        p_pisomna_koniec,
-                        p_pisomna_prospech,
-                        p_pisomna_klasifikoval,
-                        p_prakticka_tema,
-                        p_prakticka_zhodnotenie,
-                        p_prakticka_zaciatok,
-                        p_prakticka_koniec,
-                        p_prakticka_prospech,
-                        p_prakticka_klasifikoval,
-                        p_ustna_tema,
-                        p_ustna_zhodnotenie,
-                        p_ustna_zaciatok,
-                        p_ustna_koniec,
-                        p_ustna_prospech,
-                        p_ustna_klasifikoval,
-                        p_celkove_hodnotenie,
-                        p_celkove_hodnotenieALT,
-                        p_datum_vysvedcenie};
-                rowZaverecnaSkuskaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowZaverecnaSkuskaRow);
-                return rowZaverecnaSkuskaRow;
             }
             
             public ZaverecnaSkuskaRow FindByStudentID(int StudentID) {
@@ -32957,10 +24125,6 @@ namespace agenda2 {
                 return typeof(ZaverecnaSkuskaRow);
             }
             
-            public void RemoveZaverecnaSkuskaRow(ZaverecnaSkuskaRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -33003,102 +24167,8 @@ namespace agenda2 {
                 }
             }
             
-            public int KomisiaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableZaverecnaSkuska.KomisiaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'KomisiaID\' in table \'ZaverecnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZaverecnaSkuska.KomisiaIDColumn] = value;
-                }
-            }
-            
-            public string p_cislo_protokolu {
-                get {
-                    try {
-                        return ((string)(this[this.tableZaverecnaSkuska.p_cislo_protokoluColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_protokolu\' in table \'ZaverecnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZaverecnaSkuska.p_cislo_protokoluColumn] = value;
-                }
-            }
-            
-            public int p_dlzka_studia {
-                get {
-                    try {
-                        return ((int)(this[this.tableZaverecnaSkuska.p_dlzka_studiaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_dlzka_studia\' in table \'ZaverecnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZaverecnaSkuska.p_dlzka_studiaColumn] = value;
-                }
-            }
-            
-            public string p_celkove_hodnotenie {
-                get {
-                    try {
-                        return ((string)(this[this.tableZaverecnaSkuska.p_celkove_hodnotenieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_celkove_hodnotenie\' in table \'ZaverecnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZaverecnaSkuska.p_celkove_hodnotenieColumn] = value;
-                }
-            }
-            
-            public global::System.DateTime p_datum_vysvedcenie {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableZaverecnaSkuska.p_datum_vysvedcenieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_datum_vysvedcenie\' in table \'ZaverecnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZaverecnaSkuska.p_datum_vysvedcenieColumn] = value;
-                }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableZaverecnaSkuska.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableZaverecnaSkuska.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsYearIDNull() {
                 return this.IsNull(this.tableZaverecnaSkuska.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZaverecnaSkuska.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_dlzka_studiaNull() {
-                return this.IsNull(this.tableZaverecnaSkuska.p_dlzka_studiaColumn);
-            }
-            
-            public bool Isp_datum_vysvedcenieNull() {
-                return this.IsNull(this.tableZaverecnaSkuska.p_datum_vysvedcenieColumn);
-            }
-            
-            public void Setp_datum_vysvedcenieNull() {
-                this[this.tableZaverecnaSkuska.p_datum_vysvedcenieColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -33335,24 +24405,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_cislo_opColumn {
-                get {
-                    return this.columnp_cislo_op;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_pasuColumn {
-                get {
-                    return this.columnp_cislo_pasu;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poistenieColumn {
-                get {
-                    return this.columnp_poistenie;
-                }
-            }
-            
             public global::System.Data.DataColumn p_narodeny_datumColumn {
                 get {
                     return this.columnp_narodeny_datum;
@@ -33365,63 +24417,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_narodeny_okresColumn {
-                get {
-                    return this.columnp_narodeny_okres;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_ulicaColumn {
-                get {
-                    return this.columnp_domov_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_pscColumn {
-                get {
-                    return this.columnp_domov_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_mestoColumn {
-                get {
-                    return this.columnp_domov_mesto;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_okresColumn {
-                get {
-                    return this.columnp_domov_okres;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_telefonColumn {
-                get {
-                    return this.columnp_domov_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praca_telefonColumn {
-                get {
-                    return this.columnp_praca_telefon;
-                }
-            }
-            
             public global::System.Data.DataColumn p_mobilColumn {
                 get {
                     return this.columnp_mobil;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_titulmenopriezviskoColumn {
-                get {
-                    return this.columnp_titulmenopriezvisko;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcebnaIDColumn {
-                get {
-                    return this.columnUcebnaID;
                 }
             }
             
@@ -33470,36 +24468,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_zamestnany_doColumn {
                 get {
                     return this.columnp_zamestnany_do;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user1Column {
-                get {
-                    return this.columnp_user1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user2Column {
-                get {
-                    return this.columnp_user2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user3Column {
-                get {
-                    return this.columnp_user3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user4Column {
-                get {
-                    return this.columnp_user4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user5Column {
-                get {
-                    return this.columnp_user5;
                 }
             }
             
@@ -33569,12 +24537,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_isic_plati_odColumn {
-                get {
-                    return this.columnp_isic_plati_od;
-                }
-            }
-            
             public global::System.Data.DataColumn p_isic_plati_doColumn {
                 get {
                     return this.columnp_isic_plati_do;
@@ -33599,81 +24561,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_www_hideColumn {
-                get {
-                    return this.columnp_www_hide;
-                }
-            }
-            
             public global::System.Data.DataColumn p_ucitel_msColumn {
                 get {
                     return this.columnp_ucitel_ms;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_bezuhonnostColumn {
-                get {
-                    return this.columnp_bezuhonnost;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_bezuhonnost_odColumn {
-                get {
-                    return this.columnp_bezuhonnost_od;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zdrav_sposobColumn {
-                get {
-                    return this.columnp_zdrav_sposob;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zdrav_sposob_odColumn {
-                get {
-                    return this.columnp_zdrav_sposob_od;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prac_zmluva_cisloColumn {
-                get {
-                    return this.columnp_prac_zmluva_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prac_zmluva_datumColumn {
-                get {
-                    return this.columnp_prac_zmluva_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vypoved_zmluva_cisloColumn {
-                get {
-                    return this.columnp_vypoved_zmluva_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vypoved_zmluva_datumColumn {
-                get {
-                    return this.columnp_vypoved_zmluva_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_jazyk_skuskaColumn {
-                get {
-                    return this.columnp_jazyk_skuska;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_jazyk_skuska_datumColumn {
-                get {
-                    return this.columnp_jazyk_skuska_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pracovna_triedaColumn {
-                get {
-                    return this.columnp_pracovna_trieda;
                 }
             }
             
@@ -33683,57 +24573,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_special_pripl_datumColumn {
-                get {
-                    return this.columnp_special_pripl_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_special_pripl_vyskaColumn {
-                get {
-                    return this.columnp_special_pripl_vyska;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kredit_pripl_datumColumn {
-                get {
-                    return this.columnp_kredit_pripl_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kredit_pripl_vyskaColumn {
-                get {
-                    return this.columnp_kredit_pripl_vyska;
-                }
-            }
-            
             public global::System.Data.DataColumn p_kredit_automatickyColumn {
                 get {
                     return this.columnp_kredit_automaticky;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kreditColumn {
-                get {
-                    return this.columnp_kredit;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_stupen_vzdelaniaColumn {
-                get {
-                    return this.columnp_stupen_vzdelania;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_special_pripl2_datumColumn {
-                get {
-                    return this.columnp_special_pripl2_datum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_special_pripl2_vyskaColumn {
-                get {
-                    return this.columnp_special_pripl2_vyska;
                 }
             }
             
@@ -33872,48 +24714,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_cislo_op {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_cislo_opColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_op\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_cislo_opColumn] = value;
-                }
-            }
-            
-            public string p_cislo_pasu {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_cislo_pasuColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_pasu\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_cislo_pasuColumn] = value;
-                }
-            }
-            
-            public string p_poistenie {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_poistenieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poistenie\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_poistenieColumn] = value;
-                }
-            }
-            
             public global::System.DateTime p_narodeny_datum {
                 get {
                     try {
@@ -33928,104 +24728,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_narodeny_miesto {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_narodeny_miestoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_narodeny_miesto\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_narodeny_miestoColumn] = value;
-                }
-            }
-            
-            public int p_narodeny_okres {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcitel.p_narodeny_okresColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_narodeny_okres\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_narodeny_okresColumn] = value;
-                }
-            }
-            
-            public string p_domov_ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_domov_ulicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_ulica\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_domov_ulicaColumn] = value;
-                }
-            }
-            
-            public string p_domov_psc {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_domov_pscColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_psc\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_domov_pscColumn] = value;
-                }
-            }
-            
-            public string p_domov_mesto {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_domov_mestoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_mesto\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_domov_mestoColumn] = value;
-                }
-            }
-            
-            public int p_domov_okres {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcitel.p_domov_okresColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_okres\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_domov_okresColumn] = value;
-                }
-            }
-            
-            public string p_domov_telefon {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_domov_telefonColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_telefon\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_domov_telefonColumn] = value;
-                }
-            }
-            
             public string p_mobil {
                 get {
                     try {
@@ -34037,34 +24739,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableUcitel.p_mobilColumn] = value;
-                }
-            }
-            
-            public int UcebnaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcitel.UcebnaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcebnaID\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.UcebnaIDColumn] = value;
-                }
-            }
-            
-            public string p_heslo {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_hesloColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_heslo\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_hesloColumn] = value;
                 }
             }
             
@@ -34376,20 +25050,6 @@ namespace agenda2 {
                 }
             }
             
-            public int p_www_hide {
-                get {
-                    try {
-                        return ((int)(this[this.tableUcitel.p_www_hideColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_hide\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_www_hideColumn] = value;
-                }
-            }
-            
             public int p_ucitel_ms {
                 get {
                     try {
@@ -34432,34 +25092,6 @@ namespace agenda2 {
                 }
             }
             
-            public double p_kredit {
-                get {
-                    try {
-                        return ((double)(this[this.tableUcitel.p_kreditColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kredit\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_kreditColumn] = value;
-                }
-            }
-            
-            public string p_stupen_vzdelania {
-                get {
-                    try {
-                        return ((string)(this[this.tableUcitel.p_stupen_vzdelaniaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_stupen_vzdelania\' in table \'Ucitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableUcitel.p_stupen_vzdelaniaColumn] = value;
-                }
-            }
-            
             public string p_eduid {
                 get {
                     try {
@@ -34472,14 +25104,6 @@ namespace agenda2 {
                 set {
                     this[this.tableUcitel.p_eduidColumn] = value;
                 }
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableUcitel.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableUcitel.UcitelIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool IsTitulID_predNull() {
@@ -34514,20 +25138,8 @@ namespace agenda2 {
                 return this.IsNull(this.tableUcitel.p_narodeny_miestoColumn);
             }
             
-            public bool Isp_narodeny_okresNull() {
-                return this.IsNull(this.tableUcitel.p_narodeny_okresColumn);
-            }
-            
-            public bool Isp_domov_okresNull() {
-                return this.IsNull(this.tableUcitel.p_domov_okresColumn);
-            }
-            
             public bool Isp_mobilNull() {
                 return this.IsNull(this.tableUcitel.p_mobilColumn);
-            }
-            
-            public bool IsUcebnaIDNull() {
-                return this.IsNull(this.tableUcitel.UcebnaIDColumn);
             }
             
             public bool Isp_hesloNull() {
@@ -34574,14 +25186,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableUcitel.p_cislo_kartyColumn);
             }
             
-            public bool Isp_www_loginNull() {
-                return this.IsNull(this.tableUcitel.p_www_loginColumn);
-            }
-            
-            public bool Isp_www_hesloNull() {
-                return this.IsNull(this.tableUcitel.p_www_hesloColumn);
-            }
-            
             public bool Isp_plny_uvazokNull() {
                 return this.IsNull(this.tableUcitel.p_plny_uvazokColumn);
             }
@@ -34624,18 +25228,6 @@ namespace agenda2 {
             
             public bool Isp_kredit_automatickyNull() {
                 return this.IsNull(this.tableUcitel.p_kredit_automatickyColumn);
-            }
-            
-            public bool Isp_kreditNull() {
-                return this.IsNull(this.tableUcitel.p_kreditColumn);
-            }
-            
-            public void Setp_kreditNull() {
-                this[this.tableUcitel.p_kreditColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_stupen_vzdelaniaNull() {
-                return this.IsNull(this.tableUcitel.p_stupen_vzdelaniaColumn);
             }
             
             public bool Isp_eduidNull() {
@@ -34716,21 +25308,9 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn FirmaIDColumn {
-                get {
-                    return this.columnFirmaID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_kreditColumn {
                 get {
                     return this.columnp_kredit;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
                 }
             }
             
@@ -34740,27 +25320,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn SkolenieIDColumn {
-                get {
-                    return this.columnSkolenieID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public SkolenieRow this[int index] {
                 get {
                     return ((SkolenieRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddSkolenieRow(SkolenieRow row) {
-                this.Rows.Add(row);
             }
             
             public SkolenieRow FindBySkolenieID(int SkolenieID) {
@@ -34801,13 +25364,11 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_typ);
                 this.columnSkolenieID = new global::System.Data.DataColumn("SkolenieID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSkolenieID);
+                this.columnp_nazov.MaxLength = 200;
+                this.columnp_typ.MaxLength = 20;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnSkolenieID}, true));
                 this.columnSkolenieID.AllowDBNull = false;
-            }
-            
-            public SkolenieRow NewSkolenieRow() {
-                return ((SkolenieRow)(this.NewRow()));
             }
             
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
@@ -34816,10 +25377,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(SkolenieRow);
-            }
-            
-            public void RemoveSkolenieRow(SkolenieRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -34850,20 +25407,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableSkolenie.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Skolenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenie.p_nazovColumn] = value;
-                }
-            }
-            
             public string p_typ {
                 get {
                     try {
@@ -34878,38 +25421,12 @@ namespace agenda2 {
                 }
             }
             
-            public int SkolenieID {
-                get {
-                    try {
-                        return ((int)(this[this.tableSkolenie.SkolenieIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SkolenieID\' in table \'Skolenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenie.SkolenieIDColumn] = value;
-                }
-            }
-            
             public bool Isp_kreditNull() {
                 return this.IsNull(this.tableSkolenie.p_kreditColumn);
             }
             
-            public void Setp_kreditNull() {
-                this[this.tableSkolenie.p_kreditColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableSkolenie.p_nazovColumn);
-            }
-            
             public bool Isp_typNull() {
                 return this.IsNull(this.tableSkolenie.p_typColumn);
-            }
-            
-            public bool IsSkolenieIDNull() {
-                return this.IsNull(this.tableSkolenie.SkolenieIDColumn);
             }
             
         }
@@ -35013,67 +25530,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_dovodColumn {
-                get {
-                    return this.columnp_dovod;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cislo_listuColumn {
-                get {
-                    return this.columnp_cislo_listu;
-                }
-            }
-            
-            public global::System.Data.DataColumn PrintIDColumn {
-                get {
-                    return this.columnPrintID;
-                }
-            }
-            
-            public global::System.Data.DataColumn KomisiaIDColumn {
-                get {
-                    return this.columnKomisiaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pisomnaColumn {
-                get {
-                    return this.columnp_pisomna;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_ustnaColumn {
-                get {
-                    return this.columnp_ustna;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_praktickaColumn {
-                get {
-                    return this.columnp_prakticka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hodnotenieColumn {
-                get {
-                    return this.columnp_hodnotenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcebnaIDColumn {
-                get {
-                    return this.columnUcebnaID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public KomisionalnaSkuskaRow this[int index] {
                 get {
                     return ((KomisionalnaSkuskaRow)(this.Rows[index]));
@@ -35082,29 +25538,6 @@ namespace agenda2 {
             
             public void AddKomisionalnaSkuskaRow(KomisionalnaSkuskaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public KomisionalnaSkuskaRow AddKomisionalnaSkuskaRow(int StudentID, int PredmetID, int YearID, int polrok, int poradie, global::System.DateTime p_datum, string p_dovod, string p_cislo_listu, int PrintID, int KomisiaID, string p_pisomna, string p_ustna, string p_prakticka, string p_hodnotenie, int UcebnaID) {
-                KomisionalnaSkuskaRow rowKomisionalnaSkuskaRow = ((KomisionalnaSkuskaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        PredmetID,
-                        YearID,
-                        polrok,
-                        poradie,
-                        p_datum,
-                        p_dovod,
-                        p_cislo_listu,
-                        PrintID,
-                        KomisiaID,
-                        p_pisomna,
-                        p_ustna,
-                        p_prakticka,
-                        p_hodnotenie,
-                        UcebnaID};
-                rowKomisionalnaSkuskaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowKomisionalnaSkuskaRow);
-                return rowKomisionalnaSkuskaRow;
             }
             
             public KomisionalnaSkuskaRow FindByporadieYearIDStudentIDPredmetIDpolrok(int poradie, int YearID, int StudentID, int PredmetID, int polrok) {
@@ -35202,10 +25635,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(KomisionalnaSkuskaRow);
-            }
-            
-            public void RemoveKomisionalnaSkuskaRow(KomisionalnaSkuskaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -35306,128 +25735,8 @@ namespace agenda2 {
                 }
             }
             
-            public string p_cislo_listu {
-                get {
-                    try {
-                        return ((string)(this[this.tableKomisionalnaSkuska.p_cislo_listuColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_listu\' in table \'KomisionalnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisionalnaSkuska.p_cislo_listuColumn] = value;
-                }
-            }
-            
-            public int PrintID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKomisionalnaSkuska.PrintIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PrintID\' in table \'KomisionalnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisionalnaSkuska.PrintIDColumn] = value;
-                }
-            }
-            
-            public int KomisiaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKomisionalnaSkuska.KomisiaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'KomisiaID\' in table \'KomisionalnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisionalnaSkuska.KomisiaIDColumn] = value;
-                }
-            }
-            
-            public string p_pisomna {
-                get {
-                    try {
-                        return ((string)(this[this.tableKomisionalnaSkuska.p_pisomnaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pisomna\' in table \'KomisionalnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisionalnaSkuska.p_pisomnaColumn] = value;
-                }
-            }
-            
-            public string p_ustna {
-                get {
-                    try {
-                        return ((string)(this[this.tableKomisionalnaSkuska.p_ustnaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_ustna\' in table \'KomisionalnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisionalnaSkuska.p_ustnaColumn] = value;
-                }
-            }
-            
-            public int UcebnaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableKomisionalnaSkuska.UcebnaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcebnaID\' in table \'KomisionalnaSkuska\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisionalnaSkuska.UcebnaIDColumn] = value;
-                }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableKomisionalnaSkuska.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableKomisionalnaSkuska.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsPredmetIDNull() {
-                return this.IsNull(this.tableKomisionalnaSkuska.PredmetIDColumn);
-            }
-            
-            public void SetPredmetIDNull() {
-                this[this.tableKomisionalnaSkuska.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableKomisionalnaSkuska.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableKomisionalnaSkuska.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_datumNull() {
                 return this.IsNull(this.tableKomisionalnaSkuska.p_datumColumn);
-            }
-            
-            public bool Isp_cislo_listuNull() {
-                return this.IsNull(this.tableKomisionalnaSkuska.p_cislo_listuColumn);
-            }
-            
-            public bool Isp_pisomnaNull() {
-                return this.IsNull(this.tableKomisionalnaSkuska.p_pisomnaColumn);
-            }
-            
-            public bool IsUcebnaIDNull() {
-                return this.IsNull(this.tableKomisionalnaSkuska.UcebnaIDColumn);
             }
             
         }
@@ -35654,117 +25963,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_predseda_ucitelColumn {
-                get {
-                    return this.columnp_predseda_ucitel;
-                }
-            }
-            
             public global::System.Data.DataColumn MaxZiakovVBlokuColumn {
                 get {
                     return this.columnMaxZiakovVBloku;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skratkaColumn {
-                get {
-                    return this.columnp_skratka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci1Column {
-                get {
-                    return this.columnp_skusajuci1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci1_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci1_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci2Column {
-                get {
-                    return this.columnp_skusajuci2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci2_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci2_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci3Column {
-                get {
-                    return this.columnp_skusajuci3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci3_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci3_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci4Column {
-                get {
-                    return this.columnp_skusajuci4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci4_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci4_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci5Column {
-                get {
-                    return this.columnp_skusajuci5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci5_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci5_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci6Column {
-                get {
-                    return this.columnp_skusajuci6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci6_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci6_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci7Column {
-                get {
-                    return this.columnp_skusajuci7;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci7_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci7_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci8Column {
-                get {
-                    return this.columnp_skusajuci8;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci8_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci8_ucitel;
                 }
             }
             
@@ -35780,186 +25981,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_suvisiaci_predmet1Column {
-                get {
-                    return this.columnp_suvisiaci_predmet1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet2Column {
-                get {
-                    return this.columnp_suvisiaci_predmet2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet3Column {
-                get {
-                    return this.columnp_suvisiaci_predmet3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet4Column {
-                get {
-                    return this.columnp_suvisiaci_predmet4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet5Column {
-                get {
-                    return this.columnp_suvisiaci_predmet5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet6Column {
-                get {
-                    return this.columnp_suvisiaci_predmet6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet7Column {
-                get {
-                    return this.columnp_suvisiaci_predmet7;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet8Column {
-                get {
-                    return this.columnp_suvisiaci_predmet8;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet9Column {
-                get {
-                    return this.columnp_suvisiaci_predmet9;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet10Column {
-                get {
-                    return this.columnp_suvisiaci_predmet10;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet11Column {
-                get {
-                    return this.columnp_suvisiaci_predmet11;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet12Column {
-                get {
-                    return this.columnp_suvisiaci_predmet12;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet13Column {
-                get {
-                    return this.columnp_suvisiaci_predmet13;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet14Column {
-                get {
-                    return this.columnp_suvisiaci_predmet14;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet15Column {
-                get {
-                    return this.columnp_suvisiaci_predmet15;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet16Column {
-                get {
-                    return this.columnp_suvisiaci_predmet16;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet17Column {
-                get {
-                    return this.columnp_suvisiaci_predmet17;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet18Column {
-                get {
-                    return this.columnp_suvisiaci_predmet18;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet19Column {
-                get {
-                    return this.columnp_suvisiaci_predmet19;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet20Column {
-                get {
-                    return this.columnp_suvisiaci_predmet20;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet21Column {
-                get {
-                    return this.columnp_suvisiaci_predmet21;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet22Column {
-                get {
-                    return this.columnp_suvisiaci_predmet22;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet23Column {
-                get {
-                    return this.columnp_suvisiaci_predmet23;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet24Column {
-                get {
-                    return this.columnp_suvisiaci_predmet24;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet25Column {
-                get {
-                    return this.columnp_suvisiaci_predmet25;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet26Column {
-                get {
-                    return this.columnp_suvisiaci_predmet26;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet27Column {
-                get {
-                    return this.columnp_suvisiaci_predmet27;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet28Column {
-                get {
-                    return this.columnp_suvisiaci_predmet28;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet29Column {
-                get {
-                    return this.columnp_suvisiaci_predmet29;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_suvisiaci_predmet30Column {
-                get {
-                    return this.columnp_suvisiaci_predmet30;
-                }
-            }
-            
             public global::System.Data.DataColumn VyhodnoteniePauzaColumn {
                 get {
                     return this.columnVyhodnoteniePauza;
@@ -35969,97 +25990,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn PripravaPocasVyhodnoteniaColumn {
                 get {
                     return this.columnPripravaPocasVyhodnotenia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci9Column {
-                get {
-                    return this.columnp_skusajuci9;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci9_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci9_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci10Column {
-                get {
-                    return this.columnp_skusajuci10;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci10_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci10_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci11Column {
-                get {
-                    return this.columnp_skusajuci11;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci11_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci11_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci12Column {
-                get {
-                    return this.columnp_skusajuci12;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci12_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci12_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci13Column {
-                get {
-                    return this.columnp_skusajuci13;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci13_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci13_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci14Column {
-                get {
-                    return this.columnp_skusajuci14;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci14_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci14_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci15Column {
-                get {
-                    return this.columnp_skusajuci15;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skusajuci15_ucitelColumn {
-                get {
-                    return this.columnp_skusajuci15_ucitel;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
                 }
             }
             
@@ -36075,10 +26005,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(KomisiaRow);
-            }
-            
-            public void RemoveKomisiaRow(KomisiaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -36207,20 +26133,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_skratka {
-                get {
-                    try {
-                        return ((string)(this[this.tableKomisia.p_skratkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_skratka\' in table \'Komisia\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKomisia.p_skratkaColumn] = value;
-                }
-            }
-            
             public global::System.DateTime p_platnost_od {
                 get {
                     try {
@@ -36281,10 +26193,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableKomisia.PredmetIDColumn);
             }
             
-            public void SetPredmetIDNull() {
-                this[this.tableKomisia.PredmetIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsNazovNull() {
                 return this.IsNull(this.tableKomisia.NazovColumn);
             }
@@ -36303,10 +26211,6 @@ namespace agenda2 {
             
             public bool IsMaxZiakovVBlokuNull() {
                 return this.IsNull(this.tableKomisia.MaxZiakovVBlokuColumn);
-            }
-            
-            public bool Isp_skratkaNull() {
-                return this.IsNull(this.tableKomisia.p_skratkaColumn);
             }
             
             public bool Isp_platnost_odNull() {
@@ -36573,195 +26477,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_farba1Column {
-                get {
-                    return this.columnp_farba1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba10Column {
-                get {
-                    return this.columnp_farba10;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba11Column {
-                get {
-                    return this.columnp_farba11;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba12Column {
-                get {
-                    return this.columnp_farba12;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba13Column {
-                get {
-                    return this.columnp_farba13;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba14Column {
-                get {
-                    return this.columnp_farba14;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba15Column {
-                get {
-                    return this.columnp_farba15;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba16Column {
-                get {
-                    return this.columnp_farba16;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba17Column {
-                get {
-                    return this.columnp_farba17;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba18Column {
-                get {
-                    return this.columnp_farba18;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba19Column {
-                get {
-                    return this.columnp_farba19;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba2Column {
-                get {
-                    return this.columnp_farba2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba20Column {
-                get {
-                    return this.columnp_farba20;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba21Column {
-                get {
-                    return this.columnp_farba21;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba22Column {
-                get {
-                    return this.columnp_farba22;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba23Column {
-                get {
-                    return this.columnp_farba23;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba24Column {
-                get {
-                    return this.columnp_farba24;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba25Column {
-                get {
-                    return this.columnp_farba25;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba26Column {
-                get {
-                    return this.columnp_farba26;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba27Column {
-                get {
-                    return this.columnp_farba27;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba28Column {
-                get {
-                    return this.columnp_farba28;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba29Column {
-                get {
-                    return this.columnp_farba29;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba3Column {
-                get {
-                    return this.columnp_farba3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba30Column {
-                get {
-                    return this.columnp_farba30;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba4Column {
-                get {
-                    return this.columnp_farba4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba5Column {
-                get {
-                    return this.columnp_farba5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba6Column {
-                get {
-                    return this.columnp_farba6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba7Column {
-                get {
-                    return this.columnp_farba7;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba8Column {
-                get {
-                    return this.columnp_farba8;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_farba9Column {
-                get {
-                    return this.columnp_farba9;
-                }
-            }
-            
             public global::System.Data.DataColumn p_minimumColumn {
                 get {
                     return this.columnp_minimum;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_minimum_kategorieColumn {
-                get {
-                    return this.columnp_minimum_kategorie;
                 }
             }
             
@@ -36771,406 +26489,15 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_vaha1Column {
-                get {
-                    return this.columnp_vaha1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha10Column {
-                get {
-                    return this.columnp_vaha10;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha11Column {
-                get {
-                    return this.columnp_vaha11;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha12Column {
-                get {
-                    return this.columnp_vaha12;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha13Column {
-                get {
-                    return this.columnp_vaha13;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha14Column {
-                get {
-                    return this.columnp_vaha14;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha15Column {
-                get {
-                    return this.columnp_vaha15;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha16Column {
-                get {
-                    return this.columnp_vaha16;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha17Column {
-                get {
-                    return this.columnp_vaha17;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha18Column {
-                get {
-                    return this.columnp_vaha18;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha19Column {
-                get {
-                    return this.columnp_vaha19;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha2Column {
-                get {
-                    return this.columnp_vaha2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha20Column {
-                get {
-                    return this.columnp_vaha20;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha21Column {
-                get {
-                    return this.columnp_vaha21;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha22Column {
-                get {
-                    return this.columnp_vaha22;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha23Column {
-                get {
-                    return this.columnp_vaha23;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha24Column {
-                get {
-                    return this.columnp_vaha24;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha25Column {
-                get {
-                    return this.columnp_vaha25;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha26Column {
-                get {
-                    return this.columnp_vaha26;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha27Column {
-                get {
-                    return this.columnp_vaha27;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha28Column {
-                get {
-                    return this.columnp_vaha28;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha29Column {
-                get {
-                    return this.columnp_vaha29;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha3Column {
-                get {
-                    return this.columnp_vaha3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha30Column {
-                get {
-                    return this.columnp_vaha30;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha4Column {
-                get {
-                    return this.columnp_vaha4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha5Column {
-                get {
-                    return this.columnp_vaha5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha6Column {
-                get {
-                    return this.columnp_vaha6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha7Column {
-                get {
-                    return this.columnp_vaha7;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha8Column {
-                get {
-                    return this.columnp_vaha8;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vaha9Column {
-                get {
-                    return this.columnp_vaha9;
-                }
-            }
-            
-            public global::System.Data.DataColumn PomockyColumn {
-                get {
-                    return this.columnPomocky;
-                }
-            }
-            
             public global::System.Data.DataColumn PrimacieSkuskyIDColumn {
                 get {
                     return this.columnPrimacieSkuskyID;
                 }
             }
             
-            public global::System.Data.DataColumn Primacky1Column {
-                get {
-                    return this.columnPrimacky1;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky10Column {
-                get {
-                    return this.columnPrimacky10;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky11Column {
-                get {
-                    return this.columnPrimacky11;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky12Column {
-                get {
-                    return this.columnPrimacky12;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky13Column {
-                get {
-                    return this.columnPrimacky13;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky14Column {
-                get {
-                    return this.columnPrimacky14;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky15Column {
-                get {
-                    return this.columnPrimacky15;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky16Column {
-                get {
-                    return this.columnPrimacky16;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky17Column {
-                get {
-                    return this.columnPrimacky17;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky18Column {
-                get {
-                    return this.columnPrimacky18;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky19Column {
-                get {
-                    return this.columnPrimacky19;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky2Column {
-                get {
-                    return this.columnPrimacky2;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky20Column {
-                get {
-                    return this.columnPrimacky20;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky21Column {
-                get {
-                    return this.columnPrimacky21;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky22Column {
-                get {
-                    return this.columnPrimacky22;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky23Column {
-                get {
-                    return this.columnPrimacky23;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky24Column {
-                get {
-                    return this.columnPrimacky24;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky25Column {
-                get {
-                    return this.columnPrimacky25;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky26Column {
-                get {
-                    return this.columnPrimacky26;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky27Column {
-                get {
-                    return this.columnPrimacky27;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky28Column {
-                get {
-                    return this.columnPrimacky28;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky29Column {
-                get {
-                    return this.columnPrimacky29;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky3Column {
-                get {
-                    return this.columnPrimacky3;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky30Column {
-                get {
-                    return this.columnPrimacky30;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky4Column {
-                get {
-                    return this.columnPrimacky4;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky5Column {
-                get {
-                    return this.columnPrimacky5;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky6Column {
-                get {
-                    return this.columnPrimacky6;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky7Column {
-                get {
-                    return this.columnPrimacky7;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky8Column {
-                get {
-                    return this.columnPrimacky8;
-                }
-            }
-            
-            public global::System.Data.DataColumn Primacky9Column {
-                get {
-                    return this.columnPrimacky9;
-                }
-            }
-            
-            public global::System.Data.DataColumn Termin1Column {
-                get {
-                    return this.columnTermin1;
-                }
-            }
-            
-            public global::System.Data.DataColumn Termin2Column {
-                get {
-                    return this.columnTermin2;
-                }
-            }
-            
-            public global::System.Data.DataColumn Termin3Column {
-                get {
-                    return this.columnTermin3;
-                }
-            }
-            
             public global::System.Data.DataColumn YearIDColumn {
                 get {
                     return this.columnYearID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
                 }
             }
             
@@ -37182,114 +26509,6 @@ namespace agenda2 {
             
             public void AddPrimacieSkuskyRow(PrimacieSkuskyRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PrimacieSkuskyRow AddPrimacieSkuskyRow(int OdborID, string p_farba1, string p_farba10, string p_farba11, string p_farba12, string p_farba13, string p_farba14, string p_farba15, string p_farba16, string p_farba17, string p_farba18, string p_farba19, string p_farba2, string p_farba20, string p_farba21, string p_farba22, string p_farba23, string p_farba24, string p_farba25, string p_farba26, string p_farba27, string p_farba28, string p_farba29, string p_farba3, string p_farba30, string p_farba4, string p_farba5, string p_farba6, string p_farba7, string p_farba8, string p_farba9, double p_minimum, string p_minimum_kategorie, string p_Nazov, int p_vaha1, int p_vaha10, int p_vaha11, int p_vaha12, int p_vaha13, int p_vaha14, int p_vaha15, int p_vaha16, int p_vaha17, int p_vaha18, int p_vaha19, int p_vaha2, int p_vaha20, int p_vaha21, int p_vaha22, int p_vaha23, int p_vaha24, int p_vaha25, int p_vaha26, int p_vaha27, int p_vaha28, int p_vaha29, int p_vaha3, int p_vaha30, int p_vaha4, int p_vaha5, int p_vaha6, int p_vaha7, int p_vaha8, int p_vaha9, string Pomocky, int PrimacieSkuskyID, string Primacky1, string Primacky10, string Primacky11, string Primacky12, string Primacky13, string Primacky14, string Primacky15, string Primacky16, string Primacky17, string Primacky18, string Primacky19, string Primacky2, string Primacky20, string Primacky21, string Primacky22, string Primacky23, string Primacky24, string Primacky25, string Primacky26, string Primacky27, string Primacky28, string Primacky29, string Primacky3, string Primacky30, string Primacky4, string Primacky5, string Primacky6, string Primacky7, string Primacky8, string Primacky9, string Termin1, string Termin2, string Termin3, int YearID) {
-                PrimacieSkuskyRow rowPrimacieSkuskyRow = ((PrimacieSkuskyRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        OdborID,
-                        p_farba1,
-                        p_farba10,
-                        p_farba11,
-                        p_farba12,
-                        p_farba13,
-                        p_farba14,
-                        p_farba15,
-                        p_farba16,
-                        p_farba17,
-                        p_farba18,
-                        p_farba19,
-                        p_farba2,
-                        p_farba20,
-                        p_farba21,
-                        p_farba22,
-                        p_farba23,
-                        p_farba24,
-                        p_farba25,
-                        p_farba26,
-                        p_farba27,
-                        p_farba28,
-                        p_farba29,
-                        p_farba3,
-                        p_farba30,
-                        p_farba4,
-                        p_farba5,
-                        p_farba6,
-                        p_farba7,
-                        p_farba8,
-                        p_farba9,
-                        p_minimum,
-                        p_minimum_kategorie,
-                        p_Nazov,
-                        p_vaha1,
-                        p_vaha10,
-                        p_vaha11,
-                        p_vaha12,
-                        p_vaha13,
-                        p_vaha14,
-                        p_vaha15,
-                        p_vaha16,
-                        p_vaha17,
-                        p_vaha18,
-                        p_vaha19,
-                        p_vaha2,
-                        p_vaha20,
-                        p_vaha21,
-                        p_vaha22,
-                        p_vaha23,
-                        p_vaha24,
-                        p_vaha25,
-                        p_vaha26,
-                        p_vaha27,
-                        p_vaha28,
-                        p_vaha29,
-                        p_vaha3,
-                        p_vaha30,
-                        p_vaha4,
-                        p_vaha5,
-                        p_vaha6,
-                        p_vaha7,
-                        p_vaha8,
-                        p_vaha9,
-                        Pomocky,
-                        PrimacieSkuskyID,
-                        Primacky1,
-                        Primacky10,
-                        Primacky11,
-                        Primacky12,
-                        Primacky13,
-                        Primacky14,
-                        Primacky15,
-                        Primacky16,
-                        Primacky17,
-                        Primacky18,
-                        Primacky19,
-                        Primacky2,
-                        Primacky20,
-                        Primacky21,
-                        Primacky22,
-                        Primacky23,
-                        Primacky24,
-                        Primacky25,
-                        Primacky26,
-                        Primacky27,
-                        Primacky28,
-                        Primacky29,
-                        Primacky3,
-                        Primacky30,
-                        Primacky4,
-                        Primacky5,
-                        Primacky6,
-                        Primacky7,
-                        Primacky8,
-                        Primacky9,
-                        Termin1,
-                        Termin2,
-                        Termin3,
-                        YearID};
-                rowPrimacieSkuskyRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPrimacieSkuskyRow);
-                return rowPrimacieSkuskyRow;
             }
             
             public PrimacieSkuskyRow FindByPrimacieSkuskyID(int PrimacieSkuskyID) {
@@ -37506,14 +26725,6 @@ namespace agenda2 {
                 return this.IsNull(this.tablePrimacieSkusky.p_minimumColumn);
             }
             
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tablePrimacieSkusky.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tablePrimacieSkusky.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         public delegate void PrimacieSkuskyRowChangeEventHandler(object sender, PrimacieSkuskyRowChangeEvent e);
@@ -37592,12 +26803,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_uznanie_dovodColumn {
-                get {
-                    return this.columnp_uznanie_dovod;
-                }
-            }
-            
             public global::System.Data.DataColumn p_cislo_dokladuColumn {
                 get {
                     return this.columnp_cislo_dokladu;
@@ -37634,27 +26839,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_pedagogicka_sposobilostColumn {
-                get {
-                    return this.columnp_pedagogicka_sposobilost;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_stupen_vzdelaniaColumn {
-                get {
-                    return this.columnp_stupen_vzdelania;
-                }
-            }
-            
             public global::System.Data.DataColumn p_kvalifikacny_predpokladColumn {
                 get {
                     return this.columnp_kvalifikacny_predpoklad;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_druh_vzdelaniaColumn {
-                get {
-                    return this.columnp_druh_vzdelania;
                 }
             }
             
@@ -37673,37 +26860,6 @@ namespace agenda2 {
             
             public void AddSkolenieUcitelRow(SkolenieUcitelRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public SkolenieUcitelRow AddSkolenieUcitelRow(int SkolenieUcitelID, int p_typ_vzdelania, int SkolenieID, int UcitelID, double p_kredit, global::System.DateTime p_zaciatok, global::System.DateTime p_koniec, global::System.DateTime p_expiracia, global::System.DateTime p_priznanie, int p_uznanie, double p_uznanie_kredit, global::System.DateTime p_uznanie_datum, string p_uznanie_dovod, string p_cislo_dokladu, global::System.DateTime p_doklad_datum, int p_doklad_typ, string p_nazov, string p_popis, string p_institucia, int p_pedagogicka_sposobilost, int p_stupen_vzdelania, int p_kvalifikacny_predpoklad, string p_druh_vzdelania) {
-                SkolenieUcitelRow rowSkolenieUcitelRow = ((SkolenieUcitelRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        SkolenieUcitelID,
-                        p_typ_vzdelania,
-                        SkolenieID,
-                        UcitelID,
-                        p_kredit,
-                        p_zaciatok,
-                        p_koniec,
-                        p_expiracia,
-                        p_priznanie,
-                        p_uznanie,
-                        p_uznanie_kredit,
-                        p_uznanie_datum,
-                        p_uznanie_dovod,
-                        p_cislo_dokladu,
-                        p_doklad_datum,
-                        p_doklad_typ,
-                        p_nazov,
-                        p_popis,
-                        p_institucia,
-                        p_pedagogicka_sposobilost,
-                        p_stupen_vzdelania,
-                        p_kvalifikacny_predpoklad,
-                        p_druh_vzdelania};
-                rowSkolenieUcitelRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowSkolenieUcitelRow);
-                return rowSkolenieUcitelRow;
             }
             
             public SkolenieUcitelRow FindBySkolenieUcitelID(int SkolenieUcitelID) {
@@ -37841,10 +26997,6 @@ namespace agenda2 {
                 if ((this.skolenieUcitelRowDeleting != null)) {
                     this.skolenieUcitelRowDeleting(this, new SkolenieUcitelRowChangeEvent(((SkolenieUcitelRow)(e.Row)), e.Action));
                 }
-            }
-            
-            public void RemoveSkolenieUcitelRow(SkolenieUcitelRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -38113,20 +27265,6 @@ namespace agenda2 {
                 }
             }
             
-            public int p_stupen_vzdelania {
-                get {
-                    try {
-                        return ((int)(this[this.tableSkolenieUcitel.p_stupen_vzdelaniaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_stupen_vzdelania\' in table \'SkolenieUcitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenieUcitel.p_stupen_vzdelaniaColumn] = value;
-                }
-            }
-            
             public int p_kvalifikacny_predpoklad {
                 get {
                     try {
@@ -38147,14 +27285,6 @@ namespace agenda2 {
             
             public bool IsSkolenieIDNull() {
                 return this.IsNull(this.tableSkolenieUcitel.SkolenieIDColumn);
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableSkolenieUcitel.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableSkolenieUcitel.UcitelIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_kreditNull() {
@@ -38231,18 +27361,6 @@ namespace agenda2 {
             
             public bool Isp_doklad_typNull() {
                 return this.IsNull(this.tableSkolenieUcitel.p_doklad_typColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableSkolenieUcitel.p_nazovColumn);
-            }
-            
-            public bool Isp_popisNull() {
-                return this.IsNull(this.tableSkolenieUcitel.p_popisColumn);
-            }
-            
-            public bool Isp_stupen_vzdelaniaNull() {
-                return this.IsNull(this.tableSkolenieUcitel.p_stupen_vzdelaniaColumn);
             }
             
             public bool Isp_kvalifikacny_predpokladNull() {
@@ -38393,33 +27511,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn NazovZenaColumn {
-                get {
-                    return this.columnNazovZena;
-                }
-            }
-            
             public global::System.Data.DataColumn p_typ_odboruColumn {
                 get {
                     return this.columnp_typ_odboru;
-                }
-            }
-            
-            public global::System.Data.DataColumn NazovZenaALTColumn {
-                get {
-                    return this.columnNazovZenaALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pristup_vzdelanieColumn {
-                get {
-                    return this.columnp_pristup_vzdelanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_charakteristikaColumn {
-                get {
-                    return this.columnp_charakteristika;
                 }
             }
             
@@ -38447,24 +27541,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_poziadavky_na_prijatieColumn {
-                get {
-                    return this.columnp_poziadavky_na_prijatie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vyprsal_v_rokuColumn {
-                get {
-                    return this.columnp_vyprsal_v_roku;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_doplnkova_identifikaciaColumn {
-                get {
-                    return this.columnp_doplnkova_identifikacia;
-                }
-            }
-            
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -38480,33 +27556,6 @@ namespace agenda2 {
             
             public void AddOdborRow(OdborRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public OdborRow AddOdborRow(int OdborID, string Nazov, string Kod, string NazovALT, string p_zameranie_kod, string p_zameranie, string p_zameranieALT, string NazovZena, int p_typ_odboru, string NazovZenaALT, string p_pristup_vzdelanie, string p_charakteristika, double p_hodiny_teoria, double p_hodiny_prax, double p_hodiny_klinicka_prax, double p_hodiny_priprava, string p_poziadavky_na_prijatie, int p_vyprsal_v_roku, string p_doplnkova_identifikacia) {
-                OdborRow rowOdborRow = ((OdborRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        OdborID,
-                        Nazov,
-                        Kod,
-                        NazovALT,
-                        p_zameranie_kod,
-                        p_zameranie,
-                        p_zameranieALT,
-                        NazovZena,
-                        p_typ_odboru,
-                        NazovZenaALT,
-                        p_pristup_vzdelanie,
-                        p_charakteristika,
-                        p_hodiny_teoria,
-                        p_hodiny_prax,
-                        p_hodiny_klinicka_prax,
-                        p_hodiny_priprava,
-                        p_poziadavky_na_prijatie,
-                        p_vyprsal_v_roku,
-                        p_doplnkova_identifikacia};
-                rowOdborRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowOdborRow);
-                return rowOdborRow;
             }
             
             public OdborRow FindByOdborID(int OdborID) {
@@ -38604,10 +27653,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(OdborRow);
-            }
-            
-            public void RemoveOdborRow(OdborRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -38792,24 +27837,6 @@ namespace agenda2 {
                 }
             }
             
-            public int p_vyprsal_v_roku {
-                get {
-                    try {
-                        return ((int)(this[this.tableOdbor.p_vyprsal_v_rokuColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_vyprsal_v_roku\' in table \'Odbor\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOdbor.p_vyprsal_v_rokuColumn] = value;
-                }
-            }
-            
-            public bool IsOdborIDNull() {
-                return this.IsNull(this.tableOdbor.OdborIDColumn);
-            }
-            
             public bool IsNazovNull() {
                 return this.IsNull(this.tableOdbor.NazovColumn);
             }
@@ -38832,14 +27859,6 @@ namespace agenda2 {
             
             public bool Isp_hodiny_pripravaNull() {
                 return this.IsNull(this.tableOdbor.p_hodiny_pripravaColumn);
-            }
-            
-            public bool Isp_vyprsal_v_rokuNull() {
-                return this.IsNull(this.tableOdbor.p_vyprsal_v_rokuColumn);
-            }
-            
-            public void Setp_vyprsal_v_rokuNull() {
-                this[this.tableOdbor.p_vyprsal_v_rokuColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -38894,66 +27913,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_user1Column {
-                get {
-                    return this.columnp_user1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user2Column {
-                get {
-                    return this.columnp_user2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user3Column {
-                get {
-                    return this.columnp_user3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user4Column {
-                get {
-                    return this.columnp_user4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user5Column {
-                get {
-                    return this.columnp_user5;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user6Column {
-                get {
-                    return this.columnp_user6;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user7Column {
-                get {
-                    return this.columnp_user7;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user8Column {
-                get {
-                    return this.columnp_user8;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user9Column {
-                get {
-                    return this.columnp_user9;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user10Column {
-                get {
-                    return this.columnp_user10;
-                }
-            }
-            
             public global::System.Data.DataColumn SkolaIDColumn {
                 get {
                     return this.columnSkolaID;
@@ -38963,30 +27922,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_prerusenieColumn {
                 get {
                     return this.columnp_prerusenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prerusenie_dovodColumn {
-                get {
-                    return this.columnp_prerusenie_dovod;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_majsterColumn {
-                get {
-                    return this.columnp_majster;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vyrobna_skupinaColumn {
-                get {
-                    return this.columnp_vyrobna_skupina;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skolsky_obvodColumn {
-                get {
-                    return this.columnp_skolsky_obvod;
                 }
             }
             
@@ -39026,90 +27961,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_vysvedcenie_hodnotenie1Column {
-                get {
-                    return this.columnp_vysvedcenie_hodnotenie1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vysvedcenie_hodnotenie2Column {
-                get {
-                    return this.columnp_vysvedcenie_hodnotenie2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_predmet1Column {
-                get {
-                    return this.columnp_slovhod_predmet1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_predmet2Column {
-                get {
-                    return this.columnp_slovhod_predmet2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_predmet3Column {
-                get {
-                    return this.columnp_slovhod_predmet3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_predmet4Column {
-                get {
-                    return this.columnp_slovhod_predmet4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text1_1Column {
-                get {
-                    return this.columnp_slovhod_text1_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text1_2Column {
-                get {
-                    return this.columnp_slovhod_text1_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text2_1Column {
-                get {
-                    return this.columnp_slovhod_text2_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text2_2Column {
-                get {
-                    return this.columnp_slovhod_text2_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text3_1Column {
-                get {
-                    return this.columnp_slovhod_text3_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text3_2Column {
-                get {
-                    return this.columnp_slovhod_text3_2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text4_1Column {
-                get {
-                    return this.columnp_slovhod_text4_1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_slovhod_text4_2Column {
-                get {
-                    return this.columnp_slovhod_text4_2;
-                }
-            }
-            
             public global::System.Data.DataColumn p_formaColumn {
                 get {
                     return this.columnp_forma;
@@ -39119,12 +27970,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_isic_cisloColumn {
                 get {
                     return this.columnp_isic_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_isic_plati_odColumn {
-                get {
-                    return this.columnp_isic_plati_od;
                 }
             }
             
@@ -39140,54 +27985,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_hlavny_predmet_ucitelColumn {
-                get {
-                    return this.columnp_hlavny_predmet_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hlavny_predmet2Column {
-                get {
-                    return this.columnp_hlavny_predmet2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hlavny_predmet2_ucitelColumn {
-                get {
-                    return this.columnp_hlavny_predmet2_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hlavny_predmet3Column {
-                get {
-                    return this.columnp_hlavny_predmet3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hlavny_predmet3_ucitelColumn {
-                get {
-                    return this.columnp_hlavny_predmet3_ucitel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_menoALTColumn {
-                get {
-                    return this.columnp_menoALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_priezviskoALTColumn {
-                get {
-                    return this.columnp_priezviskoALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hlavny_cudzi_jazykColumn {
-                get {
-                    return this.columnp_hlavny_cudzi_jazyk;
-                }
-            }
-            
             public global::System.Data.DataColumn p_integrovanyColumn {
                 get {
                     return this.columnp_integrovany;
@@ -39200,105 +27997,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_titul_predColumn {
-                get {
-                    return this.columnp_titul_pred;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_titul_poColumn {
-                get {
-                    return this.columnp_titul_po;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poradnaColumn {
-                get {
-                    return this.columnp_poradna;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_vysetreniaColumn {
-                get {
-                    return this.columnp_datum_vysetrenia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_najvyssie_vzdelanieColumn {
-                get {
-                    return this.columnp_najvyssie_vzdelanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_www_inicialkyColumn {
-                get {
-                    return this.columnp_www_inicialky;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_postih_vzdel_variantColumn {
-                get {
-                    return this.columnp_postih_vzdel_variant;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_povinny_kurzColumn {
-                get {
-                    return this.columnp_povinny_kurz;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_povinny_kurzALTColumn {
-                get {
-                    return this.columnp_povinny_kurzALT;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_povinny_kurz_odColumn {
-                get {
-                    return this.columnp_povinny_kurz_od;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_povinny_kurz_doColumn {
-                get {
-                    return this.columnp_povinny_kurz_do;
-                }
-            }
-            
             public global::System.Data.DataColumn p_pobyt_lisi_saColumn {
                 get {
                     return this.columnp_pobyt_lisi_sa;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pobyt_ulicaColumn {
-                get {
-                    return this.columnp_pobyt_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pobyt_pscColumn {
-                get {
-                    return this.columnp_pobyt_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pobyt_mestoColumn {
-                get {
-                    return this.columnp_pobyt_mesto;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pobyt_okresColumn {
-                get {
-                    return this.columnp_pobyt_okres;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vyucovaci_jazykColumn {
-                get {
-                    return this.columnp_vyucovaci_jazyk;
                 }
             }
             
@@ -39308,45 +28009,15 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_internatColumn {
-                get {
-                    return this.columnp_internat;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hmotna_nudzaColumn {
-                get {
-                    return this.columnp_hmotna_nudza;
-                }
-            }
-            
             public global::System.Data.DataColumn p_nabozenstvo_typColumn {
                 get {
                     return this.columnp_nabozenstvo_typ;
                 }
             }
             
-            public global::System.Data.DataColumn p_alergie_liekyColumn {
-                get {
-                    return this.columnp_alergie_lieky;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_social_nevyhodColumn {
-                get {
-                    return this.columnp_social_nevyhod;
-                }
-            }
-            
             public global::System.Data.DataColumn p_spadova_skolaColumn {
                 get {
                     return this.columnp_spadova_skola;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_diagnozaColumn {
-                get {
-                    return this.columnp_diagnoza;
                 }
             }
             
@@ -39558,10 +28229,6 @@ namespace agenda2 {
                 if ((this.StudentExtraRowDeleting != null)) {
                     this.StudentExtraRowDeleting(this, new StudentExtraRowChangeEvent(((StudentExtraRow)(e.Row)), e.Action));
                 }
-            }
-            
-            public void RemoveStudentExtraRow(StudentExtraRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -39788,20 +28455,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_menoALT {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_menoALTColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_menoALT\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_menoALTColumn] = value;
-                }
-            }
-            
             public int p_integrovany {
                 get {
                     try {
@@ -39841,20 +28494,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableStudentExtra.p_pobyt_lisi_saColumn] = value;
-                }
-            }
-            
-            public int p_vyucovaci_jazyk {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentExtra.p_vyucovaci_jazykColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_vyucovaci_jazyk\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_vyucovaci_jazykColumn] = value;
                 }
             }
             
@@ -39898,22 +28537,6 @@ namespace agenda2 {
                 set {
                     this[this.tableStudentExtra.p_spadova_skolaColumn] = value;
                 }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableStudentExtra.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableStudentExtra.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableStudentExtra.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableStudentExtra.YearIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool IsSkolaIDNull() {
@@ -39960,10 +28583,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableStudentExtra.p_hlavny_predmetColumn);
             }
             
-            public bool Isp_menoALTNull() {
-                return this.IsNull(this.tableStudentExtra.p_menoALTColumn);
-            }
-            
             public bool Isp_integrovanyNull() {
                 return this.IsNull(this.tableStudentExtra.p_integrovanyColumn);
             }
@@ -39974,10 +28593,6 @@ namespace agenda2 {
             
             public bool Isp_pobyt_lisi_saNull() {
                 return this.IsNull(this.tableStudentExtra.p_pobyt_lisi_saColumn);
-            }
-            
-            public bool Isp_vyucovaci_jazykNull() {
-                return this.IsNull(this.tableStudentExtra.p_vyucovaci_jazykColumn);
             }
             
             public bool Isp_tlaciva_suceNull() {
@@ -40142,21 +28757,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn FormaALTColumn {
-                get {
-                    return this.columnFormaALT;
-                }
-            }
-            
             public global::System.Data.DataColumn MenoColumn {
                 get {
                     return this.columnMeno;
-                }
-            }
-            
-            public global::System.Data.DataColumn MenoALTColumn {
-                get {
-                    return this.columnMenoALT;
                 }
             }
             
@@ -40178,12 +28781,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nazov_naVysvedColumn {
-                get {
-                    return this.columnp_nazov_naVysved;
-                }
-            }
-            
             public global::System.Data.DataColumn p_orderColumn {
                 get {
                     return this.columnp_order;
@@ -40199,18 +28796,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn p_platbyColumn {
                 get {
                     return this.columnp_platby;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pocet_hodin1Column {
-                get {
-                    return this.columnp_pocet_hodin1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pocet_hodin2Column {
-                get {
-                    return this.columnp_pocet_hodin2;
                 }
             }
             
@@ -40274,36 +28859,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_user1Column {
-                get {
-                    return this.columnp_user1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user2Column {
-                get {
-                    return this.columnp_user2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user3Column {
-                get {
-                    return this.columnp_user3;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user4Column {
-                get {
-                    return this.columnp_user4;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_user5Column {
-                get {
-                    return this.columnp_user5;
-                }
-            }
-            
             public global::System.Data.DataColumn p_VysvedUpdateColumn {
                 get {
                     return this.columnp_VysvedUpdate;
@@ -40322,21 +28877,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_www_hideColumn {
-                get {
-                    return this.columnp_www_hide;
-                }
-            }
-            
             public global::System.Data.DataColumn TriedaIDColumn {
                 get {
                     return this.columnTriedaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcebnaIDColumn {
-                get {
-                    return this.columnUcebnaID;
                 }
             }
             
@@ -40361,18 +28904,6 @@ namespace agenda2 {
             public global::System.Data.DataColumn YearIDColumn {
                 get {
                     return this.columnYearID;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZameranieColumn {
-                get {
-                    return this.columnZameranie;
-                }
-            }
-            
-            public global::System.Data.DataColumn ZameranieALTColumn {
-                get {
-                    return this.columnZameranieALT;
                 }
             }
             
@@ -40585,6 +29116,24 @@ namespace agenda2 {
                 base.Columns.Add(this.columnZameranie);
                 this.columnZameranieALT = new global::System.Data.DataColumn("ZameranieALT", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZameranieALT);
+                this.columnForma.MaxLength = 150;
+                this.columnFormaALT.MaxLength = 150;
+                this.columnMeno.MaxLength = 50;
+                this.columnMenoALT.MaxLength = 50;
+                this.columnp_cislo.MaxLength = 50;
+                this.columnp_nazov_naVysved.MaxLength = 50;
+                this.columnp_platby.MaxLength = 250;
+                this.columnp_skratka.MaxLength = 50;
+                this.columnp_stupen_vzdelania.MaxLength = 2;
+                this.columnp_user1.MaxLength = 50;
+                this.columnp_user2.MaxLength = 50;
+                this.columnp_user3.MaxLength = 50;
+                this.columnp_user4.MaxLength = 50;
+                this.columnp_user5.MaxLength = 50;
+                this.columnp_VysvedUpdate.MaxLength = 50;
+                this.columnp_VysvedUpdateVerzia.MaxLength = 20;
+                this.columnZameranie.MaxLength = 150;
+                this.columnZameranieALT.MaxLength = 150;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                         this.columnTriedaID,
                         this.columnYearID}, true));
@@ -40602,10 +29151,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(TriedaRow);
-            }
-            
-            public void RemoveTriedaRow(TriedaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -40902,20 +29447,6 @@ namespace agenda2 {
                 }
             }
             
-            public int p_www_hide {
-                get {
-                    try {
-                        return ((int)(this[this.tableTrieda.p_www_hideColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_hide\' in table \'Trieda\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTrieda.p_www_hideColumn] = value;
-                }
-            }
-            
             public int TriedaID {
                 get {
                     try {
@@ -40927,20 +29458,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableTrieda.TriedaIDColumn] = value;
-                }
-            }
-            
-            public int UcebnaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableTrieda.UcebnaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcebnaID\' in table \'Trieda\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTrieda.UcebnaIDColumn] = value;
                 }
             }
             
@@ -41000,20 +29517,6 @@ namespace agenda2 {
                 }
             }
             
-            public string Zameranie {
-                get {
-                    try {
-                        return ((string)(this[this.tableTrieda.ZameranieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'Zameranie\' in table \'Trieda\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTrieda.ZameranieColumn] = value;
-                }
-            }
-            
             public bool IsFormaNull() {
                 return this.IsNull(this.tableTrieda.FormaColumn);
             }
@@ -41058,10 +29561,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableTrieda.p_rok_dochadzkyColumn);
             }
             
-            public void Setp_rok_dochadzkyNull() {
-                this[this.tableTrieda.p_rok_dochadzkyColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_skratkaNull() {
                 return this.IsNull(this.tableTrieda.p_skratkaColumn);
             }
@@ -41094,18 +29593,6 @@ namespace agenda2 {
                 return this.IsNull(this.tableTrieda.p_vyucovaci_jazykColumn);
             }
             
-            public bool IsTriedaIDNull() {
-                return this.IsNull(this.tableTrieda.TriedaIDColumn);
-            }
-            
-            public void SetTriedaIDNull() {
-                this[this.tableTrieda.TriedaIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsUcebnaIDNull() {
-                return this.IsNull(this.tableTrieda.UcebnaIDColumn);
-            }
-            
             public bool IsUcitelID_triedny2Null() {
                 return this.IsNull(this.tableTrieda.UcitelID_triedny2Column);
             }
@@ -41116,14 +29603,6 @@ namespace agenda2 {
             
             public bool IsUcitelID_zastupcaNull() {
                 return this.IsNull(this.tableTrieda.UcitelID_zastupcaColumn);
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableTrieda.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableTrieda.YearIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -41235,77 +29714,8 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_poznamkaColumn {
-                get {
-                    return this.columnp_poznamka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_rezervaciaColumn {
-                get {
-                    return this.columnp_cas_rezervacia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_rezervacia_odColumn {
-                get {
-                    return this.columnp_cas_rezervacia_od;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_cas_rezervacia_koniecColumn {
-                get {
-                    return this.columnp_cas_rezervacia_koniec;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_flag_rezervacia_podobnaColumn {
-                get {
-                    return this.columnp_flag_rezervacia_podobna;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public KnihaPozickaRow this[int index] {
-                get {
-                    return ((KnihaPozickaRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddKnihaPozickaRow(KnihaPozickaRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public KnihaPozickaRow AddKnihaPozickaRow(int KnihaPozickaID, int YearID, string p_table, int p_id, int KniznicaID, global::System.DateTime p_cas_pozicka, global::System.DateTime p_cas_vratit_do, global::System.DateTime p_cas_vratenie, string p_poznamka, global::System.DateTime p_cas_rezervacia, global::System.DateTime p_cas_rezervacia_od, global::System.DateTime p_cas_rezervacia_koniec, int p_flag_rezervacia_podobna) {
-                KnihaPozickaRow rowKnihaPozickaRow = ((KnihaPozickaRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        KnihaPozickaID,
-                        YearID,
-                        p_table,
-                        p_id,
-                        KniznicaID,
-                        p_cas_pozicka,
-                        p_cas_vratit_do,
-                        p_cas_vratenie,
-                        p_poznamka,
-                        p_cas_rezervacia,
-                        p_cas_rezervacia_od,
-                        p_cas_rezervacia_koniec,
-                        p_flag_rezervacia_podobna};
-                rowKnihaPozickaRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowKnihaPozickaRow);
-                return rowKnihaPozickaRow;
-            }
-            
-            public KnihaPozickaRow FindByKnihaPozickaID(int KnihaPozickaID) {
-                return ((KnihaPozickaRow)(this.Rows.Find(new object[] {
-                        KnihaPozickaID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -41380,10 +29790,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(KnihaPozickaRow);
-            }
-            
-            public void RemoveKnihaPozickaRow(KnihaPozickaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -41512,34 +29918,8 @@ namespace agenda2 {
                 }
             }
             
-            public string p_poznamka {
-                get {
-                    try {
-                        return ((string)(this[this.tableKnihaPozicka.p_poznamkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poznamka\' in table \'KnihaPozicka\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKnihaPozicka.p_poznamkaColumn] = value;
-                }
-            }
-            
             public bool IsYearIDNull() {
                 return this.IsNull(this.tableKnihaPozicka.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableKnihaPozicka.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_tableNull() {
-                return this.IsNull(this.tableKnihaPozicka.p_tableColumn);
-            }
-            
-            public bool Isp_idNull() {
-                return this.IsNull(this.tableKnihaPozicka.p_idColumn);
             }
             
             public bool Isp_cas_pozickaNull() {
@@ -41661,12 +30041,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_rocnik_doColumn {
-                get {
-                    return this.columnp_rocnik_do;
-                }
-            }
-            
             public global::System.Data.DataColumn p_pocet_hodinColumn {
                 get {
                     return this.columnp_pocet_hodin;
@@ -41721,59 +30095,8 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_zmenaColumn {
-                get {
-                    return this.columnp_zmena;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zmena_userColumn {
-                get {
-                    return this.columnp_zmena_user;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public TematickyCelokRow this[int index] {
-                get {
-                    return ((TematickyCelokRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddTematickyCelokRow(TematickyCelokRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public TematickyCelokRow AddTematickyCelokRow(string TematickyCelokID, int PlanVzdelavaciID, string ParentID, string p_isced, string p_predmet, int p_rocnik, int p_rocnik_do, double p_pocet_hodin, string p_tematicky_celok, string p_obsah, string p_vykon, string p_poznamka, string p_vyucovacie_zdroje, string p_nastroje_kontroly, int p_usporiadanie, string tempUID, global::System.DateTime p_zmena, int p_zmena_user) {
-                TematickyCelokRow rowTematickyCelokRow = ((TematickyCelokRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        TematickyCelokID,
-                        PlanVzdelavaciID,
-                        ParentID,
-                        p_isced,
-                        p_predmet,
-                        p_rocnik,
-                        p_rocnik_do,
-                        p_pocet_hodin,
-                        p_tematicky_celok,
-                        p_obsah,
-                        p_vykon,
-                        p_poznamka,
-                        p_vyucovacie_zdroje,
-                        p_nastroje_kontroly,
-                        p_usporiadanie,
-                        tempUID,
-                        p_zmena,
-                        p_zmena_user};
-                rowTematickyCelokRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowTematickyCelokRow);
-                return rowTematickyCelokRow;
             }
             
             public TematickyCelokRow FindByTematickyCelokIDPlanVzdelavaciID(string TematickyCelokID, int PlanVzdelavaciID) {
@@ -41871,10 +30194,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(TematickyCelokRow);
-            }
-            
-            public void RemoveTematickyCelokRow(TematickyCelokRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -42101,40 +30420,8 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.DateTime p_zmena {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableTematickyCelok.p_zmenaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zmena\' in table \'TematickyCelok\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTematickyCelok.p_zmenaColumn] = value;
-                }
-            }
-            
-            public int p_zmena_user {
-                get {
-                    try {
-                        return ((int)(this[this.tableTematickyCelok.p_zmena_userColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zmena_user\' in table \'TematickyCelok\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTematickyCelok.p_zmena_userColumn] = value;
-                }
-            }
-            
             public bool IsParentIDNull() {
                 return this.IsNull(this.tableTematickyCelok.ParentIDColumn);
-            }
-            
-            public bool Isp_iscedNull() {
-                return this.IsNull(this.tableTematickyCelok.p_iscedColumn);
             }
             
             public bool Isp_rocnikNull() {
@@ -42147,10 +30434,6 @@ namespace agenda2 {
             
             public bool IstempUIDNull() {
                 return this.IsNull(this.tableTematickyCelok.tempUIDColumn);
-            }
-            
-            public bool Isp_zmenaNull() {
-                return this.IsNull(this.tableTematickyCelok.p_zmenaColumn);
             }
             
         }
@@ -42228,34 +30511,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public PlanPraceRow this[int index] {
-                get {
-                    return ((PlanPraceRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddPlanPraceRow(PlanPraceRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public PlanPraceRow AddPlanPraceRow(int p_typ_planu, int YearID, int p_cast, int p_poradie, int DokumentID) {
-                PlanPraceRow rowPlanPraceRow = ((PlanPraceRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        p_typ_planu,
-                        YearID,
-                        p_cast,
-                        p_poradie,
-                        DokumentID};
-                rowPlanPraceRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowPlanPraceRow);
-                return rowPlanPraceRow;
             }
             
             public PlanPraceRow FindByp_typ_planuYearIDp_cast(int p_typ_planu, int YearID, int p_cast) {
@@ -42317,10 +30574,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(PlanPraceRow);
-            }
-            
-            public void RemovePlanPraceRow(PlanPraceRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -42407,14 +30660,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tablePlanPrace.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tablePlanPrace.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsDokumentIDNull() {
                 return this.IsNull(this.tablePlanPrace.DokumentIDColumn);
             }
@@ -42472,51 +30717,10 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
             public global::System.Data.DataColumn p_skratkaColumn {
                 get {
                     return this.columnp_skratka;
                 }
-            }
-            
-            public global::System.Data.DataColumn p_pre_ziakovColumn {
-                get {
-                    return this.columnp_pre_ziakov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pre_ucitelovColumn {
-                get {
-                    return this.columnp_pre_ucitelov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_www_hideColumn {
-                get {
-                    return this.columnp_www_hide;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public KniznicaTypRow this[int index] {
-                get {
-                    return ((KniznicaTypRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddKniznicaTypRow(KniznicaTypRow row) {
-                this.Rows.Add(row);
             }
             
             public KniznicaTypRow FindByKniznicaTypID(int KniznicaTypID) {
@@ -42565,20 +30769,12 @@ namespace agenda2 {
                 this.columnKniznicaTypID.AllowDBNull = false;
             }
             
-            public KniznicaTypRow NewKniznicaTypRow() {
-                return ((KniznicaTypRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new KniznicaTypRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(KniznicaTypRow);
-            }
-            
-            public void RemoveKniznicaTypRow(KniznicaTypRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -42609,20 +30805,6 @@ namespace agenda2 {
                 }
             }
             
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableKniznicaTyp.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'KniznicaTyp\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKniznicaTyp.p_nazovColumn] = value;
-                }
-            }
-            
             public string p_skratka {
                 get {
                     try {
@@ -42635,24 +30817,6 @@ namespace agenda2 {
                 set {
                     this[this.tableKniznicaTyp.p_skratkaColumn] = value;
                 }
-            }
-            
-            public int p_www_hide {
-                get {
-                    try {
-                        return ((int)(this[this.tableKniznicaTyp.p_www_hideColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_hide\' in table \'KniznicaTyp\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKniznicaTyp.p_www_hideColumn] = value;
-                }
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableKniznicaTyp.p_nazovColumn);
             }
             
             public bool Isp_skratkaNull() {
@@ -42726,33 +30890,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ObjektPropertyRow this[int index] {
-                get {
-                    return ((ObjektPropertyRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddObjektPropertyRow(ObjektPropertyRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ObjektPropertyRow AddObjektPropertyRow(string Tabulka, int ObjektID, string Property, string data) {
-                ObjektPropertyRow rowObjektPropertyRow = ((ObjektPropertyRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        Tabulka,
-                        ObjektID,
-                        Property,
-                        data};
-                rowObjektPropertyRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowObjektPropertyRow);
-                return rowObjektPropertyRow;
             }
             
             public ObjektPropertyRow FindByObjektIDPropertyTabulka(int ObjektID, string Property, string Tabulka) {
@@ -42811,10 +30950,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ObjektPropertyRow);
-            }
-            
-            public void RemoveObjektPropertyRow(ObjektPropertyRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -42960,29 +31095,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_orderColumn {
-                get {
-                    return this.columnp_order;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public SkupinaRow this[int index] {
-                get {
-                    return ((SkupinaRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddSkupinaRow(SkupinaRow row) {
-                this.Rows.Add(row);
-            }
-            
             public SkupinaRow FindBySkupinaIDYearID(int SkupinaID, int YearID) {
                 return ((SkupinaRow)(this.Rows.Find(new object[] {
                         SkupinaID,
@@ -43029,20 +31141,12 @@ namespace agenda2 {
                 this.columnYearID.AllowDBNull = false;
             }
             
-            public SkupinaRow NewSkupinaRow() {
-                return ((SkupinaRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new SkupinaRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(SkupinaRow);
-            }
-            
-            public void RemoveSkupinaRow(SkupinaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -43115,24 +31219,12 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableSkupina.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableSkupina.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsMenoNull() {
                 return this.IsNull(this.tableSkupina.MenoColumn);
             }
             
             public bool Isp_PredmetyNull() {
                 return this.IsNull(this.tableSkupina.p_PredmetyColumn);
-            }
-            
-            public bool Isp_orderNull() {
-                return this.IsNull(this.tableSkupina.p_orderColumn);
             }
             
         }
@@ -43194,32 +31286,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public SkupinaStudentRow this[int index] {
-                get {
-                    return ((SkupinaStudentRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddSkupinaStudentRow(SkupinaStudentRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public SkupinaStudentRow AddSkupinaStudentRow(int StudentID, int SkupinaID, int YearID) {
-                SkupinaStudentRow rowSkupinaStudentRow = ((SkupinaStudentRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        SkupinaID,
-                        YearID};
-                rowSkupinaStudentRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowSkupinaStudentRow);
-                return rowSkupinaStudentRow;
             }
             
             public SkupinaStudentRow FindByStudentIDSkupinaIDYearID(int StudentID, int SkupinaID, int YearID) {
@@ -43275,10 +31343,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(SkupinaStudentRow);
-            }
-            
-            public void RemoveSkupinaStudentRow(SkupinaStudentRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -43337,22 +31401,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableSkupinaStudent.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableSkupinaStudent.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableSkupinaStudent.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableSkupinaStudent.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
         }
         
         /// <summary>
@@ -43396,47 +31444,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn DovodPreruseniaIDColumn {
-                get {
-                    return this.columnDovodPreruseniaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skratkaColumn {
-                get {
-                    return this.columnp_skratka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_parametreColumn {
-                get {
-                    return this.columnp_parametre;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public DovodPreruseniaRow this[int index] {
-                get {
-                    return ((DovodPreruseniaRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddDovodPreruseniaRow(DovodPreruseniaRow row) {
-                this.Rows.Add(row);
-            }
-            
             public DovodPreruseniaRow FindByDovodPreruseniaID(int DovodPreruseniaID) {
                 return ((DovodPreruseniaRow)(this.Rows.Find(new object[] {
                         DovodPreruseniaID})));
@@ -43477,20 +31484,12 @@ namespace agenda2 {
                 this.columnDovodPreruseniaID.AllowDBNull = false;
             }
             
-            public DovodPreruseniaRow NewDovodPreruseniaRow() {
-                return ((DovodPreruseniaRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DovodPreruseniaRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(DovodPreruseniaRow);
-            }
-            
-            public void RemoveDovodPreruseniaRow(DovodPreruseniaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -43505,56 +31504,6 @@ namespace agenda2 {
             internal DovodPreruseniaRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDovodPrerusenia = ((DovodPreruseniaDataTable)(this.Table));
-            }
-            
-            public int DovodPreruseniaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableDovodPrerusenia.DovodPreruseniaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DovodPreruseniaID\' in table \'DovodPrerusenia\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDovodPrerusenia.DovodPreruseniaIDColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableDovodPrerusenia.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'DovodPrerusenia\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDovodPrerusenia.p_nazovColumn] = value;
-                }
-            }
-            
-            public string p_skratka {
-                get {
-                    try {
-                        return ((string)(this[this.tableDovodPrerusenia.p_skratkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_skratka\' in table \'DovodPrerusenia\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDovodPrerusenia.p_skratkaColumn] = value;
-                }
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableDovodPrerusenia.p_nazovColumn);
-            }
-            
-            public bool Isp_skratkaNull() {
-                return this.IsNull(this.tableDovodPrerusenia.p_skratkaColumn);
             }
             
         }
@@ -43600,45 +31549,10 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn OddelenieIDColumn {
-                get {
-                    return this.columnOddelenieID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_skratkaColumn {
-                get {
-                    return this.columnp_skratka;
-                }
-            }
-            
-            public global::System.Data.DataColumn UcitelIDColumn {
-                get {
-                    return this.columnUcitelID;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
             public OddelenieRow this[int index] {
                 get {
                     return ((OddelenieRow)(this.Rows[index]));
                 }
-            }
-            
-            public void AddOddelenieRow(OddelenieRow row) {
-                this.Rows.Add(row);
             }
             
             public OddelenieRow FindByOddelenieID(int OddelenieID) {
@@ -43681,20 +31595,12 @@ namespace agenda2 {
                 this.columnOddelenieID.AllowDBNull = false;
             }
             
-            public OddelenieRow NewOddelenieRow() {
-                return ((OddelenieRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new OddelenieRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(OddelenieRow);
-            }
-            
-            public void RemoveOddelenieRow(OddelenieRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -43709,82 +31615,6 @@ namespace agenda2 {
             internal OddelenieRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableOddelenie = ((OddelenieDataTable)(this.Table));
-            }
-            
-            public int OddelenieID {
-                get {
-                    try {
-                        return ((int)(this[this.tableOddelenie.OddelenieIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OddelenieID\' in table \'Oddelenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOddelenie.OddelenieIDColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableOddelenie.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'Oddelenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOddelenie.p_nazovColumn] = value;
-                }
-            }
-            
-            public string p_skratka {
-                get {
-                    try {
-                        return ((string)(this[this.tableOddelenie.p_skratkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_skratka\' in table \'Oddelenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOddelenie.p_skratkaColumn] = value;
-                }
-            }
-            
-            public int UcitelID {
-                get {
-                    try {
-                        return ((int)(this[this.tableOddelenie.UcitelIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcitelID\' in table \'Oddelenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOddelenie.UcitelIDColumn] = value;
-                }
-            }
-            
-            public bool IsOddelenieIDNull() {
-                return this.IsNull(this.tableOddelenie.OddelenieIDColumn);
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableOddelenie.p_nazovColumn);
-            }
-            
-            public bool Isp_skratkaNull() {
-                return this.IsNull(this.tableOddelenie.p_skratkaColumn);
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableOddelenie.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableOddelenie.UcitelIDColumn] = global::System.Convert.DBNull;
             }
             
         }
@@ -43846,27 +31676,9 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn StudentIDColumn {
-                get {
-                    return this.columnStudentID;
-                }
-            }
-            
-            public global::System.Data.DataColumn YearIDColumn {
-                get {
-                    return this.columnYearID;
-                }
-            }
-            
             public global::System.Data.DataColumn p_druhColumn {
                 get {
                     return this.columnp_druh;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_subdruhColumn {
-                get {
-                    return this.columnp_subdruh;
                 }
             }
             
@@ -43892,28 +31704,6 @@ namespace agenda2 {
                 get {
                     return this.columnp_lekar;
                 }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public VysetrenieRow this[int index] {
-                get {
-                    return ((VysetrenieRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddVysetrenieRow(VysetrenieRow row) {
-                this.Rows.Add(row);
-            }
-            
-            public VysetrenieRow FindByVysetrenieID(int VysetrenieID) {
-                return ((VysetrenieRow)(this.Rows.Find(new object[] {
-                        VysetrenieID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -43966,20 +31756,12 @@ namespace agenda2 {
                 this.columnVysetrenieID.AllowDBNull = false;
             }
             
-            public VysetrenieRow NewVysetrenieRow() {
-                return ((VysetrenieRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new VysetrenieRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(VysetrenieRow);
-            }
-            
-            public void RemoveVysetrenieRow(VysetrenieRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -44007,34 +31789,6 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableVysetrenie.VysetrenieIDColumn] = value;
-                }
-            }
-            
-            public int StudentID {
-                get {
-                    try {
-                        return ((int)(this[this.tableVysetrenie.StudentIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'StudentID\' in table \'Vysetrenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableVysetrenie.StudentIDColumn] = value;
-                }
-            }
-            
-            public int YearID {
-                get {
-                    try {
-                        return ((int)(this[this.tableVysetrenie.YearIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'YearID\' in table \'Vysetrenie\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableVysetrenie.YearIDColumn] = value;
                 }
             }
             
@@ -44106,22 +31860,6 @@ namespace agenda2 {
                 set {
                     this[this.tableVysetrenie.p_lekarColumn] = value;
                 }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableVysetrenie.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableVysetrenie.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableVysetrenie.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableVysetrenie.YearIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_druhNull() {
@@ -44233,191 +31971,6 @@ namespace agenda2 {
                 this.InitVars();
             }
             
-            public global::System.Data.DataColumn ZakonnyZastupcaIDColumn {
-                get {
-                    return this.columnZakonnyZastupcaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn YearIDColumn {
-                get {
-                    return this.columnYearID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pravnicka_osobaColumn {
-                get {
-                    return this.columnp_pravnicka_osoba;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_nazovColumn {
-                get {
-                    return this.columnp_nazov;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_titul_predColumn {
-                get {
-                    return this.columnp_titul_pred;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_menoColumn {
-                get {
-                    return this.columnp_meno;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_priezviskoColumn {
-                get {
-                    return this.columnp_priezvisko;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_titul_poColumn {
-                get {
-                    return this.columnp_titul_po;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rodne_priezviskoColumn {
-                get {
-                    return this.columnp_rodne_priezvisko;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_ulicaColumn {
-                get {
-                    return this.columnp_domov_ulica;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_pscColumn {
-                get {
-                    return this.columnp_domov_psc;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_mestoColumn {
-                get {
-                    return this.columnp_domov_mesto;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_domov_telefonColumn {
-                get {
-                    return this.columnp_domov_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prace_telefonColumn {
-                get {
-                    return this.columnp_prace_telefon;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_mobilColumn {
-                get {
-                    return this.columnp_mobil;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_emailColumn {
-                get {
-                    return this.columnp_email;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_povolanieColumn {
-                get {
-                    return this.columnp_povolanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zamestnanieColumn {
-                get {
-                    return this.columnp_zamestnanie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_zamestnavatelColumn {
-                get {
-                    return this.columnp_zamestnavatel;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_poznamkaColumn {
-                get {
-                    return this.columnp_poznamka;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_eduidColumn {
-                get {
-                    return this.columnp_eduid;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_narodeniaColumn {
-                get {
-                    return this.columnp_datum_narodenia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_umrtiaColumn {
-                get {
-                    return this.columnp_datum_umrtia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rodne_cisloColumn {
-                get {
-                    return this.columnp_rodne_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pohlavieColumn {
-                get {
-                    return this.columnp_pohlavie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_narodnostColumn {
-                get {
-                    return this.columnp_narodnost;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_obcianstvoColumn {
-                get {
-                    return this.columnp_obcianstvo;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ZakonnyZastupcaRow this[int index] {
-                get {
-                    return ((ZakonnyZastupcaRow)(this.Rows[index]));
-                }
-            }
-            
-            public void AddZakonnyZastupcaRow(ZakonnyZastupcaRow row) {
-                this.Rows.Add(row);
-            }
-            
-            public ZakonnyZastupcaRow FindByZakonnyZastupcaIDYearID(int ZakonnyZastupcaID, int YearID) {
-                return ((ZakonnyZastupcaRow)(this.Rows.Find(new object[] {
-                        ZakonnyZastupcaID,
-                        YearID})));
-            }
-            
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
             }
@@ -44524,20 +32077,12 @@ namespace agenda2 {
                 this.columnYearID.AllowDBNull = false;
             }
             
-            public ZakonnyZastupcaRow NewZakonnyZastupcaRow() {
-                return ((ZakonnyZastupcaRow)(this.NewRow()));
-            }
-            
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new ZakonnyZastupcaRow(builder);
             }
             
             protected override global::System.Type GetRowType() {
                 return typeof(ZakonnyZastupcaRow);
-            }
-            
-            public void RemoveZakonnyZastupcaRow(ZakonnyZastupcaRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -44552,302 +32097,6 @@ namespace agenda2 {
             internal ZakonnyZastupcaRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableZakonnyZastupca = ((ZakonnyZastupcaDataTable)(this.Table));
-            }
-            
-            public int ZakonnyZastupcaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableZakonnyZastupca.ZakonnyZastupcaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'ZakonnyZastupcaID\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.ZakonnyZastupcaIDColumn] = value;
-                }
-            }
-            
-            public int YearID {
-                get {
-                    try {
-                        return ((int)(this[this.tableZakonnyZastupca.YearIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'YearID\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.YearIDColumn] = value;
-                }
-            }
-            
-            public string p_nazov {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_nazovColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_nazov\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_nazovColumn] = value;
-                }
-            }
-            
-            public string p_meno {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_menoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_meno\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_menoColumn] = value;
-                }
-            }
-            
-            public string p_priezvisko {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_priezviskoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_priezvisko\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_priezviskoColumn] = value;
-                }
-            }
-            
-            public string p_rodne_priezvisko {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_rodne_priezviskoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_rodne_priezvisko\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_rodne_priezviskoColumn] = value;
-                }
-            }
-            
-            public string p_domov_ulica {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_domov_ulicaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_ulica\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_domov_ulicaColumn] = value;
-                }
-            }
-            
-            public string p_domov_psc {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_domov_pscColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_psc\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_domov_pscColumn] = value;
-                }
-            }
-            
-            public string p_domov_mesto {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_domov_mestoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_mesto\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_domov_mestoColumn] = value;
-                }
-            }
-            
-            public string p_domov_telefon {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_domov_telefonColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_telefon\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_domov_telefonColumn] = value;
-                }
-            }
-            
-            public string p_mobil {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_mobilColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_mobil\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_mobilColumn] = value;
-                }
-            }
-            
-            public string p_email {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_emailColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_email\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_emailColumn] = value;
-                }
-            }
-            
-            public string p_poznamka {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_poznamkaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_poznamka\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_poznamkaColumn] = value;
-                }
-            }
-            
-            public string p_eduid {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_eduidColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_eduid\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_eduidColumn] = value;
-                }
-            }
-            
-            public string p_rodne_cislo {
-                get {
-                    try {
-                        return ((string)(this[this.tableZakonnyZastupca.p_rodne_cisloColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_rodne_cislo\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_rodne_cisloColumn] = value;
-                }
-            }
-            
-            public int p_pohlavie {
-                get {
-                    try {
-                        return ((int)(this[this.tableZakonnyZastupca.p_pohlavieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pohlavie\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_pohlavieColumn] = value;
-                }
-            }
-            
-            public int p_narodnost {
-                get {
-                    try {
-                        return ((int)(this[this.tableZakonnyZastupca.p_narodnostColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_narodnost\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_narodnostColumn] = value;
-                }
-            }
-            
-            public int p_obcianstvo {
-                get {
-                    try {
-                        return ((int)(this[this.tableZakonnyZastupca.p_obcianstvoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_obcianstvo\' in table \'ZakonnyZastupca\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableZakonnyZastupca.p_obcianstvoColumn] = value;
-                }
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableZakonnyZastupca.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableZakonnyZastupca.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_nazovNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_nazovColumn);
-            }
-            
-            public bool Isp_menoNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_menoColumn);
-            }
-            
-            public bool Isp_priezviskoNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_priezviskoColumn);
-            }
-            
-            public bool Isp_rodne_priezviskoNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_rodne_priezviskoColumn);
-            }
-            
-            public bool Isp_mobilNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_mobilColumn);
-            }
-            
-            public bool Isp_eduidNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_eduidColumn);
-            }
-            
-            public bool Isp_rodne_cisloNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_rodne_cisloColumn);
-            }
-            
-            public bool Isp_pohlavieNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_pohlavieColumn);
-            }
-            
-            public bool Isp_narodnostNull() {
-                return this.IsNull(this.tableZakonnyZastupca.p_narodnostColumn);
             }
             
         }
@@ -44959,50 +32208,8 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_dataColumn {
-                get {
-                    return this.columnp_data;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public RISCallRow this[int index] {
-                get {
-                    return ((RISCallRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddRISCallRow(RISCallRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public RISCallRow AddRISCallRow(int RISCallID, int UcitelID, global::System.DateTime p_datum, string p_request_type, string p_request_data, string p_guid, global::System.DateTime p_last_get, string p_last_response, string p_response_data, string p_data) {
-                RISCallRow rowRISCallRow = ((RISCallRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        RISCallID,
-                        UcitelID,
-                        p_datum,
-                        p_request_type,
-                        p_request_data,
-                        p_guid,
-                        p_last_get,
-                        p_last_response,
-                        p_response_data,
-                        p_data};
-                rowRISCallRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowRISCallRow);
-                return rowRISCallRow;
-            }
-            
-            public RISCallRow FindByRISCallID(int RISCallID) {
-                return ((RISCallRow)(this.Rows.Find(new object[] {
-                        RISCallID})));
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -45068,10 +32275,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(RISCallRow);
-            }
-            
-            public void RemoveRISCallRow(RISCallRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -45214,42 +32417,12 @@ namespace agenda2 {
                 }
             }
             
-            public string p_data {
-                get {
-                    try {
-                        return ((string)(this[this.tableRISCall.p_dataColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_data\' in table \'RISCall\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableRISCall.p_dataColumn] = value;
-                }
-            }
-            
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableRISCall.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableRISCall.UcitelIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_datumNull() {
-                return this.IsNull(this.tableRISCall.p_datumColumn);
-            }
-            
             public bool Isp_guidNull() {
                 return this.IsNull(this.tableRISCall.p_guidColumn);
             }
             
             public bool Isp_response_dataNull() {
                 return this.IsNull(this.tableRISCall.p_response_dataColumn);
-            }
-            
-            public bool Isp_dataNull() {
-                return this.IsNull(this.tableRISCall.p_dataColumn);
             }
             
         }
@@ -45367,39 +32540,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public UcitelRISRow this[int index] {
-                get {
-                    return ((UcitelRISRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddUcitelRISRow(UcitelRISRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public UcitelRISRow AddUcitelRISRow(int UcitelID, int p_percent_pokles, int p_ikt_kompetencie, int p_zdravotna_poistovna, string p_karierova_pozicia, int p_typ_poberaneho_dochodku, int p_rodinny_stav, int p_isco, int p_kzam, int p_oblast_posobnosti) {
-                UcitelRISRow rowUcitelRISRow = ((UcitelRISRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        UcitelID,
-                        p_percent_pokles,
-                        p_ikt_kompetencie,
-                        p_zdravotna_poistovna,
-                        p_karierova_pozicia,
-                        p_typ_poberaneho_dochodku,
-                        p_rodinny_stav,
-                        p_isco,
-                        p_kzam,
-                        p_oblast_posobnosti};
-                rowUcitelRISRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowUcitelRISRow);
-                return rowUcitelRISRow;
             }
             
             public UcitelRISRow FindByUcitelID(int UcitelID) {
@@ -45470,10 +32612,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(UcitelRISRow);
-            }
-            
-            public void RemoveUcitelRISRow(UcitelRISRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -45630,14 +32768,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsUcitelIDNull() {
-                return this.IsNull(this.tableUcitelRIS.UcitelIDColumn);
-            }
-            
-            public void SetUcitelIDNull() {
-                this[this.tableUcitelRIS.UcitelIDColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool Isp_percent_poklesNull() {
                 return this.IsNull(this.tableUcitelRIS.p_percent_poklesColumn);
             }
@@ -45765,34 +32895,8 @@ namespace agenda2 {
                 }
             }
             
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public ObjektPropertyRokRow this[int index] {
-                get {
-                    return ((ObjektPropertyRokRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddObjektPropertyRokRow(ObjektPropertyRokRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public ObjektPropertyRokRow AddObjektPropertyRokRow(string Tabulka, string ObjektID, int YearID, string Property, string data) {
-                ObjektPropertyRokRow rowObjektPropertyRokRow = ((ObjektPropertyRokRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        Tabulka,
-                        ObjektID,
-                        YearID,
-                        Property,
-                        data};
-                rowObjektPropertyRokRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowObjektPropertyRokRow);
-                return rowObjektPropertyRokRow;
             }
             
             public ObjektPropertyRokRow FindByTabulkaObjektIDYearIDProperty(string Tabulka, string ObjektID, int YearID, string Property) {
@@ -45857,10 +32961,6 @@ namespace agenda2 {
             
             protected override global::System.Type GetRowType() {
                 return typeof(ObjektPropertyRokRow);
-            }
-            
-            public void RemoveObjektPropertyRokRow(ObjektPropertyRokRow row) {
-                this.Rows.Remove(row);
             }
             
         }
@@ -45945,14 +33045,6 @@ namespace agenda2 {
                 set {
                     this[this.tableObjektPropertyRok.dataColumn] = value;
                 }
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableObjektPropertyRok.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableObjektPropertyRok.YearIDColumn] = global::System.Convert.DBNull;
             }
             
             public bool IsdataNull() {
@@ -46046,130 +33138,8 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_potreba_zauColumn {
-                get {
-                    return this.columnp_potreba_zau;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_starostlivost_zauColumn {
-                get {
-                    return this.columnp_starostlivost_zau;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_starostlivost_sauColumn {
-                get {
-                    return this.columnp_starostlivost_sau;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_druha_zmenaColumn {
-                get {
-                    return this.columnp_druha_zmena;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_spojena_triedaColumn {
-                get {
-                    return this.columnp_spojena_trieda;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_rodicia_poberaju_soc_davkyColumn {
-                get {
-                    return this.columnp_rodicia_poberaju_soc_davky;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_druh_studiaColumn {
-                get {
-                    return this.columnp_druh_studia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_sposob_vychovy_a_vzdelavaniaColumn {
-                get {
-                    return this.columnp_sposob_vychovy_a_vzdelavania;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_forma_vzdelavaniaColumn {
-                get {
-                    return this.columnp_forma_vzdelavania;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_typ_dochadzkyColumn {
-                get {
-                    return this.columnp_typ_dochadzky;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_stravnik_v_sjColumn {
-                get {
-                    return this.columnp_stravnik_v_sj;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_vyber_skolnehoColumn {
-                get {
-                    return this.columnp_vyber_skolneho;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_oslobodenie_od_dochadzkyColumn {
-                get {
-                    return this.columnp_oslobodenie_od_dochadzky;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_priprava_na_povolanieColumn {
-                get {
-                    return this.columnp_priprava_na_povolanie;
-                }
-            }
-            
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            public StudentRISRow this[int index] {
-                get {
-                    return ((StudentRISRow)(this.Rows[index]));
-                }
-            }
-            
             public void AddStudentRISRow(StudentRISRow row) {
                 this.Rows.Add(row);
-            }
-            
-            public StudentRISRow AddStudentRISRow(int StudentID, int YearID, int Kopia, int p_potreba_zau, int p_starostlivost_zau, int p_starostlivost_sau, int p_druha_zmena, int p_spojena_trieda, int p_rodicia_poberaju_soc_davky, int p_druh_studia, int p_sposob_vychovy_a_vzdelavania, int p_forma_vzdelavania, int p_typ_dochadzky, int p_stravnik_v_sj, int p_vyber_skolneho, int p_oslobodenie_od_dochadzky, int p_priprava_na_povolanie) {
-                StudentRISRow rowStudentRISRow = ((StudentRISRow)(this.NewRow()));
-                object[] columnValuesArray = new object[] {
-                        StudentID,
-                        YearID,
-                        Kopia,
-                        p_potreba_zau,
-                        p_starostlivost_zau,
-                        p_starostlivost_sau,
-                        p_druha_zmena,
-                        p_spojena_trieda,
-                        p_rodicia_poberaju_soc_davky,
-                        p_druh_studia,
-                        p_sposob_vychovy_a_vzdelavania,
-                        p_forma_vzdelavania,
-                        p_typ_dochadzky,
-                        p_stravnik_v_sj,
-                        p_vyber_skolneho,
-                        p_oslobodenie_od_dochadzky,
-                        p_priprava_na_povolanie};
-                rowStudentRISRow.ItemArray = columnValuesArray;
-                this.Rows.Add(rowStudentRISRow);
-                return rowStudentRISRow;
             }
             
             public StudentRISRow FindByStudentIDYearIDKopia(int StudentID, int YearID, int Kopia) {
@@ -46269,10 +33239,6 @@ namespace agenda2 {
                 return typeof(StudentRISRow);
             }
             
-            public void RemoveStudentRISRow(StudentRISRow row) {
-                this.Rows.Remove(row);
-            }
-            
         }
         
         /// <summary>
@@ -46327,40 +33293,6 @@ namespace agenda2 {
                 set {
                     this[this.tableStudentRIS.KopiaColumn] = value;
                 }
-            }
-            
-            public int p_druh_studia {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentRIS.p_druh_studiaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_druh_studia\' in table \'StudentRIS\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentRIS.p_druh_studiaColumn] = value;
-                }
-            }
-            
-            public bool IsStudentIDNull() {
-                return this.IsNull(this.tableStudentRIS.StudentIDColumn);
-            }
-            
-            public void SetStudentIDNull() {
-                this[this.tableStudentRIS.StudentIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsYearIDNull() {
-                return this.IsNull(this.tableStudentRIS.YearIDColumn);
-            }
-            
-            public void SetYearIDNull() {
-                this[this.tableStudentRIS.YearIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_druh_studiaNull() {
-                return this.IsNull(this.tableStudentRIS.p_druh_studiaColumn);
             }
             
         }
