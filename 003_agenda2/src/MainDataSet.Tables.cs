@@ -26797,15 +26797,15 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn p_typ_vzdelaniaColumn {
-                get {
-                    return this.columnp_typ_vzdelania;
-                }
-            }
-            
             public global::System.Data.DataColumn p_cislo_dokladuColumn {
                 get {
                     return this.columnp_cislo_dokladu;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_typ_vzdelaniaColumn {
+                get {
+                    return this.columnp_typ_vzdelania;
                 }
             }
             
@@ -26882,20 +26882,20 @@ namespace agenda2 {
             }
             
             internal void InitVars() {
-                this.columnSkolenieUcitelID = base.Columns["SkolenieUcitelID"];
-                this.columnp_typ_vzdelania = base.Columns["p_typ_vzdelania"];
-                this.columnSkolenieID = base.Columns["SkolenieID"];
-                this.columnUcitelID = base.Columns["UcitelID"];
-                this.columnp_kredit = base.Columns["p_kredit"];
-                this.columnp_zaciatok = base.Columns["p_zaciatok"];
-                this.columnp_koniec = base.Columns["p_koniec"];
                 this.columnp_expiracia = base.Columns["p_expiracia"];
+                this.columnp_koniec = base.Columns["p_koniec"];
+                this.columnp_kredit = base.Columns["p_kredit"];
                 this.columnp_priznanie = base.Columns["p_priznanie"];
+                this.columnp_zaciatok = base.Columns["p_zaciatok"];
+                this.columnSkolenieID = base.Columns["SkolenieID"];
+                this.columnSkolenieUcitelID = base.Columns["SkolenieUcitelID"];
+                this.columnUcitelID = base.Columns["UcitelID"];
                 this.columnp_uznanie = base.Columns["p_uznanie"];
                 this.columnp_uznanie_kredit = base.Columns["p_uznanie_kredit"];
                 this.columnp_uznanie_datum = base.Columns["p_uznanie_datum"];
                 this.columnp_uznanie_dovod = base.Columns["p_uznanie_dovod"];
                 this.columnp_cislo_dokladu = base.Columns["p_cislo_dokladu"];
+                this.columnp_typ_vzdelania = base.Columns["p_typ_vzdelania"];
                 this.columnp_doklad_datum = base.Columns["p_doklad_datum"];
                 this.columnp_doklad_typ = base.Columns["p_doklad_typ"];
                 this.columnp_nazov = base.Columns["p_nazov"];
@@ -26908,24 +26908,22 @@ namespace agenda2 {
             }
             
             private void InitClass() {
-                this.columnSkolenieUcitelID = new global::System.Data.DataColumn("SkolenieUcitelID", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnSkolenieUcitelID);
-                this.columnp_typ_vzdelania = new global::System.Data.DataColumn("p_typ_vzdelania", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_typ_vzdelania);
-                this.columnSkolenieID = new global::System.Data.DataColumn("SkolenieID", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnSkolenieID);
-                this.columnUcitelID = new global::System.Data.DataColumn("UcitelID", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnUcitelID);
-                this.columnp_kredit = new global::System.Data.DataColumn("p_kredit", typeof(double), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_kredit);
-                this.columnp_zaciatok = new global::System.Data.DataColumn("p_zaciatok", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_zaciatok);
-                this.columnp_koniec = new global::System.Data.DataColumn("p_koniec", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_koniec);
                 this.columnp_expiracia = new global::System.Data.DataColumn("p_expiracia", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_expiracia);
+                this.columnp_koniec = new global::System.Data.DataColumn("p_koniec", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_koniec);
+                this.columnp_kredit = new global::System.Data.DataColumn("p_kredit", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_kredit);
                 this.columnp_priznanie = new global::System.Data.DataColumn("p_priznanie", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_priznanie);
+                this.columnp_zaciatok = new global::System.Data.DataColumn("p_zaciatok", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_zaciatok);
+                this.columnSkolenieID = new global::System.Data.DataColumn("SkolenieID", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSkolenieID);
+                this.columnSkolenieUcitelID = new global::System.Data.DataColumn("SkolenieUcitelID", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSkolenieUcitelID);
+                this.columnUcitelID = new global::System.Data.DataColumn("UcitelID", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnUcitelID);
                 this.columnp_uznanie = new global::System.Data.DataColumn("p_uznanie", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_uznanie);
                 this.columnp_uznanie_kredit = new global::System.Data.DataColumn("p_uznanie_kredit", typeof(double), null, global::System.Data.MappingType.Element);
@@ -26936,6 +26934,8 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_uznanie_dovod);
                 this.columnp_cislo_dokladu = new global::System.Data.DataColumn("p_cislo_dokladu", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_cislo_dokladu);
+                this.columnp_typ_vzdelania = new global::System.Data.DataColumn("p_typ_vzdelania", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_typ_vzdelania);
                 this.columnp_doklad_datum = new global::System.Data.DataColumn("p_doklad_datum", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_doklad_datum);
                 this.columnp_doklad_typ = new global::System.Data.DataColumn("p_doklad_typ", typeof(int), null, global::System.Data.MappingType.Element);
@@ -27013,87 +27013,17 @@ namespace agenda2 {
                 this.tableSkolenieUcitel = ((SkolenieUcitelDataTable)(this.Table));
             }
             
-            public int SkolenieUcitelID {
+            public global::System.DateTime p_expiracia {
                 get {
                     try {
-                        return ((int)(this[this.tableSkolenieUcitel.SkolenieUcitelIDColumn]));
+                        return ((global::System.DateTime)(this[this.tableSkolenieUcitel.p_expiraciaColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SkolenieUcitelID\' in table \'SkolenieUcitel\' is DBNull.", e);
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_expiracia\' in table \'SkolenieUcitel\' is DBNull.", e);
                     }
                 }
                 set {
-                    this[this.tableSkolenieUcitel.SkolenieUcitelIDColumn] = value;
-                }
-            }
-            
-            public int p_typ_vzdelania {
-                get {
-                    try {
-                        return ((int)(this[this.tableSkolenieUcitel.p_typ_vzdelaniaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_typ_vzdelania\' in table \'SkolenieUcitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenieUcitel.p_typ_vzdelaniaColumn] = value;
-                }
-            }
-            
-            public int SkolenieID {
-                get {
-                    try {
-                        return ((int)(this[this.tableSkolenieUcitel.SkolenieIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SkolenieID\' in table \'SkolenieUcitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenieUcitel.SkolenieIDColumn] = value;
-                }
-            }
-            
-            public int UcitelID {
-                get {
-                    try {
-                        return ((int)(this[this.tableSkolenieUcitel.UcitelIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'UcitelID\' in table \'SkolenieUcitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenieUcitel.UcitelIDColumn] = value;
-                }
-            }
-            
-            public double p_kredit {
-                get {
-                    try {
-                        return ((double)(this[this.tableSkolenieUcitel.p_kreditColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kredit\' in table \'SkolenieUcitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenieUcitel.p_kreditColumn] = value;
-                }
-            }
-            
-            public global::System.DateTime p_zaciatok {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableSkolenieUcitel.p_zaciatokColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_zaciatok\' in table \'SkolenieUcitel\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSkolenieUcitel.p_zaciatokColumn] = value;
+                    this[this.tableSkolenieUcitel.p_expiraciaColumn] = value;
                 }
             }
             
@@ -27111,17 +27041,17 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.DateTime p_expiracia {
+            public double p_kredit {
                 get {
                     try {
-                        return ((global::System.DateTime)(this[this.tableSkolenieUcitel.p_expiraciaColumn]));
+                        return ((double)(this[this.tableSkolenieUcitel.p_kreditColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_expiracia\' in table \'SkolenieUcitel\' is DBNull.", e);
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_kredit\' in table \'SkolenieUcitel\' is DBNull.", e);
                     }
                 }
                 set {
-                    this[this.tableSkolenieUcitel.p_expiraciaColumn] = value;
+                    this[this.tableSkolenieUcitel.p_kreditColumn] = value;
                 }
             }
             
@@ -27136,6 +27066,62 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableSkolenieUcitel.p_priznanieColumn] = value;
+                }
+            }
+            
+            public global::System.DateTime p_zaciatok {
+                get {
+                    try {
+                        return ((global::System.DateTime)(this[this.tableSkolenieUcitel.p_zaciatokColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_zaciatok\' in table \'SkolenieUcitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSkolenieUcitel.p_zaciatokColumn] = value;
+                }
+            }
+            
+            public int SkolenieID {
+                get {
+                    try {
+                        return ((int)(this[this.tableSkolenieUcitel.SkolenieIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SkolenieID\' in table \'SkolenieUcitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSkolenieUcitel.SkolenieIDColumn] = value;
+                }
+            }
+            
+            public int SkolenieUcitelID {
+                get {
+                    try {
+                        return ((int)(this[this.tableSkolenieUcitel.SkolenieUcitelIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SkolenieUcitelID\' in table \'SkolenieUcitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSkolenieUcitel.SkolenieUcitelIDColumn] = value;
+                }
+            }
+            
+            public int UcitelID {
+                get {
+                    try {
+                        return ((int)(this[this.tableSkolenieUcitel.UcitelIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'UcitelID\' in table \'SkolenieUcitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSkolenieUcitel.UcitelIDColumn] = value;
                 }
             }
             
@@ -27192,6 +27178,20 @@ namespace agenda2 {
                 }
                 set {
                     this[this.tableSkolenieUcitel.p_cislo_dokladuColumn] = value;
+                }
+            }
+            
+            public int p_typ_vzdelania {
+                get {
+                    try {
+                        return ((int)(this[this.tableSkolenieUcitel.p_typ_vzdelaniaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_typ_vzdelania\' in table \'SkolenieUcitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSkolenieUcitel.p_typ_vzdelaniaColumn] = value;
                 }
             }
             
@@ -27279,28 +27279,12 @@ namespace agenda2 {
                 }
             }
             
-            public bool Isp_typ_vzdelaniaNull() {
-                return this.IsNull(this.tableSkolenieUcitel.p_typ_vzdelaniaColumn);
+            public bool Isp_expiraciaNull() {
+                return this.IsNull(this.tableSkolenieUcitel.p_expiraciaColumn);
             }
             
-            public bool IsSkolenieIDNull() {
-                return this.IsNull(this.tableSkolenieUcitel.SkolenieIDColumn);
-            }
-            
-            public bool Isp_kreditNull() {
-                return this.IsNull(this.tableSkolenieUcitel.p_kreditColumn);
-            }
-            
-            public void Setp_kreditNull() {
-                this[this.tableSkolenieUcitel.p_kreditColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool Isp_zaciatokNull() {
-                return this.IsNull(this.tableSkolenieUcitel.p_zaciatokColumn);
-            }
-            
-            public void Setp_zaciatokNull() {
-                this[this.tableSkolenieUcitel.p_zaciatokColumn] = global::System.Convert.DBNull;
+            public void Setp_expiraciaNull() {
+                this[this.tableSkolenieUcitel.p_expiraciaColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_koniecNull() {
@@ -27311,12 +27295,12 @@ namespace agenda2 {
                 this[this.tableSkolenieUcitel.p_koniecColumn] = global::System.Convert.DBNull;
             }
             
-            public bool Isp_expiraciaNull() {
-                return this.IsNull(this.tableSkolenieUcitel.p_expiraciaColumn);
+            public bool Isp_kreditNull() {
+                return this.IsNull(this.tableSkolenieUcitel.p_kreditColumn);
             }
             
-            public void Setp_expiraciaNull() {
-                this[this.tableSkolenieUcitel.p_expiraciaColumn] = global::System.Convert.DBNull;
+            public void Setp_kreditNull() {
+                this[this.tableSkolenieUcitel.p_kreditColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_priznanieNull() {
@@ -27325,6 +27309,18 @@ namespace agenda2 {
             
             public void Setp_priznanieNull() {
                 this[this.tableSkolenieUcitel.p_priznanieColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool Isp_zaciatokNull() {
+                return this.IsNull(this.tableSkolenieUcitel.p_zaciatokColumn);
+            }
+            
+            public void Setp_zaciatokNull() {
+                this[this.tableSkolenieUcitel.p_zaciatokColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsSkolenieIDNull() {
+                return this.IsNull(this.tableSkolenieUcitel.SkolenieIDColumn);
             }
             
             public bool Isp_uznanieNull() {
@@ -27349,6 +27345,10 @@ namespace agenda2 {
             
             public void Setp_uznanie_datumNull() {
                 this[this.tableSkolenieUcitel.p_uznanie_datumColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool Isp_typ_vzdelaniaNull() {
+                return this.IsNull(this.tableSkolenieUcitel.p_typ_vzdelaniaColumn);
             }
             
             public bool Isp_doklad_datumNull() {
@@ -27895,6 +27895,102 @@ namespace agenda2 {
                 this.InitVars();
             }
             
+            public global::System.Data.DataColumn p_datum_v1Column {
+                get {
+                    return this.columnp_datum_v1;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_datum_v2Column {
+                get {
+                    return this.columnp_datum_v2;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_druh_postihnutiaColumn {
+                get {
+                    return this.columnp_druh_postihnutia;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_formaColumn {
+                get {
+                    return this.columnp_forma;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_hlavny_predmetColumn {
+                get {
+                    return this.columnp_hlavny_predmet;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_integrovanyColumn {
+                get {
+                    return this.columnp_integrovany;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_isic_cisloColumn {
+                get {
+                    return this.columnp_isic_cislo;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_isic_plati_doColumn {
+                get {
+                    return this.columnp_isic_plati_do;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_kulturne_poukazy_cislaColumn {
+                get {
+                    return this.columnp_kulturne_poukazy_cisla;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_obligatny_nastrojColumn {
+                get {
+                    return this.columnp_obligatny_nastroj;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_pobyt_lisi_saColumn {
+                get {
+                    return this.columnp_pobyt_lisi_sa;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_prerusenieColumn {
+                get {
+                    return this.columnp_prerusenie;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_www_hesloColumn {
+                get {
+                    return this.columnp_www_heslo;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_www_loginColumn {
+                get {
+                    return this.columnp_www_login;
+                }
+            }
+            
+            public global::System.Data.DataColumn p_tlaciva_suceColumn {
+                get {
+                    return this.columnp_tlaciva_suce;
+                }
+            }
+            
+            public global::System.Data.DataColumn SkolaIDColumn {
+                get {
+                    return this.columnSkolaID;
+                }
+            }
+            
             public global::System.Data.DataColumn StudentIDColumn {
                 get {
                     return this.columnStudentID;
@@ -27913,102 +28009,6 @@ namespace agenda2 {
                 }
             }
             
-            public global::System.Data.DataColumn SkolaIDColumn {
-                get {
-                    return this.columnSkolaID;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_prerusenieColumn {
-                get {
-                    return this.columnp_prerusenie;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_druh_postihnutiaColumn {
-                get {
-                    return this.columnp_druh_postihnutia;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_www_loginColumn {
-                get {
-                    return this.columnp_www_login;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_www_hesloColumn {
-                get {
-                    return this.columnp_www_heslo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_kulturne_poukazy_cislaColumn {
-                get {
-                    return this.columnp_kulturne_poukazy_cisla;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_v1Column {
-                get {
-                    return this.columnp_datum_v1;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_datum_v2Column {
-                get {
-                    return this.columnp_datum_v2;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_formaColumn {
-                get {
-                    return this.columnp_forma;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_isic_cisloColumn {
-                get {
-                    return this.columnp_isic_cislo;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_isic_plati_doColumn {
-                get {
-                    return this.columnp_isic_plati_do;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_hlavny_predmetColumn {
-                get {
-                    return this.columnp_hlavny_predmet;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_integrovanyColumn {
-                get {
-                    return this.columnp_integrovany;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_obligatny_nastrojColumn {
-                get {
-                    return this.columnp_obligatny_nastroj;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_pobyt_lisi_saColumn {
-                get {
-                    return this.columnp_pobyt_lisi_sa;
-                }
-            }
-            
-            public global::System.Data.DataColumn p_tlaciva_suceColumn {
-                get {
-                    return this.columnp_tlaciva_suce;
-                }
-            }
-            
             public global::System.Data.DataColumn p_nabozenstvo_typColumn {
                 get {
                     return this.columnp_nabozenstvo_typ;
@@ -28022,60 +28022,68 @@ namespace agenda2 {
             }
             
             private void InitClass() {
-                this.columnStudentID = new global::System.Data.DataColumn("StudentID", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnStudentID);
-                this.columnYearID = new global::System.Data.DataColumn("YearID", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnYearID);
-                this.columnKopia = new global::System.Data.DataColumn("Kopia", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnKopia);
-                this.columnp_user1 = new global::System.Data.DataColumn("p_user1", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user1);
-                this.columnp_user2 = new global::System.Data.DataColumn("p_user2", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user2);
-                this.columnp_user3 = new global::System.Data.DataColumn("p_user3", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user3);
-                this.columnp_user4 = new global::System.Data.DataColumn("p_user4", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user4);
-                this.columnp_user5 = new global::System.Data.DataColumn("p_user5", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user5);
-                this.columnp_user6 = new global::System.Data.DataColumn("p_user6", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user6);
-                this.columnp_user7 = new global::System.Data.DataColumn("p_user7", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user7);
-                this.columnp_user8 = new global::System.Data.DataColumn("p_user8", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user8);
-                this.columnp_user9 = new global::System.Data.DataColumn("p_user9", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user9);
-                this.columnp_user10 = new global::System.Data.DataColumn("p_user10", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_user10);
-                this.columnSkolaID = new global::System.Data.DataColumn("SkolaID", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnSkolaID);
-                this.columnp_prerusenie = new global::System.Data.DataColumn("p_prerusenie", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_prerusenie);
-                this.columnp_prerusenie_dovod = new global::System.Data.DataColumn("p_prerusenie_dovod", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_prerusenie_dovod);
-                this.columnp_majster = new global::System.Data.DataColumn("p_majster", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_majster);
-                this.columnp_vyrobna_skupina = new global::System.Data.DataColumn("p_vyrobna_skupina", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_vyrobna_skupina);
-                this.columnp_skolsky_obvod = new global::System.Data.DataColumn("p_skolsky_obvod", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_skolsky_obvod);
-                this.columnp_druh_postihnutia = new global::System.Data.DataColumn("p_druh_postihnutia", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_druh_postihnutia);
-                this.columnp_www_login = new global::System.Data.DataColumn("p_www_login", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_www_login);
-                this.columnp_www_heslo = new global::System.Data.DataColumn("p_www_heslo", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_www_heslo);
-                this.columnp_kulturne_poukazy_cisla = new global::System.Data.DataColumn("p_kulturne_poukazy_cisla", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_kulturne_poukazy_cisla);
                 this.columnp_datum_v1 = new global::System.Data.DataColumn("p_datum_v1", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_datum_v1);
                 this.columnp_datum_v2 = new global::System.Data.DataColumn("p_datum_v2", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_datum_v2);
-                this.columnp_vysvedcenie_hodnotenie1 = new global::System.Data.DataColumn("p_vysvedcenie_hodnotenie1", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_vysvedcenie_hodnotenie1);
-                this.columnp_vysvedcenie_hodnotenie2 = new global::System.Data.DataColumn("p_vysvedcenie_hodnotenie2", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_vysvedcenie_hodnotenie2);
+                this.columnp_datum_vysetrenia = new global::System.Data.DataColumn("p_datum_vysetrenia", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_datum_vysetrenia);
+                this.columnp_druh_postihnutia = new global::System.Data.DataColumn("p_druh_postihnutia", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_druh_postihnutia);
+                this.columnp_forma = new global::System.Data.DataColumn("p_forma", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_forma);
+                this.columnp_hlavny_cudzi_jazyk = new global::System.Data.DataColumn("p_hlavny_cudzi_jazyk", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_hlavny_cudzi_jazyk);
+                this.columnp_hlavny_predmet = new global::System.Data.DataColumn("p_hlavny_predmet", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_hlavny_predmet);
+                this.columnp_integrovany = new global::System.Data.DataColumn("p_integrovany", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_integrovany);
+                this.columnp_isic_cislo = new global::System.Data.DataColumn("p_isic_cislo", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_isic_cislo);
+                this.columnp_isic_plati_do = new global::System.Data.DataColumn("p_isic_plati_do", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_isic_plati_do);
+                this.columnp_isic_plati_od = new global::System.Data.DataColumn("p_isic_plati_od", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_isic_plati_od);
+                this.columnp_kulturne_poukazy_cisla = new global::System.Data.DataColumn("p_kulturne_poukazy_cisla", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_kulturne_poukazy_cisla);
+                this.columnp_majster = new global::System.Data.DataColumn("p_majster", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_majster);
+                this.columnp_menoALT = new global::System.Data.DataColumn("p_menoALT", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_menoALT);
+                this.columnp_najvyssie_vzdelanie = new global::System.Data.DataColumn("p_najvyssie_vzdelanie", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_najvyssie_vzdelanie);
+                this.columnp_obligatny_nastroj = new global::System.Data.DataColumn("p_obligatny_nastroj", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_obligatny_nastroj);
+                this.columnp_pobyt_lisi_sa = new global::System.Data.DataColumn("p_pobyt_lisi_sa", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_pobyt_lisi_sa);
+                this.columnp_pobyt_mesto = new global::System.Data.DataColumn("p_pobyt_mesto", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_pobyt_mesto);
+                this.columnp_pobyt_okres = new global::System.Data.DataColumn("p_pobyt_okres", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_pobyt_okres);
+                this.columnp_pobyt_psc = new global::System.Data.DataColumn("p_pobyt_psc", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_pobyt_psc);
+                this.columnp_pobyt_ulica = new global::System.Data.DataColumn("p_pobyt_ulica", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_pobyt_ulica);
+                this.columnp_poradna = new global::System.Data.DataColumn("p_poradna", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_poradna);
+                this.columnp_postih_vzdel_variant = new global::System.Data.DataColumn("p_postih_vzdel_variant", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_postih_vzdel_variant);
+                this.columnp_povinny_kurz = new global::System.Data.DataColumn("p_povinny_kurz", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_povinny_kurz);
+                this.columnp_povinny_kurz_do = new global::System.Data.DataColumn("p_povinny_kurz_do", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_povinny_kurz_do);
+                this.columnp_povinny_kurz_od = new global::System.Data.DataColumn("p_povinny_kurz_od", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_povinny_kurz_od);
+                this.columnp_povinny_kurzALT = new global::System.Data.DataColumn("p_povinny_kurzALT", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_povinny_kurzALT);
+                this.columnp_prerusenie = new global::System.Data.DataColumn("p_prerusenie", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_prerusenie);
+                this.columnp_prerusenie_dovod = new global::System.Data.DataColumn("p_prerusenie_dovod", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_prerusenie_dovod);
+                this.columnp_priezviskoALT = new global::System.Data.DataColumn("p_priezviskoALT", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_priezviskoALT);
+                this.columnp_skolsky_obvod = new global::System.Data.DataColumn("p_skolsky_obvod", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_skolsky_obvod);
                 this.columnp_slovhod_predmet1 = new global::System.Data.DataColumn("p_slovhod_predmet1", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_slovhod_predmet1);
                 this.columnp_slovhod_predmet2 = new global::System.Data.DataColumn("p_slovhod_predmet2", typeof(int), null, global::System.Data.MappingType.Element);
@@ -28100,72 +28108,54 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_slovhod_text4_1);
                 this.columnp_slovhod_text4_2 = new global::System.Data.DataColumn("p_slovhod_text4_2", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_slovhod_text4_2);
-                this.columnp_forma = new global::System.Data.DataColumn("p_forma", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_forma);
-                this.columnp_isic_cislo = new global::System.Data.DataColumn("p_isic_cislo", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_isic_cislo);
-                this.columnp_isic_plati_od = new global::System.Data.DataColumn("p_isic_plati_od", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_isic_plati_od);
-                this.columnp_isic_plati_do = new global::System.Data.DataColumn("p_isic_plati_do", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_isic_plati_do);
-                this.columnp_hlavny_predmet = new global::System.Data.DataColumn("p_hlavny_predmet", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_hlavny_predmet);
-                this.columnp_hlavny_predmet_ucitel = new global::System.Data.DataColumn("p_hlavny_predmet_ucitel", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_hlavny_predmet_ucitel);
-                this.columnp_hlavny_predmet2 = new global::System.Data.DataColumn("p_hlavny_predmet2", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_hlavny_predmet2);
-                this.columnp_hlavny_predmet2_ucitel = new global::System.Data.DataColumn("p_hlavny_predmet2_ucitel", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_hlavny_predmet2_ucitel);
-                this.columnp_hlavny_predmet3 = new global::System.Data.DataColumn("p_hlavny_predmet3", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_hlavny_predmet3);
-                this.columnp_hlavny_predmet3_ucitel = new global::System.Data.DataColumn("p_hlavny_predmet3_ucitel", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_hlavny_predmet3_ucitel);
-                this.columnp_menoALT = new global::System.Data.DataColumn("p_menoALT", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_menoALT);
-                this.columnp_priezviskoALT = new global::System.Data.DataColumn("p_priezviskoALT", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_priezviskoALT);
-                this.columnp_hlavny_cudzi_jazyk = new global::System.Data.DataColumn("p_hlavny_cudzi_jazyk", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_hlavny_cudzi_jazyk);
-                this.columnp_integrovany = new global::System.Data.DataColumn("p_integrovany", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_integrovany);
-                this.columnp_obligatny_nastroj = new global::System.Data.DataColumn("p_obligatny_nastroj", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_obligatny_nastroj);
-                this.columnp_titul_pred = new global::System.Data.DataColumn("p_titul_pred", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_titul_pred);
                 this.columnp_titul_po = new global::System.Data.DataColumn("p_titul_po", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_titul_po);
-                this.columnp_poradna = new global::System.Data.DataColumn("p_poradna", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_poradna);
-                this.columnp_datum_vysetrenia = new global::System.Data.DataColumn("p_datum_vysetrenia", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_datum_vysetrenia);
-                this.columnp_najvyssie_vzdelanie = new global::System.Data.DataColumn("p_najvyssie_vzdelanie", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_najvyssie_vzdelanie);
-                this.columnp_www_inicialky = new global::System.Data.DataColumn("p_www_inicialky", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_www_inicialky);
-                this.columnp_postih_vzdel_variant = new global::System.Data.DataColumn("p_postih_vzdel_variant", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_postih_vzdel_variant);
-                this.columnp_povinny_kurz = new global::System.Data.DataColumn("p_povinny_kurz", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_povinny_kurz);
-                this.columnp_povinny_kurzALT = new global::System.Data.DataColumn("p_povinny_kurzALT", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_povinny_kurzALT);
-                this.columnp_povinny_kurz_od = new global::System.Data.DataColumn("p_povinny_kurz_od", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_povinny_kurz_od);
-                this.columnp_povinny_kurz_do = new global::System.Data.DataColumn("p_povinny_kurz_do", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_povinny_kurz_do);
-                this.columnp_pobyt_lisi_sa = new global::System.Data.DataColumn("p_pobyt_lisi_sa", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_pobyt_lisi_sa);
-                this.columnp_pobyt_ulica = new global::System.Data.DataColumn("p_pobyt_ulica", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_pobyt_ulica);
-                this.columnp_pobyt_psc = new global::System.Data.DataColumn("p_pobyt_psc", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_pobyt_psc);
-                this.columnp_pobyt_mesto = new global::System.Data.DataColumn("p_pobyt_mesto", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_pobyt_mesto);
-                this.columnp_pobyt_okres = new global::System.Data.DataColumn("p_pobyt_okres", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnp_pobyt_okres);
+                this.columnp_titul_pred = new global::System.Data.DataColumn("p_titul_pred", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_titul_pred);
+                this.columnp_user1 = new global::System.Data.DataColumn("p_user1", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user1);
+                this.columnp_user10 = new global::System.Data.DataColumn("p_user10", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user10);
+                this.columnp_user2 = new global::System.Data.DataColumn("p_user2", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user2);
+                this.columnp_user3 = new global::System.Data.DataColumn("p_user3", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user3);
+                this.columnp_user4 = new global::System.Data.DataColumn("p_user4", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user4);
+                this.columnp_user5 = new global::System.Data.DataColumn("p_user5", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user5);
+                this.columnp_user6 = new global::System.Data.DataColumn("p_user6", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user6);
+                this.columnp_user7 = new global::System.Data.DataColumn("p_user7", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user7);
+                this.columnp_user8 = new global::System.Data.DataColumn("p_user8", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user8);
+                this.columnp_user9 = new global::System.Data.DataColumn("p_user9", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_user9);
+                this.columnp_vyrobna_skupina = new global::System.Data.DataColumn("p_vyrobna_skupina", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_vyrobna_skupina);
+                this.columnp_vysvedcenie_hodnotenie1 = new global::System.Data.DataColumn("p_vysvedcenie_hodnotenie1", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_vysvedcenie_hodnotenie1);
+                this.columnp_vysvedcenie_hodnotenie2 = new global::System.Data.DataColumn("p_vysvedcenie_hodnotenie2", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_vysvedcenie_hodnotenie2);
                 this.columnp_vyucovaci_jazyk = new global::System.Data.DataColumn("p_vyucovaci_jazyk", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_vyucovaci_jazyk);
+                this.columnp_www_heslo = new global::System.Data.DataColumn("p_www_heslo", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_www_heslo);
+                this.columnp_www_inicialky = new global::System.Data.DataColumn("p_www_inicialky", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_www_inicialky);
+                this.columnp_www_login = new global::System.Data.DataColumn("p_www_login", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_www_login);
                 this.columnp_tlaciva_suce = new global::System.Data.DataColumn("p_tlaciva_suce", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_tlaciva_suce);
+                this.columnSkolaID = new global::System.Data.DataColumn("SkolaID", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSkolaID);
+                this.columnStudentID = new global::System.Data.DataColumn("StudentID", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnStudentID);
+                this.columnYearID = new global::System.Data.DataColumn("YearID", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnYearID);
+                this.columnKopia = new global::System.Data.DataColumn("Kopia", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKopia);
                 this.columnp_internat = new global::System.Data.DataColumn("p_internat", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_internat);
                 this.columnp_hmotna_nudza = new global::System.Data.DataColumn("p_hmotna_nudza", typeof(int), null, global::System.Data.MappingType.Element);
@@ -28178,6 +28168,16 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_social_nevyhod);
                 this.columnp_spadova_skola = new global::System.Data.DataColumn("p_spadova_skola", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_spadova_skola);
+                this.columnp_hlavny_predmet_ucitel = new global::System.Data.DataColumn("p_hlavny_predmet_ucitel", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_hlavny_predmet_ucitel);
+                this.columnp_hlavny_predmet2 = new global::System.Data.DataColumn("p_hlavny_predmet2", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_hlavny_predmet2);
+                this.columnp_hlavny_predmet2_ucitel = new global::System.Data.DataColumn("p_hlavny_predmet2_ucitel", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_hlavny_predmet2_ucitel);
+                this.columnp_hlavny_predmet3 = new global::System.Data.DataColumn("p_hlavny_predmet3", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_hlavny_predmet3);
+                this.columnp_hlavny_predmet3_ucitel = new global::System.Data.DataColumn("p_hlavny_predmet3_ucitel", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnp_hlavny_predmet3_ucitel);
                 this.columnp_diagnoza = new global::System.Data.DataColumn("p_diagnoza", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnp_diagnoza);
                 this.columnp_pracovisko = new global::System.Data.DataColumn("p_pracovisko", typeof(int), null, global::System.Data.MappingType.Element);
@@ -28245,6 +28245,230 @@ namespace agenda2 {
                 this.tableStudentExtra = ((StudentExtraDataTable)(this.Table));
             }
             
+            public global::System.DateTime p_datum_v1 {
+                get {
+                    try {
+                        return ((global::System.DateTime)(this[this.tableStudentExtra.p_datum_v1Column]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_datum_v1\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_datum_v1Column] = value;
+                }
+            }
+            
+            public global::System.DateTime p_datum_v2 {
+                get {
+                    try {
+                        return ((global::System.DateTime)(this[this.tableStudentExtra.p_datum_v2Column]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_datum_v2\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_datum_v2Column] = value;
+                }
+            }
+            
+            public string p_druh_postihnutia {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudentExtra.p_druh_postihnutiaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_druh_postihnutia\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_druh_postihnutiaColumn] = value;
+                }
+            }
+            
+            public string p_forma {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudentExtra.p_formaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_forma\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_formaColumn] = value;
+                }
+            }
+            
+            public int p_hlavny_predmet {
+                get {
+                    try {
+                        return ((int)(this[this.tableStudentExtra.p_hlavny_predmetColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_hlavny_predmet\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_hlavny_predmetColumn] = value;
+                }
+            }
+            
+            public int p_integrovany {
+                get {
+                    try {
+                        return ((int)(this[this.tableStudentExtra.p_integrovanyColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_integrovany\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_integrovanyColumn] = value;
+                }
+            }
+            
+            public string p_isic_cislo {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudentExtra.p_isic_cisloColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_isic_cislo\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_isic_cisloColumn] = value;
+                }
+            }
+            
+            public global::System.DateTime p_isic_plati_do {
+                get {
+                    try {
+                        return ((global::System.DateTime)(this[this.tableStudentExtra.p_isic_plati_doColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_isic_plati_do\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_isic_plati_doColumn] = value;
+                }
+            }
+            
+            public string p_kulturne_poukazy_cisla {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudentExtra.p_kulturne_poukazy_cislaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_kulturne_poukazy_cisla\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_kulturne_poukazy_cislaColumn] = value;
+                }
+            }
+            
+            public int p_obligatny_nastroj {
+                get {
+                    try {
+                        return ((int)(this[this.tableStudentExtra.p_obligatny_nastrojColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_obligatny_nastroj\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_obligatny_nastrojColumn] = value;
+                }
+            }
+            
+            public int p_pobyt_lisi_sa {
+                get {
+                    try {
+                        return ((int)(this[this.tableStudentExtra.p_pobyt_lisi_saColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_pobyt_lisi_sa\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_pobyt_lisi_saColumn] = value;
+                }
+            }
+            
+            public int p_prerusenie {
+                get {
+                    try {
+                        return ((int)(this[this.tableStudentExtra.p_prerusenieColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_prerusenie\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_prerusenieColumn] = value;
+                }
+            }
+            
+            public string p_www_heslo {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudentExtra.p_www_hesloColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_heslo\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_www_hesloColumn] = value;
+                }
+            }
+            
+            public string p_www_login {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudentExtra.p_www_loginColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_login\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_www_loginColumn] = value;
+                }
+            }
+            
+            public string p_tlaciva_suce {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudentExtra.p_tlaciva_suceColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_tlaciva_suce\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.p_tlaciva_suceColumn] = value;
+                }
+            }
+            
+            public int SkolaID {
+                get {
+                    try {
+                        return ((int)(this[this.tableStudentExtra.SkolaIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SkolaID\' in table \'StudentExtra\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudentExtra.SkolaIDColumn] = value;
+                }
+            }
+            
             public int StudentID {
                 get {
                     try {
@@ -28287,230 +28511,6 @@ namespace agenda2 {
                 }
             }
             
-            public int SkolaID {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentExtra.SkolaIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SkolaID\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.SkolaIDColumn] = value;
-                }
-            }
-            
-            public int p_prerusenie {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentExtra.p_prerusenieColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_prerusenie\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_prerusenieColumn] = value;
-                }
-            }
-            
-            public string p_druh_postihnutia {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_druh_postihnutiaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_druh_postihnutia\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_druh_postihnutiaColumn] = value;
-                }
-            }
-            
-            public string p_www_login {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_www_loginColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_login\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_www_loginColumn] = value;
-                }
-            }
-            
-            public string p_www_heslo {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_www_hesloColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_www_heslo\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_www_hesloColumn] = value;
-                }
-            }
-            
-            public string p_kulturne_poukazy_cisla {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_kulturne_poukazy_cislaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_kulturne_poukazy_cisla\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_kulturne_poukazy_cislaColumn] = value;
-                }
-            }
-            
-            public global::System.DateTime p_datum_v1 {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableStudentExtra.p_datum_v1Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_datum_v1\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_datum_v1Column] = value;
-                }
-            }
-            
-            public global::System.DateTime p_datum_v2 {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableStudentExtra.p_datum_v2Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_datum_v2\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_datum_v2Column] = value;
-                }
-            }
-            
-            public string p_forma {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_formaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_forma\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_formaColumn] = value;
-                }
-            }
-            
-            public string p_isic_cislo {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_isic_cisloColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_isic_cislo\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_isic_cisloColumn] = value;
-                }
-            }
-            
-            public global::System.DateTime p_isic_plati_do {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableStudentExtra.p_isic_plati_doColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_isic_plati_do\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_isic_plati_doColumn] = value;
-                }
-            }
-            
-            public int p_hlavny_predmet {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentExtra.p_hlavny_predmetColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_hlavny_predmet\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_hlavny_predmetColumn] = value;
-                }
-            }
-            
-            public int p_integrovany {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentExtra.p_integrovanyColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_integrovany\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_integrovanyColumn] = value;
-                }
-            }
-            
-            public int p_obligatny_nastroj {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentExtra.p_obligatny_nastrojColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_obligatny_nastroj\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_obligatny_nastrojColumn] = value;
-                }
-            }
-            
-            public int p_pobyt_lisi_sa {
-                get {
-                    try {
-                        return ((int)(this[this.tableStudentExtra.p_pobyt_lisi_saColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_pobyt_lisi_sa\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_pobyt_lisi_saColumn] = value;
-                }
-            }
-            
-            public string p_tlaciva_suce {
-                get {
-                    try {
-                        return ((string)(this[this.tableStudentExtra.p_tlaciva_suceColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'p_tlaciva_suce\' in table \'StudentExtra\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableStudentExtra.p_tlaciva_suceColumn] = value;
-                }
-            }
-            
             public int p_nabozenstvo_typ {
                 get {
                     try {
@@ -28539,26 +28539,6 @@ namespace agenda2 {
                 }
             }
             
-            public bool IsSkolaIDNull() {
-                return this.IsNull(this.tableStudentExtra.SkolaIDColumn);
-            }
-            
-            public bool Isp_prerusenieNull() {
-                return this.IsNull(this.tableStudentExtra.p_prerusenieColumn);
-            }
-            
-            public bool Isp_druh_postihnutiaNull() {
-                return this.IsNull(this.tableStudentExtra.p_druh_postihnutiaColumn);
-            }
-            
-            public bool Isp_www_loginNull() {
-                return this.IsNull(this.tableStudentExtra.p_www_loginColumn);
-            }
-            
-            public bool Isp_www_hesloNull() {
-                return this.IsNull(this.tableStudentExtra.p_www_hesloColumn);
-            }
-            
             public bool Isp_datum_v1Null() {
                 return this.IsNull(this.tableStudentExtra.p_datum_v1Column);
             }
@@ -28567,16 +28547,12 @@ namespace agenda2 {
                 return this.IsNull(this.tableStudentExtra.p_datum_v2Column);
             }
             
+            public bool Isp_druh_postihnutiaNull() {
+                return this.IsNull(this.tableStudentExtra.p_druh_postihnutiaColumn);
+            }
+            
             public bool Isp_formaNull() {
                 return this.IsNull(this.tableStudentExtra.p_formaColumn);
-            }
-            
-            public bool Isp_isic_cisloNull() {
-                return this.IsNull(this.tableStudentExtra.p_isic_cisloColumn);
-            }
-            
-            public void Setp_isic_plati_doNull() {
-                this[this.tableStudentExtra.p_isic_plati_doColumn] = global::System.Convert.DBNull;
             }
             
             public bool Isp_hlavny_predmetNull() {
@@ -28587,6 +28563,14 @@ namespace agenda2 {
                 return this.IsNull(this.tableStudentExtra.p_integrovanyColumn);
             }
             
+            public bool Isp_isic_cisloNull() {
+                return this.IsNull(this.tableStudentExtra.p_isic_cisloColumn);
+            }
+            
+            public void Setp_isic_plati_doNull() {
+                this[this.tableStudentExtra.p_isic_plati_doColumn] = global::System.Convert.DBNull;
+            }
+            
             public bool Isp_obligatny_nastrojNull() {
                 return this.IsNull(this.tableStudentExtra.p_obligatny_nastrojColumn);
             }
@@ -28595,8 +28579,24 @@ namespace agenda2 {
                 return this.IsNull(this.tableStudentExtra.p_pobyt_lisi_saColumn);
             }
             
+            public bool Isp_prerusenieNull() {
+                return this.IsNull(this.tableStudentExtra.p_prerusenieColumn);
+            }
+            
+            public bool Isp_www_hesloNull() {
+                return this.IsNull(this.tableStudentExtra.p_www_hesloColumn);
+            }
+            
+            public bool Isp_www_loginNull() {
+                return this.IsNull(this.tableStudentExtra.p_www_loginColumn);
+            }
+            
             public bool Isp_tlaciva_suceNull() {
                 return this.IsNull(this.tableStudentExtra.p_tlaciva_suceColumn);
+            }
+            
+            public bool IsSkolaIDNull() {
+                return this.IsNull(this.tableStudentExtra.SkolaIDColumn);
             }
             
             public bool Isp_nabozenstvo_typNull() {
