@@ -165,6 +165,7 @@ namespace MainTools
 
 		// stranky pomoci k programu (cislo clanku)
 		private const string WEB_POMOC_SKOLY = "http://help.school-portal.example/text.php?id=";
+		private const string WEB_POMOC_SKOLY_WEB = "http://help.school-portal.example";
 		private const string WEB_POMOC_NORREVO = "http://pomoc.example/text.php?id=";
 
 		public static bool UkazStranku(string url)
@@ -208,6 +209,14 @@ namespace MainTools
 		public static void UkazStrankuPomocSkolyOrg(int id)
 		{
 			UkazStranku(LinkStrankyPomocSkolyOrg(id));
+		}
+
+		/// <summary>
+		/// Stranka prirucky na webe pomoci podla cesty, napr. "/prirucka/skupiny/".
+		/// </summary>
+		public static void UkazStrankuPomocSkolyOrg(string cesta)
+		{
+			UkazStranku(WEB_POMOC_SKOLY_WEB + (cesta.StartsWith("/") ? cesta : "/" + cesta));
 		}
 
 		public static void UkazStrankuPomocNorreVo(int id)

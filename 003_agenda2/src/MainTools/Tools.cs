@@ -116,6 +116,16 @@ namespace MainTools
 		}
 
 		/// <summary>
+		/// Hodnota z riadku / bunky; null a DBNull vratia def, inak cez text.
+		/// </summary>
+		public static double StrToDouble(object o, double def)
+		{
+			if (o == null || o == DBNull.Value) return def;
+			if (o is double) return (double)o;
+			return StrToDouble(o.ToString(), def);
+		}
+
+		/// <summary>
 		/// Cislo s desatinnou ciarkou, najviac 2 desatinne miesta, bez koncovych nul (10 -> "10", 1.5 -> "1,5").
 		/// </summary>
 		public static string DoubleToStr(double d)
