@@ -42,11 +42,11 @@ namespace MainTools
 		{
 			if (text == null) text = "";
 			// slovo(koncovka)
-			string m = Regex.Replace(text, @"(\w+)\((\w{1,3})\)", "$1");
-			string z = Regex.Replace(text, @"(\w+)\((\w{1,3})\)", "$1$2");
+			string m = Regex.Replace(text, @"(\p{L}+)\((\p{L}{1,3})\)", "$1");
+			string z = Regex.Replace(text, @"(\p{L}+)\((\p{L}{1,3})\)", "$1$2");
 			// slovo/slovo alebo slovo/koncovka
-			muz = Regex.Replace(m, @"(\w+)/(\w+)", "$1");
-			z = Regex.Replace(z, @"(\w+)/(\w+)", delegate(Match mt)
+			muz = Regex.Replace(m, @"(\p{L}+)/(\p{L}+)", "$1");
+			z = Regex.Replace(z, @"(\p{L}+)/(\p{L}+)", delegate(Match mt)
 			{
 				string a = mt.Groups[1].Value;
 				string b = mt.Groups[2].Value;

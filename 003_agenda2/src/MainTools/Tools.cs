@@ -134,11 +134,11 @@ namespace MainTools
 		}
 
 		/// <summary>
-		/// Cislo zaokruhlene na desatiny miesta, bez koncovych nul ("1,5" pri desatiny=2).
+		/// Cislo s presne tolkymi desatinnymi miestami, napr. (28.5, 2) -> "28,50", (100, 1) -> "100,0".
 		/// </summary>
 		public static string DoubleToStr(double d, int desatiny)
 		{
-			return DoubleToStr(d, desatiny, 0);
+			return DoubleToStr(d, desatiny, desatiny);
 		}
 
 		/// <summary>
