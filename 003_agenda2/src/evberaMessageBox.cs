@@ -21,7 +21,6 @@ namespace agenda2
 
 		private Label m_text;
 		private PictureBox m_obrazok;
-		private FlowLayoutPanel m_tlacidla;
 		private Timer m_casovac;
 
 		/// <summary>
@@ -42,40 +41,22 @@ namespace agenda2
 			this.TopMost = navrchu;
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.AutoScaleMode = AutoScaleMode.Font;
-			this.AutoSize = true;
-			this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			this.KeyPreview = true;
-
-			TableLayoutPanel tab = new TableLayoutPanel();
-			tab.AutoSize = true;
-			tab.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			tab.ColumnCount = 2;
-			tab.RowCount = 2;
-			tab.Padding = new Padding(10);
-			tab.Dock = DockStyle.Fill;
 
 			m_obrazok = new PictureBox();
 			m_obrazok.SizeMode = PictureBoxSizeMode.AutoSize;
 			m_obrazok.Image = ikona;
-			m_obrazok.Margin = new Padding(0, 0, 10, 0);
+			m_obrazok.Location = new Point(12, 12);
 			m_obrazok.Visible = ikona != null;
-			tab.Controls.Add(m_obrazok, 0, 0);
+			this.Controls.Add(m_obrazok);
 
 			m_text = new Label();
 			m_text.AutoSize = true;
-			m_text.MaximumSize = new Size(Math.Max(400, Screen.PrimaryScreen.WorkingArea.Width / 2), 0);
+			Screen obrazovka = Screen.PrimaryScreen;
+			m_text.MaximumSize = new Size(Math.Max(400, obrazovka == null ? 400 : obrazovka.WorkingArea.Width / 2), 0);
 			m_text.Text = text == null ? "" : text;
-			m_text.Margin = new Padding(0, 5, 0, 15);
-			tab.Controls.Add(m_text, 1, 0);
-
-			m_tlacidla = new FlowLayoutPanel();
-			m_tlacidla.AutoSize = true;
-			m_tlacidla.FlowDirection = FlowDirection.RightToLeft;
-			m_tlacidla.Dock = DockStyle.Right;
-			m_tlacidla.Anchor = AnchorStyles.Right;
-			tab.Controls.Add(m_tlacidla, 0, 1);
-			tab.SetColumnSpan(m_tlacidla, 2);
-			this.Controls.Add(tab);
+			m_text.Location = new Point(ikona != null ? 12 + ikona.Width + 12 : 12, 14);
+			this.Controls.Add(m_text);
 
 			List<Button> zoznam = new List<Button>();
 			switch (buttons)
@@ -106,9 +87,25 @@ namespace agenda2
 					zoznam.Add(Tlacidlo("OK", DialogResult.OK));
 					break;
 			}
-			// FlowDirection.RightToLeft: pridavame od posledneho
-			for (int i = zoznam.Count - 1; i >= 0; i--)
-				m_tlacidla.Controls.Add(zoznam[i]);
+			// rozlozenie: tlacidla pod textom, zarovnane vpravo
+			int vyskaObsahu = Math.Max(m_text.Bottom, ikona != null ? m_obrazok.Bottom : 0);
+			int sirkaTlacidiel = 0;
+			foreach (Button b in zoznam)
+			{
+				b.Size = b.GetPreferredSize(Size.Empty);
+				b.Width = Math.Max(b.Width, 80);
+				sirkaTlacidiel += b.Width + 6;
+			}
+			int sirka = Math.Max(m_text.Right + 12, sirkaTlacidiel + 18);
+			int x = sirka - 12 - sirkaTlacidiel + 6;
+			int y = vyskaObsahu + 18;
+			foreach (Button b in zoznam)
+			{
+				b.Location = new Point(x, y);
+				x += b.Width + 6;
+				this.Controls.Add(b);
+			}
+			this.ClientSize = new Size(sirka, y + zoznam[0].Height + 12);
 
 			int def = defButton == MessageBoxDefaultButton.Button2 ? 1 : (defButton == MessageBoxDefaultButton.Button3 ? 2 : 0);
 			if (def >= zoznam.Count) def = 0;
@@ -150,8 +147,6 @@ namespace agenda2
 			Button b = new Button();
 			b.Text = text;
 			b.DialogResult = dr;
-			b.AutoSize = true;
-			b.MinimumSize = new Size(80, 0);
 			return b;
 		}
 
