@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Janus.Windows.GridEX;
-using agenda2.MainTools;
+using MainTools;
 using System.Windows.Forms;
 
 namespace agenda2

@@ -340,7 +340,7 @@ namespace agenda2
 
  // dáta skonvertujeme z XMLDoc -> String
  xml.AppendChild (data);
- string res = MainTools.XMLTools.XmlDocument2String (xml, System.Xml.Formatting.None);
+ string res = XMLTools.XmlDocument2String (xml, System.Xml.Formatting.None);
 
  // This is set only after a table was exported, never for "verzia", "rok" or an unknown table.
  m_bAktivitaBola = true;

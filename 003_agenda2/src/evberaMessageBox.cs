@@ -291,6 +291,26 @@ namespace agenda2
 			return Zobraz(owner, text, caption, buttons, IkonaVlastna(ikona), MessageBoxDefaultButton.Button1, casMs, false);
 		}
 	}
+
+	/// <summary>
+	/// To iste hlasenie pod menami ascMessageBox a talleNia (tak ho volaju starsie formulare);
+	/// vsetky Show zdedi.
+	/// </summary>
+	public class ascMessageBox : evberaMessageBox
+	{
+		private ascMessageBox()
+			: base("", "", MessageBoxButtons.OK, null, MessageBoxDefaultButton.Button1, 0, false)
+		{
+		}
+	}
+
+	public class talleNia : evberaMessageBox
+	{
+		private talleNia()
+			: base("", "", MessageBoxButtons.OK, null, MessageBoxDefaultButton.Button1, 0, false)
+		{
+		}
+	}
 }
 
 namespace MainTools

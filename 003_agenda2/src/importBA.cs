@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.IO;
-using agenda2.MainTools;
+using MainTools;
 using MainDataSet;
 using Col = MainDataSetCols;
 using System.Text;

@@ -415,7 +415,7 @@ namespace agenda2.Statistiky
 
 		private void linkPopis_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			agenda2.MainTools.Tools.UkazStrankuPomocSkolyOrg(1167);
+			MainTools.Tools.UkazStrankuPomocSkolyOrg(1167);
 		}
 	}
 }
