@@ -890,7 +890,7 @@ CREATE TABLE [Vseob] (
 CREATE TABLE [agSettings] (
 	[Hodnota] TEXT(255),
 	[HodnotaMemo] MEMO,
-	[ID] LONG NOT NULL,
+	[ID] COUNTER,
 	[Meno] TEXT(255),
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ID])
 );
@@ -905,7 +905,7 @@ CREATE TABLE [Premenne] (
 );
 
 CREATE TABLE [Udalosti] (
-	[AppointmentID] LONG NOT NULL,
+	[AppointmentID] COUNTER,
 	[Subject] TEXT(255),
 	[Description] MEMO,
 	[StartDate] DATETIME,

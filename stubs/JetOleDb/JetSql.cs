@@ -489,11 +489,32 @@ namespace System.Data.OleDb
 			}
 			if (cur.Count > 0) items.Add(cur);
 
+			// kľúč tabuľky; ak je to jediný stĺpec COUNTER, stane sa z neho rowid s AUTOINCREMENT
 			bool tablePk = false;
+			List<T> pkItem = null;
+			var pkCols = new List<string>();
 			foreach (var it in items)
 			{
-				if (it[0].Is("PRIMARY")) tablePk = true;
-				if (it[0].Is("CONSTRAINT") && it.Count > 2 && it[2].Is("PRIMARY")) tablePk = true;
+				bool isPk = it[0].Is("PRIMARY") || (it[0].Is("CONSTRAINT") && it.Count > 2 && it[2].Is("PRIMARY"));
+				if (!isPk) continue;
+				tablePk = true;
+				pkItem = it;
+				int po = it.FindIndex(x => x.Kind == K.Op && x.Text == "(");
+				for (int j = po + 1; po > 0 && j < it.Count; j++)
+					if (it[j].Kind == K.Quoted || it[j].Kind == K.Ident) pkCols.Add(Name(it[j].Text));
+			}
+			if (pkCols.Count == 1)
+			{
+				foreach (var it in items)
+				{
+					if (it != pkItem && it.Count > 1 && Name(it[0].Text).Equals(pkCols[0], StringComparison.OrdinalIgnoreCase)
+						&& (it[1].Is("COUNTER") || it[1].Is("AUTOINCREMENT") || it[1].Is("IDENTITY")))
+					{
+						items.Remove(pkItem);
+						tablePk = false;
+						break;
+					}
+				}
 			}
 
 			var parts = new List<string>();
