@@ -879,11 +879,11 @@ CREATE TABLE [Rights] (
 );
 
 CREATE TABLE [Vseob] (
-	[p_plati_do] DATETIME,
-	[p_plati_od] DATETIME,
 	[VseobID] LONG NOT NULL,
 	[VseobName] TEXT(50),
 	[VseobValue] TEXT(255),
+	[p_plati_od] DATETIME,
+	[p_plati_do] DATETIME,
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VseobID])
 );
 
