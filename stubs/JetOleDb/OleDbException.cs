@@ -54,10 +54,22 @@ namespace System.Data.OleDb
 
 		public override int ErrorCode => HResult;
 
+		/// <summary>
+		/// OleDbException from an error of SQLite; key and required-field violations get Jet's
+		/// message (the code looks for "index" in it), other errors keep SQLite's text.
+		/// </summary>
 		internal static OleDbException Z(Exception ex, string sql)
 		{
 			int native = ex is Mono.Data.Sqlite.SqliteException se ? (int)se.ErrorCode : 0;
-			return new OleDbException(ex.Message + (sql != null ? " [" + sql + "]" : ""), native, ex);
+			string msg = ex.Message;
+			int nn = msg.IndexOf("NOT NULL constraint failed: ", StringComparison.Ordinal);
+			if (msg.IndexOf("UNIQUE constraint failed", StringComparison.Ordinal) >= 0)
+				msg = "The changes you requested to the table were not successful because they would create duplicate values in the index, primary key, or relationship. Change the data in the field or fields that contain duplicate data, remove the index, or redefine the index to permit duplicate entries and try again.";
+			else if (nn >= 0)
+				msg = "The field '" + msg.Substring(nn + 28).Trim() + "' cannot contain a Null value because the Required property for this field is set to True. Enter a value in this field.";
+			else if (sql != null)
+				msg += " [" + sql + "]";
+			return new OleDbException(msg, native, ex);
 		}
 	}
 }

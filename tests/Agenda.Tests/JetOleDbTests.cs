@@ -124,7 +124,9 @@ public class JetOleDbTests : IDisposable
 
 		var t3 = Nacitaj();
 		t3.Rows.Add(20, "Tabuľa 2", null);
-		Assert.Throws<OleDbException>(() => DAInventarTyp().Update(t3));
+		// správa Jet-u: skript príkazov (controlHlavneAgendoveOkno) ticho počíta chyby s "index"
+		var ex = Assert.Throws<OleDbException>(() => DAInventarTyp().Update(t3));
+		Assert.Contains("index", ex.Message);
 	}
 
 	[Fact]
