@@ -5,509 +5,6 @@
 -- TableMappings), z kúskov typovaného MainDataSet, zo stĺpcov v DataDef (ColumnDef) a z FindBy*
 -- volaní (kľúče). Príkazy sa oddeľujú bodkočiarkou na konci riadku.
 
-CREATE TABLE [Vysetrenie] (
-	[VysetrenieID] LONG NOT NULL,
-	[StudentID] LONG,
-	[YearID] LONG,
-	[p_druh] LONG,
-	[p_subdruh] TEXT(200),
-	[p_datum] DATETIME,
-	[p_rediagnostika] DATETIME,
-	[p_zaver] MEMO,
-	[p_lekar] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VysetrenieID])
-);
-
-CREATE TABLE [ZakonnyZastupca] (
-	[ZakonnyZastupcaID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[p_pravnicka_osoba] LONG,
-	[p_nazov] MEMO,
-	[p_titul_pred] LONG,
-	[p_meno] TEXT(100),
-	[p_priezvisko] TEXT(100),
-	[p_titul_po] LONG,
-	[p_rodne_priezvisko] TEXT(100),
-	[p_domov_ulica] TEXT(100),
-	[p_domov_psc] TEXT(20),
-	[p_domov_mesto] TEXT(100),
-	[p_domov_telefon] TEXT(50),
-	[p_prace_telefon] TEXT(50),
-	[p_mobil] TEXT(50),
-	[p_email] TEXT(50),
-	[p_povolanie] TEXT(150),
-	[p_zamestnanie] TEXT(150),
-	[p_zamestnavatel] TEXT(150),
-	[p_poznamka] MEMO,
-	[p_eduid] MEMO,
-	[p_datum_narodenia] DATETIME,
-	[p_datum_umrtia] DATETIME,
-	[p_rodne_cislo] MEMO,
-	[p_pohlavie] LONG,
-	[p_narodnost] LONG,
-	[p_obcianstvo] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ZakonnyZastupcaID], [YearID])
-);
-
-CREATE TABLE [RISCall] (
-	[RISCallID] LONG NOT NULL,
-	[UcitelID] LONG,
-	[p_datum] DATETIME,
-	[p_request_type] MEMO,
-	[p_guid] MEMO,
-	[p_last_get] DATETIME,
-	[p_last_response] MEMO,
-	[p_request_data] TEXT(255),
-	[p_response_data] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([RISCallID])
-);
-
-CREATE TABLE [ZvonenieZvuk] (
-	[p_opakovat] LONG,
-	[p_popis] TEXT(50),
-	[p_subor] TEXT(100),
-	[ZvonenieZvukID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ZvonenieZvukID])
-);
-
-CREATE TABLE [ZriadSkola] (
-	[ZriadSkolaID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[p_cymeza] TEXT(50),
-	[p_heslo] TEXT(50),
-	[p_synchronizacia] DATETIME,
-	[p_cas_upload] DATETIME,
-	[p_nazov] TEXT(100),
-	[p_ulica] TEXT(50),
-	[p_obec] TEXT(50),
-	[p_psc] TEXT(10),
-	[p_ico] TEXT(20),
-	[p_email] TEXT(100),
-	[p_pocet_ziakov] LONG,
-	[p_pocet_dievcat] LONG,
-	[p_pocet_chlapcov] LONG,
-	[p_verzia] TEXT(15),
-	[p_druh_skoly] TEXT(15),
-	[p_stav_priprav] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadSkolaID])
-);
-
-CREATE TABLE [ZriadKruzok] (
-	[p_meno] TEXT(100),
-	[p_pocet] LONG,
-	[YearID] LONG NOT NULL,
-	[ZriadKruzokID] LONG NOT NULL,
-	[ZriadSkolaID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadKruzokID])
-);
-
-CREATE TABLE [ZriadOdbor] (
-	[p_kod] TEXT(50),
-	[p_nazov] TEXT(100),
-	[p_pocet] LONG,
-	[p_rocnik1] LONG,
-	[p_rocnik2] LONG,
-	[p_rocnik3] LONG,
-	[p_rocnik4] LONG,
-	[p_rocnik5] LONG,
-	[p_zameranie] TEXT(150),
-	[p_zameranie_kod] TEXT(10),
-	[YearID] LONG NOT NULL,
-	[ZriadOdborID] LONG NOT NULL,
-	[ZriadSkolaID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadOdborID])
-);
-
-CREATE TABLE [InventarTyp] (
-	[InventarTypID] LONG NOT NULL,
-	[p_nazov] TEXT(100),
-	[p_popis] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([InventarTypID])
-);
-
-CREATE TABLE [Stat] (
-	[StatID] LONG NOT NULL,
-	[p_nazov] TEXT(100),
-	[p_skratka] TEXT(20),
-	[p_nazovALT] TEXT(100),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StatID])
-);
-
-CREATE TABLE [Titul] (
-	[p_nazov] TEXT(50),
-	[p_pozicia] LONG,
-	[p_skratka] TEXT(20),
-	[TitulID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([TitulID])
-);
-
-CREATE TABLE [Kraj] (
-	[KrajID] LONG NOT NULL,
-	[p_nazov] TEXT(100),
-	[StatID] LONG,
-	[p_nazovALT] TEXT(100),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KrajID])
-);
-
-CREATE TABLE [Okres] (
-	[OkresID] LONG NOT NULL,
-	[p_nazov] TEXT(100),
-	[KrajID] LONG,
-	[p_nazovALT] TEXT(100),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OkresID])
-);
-
-CREATE TABLE [Narodnost] (
-	[NarodnostID] LONG NOT NULL,
-	[p_nazov] TEXT(100),
-	[p_kod] TEXT(20),
-	[p_odbor] MEMO,
-	[p_nazovALT] TEXT(100),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([NarodnostID])
-);
-
-CREATE TABLE [Predmet] (
-	[PredmetID] LONG NOT NULL,
-	[p_meno] TEXT(100),
-	[p_skratka] TEXT(20),
-	[p_nazovz] TEXT(100),
-	[p_nazov_vysved] TEXT(100),
-	[p_minut_priprava_a] LONG,
-	[p_minut_odpoved_a] LONG,
-	[p_minut_priprava_b] LONG,
-	[p_minut_odpoved_b] LONG,
-	[p_minut_priprava_c] LONG,
-	[p_minut_odpoved_c] LONG,
-	[p_maturita_ucebne] MEMO,
-	[p_menoALT] TEXT(100),
-	[p_nazov_vysvedALT] TEXT(100),
-	[p_neratatdoprospechu] LONG,
-	[p_neklasifikovany_predmet] LONG,
-	[p_maturita_nerozpisujesa] LONG,
-	[p_maturita_typ] LONG,
-	[p_maturitny_predmet] LONG,
-	[p_nasa_skola_a] LONG,
-	[p_nasa_skola_b] LONG,
-	[p_nasa_skola_c] LONG,
-	[p_nasa_skola_] LONG,
-	[p_minut_priprava_] LONG,
-	[p_minut_odpoved_] LONG,
-	[p_vyprsal_v_roku] LONG,
-	[p_vyucovaci_jazyk] LONG,
-	[p_maturita_moze_byt_stvrty] LONG,
-	[p_vzdelavacia_oblast] TEXT(10),
-	[p_www_hide] LONG,
-	[p_skolsky_vzd_program] LONG,
-	[p_typ_teoria_prax] LONG,
-	[OddelenieID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PredmetID])
-);
-
-CREATE TABLE [Pristup] (
-	[p_name] TEXT(50),
-	[p_period_length] TEXT(50),
-	[p_period_start] TEXT(50),
-	[PristupID] LONG NOT NULL,
-	[p_do_hodina] TEXT(255),
-	[p_do_minuta] TEXT(255),
-	[p_od_hodina] TEXT(255),
-	[p_od_minuta] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PristupID])
-);
-
-CREATE TABLE [PristupCasy] (
-	[p_do_hodina] LONG,
-	[p_do_minuta] LONG,
-	[p_od_hodina] LONG NOT NULL,
-	[p_od_minuta] LONG NOT NULL,
-	[PristupID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PristupID], [p_od_hodina], [p_od_minuta])
-);
-
-CREATE TABLE [PristupOsobaTerminal] (
-	[OsobaID] LONG NOT NULL,
-	[PristupID] LONG,
-	[TerminalID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OsobaID], [TerminalID])
-);
-
-CREATE TABLE [ZriadUcitel] (
-	[p_platova_trieda] LONG,
-	[p_typ_zamestnanca] LONG,
-	[YearID] LONG NOT NULL,
-	[ZriadSkolaID] CURRENCY,
-	[ZriadUcitelID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadUcitelID])
-);
-
-CREATE TABLE [ZnamkyExtra] (
-	[obdobie] TEXT(50) NOT NULL,
-	[p_data] MEMO,
-	[PredmetID] LONG NOT NULL,
-	[StudentID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([obdobie], [PredmetID], [StudentID], [YearID])
-);
-
-CREATE TABLE [ZriadObec] (
-	[p_obec] TEXT(100),
-	[p_okres] LONG,
-	[p_pocet_ziakov] LONG,
-	[YearID] LONG NOT NULL,
-	[ZriadObecID] LONG NOT NULL,
-	[ZriadSkolaID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadObecID])
-);
-
-CREATE TABLE [ZriadUcebnyPlan] (
-	[p_pocet_tried] LONG,
-	[p_pocet_ziakov] LONG,
-	[p_ucebny_plan] LONG,
-	[YearID] LONG NOT NULL,
-	[ZriadSkolaID] LONG,
-	[ZriadUcebnyPlanID] CURRENCY NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadUcebnyPlanID])
-);
-
-CREATE TABLE [MaturitnaSkupina] (
-	[MaturitnaSkupinaID] LONG NOT NULL,
-	[p_administrator] TEXT(100),
-	[p_administrator_ucitel] LONG,
-	[p_hodnotitel1] TEXT(100),
-	[p_hodnotitel1_ucitel] LONG,
-	[p_hodnotitel2] TEXT(100),
-	[p_hodnotitel2_ucitel] LONG,
-	[p_hodnotitel3] TEXT(100),
-	[p_hodnotitel3_ucitel] LONG,
-	[p_hodnotitel4] TEXT(100),
-	[p_hodnotitel4_ucitel] LONG,
-	[p_hodnotitel5] TEXT(100),
-	[p_hodnotitel5_ucitel] LONG,
-	[p_hodnotitel6] TEXT(100),
-	[p_hodnotitel6_ucitel] LONG,
-	[p_hodnotitel7] TEXT(100),
-	[p_hodnotitel7_ucitel] LONG,
-	[p_kod] TEXT(2),
-	[p_nazov] TEXT(100),
-	[p_termin] DATETIME,
-	[PredmetID] LONG,
-	[UcebnaID] LONG,
-	[YearID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([MaturitnaSkupinaID], [YearID])
-);
-
-CREATE TABLE [Dochadzka] (
-	[StudentID] LONG NOT NULL,
-	[PredmetID] LONG NOT NULL,
-	[DochadzkaID] LONG,
-	[Typ] LONG NOT NULL,
-	[Datum] DATETIME NOT NULL,
-	[YearID] LONG NOT NULL,
-	[Ospr] DOUBLE,
-	[Neosp] DOUBLE,
-	[Poznamka] TEXT(100),
-	[Neskore] LONG,
-	[PraxOspr] DOUBLE,
-	[PraxNeosp] DOUBLE,
-	[p_zmena] DATETIME,
-	[p_zmena_user] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Datum], [PredmetID], [StudentID], [Typ], [YearID])
-);
-
-CREATE TABLE [PrimacieSkusky] (
-	[OdborID] LONG,
-	[p_farba1] TEXT(6),
-	[p_farba10] TEXT(6),
-	[p_farba11] TEXT(6),
-	[p_farba12] TEXT(6),
-	[p_farba13] TEXT(6),
-	[p_farba14] TEXT(6),
-	[p_farba15] TEXT(6),
-	[p_farba16] TEXT(6),
-	[p_farba17] TEXT(6),
-	[p_farba18] TEXT(6),
-	[p_farba19] TEXT(6),
-	[p_farba2] TEXT(6),
-	[p_farba20] TEXT(6),
-	[p_farba21] TEXT(6),
-	[p_farba22] TEXT(6),
-	[p_farba23] TEXT(6),
-	[p_farba24] TEXT(6),
-	[p_farba25] TEXT(6),
-	[p_farba26] TEXT(6),
-	[p_farba27] TEXT(6),
-	[p_farba28] TEXT(6),
-	[p_farba29] TEXT(6),
-	[p_farba3] TEXT(6),
-	[p_farba30] TEXT(6),
-	[p_farba4] TEXT(6),
-	[p_farba5] TEXT(6),
-	[p_farba6] TEXT(6),
-	[p_farba7] TEXT(6),
-	[p_farba8] TEXT(6),
-	[p_farba9] TEXT(6),
-	[p_minimum] DOUBLE,
-	[p_minimum_kategorie] TEXT(255),
-	[p_Nazov] TEXT(150),
-	[p_vaha1] LONG,
-	[p_vaha10] LONG,
-	[p_vaha11] LONG,
-	[p_vaha12] LONG,
-	[p_vaha13] LONG,
-	[p_vaha14] LONG,
-	[p_vaha15] LONG,
-	[p_vaha16] LONG,
-	[p_vaha17] LONG,
-	[p_vaha18] LONG,
-	[p_vaha19] LONG,
-	[p_vaha2] LONG,
-	[p_vaha20] LONG,
-	[p_vaha21] LONG,
-	[p_vaha22] LONG,
-	[p_vaha23] LONG,
-	[p_vaha24] LONG,
-	[p_vaha25] LONG,
-	[p_vaha26] LONG,
-	[p_vaha27] LONG,
-	[p_vaha28] LONG,
-	[p_vaha29] LONG,
-	[p_vaha3] LONG,
-	[p_vaha30] LONG,
-	[p_vaha4] LONG,
-	[p_vaha5] LONG,
-	[p_vaha6] LONG,
-	[p_vaha7] LONG,
-	[p_vaha8] LONG,
-	[p_vaha9] LONG,
-	[Pomocky] TEXT(150),
-	[PrimacieSkuskyID] LONG NOT NULL,
-	[Primacky1] TEXT(100),
-	[Primacky10] TEXT(100),
-	[Primacky11] TEXT(100),
-	[Primacky12] TEXT(100),
-	[Primacky13] TEXT(100),
-	[Primacky14] TEXT(100),
-	[Primacky15] TEXT(100),
-	[Primacky16] TEXT(100),
-	[Primacky17] TEXT(100),
-	[Primacky18] TEXT(100),
-	[Primacky19] TEXT(100),
-	[Primacky2] TEXT(100),
-	[Primacky20] TEXT(100),
-	[Primacky21] TEXT(100),
-	[Primacky22] TEXT(100),
-	[Primacky23] TEXT(100),
-	[Primacky24] TEXT(100),
-	[Primacky25] TEXT(100),
-	[Primacky26] TEXT(100),
-	[Primacky27] TEXT(100),
-	[Primacky28] TEXT(100),
-	[Primacky29] TEXT(100),
-	[Primacky3] TEXT(100),
-	[Primacky30] TEXT(100),
-	[Primacky4] TEXT(100),
-	[Primacky5] TEXT(100),
-	[Primacky6] TEXT(100),
-	[Primacky7] TEXT(100),
-	[Primacky8] TEXT(100),
-	[Primacky9] TEXT(100),
-	[Termin1] TEXT(50),
-	[Termin2] TEXT(50),
-	[Termin3] TEXT(50),
-	[YearID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PrimacieSkuskyID])
-);
-
-CREATE TABLE [KnihaPozicka] (
-	[KnihaPozickaID] LONG,
-	[KniznicaID] LONG,
-	[p_table] TEXT(20),
-	[p_id] LONG,
-	[p_cas_pozicka] DATETIME,
-	[p_cas_vratit_do] DATETIME,
-	[p_cas_vratenie] DATETIME,
-	[p_cas_rezervacia] DATETIME,
-	[p_cas_rezervacia_koniec] DATETIME,
-	[p_flag_rezervacia_podobna] LONG,
-	[YearID] LONG
-);
-
-CREATE TABLE [ZriadStudent] (
-	[p_datumNarodenia] DATETIME,
-	[p_meno] TEXT(50),
-	[p_priezvisko] TEXT(50),
-	[p_rocnik] LONG,
-	[YearID] LONG NOT NULL,
-	[ZriadSkolaID] LONG,
-	[ZriadStudentID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadStudentID])
-);
-
-CREATE TABLE [SMS] (
-	[AdresatID] LONG,
-	[OdosielatelID] CURRENCY,
-	[p_adresat_tabulka] TEXT(20),
-	[p_datum] DATETIME,
-	[p_mobil] TEXT(20),
-	[p_stav] LONG,
-	[p_subadresat] TEXT(20),
-	[p_text] TEXT(200),
-	[SMSID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SMSID])
-);
-
-CREATE TABLE [MaturitaOpravna] (
-	[StudentID] LONG NOT NULL,
-	[PredmetID] LONG NOT NULL,
-	[poradie] LONG NOT NULL,
-	[Opakovanie] LONG NOT NULL,
-	[p_ustna] MEMO,
-	[p_praktik] MEMO,
-	[p_cas] DATETIME,
-	[p_cislo_temy] MEMO,
-	[p_hodnotenia] MEMO,
-	[p_ucebna] LONG,
-	[p_komisia] LONG,
-	[p_maturita_z] MEMO,
-	[p_percentil] MEMO,
-	[p_pisomna] MEMO,
-	[p_pfic_kalkulacka] MEMO,
-	[p_skupina] LONG,
-	[p_neucast_pfic] LONG,
-	[p_neucast_pfec] LONG,
-	[p_neucast_ufic] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Opakovanie], [poradie], [PredmetID], [StudentID])
-);
-
-CREATE TABLE [UcitelRIS] (
-	[UcitelID] LONG NOT NULL,
-	[p_zdravotna_poistovna] TEXT(50),
-	[p_karierova_pozicia] TEXT(100),
-	[p_typ_poberaneho_dochodku] TEXT(50),
-	[p_ikt_kompetencie] LONG,
-	[p_isco] TEXT(255),
-	[p_kzam] TEXT(255),
-	[p_oblast_posobnosti] TEXT(255),
-	[p_percent_pokles] LONG,
-	[p_rodinny_stav] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcitelID])
-);
-
-CREATE TABLE [ObjektPropertyRok] (
-	[Tabulka] TEXT(255) NOT NULL,
-	[ObjektID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[Property] TEXT(255) NOT NULL,
-	[data] MEMO,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Tabulka], [ObjektID], [YearID], [Property])
-);
-
-CREATE TABLE [StudentRIS] (
-	[Kopia] LONG,
-	[StudentID] LONG,
-	[YearID] LONG
-);
-
 CREATE TABLE [Maturita] (
 	[StudentID] LONG NOT NULL,
 	[Opakovanie] LONG NOT NULL,
@@ -634,171 +131,109 @@ CREATE TABLE [Maturita] (
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Opakovanie], [StudentID])
 );
 
-CREATE TABLE [Cinnost] (
-	[CinnostID] LONG NOT NULL,
-	[p_Meno] TEXT(150),
-	[p_narocnost] DOUBLE,
-	[p_popis] TEXT(255),
-	[p_Skratka] TEXT(50),
-	[p_typ] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([CinnostID])
-);
-
-CREATE TABLE [Cinnost_ucitel] (
-	[CinnostID] LONG NOT NULL,
-	[p_hodin] DOUBLE,
-	[UcitelID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([CinnostID], [UcitelID])
-);
-
-CREATE TABLE [Odbor] (
-	[OdborID] LONG NOT NULL,
-	[Nazov] TEXT(255),
-	[Kod] TEXT(20),
-	[NazovALT] TEXT(255),
-	[p_zameranie_kod] TEXT(10),
-	[p_zameranie] TEXT(150),
-	[p_zameranieALT] TEXT(150),
-	[NazovZena] TEXT(150),
-	[p_typ_odboru] LONG,
-	[NazovZenaALT] TEXT(150),
-	[p_pristup_vzdelanie] MEMO,
-	[p_charakteristika] MEMO,
-	[p_hodiny_teoria] DOUBLE,
-	[p_hodiny_prax] DOUBLE,
-	[p_hodiny_klinicka_prax] DOUBLE,
-	[p_hodiny_priprava] DOUBLE,
-	[p_poziadavky_na_prijatie] MEMO,
-	[p_vyprsal_v_roku] LONG,
-	[p_doplnkova_identifikacia] TEXT(20),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OdborID])
-);
-
-CREATE TABLE [DochSystemParametre] (
-	[DochSystemID] LONG NOT NULL,
-	[p_hodnota] TEXT(255),
-	[p_nazov] TEXT(255) NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([DochSystemID], [p_nazov])
-);
-
-CREATE TABLE [Terminal] (
-	[DochSystemID] LONG,
-	[p_kod] TEXT(50),
-	[p_nazov] TEXT(100),
-	[p_popis] TEXT(255),
-	[p_typ] LONG,
-	[TerminalID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([TerminalID])
-);
-
-CREATE TABLE [Znamky] (
+CREATE TABLE [Student] (
 	[StudentID] LONG NOT NULL,
 	[YearID] LONG NOT NULL,
-	[PredmetID] LONG NOT NULL,
-	[mesiac1] TEXT(255),
-	[mesiac2] TEXT(255),
-	[mesiac3] TEXT(255),
-	[mesiac4] TEXT(255),
-	[mesiac5] TEXT(255),
-	[mesiac6] TEXT(255),
-	[mesiac7] TEXT(255),
-	[mesiac8] TEXT(255),
-	[mesiac9] TEXT(255),
-	[mesiac10] TEXT(255),
-	[mesiac11] TEXT(255),
-	[mesiac12] TEXT(255),
-	[V1] TEXT(1),
-	[V2] TEXT(1),
-	[KL1] MEMO,
-	[KL2] MEMO,
-	[Typ1] LONG,
-	[Typ2] LONG,
-	[chybanie1] MEMO,
-	[chybanie2] MEMO,
-	[p_zmena] DATETIME,
-	[p_zmena_user] LONG,
-	[P1] MEMO,
-	[P2] MEMO,
+	[Kopia] LONG NOT NULL,
+	[p_meno] TEXT(50),
+	[p_priezvisko] TEXT(50),
+	[p_datumNarodenia] DATETIME,
 	[TriedaID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PredmetID], [StudentID], [YearID])
-);
-
-CREATE TABLE [TematickyCelok] (
-	[TematickyCelokID] LONG,
-	[p_isced] TEXT(5),
-	[p_predmet] TEXT(100),
-	[p_rocnik] LONG,
-	[p_pocet_hodin] DOUBLE,
-	[p_tematicky_celok] MEMO,
-	[p_obsah] MEMO,
-	[p_vykon] MEMO,
+	[p_cislo_katalogu] LONG,
+	[p_rodne_priezvisko] TEXT(50),
+	[p_rodne_cislo] TEXT(20),
+	[p_cislo_op] TEXT(20),
+	[p_cislo_pasu] TEXT(20),
+	[p_poistenie] TEXT(20),
+	[p_narodeny_miesto] TEXT(50),
+	[p_narodeny_okres] LONG,
+	[p_pohlavie] LONG,
+	[p_narodnost] LONG,
+	[p_obcianstvo] LONG,
+	[p_domov_ulica] TEXT(100),
+	[p_domov_psc] TEXT(20),
+	[p_domov_mesto] TEXT(100),
+	[p_domov_telefon] TEXT(50),
+	[p_domov_okres] LONG,
+	[p_otec_titul_pred] LONG,
+	[p_otec_meno] TEXT(50),
+	[p_otec_priezvisko] TEXT(50),
+	[p_otec_titul_po] LONG,
+	[p_otec_domov_ulica] TEXT(100),
+	[p_otec_domov_psc] TEXT(20),
+	[p_otec_domov_mesto] TEXT(100),
+	[p_otec_domov_telefon] TEXT(50),
+	[p_otec_prace_telefon] TEXT(50),
+	[p_otec_mobil] TEXT(50),
+	[p_otec_povolanie] TEXT(150),
+	[p_otec_zamestnanie] TEXT(150),
+	[p_otec_zamestnavatel] TEXT(150),
+	[p_matka_titul_pred] LONG,
+	[p_matka_meno] TEXT(50),
+	[p_matka_priezvisko] TEXT(50),
+	[p_matka_rodne_priezvisko] TEXT(50),
+	[p_matka_titul_po] LONG,
+	[p_matka_domov_ulica] TEXT(100),
+	[p_matka_domov_psc] TEXT(20),
+	[p_matka_domov_mesto] TEXT(100),
+	[p_matka_domov_telefon] TEXT(50),
+	[p_matka_prace_telefon] TEXT(50),
+	[p_matka_mobil] TEXT(50),
+	[p_matka_povolanie] TEXT(150),
+	[p_matka_zamestnanie] TEXT(150),
+	[p_matka_zamestnavatel] TEXT(150),
 	[p_poznamka] MEMO,
-	[p_vyucovacie_zdroje] MEMO,
-	[p_nastroje_kontroly] MEMO,
-	[p_usporiadanie] LONG,
-	[p_zmena] DATETIME,
-	[ParentID] LONG,
-	[PlanVzdelavaciID] LONG,
-	[tempUID] LONG
-);
-
-CREATE TABLE [PlanPrace] (
-	[p_typ_planu] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[p_cast] DATETIME NOT NULL,
-	[p_poradie] LONG,
-	[DokumentID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([p_typ_planu], [YearID], [p_cast])
-);
-
-CREATE TABLE [KniznicaTyp] (
-	[KniznicaTypID] LONG NOT NULL,
-	[p_nazov] TEXT(100),
-	[p_skratka] TEXT(50),
-	[p_pre_ziakov] TEXT(255),
-	[p_pre_ucitelov] TEXT(255),
-	[p_www_hide] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KniznicaTypID])
-);
-
-CREATE TABLE [ObjektProperty] (
-	[Tabulka] TEXT(255) NOT NULL,
-	[ObjektID] LONG NOT NULL,
-	[Property] TEXT(255) NOT NULL,
-	[data] MEMO,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ObjektID], [Property], [Tabulka])
-);
-
-CREATE TABLE [Skupina] (
-	[SkupinaID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[Meno] TEXT(50),
-	[p_Predmety] MEMO,
-	[p_order] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkupinaID], [YearID])
-);
-
-CREATE TABLE [SkupinaStudent] (
-	[StudentID] LONG NOT NULL,
-	[SkupinaID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [SkupinaID], [YearID])
-);
-
-CREATE TABLE [DovodPrerusenia] (
-	[DovodPreruseniaID] LONG NOT NULL,
-	[p_nazov] TEXT(100),
-	[p_skratka] TEXT(50),
-	[p_parametre] MEMO,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([DovodPreruseniaID])
-);
-
-CREATE TABLE [Oddelenie] (
-	[OddelenieID] LONG NOT NULL,
-	[p_nazov] TEXT(200),
-	[p_skratka] TEXT(50),
+	[p_mobil] TEXT(50),
+	[p_zastupca] LONG,
+	[PrimackyVysledok] LONG,
+	[bChodiNaKruzok] BIT,
+	[bExterny] BIT,
+	[bUplatnujePoukaz] BIT,
+	[p_cisloVzdPoukazu] TEXT(50),
+	[p_mail] TEXT(50),
+	[p_mailRodicia] TEXT(200),
+	[p_rok_dochadzky] LONG,
+	[p_TypUplatnuje] TEXT(10),
+	[OdborID] LONG,
+	[p_zameranie] TEXT(150),
+	[p_rocnik] LONG,
+	[p_zus_stupen] LONG,
+	[p_platby] MEMO,
+	[p_predmet_order] MEMO,
+	[p_otec_email] TEXT(50),
+	[p_matka_email] TEXT(50),
+	[p_zakonni_zastupcovia] MEMO,
+	[p_pocet_rokov_casti] LONG,
+	[Meno] TEXT(255),
 	[UcitelID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OddelenieID])
+	[p_cislo_karty] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [YearID], [Kopia])
+);
+
+CREATE TABLE [PrimackyVysledok] (
+	[bPrijaty] BIT,
+	[p_farba] TEXT(50),
+	[Vysledok] TEXT(50),
+	[VysledokID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VysledokID])
+);
+
+CREATE TABLE [ZnamkyUdalost] (
+	[UdalostID] LONG NOT NULL,
+	[YearID] LONG,
+	[TriedaID] LONG,
+	[PredmetID] LONG,
+	[Mesiac] MEMO,
+	[p_meno] TEXT(255),
+	[p_vaha] DOUBLE,
+	[p_typ_udalosti] LONG,
+	[p_sirka_stlpca] LONG,
+	[UcitelID] LONG,
+	[p_farba] LONG,
+	[p_najskor_priemer] LONG,
+	[p_pocet_znamok] LONG,
+	[p_termin] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UdalostID])
 );
 
 CREATE TABLE [KvalifB] (
@@ -866,33 +301,598 @@ CREATE TABLE [KvalifB] (
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcitelID])
 );
 
-CREATE TABLE [Rights] (
-	[ID] LONG NOT NULL,
-	[UcitelID] LONG,
-	[RightTypeID] LONG,
-	[p_RightType] TEXT(50),
+CREATE TABLE [KvalifC] (
+	[JAZMZNP1] TEXT(50),
+	[JAZMZNP10] TEXT(50),
+	[JAZMZNP2] TEXT(50),
+	[JAZMZNP3] TEXT(50),
+	[JAZMZNP4] TEXT(50),
+	[JAZMZNP5] TEXT(50),
+	[JAZMZNP6] TEXT(50),
+	[JAZMZNP7] TEXT(50),
+	[JAZMZNP8] TEXT(50),
+	[JAZMZNP9] TEXT(50),
+	[ODVYUC1] TEXT(50),
+	[ODVYUC10] TEXT(50),
+	[ODVYUC2] TEXT(50),
+	[ODVYUC3] TEXT(50),
+	[ODVYUC4] TEXT(50),
+	[ODVYUC5] TEXT(50),
+	[ODVYUC6] TEXT(50),
+	[ODVYUC7] TEXT(50),
+	[ODVYUC8] TEXT(50),
+	[ODVYUC9] TEXT(50),
+	[POCHPR1] TEXT(50),
+	[POCHPR10] TEXT(50),
+	[POCHPR2] TEXT(50),
+	[POCHPR3] TEXT(50),
+	[POCHPR4] TEXT(50),
+	[POCHPR5] TEXT(50),
+	[POCHPR6] TEXT(50),
+	[POCHPR7] TEXT(50),
+	[POCHPR8] TEXT(50),
+	[POCHPR9] TEXT(50),
+	[POVSTP1] TEXT(50),
+	[POVSTP10] TEXT(50),
+	[POVSTP2] TEXT(50),
+	[POVSTP3] TEXT(50),
+	[POVSTP4] TEXT(50),
+	[POVSTP5] TEXT(50),
+	[POVSTP6] TEXT(50),
+	[POVSTP7] TEXT(50),
+	[POVSTP8] TEXT(50),
+	[POVSTP9] TEXT(50),
+	[UcitelID] LONG NOT NULL,
+	[VPREDM1] TEXT(50),
+	[VPREDM10] TEXT(50),
+	[VPREDM2] TEXT(50),
+	[VPREDM3] TEXT(50),
+	[VPREDM4] TEXT(50),
+	[VPREDM5] TEXT(50),
+	[VPREDM6] TEXT(50),
+	[VPREDM7] TEXT(50),
+	[VPREDM8] TEXT(50),
+	[VPREDM9] TEXT(50),
+	[ZIAKODBOR1] TEXT(50),
+	[ZIAKODBOR10] TEXT(50),
+	[ZIAKODBOR2] TEXT(50),
+	[ZIAKODBOR3] TEXT(50),
+	[ZIAKODBOR4] TEXT(50),
+	[ZIAKODBOR5] TEXT(50),
+	[ZIAKODBOR6] TEXT(50),
+	[ZIAKODBOR7] TEXT(50),
+	[ZIAKODBOR8] TEXT(50),
+	[ZIAKODBOR9] TEXT(50),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcitelID])
+);
+
+CREATE TABLE [Skoly] (
+	[Druh] TEXT(50),
+	[ICO] TEXT(50),
+	[KODSKO] TEXT(50),
+	[Nazov] TEXT(255),
+	[Obec] TEXT(255),
+	[p_cymeza] TEXT(50),
+	[p_email] TEXT(100),
+	[p_kod_skoly] TEXT(10),
+	[p_mieste] TEXT(100),
+	[p_riaditel] TEXT(100),
+	[p_telefon] TEXT(100),
+	[p_www] TEXT(100),
+	[PSC] TEXT(10),
+	[SKOLAID] LONG NOT NULL,
+	[Ulica] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SKOLAID])
+);
+
+CREATE TABLE [StudentGlobal] (
+	[StudentID] LONG NOT NULL,
+	[Kopia] LONG NOT NULL,
+	[p_zaciatok_studia] DATETIME,
+	[p_koniec_studia] DATETIME,
+	[p_ukoncena_dochadzka] LONG,
+	[p_cislo_karty] TEXT(50),
+	[p_cislo_snr] TEXT(12),
+	[p_cislo_cipu] TEXT(255),
+	[p_predch_vzdelanie] TEXT(150),
+	[p_srn_platnost_od] DATETIME,
+	[p_srn_platnost_do] DATETIME,
+	[p_user_global1] MEMO,
+	[p_user_global2] MEMO,
+	[p_user_global3] MEMO,
+	[p_user_global4] MEMO,
+	[p_user_global5] MEMO,
+	[p_prerusenie_intervaly] MEMO,
+	[p_surodenci] MEMO,
+	[p_eduid] MEMO,
+	[p_cestovne] MEMO,
+	[KruzokID] LONG,
 	[PredmetID] LONG,
-	[TriedaID] LONG,
-	[IneID] LONG,
-	[p_read_edit_flag] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ID])
+	[UcitelID] LONG,
+	[YearID] LONG,
+	[p_platba] LONG,
+	[p_uci_sa] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [Kopia])
 );
 
-CREATE TABLE [Vseob] (
-	[VseobID] LONG NOT NULL,
-	[VseobName] TEXT(50),
-	[VseobValue] TEXT(255),
-	[p_plati_od] DATETIME,
-	[p_plati_do] DATETIME,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VseobID])
+CREATE TABLE [SkladUcebnic] (
+	[p_datum] DATETIME,
+	[p_datum_zadania] DATETIME,
+	[p_kam] LONG,
+	[p_odkial] LONG,
+	[p_pocet] LONG,
+	[p_popis] TEXT(100),
+	[p_storno] LONG,
+	[SkladUcebnicID] LONG NOT NULL,
+	[TriedaKam] LONG,
+	[TriedaOdkial] LONG,
+	[UcebnicaTyp] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkladUcebnicID])
 );
 
-CREATE TABLE [agSettings] (
-	[Hodnota] TEXT(255),
-	[HodnotaMemo] MEMO,
-	[ID] COUNTER,
-	[Meno] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ID])
+CREATE TABLE [StudentExtra] (
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[Kopia] LONG NOT NULL,
+	[p_user1] MEMO,
+	[p_user2] MEMO,
+	[p_user3] MEMO,
+	[p_user4] MEMO,
+	[p_user5] MEMO,
+	[p_user6] MEMO,
+	[p_user7] MEMO,
+	[p_user8] MEMO,
+	[p_user9] MEMO,
+	[p_user10] MEMO,
+	[SkolaID] LONG,
+	[p_prerusenie] LONG,
+	[p_prerusenie_dovod] TEXT(50),
+	[p_majster] LONG,
+	[p_vyrobna_skupina] TEXT(100),
+	[p_skolsky_obvod] TEXT(100),
+	[p_druh_postihnutia] TEXT(250),
+	[p_www_login] TEXT(50),
+	[p_www_heslo] TEXT(50),
+	[p_kulturne_poukazy_cisla] MEMO,
+	[p_datum_v1] DATETIME,
+	[p_datum_v2] DATETIME,
+	[p_vysvedcenie_hodnotenie1] MEMO,
+	[p_vysvedcenie_hodnotenie2] MEMO,
+	[p_slovhod_predmet1] LONG,
+	[p_slovhod_predmet2] LONG,
+	[p_slovhod_predmet3] LONG,
+	[p_slovhod_predmet4] LONG,
+	[p_slovhod_text1_1] TEXT(100),
+	[p_slovhod_text1_2] TEXT(100),
+	[p_slovhod_text2_1] TEXT(100),
+	[p_slovhod_text2_2] TEXT(100),
+	[p_slovhod_text3_1] TEXT(100),
+	[p_slovhod_text3_2] TEXT(100),
+	[p_slovhod_text4_1] TEXT(100),
+	[p_slovhod_text4_2] TEXT(100),
+	[p_forma] TEXT(50),
+	[p_isic_cislo] TEXT(30),
+	[p_isic_plati_od] DATETIME,
+	[p_isic_plati_do] DATETIME,
+	[p_hlavny_predmet] LONG,
+	[p_hlavny_predmet_ucitel] LONG,
+	[p_hlavny_predmet2] LONG,
+	[p_hlavny_predmet2_ucitel] LONG,
+	[p_hlavny_predmet3] LONG,
+	[p_hlavny_predmet3_ucitel] LONG,
+	[p_menoALT] TEXT(50),
+	[p_priezviskoALT] TEXT(50),
+	[p_hlavny_cudzi_jazyk] LONG,
+	[p_integrovany] LONG,
+	[p_obligatny_nastroj] LONG,
+	[p_titul_pred] LONG,
+	[p_titul_po] LONG,
+	[p_poradna] LONG,
+	[p_datum_vysetrenia] DATETIME,
+	[p_najvyssie_vzdelanie] LONG,
+	[p_www_inicialky] LONG,
+	[p_postih_vzdel_variant] LONG,
+	[p_povinny_kurz] TEXT(100),
+	[p_povinny_kurzALT] TEXT(100),
+	[p_povinny_kurz_od] DATETIME,
+	[p_povinny_kurz_do] DATETIME,
+	[p_pobyt_lisi_sa] LONG,
+	[p_pobyt_ulica] TEXT(100),
+	[p_pobyt_psc] TEXT(20),
+	[p_pobyt_mesto] TEXT(100),
+	[p_pobyt_okres] LONG,
+	[p_vyucovaci_jazyk] LONG,
+	[p_tlaciva_suce] MEMO,
+	[p_internat] LONG,
+	[p_hmotna_nudza] LONG,
+	[p_nabozenstvo_typ] LONG,
+	[p_alergie_lieky] TEXT(200),
+	[p_social_nevyhod] LONG,
+	[p_spadova_skola] MEMO,
+	[p_diagnoza] MEMO,
+	[p_pracovisko] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [YearID], [Kopia])
+);
+
+CREATE TABLE [Vcelicka] (
+	[VcelickaID] LONG NOT NULL,
+	[YearID] LONG,
+	[StudentID] LONG,
+	[PredmetID] LONG,
+	[UcitelID] LONG,
+	[p_datum] DATETIME,
+	[p_text] TEXT(250),
+	[p_typ] LONG,
+	[p_datum_email] DATETIME,
+	[p_datum_view] DATETIME,
+	[p_odpoved] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VcelickaID])
+);
+
+CREATE TABLE [ZriadUcebna] (
+	[p_kapacita] LONG,
+	[p_nazov] TEXT(50),
+	[p_typ] LONG,
+	[p_velkost_m2] DOUBLE,
+	[p_velkost_m3] DOUBLE,
+	[p_vyuzitie] LONG,
+	[YearID] LONG NOT NULL,
+	[ZriadSkolaID] LONG,
+	[ZriadUcebnaID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadUcebnaID])
+);
+
+CREATE TABLE [Budova] (
+	[BudovaID] LONG NOT NULL,
+	[p_meno] TEXT(100),
+	[p_obec] TEXT(100),
+	[p_psc] TEXT(10),
+	[p_ulica] TEXT(100),
+	[SkolaID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([BudovaID])
+);
+
+CREATE TABLE [ZriadRocnikStatistika] (
+	[p_polrok] LONG,
+	[YearID] LONG NOT NULL,
+	[ZriadSkolaID] LONG,
+	[p_neospravedlnene] DOUBLE,
+	[p_neospravedlnene_prax] DOUBLE,
+	[p_ospravedlnene] DOUBLE,
+	[p_ospravedlnene_prax] DOUBLE,
+	[p_pocet_integrovanych] LONG,
+	[p_pocet_neospravedlnenych_15] LONG,
+	[p_pocet_neospravedlnenych_60] LONG,
+	[p_pocet_tried] LONG,
+	[p_pocet_ziakov] LONG,
+	[p_predmet_aj] DOUBLE,
+	[p_predmet_b] DOUBLE,
+	[p_predmet_d] DOUBLE,
+	[p_predmet_f] DOUBLE,
+	[p_predmet_fj] DOUBLE,
+	[p_predmet_g] DOUBLE,
+	[p_predmet_hv] DOUBLE,
+	[p_predmet_ch] DOUBLE,
+	[p_predmet_i] DOUBLE,
+	[p_predmet_m] DOUBLE,
+	[p_predmet_mj] DOUBLE,
+	[p_predmet_nj] DOUBLE,
+	[p_predmet_pv] DOUBLE,
+	[p_predmet_sj] DOUBLE,
+	[p_predmet_tv] DOUBLE,
+	[p_predmet_vv] DOUBLE,
+	[p_prospech_neklasifikovany] LONG,
+	[p_prospech_neprospel] LONG,
+	[p_prospech_prospel] LONG,
+	[p_prospech_prospel_s_vyznamenanim] LONG,
+	[p_prospech_prospel_velmi_dobre] LONG,
+	[p_rocnik] LONG,
+	[p_spravanie_1] LONG,
+	[p_spravanie_2] LONG,
+	[p_spravanie_3] LONG,
+	[p_spravanie_4] LONG,
+	[ZriadRocnikStatistikaID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadRocnikStatistikaID])
+);
+
+CREATE TABLE [KnihaPozicka] (
+	[KnihaPozickaID] LONG NOT NULL,
+	[YearID] LONG,
+	[p_table] TEXT(20),
+	[p_id] LONG,
+	[KniznicaID] LONG,
+	[p_cas_pozicka] DATETIME,
+	[p_cas_vratit_do] DATETIME,
+	[p_cas_vratenie] DATETIME,
+	[p_poznamka] MEMO,
+	[p_cas_rezervacia] DATETIME,
+	[p_cas_rezervacia_od] DATETIME,
+	[p_cas_rezervacia_koniec] DATETIME,
+	[p_flag_rezervacia_podobna] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KnihaPozickaID])
+);
+
+CREATE TABLE [LoginLog] (
+	[LoginLogID] LONG NOT NULL,
+	[UcitelID] LONG,
+	[p_login] DATETIME,
+	[p_logout] DATETIME,
+	[p_stav] TEXT(50),
+	[p_pocitac] TEXT(50),
+	[n_ulozit_znamky] LONG,
+	[n_ulozit_kruzky] LONG,
+	[n_ulozit_prijimacky] LONG,
+	[n_ulozit_cinnosti] LONG,
+	[n_generovat_vysvedcenia] LONG,
+	[n_export_html] LONG,
+	[n_export_excel] LONG,
+	[n_tlac] LONG,
+	[n_edit_Student] LONG,
+	[n_edit_Trieda] LONG,
+	[n_edit_Ucitel] LONG,
+	[n_edit_Dochadzka] LONG,
+	[n_edit_Predmet] LONG,
+	[n_edit_Kruzok] LONG,
+	[p_ip] TEXT(50),
+	[n_www_sync] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([LoginLogID])
+);
+
+CREATE TABLE [UcitelRIS] (
+	[UcitelID] LONG NOT NULL,
+	[p_percent_pokles] LONG,
+	[p_ikt_kompetencie] LONG,
+	[p_zdravotna_poistovna] LONG,
+	[p_karierova_pozicia] MEMO,
+	[p_typ_poberaneho_dochodku] LONG,
+	[p_rodinny_stav] LONG,
+	[p_isco] LONG,
+	[p_kzam] LONG,
+	[p_oblast_posobnosti] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcitelID])
+);
+
+CREATE TABLE [ObjektPropertyRok] (
+	[Tabulka] MEMO NOT NULL,
+	[ObjektID] MEMO NOT NULL,
+	[YearID] LONG NOT NULL,
+	[Property] MEMO NOT NULL,
+	[data] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Tabulka], [ObjektID], [YearID], [Property])
+);
+
+CREATE TABLE [StudentRIS] (
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[Kopia] LONG NOT NULL,
+	[p_potreba_zau] LONG,
+	[p_starostlivost_zau] LONG,
+	[p_starostlivost_sau] LONG,
+	[p_druha_zmena] LONG,
+	[p_spojena_trieda] LONG,
+	[p_rodicia_poberaju_soc_davky] LONG,
+	[p_druh_studia] LONG,
+	[p_sposob_vychovy_a_vzdelavania] LONG,
+	[p_forma_vzdelavania] LONG,
+	[p_typ_dochadzky] LONG,
+	[p_stravnik_v_sj] LONG,
+	[p_vyber_skolneho] LONG,
+	[p_oslobodenie_od_dochadzky] LONG,
+	[p_priprava_na_povolanie] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [YearID], [Kopia])
+);
+
+CREATE TABLE [ZvonenieZvuk] (
+	[p_opakovat] LONG,
+	[p_popis] TEXT(50),
+	[p_subor] TEXT(100),
+	[ZvonenieZvukID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ZvonenieZvukID])
+);
+
+CREATE TABLE [ZriadSkola] (
+	[ZriadSkolaID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[p_cymeza] TEXT(50),
+	[p_heslo] TEXT(50),
+	[p_synchronizacia] DATETIME,
+	[p_cas_upload] DATETIME,
+	[p_nazov] TEXT(100),
+	[p_ulica] TEXT(50),
+	[p_obec] TEXT(50),
+	[p_psc] TEXT(10),
+	[p_ico] TEXT(20),
+	[p_email] TEXT(100),
+	[p_pocet_ziakov] LONG,
+	[p_pocet_dievcat] LONG,
+	[p_pocet_chlapcov] LONG,
+	[p_verzia] TEXT(15),
+	[p_druh_skoly] TEXT(15),
+	[p_stav_priprav] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadSkolaID])
+);
+
+CREATE TABLE [ZriadKruzok] (
+	[p_meno] TEXT(100),
+	[p_pocet] LONG,
+	[YearID] LONG NOT NULL,
+	[ZriadKruzokID] LONG NOT NULL,
+	[ZriadSkolaID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadKruzokID])
+);
+
+CREATE TABLE [ZriadOdbor] (
+	[p_kod] TEXT(50),
+	[p_nazov] TEXT(100),
+	[p_pocet] LONG,
+	[p_rocnik1] LONG,
+	[p_rocnik2] LONG,
+	[p_rocnik3] LONG,
+	[p_rocnik4] LONG,
+	[p_rocnik5] LONG,
+	[p_zameranie] TEXT(150),
+	[p_zameranie_kod] TEXT(10),
+	[YearID] LONG NOT NULL,
+	[ZriadOdborID] LONG NOT NULL,
+	[ZriadSkolaID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadOdborID])
+);
+
+CREATE TABLE [DochSystemParametre] (
+	[DochSystemID] LONG NOT NULL,
+	[p_hodnota] TEXT(255),
+	[p_nazov] TEXT(50) NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([DochSystemID], [p_nazov])
+);
+
+CREATE TABLE [Terminal] (
+	[DochSystemID] LONG,
+	[p_kod] TEXT(50),
+	[p_nazov] TEXT(100),
+	[p_popis] TEXT(255),
+	[p_typ] LONG,
+	[TerminalID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([TerminalID])
+);
+
+CREATE TABLE [Pristup] (
+	[p_name] TEXT(50),
+	[p_period_length] TEXT(50),
+	[p_period_start] TEXT(50),
+	[PristupID] LONG NOT NULL,
+	[p_do_hodina] TEXT(255),
+	[p_do_minuta] TEXT(255),
+	[p_od_hodina] TEXT(255),
+	[p_od_minuta] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PristupID])
+);
+
+CREATE TABLE [PristupCasy] (
+	[p_do_hodina] LONG,
+	[p_do_minuta] LONG,
+	[p_od_hodina] LONG NOT NULL,
+	[p_od_minuta] LONG NOT NULL,
+	[PristupID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PristupID], [p_od_hodina], [p_od_minuta])
+);
+
+CREATE TABLE [PristupOsobaTerminal] (
+	[OsobaID] LONG NOT NULL,
+	[PristupID] LONG,
+	[TerminalID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OsobaID], [TerminalID])
+);
+
+CREATE TABLE [ZriadUcitel] (
+	[p_platova_trieda] LONG,
+	[p_typ_zamestnanca] LONG,
+	[YearID] LONG NOT NULL,
+	[ZriadSkolaID] CURRENCY,
+	[ZriadUcitelID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadUcitelID])
+);
+
+CREATE TABLE [ZnamkyExtra] (
+	[obdobie] TEXT(50) NOT NULL,
+	[p_data] MEMO,
+	[PredmetID] LONG NOT NULL,
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([obdobie], [PredmetID], [StudentID], [YearID])
+);
+
+CREATE TABLE [ZriadObec] (
+	[p_obec] TEXT(100),
+	[p_okres] LONG,
+	[p_pocet_ziakov] LONG,
+	[YearID] LONG NOT NULL,
+	[ZriadObecID] LONG NOT NULL,
+	[ZriadSkolaID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadObecID])
+);
+
+CREATE TABLE [ZriadUcebnyPlan] (
+	[p_pocet_tried] LONG,
+	[p_pocet_ziakov] LONG,
+	[p_ucebny_plan] LONG,
+	[YearID] LONG NOT NULL,
+	[ZriadSkolaID] LONG,
+	[ZriadUcebnyPlanID] CURRENCY NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadUcebnyPlanID])
+);
+
+CREATE TABLE [MaturitnaSkupina] (
+	[MaturitnaSkupinaID] LONG NOT NULL,
+	[p_administrator] TEXT(100),
+	[p_administrator_ucitel] LONG,
+	[p_hodnotitel1] TEXT(100),
+	[p_hodnotitel1_ucitel] LONG,
+	[p_hodnotitel2] TEXT(100),
+	[p_hodnotitel2_ucitel] LONG,
+	[p_hodnotitel3] TEXT(100),
+	[p_hodnotitel3_ucitel] LONG,
+	[p_hodnotitel4] TEXT(100),
+	[p_hodnotitel4_ucitel] LONG,
+	[p_hodnotitel5] TEXT(100),
+	[p_hodnotitel5_ucitel] LONG,
+	[p_hodnotitel6] TEXT(100),
+	[p_hodnotitel6_ucitel] LONG,
+	[p_hodnotitel7] TEXT(100),
+	[p_hodnotitel7_ucitel] LONG,
+	[p_kod] TEXT(2),
+	[p_nazov] TEXT(100),
+	[p_termin] DATETIME,
+	[PredmetID] LONG,
+	[UcebnaID] LONG,
+	[YearID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([MaturitnaSkupinaID], [YearID])
+);
+
+CREATE TABLE [ZriadStudent] (
+	[p_datumNarodenia] DATETIME,
+	[p_meno] TEXT(50),
+	[p_priezvisko] TEXT(50),
+	[p_rocnik] LONG,
+	[YearID] LONG NOT NULL,
+	[ZriadSkolaID] LONG,
+	[ZriadStudentID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadStudentID])
+);
+
+CREATE TABLE [SMS] (
+	[AdresatID] LONG,
+	[OdosielatelID] CURRENCY,
+	[p_adresat_tabulka] TEXT(20),
+	[p_datum] DATETIME,
+	[p_mobil] TEXT(20),
+	[p_stav] LONG,
+	[p_subadresat] TEXT(20),
+	[p_text] TEXT(200),
+	[SMSID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SMSID])
+);
+
+CREATE TABLE [MaturitaOpravna] (
+	[StudentID] LONG NOT NULL,
+	[PredmetID] LONG NOT NULL,
+	[poradie] LONG NOT NULL,
+	[Opakovanie] LONG NOT NULL,
+	[p_ustna] MEMO,
+	[p_praktik] MEMO,
+	[p_cas] DATETIME,
+	[p_cislo_temy] MEMO,
+	[p_hodnotenia] MEMO,
+	[p_ucebna] LONG,
+	[p_komisia] LONG,
+	[p_maturita_z] MEMO,
+	[p_percentil] MEMO,
+	[p_pisomna] MEMO,
+	[p_pfic_kalkulacka] MEMO,
+	[p_skupina] LONG,
+	[p_neucast_pfic] LONG,
+	[p_neucast_pfec] LONG,
+	[p_neucast_ufic] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Opakovanie], [poradie], [PredmetID], [StudentID])
 );
 
 CREATE TABLE [Premenne] (
@@ -1000,68 +1000,870 @@ CREATE TABLE [KruzokStudent] (
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KruzokID], [StudentID], [YearID], [Kopia])
 );
 
-CREATE TABLE [KvalifC] (
-	[JAZMZNP1] TEXT(50),
-	[JAZMZNP10] TEXT(50),
-	[JAZMZNP2] TEXT(50),
-	[JAZMZNP3] TEXT(50),
-	[JAZMZNP4] TEXT(50),
-	[JAZMZNP5] TEXT(50),
-	[JAZMZNP6] TEXT(50),
-	[JAZMZNP7] TEXT(50),
-	[JAZMZNP8] TEXT(50),
-	[JAZMZNP9] TEXT(50),
-	[ODVYUC1] TEXT(50),
-	[ODVYUC10] TEXT(50),
-	[ODVYUC2] TEXT(50),
-	[ODVYUC3] TEXT(50),
-	[ODVYUC4] TEXT(50),
-	[ODVYUC5] TEXT(50),
-	[ODVYUC6] TEXT(50),
-	[ODVYUC7] TEXT(50),
-	[ODVYUC8] TEXT(50),
-	[ODVYUC9] TEXT(50),
-	[POCHPR1] TEXT(50),
-	[POCHPR10] TEXT(50),
-	[POCHPR2] TEXT(50),
-	[POCHPR3] TEXT(50),
-	[POCHPR4] TEXT(50),
-	[POCHPR5] TEXT(50),
-	[POCHPR6] TEXT(50),
-	[POCHPR7] TEXT(50),
-	[POCHPR8] TEXT(50),
-	[POCHPR9] TEXT(50),
-	[POVSTP1] TEXT(50),
-	[POVSTP10] TEXT(50),
-	[POVSTP2] TEXT(50),
-	[POVSTP3] TEXT(50),
-	[POVSTP4] TEXT(50),
-	[POVSTP5] TEXT(50),
-	[POVSTP6] TEXT(50),
-	[POVSTP7] TEXT(50),
-	[POVSTP8] TEXT(50),
-	[POVSTP9] TEXT(50),
+CREATE TABLE [AbsolventskaSkuska] (
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG,
+	[KomisiaID] LONG,
+	[p_cislo_protokolu] TEXT(10),
+	[p_dlzka_studia] LONG,
+	[p_pisomna_tema] TEXT(255),
+	[p_pisomna_zhodnotenie] TEXT(255),
+	[p_pisomna_zaciatok] TEXT(255),
+	[p_pisomna_koniec] TEXT(255),
+	[p_pisomna_prospech] TEXT(255),
+	[p_pisomna_klasifikoval] TEXT(255),
+	[p_prakticka_tema] TEXT(255),
+	[p_prakticka_zhodnotenie] TEXT(255),
+	[p_prakticka_zaciatok] TEXT(255),
+	[p_prakticka_koniec] TEXT(255),
+	[p_prakticka_prospech] TEXT(255),
+	[p_prakticka_klasifikoval] TEXT(255),
+	[p_ustna_tema] TEXT(255),
+	[p_ustna_zhodnotenie] TEXT(255),
+	[p_ustna_zaciatok] TEXT(255),
+	[p_ustna_koniec] TEXT(255),
+	[p_ustna_prospech] TEXT(255),
+	[p_ustna_klasifikoval] TEXT(255),
+	[p_celkove_hodnotenie] TEXT(50),
+	[p_celkove_hodnotenieALT] TEXT(255),
+	[p_datum_vysvedcenie] DATETIME,
+	[p_praca_tema] MEMO,
+	[p_praca_datum] DATETIME,
+	[p_praca_prospech] TEXT(1),
+	[p_skuska_tema] MEMO,
+	[p_skuska_datum] DATETIME,
+	[p_skuska_prospech] TEXT(1),
+	[p_skuska_prakticka_prospech] TEXT(1),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID])
+);
+
+CREATE TABLE [ZaverecnaSkuska] (
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG,
+	[KomisiaID] LONG,
+	[p_cislo_protokolu] TEXT(10),
+	[p_dlzka_studia] LONG,
+	[p_pisomna_tema] MEMO,
+	[p_pisomna_zhodnotenie] MEMO,
+	[p_pisomna_zaciatok] DATETIME,
+	[p_pisomna_koniec] DATETIME,
+	[p_pisomna_prospech] TEXT(1),
+	[p_pisomna_klasifikoval] TEXT(100),
+	[p_prakticka_tema] MEMO,
+	[p_prakticka_zhodnotenie] MEMO,
+	[p_prakticka_zaciatok] DATETIME,
+	[p_prakticka_koniec] DATETIME,
+	[p_prakticka_prospech] TEXT(1),
+	[p_prakticka_klasifikoval] TEXT(100),
+	[p_ustna_tema] MEMO,
+	[p_ustna_zhodnotenie] MEMO,
+	[p_ustna_zaciatok] DATETIME,
+	[p_ustna_koniec] DATETIME,
+	[p_ustna_prospech] TEXT(1),
+	[p_ustna_klasifikoval] TEXT(100),
+	[p_celkove_hodnotenie] TEXT(50),
+	[p_celkove_hodnotenieALT] TEXT(50),
+	[p_datum_vysvedcenie] DATETIME,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID])
+);
+
+CREATE TABLE [Uraz] (
+	[UrazID] LONG NOT NULL,
+	[StudentID] LONG,
+	[YearID] LONG,
+	[p_datum] DATETIME,
+	[p_popis] TEXT(200),
+	[p_osetrenie] TEXT(200),
+	[p_pritomne_deti] LONG,
+	[UcitelID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UrazID])
+);
+
+CREATE TABLE [Platba] (
+	[PlatbaID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[p_meno] TEXT(50),
+	[p_skratka] TEXT(10),
+	[p_poplatky] TEXT(255),
+	[p_moze_byt_viackrat] LONG,
+	[p_surodenecka_zlava] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PlatbaID], [YearID])
+);
+
+CREATE TABLE [MaturitaPredmetStudent] (
+	[StudentID] LONG NOT NULL,
+	[PredmetID] LONG NOT NULL,
+	[Dobrovolny] LONG NOT NULL,
+	[Opakovanie] LONG NOT NULL,
+	[p_nerozpisovat] LONG,
+	[p_neucast_pfic] LONG,
+	[p_neucast_pfec] LONG,
+	[p_neucast_ufic] LONG,
+	[p_nahrada] LONG,
+	[p_jazyk_skusky] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PredmetID], [StudentID], [Dobrovolny], [Opakovanie])
+);
+
+CREATE TABLE [KomisiaZaverAbsol] (
+	[KomisiaID] LONG NOT NULL,
+	[p_absolventska] LONG,
+	[p_clen1] TEXT(100),
+	[p_clen1_ucitel] LONG,
+	[p_clen2] TEXT(100),
+	[p_clen2_ucitel] LONG,
+	[p_clen3] TEXT(100),
+	[p_clen3_ucitel] LONG,
+	[p_clen4] TEXT(100),
+	[p_clen4_ucitel] LONG,
+	[p_clen5] TEXT(100),
+	[p_clen5_ucitel] LONG,
+	[p_clen6] TEXT(100),
+	[p_clen6_ucitel] LONG,
+	[p_komisionalna] LONG,
+	[p_nazov] TEXT(50),
+	[p_platnost_do] DATETIME,
+	[p_platnost_od] DATETIME,
+	[p_podpredseda] TEXT(100),
+	[p_podpredseda_ucitel] LONG,
+	[p_predseda] TEXT(100),
+	[p_predseda_ucitel] LONG,
+	[p_skratka] TEXT(10),
+	[p_zaverecna] LONG,
+	[PredmetID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KomisiaID])
+);
+
+CREATE TABLE [UcebneOsnovy] (
+	[DokumentID] LONG,
+	[p_rocnik] LONG,
+	[PlanPredmetID] LONG,
+	[PredmetID] LONG,
+	[TriedaID] LONG,
+	[UcebneOsnovyID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcebneOsnovyID])
+);
+
+CREATE TABLE [StudentProperty] (
+	[data] MEMO,
+	[Kopia] LONG NOT NULL,
+	[Property] TEXT(50) NOT NULL,
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Kopia], [Property], [StudentID], [YearID])
+);
+
+CREATE TABLE [KomisionalnaSkuska] (
+	[StudentID] LONG NOT NULL,
+	[PredmetID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[polrok] LONG NOT NULL,
+	[poradie] LONG NOT NULL,
+	[p_datum] DATETIME,
+	[p_dovod] TEXT(200),
+	[p_cislo_listu] TEXT(50),
+	[PrintID] LONG,
+	[KomisiaID] LONG,
+	[p_pisomna] TEXT(1),
+	[p_ustna] TEXT(1),
+	[p_prakticka] TEXT(1),
+	[p_hodnotenie] TEXT(200),
+	[UcebnaID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([poradie], [YearID], [StudentID], [PredmetID], [polrok])
+);
+
+CREATE TABLE [Skolenie] (
+	[FirmaID] LONG,
+	[p_kredit] DOUBLE,
+	[p_nazov] TEXT(200),
+	[p_typ] TEXT(20),
+	[SkolenieID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkolenieID])
+);
+
+CREATE TABLE [SkolenieUcitel] (
+	[SkolenieUcitelID] LONG NOT NULL,
+	[p_typ_vzdelania] LONG,
+	[SkolenieID] LONG,
+	[UcitelID] LONG,
+	[p_kredit] DOUBLE,
+	[p_zaciatok] DATETIME,
+	[p_koniec] DATETIME,
+	[p_expiracia] DATETIME,
+	[p_priznanie] DATETIME,
+	[p_uznanie] LONG,
+	[p_uznanie_kredit] DOUBLE,
+	[p_uznanie_datum] DATETIME,
+	[p_uznanie_dovod] MEMO,
+	[p_cislo_dokladu] TEXT(30),
+	[p_doklad_datum] DATETIME,
+	[p_doklad_typ] LONG,
+	[p_nazov] TEXT(200),
+	[p_popis] TEXT(200),
+	[p_institucia] TEXT(200),
+	[p_pedagogicka_sposobilost] LONG,
+	[p_stupen_vzdelania] LONG,
+	[p_kvalifikacny_predpoklad] LONG,
+	[p_druh_vzdelania] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkolenieUcitelID])
+);
+
+CREATE TABLE [TematickyCelok] (
+	[TematickyCelokID] LONG NOT NULL,
+	[PlanVzdelavaciID] LONG NOT NULL,
+	[ParentID] MEMO,
+	[p_isced] TEXT(5),
+	[p_predmet] TEXT(100),
+	[p_rocnik] LONG,
+	[p_rocnik_do] LONG,
+	[p_pocet_hodin] DOUBLE,
+	[p_tematicky_celok] MEMO,
+	[p_obsah] MEMO,
+	[p_vykon] MEMO,
+	[p_poznamka] MEMO,
+	[p_vyucovacie_zdroje] MEMO,
+	[p_nastroje_kontroly] MEMO,
+	[p_usporiadanie] LONG,
+	[tempUID] MEMO,
+	[p_zmena] DATETIME,
+	[p_zmena_user] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([TematickyCelokID], [PlanVzdelavaciID])
+);
+
+CREATE TABLE [PlanPrace] (
+	[p_typ_planu] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[p_cast] DATETIME NOT NULL,
+	[p_poradie] LONG,
+	[DokumentID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([p_typ_planu], [YearID], [p_cast])
+);
+
+CREATE TABLE [KniznicaTyp] (
+	[KniznicaTypID] LONG NOT NULL,
+	[p_nazov] TEXT(100),
+	[p_skratka] TEXT(50),
+	[p_pre_ziakov] TEXT(255),
+	[p_pre_ucitelov] TEXT(255),
+	[p_www_hide] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KniznicaTypID])
+);
+
+CREATE TABLE [ObjektProperty] (
+	[Tabulka] TEXT(255) NOT NULL,
+	[ObjektID] LONG NOT NULL,
+	[Property] TEXT(255) NOT NULL,
+	[data] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ObjektID], [Property], [Tabulka])
+);
+
+CREATE TABLE [Skupina] (
+	[SkupinaID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[Meno] TEXT(50),
+	[p_Predmety] MEMO,
+	[p_order] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkupinaID], [YearID])
+);
+
+CREATE TABLE [SkupinaStudent] (
+	[StudentID] LONG NOT NULL,
+	[SkupinaID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [SkupinaID], [YearID])
+);
+
+CREATE TABLE [DovodPrerusenia] (
+	[DovodPreruseniaID] LONG NOT NULL,
+	[p_nazov] TEXT(100),
+	[p_skratka] TEXT(50),
+	[p_parametre] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([DovodPreruseniaID])
+);
+
+CREATE TABLE [Oddelenie] (
+	[OddelenieID] LONG NOT NULL,
+	[p_nazov] TEXT(200),
+	[p_skratka] TEXT(50),
+	[UcitelID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OddelenieID])
+);
+
+CREATE TABLE [Vysetrenie] (
+	[VysetrenieID] LONG NOT NULL,
+	[StudentID] LONG,
+	[YearID] LONG,
+	[p_druh] LONG,
+	[p_subdruh] TEXT(200),
+	[p_datum] DATETIME,
+	[p_rediagnostika] DATETIME,
+	[p_zaver] MEMO,
+	[p_lekar] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VysetrenieID])
+);
+
+CREATE TABLE [ZakonnyZastupca] (
+	[ZakonnyZastupcaID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[p_pravnicka_osoba] LONG,
+	[p_nazov] MEMO,
+	[p_titul_pred] LONG,
+	[p_meno] TEXT(100),
+	[p_priezvisko] TEXT(100),
+	[p_titul_po] LONG,
+	[p_rodne_priezvisko] TEXT(100),
+	[p_domov_ulica] TEXT(100),
+	[p_domov_psc] TEXT(20),
+	[p_domov_mesto] TEXT(100),
+	[p_domov_telefon] TEXT(50),
+	[p_prace_telefon] TEXT(50),
+	[p_mobil] TEXT(50),
+	[p_email] TEXT(50),
+	[p_povolanie] TEXT(150),
+	[p_zamestnanie] TEXT(150),
+	[p_zamestnavatel] TEXT(150),
+	[p_poznamka] MEMO,
+	[p_eduid] MEMO,
+	[p_datum_narodenia] DATETIME,
+	[p_datum_umrtia] DATETIME,
+	[p_rodne_cislo] MEMO,
+	[p_pohlavie] LONG,
+	[p_narodnost] LONG,
+	[p_obcianstvo] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ZakonnyZastupcaID], [YearID])
+);
+
+CREATE TABLE [RISCall] (
+	[RISCallID] LONG NOT NULL,
+	[UcitelID] LONG,
+	[p_datum] DATETIME,
+	[p_request_type] MEMO,
+	[p_request_data] MEMO,
+	[p_guid] MEMO,
+	[p_last_get] DATETIME,
+	[p_last_response] MEMO,
+	[p_response_data] MEMO,
+	[p_data] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([RISCallID])
+);
+
+CREATE TABLE [Predmet] (
+	[PredmetID] LONG NOT NULL,
+	[p_meno] TEXT(100),
+	[p_skratka] TEXT(20),
+	[p_nazovz] TEXT(100),
+	[p_nazov_vysved] TEXT(100),
+	[p_minut_priprava_a] LONG,
+	[p_minut_odpoved_a] LONG,
+	[p_minut_priprava_b] LONG,
+	[p_minut_odpoved_b] LONG,
+	[p_minut_priprava_c] LONG,
+	[p_minut_odpoved_c] LONG,
+	[p_maturita_ucebne] MEMO,
+	[p_menoALT] TEXT(100),
+	[p_nazov_vysvedALT] TEXT(100),
+	[p_neratatdoprospechu] LONG,
+	[p_neklasifikovany_predmet] LONG,
+	[p_maturita_nerozpisujesa] LONG,
+	[p_maturita_typ] LONG,
+	[p_maturitny_predmet] LONG,
+	[p_nasa_skola_a] LONG,
+	[p_nasa_skola_b] LONG,
+	[p_nasa_skola_c] LONG,
+	[p_nasa_skola_] LONG,
+	[p_minut_priprava_] LONG,
+	[p_minut_odpoved_] LONG,
+	[p_vyprsal_v_roku] LONG,
+	[p_vyucovaci_jazyk] LONG,
+	[p_maturita_moze_byt_stvrty] LONG,
+	[p_vzdelavacia_oblast] TEXT(10),
+	[p_www_hide] LONG,
+	[p_skolsky_vzd_program] LONG,
+	[p_typ_teoria_prax] LONG,
+	[OddelenieID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PredmetID])
+);
+
+CREATE TABLE [Vysvedcenie] (
+	[p_neospravedlnene_1] DOUBLE,
+	[p_neospravedlnene_2] DOUBLE,
+	[p_ospravedlnene_1] DOUBLE,
+	[p_ospravedlnene_2] DOUBLE,
+	[p_neskore_1] LONG,
+	[p_neskore_2] LONG,
+	[p_neospravedlnene_prax_1] DOUBLE,
+	[p_neospravedlnene_prax_2] DOUBLE,
+	[p_ospravedlnene_prax_1] DOUBLE,
+	[p_ospravedlnene_prax_2] DOUBLE,
+	[p_priemer_1] TEXT(5),
+	[p_priemer_2] TEXT(5),
+	[p_prospech_1] TEXT(100),
+	[p_prospech_2] TEXT(100),
+	[p_spravanie_1] TEXT(1),
+	[p_spravanie_2] TEXT(1),
+	[p_vysvedeniedolozka] TEXT(255),
+	[p_zaujmovkruzok_1] TEXT(100),
+	[p_zaujmovkruzok_2] TEXT(100),
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[Kopia] LONG NOT NULL,
+	[p_typprospech] LONG,
+	[PVolitID1] TEXT(255),
+	[PredmetID1] TEXT(255),
+	[VolitID1] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [YearID], [Kopia])
+);
+
+CREATE TABLE [Trieda] (
+	[Forma] TEXT(150),
+	[FormaALT] TEXT(150),
+	[Meno] TEXT(50),
+	[MenoALT] TEXT(50),
+	[OdborID] LONG,
+	[p_cislo] TEXT(50),
+	[p_druh_studia] LONG,
+	[p_nazov_naVysved] TEXT(50),
+	[p_order] LONG,
+	[p_osemrocna] LONG,
+	[p_platby] TEXT(250),
+	[p_pocet_hodin1] LONG,
+	[p_pocet_hodin2] LONG,
+	[p_Predmety] MEMO,
+	[p_predmety_ulozenie] DATETIME,
+	[p_rocnik] LONG,
+	[p_rok_dochadzky] LONG,
+	[p_skratka] TEXT(50),
+	[p_specialna] LONG,
+	[p_stupen_vzdelania] TEXT(2),
+	[p_tlaciva_suce] MEMO,
+	[p_typprospech] LONG,
+	[p_ucebny_plan] LONG,
+	[p_user1] TEXT(50),
+	[p_user2] TEXT(50),
+	[p_user3] TEXT(50),
+	[p_user4] TEXT(50),
+	[p_user5] TEXT(50),
+	[p_VysvedUpdate] TEXT(50),
+	[p_VysvedUpdateVerzia] TEXT(20),
+	[p_vyucovaci_jazyk] LONG,
+	[p_www_hide] LONG,
+	[TriedaID] LONG NOT NULL,
+	[UcebnaID] LONG,
+	[UcitelID_triedny2] LONG,
+	[UcitelID_triedy] LONG,
+	[UcitelID_zastupca] LONG,
+	[YearID] LONG NOT NULL,
+	[Zameranie] TEXT(150),
+	[ZameranieALT] TEXT(150),
+	[KruzokID] LONG,
+	[SkupinaID] LONG,
+	[p_name] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([TriedaID], [YearID])
+);
+
+CREATE TABLE [InventarTyp] (
+	[InventarTypID] LONG NOT NULL,
+	[p_nazov] TEXT(100),
+	[p_popis] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([InventarTypID])
+);
+
+CREATE TABLE [Stat] (
+	[StatID] LONG NOT NULL,
+	[p_nazov] TEXT(100),
+	[p_skratka] TEXT(20),
+	[p_nazovALT] TEXT(100),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StatID])
+);
+
+CREATE TABLE [Titul] (
+	[p_nazov] TEXT(50),
+	[p_pozicia] LONG,
+	[p_skratka] TEXT(20),
+	[TitulID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([TitulID])
+);
+
+CREATE TABLE [Kraj] (
+	[KrajID] LONG NOT NULL,
+	[p_nazov] TEXT(100),
+	[StatID] LONG,
+	[p_nazovALT] TEXT(100),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KrajID])
+);
+
+CREATE TABLE [Okres] (
+	[OkresID] LONG NOT NULL,
+	[p_nazov] TEXT(100),
+	[KrajID] LONG,
+	[p_nazovALT] TEXT(100),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OkresID])
+);
+
+CREATE TABLE [Narodnost] (
+	[NarodnostID] LONG NOT NULL,
+	[p_nazov] TEXT(100),
+	[p_kod] TEXT(20),
+	[p_odbor] MEMO,
+	[p_nazovALT] TEXT(100),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([NarodnostID])
+);
+
+CREATE TABLE [Znamky] (
+	[StudentID] LONG NOT NULL,
+	[YearID] LONG NOT NULL,
+	[PredmetID] LONG NOT NULL,
+	[mesiac1] TEXT(255),
+	[mesiac2] TEXT(255),
+	[mesiac3] TEXT(255),
+	[mesiac4] TEXT(255),
+	[mesiac5] TEXT(255),
+	[mesiac6] TEXT(255),
+	[mesiac7] TEXT(255),
+	[mesiac8] TEXT(255),
+	[mesiac9] TEXT(255),
+	[mesiac10] TEXT(255),
+	[mesiac11] TEXT(255),
+	[mesiac12] TEXT(255),
+	[V1] TEXT(1),
+	[V2] TEXT(1),
+	[KL1] MEMO,
+	[KL2] MEMO,
+	[Typ1] LONG,
+	[Typ2] LONG,
+	[chybanie1] MEMO,
+	[chybanie2] MEMO,
+	[p_zmena] DATETIME,
+	[p_zmena_user] LONG,
+	[P1] MEMO,
+	[P2] MEMO,
+	[TriedaID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PredmetID], [StudentID], [YearID])
+);
+
+CREATE TABLE [Pohlavie] (
+	[p_kod] TEXT(20),
+	[p_nazov] TEXT(50),
+	[PohlavieID] LONG NOT NULL,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PohlavieID])
+);
+
+CREATE TABLE [Firma] (
+	[FirmaID] LONG NOT NULL,
+	[p_nazov] TEXT(255),
+	[p_ulica] TEXT(50),
+	[p_psc] TEXT(20),
+	[p_mesto] TEXT(50),
+	[p_kontakt] TEXT(50),
+	[p_tel1] TEXT(50),
+	[p_tel2] TEXT(50),
+	[p_poznamka] MEMO,
+	[p_zameranie] MEMO,
+	[p_typ] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([FirmaID])
+);
+
+CREATE TABLE [Ucebna] (
+	[UcebnaID] LONG NOT NULL,
+	[p_nazov] TEXT(50),
+	[p_kapacita] LONG,
+	[p_popis] TEXT(255),
+	[p_skratka] TEXT(20),
+	[p_klapka] TEXT(30),
+	[p_dvere] TEXT(10),
+	[p_velkost_m2] DOUBLE,
+	[p_velkost_m3] DOUBLE,
+	[p_vyuzitie] LONG,
+	[p_typ] LONG,
+	[p_upratovanie_perioda] LONG,
+	[BudovaID] LONG,
+	[p_www_hide] LONG,
+	[ZvonenieZvukID] LONG,
+	[p_subor] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcebnaID])
+);
+
+CREATE TABLE [Kniznica] (
+	[KniznicaID] LONG NOT NULL,
+	[StudentID] LONG,
+	[p_nazov] TEXT(150),
+	[p_kategoria] TEXT(100),
+	[p_autor] TEXT(100),
+	[p_pozicanedatum] DATETIME,
+	[p_popis] TEXT(255),
+	[p_pozicane] BIT,
+	[p_cislo] TEXT(50),
+	[p_vyradeniedatum] DATETIME,
+	[p_cena] DOUBLE,
+	[p_vydavatelstvo] TEXT(100),
+	[UcitelID] LONG,
+	[p_ciarovy_kod] TEXT(20),
+	[p_zaevidovaniedatum] DATETIME,
+	[p_isbn] TEXT(30),
+	[p_zmena] DATETIME,
+	[p_sposob_nadobudnutia] LONG,
+	[p_kniznica_typ] LONG,
+	[InventarID] LONG,
+	[UcebnaID] LONG,
+	[InventarTypID] LONG,
+	[p_rok] DATETIME,
+	[p_poznamka] MEMO,
+	[p_pocet] LONG,
+	[p_vyrobne_cislo] MEMO,
+	[p_sposob_nadob] MEMO,
+	[p_cislo_fak] MEMO,
+	[p_cislo_uctu] MEMO,
+	[p_zodpovena_osoba] MEMO,
+	[p_zodpovena_osoba_ucitel] LONG,
+	[p_datum_vyradenia] DATETIME,
+	[p_sposob_vyrad] MEMO,
+	[p_dovod_vyrad] MEMO,
+	[p_podcislo] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KniznicaID])
+);
+
+CREATE TABLE [PrimacieSkusky] (
+	[OdborID] LONG,
+	[p_farba1] TEXT(6),
+	[p_farba10] TEXT(6),
+	[p_farba11] TEXT(6),
+	[p_farba12] TEXT(6),
+	[p_farba13] TEXT(6),
+	[p_farba14] TEXT(6),
+	[p_farba15] TEXT(6),
+	[p_farba16] TEXT(6),
+	[p_farba17] TEXT(6),
+	[p_farba18] TEXT(6),
+	[p_farba19] TEXT(6),
+	[p_farba2] TEXT(6),
+	[p_farba20] TEXT(6),
+	[p_farba21] TEXT(6),
+	[p_farba22] TEXT(6),
+	[p_farba23] TEXT(6),
+	[p_farba24] TEXT(6),
+	[p_farba25] TEXT(6),
+	[p_farba26] TEXT(6),
+	[p_farba27] TEXT(6),
+	[p_farba28] TEXT(6),
+	[p_farba29] TEXT(6),
+	[p_farba3] TEXT(6),
+	[p_farba30] TEXT(6),
+	[p_farba4] TEXT(6),
+	[p_farba5] TEXT(6),
+	[p_farba6] TEXT(6),
+	[p_farba7] TEXT(6),
+	[p_farba8] TEXT(6),
+	[p_farba9] TEXT(6),
+	[p_minimum] DOUBLE,
+	[p_minimum_kategorie] TEXT(255),
+	[p_Nazov] TEXT(150),
+	[p_vaha1] LONG,
+	[p_vaha10] LONG,
+	[p_vaha11] LONG,
+	[p_vaha12] LONG,
+	[p_vaha13] LONG,
+	[p_vaha14] LONG,
+	[p_vaha15] LONG,
+	[p_vaha16] LONG,
+	[p_vaha17] LONG,
+	[p_vaha18] LONG,
+	[p_vaha19] LONG,
+	[p_vaha2] LONG,
+	[p_vaha20] LONG,
+	[p_vaha21] LONG,
+	[p_vaha22] LONG,
+	[p_vaha23] LONG,
+	[p_vaha24] LONG,
+	[p_vaha25] LONG,
+	[p_vaha26] LONG,
+	[p_vaha27] LONG,
+	[p_vaha28] LONG,
+	[p_vaha29] LONG,
+	[p_vaha3] LONG,
+	[p_vaha30] LONG,
+	[p_vaha4] LONG,
+	[p_vaha5] LONG,
+	[p_vaha6] LONG,
+	[p_vaha7] LONG,
+	[p_vaha8] LONG,
+	[p_vaha9] LONG,
+	[Pomocky] TEXT(150),
+	[PrimacieSkuskyID] LONG NOT NULL,
+	[Primacky1] TEXT(100),
+	[Primacky10] TEXT(100),
+	[Primacky11] TEXT(100),
+	[Primacky12] TEXT(100),
+	[Primacky13] TEXT(100),
+	[Primacky14] TEXT(100),
+	[Primacky15] TEXT(100),
+	[Primacky16] TEXT(100),
+	[Primacky17] TEXT(100),
+	[Primacky18] TEXT(100),
+	[Primacky19] TEXT(100),
+	[Primacky2] TEXT(100),
+	[Primacky20] TEXT(100),
+	[Primacky21] TEXT(100),
+	[Primacky22] TEXT(100),
+	[Primacky23] TEXT(100),
+	[Primacky24] TEXT(100),
+	[Primacky25] TEXT(100),
+	[Primacky26] TEXT(100),
+	[Primacky27] TEXT(100),
+	[Primacky28] TEXT(100),
+	[Primacky29] TEXT(100),
+	[Primacky3] TEXT(100),
+	[Primacky30] TEXT(100),
+	[Primacky4] TEXT(100),
+	[Primacky5] TEXT(100),
+	[Primacky6] TEXT(100),
+	[Primacky7] TEXT(100),
+	[Primacky8] TEXT(100),
+	[Primacky9] TEXT(100),
+	[Termin1] TEXT(50),
+	[Termin2] TEXT(50),
+	[Termin3] TEXT(50),
+	[YearID] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PrimacieSkuskyID])
+);
+
+CREATE TABLE [Cinnost] (
+	[CinnostID] LONG NOT NULL,
+	[p_Meno] TEXT(150),
+	[p_narocnost] DOUBLE,
+	[p_popis] TEXT(255),
+	[p_Skratka] TEXT(50),
+	[p_typ] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([CinnostID])
+);
+
+CREATE TABLE [Cinnost_ucitel] (
+	[CinnostID] LONG NOT NULL,
+	[p_hodin] DOUBLE,
 	[UcitelID] LONG NOT NULL,
-	[VPREDM1] TEXT(50),
-	[VPREDM10] TEXT(50),
-	[VPREDM2] TEXT(50),
-	[VPREDM3] TEXT(50),
-	[VPREDM4] TEXT(50),
-	[VPREDM5] TEXT(50),
-	[VPREDM6] TEXT(50),
-	[VPREDM7] TEXT(50),
-	[VPREDM8] TEXT(50),
-	[VPREDM9] TEXT(50),
-	[ZIAKODBOR1] TEXT(50),
-	[ZIAKODBOR10] TEXT(50),
-	[ZIAKODBOR2] TEXT(50),
-	[ZIAKODBOR3] TEXT(50),
-	[ZIAKODBOR4] TEXT(50),
-	[ZIAKODBOR5] TEXT(50),
-	[ZIAKODBOR6] TEXT(50),
-	[ZIAKODBOR7] TEXT(50),
-	[ZIAKODBOR8] TEXT(50),
-	[ZIAKODBOR9] TEXT(50),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([CinnostID], [UcitelID])
+);
+
+CREATE TABLE [Odbor] (
+	[OdborID] LONG NOT NULL,
+	[Nazov] TEXT(255),
+	[Kod] TEXT(20),
+	[NazovALT] TEXT(255),
+	[p_zameranie_kod] TEXT(10),
+	[p_zameranie] TEXT(150),
+	[p_zameranieALT] TEXT(150),
+	[NazovZena] TEXT(150),
+	[p_typ_odboru] LONG,
+	[NazovZenaALT] TEXT(150),
+	[p_pristup_vzdelanie] MEMO,
+	[p_charakteristika] MEMO,
+	[p_hodiny_teoria] DOUBLE,
+	[p_hodiny_prax] DOUBLE,
+	[p_hodiny_klinicka_prax] DOUBLE,
+	[p_hodiny_priprava] DOUBLE,
+	[p_poziadavky_na_prijatie] MEMO,
+	[p_vyprsal_v_roku] LONG,
+	[p_doplnkova_identifikacia] TEXT(20),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([OdborID])
+);
+
+CREATE TABLE [Inventar] (
+	[InventarID] LONG,
+	[UcebnaID] LONG,
+	[InventarTypID] LONG,
+	[p_cislo] TEXT(50),
+	[p_nazov] TEXT(100),
+	[p_cena] DOUBLE,
+	[p_rok] DATETIME,
+	[p_poznamka] TEXT(255),
+	[p_pocet] LONG,
+	[p_vyrobne_cislo] TEXT(50),
+	[p_sposob_nadob] TEXT(50),
+	[p_cislo_fak] TEXT(50),
+	[p_cislo_uctu] TEXT(50),
+	[p_zodpovena_osoba] TEXT(50),
+	[p_zodpovena_osoba_ucitel] LONG,
+	[p_datum_vyradenia] DATETIME,
+	[p_sposob_vyrad] TEXT(50),
+	[p_dovod_vyrad] TEXT(50),
+	[p_podcislo] MEMO
+);
+
+CREATE TABLE [Ucitel] (
+	[UcitelID] LONG NOT NULL,
+	[TitulID_pred] LONG,
+	[p_meno] TEXT(50),
+	[p_priezvisko] TEXT(50),
+	[p_rodne_priezvisko] TEXT(50),
+	[TitulID_po] LONG,
+	[p_rodne_cislo] TEXT(20),
+	[p_cislo_op] TEXT(20),
+	[p_cislo_pasu] TEXT(20),
+	[p_poistenie] TEXT(20),
+	[p_narodeny_datum] DATETIME,
+	[p_narodeny_miesto] TEXT(50),
+	[p_narodeny_okres] LONG,
+	[p_domov_ulica] TEXT(100),
+	[p_domov_psc] TEXT(20),
+	[p_domov_mesto] TEXT(100),
+	[p_domov_okres] LONG,
+	[p_domov_telefon] TEXT(50),
+	[p_praca_telefon] TEXT(50),
+	[p_mobil] TEXT(50),
+	[p_titulmenopriezvisko] TEXT(100),
+	[UcebnaID] LONG,
+	[p_heslo] TEXT(50),
+	[p_canLogin] BIT,
+	[p_uvazok] DOUBLE,
+	[p_skratka] TEXT(50),
+	[SkolaID] LONG,
+	[TypZamestnanca] LONG,
+	[p_zamestnany_od] DATETIME,
+	[p_zamestnany_do] DATETIME,
+	[p_user1] TEXT(50),
+	[p_user2] TEXT(50),
+	[p_user3] TEXT(50),
+	[p_user4] TEXT(50),
+	[p_user5] TEXT(50),
+	[p_mail] TEXT(50),
+	[p_tabulka_uzatvaranie] TEXT(255),
+	[p_prerusenie] LONG,
+	[p_cislo_karty] TEXT(50),
+	[p_www_login] TEXT(50),
+	[p_www_heslo] TEXT(50),
+	[p_kulturne_poukazy_cisla] TEXT(255),
+	[p_plny_uvazok] LONG,
+	[p_materska] LONG,
+	[p_pohlavie] LONG,
+	[p_isic_cislo] TEXT(30),
+	[p_isic_plati_od] DATETIME,
+	[p_isic_plati_do] DATETIME,
+	[p_cislo_snr] TEXT(12),
+	[p_platova_trieda] LONG,
+	[p_cislo_cipu] TEXT(255),
+	[p_www_hide] LONG,
+	[p_ucitel_ms] LONG,
+	[p_bezuhonnost] LONG,
+	[p_bezuhonnost_od] DATETIME,
+	[p_zdrav_sposob] LONG,
+	[p_zdrav_sposob_od] DATETIME,
+	[p_prac_zmluva_cislo] TEXT(50),
+	[p_prac_zmluva_datum] DATETIME,
+	[p_vypoved_zmluva_cislo] TEXT(50),
+	[p_vypoved_zmluva_datum] DATETIME,
+	[p_jazyk_skuska] LONG,
+	[p_jazyk_skuska_datum] DATETIME,
+	[p_pracovna_trieda] LONG,
+	[p_rozsah_prace] DOUBLE,
+	[p_special_pripl_datum] DATETIME,
+	[p_special_pripl_vyska] DOUBLE,
+	[p_kredit_pripl_datum] DATETIME,
+	[p_kredit_pripl_vyska] DOUBLE,
+	[p_kredit_automaticky] LONG,
+	[p_kredit] DOUBLE,
+	[p_stupen_vzdelania] TEXT(2),
+	[p_special_pripl2_datum] DATETIME,
+	[p_special_pripl2_vyska] DOUBLE,
+	[p_eduid] TEXT(255),
+	[StudentID] LONG,
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcitelID])
 );
 
@@ -1165,91 +1967,6 @@ CREATE TABLE [Komisia] (
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KomisiaID])
 );
 
-CREATE TABLE [Skoly] (
-	[Druh] TEXT(50),
-	[ICO] TEXT(50),
-	[KODSKO] TEXT(50),
-	[Nazov] TEXT(255),
-	[Obec] TEXT(255),
-	[p_cymeza] TEXT(50),
-	[p_email] TEXT(100),
-	[p_kod_skoly] TEXT(10),
-	[p_mieste] TEXT(100),
-	[p_riaditel] TEXT(100),
-	[p_telefon] TEXT(100),
-	[p_www] TEXT(100),
-	[PSC] TEXT(10),
-	[SKOLAID] LONG NOT NULL,
-	[Ulica] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SKOLAID])
-);
-
-CREATE TABLE [Uraz] (
-	[UrazID] LONG NOT NULL,
-	[StudentID] LONG,
-	[YearID] LONG,
-	[p_datum] DATETIME,
-	[p_popis] TEXT(200),
-	[p_osetrenie] TEXT(200),
-	[p_pritomne_deti] LONG,
-	[UcitelID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UrazID])
-);
-
-CREATE TABLE [Platba] (
-	[PlatbaID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[p_meno] TEXT(50),
-	[p_skratka] TEXT(10),
-	[p_poplatky] TEXT(255),
-	[p_moze_byt_viackrat] LONG,
-	[p_surodenecka_zlava] MEMO,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PlatbaID], [YearID])
-);
-
-CREATE TABLE [MaturitaPredmetStudent] (
-	[StudentID] LONG NOT NULL,
-	[PredmetID] LONG NOT NULL,
-	[Dobrovolny] LONG NOT NULL,
-	[Opakovanie] LONG NOT NULL,
-	[p_nerozpisovat] LONG,
-	[p_neucast_pfic] LONG,
-	[p_neucast_pfec] LONG,
-	[p_neucast_ufic] LONG,
-	[p_nahrada] LONG,
-	[p_jazyk_skusky] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PredmetID], [StudentID], [Dobrovolny], [Opakovanie])
-);
-
-CREATE TABLE [KomisiaZaverAbsol] (
-	[KomisiaID] LONG NOT NULL,
-	[p_absolventska] LONG,
-	[p_clen1] TEXT(255),
-	[p_clen1_ucitel] LONG,
-	[p_clen2] TEXT(255),
-	[p_clen2_ucitel] LONG,
-	[p_clen3] TEXT(255),
-	[p_clen3_ucitel] LONG,
-	[p_clen4] TEXT(255),
-	[p_clen4_ucitel] LONG,
-	[p_clen5] TEXT(255),
-	[p_clen5_ucitel] LONG,
-	[p_clen6] TEXT(255),
-	[p_clen6_ucitel] LONG,
-	[p_komisionalna] LONG,
-	[p_nazov] TEXT(50),
-	[p_platnost_do] DATETIME,
-	[p_platnost_od] DATETIME,
-	[p_podpredseda] TEXT(100),
-	[p_podpredseda_ucitel] LONG,
-	[p_predseda] TEXT(100),
-	[p_predseda_ucitel] LONG,
-	[p_skratka] TEXT(10),
-	[p_zaverecna] LONG,
-	[PredmetID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KomisiaID])
-);
-
 CREATE TABLE [Primacky] (
 	[StudentID] LONG NOT NULL,
 	[p_Hodnotenie1] DOUBLE,
@@ -1291,227 +2008,52 @@ CREATE TABLE [Primacky] (
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PrimacieSkuskyID], [StudentID])
 );
 
-CREATE TABLE [AbsolventskaSkuska] (
-	[StudentID] LONG NOT NULL,
-	[YearID] LONG,
-	[KomisiaID] LONG,
-	[p_cislo_protokolu] TEXT(10),
-	[p_dlzka_studia] LONG,
-	[p_praca_tema] MEMO,
-	[p_praca_datum] DATETIME,
-	[p_praca_prospech] TEXT(1),
-	[p_skuska_tema] MEMO,
-	[p_skuska_datum] DATETIME,
-	[p_skuska_prospech] TEXT(1),
-	[p_celkove_hodnotenie] TEXT(50),
-	[p_datum_vysvedcenie] DATETIME,
-	[p_skuska_prakticka_prospech] TEXT(1),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID])
+CREATE TABLE [Rights] (
+	[ID] LONG NOT NULL,
+	[UcitelID] LONG,
+	[RightTypeID] LONG,
+	[p_RightType] TEXT(50),
+	[PredmetID] LONG,
+	[TriedaID] LONG,
+	[IneID] LONG,
+	[p_read_edit_flag] LONG,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ID])
 );
 
-CREATE TABLE [ZaverecnaSkuska] (
-	[StudentID] LONG NOT NULL,
-	[YearID] LONG,
-	[KomisiaID] LONG,
-	[p_cislo_protokolu] TEXT(10),
-	[p_dlzka_studia] LONG,
-	[p_pisomna_tema] MEMO,
-	[p_pisomna_zhodnotenie] MEMO,
-	[p_pisomna_zaciatok] DATETIME,
-	[p_pisomna_koniec] DATETIME,
-	[p_pisomna_prospech] TEXT(1),
-	[p_pisomna_klasifikoval] TEXT(100),
-	[p_prakticka_tema] MEMO,
-	[p_prakticka_zhodnotenie] MEMO,
-	[p_prakticka_zaciatok] DATETIME,
-	[p_prakticka_koniec] DATETIME,
-	[p_prakticka_prospech] TEXT(1),
-	[p_prakticka_klasifikoval] TEXT(100),
-	[p_ustna_tema] MEMO,
-	[p_ustna_zhodnotenie] MEMO,
-	[p_ustna_zaciatok] DATETIME,
-	[p_ustna_koniec] DATETIME,
-	[p_ustna_prospech] TEXT(1),
-	[p_ustna_klasifikoval] TEXT(100),
-	[p_celkove_hodnotenie] TEXT(50),
-	[p_celkove_hodnotenieALT] TEXT(50),
-	[p_datum_vysvedcenie] DATETIME,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID])
+CREATE TABLE [Vseob] (
+	[VseobID] LONG NOT NULL,
+	[VseobName] TEXT(50),
+	[VseobValue] TEXT(255),
+	[p_plati_od] DATETIME,
+	[p_plati_do] DATETIME,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VseobID])
 );
 
-CREATE TABLE [StudentExtra] (
+CREATE TABLE [agSettings] (
+	[Hodnota] TEXT(255),
+	[HodnotaMemo] MEMO,
+	[ID] COUNTER,
+	[Meno] TEXT(255),
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ID])
+);
+
+CREATE TABLE [Dochadzka] (
 	[StudentID] LONG NOT NULL,
+	[Datum] DATETIME NOT NULL,
 	[YearID] LONG NOT NULL,
-	[Kopia] LONG NOT NULL,
-	[p_user1] MEMO,
-	[p_user2] MEMO,
-	[p_user3] MEMO,
-	[p_user4] MEMO,
-	[p_user5] MEMO,
-	[p_user6] MEMO,
-	[p_user7] MEMO,
-	[p_user8] MEMO,
-	[p_user9] MEMO,
-	[p_user10] MEMO,
-	[SkolaID] LONG,
-	[p_prerusenie] LONG,
-	[p_prerusenie_dovod] TEXT(50),
-	[p_majster] LONG,
-	[p_vyrobna_skupina] TEXT(100),
-	[p_skolsky_obvod] TEXT(100),
-	[p_druh_postihnutia] TEXT(250),
-	[p_www_login] TEXT(50),
-	[p_www_heslo] TEXT(50),
-	[p_kulturne_poukazy_cisla] MEMO,
-	[p_datum_v1] DATETIME,
-	[p_datum_v2] DATETIME,
-	[p_vysvedcenie_hodnotenie1] MEMO,
-	[p_vysvedcenie_hodnotenie2] MEMO,
-	[p_slovhod_predmet1] LONG,
-	[p_slovhod_predmet2] LONG,
-	[p_slovhod_predmet3] LONG,
-	[p_slovhod_predmet4] LONG,
-	[p_slovhod_text1_1] TEXT(100),
-	[p_slovhod_text1_2] TEXT(100),
-	[p_slovhod_text2_1] TEXT(100),
-	[p_slovhod_text2_2] TEXT(100),
-	[p_slovhod_text3_1] TEXT(100),
-	[p_slovhod_text3_2] TEXT(100),
-	[p_slovhod_text4_1] TEXT(100),
-	[p_slovhod_text4_2] TEXT(100),
-	[p_forma] TEXT(50),
-	[p_isic_cislo] TEXT(30),
-	[p_isic_plati_od] DATETIME,
-	[p_isic_plati_do] DATETIME,
-	[p_hlavny_predmet] LONG,
-	[p_hlavny_predmet_ucitel] LONG,
-	[p_hlavny_predmet2] LONG,
-	[p_hlavny_predmet2_ucitel] LONG,
-	[p_hlavny_predmet3] LONG,
-	[p_hlavny_predmet3_ucitel] LONG,
-	[p_menoALT] TEXT(50),
-	[p_priezviskoALT] TEXT(50),
-	[p_hlavny_cudzi_jazyk] LONG,
-	[p_integrovany] LONG,
-	[p_obligatny_nastroj] LONG,
-	[p_titul_pred] LONG,
-	[p_titul_po] LONG,
-	[p_poradna] LONG,
-	[p_datum_vysetrenia] DATETIME,
-	[p_najvyssie_vzdelanie] LONG,
-	[p_www_inicialky] LONG,
-	[p_postih_vzdel_variant] LONG,
-	[p_povinny_kurz] TEXT(100),
-	[p_povinny_kurzALT] TEXT(100),
-	[p_povinny_kurz_od] DATETIME,
-	[p_povinny_kurz_do] DATETIME,
-	[p_pobyt_lisi_sa] LONG,
-	[p_pobyt_ulica] TEXT(100),
-	[p_pobyt_psc] TEXT(20),
-	[p_pobyt_mesto] TEXT(100),
-	[p_pobyt_okres] LONG,
-	[p_vyucovaci_jazyk] LONG,
-	[p_tlaciva_suce] MEMO,
-	[p_internat] LONG,
-	[p_hmotna_nudza] LONG,
-	[p_nabozenstvo_typ] LONG,
-	[p_alergie_lieky] TEXT(200),
-	[p_social_nevyhod] LONG,
-	[p_spadova_skola] MEMO,
-	[p_diagnoza] MEMO,
-	[p_pracovisko] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [YearID], [Kopia])
-);
-
-CREATE TABLE [LoginLog] (
-	[LoginLogID] LONG NOT NULL,
-	[UcitelID] LONG,
-	[p_login] DATETIME,
-	[p_logout] DATETIME,
-	[p_stav] TEXT(50),
-	[p_pocitac] TEXT(50),
-	[n_ulozit_znamky] LONG,
-	[n_ulozit_kruzky] LONG,
-	[n_ulozit_prijimacky] LONG,
-	[n_ulozit_cinnosti] LONG,
-	[n_generovat_vysvedcenia] LONG,
-	[n_export_html] LONG,
-	[n_export_excel] TEXT(255),
-	[n_tlac] LONG,
-	[n_edit_Student] LONG,
-	[n_edit_Trieda] LONG,
-	[n_edit_Ucitel] LONG,
-	[n_edit_Dochadzka] LONG,
-	[n_edit_Predmet] LONG,
-	[n_edit_Kruzok] LONG,
-	[p_ip] TEXT(50),
-	[n_www_sync] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([LoginLogID])
-);
-
-CREATE TABLE [Pohlavie] (
-	[p_kod] TEXT(20),
-	[p_nazov] TEXT(50),
-	[PohlavieID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PohlavieID])
-);
-
-CREATE TABLE [Firma] (
-	[FirmaID] LONG NOT NULL,
-	[p_nazov] TEXT(255),
-	[p_ulica] TEXT(50),
-	[p_psc] TEXT(20),
-	[p_mesto] TEXT(50),
-	[p_kontakt] TEXT(50),
-	[p_tel1] TEXT(50),
-	[p_tel2] TEXT(50),
-	[p_poznamka] MEMO,
-	[p_zameranie] MEMO,
-	[p_typ] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([FirmaID])
-);
-
-CREATE TABLE [Ucebna] (
-	[UcebnaID] LONG NOT NULL,
-	[p_nazov] TEXT(50),
-	[p_kapacita] LONG,
-	[p_popis] TEXT(255),
-	[p_skratka] TEXT(20),
-	[p_klapka] TEXT(30),
-	[p_dvere] TEXT(10),
-	[p_velkost_m2] DOUBLE,
-	[p_velkost_m3] DOUBLE,
-	[p_vyuzitie] LONG,
-	[p_typ] LONG,
-	[p_upratovanie_perioda] LONG,
-	[BudovaID] LONG,
-	[p_www_hide] LONG,
-	[ZvonenieZvukID] LONG,
-	[p_subor] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcebnaID])
-);
-
-CREATE TABLE [Kniznica] (
-	[KniznicaID] LONG NOT NULL,
-	[StudentID] LONG,
-	[p_nazov] TEXT(150),
-	[p_kategoria] TEXT(100),
-	[p_autor] TEXT(100),
-	[p_pozicanedatum] DATETIME,
-	[p_popis] TEXT(255),
-	[p_pozicane] LONG,
-	[p_cislo] TEXT(50),
-	[p_vyradeniedatum] DATETIME,
-	[p_cena] TEXT(20),
-	[p_vydavatelstvo] TEXT(100),
-	[UcitelID] LONG,
-	[p_ciarovy_kod] TEXT(20),
-	[p_zaevidovaniedatum] DATETIME,
-	[p_isbn] TEXT(30),
+	[Typ] LONG NOT NULL,
+	[PredmetID] LONG NOT NULL,
+	[Ospr] DOUBLE,
+	[Neosp] DOUBLE,
+	[Poznamka] TEXT(100),
+	[Neskore] LONG,
+	[PraxOspr] DOUBLE,
+	[PraxNeosp] DOUBLE,
 	[p_zmena] DATETIME,
-	[p_sposob_nadobudnutia] TEXT(255),
-	[p_kniznica_typ] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([KniznicaID])
+	[p_zmena_user] LONG,
+	[DochadzkaID] LONG,
+	[p_hodiny] MEMO,
+	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Datum], [PredmetID], [StudentID], [Typ], [YearID])
 );
 
 CREATE TABLE [UcebnicaTyp] (
@@ -1585,424 +2127,35 @@ CREATE TABLE [Zvonenie] (
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([ZvonenieID])
 );
 
-CREATE TABLE [Inventar] (
-	[InventarID] LONG,
-	[UcebnaID] LONG,
-	[InventarTypID] LONG,
-	[p_cislo] TEXT(50),
-	[p_nazov] TEXT(100),
-	[p_cena] DOUBLE,
-	[p_rok] DATETIME,
-	[p_poznamka] TEXT(255),
-	[p_pocet] LONG,
-	[p_vyrobne_cislo] TEXT(50),
-	[p_sposob_nadob] TEXT(50),
-	[p_cislo_fak] TEXT(50),
-	[p_cislo_uctu] TEXT(50),
-	[p_zodpovena_osoba] TEXT(50),
-	[p_zodpovena_osoba_ucitel] LONG,
-	[p_datum_vyradenia] DATETIME,
-	[p_sposob_vyrad] TEXT(50),
-	[p_dovod_vyrad] TEXT(50),
-	[p_podcislo] TEXT(255)
-);
-
-CREATE TABLE [Ucitel] (
-	[p_bezuhonnost] LONG,
-	[p_bezuhonnost_od] DATETIME,
-	[p_canLogin] LONG,
-	[p_cislo_cipu] TEXT(255),
-	[p_cislo_karty] TEXT(50),
-	[p_cislo_op] TEXT(20),
-	[p_cislo_pasu] TEXT(20),
-	[p_cislo_snr] TEXT(12),
-	[p_domov_mesto] TEXT(100),
-	[p_domov_okres] LONG,
-	[p_domov_psc] TEXT(20),
-	[p_domov_telefon] TEXT(50),
-	[p_domov_ulica] TEXT(100),
-	[p_heslo] TEXT(50),
-	[p_isic_cislo] TEXT(30),
-	[p_isic_plati_do] DATETIME,
-	[p_isic_plati_od] DATETIME,
-	[p_jazyk_skuska] LONG,
-	[p_jazyk_skuska_datum] DATETIME,
-	[p_kredit] DOUBLE,
-	[p_kredit_automaticky] LONG,
-	[p_kredit_pripl_datum] DATETIME,
-	[p_kredit_pripl_vyska] DOUBLE,
-	[p_kulturne_poukazy_cisla] TEXT(255),
-	[p_mail] TEXT(50),
-	[p_materska] LONG,
-	[p_meno] TEXT(50),
-	[p_mobil] TEXT(50),
-	[p_narodeny_datum] DATETIME,
-	[p_narodeny_miesto] TEXT(50),
-	[p_narodeny_okres] LONG,
-	[p_platova_trieda] LONG,
-	[p_plny_uvazok] LONG,
-	[p_pohlavie] LONG,
-	[p_poistenie] TEXT(20),
-	[p_prac_zmluva_cislo] TEXT(50),
-	[p_prac_zmluva_datum] DATETIME,
-	[p_praca_telefon] TEXT(50),
-	[p_pracovna_trieda] LONG,
-	[p_prerusenie] LONG,
-	[p_priezvisko] TEXT(50),
-	[p_rodne_cislo] TEXT(20),
-	[p_rodne_priezvisko] TEXT(50),
-	[p_rozsah_prace] DOUBLE,
-	[p_skratka] TEXT(50),
-	[p_special_pripl_datum] DATETIME,
-	[p_special_pripl_vyska] DOUBLE,
-	[p_stupen_vzdelania] TEXT(2),
-	[p_tabulka_uzatvaranie] TEXT(255),
-	[p_titulmenopriezvisko] TEXT(100),
-	[p_ucitel_ms] LONG,
-	[p_user1] TEXT(50),
-	[p_user2] TEXT(50),
-	[p_user3] TEXT(50),
-	[p_user4] TEXT(50),
-	[p_user5] TEXT(50),
-	[p_uvazok] DOUBLE,
-	[p_vypoved_zmluva_cislo] TEXT(50),
-	[p_vypoved_zmluva_datum] DATETIME,
-	[p_www_heslo] TEXT(50),
-	[p_www_hide] LONG,
-	[p_www_login] TEXT(50),
-	[p_zamestnany_do] DATETIME,
-	[p_zamestnany_od] DATETIME,
-	[p_zdrav_sposob] LONG,
-	[p_zdrav_sposob_od] DATETIME,
-	[SkolaID] LONG,
-	[TitulID_po] LONG,
-	[TitulID_pred] LONG,
-	[TypZamestnanca] LONG,
-	[UcebnaID] LONG,
-	[UcitelID] LONG NOT NULL,
-	[p_special_pripl2_datum] DATETIME,
-	[p_special_pripl2_vyska] DOUBLE,
-	[p_eduid] TEXT(255),
-	[StudentID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcitelID])
-);
-
-CREATE TABLE [Vysvedcenie] (
-	[p_neospravedlnene_1] DOUBLE,
-	[p_neospravedlnene_2] DOUBLE,
-	[p_ospravedlnene_1] DOUBLE,
-	[p_ospravedlnene_2] DOUBLE,
-	[p_neskore_1] LONG,
-	[p_neskore_2] LONG,
-	[p_neospravedlnene_prax_1] DOUBLE,
-	[p_neospravedlnene_prax_2] DOUBLE,
-	[p_ospravedlnene_prax_1] DOUBLE,
-	[p_ospravedlnene_prax_2] DOUBLE,
-	[p_priemer_1] TEXT(5),
-	[p_priemer_2] TEXT(5),
-	[p_prospech_1] TEXT(100),
-	[p_prospech_2] TEXT(100),
-	[p_spravanie_1] TEXT(1),
-	[p_spravanie_2] TEXT(1),
-	[p_vysvedeniedolozka] TEXT(255),
-	[p_zaujmovkruzok_1] TEXT(100),
-	[p_zaujmovkruzok_2] TEXT(100),
-	[StudentID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[Kopia] LONG NOT NULL,
-	[p_typprospech] LONG,
-	[PVolitID1] TEXT(255),
-	[PredmetID1] TEXT(255),
-	[VolitID1] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [YearID], [Kopia])
-);
-
-CREATE TABLE [StudentGlobal] (
-	[StudentID] LONG NOT NULL,
-	[Kopia] LONG NOT NULL,
-	[p_zaciatok_studia] DATETIME,
-	[p_koniec_studia] DATETIME,
-	[p_ukoncena_dochadzka] LONG,
-	[p_cislo_karty] TEXT(50),
-	[p_cislo_cipu] TEXT(255),
-	[p_cislo_snr] TEXT(12),
-	[p_predch_vzdelanie] TEXT(150),
-	[KruzokID] LONG,
-	[PredmetID] LONG,
-	[UcitelID] LONG,
-	[YearID] LONG,
-	[p_cestovne] TEXT(255),
-	[p_eduid] LONG,
-	[p_platba] LONG,
-	[p_srn_platnost_do] DATETIME,
-	[p_srn_platnost_od] DATETIME,
-	[p_surodenci] TEXT(255),
-	[p_uci_sa] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [Kopia])
-);
-
-CREATE TABLE [SkladUcebnic] (
-	[p_datum] DATETIME,
-	[p_datum_zadania] DATETIME,
-	[p_kam] LONG,
-	[p_odkial] LONG,
-	[p_pocet] LONG,
-	[p_popis] TEXT(100),
-	[p_storno] LONG,
-	[SkladUcebnicID] LONG NOT NULL,
-	[TriedaKam] LONG,
-	[TriedaOdkial] LONG,
-	[UcebnicaTyp] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkladUcebnicID])
-);
-
-CREATE TABLE [Student] (
-	[StudentID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[Kopia] LONG NOT NULL,
-	[p_meno] TEXT(50),
-	[p_priezvisko] TEXT(50),
-	[p_datumNarodenia] DATETIME,
-	[TriedaID] LONG,
-	[p_cislo_katalogu] LONG,
-	[p_rodne_priezvisko] TEXT(50),
-	[p_rodne_cislo] TEXT(20),
-	[p_cislo_op] TEXT(20),
-	[p_cislo_pasu] TEXT(20),
-	[p_poistenie] TEXT(20),
-	[p_narodeny_miesto] TEXT(50),
-	[p_narodeny_okres] LONG,
-	[p_pohlavie] LONG,
-	[p_narodnost] LONG,
-	[p_obcianstvo] LONG,
-	[p_domov_ulica] TEXT(100),
-	[p_domov_psc] TEXT(20),
-	[p_domov_mesto] TEXT(100),
-	[p_domov_telefon] TEXT(50),
-	[p_domov_okres] LONG,
-	[p_otec_titul_pred] LONG,
-	[p_otec_meno] TEXT(50),
-	[p_otec_priezvisko] TEXT(50),
-	[p_otec_titul_po] LONG,
-	[p_otec_domov_ulica] TEXT(100),
-	[p_otec_domov_psc] TEXT(20),
-	[p_otec_domov_mesto] TEXT(100),
-	[p_otec_domov_telefon] TEXT(50),
-	[p_otec_prace_telefon] TEXT(50),
-	[p_otec_mobil] TEXT(50),
-	[p_otec_povolanie] TEXT(150),
-	[p_otec_zamestnanie] TEXT(150),
-	[p_otec_zamestnavatel] TEXT(150),
-	[p_matka_titul_pred] LONG,
-	[p_matka_meno] TEXT(50),
-	[p_matka_priezvisko] TEXT(50),
-	[p_matka_rodne_priezvisko] TEXT(50),
-	[p_matka_titul_po] LONG,
-	[p_matka_domov_ulica] TEXT(100),
-	[p_matka_domov_psc] TEXT(20),
-	[p_matka_domov_mesto] TEXT(100),
-	[p_matka_domov_telefon] TEXT(50),
-	[p_matka_prace_telefon] TEXT(50),
-	[p_matka_mobil] TEXT(50),
-	[p_matka_povolanie] TEXT(150),
-	[p_matka_zamestnanie] TEXT(150),
-	[p_matka_zamestnavatel] TEXT(150),
-	[p_poznamka] MEMO,
-	[p_mobil] TEXT(50),
-	[p_zastupca] LONG,
-	[PrimackyVysledok] LONG,
-	[bChodiNaKruzok] BIT,
-	[bExterny] BIT,
-	[bUplatnujePoukaz] BIT,
-	[p_cisloVzdPoukazu] TEXT(50),
-	[p_mail] TEXT(50),
-	[p_mailRodicia] TEXT(200),
-	[p_rok_dochadzky] LONG,
-	[p_TypUplatnuje] TEXT(10),
-	[OdborID] LONG,
-	[p_zameranie] TEXT(150),
-	[p_rocnik] LONG,
-	[p_zus_stupen] LONG,
-	[p_platby] MEMO,
-	[p_predmet_order] MEMO,
-	[p_otec_email] TEXT(50),
-	[p_matka_email] TEXT(50),
-	[p_zakonni_zastupcovia] MEMO,
-	[p_pocet_rokov_casti] LONG,
-	[Meno] TEXT(255),
-	[UcitelID] LONG,
-	[p_cislo_karty] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([StudentID], [YearID], [Kopia])
-);
-
-CREATE TABLE [Vcelicka] (
-	[VcelickaID] LONG NOT NULL,
-	[YearID] LONG,
-	[StudentID] LONG,
-	[PredmetID] LONG,
-	[UcitelID] LONG,
-	[p_datum] DATETIME,
-	[p_text] TEXT(250),
-	[p_typ] LONG,
-	[p_datum_email] DATETIME,
-	[p_datum_view] DATETIME,
-	[p_odpoved] MEMO,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VcelickaID])
-);
-
-CREATE TABLE [ZriadUcebna] (
-	[p_kapacita] LONG,
-	[p_nazov] TEXT(50),
-	[p_typ] LONG,
-	[p_velkost_m2] DOUBLE,
-	[p_velkost_m3] DOUBLE,
-	[p_vyuzitie] LONG,
-	[YearID] LONG NOT NULL,
-	[ZriadSkolaID] LONG,
-	[ZriadUcebnaID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([YearID], [ZriadUcebnaID])
-);
-
-CREATE TABLE [Budova] (
-	[BudovaID] LONG NOT NULL,
-	[p_meno] TEXT(100),
-	[p_obec] TEXT(100),
-	[p_psc] TEXT(10),
-	[p_ulica] TEXT(100),
-	[SkolaID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([BudovaID])
-);
-
-CREATE TABLE [ZriadRocnikStatistika] (
-	[ZriadSkolaID] LONG,
-	[p_rocnik] LONG,
-	[p_polrok] LONG,
-	[p_pocet_ziakov] LONG,
-	[p_pocet_tried] LONG,
-	[p_pocet_integrovanych] LONG,
-	[p_prospech_prospel] LONG,
-	[p_prospech_neprospel] LONG,
-	[p_prospech_neklasifikovany] LONG,
-	[p_prospech_prospel_s_vyznamenanim] LONG,
-	[p_prospech_prospel_velmi_dobre] LONG,
-	[p_spravanie_1] LONG,
-	[p_spravanie_2] LONG,
-	[p_spravanie_3] LONG,
-	[p_spravanie_4] LONG,
-	[p_ospravedlnene] DOUBLE,
-	[p_neospravedlnene] DOUBLE,
-	[p_ospravedlnene_prax] DOUBLE,
-	[p_neospravedlnene_prax] DOUBLE,
-	[p_pocet_neospravedlnenych_15] LONG,
-	[p_pocet_neospravedlnenych_60] LONG,
-	[p_predmet_sj] DOUBLE,
-	[p_predmet_aj] DOUBLE,
-	[p_predmet_nj] DOUBLE,
-	[p_predmet_fj] DOUBLE,
-	[p_predmet_mj] DOUBLE,
-	[p_predmet_m] DOUBLE,
-	[p_predmet_f] DOUBLE,
-	[p_predmet_ch] DOUBLE,
-	[p_predmet_g] DOUBLE,
-	[p_predmet_d] DOUBLE,
-	[p_predmet_b] DOUBLE,
-	[p_predmet_vv] DOUBLE,
-	[p_predmet_hv] DOUBLE,
-	[p_predmet_tv] DOUBLE,
-	[p_predmet_pv] DOUBLE,
-	[p_predmet_i] DOUBLE,
-	[YearID] LONG,
-	[ZriadRocnikStatistikaID] LONG
-);
-
-CREATE TABLE [UcebneOsnovy] (
-	[DokumentID] LONG,
-	[p_rocnik] LONG,
-	[PlanPredmetID] LONG,
-	[PredmetID] LONG,
-	[TriedaID] LONG,
-	[UcebneOsnovyID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UcebneOsnovyID])
-);
-
-CREATE TABLE [StudentProperty] (
-	[data] MEMO,
-	[Kopia] LONG NOT NULL,
-	[Property] TEXT(50) NOT NULL,
-	[StudentID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([Kopia], [Property], [StudentID], [YearID])
-);
-
-CREATE TABLE [KomisionalnaSkuska] (
-	[StudentID] LONG NOT NULL,
-	[PredmetID] LONG NOT NULL,
-	[YearID] LONG NOT NULL,
-	[polrok] LONG NOT NULL,
-	[poradie] LONG NOT NULL,
-	[p_datum] DATETIME,
-	[p_dovod] TEXT(200),
-	[p_cislo_listu] TEXT(50),
-	[PrintID] LONG,
-	[KomisiaID] LONG,
-	[p_pisomna] TEXT(1),
-	[p_ustna] TEXT(1),
-	[p_prakticka] TEXT(1),
-	[p_hodnotenie] TEXT(200),
-	[UcebnaID] LONG,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([poradie], [YearID], [StudentID], [PredmetID], [polrok])
-);
-
-CREATE TABLE [Skolenie] (
-	[FirmaID] LONG,
-	[p_kredit] DOUBLE,
-	[p_nazov] TEXT(200),
-	[p_typ] TEXT(20),
-	[SkolenieID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkolenieID])
-);
-
-CREATE TABLE [SkolenieUcitel] (
-	[SkolenieUcitelID] LONG NOT NULL,
-	[p_typ_vzdelania] LONG,
-	[SkolenieID] LONG,
-	[UcitelID] LONG,
-	[p_kredit] LONG,
-	[p_zaciatok] DATETIME,
-	[p_koniec] DATETIME,
-	[p_expiracia] DATETIME,
-	[p_priznanie] DATETIME,
-	[p_uznanie] MEMO,
-	[p_uznanie_kredit] LONG,
-	[p_uznanie_datum] DATETIME,
-	[p_uznanie_dovod] TEXT(255),
-	[p_cislo_dokladu] TEXT(30),
-	[p_doklad_datum] DATETIME,
-	[p_doklad_typ] TEXT(255),
-	[p_nazov] TEXT(200),
-	[p_popis] TEXT(200),
-	[p_institucia] TEXT(200),
-	[p_pedagogicka_sposobilost] TEXT(255),
-	[p_stupen_vzdelania] TEXT(255),
-	[p_kvalifikacny_predpoklad] TEXT(255),
-	[p_druh_vzdelania] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([SkolenieUcitelID])
-);
-
 CREATE TABLE [PlanVzdelavaci] (
 	[PlanVzdelavaciID] LONG NOT NULL,
 	[p_nazov] TEXT(200),
+	[p_autor] LONG,
+	[p_zmena] DATETIME,
 	[p_master_plan] LONG,
+	[p_predmety_zmeny] MEMO,
+	[p_predmety_planu] MEMO,
 	[p_pocet_rokov] LONG,
+	[p_www_hide] LONG,
 	[p_isced] TEXT(50),
-	[p_predmety_planu] TEXT(255),
-	[p_predmety_zmeny] TEXT(255),
-	[p_zmena] TEXT(255),
+	[p_hodiny] TEXT(255),
+	[p_predmety] MEMO,
+	[PlanPredmetID] LONG,
+	[DokumentID] LONG,
+	[p_subor] TEXT(255),
+	[p_text] TEXT(255),
+	[p_csv] MEMO,
+	[p_html] MEMO,
+	[p_zmena_uzivatel] TEXT(255),
+	[p_sirky_stlpcov] TEXT(255),
+	[p_nazvy_stlpcov] TEXT(255),
+	[p_tabulka_pismo] TEXT(255),
+	[p_nadpis] TEXT(255),
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([PlanVzdelavaciID])
 );
 
 CREATE TABLE [PlanPredmet] (
-	[p_hodiny] TEXT(255),
+	[p_hodiny] TEXT(250),
 	[p_nazov] TEXT(200),
 	[p_predmety] MEMO,
 	[PlanPredmetID] LONG NOT NULL,
@@ -2021,79 +2174,6 @@ CREATE TABLE [Dokument] (
 	[p_zmena] DATETIME,
 	[p_zmena_uzivatel] LONG,
 	CONSTRAINT [PrimaryKey] PRIMARY KEY ([DokumentID])
-);
-
-CREATE TABLE [Trieda] (
-	[Forma] TEXT(150),
-	[FormaALT] TEXT(150),
-	[Meno] TEXT(50),
-	[MenoALT] TEXT(50),
-	[OdborID] LONG,
-	[p_cislo] TEXT(50),
-	[p_druh_studia] LONG,
-	[p_nazov_naVysved] TEXT(50),
-	[p_order] LONG,
-	[p_osemrocna] LONG,
-	[p_platby] TEXT(250),
-	[p_pocet_hodin1] LONG,
-	[p_pocet_hodin2] LONG,
-	[p_Predmety] MEMO,
-	[p_predmety_ulozenie] DATETIME,
-	[p_rocnik] LONG,
-	[p_rok_dochadzky] LONG,
-	[p_skratka] TEXT(50),
-	[p_specialna] LONG,
-	[p_stupen_vzdelania] TEXT(2),
-	[p_tlaciva_suce] MEMO,
-	[p_typprospech] LONG,
-	[p_ucebny_plan] LONG,
-	[p_user1] TEXT(50),
-	[p_user2] TEXT(50),
-	[p_user3] TEXT(50),
-	[p_user4] TEXT(50),
-	[p_user5] TEXT(50),
-	[p_VysvedUpdate] TEXT(50),
-	[p_VysvedUpdateVerzia] TEXT(20),
-	[p_vyucovaci_jazyk] LONG,
-	[p_www_hide] LONG,
-	[TriedaID] LONG NOT NULL,
-	[UcebnaID] LONG,
-	[UcitelID_triedny2] LONG,
-	[UcitelID_triedy] LONG,
-	[UcitelID_zastupca] LONG,
-	[YearID] LONG NOT NULL,
-	[Zameranie] TEXT(150),
-	[ZameranieALT] TEXT(150),
-	[KruzokID] LONG,
-	[SkupinaID] LONG,
-	[p_name] TEXT(255),
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([TriedaID], [YearID])
-);
-
-CREATE TABLE [PrimackyVysledok] (
-	[bPrijaty] BIT,
-	[p_farba] TEXT(50),
-	[Vysledok] TEXT(50),
-	[VysledokID] LONG NOT NULL,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([VysledokID])
-);
-
-CREATE TABLE [ZnamkyUdalost] (
-	[UdalostID] LONG NOT NULL,
-	[YearID] LONG,
-	[TriedaID] LONG,
-	[PredmetID] LONG,
-	[Mesiac] MEMO,
-	[p_meno] TEXT(255),
-	[p_vaha] DOUBLE,
-	[p_typ_udalosti] LONG,
-	[p_sirka_stlpca] LONG,
-	[UcitelID] LONG,
-	[p_farba] LONG,
-	[p_najskor_priemer] LONG,
-	[p_pocet_znamok] LONG,
-	[p_termin] MEMO,
-	CONSTRAINT [PrimaryKey] PRIMARY KEY ([UdalostID])
 );
 
 -- počítadlo identifikátorov (DataManag.GetNewID)

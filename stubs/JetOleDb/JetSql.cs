@@ -345,14 +345,16 @@ namespace System.Data.OleDb
 			return result;
 		}
 
-		/// <summary>Tokens i..end become one token with the given text (it may hold a parameter).</summary>
+		/// <summary>
+		/// Tokens i..end become one token with the given text. A ? inside stays in the text; an
+		/// empty parameter token for each keeps the count of positional parameters.
+		/// </summary>
 		private static void Replace(List<T> t, int i, int end, string text)
 		{
 			int parms = 0;
 			for (int j = i; j <= end; j++) if (t[j].Kind == K.Param) parms++;
-			t[i] = new T(parms > 0 ? K.Op : K.Op, text);
+			t[i] = new T(K.Op, text);
 			t.RemoveRange(i + 1, end - i);
-			// parametre vo vnútri zostávajú ako ? v texte; pridáme ich ako prázdne tokeny na počítanie
 			for (int p = 0; p < parms; p++) t.Insert(i + 1, new T(K.Param, ""));
 		}
 

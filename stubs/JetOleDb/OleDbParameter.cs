@@ -127,8 +127,8 @@ namespace System.Data.OleDb
 
 		public override ParameterDirection Direction { get; set; }
 		public override bool IsNullable { get; set; }
-		public new byte Precision { get; set; }
-		public new byte Scale { get; set; }
+		public override byte Precision { get; set; }
+		public override byte Scale { get; set; }
 
 		public override string ParameterName
 		{
