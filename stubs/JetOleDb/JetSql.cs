@@ -234,7 +234,15 @@ namespace System.Data.OleDb
 
 			if (verb == "CREATE" || verb == "ALTER" || verb == "DROP")
 			{
-				string ddl = TranslateDdl(t, first);
+				string ddl;
+				try
+				{
+					ddl = TranslateDdl(t, first);
+				}
+				catch (ArgumentException ex)
+				{
+					throw new OleDbException("Syntax error in " + verb + " statement.", -1, ex);
+				}
 				if (ddl != null)
 				{
 					placeholders = 0;

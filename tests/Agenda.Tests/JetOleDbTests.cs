@@ -150,6 +150,15 @@ public class JetOleDbTests : IDisposable
 		Assert.Equal(2, id);
 		var count = new OleDbCommand("select count(*) from agSettings", m_conn);
 		Assert.Equal(2, (int)count.ExecuteScalar());
+		// DataDef.LoadTable volá ReadInt s celým ConnectionString ako cestou k databáze
+		string vnoreny = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_conn.ConnectionString + ";Jet OLEDB:System database=\"agenda2.mdw\";";
+		using (var c2 = new OleDbConnection(vnoreny))
+		{
+			c2.Open();
+			using var r2 = new OleDbCommand("select count(*) from agSettings", c2).ExecuteReader();
+			Assert.True(r2.Read());
+			Assert.Equal(2, r2.GetInt32(0));
+		}
 		// DataManag.GetNewID
 		new OleDbCommand("UPDATE evbeRaID SET evbeRaID.evbeRaID = evbeRaID.evbeRaID+1;", m_conn).ExecuteNonQuery();
 		Assert.Equal(1001, (int)new OleDbCommand("Select evbeRaID from evbeRaID", m_conn).ExecuteScalar());
