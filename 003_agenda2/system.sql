@@ -2169,6 +2169,7 @@ CREATE TABLE [Dokument] (
 	[p_nazvy_stlpcov] MEMO,
 	[p_sirky_stlpcov] MEMO,
 	[p_subor] TEXT(200),
+	[p_nadpis] TEXT(255),
 	[p_tabulka_pismo] LONG,
 	[p_text] MEMO,
 	[p_zmena] DATETIME,
