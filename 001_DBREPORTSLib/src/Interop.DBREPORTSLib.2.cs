@@ -86,7 +86,7 @@ namespace DBREPORTSLib
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("DBREPORTSLib._DDBReportsEvents\0\0")]
-    public class DBReportsClass : _DDBReports, DBReports, _DDBReportsEvents_Event
+    public partial class DBReportsClass : _DDBReports, DBReports, _DDBReportsEvents_Event
     {
         
         /// <summary>
