@@ -10,7 +10,8 @@ using obrivex.CipoveKarty;
 namespace obrivex
 {
     /// <summary>
-    /// The delegate to handle device events.
+    /// The delegate to handle device events. Raised with a single DeviceEventArgs, with no sender
+    /// argument.
     /// </summary>
     public delegate void DeviceEventHandler(DeviceEventArgs e);
 
@@ -28,7 +29,7 @@ namespace obrivex
     }
 
     /// <summary>
-    /// Handler pre zapis logu do suboru.
+    /// Handler pre zapis logu do suboru. Carries the target log file name together with the text.
     /// </summary>
     /// <param name="fileName"></param>
     /// <param name="log"></param>
@@ -89,7 +90,10 @@ namespace obrivex
             myCiaroveKody.Init();
 
             // Inicializacia LnNetwork, ktora posiela udalosti o pritomnosti cipovych kariet
-            myLnNetwork = new LnNetwork("127.0.0.1",7679);
+            string lnIP;
+            int lnPort;
+            AdresaLnGateway(out lnIP, out lnPort);
+            myLnNetwork = new LnNetwork(lnIP, lnPort);
             // Chip-card events share the same queue, so the two sources keep a single arrival
             // order.
             myLnNetwork.CipoveKartyEvent += new DeviceEventHandler(myLnNetwork_CipoveKartyEvent);
@@ -110,6 +114,54 @@ namespace obrivex
             myThread.Name="EventThread";
             myThread.Start();
 
+        }
+
+        /// <summary>
+        /// Device manager of a program window: the reader form closes with it.
+        /// </summary>
+        public DeviceManager(Form owner) : this()
+        {
+            if (owner != null)
+                owner.Disposed += new EventHandler(owner_Disposed);
+        }
+
+        private void owner_Disposed(object sender, EventArgs e)
+        {
+            myCiaroveKody.Dispose();
+        }
+
+        /// <summary>
+        /// Nova inicializacia citaciek ciarovych kodov (napr. po pripojeni dalsej citacky).
+        /// Udalosti v queue ostavaju.
+        /// </summary>
+        public void ReInit()
+        {
+            myCiaroveKody.Init();
+        }
+
+        /// <summary>
+        /// Adresa LonWorks gatewaya "ip:port": premenna prostredia OBRIVEX_LNGATEWAY, inak
+        /// appSettings "LnGateway" v .config programu, inak 127.0.0.1:7679.
+        /// </summary>
+        public static void AdresaLnGateway(out string ip, out int port)
+        {
+            ip = "127.0.0.1";
+            port = 7679;
+            string adresa = Environment.GetEnvironmentVariable("OBRIVEX_LNGATEWAY");
+            if (adresa == null || adresa.Trim() == "")
+                adresa = System.Configuration.ConfigurationManager.AppSettings["LnGateway"];
+            if (adresa == null || adresa.Trim() == "")
+                return;
+            adresa = adresa.Trim();
+            int i = adresa.LastIndexOf(':');
+            int p;
+            if (i > 0 && int.TryParse(adresa.Substring(i + 1), out p))
+            {
+                ip = adresa.Substring(0, i);
+                port = p;
+            }
+            else
+                ip = adresa;
         }
 
 		/// <summary>

@@ -71,6 +71,9 @@ namespace obrivex.CiaroveKody
             // Tick then returns early while myKbReader is null.
             this.timerReader.Interval = this.readerInterval;
             this.timerReader.Start();
+            // a reinit replaces the device, the old one stops raising keys
+            if (this.myInputDevice != null)
+                this.myInputDevice.Enabled = false;
             try
             {
                 // Reading Handle forces creation of the window handle that the input device is

@@ -1,200 +1,272 @@
+using System;
+using System.Threading;
+using System.Collections;
+
 namespace obrivex.CipoveKarty
 {
-    using System;
-    public class LnNetwork
-    {
-        private SocketClient _socketClient;
-        private string ip;
-        private int port;
-        private System.Threading.Thread _SendMsgThread;
-        private int _iSendMsgPause = 60;
-        private System.Collections.Queue _MsgsQueue;
+	public class LnNetwork
+	{
+		#region Metody
 
-        public string IP
-        {
-            get { return ip; }
-        }
-        public int Port
-        {
-            get { return port; }
-        }
+		private SocketClient _socketClient;
+		private string ip;
+		private int port;
 
-        public LnNetwork(string sIP, int iPort){
-            ip = sIP;
-            port = iPort;
-        }
+		private Thread _SendMsgThread;
+		private Queue _MsgsQueue;
+
+        /// <summary>
+        /// Pause between two sends from the queue; the sender thread sleeps this long after every
+        /// pass, whether or not it sent anything.
+        /// </summary>
+        private int _iSendMsgPause = 60; // Cas medzi odoslanymi pribehmi v ms
+
+		public string IP
+		{
+			get{return ip;}
+		}
+
+		public int Port
+		{
+			get{return port;}
+		}
+
+
+		public LnNetwork(string sIP, int iPort) 
+		{
+			ip = sIP;
+			port = iPort;
+		}
+
+        /// <summary>
+        /// Init must have run first, otherwise the socket client is still null here and this
+        /// throws.
+        /// </summary>
         ~LnNetwork()
         {
             _socketClient.Ukonci();
         }
+
+        public void Destruct()
+        {
+            _socketClient.Ukonci();
+        }
+
+		#region  Inicializacia
+
+
+        /// <summary>
+        /// Order matters: the sender thread may start polling before the socket client exists, but
+        /// it only sends after something is enqueued, and events only arrive once the handler below
+        /// is attached.
+        /// </summary>
         public void Init()
         {
-            _MsgsQueue = new System.Collections.Queue();
-            // Commands are enqueued by callers and by the socket event thread and dequeued by the
-            // sender thread, so the queue is wrapped as synchronized.
-            _MsgsQueue = System.Collections.Queue.Synchronized(_MsgsQueue);
-            _SendMsgThread = new System.Threading.Thread(new System.Threading.ThreadStart(SendMsgThreadProcedure));
+            _MsgsQueue = new Queue();
+            // The queue is filled from the socket event and from callers while the sender thread
+            // drains it, so it is wrapped to be synchronized.
+            _MsgsQueue   = Queue.Synchronized(_MsgsQueue );            
+            
+            _SendMsgThread = new Thread(new ThreadStart(SendMsgThreadProcedure));
             _SendMsgThread.IsBackground = true;
             _SendMsgThread.Start();
-                
+
             _socketClient = new SocketClient();
-			_socketClient.SocketEvent += new SocketClient.SocketEventHandler(this.SocketEvent);
+            _socketClient.SocketEvent += new SocketClient.SocketEventHandler(SocketEvent);     
 
-            System.Threading.Thread thread1 = new System.Threading.Thread(new System.Threading.ThreadStart(this.SocketThreadProcedure));
-            thread1.Name = "Socket connnect thread";
-            thread1.IsBackground = true;
-            thread1.Start();
-        }
+            Thread tSocketConnect = new Thread(new ThreadStart(SocketThreadProcedure));
+            tSocketConnect.Name = "Socket connnect thread";
+            tSocketConnect.IsBackground = true;
+            tSocketConnect.Start();
+        } // Init      
+    
 
-        public event LogHandler LogEvent;
 
+		#region Socket connection thread
+
+		public event LogHandler LogEvent;
         public void ConnectLog(string log)
         {
-            if (this.LogEvent != null)
-            {
-                string text = string.Format("GarreTra GW Connect ({0}:{1}) | {2}", this.IP, this.Port, log);
-                this.LogEvent(text);
-            }
+            if (LogEvent != null) LogEvent(string.Format("GarreTra GW Connect ({0}:{1}) | {2}", IP, Port, log));
         }
 
+        /// <summary>
+        /// Runs forever on a background thread: every 5 s it checks the link and, when down,
+        /// retries the connect every 5 s until it succeeds.
+        /// </summary>
         private void SocketThreadProcedure()
         {
             try
             {
-                while (true)
+                
+                while(true)
                 {
-                    // After a connection is made, its state is rechecked every 5 s. After a
-                    // failure or an exception, the connect is retried every 5 s until it succeeds.
+                    // Connected2 decides whether to reconnect, while the retry loop below tests
+                    // Connected, so the two must agree or the loop keeps calling Connect.
                     if (!_socketClient.Connected2)
                     {
-                        bool flag = false;
-                        while (!flag)
+                        bool connected = false;
+                        while (!connected)
                         {
                             try
                             {
-                                _socketClient.Connect(this.ip, this.port);
+                                _socketClient.Connect(ip, port);
+
                                 if (_socketClient.Connected)
                                 {
                                     ConnectLog("Pripojeny");
+
                                     DoAfterConnect();
-                                    flag = true;
+
+                                    connected = true;
                                 }
                                 else
                                 {
                                     ConnectLog("Nepripojeny");
-                                    System.Threading.Thread.Sleep(5000);
+                                    Thread.Sleep(5000);
                                 }
                             }
-                            catch (System.Threading.ThreadAbortException)
+                            catch (ThreadAbortException)
                             {
+
                             }
-                            catch (System.Exception error)
+                            catch (System.Exception exc)
                             {
-                                ConnectLog("Error | " + error.ToString());
-                                System.Threading.Thread.Sleep(5000);
+                                ConnectLog("Error | " + exc.ToString());
+                                Thread.Sleep(5000);
                             }
-                        }
+                        } // while (!connected)
                     }
-                    System.Threading.Thread.Sleep(5000);
+                    Thread.Sleep(5000);
+                 
                 }
             }
-            catch (System.Threading.ThreadAbortException)
+            catch (ThreadAbortException)
             {
+
+            
             }
+
         }
 
         private void DoAfterConnect()
         {
         }
+        #endregion
 
+        #endregion
+        #endregion
+
+        #region udalosti
         public event DeviceEventHandler CipoveKartyEvent;
 
-		private void SocketEvent(SocketClient.SocketEventArgs e)
+       
+
+        
+
+        /// <summary>
+        /// Only "Udalost" messages starting with 'C' raise a card event; every other non-empty
+        /// message is only logged.
+        /// </summary>
+        private void SocketEvent(SocketClient.SocketEventArgs e)
         {
-            if (e.typ == SocketClient.EventType.Chyba)
+            if (e.typ == SocketClient.EventType.Udalost)            
             {
-                if (this.LogEvent != null)
+
+                if (e.data.Length == 0) return;
+
+                if (LogEvent != null) LogEvent(e.data);
+
+                // Layout: 'C', two characters of door, then the card code in hex, e.g. "C01"
+                // followed by the hex digits; data shorter than three characters throws in
+                // Substring.
+                if (e.data[0] == 'C') // Pipnul cipovou kartickou
                 {
-                    this.LogEvent(string.Concat(new object[] { "Chyba: ", e.data }));
-                }
-            }
-            else if (e.typ == SocketClient.EventType.Udalost)
-            {
-                if (e.data.Length == 0)
-                {
+                    string door = e.data.Substring(1, 2);
+                    string hexKod = e.data.Substring(3);
+                    string kod = LnTools.HexToNumberString(hexKod);
+
+                    DeviceEventArgs ee = new DeviceEventArgs();
+                    ee.IDKod = kod;
+                    ee.Info = "CIPOVA_KARTA";
+
+                    // A beep is queued before the card event is raised, so the reader answers even
+                    // if a handler throws.
+                    EnqueueMessage("BEEP|60");
+
+                    // Raised without a null check, so a card swipe with no subscriber throws.
+                    this.CipoveKartyEvent(ee);
+
                     return;
                 }
-                if (this.LogEvent != null)
-                {
-                    this.LogEvent(e.data);
-                }
-                // For 'C' messages, the text from index 3 onward is the card number in hex.
-                if (e.data[0] == 'C')
-                {
-                    string hex = e.data.Substring(3);
-                    string id = LnTools.HexToNumberString(hex);
-                    DeviceEventArgs args1 = new DeviceEventArgs();
-                    args1.IDKod = id;
-                    args1.Info = "CIPOVA_KARTA";
-                    // The beep is queued before the event is raised, so it does not wait for the
-                    // handlers.
-                    this.EnqueueMessage("BEEP|60");
-                    this.CipoveKartyEvent(args1);
-                }
+
+            }
+            else if (e.typ == SocketClient.EventType.Chyba)
+            {
+                if (LogEvent != null) LogEvent("Chyba: " + e.data);
             }
         }
+
+
+        #endregion
+
+
+        #region synchr. odoslanie
 
         public void EnqueueMessage(string cmd)
         {
             _MsgsQueue.Enqueue(cmd);
         }
+
+        /// <summary>
+        /// Null and empty entries are skipped; order of the rest is kept.
+        /// </summary>
         public void EnqueueMessages(string[] cmds)
         {
             for (int i = 0; i < cmds.Length; i++)
-            {
-                // Null and empty commands are skipped here. EnqueueMessage does not filter, and
-                // the sender only skips nulls.
-                if ((cmds[i] != null)&&(cmds[i]!=""))
-                {
+                if (cmds[i] != null && cmds[i] != "")
                     _MsgsQueue.Enqueue(cmds[i]);
-                }
-            }
         }
+
         private void SendMessage(string sData)
         {
-            // Serializes calls into the socket client.
             lock (this)
             {
                 _socketClient.SendMessage(sData);
             }
         }
 
+
+        /// <summary>
+        /// Sends at most one command per pass, so a burst of N commands takes about N × 60 ms to
+        /// drain.
+        /// </summary>
         private void SendMsgThreadProcedure()
         {
+
             try
             {
                 while (true)
                 {
-                    // The sender thread is the only consumer, so a non-zero Count guarantees that
-                    // Dequeue succeeds.
-                    if (_MsgsQueue.Count != 0)
+                    // Count and Dequeue are separate calls; this is the only consumer, so a
+                    // non-zero count still has an item when it is dequeued.
+                    if (_MsgsQueue.Count > 0)
                     {
-                        string cmd = (string)_MsgsQueue.Dequeue();
+                        string cmd = _MsgsQueue.Dequeue() as string;
+
                         if (cmd != null)
-                        {
                             SendMessage(cmd);
-                        }
+                        
                     }
-                    // The pause follows every poll, so commands go out at most one per 60 ms,
-                    // about 16 per second.
-                    System.Threading.Thread.Sleep(_iSendMsgPause);
+
+                    Thread.Sleep(_iSendMsgPause);
                 }
             }
-            catch (System.Threading.ThreadAbortException)
+            catch (ThreadAbortException)
             {
-
             }
         }
 
-	}
+        #endregion
+    }
 }
