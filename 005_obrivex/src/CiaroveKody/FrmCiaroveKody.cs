@@ -36,6 +36,9 @@ namespace obrivex.CiaroveKody
             {
                 components.Dispose();
             }
+            // zatvorena citacka uz neprijima klavesy
+            if (disposing && this.myInputDevice != null)
+                this.myInputDevice.Enabled = false;
             base.Dispose(disposing);
         }
 

@@ -159,9 +159,8 @@ namespace obrivex.CipoveKarty
             try
             {
                 IPAddress rIP=IPAddress.Parse(strIP);
-                // Convert.ToInt16 throws OverflowException for ports above 32767. The catch below
-                // rethrows that with the IP and port.
-                Int16 rPort=Convert.ToInt16(port);                
+                // cely rozsah portov (Int16 pretiekol nad 32767)
+                int rPort=port;
                 IPEndPoint endp=new IPEndPoint(rIP, rPort);
 
                 // Any previous socket is shut down and closed before it is replaced. Shutdown may
