@@ -146,6 +146,7 @@ namespace AxDBREPORTSLib {
             this.eventMulticaster = new AxDBReportsEventMulticaster(this);
             this.ocx.Advise(this.eventMulticaster);
             this.ocx.Changed += new EventHandler(this.ocx_Changed);
+            this.ContextMenuStrip = this.ocx.CreateMenu();
         }
 
         /// <summary>

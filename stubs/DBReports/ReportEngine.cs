@@ -412,6 +412,32 @@ namespace DBReportsStub
 		#region kreslenie a tlac
 
 		/// <summary>
+		/// The viewer's own commands (the original had them on its toolbar): print, zoom, save the
+		/// report when editing is allowed (DBRSave) and close it (DBRQuit).
+		/// </summary>
+		public ContextMenuStrip CreateMenu()
+		{
+			ContextMenuStrip menu = new ContextMenuStrip();
+			ToolStripItem tlac = menu.Items.Add("Tlačiť");
+			tlac.Click += (sender, e) => Print();
+			menu.Items.Add("Zväčšiť").Click += (sender, e) => SetZoom(m_zoom * 1.25);
+			menu.Items.Add("Zmenšiť").Click += (sender, e) => SetZoom(m_zoom / 1.25);
+			ToolStripItem uloz = menu.Items.Add("Uložiť");
+			uloz.Click += (sender, e) =>
+			{
+				string archive = m_archive;
+				Fire(s => s.DBRSave(archive));
+			};
+			menu.Items.Add("Zavrieť").Click += (sender, e) => Fire(s => s.DBRQuit());
+			menu.Opening += (sender, e) =>
+			{
+				uloz.Visible = AllowEdit;
+				tlac.Enabled = m_rows.Count > 0;
+			};
+			return menu;
+		}
+
+		/// <summary>
 		/// Draws the rows as plain text: a header with the item names, then one line per row.
 		/// </summary>
 		public void Draw(Graphics g, Rectangle bounds, int firstRow)
