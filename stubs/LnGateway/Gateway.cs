@@ -50,6 +50,8 @@ namespace LnGateway
 		public void Start(IPAddress address, int port)
 		{
 			m_listener = new TcpListener(address, port);
+			// a restarted gateway takes its port again at once
+			m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 			m_listener.Start();
 			Thread t = new Thread(AcceptLoop);
 			t.IsBackground = true;

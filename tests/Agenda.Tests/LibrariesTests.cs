@@ -156,4 +156,39 @@ public class LibrariesTests
 			}
 		}
 	}
+
+	[Fact]
+	public void DeviceManager_GatewayRestart_ReconnectsAndDeliversCards()
+	{
+		List<string> udalosti = new List<string>();
+		string old = Environment.GetEnvironmentVariable("OBRIVEX_LNGATEWAY");
+		LnGateway.Gateway gateway = new LnGateway.Gateway();
+		using (Form okno = new Form())
+		{
+			try
+			{
+				gateway.Start(IPAddress.Loopback, 0);
+				int port = gateway.Port;
+				Environment.SetEnvironmentVariable("OBRIVEX_LNGATEWAY", "127.0.0.1:" + port);
+				obrivex.DeviceManager dm = new obrivex.DeviceManager(okno);
+				dm.DeviceEvent += e => { lock (udalosti) udalosti.Add(e.Info + " " + e.IDKod); };
+				Assert.True(Pump(() => gateway.ClientCount == 1));
+
+				// gateway skonci a znova nabehne na tom istom porte
+				gateway.Dispose();
+				gateway = new LnGateway.Gateway();
+				gateway.Start(IPAddress.Loopback, port);
+				Assert.True(Pump(() => gateway.ClientCount == 1, 15000), "LnNetwork sa znova nepripojil");
+				gateway.SendCard("03", 4242);
+				Assert.True(Pump(() => { lock (udalosti) return udalosti.Count == 1; }));
+				lock (udalosti)
+					Assert.Equal("CIPOVA_KARTA 4242", udalosti[0]);
+			}
+			finally
+			{
+				gateway.Dispose();
+				Environment.SetEnvironmentVariable("OBRIVEX_LNGATEWAY", old);
+			}
+		}
+	}
 }

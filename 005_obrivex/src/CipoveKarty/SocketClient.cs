@@ -296,9 +296,21 @@ namespace obrivex.CipoveKarty
                 {
                     SocketPacket theSockId = (SocketPacket)asyn.AsyncState;
 
-                    // Returns 0 when the peer closes gracefully. The empty string then raises no
-                    // event and the loop re-arms.
+                    // Returns 0 when the peer closes gracefully.
                     int iRx = theSockId.thisSocket.EndReceive(asyn);
+
+                    // server zavrel spojenie: necakat dalej (citanie by stale vracalo 0), soket sa
+                    // zavrie a LnNetwork sa podla Connected2 znova pripoji
+                    if (iRx == 0)
+                    {
+                        lock (this)
+                        {
+                            if (m_clientSocket == theSockId.thisSocket)
+                                m_clientSocket = null;
+                        }
+                        theSockId.thisSocket.Close();
+                        return;
+                    }
 
                     System.String szData = System.Text.Encoding.ASCII.GetString(theSockId.dataBuffer, 0, iRx);
 
