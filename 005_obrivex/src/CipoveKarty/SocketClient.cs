@@ -159,9 +159,8 @@ namespace obrivex.CipoveKarty
             try
             {
                 IPAddress rIP=IPAddress.Parse(strIP);
-                // Convert.ToInt16 throws OverflowException for ports above 32767. The catch below
-                // rethrows that with the IP and port.
-                Int16 rPort=Convert.ToInt16(port);                
+                // cely rozsah portov (Int16 pretiekol nad 32767)
+                int rPort=port;
                 IPEndPoint endp=new IPEndPoint(rIP, rPort);
 
                 // Any previous socket is shut down and closed before it is replaced. Shutdown may
@@ -297,9 +296,21 @@ namespace obrivex.CipoveKarty
                 {
                     SocketPacket theSockId = (SocketPacket)asyn.AsyncState;
 
-                    // Returns 0 when the peer closes gracefully. The empty string then raises no
-                    // event and the loop re-arms.
+                    // Returns 0 when the peer closes gracefully.
                     int iRx = theSockId.thisSocket.EndReceive(asyn);
+
+                    // server zavrel spojenie: necakat dalej (citanie by stale vracalo 0), soket sa
+                    // zavrie a LnNetwork sa podla Connected2 znova pripoji
+                    if (iRx == 0)
+                    {
+                        lock (this)
+                        {
+                            if (m_clientSocket == theSockId.thisSocket)
+                                m_clientSocket = null;
+                        }
+                        theSockId.thisSocket.Close();
+                        return;
+                    }
 
                     System.String szData = System.Text.Encoding.ASCII.GetString(theSockId.dataBuffer, 0, iRx);
 
