@@ -366,16 +366,3 @@ namespace AxDBREPORTSLib {
 
     }
 }
-
-namespace AxDBReportsLib {
-    // Some files of agenda2 import this namespace (another spelling of AxDBREPORTSLib); it has no
-    // public types.
-    internal static class NamespaceMarker {
-    }
-}
-
-namespace AxInterop.DBREPORTSLib {
-    // Some files of agenda2 import this namespace (the assembly name); it has no public types.
-    internal static class NamespaceMarker {
-    }
-}

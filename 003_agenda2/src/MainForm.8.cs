@@ -3,7 +3,6 @@ using System.Web;
 using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using AxInterop.DBREPORTSLib;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 using Janus.Windows.GridEX;
