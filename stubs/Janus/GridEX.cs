@@ -1,0 +1,1828 @@
+// Stand-in for the Janus GridEX grid control: a data-bound grid built on a DataGridView in
+// virtual mode. It shows the rows of DataSource/DataMember, sorts and filters them, colours
+// cells by format styles and conditions, writes edited cells to the bound rows and raises
+// the events the program handles.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Janus.Windows.GridEX
+{
+	public class GridEXControlStyle
+	{
+		public ButtonAppearance ButtonAppearance { get; set; }
+		public Color ButtonBackColor { get; set; } = Color.Empty;
+		public Color ButtonForeColor { get; set; } = Color.Empty;
+		public Color ControlBorderColor { get; set; } = Color.Empty;
+		public Color WindowColor { get; set; } = Color.Empty;
+		public Color ControlColor { get; set; } = Color.Empty;
+		public Color ControlTextColor { get; set; } = Color.Empty;
+		public Color HoverBaseColor { get; set; } = Color.Empty;
+		public Color ScrollBarColor { get; set; } = Color.Empty;
+	}
+
+	public class GridEXBuiltInTexts
+	{
+		private readonly Dictionary<GridEXBuiltInText, string> texty = new Dictionary<GridEXBuiltInText, string>();
+
+		public string this[GridEXBuiltInText key]
+		{
+			get
+			{
+				string s;
+				return texty.TryGetValue(key, out s) ? s : "";
+			}
+			set { texty[key] = value; }
+		}
+	}
+
+	public class GridEXWatermarkImage
+	{
+		public Image Image { get; set; }
+		public int Alpha { get; set; } = 255;
+		public bool WashMode { get; set; }
+		public ContentAlignment Alignment { get; set; } = ContentAlignment.MiddleCenter;
+	}
+
+	public enum GridArea { Nothing, Cell, Card, Group, Record, RecordSelector, GroupTotals, TotalRowLeftColumn, ColumnHeader, GroupByBox, RowHeader, GroupRow, NewRow, FilterRow, TotalRow, PreviewRow, CardCaption, ColumnSetHeader }
+
+	[DefaultEvent("SelectionChanged")]
+	public class GridEX : UserControl, ISupportInitialize
+	{
+		internal readonly DataGridView dgv;
+		private object dataSource;
+		private string dataMember = "";
+		private IList zoznam;
+		private IBindingList sledovany;
+		private GridEXTable rootTable;
+		private List<GridEXRow> riadky = new List<GridEXRow>();
+		private readonly Dictionary<object, GridEXRow> cache = new Dictionary<object, GridEXRow>();
+		private readonly HashSet<object> oznacene = new HashSet<object>();
+		private List<GridEXColumn> zobrazene = new List<GridEXColumn>();
+		private bool stlpceDirty = true;
+		private bool riadkyDirty = true;
+		private bool naplanovane;
+		private int init;
+		private int tichy;
+		private int aktualny = -1;
+		private bool vSync;
+		private SelectionMode selectionMode = SelectionMode.SingleSelection;
+		private InheritableBoolean allowEdit = InheritableBoolean.False;
+		private GridEXLayout designTimeLayout;
+		private GridEXLayout currentLayout;
+		private int frozen;
+		private int pozastavene;
+
+		public GridEX()
+		{
+			dgv = new DataGridView();
+			dgv.Dock = DockStyle.Fill;
+			dgv.VirtualMode = true;
+			dgv.AutoGenerateColumns = false;
+			dgv.AllowUserToAddRows = false;
+			dgv.AllowUserToDeleteRows = false;
+			dgv.AllowUserToResizeRows = false;
+			dgv.RowHeadersWidth = 24;
+			dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			dgv.MultiSelect = false;
+			dgv.ReadOnly = true;
+			dgv.BackgroundColor = SystemColors.Window;
+			dgv.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			dgv.ShowCellToolTips = true;
+			dgv.EditMode = DataGridViewEditMode.EditOnEnter;
+			dgv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+			dgv.CellValueNeeded += Dgv_CellValueNeeded;
+			dgv.CellValuePushed += Dgv_CellValuePushed;
+			dgv.CellFormatting += Dgv_CellFormatting;
+			dgv.CellPainting += Dgv_CellPainting;
+			dgv.RowPrePaint += Dgv_RowPrePaint;
+			dgv.ColumnHeaderMouseClick += Dgv_ColumnHeaderMouseClick;
+			dgv.CellDoubleClick += Dgv_CellDoubleClick;
+			dgv.CellContentClick += Dgv_CellContentClick;
+			dgv.SelectionChanged += Dgv_SelectionChanged;
+			dgv.CurrentCellChanged += Dgv_CurrentCellChanged;
+			dgv.CellToolTipTextNeeded += Dgv_CellToolTipTextNeeded;
+			dgv.ColumnWidthChanged += Dgv_ColumnWidthChanged;
+			dgv.CellBeginEdit += Dgv_CellBeginEdit;
+			dgv.CurrentCellDirtyStateChanged += Dgv_CurrentCellDirtyStateChanged;
+			dgv.DataError += (s, e) => { e.ThrowException = false; };
+			dgv.ColumnDisplayIndexChanged += Dgv_ColumnDisplayIndexChanged;
+			dgv.KeyDown += (s, e) => OnKeyDown(e);
+			dgv.KeyUp += (s, e) => OnKeyUp(e);
+			dgv.KeyPress += (s, e) => OnKeyPress(e);
+			dgv.MouseDown += (s, e) => OnMouseDown(e);
+			dgv.MouseUp += (s, e) => OnMouseUp(e);
+			dgv.MouseMove += (s, e) => OnMouseMove(e);
+			dgv.MouseClick += (s, e) => OnMouseClick(e);
+			dgv.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+			dgv.MouseWheel += (s, e) => OnMouseWheel(e);
+			dgv.MouseHover += (s, e) => OnMouseHover(e);
+			dgv.Click += (s, e) => OnClick(e);
+			dgv.DoubleClick += (s, e) => OnDoubleClick(e);
+			Controls.Add(dgv);
+			RootTable = new GridEXTable();
+			Size = new Size(300, 200);
+		}
+
+		#region vlastnosti
+
+		[DefaultValue(null)]
+		public object DataSource
+		{
+			get { return dataSource; }
+			set
+			{
+				dataSource = value;
+				NovyZdroj();
+			}
+		}
+
+		[DefaultValue("")]
+		public string DataMember
+		{
+			get { return dataMember; }
+			set
+			{
+				dataMember = value ?? "";
+				NovyZdroj();
+			}
+		}
+
+		public GridEXTable RootTable
+		{
+			get { return rootTable; }
+			set
+			{
+				rootTable = value ?? new GridEXTable();
+				rootTable.GridEX = this;
+				ZmenaStlpcov();
+				ZmenaRiadkov();
+			}
+		}
+
+		public GridEXTable CurrentTable
+		{
+			get { return rootTable; }
+		}
+
+		public GridEXTable[] Tables
+		{
+			get { return new GridEXTable[] { rootTable }; }
+		}
+
+		public GridEXLayout DesignTimeLayout
+		{
+			get { return designTimeLayout; }
+			set
+			{
+				designTimeLayout = value;
+				if (value != null)
+					value.Grid = this;
+			}
+		}
+
+		public GridEXLayoutCollection Layouts { get; } = new GridEXLayoutCollection();
+
+		public GridEXLayout CurrentLayout
+		{
+			get { return currentLayout; }
+			set
+			{
+				currentLayout = value;
+				if (value != null)
+				{
+					value.Grid = this;
+					value.Apply();
+				}
+				CurrentLayoutChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		public SelectionMode SelectionMode
+		{
+			get { return selectionMode; }
+			set
+			{
+				selectionMode = value;
+				dgv.MultiSelect = value == SelectionMode.MultipleSelection || value == SelectionMode.MultipleSelectionSameTable;
+				dgv.SelectionMode = value == SelectionMode.SingleCell ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+			}
+		}
+
+		public InheritableBoolean AllowEdit
+		{
+			get { return allowEdit; }
+			set
+			{
+				allowEdit = value;
+				ZmenaStlpcov();
+			}
+		}
+
+		public InheritableBoolean AllowAddNew { get; set; }
+		public InheritableBoolean AllowDelete { get; set; }
+		public bool AllowColumnDrag { get; set; } = true;
+		public InheritableBoolean AllowRemoveColumns { get; set; }
+		public InheritableBoolean AllowSort { get; set; } = InheritableBoolean.True;
+		public InheritableBoolean ColumnAutoResize { get; set; }
+		public bool AutomaticSort { get; set; } = true;
+		public bool GroupByBoxVisible { get; set; }
+		public GroupMode GroupMode { get; set; }
+		public InheritableBoolean TableHeaders { get; set; }
+		public bool DelayEditionOnClick { get; set; }
+		public FocusStyle FocusStyle { get; set; }
+		public GridEXWatermarkImage WatermarkImage { get; } = new GridEXWatermarkImage();
+		public GridEXFormatStyle GroupByBoxInfoFormatStyle { get; set; } = new GridEXFormatStyle();
+		public int FrozenColumns
+		{
+			get { return frozen; }
+			set
+			{
+				frozen = value;
+				ZmenaStlpcov();
+			}
+		}
+		public string GroupByBoxInfoText { get; set; } = "";
+		public InheritableBoolean ColumnHeaders
+		{
+			get { return dgv.ColumnHeadersVisible ? InheritableBoolean.True : InheritableBoolean.False; }
+			set { dgv.ColumnHeadersVisible = value != InheritableBoolean.False; }
+		}
+		public bool RecordNavigator { get; set; }
+		public InheritableBoolean ColumnSetHeaders { get; set; }
+		public InheritableBoolean TotalRow { get; set; }
+		public GroupTotals GroupTotals { get; set; }
+		public GroupMode DefaultGroupMode { get; set; }
+		public bool ExpandableGroups { get; set; }
+		public bool HideColumnsWhenGrouped { get; set; }
+		public HideSelection HideSelection { get; set; }
+		public FilterMode FilterMode { get; set; }
+		public NewRowPosition NewRowPosition { get; set; }
+		public CellSelectionMode CellSelectionMode { get; set; }
+		public CellToolTip CellToolTips { get; set; }
+		public ColumnSetNavigation ColumnSetNavigation { get; set; }
+		public bool RowHeaders
+		{
+			get { return dgv.RowHeadersVisible; }
+			set { dgv.RowHeadersVisible = value; }
+		}
+		public InheritableBoolean RowHeadersInherit { get; set; }
+		public bool AlternatingColors { get; set; }
+		public bool AutoEdit { get; set; }
+		public bool FocusCellDisplayMode { get; set; }
+		public InheritableBoolean UpdateMode { get; set; }
+		public bool AcceptsEscape { get; set; } = true;
+		public bool TabKeyBehavior { get; set; }
+		public bool EnterKeyBehavior { get; set; }
+		public bool HeaderClickSort { get; set; } = true;
+		public bool FlatBorderColor { get; set; }
+		public bool ThemedAreasEnabled { get; set; }
+		public ThemedArea ThemedAreas { get; set; }
+		public bool VisualStyleEnabled { get; set; }
+		public int DefaultRowHeight { get; set; }
+		public int GridLineColorValue { get; set; }
+		public Color GridLineColor
+		{
+			get { return dgv.GridColor; }
+			set { dgv.GridColor = value; }
+		}
+		public new BorderStyle BorderStyle { get; set; } = BorderStyle.FixedSingle;
+		public ImageList ImageList { get; set; }
+		public ImageVerticalAlignment ImageVerticalAlignment { get; set; }
+		public GridEXControlStyle ControlStyle { get; } = new GridEXControlStyle();
+		public GridEXControlStyle EditorsControlStyle { get; } = new GridEXControlStyle();
+		public GridEXBuiltInTexts BuiltInTexts { get; } = new GridEXBuiltInTexts();
+		public GridEXFormatStyle HeaderFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle RowFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle SelectedFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle SelectedInactiveFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle FocusCellFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle GroupByBoxFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle GroupRowFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle AlternatingRowFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle TotalRowFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle PreviewRowFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle EditCellFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle FilterRowFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle CardCaptionFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle LinkFormatStyle { get; set; } = new GridEXFormatStyle();
+		public GridEXFormatStyle FocusCellFormatStyleInactive { get; set; } = new GridEXFormatStyle();
+
+		public GridEXSelectedItemCollection SelectedItems
+		{
+			get { return new GridEXSelectedItemCollection(this); }
+		}
+
+		public int RowCount
+		{
+			get
+			{
+				Sync();
+				return riadky.Count;
+			}
+		}
+
+		public int RecordCount
+		{
+			get { return RowCount; }
+		}
+
+		// pozicia aktualneho riadku
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public int Row
+		{
+			get
+			{
+				Sync();
+				return aktualny;
+			}
+			set
+			{
+				Sync();
+				NastavAktualny(value, true);
+			}
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public GridEXRow CurrentRow
+		{
+			get { return GetRow(); }
+			set
+			{
+				if (value != null)
+					Row = value.Position;
+			}
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public GridEXColumn CurrentColumn
+		{
+			get
+			{
+				Sync();
+				DataGridViewCell c = dgv.CurrentCell;
+				if (c == null || c.ColumnIndex < 0 || c.ColumnIndex >= zobrazene.Count)
+					return null;
+				return zobrazene[c.ColumnIndex];
+			}
+			set
+			{
+				Sync();
+				int i = zobrazene.IndexOf(value);
+				if (i < 0 || aktualny < 0 || aktualny >= dgv.RowCount)
+					return;
+				tichy++;
+				try
+				{
+					dgv.CurrentCell = dgv[i, aktualny];
+				}
+				catch (InvalidOperationException)
+				{
+				}
+				finally
+				{
+					tichy--;
+				}
+			}
+		}
+
+		public int Col
+		{
+			get
+			{
+				GridEXColumn c = CurrentColumn;
+				return c != null ? c.Index : -1;
+			}
+			set
+			{
+				if (value >= 0 && value < rootTable.Columns.Count)
+					CurrentColumn = rootTable.Columns[value];
+			}
+		}
+
+		public bool EditMode
+		{
+			get { return dgv.IsCurrentCellInEditMode; }
+		}
+
+		public int FirstRow
+		{
+			get { return Math.Max(0, dgv.FirstDisplayedScrollingRowIndex); }
+			set
+			{
+				if (value >= 0 && value < dgv.RowCount)
+					dgv.FirstDisplayedScrollingRowIndex = value;
+			}
+		}
+
+		internal IList Zoznam
+		{
+			get { return zoznam; }
+		}
+
+		#endregion
+
+		#region udalosti
+
+		public event RowLoadEventHandler LoadingRow;
+		public event RowLoadEventHandler FormattingRow;
+		public event RowActionEventHandler RowDoubleClick;
+		public event ColumnActionEventHandler ColumnButtonClick;
+		public event ColumnActionEventHandler ColumnHeaderClick;
+		public event ColumnActionEventHandler CellValueChanged;
+		public event ColumnActionEventHandler CellUpdated;
+		public event ColumnActionEventHandler ColumnMoved;
+		public event ColumnActionEventHandler ColumnVisibleChanged;
+		public event ColumnActionEventHandler ColumnResized;
+		public event ColumnActionCancelEventHandler DraggingColumn;
+		public event EditingCellEventHandler EditingCell;
+		public event UpdatingCellEventHandler UpdatingCell;
+		public event FetchCellToolTipTextEventHandler FetchCellToolTipText;
+		public event SizingColumnEventHandler SizingColumn;
+		public event SizingCardsEventHandler SizingCards;
+		public event EventHandler SelectionChanged;
+		public event EventHandler CurrentCellChanged;
+		public event EventHandler SortKeysChanged;
+		public event EventHandler GroupsChanged;
+		public event EventHandler RowCountChanged;
+		public event EventHandler RecordUpdated;
+		public event EventHandler RecordsDeleted;
+		public event EventHandler CurrentLayoutChanged;
+		public event DrawGridAreaEventHandler DrawGridArea;
+
+		internal void OnColumnVisibleChanged(GridEXColumn column)
+		{
+			ColumnVisibleChanged?.Invoke(this, new ColumnActionEventArgs(column));
+		}
+
+		internal void OnGroupsChanged()
+		{
+			GroupsChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		#endregion
+
+		#region naviazanie na data
+
+		public void SetDataBinding(object dataSource, string dataMember)
+		{
+			this.dataSource = dataSource;
+			this.dataMember = dataMember ?? "";
+			NovyZdroj();
+		}
+
+		private void NovyZdroj()
+		{
+			if (sledovany != null)
+				sledovany.ListChanged -= Zoznam_ListChanged;
+			sledovany = null;
+			zoznam = null;
+			cache.Clear();
+			if (dataSource != null)
+			{
+				try
+				{
+					zoznam = ListBindingHelper.GetList(dataSource, dataMember) as IList;
+				}
+				catch (ArgumentException)
+				{
+					zoznam = null;
+				}
+				if (zoznam == null && dataSource is IEnumerable && string.IsNullOrEmpty(dataMember))
+				{
+					ArrayList al = new ArrayList();
+					foreach (object o in (IEnumerable)dataSource)
+						al.Add(o);
+					zoznam = al;
+				}
+				sledovany = zoznam as IBindingList;
+				if (sledovany != null)
+					sledovany.ListChanged += Zoznam_ListChanged;
+				if (rootTable.Columns.Count == 0 && init == 0)
+					RetrieveStructure();
+			}
+			aktualny = -1;
+			ZmenaRiadkov();
+		}
+
+		private void Zoznam_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (e.ListChangedType == ListChangedType.ItemChanged && !riadkyDirty && e.NewIndex >= 0 && e.NewIndex < zoznam.Count)
+			{
+				GridEXRow r;
+				if (cache.TryGetValue(zoznam[e.NewIndex], out r))
+					LoadingRow?.Invoke(this, new RowLoadEventArgs(r));
+				Prekresli();
+				return;
+			}
+			if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
+			{
+				Prekresli();
+				return;
+			}
+			ZmenaRiadkov();
+		}
+
+		// stlpce podla zdroja dat
+		public void RetrieveStructure()
+		{
+			rootTable.Columns.Clear();
+			rootTable.SortKeys.Clear();
+			rootTable.Groups.Clear();
+			PropertyDescriptorCollection props = null;
+			if (dataSource != null)
+			{
+				try
+				{
+					props = ListBindingHelper.GetListItemProperties(dataSource, dataMember, null);
+				}
+				catch (ArgumentException)
+				{
+				}
+			}
+			DataTable tab = null;
+			DataView dv = zoznam as DataView;
+			if (dv != null)
+				tab = dv.Table;
+			if (props != null)
+			{
+				foreach (PropertyDescriptor pd in props)
+				{
+					if (typeof(IList).IsAssignableFrom(pd.PropertyType) && pd.PropertyType != typeof(byte[]))
+						continue;
+					GridEXColumn c = new GridEXColumn(pd.Name);
+					if (tab != null && tab.Columns.Contains(pd.Name))
+						c.Caption = tab.Columns[pd.Name].Caption;
+					else
+						c.Caption = pd.DisplayName;
+					if (pd.PropertyType == typeof(bool))
+					{
+						c.ColumnType = ColumnType.CheckBox;
+						c.EditType = EditType.CheckBox;
+					}
+					else if (pd.PropertyType == typeof(byte[]) || typeof(Image).IsAssignableFrom(pd.PropertyType))
+						c.ColumnType = ColumnType.Image;
+					rootTable.Columns.Add(c);
+				}
+			}
+			ZmenaStlpcov();
+			ZmenaRiadkov();
+		}
+
+		public void RetrieveStructure(bool all)
+		{
+			RetrieveStructure();
+		}
+
+		public void Refetch()
+		{
+			if (sledovany == null && dataSource != null)
+			{
+				object ds = dataSource;
+				string dm = dataMember;
+				SetDataBinding(ds, dm);
+			}
+			cache.Clear();
+			ZmenaRiadkov();
+			Sync();
+		}
+
+		public void ReFetch()
+		{
+			Refetch();
+		}
+
+		public override void Refresh()
+		{
+			Prekresli();
+			base.Refresh();
+		}
+
+		public bool UpdateData()
+		{
+			if (dgv.IsCurrentCellInEditMode)
+				dgv.EndEdit();
+			GridEXRow r = GetRow();
+			if (r != null)
+			{
+				DataRowView drv = r.DataRow as DataRowView;
+				if (drv != null && (drv.IsEdit || drv.IsNew))
+					drv.EndEdit();
+			}
+			return true;
+		}
+
+		public void ApplyFilter(GridEXFilterCondition condition)
+		{
+			RootTable.FilterCondition = condition;
+		}
+
+		public void RemoveFilters()
+		{
+			RootTable.FilterCondition = null;
+		}
+
+		public GridEXDropDownCollection DropDowns { get; } = new GridEXDropDownCollection();
+
+		// vrati mriezku do stavu bez stlpcov a dat
+		public void Reset()
+		{
+			SetDataBinding(null, "");
+			rootTable.Columns.Clear();
+			rootTable.SortKeys.Clear();
+			rootTable.Groups.Clear();
+			rootTable.FormatConditions.Clear();
+			rootTable.FilterCondition = null;
+		}
+
+		public void SuspendBinding()
+		{
+			pozastavene++;
+		}
+
+		public void ResumeBinding()
+		{
+			if (pozastavene > 0)
+				pozastavene--;
+			if (pozastavene == 0)
+				ZmenaRiadkov();
+		}
+
+		// vyberie vsetky riadky, ktore splnaju podmienku; vrati ich pocet
+		public int FindAll(GridEXFilterCondition condition)
+		{
+			Sync();
+			List<GridEXRow> l = riadky.FindAll(r => condition == null || condition.Evaluate(r));
+			OznacNajdene(l);
+			return l.Count;
+		}
+
+		public int FindAll(GridEXColumn column, ConditionOperator conditionOperator, object value)
+		{
+			return FindAll(new GridEXFilterCondition(column, conditionOperator, value));
+		}
+
+		public int FindAll(GridEXColumn column, ConditionOperator conditionOperator, object value1, object value2)
+		{
+			return FindAll(new GridEXFilterCondition(column, conditionOperator, value1, value2));
+		}
+
+		private void OznacNajdene(List<GridEXRow> l)
+		{
+			if (l.Count == 0)
+				return;
+			NastavAktualny(l[0].Position, true);
+			if (!dgv.MultiSelect)
+				return;
+			tichy++;
+			try
+			{
+				dgv.ClearSelection();
+				foreach (GridEXRow r in l)
+					dgv.Rows[r.Position].Selected = true;
+			}
+			finally
+			{
+				tichy--;
+			}
+			SelectionChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void CancelCurrentEdit()
+		{
+			dgv.CancelEdit();
+		}
+
+		#endregion
+
+		#region riadky
+
+		public GridEXRow GetRow()
+		{
+			Sync();
+			if (aktualny < 0 || aktualny >= riadky.Count)
+				return null;
+			return riadky[aktualny];
+		}
+
+		public GridEXRow GetRow(int position)
+		{
+			Sync();
+			if (position < 0 || position >= riadky.Count)
+				return null;
+			return riadky[position];
+		}
+
+		public GridEXRow[] GetRows()
+		{
+			Sync();
+			return riadky.ToArray();
+		}
+
+		public GridEXRow[] GetDataRows()
+		{
+			return GetRows();
+		}
+
+		public GridEXRow[] GetCheckedRows()
+		{
+			Sync();
+			return riadky.FindAll(r => JeOznaceny(r)).ToArray();
+		}
+
+		public int GetRowPosition(object dataRow)
+		{
+			Sync();
+			return riadky.FindIndex(r => Equals(r.DataRow, dataRow));
+		}
+
+		public void CheckAllRecords()
+		{
+			Sync();
+			foreach (GridEXRow r in riadky)
+				oznacene.Add(r.DataRow);
+			Prekresli();
+		}
+
+		public void UnCheckAllRecords()
+		{
+			oznacene.Clear();
+			Prekresli();
+		}
+
+		internal bool JeOznaceny(GridEXRow r)
+		{
+			return r.DataRow != null && oznacene.Contains(r.DataRow);
+		}
+
+		internal void Oznac(GridEXRow r, bool value)
+		{
+			if (r.DataRow == null)
+				return;
+			if (value)
+				oznacene.Add(r.DataRow);
+			else
+				oznacene.Remove(r.DataRow);
+			Prekresli();
+		}
+
+		public bool MoveTo(GridEXRow row)
+		{
+			if (row == null)
+				return false;
+			Sync();
+			int i = riadky.IndexOf(row);
+			if (i < 0)
+				i = riadky.FindIndex(r => Equals(r.DataRow, row.DataRow));
+			if (i < 0)
+				return false;
+			Row = i;
+			return true;
+		}
+
+		public bool MoveTo(object dataRow)
+		{
+			int i = GetRowPosition(dataRow);
+			if (i < 0)
+				return false;
+			Row = i;
+			return true;
+		}
+
+		public bool MoveFirst()
+		{
+			if (RowCount == 0)
+				return false;
+			Row = 0;
+			return true;
+		}
+
+		public bool MoveLast()
+		{
+			if (RowCount == 0)
+				return false;
+			Row = RowCount - 1;
+			return true;
+		}
+
+		public bool MoveNext()
+		{
+			if (Row + 1 >= RowCount)
+				return false;
+			Row = Row + 1;
+			return true;
+		}
+
+		public bool MovePrevious()
+		{
+			if (Row <= 0)
+				return false;
+			Row = Row - 1;
+			return true;
+		}
+
+		public bool MoveToNewRecord()
+		{
+			return false;
+		}
+
+		public void EnsureVisible()
+		{
+			EnsureVisible(Row);
+		}
+
+		public void EnsureVisible(int position)
+		{
+			Sync();
+			if (position < 0 || position >= dgv.RowCount)
+				return;
+			try
+			{
+				if (dgv.FirstDisplayedScrollingRowIndex > position || position >= dgv.FirstDisplayedScrollingRowIndex + Math.Max(1, dgv.DisplayedRowCount(false)))
+					dgv.FirstDisplayedScrollingRowIndex = position;
+			}
+			catch (InvalidOperationException)
+			{
+			}
+		}
+
+		public bool Find(GridEXColumn column, ConditionOperator conditionOperator, object value1, object value2, int startRow, int direction)
+		{
+			Sync();
+			int n = riadky.Count;
+			if (n == 0 || column == null)
+				return false;
+			int step = direction < 0 ? -1 : 1;
+			int i = startRow < 0 ? (step > 0 ? 0 : n - 1) : startRow;
+			for (int k = 0; k < n && i >= 0 && i < n; k++, i += step)
+			{
+				if (Porovnanie.Vyhodnot(riadky[i].Cells[column].Value, conditionOperator, value1, value2))
+				{
+					Row = i;
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public bool Find(GridEXColumn column, ConditionOperator conditionOperator, object value, int startRow, int direction)
+		{
+			return Find(column, conditionOperator, value, null, startRow, direction);
+		}
+
+		public void SelectAll()
+		{
+			Sync();
+			if (!dgv.MultiSelect)
+				return;
+			tichy++;
+			try
+			{
+				dgv.SelectAll();
+			}
+			finally
+			{
+				tichy--;
+			}
+			SelectionChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void ExpandGroups()
+		{
+		}
+
+		public void CollapseGroups()
+		{
+		}
+
+		public void Delete()
+		{
+			foreach (GridEXRow r in VybraneRiadky().ToArray())
+				r.Delete();
+		}
+
+		internal List<GridEXRow> VybraneRiadky()
+		{
+			Sync();
+			List<GridEXRow> l = new List<GridEXRow>();
+			if (dgv.ColumnCount == 0)
+			{
+				if (aktualny >= 0 && aktualny < riadky.Count)
+					l.Add(riadky[aktualny]);
+				return l;
+			}
+			if (dgv.SelectionMode == DataGridViewSelectionMode.FullRowSelect)
+			{
+				foreach (DataGridViewRow r in dgv.SelectedRows)
+					if (r.Index >= 0 && r.Index < riadky.Count)
+						l.Add(riadky[r.Index]);
+			}
+			else
+			{
+				HashSet<int> idx = new HashSet<int>();
+				foreach (DataGridViewCell c in dgv.SelectedCells)
+					idx.Add(c.RowIndex);
+				foreach (int i in idx)
+					if (i >= 0 && i < riadky.Count)
+						l.Add(riadky[i]);
+			}
+			l.Sort((a, b) => a.Position.CompareTo(b.Position));
+			if (l.Count == 0 && aktualny >= 0 && aktualny < riadky.Count && selectionMode != SelectionMode.None)
+				l.Add(riadky[aktualny]);
+			return l;
+		}
+
+		internal bool JeVybrany(GridEXRow r)
+		{
+			return VybraneRiadky().Contains(r);
+		}
+
+		internal void Vyber(GridEXRow r, bool value)
+		{
+			Sync();
+			if (r.Position < 0 || r.Position >= dgv.RowCount)
+				return;
+			tichy++;
+			try
+			{
+				if (value && !dgv.MultiSelect)
+					NastavAktualny(r.Position, false);
+				dgv.Rows[r.Position].Selected = value;
+			}
+			finally
+			{
+				tichy--;
+			}
+			SelectionChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		internal void ZrusVyber()
+		{
+			tichy++;
+			try
+			{
+				dgv.ClearSelection();
+			}
+			finally
+			{
+				tichy--;
+			}
+		}
+
+		private void NastavAktualny(int position, bool udalost)
+		{
+			if (position < -1 || position >= riadky.Count)
+				return;
+			int stary = aktualny;
+			aktualny = position;
+			tichy++;
+			try
+			{
+				if (position < 0)
+					dgv.CurrentCell = null;
+				else if (dgv.ColumnCount > 0)
+				{
+					int col = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : PrvyViditelny();
+					if (col >= 0)
+					{
+						dgv.CurrentCell = dgv[col, position];
+						if (!dgv.MultiSelect || true)
+						{
+							dgv.ClearSelection();
+							dgv.Rows[position].Selected = true;
+						}
+					}
+				}
+			}
+			catch (InvalidOperationException)
+			{
+			}
+			finally
+			{
+				tichy--;
+			}
+			if (udalost && stary != aktualny)
+			{
+				CurrentCellChanged?.Invoke(this, EventArgs.Empty);
+				SelectionChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		private int PrvyViditelny()
+		{
+			foreach (DataGridViewColumn c in dgv.Columns)
+				if (c.Visible)
+					return c.Index;
+			return -1;
+		}
+
+		#endregion
+
+		#region synchronizacia s mriezkou
+
+		internal void ZmenaStlpcov()
+		{
+			stlpceDirty = true;
+			Naplanuj();
+		}
+
+		internal void ZmenaRiadkov()
+		{
+			riadkyDirty = true;
+			Naplanuj();
+		}
+
+		internal void Prekresli()
+		{
+			if (!riadkyDirty && !stlpceDirty)
+				dgv.Invalidate();
+		}
+
+		private void Naplanuj()
+		{
+			if (naplanovane || init > 0 || !IsHandleCreated)
+				return;
+			naplanovane = true;
+			BeginInvoke(new MethodInvoker(delegate
+			{
+				naplanovane = false;
+				Sync();
+			}));
+		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			Sync();
+		}
+
+		public void BeginInit()
+		{
+			init++;
+		}
+
+		public void EndInit()
+		{
+			if (init > 0)
+				init--;
+			if (init == 0)
+			{
+				if (rootTable.Columns.Count == 0 && dataSource != null)
+					RetrieveStructure();
+				Naplanuj();
+			}
+		}
+
+		internal void Sync()
+		{
+			if (vSync || init > 0 || (!stlpceDirty && !riadkyDirty))
+				return;
+			vSync = true;
+			tichy++;
+			try
+			{
+				if (stlpceDirty)
+					SyncStlpce();
+				if (riadkyDirty)
+					SyncRiadky();
+			}
+			finally
+			{
+				tichy--;
+				vSync = false;
+			}
+		}
+
+		private bool Editovatelna()
+		{
+			if (rootTable.AllowEdit == InheritableBoolean.True)
+				return true;
+			if (rootTable.AllowEdit == InheritableBoolean.False)
+				return false;
+			return allowEdit == InheritableBoolean.True;
+		}
+
+		private void SyncStlpce()
+		{
+			stlpceDirty = false;
+			bool edit = Editovatelna();
+			List<GridEXColumn> nove = new List<GridEXColumn>();
+			foreach (GridEXColumn c in rootTable.Columns)
+				if (c.Visible)
+					nove.Add(c);
+			if (rootTable.RowHeight > 0)
+				dgv.RowTemplate.Height = rootTable.RowHeight;
+			else
+				dgv.RowTemplate.Height = Math.Max(18, Font.Height + 7);
+			dgv.ColumnHeadersHeight = Math.Max(20, (Font.Height + 2) * rootTable.HeaderLines + 6);
+			dgv.ColumnHeadersDefaultCellStyle.WrapMode = rootTable.HeaderLines > 1 ? DataGridViewTriState.True : DataGridViewTriState.False;
+			dgv.ReadOnly = !edit;
+			bool rovnake = nove.Count == zobrazene.Count && dgv.ColumnCount == nove.Count;
+			for (int i = 0; rovnake && i < nove.Count; i++)
+				rovnake = nove[i] == zobrazene[i] && dgv.Columns[i].Tag is string && (string)dgv.Columns[i].Tag == TypStlpca(nove[i], edit);
+			if (!rovnake)
+			{
+				dgv.RowCount = 0;
+				dgv.Columns.Clear();
+				zobrazene = nove;
+				foreach (GridEXColumn c in nove)
+					dgv.Columns.Add(VytvorStlpec(c, edit));
+				riadkyDirty = true;
+			}
+			for (int i = 0; i < nove.Count; i++)
+			{
+				GridEXColumn c = nove[i];
+				DataGridViewColumn dc = dgv.Columns[i];
+				dc.HeaderText = c.Caption;
+				if (dc.Width != c.Width && c.Width > 0)
+					dc.Width = Math.Max(dc.MinimumWidth, c.Width);
+				dc.ReadOnly = !edit || c.EditType == EditType.NoEdit || !c.Selectable;
+				dc.Resizable = c.AllowSize ? DataGridViewTriState.True : DataGridViewTriState.False;
+				dc.ToolTipText = c.HeaderToolTip;
+				dc.HeaderCell.SortGlyphDirection = c.SortIndicator == SortOrder.Ascending ? System.Windows.Forms.SortOrder.Ascending : (c.SortIndicator == SortOrder.Descending ? System.Windows.Forms.SortOrder.Descending : System.Windows.Forms.SortOrder.None);
+				if (c.WordWrap)
+					dc.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+				dc.Frozen = i < frozen;
+			}
+		}
+
+		private static bool JeCheckBox(GridEXColumn c)
+		{
+			return c.ColumnType == ColumnType.CheckBox || c.EditType == EditType.CheckBox;
+		}
+
+		private string TypStlpca(GridEXColumn c, bool edit)
+		{
+			if (JeCheckBox(c))
+				return "check";
+			if (c.ColumnType == ColumnType.Image)
+				return "image";
+			if (c.ButtonStyle == ButtonStyle.ButtonCell)
+				return "button";
+			if (edit && c.EditType != EditType.NoEdit && (c.HasValueList || c.DropDown != null))
+				return "combo";
+			return "text";
+		}
+
+		private DataGridViewColumn VytvorStlpec(GridEXColumn c, bool edit)
+		{
+			string typ = TypStlpca(c, edit);
+			DataGridViewColumn dc;
+			switch (typ)
+			{
+				case "check":
+					dc = new DataGridViewCheckBoxColumn();
+					break;
+				case "image":
+					DataGridViewImageColumn ic = new DataGridViewImageColumn();
+					ic.ImageLayout = DataGridViewImageCellLayout.Zoom;
+					ic.DefaultCellStyle.NullValue = null;
+					dc = ic;
+					break;
+				case "button":
+					DataGridViewButtonColumn bc = new DataGridViewButtonColumn();
+					bc.Text = c.ButtonText;
+					bc.UseColumnTextForButtonValue = c.ButtonText != "";
+					dc = bc;
+					break;
+				case "combo":
+					DataGridViewComboBoxColumn cc = new DataGridViewComboBoxColumn();
+					cc.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+					cc.DisplayMember = "Text";
+					cc.ValueMember = "Value";
+					List<GridEXValueListItem> polozky = new List<GridEXValueListItem>();
+					if (c.HasValueList)
+					{
+						foreach (GridEXValueListItem i in c.ValueList)
+							polozky.Add(i);
+					}
+					else
+						polozky.AddRange(c.DropDown.Polozky());
+					cc.DataSource = polozky;
+					dc = cc;
+					break;
+				default:
+					dc = new DataGridViewTextBoxColumn();
+					break;
+			}
+			dc.Tag = typ;
+			dc.Name = c.Key;
+			dc.SortMode = DataGridViewColumnSortMode.Programmatic;
+			dc.Width = c.Width > 0 ? c.Width : 100;
+			return dc;
+		}
+
+		private void SyncRiadky()
+		{
+			riadkyDirty = false;
+			object staryAktualny = aktualny >= 0 && aktualny < riadky.Count ? riadky[aktualny].DataRow : null;
+			HashSet<object> vybrane = new HashSet<object>();
+			if (dgv.ColumnCount > 0)
+				foreach (GridEXRow r in VybraneRiadkyBezSync())
+					if (r.DataRow != null)
+						vybrane.Add(r.DataRow);
+			int staryPocet = riadky.Count;
+
+			List<GridEXRow> nove = new List<GridEXRow>();
+			Dictionary<object, GridEXRow> stare = new Dictionary<object, GridEXRow>(cache);
+			cache.Clear();
+			if (zoznam != null)
+			{
+				for (int i = 0; i < zoznam.Count; i++)
+				{
+					object item = zoznam[i];
+					if (item == null)
+						continue;
+					GridEXRow r;
+					bool novy = !stare.TryGetValue(item, out r);
+					if (novy)
+						r = new GridEXRow(this, item, i, RowType.Record);
+					r.DataIndex = i;
+					cache[item] = r;
+					nove.Add(r);
+				}
+			}
+			// LoadingRow pre kazdy nacitany riadok
+			if (LoadingRow != null)
+				foreach (GridEXRow r in nove)
+					LoadingRow(this, new RowLoadEventArgs(r));
+			// filter
+			if (rootTable.FilterCondition != null)
+				nove = nove.FindAll(r => rootTable.FilterCondition.Evaluate(r));
+			// zoskupenie sa zobrazi ako triedenie podla skupin
+			List<KeyValuePair<GridEXColumn, SortOrder>> kluce = new List<KeyValuePair<GridEXColumn, SortOrder>>();
+			foreach (GridEXGroup g in rootTable.Groups)
+				if (g.Column != null)
+					kluce.Add(new KeyValuePair<GridEXColumn, SortOrder>(g.Column, g.SortOrder));
+			foreach (GridEXSortKey k in rootTable.SortKeys)
+				if (k.Column != null && k.SortOrder != SortOrder.None)
+					kluce.Add(new KeyValuePair<GridEXColumn, SortOrder>(k.Column, k.SortOrder));
+			if (kluce.Count > 0)
+			{
+				Comparison<GridEXRow> cmp = (a, b) =>
+				{
+					foreach (KeyValuePair<GridEXColumn, SortOrder> kv in kluce)
+					{
+						object va, vb;
+						if (kv.Key.CompareTarget == ColumnCompareTarget.DisplayText)
+						{
+							va = a.Cells[kv.Key].Text;
+							vb = b.Cells[kv.Key].Text;
+						}
+						else
+						{
+							va = a.Cells[kv.Key].Value;
+							vb = b.Cells[kv.Key].Value;
+						}
+						int c;
+						if (kv.Value == SortOrder.Descending && kv.Key.SortComparerReverse != null)
+						{
+							c = kv.Key.SortComparerReverse.Compare(va, vb);
+							if (c != 0)
+								return c;
+							continue;
+						}
+						c = kv.Key.SortComparer != null ? kv.Key.SortComparer.Compare(va, vb) : Porovnanie.Compare(va, vb);
+						if (c != 0)
+							return kv.Value == SortOrder.Descending ? -c : c;
+					}
+					return a.DataIndex.CompareTo(b.DataIndex);
+				};
+				nove.Sort(cmp);
+			}
+			for (int i = 0; i < nove.Count; i++)
+				nove[i].Position = i;
+			riadky = nove;
+
+			dgv.RowCount = 0;
+			if (dgv.ColumnCount > 0)
+				dgv.RowCount = riadky.Count;
+			int novyAktualny = -1;
+			if (staryAktualny != null)
+				novyAktualny = riadky.FindIndex(r => Equals(r.DataRow, staryAktualny));
+			if (novyAktualny < 0 && riadky.Count > 0)
+				novyAktualny = Math.Min(Math.Max(aktualny, 0), riadky.Count - 1);
+			aktualny = -1;
+			NastavAktualny(novyAktualny, false);
+			if (dgv.MultiSelect && vybrane.Count > 1)
+			{
+				foreach (GridEXRow r in riadky)
+					if (vybrane.Contains(r.DataRow))
+						dgv.Rows[r.Position].Selected = true;
+			}
+			if (staryPocet != riadky.Count)
+				RowCountChanged?.Invoke(this, EventArgs.Empty);
+			object novyItem = aktualny >= 0 ? riadky[aktualny].DataRow : null;
+			if (!Equals(novyItem, staryAktualny))
+			{
+				tichy--;
+				try
+				{
+					CurrentCellChanged?.Invoke(this, EventArgs.Empty);
+					SelectionChanged?.Invoke(this, EventArgs.Empty);
+				}
+				finally
+				{
+					tichy++;
+				}
+			}
+		}
+
+		private List<GridEXRow> VybraneRiadkyBezSync()
+		{
+			List<GridEXRow> l = new List<GridEXRow>();
+			foreach (DataGridViewRow r in dgv.SelectedRows)
+				if (r.Index >= 0 && r.Index < riadky.Count)
+					l.Add(riadky[r.Index]);
+			return l;
+		}
+
+		#endregion
+
+		#region udalosti mriezky
+
+		private GridEXRow RiadokMriezky(int index)
+		{
+			if (index < 0 || index >= riadky.Count)
+				return null;
+			return riadky[index];
+		}
+
+		private GridEXColumn StlpecMriezky(int index)
+		{
+			if (index < 0 || index >= zobrazene.Count)
+				return null;
+			return zobrazene[index];
+		}
+
+		private void Dgv_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (r == null || c == null)
+				return;
+			GridEXCell cell = r.Cells[c];
+			object v;
+			try
+			{
+				v = cell.Value;
+			}
+			catch (Exception)
+			{
+				v = null;
+			}
+			string typ = dgv.Columns[e.ColumnIndex].Tag as string;
+			if (typ == "check")
+			{
+				if (c.ActAsSelector)
+					v = r.IsChecked;
+				else if (v == null || v is DBNull)
+					v = false;
+				else if (!(v is bool))
+				{
+					try
+					{
+						v = Convert.ToBoolean(v);
+					}
+					catch (Exception)
+					{
+						v = false;
+					}
+				}
+			}
+			else if (typ == "image")
+			{
+				if (cell.Image != null)
+					v = cell.Image;
+				else if (ImageList != null && cell.ImageIndex >= 0 && cell.ImageIndex < ImageList.Images.Count)
+					v = ImageList.Images[cell.ImageIndex];
+				else if (v is byte[])
+				{
+					try
+					{
+						v = Image.FromStream(new MemoryStream((byte[])v));
+					}
+					catch (ArgumentException)
+					{
+						v = null;
+					}
+				}
+				else if (!(v is Image))
+					v = null;
+			}
+			e.Value = v;
+		}
+
+		private void Dgv_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (r == null || c == null)
+				return;
+			GridEXCell cell = r.Cells[c];
+			object stara = cell.Value;
+			object nova = e.Value;
+			UpdatingCellEventArgs ue = new UpdatingCellEventArgs(c, stara, nova);
+			UpdatingCell?.Invoke(this, ue);
+			if (ue.Cancel)
+				return;
+			try
+			{
+				if (c.ActAsSelector)
+					r.IsChecked = nova is bool && (bool)nova;
+				else
+					cell.Value = ue.Value;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+			CellValueChanged?.Invoke(this, new ColumnActionEventArgs(c));
+			CellUpdated?.Invoke(this, new ColumnActionEventArgs(c));
+			RecordUpdated?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void Dgv_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+		{
+			// zaskrtavacie polia sa zapisu hned
+			if (dgv.IsCurrentCellDirty && dgv.CurrentCell is DataGridViewCheckBoxCell)
+				dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+		}
+
+		private void Dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (r == null || c == null)
+				return;
+			EditingCellEventArgs ee = new EditingCellEventArgs(c, r.Cells[c].Value);
+			EditingCell?.Invoke(this, ee);
+			e.Cancel = ee.Cancel;
+		}
+
+		private void Dgv_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			if (r != null && FormattingRow != null)
+				FormattingRow(this, new RowLoadEventArgs(r));
+		}
+
+		private void Dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (r == null || c == null)
+				return;
+			Font f = Font;
+			if (AlternatingColors && e.RowIndex % 2 == 1)
+				AlternatingRowFormatStyle.ApplyTo(e.CellStyle, f);
+			rootTable.RowFormatStyle.ApplyTo(e.CellStyle, f);
+			c.CellStyle.ApplyTo(e.CellStyle, f);
+			if (c.TextAlignment != TextAlignment.Empty)
+				new GridEXFormatStyle { TextAlignment = c.TextAlignment }.ApplyTo(e.CellStyle, f);
+			foreach (GridEXFormatCondition fc in rootTable.FormatConditions)
+			{
+				if (fc.TargetColumn != null && fc.TargetColumn != c)
+					continue;
+				bool plati;
+				try
+				{
+					plati = fc.Plati(r);
+				}
+				catch (Exception)
+				{
+					plati = false;
+				}
+				if (plati && fc.FormatStyle != null)
+					fc.FormatStyle.ApplyTo(e.CellStyle, f);
+			}
+			if (r.RowStyle != null)
+				r.RowStyle.ApplyTo(e.CellStyle, f);
+			GridEXCell cell;
+			if (r.bunky.TryGetValue(c, out cell) && cell.FormatStyle != null)
+				cell.FormatStyle.ApplyTo(e.CellStyle, f);
+			if (!e.CellStyle.BackColor.IsEmpty && e.CellStyle.BackColor != dgv.DefaultCellStyle.BackColor)
+				e.CellStyle.SelectionBackColor = Zmiesaj(e.CellStyle.BackColor, SystemColors.Highlight);
+			string typ = dgv.Columns[e.ColumnIndex].Tag as string;
+			if (typ == "text" && e.Value != null && !(e.Value is DBNull))
+			{
+				string t = c.ValueList.Text(e.Value);
+				if (t == null && c.DropDown != null)
+					t = c.DropDown.TextHodnoty(e.Value);
+				if (t != null)
+				{
+					e.Value = t;
+					e.FormattingApplied = true;
+				}
+				else if (!string.IsNullOrEmpty(c.FormatString) && e.Value is IFormattable)
+				{
+					e.Value = ((IFormattable)e.Value).ToString(c.FormatString, null);
+					e.FormattingApplied = true;
+				}
+			}
+		}
+
+		private void Dgv_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+		{
+			if (DrawGridArea == null)
+				return;
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (r == null || c == null || c.OwnerDrawnMode == ColumnOwnerDrawnMode.None)
+				return;
+			e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+			DrawGridAreaEventArgs de = new DrawGridAreaEventArgs(e.Graphics, e.CellBounds, r, c);
+			DrawGridArea(this, de);
+			if (!de.Handled)
+				e.PaintContent(e.ClipBounds);
+			e.Handled = true;
+		}
+
+		private static Color Zmiesaj(Color a, Color b)
+		{
+			return Color.FromArgb((a.R + b.R) / 2, (a.G + b.G) / 2, (a.B + b.B) / 2);
+		}
+
+		private void Dgv_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (c == null || e.Button != MouseButtons.Left)
+				return;
+			ColumnHeaderClick?.Invoke(this, new ColumnActionEventArgs(c));
+			if (!c.AllowSort || AllowSort == InheritableBoolean.False || rootTable.AllowSort == InheritableBoolean.False || !HeaderClickSort)
+				return;
+			SortOrder smer = SortOrder.Ascending;
+			if (rootTable.SortKeys.Count == 1 && rootTable.SortKeys[0].Column == c && rootTable.SortKeys[0].SortOrder == SortOrder.Ascending)
+				smer = SortOrder.Descending;
+			rootTable.SortKeys.Clear();
+			rootTable.SortKeys.Add(new GridEXSortKey(c, smer));
+			ZmenaStlpcov();
+			Sync();
+			SortKeysChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void Dgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			if (r != null)
+				RowDoubleClick?.Invoke(this, new RowActionEventArgs(r));
+		}
+
+		private void Dgv_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (c == null || e.RowIndex < 0)
+				return;
+			if (c.ButtonStyle != ButtonStyle.NoButton)
+				ColumnButtonClick?.Invoke(this, new ColumnActionEventArgs(c));
+		}
+
+		private void Dgv_SelectionChanged(object sender, EventArgs e)
+		{
+			if (tichy > 0)
+				return;
+			SelectionChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void Dgv_CurrentCellChanged(object sender, EventArgs e)
+		{
+			if (tichy > 0)
+				return;
+			if (dgv.CurrentCell != null)
+				aktualny = dgv.CurrentCell.RowIndex;
+			CurrentCellChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void Dgv_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (c == null)
+				return;
+			if (r == null)
+			{
+				e.ToolTipText = c.HeaderToolTip;
+				return;
+			}
+			GridEXCell cell = r.Cells[c];
+			string text = cell.ToolTipText ?? (c.CellToolTipText != "" ? c.CellToolTipText : null);
+			if (FetchCellToolTipText != null)
+			{
+				FetchCellToolTipTextEventArgs fe = new FetchCellToolTipTextEventArgs(cell, text ?? cell.Text);
+				FetchCellToolTipText(this, fe);
+				text = fe.ToolTipText;
+			}
+			if (text != null)
+				e.ToolTipText = text;
+		}
+
+		private void Dgv_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+		{
+			if (tichy > 0)
+				return;
+			GridEXColumn c = StlpecMriezky(e.Column.Index);
+			if (c == null)
+				return;
+			SizingColumnEventArgs se = new SizingColumnEventArgs(c, e.Column.Width);
+			SizingColumn?.Invoke(this, se);
+			tichy++;
+			try
+			{
+				if (se.Cancel)
+					e.Column.Width = c.Width;
+				else
+					c.Width = se.NewWidth;
+			}
+			finally
+			{
+				tichy--;
+			}
+			ColumnResized?.Invoke(this, new ColumnActionEventArgs(c));
+		}
+
+		private void Dgv_ColumnDisplayIndexChanged(object sender, DataGridViewColumnEventArgs e)
+		{
+			if (tichy > 0)
+				return;
+			GridEXColumn c = StlpecMriezky(e.Column.Index);
+			if (c != null)
+				ColumnMoved?.Invoke(this, new ColumnActionEventArgs(c));
+		}
+
+		#endregion
+
+		#region ostatne
+
+		// sirka stlpca podla textov
+		internal void AutoSizeColumn(GridEXColumn column)
+		{
+			Sync();
+			int w = TextRenderer.MeasureText(column.Caption ?? "", Font).Width + 24;
+			int n = Math.Min(riadky.Count, 500);
+			for (int i = 0; i < n; i++)
+			{
+				string t;
+				try
+				{
+					t = riadky[i].Cells[column].Text;
+				}
+				catch (Exception)
+				{
+					t = "";
+				}
+				w = Math.Max(w, TextRenderer.MeasureText(t, Font).Width + 10);
+			}
+			column.Width = Math.Min(w, 600);
+		}
+
+		public void AutoSizeColumns()
+		{
+			foreach (GridEXColumn c in rootTable.Columns)
+				if (c.Visible)
+					AutoSizeColumn(c);
+		}
+
+		public GridArea HitTest()
+		{
+			Point p = PointToClient(Cursor.Position);
+			return HitTest(p.X, p.Y);
+		}
+
+		public GridArea HitTest(int x, int y)
+		{
+			DataGridView.HitTestInfo hi = dgv.HitTest(x, y);
+			switch (hi.Type)
+			{
+				case DataGridViewHitTestType.Cell:
+					return GridArea.Cell;
+				case DataGridViewHitTestType.ColumnHeader:
+					return GridArea.ColumnHeader;
+				case DataGridViewHitTestType.RowHeader:
+					return GridArea.RowHeader;
+			}
+			return GridArea.Nothing;
+		}
+
+		public int RowPositionFromPoint()
+		{
+			Point p = PointToClient(Cursor.Position);
+			return RowPositionFromPoint(p.X, p.Y);
+		}
+
+		public int RowPositionFromPoint(int x, int y)
+		{
+			return dgv.HitTest(x, y).RowIndex;
+		}
+
+		public GridEXColumn ColumnFromPoint()
+		{
+			Point p = PointToClient(Cursor.Position);
+			return ColumnFromPoint(p.X, p.Y);
+		}
+
+		public GridEXColumn ColumnFromPoint(int x, int y)
+		{
+			return StlpecMriezky(dgv.HitTest(x, y).ColumnIndex);
+		}
+
+		public bool IsFieldChooserVisible()
+		{
+			return fieldChooser != null && !fieldChooser.IsDisposed && fieldChooser.Visible;
+		}
+
+		private GridEXFieldChooser fieldChooser;
+
+		public GridEXFieldChooser ShowFieldChooser()
+		{
+			return ShowFieldChooser(FindForm(), "");
+		}
+
+		public GridEXFieldChooser ShowFieldChooser(Form owner)
+		{
+			return ShowFieldChooser(owner, "");
+		}
+
+		public GridEXFieldChooser ShowFieldChooser(Form owner, string caption)
+		{
+			if (IsFieldChooserVisible())
+			{
+				fieldChooser.Activate();
+				return fieldChooser;
+			}
+			fieldChooser = new GridEXFieldChooser(this);
+			if (!string.IsNullOrEmpty(caption))
+				fieldChooser.Text = caption;
+			fieldChooser.Owner = owner;
+			fieldChooser.Show();
+			return fieldChooser;
+		}
+
+		public void HideFieldChooser()
+		{
+			if (IsFieldChooserVisible())
+				fieldChooser.Close();
+		}
+
+		public void SaveLayoutFile(Stream stream)
+		{
+			GridEXLayout l = GetLayout();
+			StreamWriter w = new StreamWriter(stream);
+			w.Write(l.LayoutString);
+			w.Flush();
+		}
+
+		public void LoadLayoutFile(Stream stream)
+		{
+			StreamReader r = new StreamReader(stream);
+			GridEXLayout l = new GridEXLayout();
+			l.LayoutString = r.ReadToEnd();
+			l.Grid = this;
+			l.Apply();
+		}
+
+		public GridEXLayout GetLayout()
+		{
+			GridEXLayout l = new GridEXLayout();
+			l.LayoutString = GridEXLayout.Zapis(this);
+			return l;
+		}
+
+		public void LoadLayout(GridEXLayout layout)
+		{
+			if (layout == null)
+				return;
+			layout.Grid = this;
+			layout.Apply();
+		}
+
+		protected override void OnFontChanged(EventArgs e)
+		{
+			base.OnFontChanged(e);
+			dgv.Font = Font;
+			ZmenaStlpcov();
+		}
+
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			dgv.DefaultCellStyle.ForeColor = Enabled ? SystemColors.WindowText : SystemColors.GrayText;
+		}
+
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			dgv.Focus();
+		}
+
+		#endregion
+	}
+}
