@@ -126,6 +126,7 @@ namespace Janus.Windows.GridEX
 			dgv.DoubleClick += (s, e) => OnDoubleClick(e);
 			Controls.Add(dgv);
 			RootTable = new GridEXTable();
+			Layouts.grid = this;
 			Size = new Size(300, 200);
 		}
 
@@ -170,9 +171,9 @@ namespace Janus.Windows.GridEX
 			get { return rootTable; }
 		}
 
-		public GridEXTable[] Tables
+		public List<GridEXTable> Tables
 		{
-			get { return new GridEXTable[] { rootTable }; }
+			get { return new List<GridEXTable> { rootTable }; }
 		}
 
 		public GridEXLayout DesignTimeLayout
@@ -451,7 +452,7 @@ namespace Janus.Windows.GridEX
 		public event EventHandler SelectionChanged;
 		public event EventHandler CurrentCellChanged;
 		public event EventHandler SortKeysChanged;
-		public event EventHandler GroupsChanged;
+		public event GroupsChangedEventHandler GroupsChanged;
 		public event EventHandler RowCountChanged;
 		public event EventHandler RecordUpdated;
 		public event EventHandler RecordsDeleted;
@@ -465,7 +466,7 @@ namespace Janus.Windows.GridEX
 
 		internal void OnGroupsChanged()
 		{
-			GroupsChanged?.Invoke(this, EventArgs.Empty);
+			GroupsChanged?.Invoke(this, new GroupsChangedEventArgs());
 		}
 
 		#endregion

@@ -148,6 +148,11 @@ namespace Janus.Windows.GridEX
 		public bool IsCurrentLayout
 		{
 			get { return Grid != null && Grid.CurrentLayout == this; }
+			set
+			{
+				if (value && Grid != null)
+					Grid.CurrentLayout = this;
+			}
 		}
 		internal GridEX Grid { get; set; }
 
@@ -273,6 +278,7 @@ namespace Janus.Windows.GridEX
 	public class GridEXLayoutCollection : IEnumerable
 	{
 		private readonly List<GridEXLayout> list = new List<GridEXLayout>();
+		internal GridEX grid;
 
 		public int Count
 		{
@@ -291,12 +297,15 @@ namespace Janus.Windows.GridEX
 
 		public GridEXLayout Add(GridEXLayout layout)
 		{
+			layout.Grid = grid;
 			list.Add(layout);
 			return layout;
 		}
 
 		public void AddRange(GridEXLayout[] layouts)
 		{
+			foreach (GridEXLayout l in layouts)
+				l.Grid = grid;
 			list.AddRange(layouts);
 		}
 

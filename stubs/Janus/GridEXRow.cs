@@ -128,7 +128,7 @@ namespace Janus.Windows.GridEX
 		{
 			get { return null; }
 		}
-		public string GroupCaption { get; internal set; } = "";
+		public string GroupCaption { get; set; } = "";
 		public string CardCaptionText { get; set; } = "";
 		// skupina riadku hlavicky skupiny
 		public GridEXGroup Group { get; internal set; }
@@ -558,6 +558,12 @@ namespace Janus.Windows.GridEX
 			get { return NewWidth; }
 			set { NewWidth = value; }
 		}
+	}
+
+	public delegate void GroupsChangedEventHandler(object sender, GroupsChangedEventArgs e);
+	public class GroupsChangedEventArgs : EventArgs
+	{
+		public GridEXGroup Group { get; set; }
 	}
 
 	public delegate void DrawGridAreaEventHandler(object sender, DrawGridAreaEventArgs e);

@@ -218,12 +218,19 @@ namespace Janus.Windows.GridEX
 			Column = null;
 		}
 
-		public object Clone()
+		object ICloneable.Clone()
+		{
+			return Clone();
+		}
+
+		public GridEXFilterCondition Clone()
 		{
 			GridEXFilterCondition c = (GridEXFilterCondition)MemberwiseClone();
-			c.conditions.Clear();
+			typeof(GridEXFilterCondition).GetField("conditions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(c, new ArrayList());
 			foreach (GridEXFilterCondition sub in conditions)
 				c.conditions.Add(sub.Clone());
+			if (FilterCondition != null)
+				c.FilterCondition = FilterCondition.Clone();
 			return c;
 		}
 

@@ -168,13 +168,15 @@ namespace Janus.Windows.GridEX
 		public bool UseHeaderSelector { get; set; }
 		public GridEXDropDown DropDown { get; set; }
 		public GridEXValueListItemCollection ValueList { get; } = new GridEXValueListItemCollection();
+		private bool hasValueList;
 		public bool HasValueList
 		{
-			get { return ValueList.Count > 0; }
+			get { return hasValueList || ValueList.Count > 0; }
+			set { hasValueList = value; }
 		}
 		public ComboStyle ComboStyle { get; set; }
 		public InheritableBoolean AllowRemove { get; set; }
-		public InheritableBoolean LimitToList { get; set; }
+		public bool LimitToList { get; set; }
 		public SortOrder SortIndicator
 		{
 			get
