@@ -94,7 +94,7 @@ namespace Janus.Windows.GridEX
 			dgv.BackgroundColor = SystemColors.Window;
 			dgv.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			dgv.ShowCellToolTips = true;
-			dgv.EditMode = DataGridViewEditMode.EditOnEnter;
+			dgv.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
 			dgv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 			dgv.CellValueNeeded += Dgv_CellValueNeeded;
 			dgv.CellValuePushed += Dgv_CellValuePushed;
@@ -539,15 +539,15 @@ namespace Janus.Windows.GridEX
 			rootTable.SortKeys.Clear();
 			rootTable.Groups.Clear();
 			PropertyDescriptorCollection props = null;
-			if (dataSource != null)
+			if (zoznam is ITypedList)
+				props = ((ITypedList)zoznam).GetItemProperties(null);
+			else if (zoznam != null && zoznam.Count > 0 && zoznam[0] != null)
+				props = TypeDescriptor.GetProperties(zoznam[0]);
+			else if (zoznam != null)
 			{
-				try
-				{
-					props = ListBindingHelper.GetListItemProperties(dataSource, dataMember, null);
-				}
-				catch (ArgumentException)
-				{
-				}
+				System.Reflection.PropertyInfo pi = zoznam.GetType().GetProperty("Item", new Type[] { typeof(int) });
+				if (pi != null && pi.PropertyType != typeof(object))
+					props = TypeDescriptor.GetProperties(pi.PropertyType);
 			}
 			DataTable tab = null;
 			DataView dv = zoznam as DataView;
@@ -1111,8 +1111,25 @@ namespace Janus.Windows.GridEX
 			return allowEdit == InheritableBoolean.True;
 		}
 
+		// rozpracovana uprava bunky sa zapise este do povodneho riadku
+		private void UkonciUpravu()
+		{
+			if (dgv.IsCurrentCellInEditMode)
+			{
+				try
+				{
+					dgv.EndEdit();
+				}
+				catch (InvalidOperationException)
+				{
+					dgv.CancelEdit();
+				}
+			}
+		}
+
 		private void SyncStlpce()
 		{
+			UkonciUpravu();
 			stlpceDirty = false;
 			bool edit = Editovatelna();
 			List<GridEXColumn> nove = new List<GridEXColumn>();
@@ -1223,6 +1240,7 @@ namespace Janus.Windows.GridEX
 
 		private void SyncRiadky()
 		{
+			UkonciUpravu();
 			riadkyDirty = false;
 			object staryAktualny = aktualny >= 0 && aktualny < riadky.Count ? riadky[aktualny].DataRow : null;
 			HashSet<object> vybrane = new HashSet<object>();
@@ -1431,6 +1449,10 @@ namespace Janus.Windows.GridEX
 			GridEXCell cell = r.Cells[c];
 			object stara = cell.Value;
 			object nova = e.Value;
+			if (!Porovnanie.JePrazdne(stara) && !Porovnanie.JePrazdne(nova) && Porovnanie.Compare(stara, nova) == 0)
+				return;
+			if (Porovnanie.JePrazdne(stara) && (Porovnanie.JePrazdne(nova) || nova is string && (string)nova == ""))
+				return;
 			UpdatingCellEventArgs ue = new UpdatingCellEventArgs(c, stara, nova);
 			UpdatingCell?.Invoke(this, ue);
 			if (ue.Cancel)
