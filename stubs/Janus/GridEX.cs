@@ -424,6 +424,13 @@ namespace Janus.Windows.GridEX
 			}
 		}
 
+		// riadok tabulky je ten isty, aj ked DataView vytvori novy DataRowView
+		internal static object Kluc(object item)
+		{
+			DataRowView drv = item as DataRowView;
+			return drv != null ? drv.Row : item;
+		}
+
 		internal IList Zoznam
 		{
 			get { return zoznam; }
@@ -489,21 +496,7 @@ namespace Janus.Windows.GridEX
 			cache.Clear();
 			if (dataSource != null)
 			{
-				try
-				{
-					zoznam = ListBindingHelper.GetList(dataSource, dataMember) as IList;
-				}
-				catch (ArgumentException)
-				{
-					zoznam = null;
-				}
-				if (zoznam == null && dataSource is IEnumerable && string.IsNullOrEmpty(dataMember))
-				{
-					ArrayList al = new ArrayList();
-					foreach (object o in (IEnumerable)dataSource)
-						al.Add(o);
-					zoznam = al;
-				}
+				zoznam = Hodnoty.ZoznamZdroja(dataSource, dataMember);
 				sledovany = zoznam as IBindingList;
 				if (sledovany != null)
 					sledovany.ListChanged += Zoznam_ListChanged;
@@ -519,7 +512,7 @@ namespace Janus.Windows.GridEX
 			if (e.ListChangedType == ListChangedType.ItemChanged && !riadkyDirty && e.NewIndex >= 0 && e.NewIndex < zoznam.Count)
 			{
 				GridEXRow r;
-				if (cache.TryGetValue(zoznam[e.NewIndex], out r))
+				if (cache.TryGetValue(Kluc(zoznam[e.NewIndex]), out r))
 					LoadingRow?.Invoke(this, new RowLoadEventArgs(r));
 				Prekresli();
 				return;
@@ -742,14 +735,15 @@ namespace Janus.Windows.GridEX
 		public int GetRowPosition(object dataRow)
 		{
 			Sync();
-			return riadky.FindIndex(r => Equals(r.DataRow, dataRow));
+			object k = Kluc(dataRow);
+			return riadky.FindIndex(r => Equals(Kluc(r.DataRow), k));
 		}
 
 		public void CheckAllRecords()
 		{
 			Sync();
 			foreach (GridEXRow r in riadky)
-				oznacene.Add(r.DataRow);
+				oznacene.Add(Kluc(r.DataRow));
 			Prekresli();
 		}
 
@@ -761,7 +755,7 @@ namespace Janus.Windows.GridEX
 
 		internal bool JeOznaceny(GridEXRow r)
 		{
-			return r.DataRow != null && oznacene.Contains(r.DataRow);
+			return r.DataRow != null && oznacene.Contains(Kluc(r.DataRow));
 		}
 
 		internal void Oznac(GridEXRow r, bool value)
@@ -769,9 +763,9 @@ namespace Janus.Windows.GridEX
 			if (r.DataRow == null)
 				return;
 			if (value)
-				oznacene.Add(r.DataRow);
+				oznacene.Add(Kluc(r.DataRow));
 			else
-				oznacene.Remove(r.DataRow);
+				oznacene.Remove(Kluc(r.DataRow));
 			Prekresli();
 		}
 
@@ -782,7 +776,7 @@ namespace Janus.Windows.GridEX
 			Sync();
 			int i = riadky.IndexOf(row);
 			if (i < 0)
-				i = riadky.FindIndex(r => Equals(r.DataRow, row.DataRow));
+				i = GetRowPosition(row.DataRow);
 			if (i < 0)
 				return false;
 			Row = i;
@@ -1242,12 +1236,12 @@ namespace Janus.Windows.GridEX
 		{
 			UkonciUpravu();
 			riadkyDirty = false;
-			object staryAktualny = aktualny >= 0 && aktualny < riadky.Count ? riadky[aktualny].DataRow : null;
+			object staryAktualny = aktualny >= 0 && aktualny < riadky.Count ? Kluc(riadky[aktualny].DataRow) : null;
 			HashSet<object> vybrane = new HashSet<object>();
 			if (dgv.ColumnCount > 0)
 				foreach (GridEXRow r in VybraneRiadkyBezSync())
 					if (r.DataRow != null)
-						vybrane.Add(r.DataRow);
+						vybrane.Add(Kluc(r.DataRow));
 			int staryPocet = riadky.Count;
 
 			List<GridEXRow> nove = new List<GridEXRow>();
@@ -1261,11 +1255,11 @@ namespace Janus.Windows.GridEX
 					if (item == null)
 						continue;
 					GridEXRow r;
-					bool novy = !stare.TryGetValue(item, out r);
-					if (novy)
+					if (!stare.TryGetValue(Kluc(item), out r))
 						r = new GridEXRow(this, item, i, RowType.Record);
+					r.DataRow = item;
 					r.DataIndex = i;
-					cache[item] = r;
+					cache[Kluc(item)] = r;
 					nove.Add(r);
 				}
 			}
@@ -1326,7 +1320,7 @@ namespace Janus.Windows.GridEX
 				dgv.RowCount = riadky.Count;
 			int novyAktualny = -1;
 			if (staryAktualny != null)
-				novyAktualny = riadky.FindIndex(r => Equals(r.DataRow, staryAktualny));
+				novyAktualny = riadky.FindIndex(r => Equals(Kluc(r.DataRow), staryAktualny));
 			if (novyAktualny < 0 && riadky.Count > 0)
 				novyAktualny = Math.Min(Math.Max(aktualny, 0), riadky.Count - 1);
 			aktualny = -1;
@@ -1334,12 +1328,12 @@ namespace Janus.Windows.GridEX
 			if (dgv.MultiSelect && vybrane.Count > 1)
 			{
 				foreach (GridEXRow r in riadky)
-					if (vybrane.Contains(r.DataRow))
+					if (vybrane.Contains(Kluc(r.DataRow)))
 						dgv.Rows[r.Position].Selected = true;
 			}
 			if (staryPocet != riadky.Count)
 				RowCountChanged?.Invoke(this, EventArgs.Empty);
-			object novyItem = aktualny >= 0 ? riadky[aktualny].DataRow : null;
+			object novyItem = aktualny >= 0 ? Kluc(riadky[aktualny].DataRow) : null;
 			if (!Equals(novyItem, staryAktualny))
 			{
 				tichy--;

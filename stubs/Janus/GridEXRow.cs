@@ -12,6 +12,50 @@ namespace Janus.Windows.GridEX
 	// citanie a zapis hodnoty polozky zdroja dat
 	internal static class Hodnoty
 	{
+		// zoznam riadkov zdroja dat (DataSet a meno tabulky, DataTable, DataView, pole, zoznam)
+		public static IList ZoznamZdroja(object src, string member)
+		{
+			if (src == null)
+				return null;
+			if (!string.IsNullOrEmpty(member))
+			{
+				DataSet ds = src as DataSet;
+				if (ds != null)
+				{
+					string[] casti = member.Split('.');
+					if (casti.Length > 1 && ds.Relations.Contains(casti[casti.Length - 1]))
+						return ds.Relations[casti[casti.Length - 1]].ChildTable.DefaultView;
+					DataTable t = ds.Tables[casti[0]];
+					return t != null ? t.DefaultView : null;
+				}
+				PropertyDescriptor pd = TypeDescriptor.GetProperties(src).Find(member, true);
+				if (pd != null)
+					return ZoznamZdroja(pd.GetValue(src), "");
+				try
+				{
+					return ListBindingHelper.GetList(src, member) as IList;
+				}
+				catch (Exception ex) when (ex is ArgumentException || ex is NotImplementedException)
+				{
+					return null;
+				}
+			}
+			IListSource ls = src as IListSource;
+			if (ls != null)
+				return ls.GetList();
+			IList l = src as IList;
+			if (l != null)
+				return l;
+			if (src is IEnumerable && !(src is string))
+			{
+				ArrayList al = new ArrayList();
+				foreach (object o in (IEnumerable)src)
+					al.Add(o);
+				return al;
+			}
+			return null;
+		}
+
 		public static object Citaj(object item, string member)
 		{
 			if (item == null || string.IsNullOrEmpty(member))
@@ -99,7 +143,7 @@ namespace Janus.Windows.GridEX
 		{
 			get { return GridEX != null ? GridEX.RootTable : null; }
 		}
-		public object DataRow { get; private set; }
+		public object DataRow { get; internal set; }
 		internal int DataIndex { get; set; }
 		public RowType RowType { get; internal set; }
 		// poradie riadku v mriezke

@@ -457,13 +457,7 @@ namespace Janus.Windows.Schedule
 			IList list = null;
 			if (dataSource != null)
 			{
-				try
-				{
-					list = ListBindingHelper.GetList(dataSource, dataMember) as IList;
-				}
-				catch (ArgumentException)
-				{
-				}
+				list = Janus.Windows.GridEX.Hodnoty.ZoznamZdroja(dataSource, dataMember);
 			}
 			if (list == null || StartTimeMember == "")
 				return;
