@@ -61,6 +61,9 @@ namespace Janus.Windows.GridEX
 		private IBindingList sledovany;
 		private GridEXTable rootTable;
 		private List<GridEXRow> riadky = new List<GridEXRow>();
+		private List<GridEXRow> koren = new List<GridEXRow>();
+		private List<GridEXRow> zaznamy = new List<GridEXRow>();
+		private readonly Dictionary<string, bool> rozbalene = new Dictionary<string, bool>();
 		private readonly Dictionary<object, GridEXRow> cache = new Dictionary<object, GridEXRow>();
 		private readonly HashSet<object> oznacene = new HashSet<object>();
 		private List<GridEXColumn> zobrazene = new List<GridEXColumn>();
@@ -112,7 +115,8 @@ namespace Janus.Windows.GridEX
 			dgv.CurrentCellDirtyStateChanged += Dgv_CurrentCellDirtyStateChanged;
 			dgv.DataError += (s, e) => { e.ThrowException = false; };
 			dgv.ColumnDisplayIndexChanged += Dgv_ColumnDisplayIndexChanged;
-			dgv.KeyDown += (s, e) => OnKeyDown(e);
+			dgv.KeyDown += Dgv_KeyDown;
+			dgv.CellMouseClick += Dgv_CellMouseClick;
 			dgv.KeyUp += (s, e) => OnKeyUp(e);
 			dgv.KeyPress += (s, e) => OnKeyPress(e);
 			dgv.MouseDown += (s, e) => OnMouseDown(e);
@@ -654,7 +658,10 @@ namespace Janus.Windows.GridEX
 		public int FindAll(GridEXFilterCondition condition)
 		{
 			Sync();
-			List<GridEXRow> l = riadky.FindAll(r => condition == null || condition.Evaluate(r));
+			List<GridEXRow> l = zaznamy.FindAll(r => condition == null || condition.Evaluate(r));
+			foreach (GridEXRow r in l)
+				if (r.Position < 0)
+					RozbalRodicov(r);
 			OznacNajdene(l);
 			return l.Count;
 		}
@@ -715,34 +722,42 @@ namespace Janus.Windows.GridEX
 			return riadky[position];
 		}
 
+		// riadky najvyssej urovne (hlavicky skupin, ak sa zoskupuje)
 		public GridEXRow[] GetRows()
 		{
 			Sync();
-			return riadky.ToArray();
+			return koren.ToArray();
 		}
 
+		// vsetky zaznamy bez ohladu na zbalenie skupin
 		public GridEXRow[] GetDataRows()
 		{
-			return GetRows();
+			Sync();
+			return zaznamy.ToArray();
 		}
 
 		public GridEXRow[] GetCheckedRows()
 		{
 			Sync();
-			return riadky.FindAll(r => JeOznaceny(r)).ToArray();
+			return zaznamy.FindAll(r => JeOznaceny(r)).ToArray();
 		}
 
 		public int GetRowPosition(object dataRow)
 		{
 			Sync();
 			object k = Kluc(dataRow);
-			return riadky.FindIndex(r => Equals(Kluc(r.DataRow), k));
+			GridEXRow najdeny = zaznamy.Find(r => Equals(Kluc(r.DataRow), k));
+			if (najdeny == null)
+				return -1;
+			if (najdeny.Position < 0)
+				RozbalRodicov(najdeny);
+			return najdeny.Position;
 		}
 
 		public void CheckAllRecords()
 		{
 			Sync();
-			foreach (GridEXRow r in riadky)
+			foreach (GridEXRow r in zaznamy)
 				oznacene.Add(Kluc(r.DataRow));
 			Prekresli();
 		}
@@ -769,11 +784,24 @@ namespace Janus.Windows.GridEX
 			Prekresli();
 		}
 
+		private void RozbalRodicov(GridEXRow r)
+		{
+			for (GridEXRow p = r.Parent; p != null; p = p.Parent)
+			{
+				p.expanded = true;
+				rozbalene[p.KlucSkupiny] = true;
+			}
+			object akt = aktualny >= 0 && aktualny < riadky.Count ? KlucRiadku(riadky[aktualny]) : null;
+			Zobraz(akt, null);
+		}
+
 		public bool MoveTo(GridEXRow row)
 		{
 			if (row == null)
 				return false;
 			Sync();
+			if (row.Position < 0 && row.RowType == RowType.Record && zaznamy.Contains(row))
+				RozbalRodicov(row);
 			int i = riadky.IndexOf(row);
 			if (i < 0)
 				i = GetRowPosition(row.DataRow);
@@ -892,10 +920,12 @@ namespace Janus.Windows.GridEX
 
 		public void ExpandGroups()
 		{
+			RozbalUroven(null, true);
 		}
 
 		public void CollapseGroups()
 		{
+			RozbalUroven(null, false);
 		}
 
 		public void Delete()
@@ -1236,12 +1266,11 @@ namespace Janus.Windows.GridEX
 		{
 			UkonciUpravu();
 			riadkyDirty = false;
-			object staryAktualny = aktualny >= 0 && aktualny < riadky.Count ? Kluc(riadky[aktualny].DataRow) : null;
+			object staryAktualny = aktualny >= 0 && aktualny < riadky.Count ? KlucRiadku(riadky[aktualny]) : null;
 			HashSet<object> vybrane = new HashSet<object>();
 			if (dgv.ColumnCount > 0)
 				foreach (GridEXRow r in VybraneRiadkyBezSync())
-					if (r.DataRow != null)
-						vybrane.Add(Kluc(r.DataRow));
+					vybrane.Add(KlucRiadku(r));
 			int staryPocet = riadky.Count;
 
 			List<GridEXRow> nove = new List<GridEXRow>();
@@ -1270,11 +1299,15 @@ namespace Janus.Windows.GridEX
 			// filter
 			if (rootTable.FilterCondition != null)
 				nove = nove.FindAll(r => rootTable.FilterCondition.Evaluate(r));
-			// zoskupenie sa zobrazi ako triedenie podla skupin
+			// triedenie: najprv podla skupin, potom podla klucov
 			List<KeyValuePair<GridEXColumn, SortOrder>> kluce = new List<KeyValuePair<GridEXColumn, SortOrder>>();
+			List<GridEXGroup> skupiny = new List<GridEXGroup>();
 			foreach (GridEXGroup g in rootTable.Groups)
 				if (g.Column != null)
-					kluce.Add(new KeyValuePair<GridEXColumn, SortOrder>(g.Column, g.SortOrder));
+				{
+					skupiny.Add(g);
+					kluce.Add(new KeyValuePair<GridEXColumn, SortOrder>(g.Column, g.SortOrder == SortOrder.None ? SortOrder.Ascending : g.SortOrder));
+				}
 			foreach (GridEXSortKey k in rootTable.SortKeys)
 				if (k.Column != null && k.SortOrder != SortOrder.None)
 					kluce.Add(new KeyValuePair<GridEXColumn, SortOrder>(k.Column, k.SortOrder));
@@ -1284,17 +1317,8 @@ namespace Janus.Windows.GridEX
 				{
 					foreach (KeyValuePair<GridEXColumn, SortOrder> kv in kluce)
 					{
-						object va, vb;
-						if (kv.Key.CompareTarget == ColumnCompareTarget.DisplayText)
-						{
-							va = a.Cells[kv.Key].Text;
-							vb = b.Cells[kv.Key].Text;
-						}
-						else
-						{
-							va = a.Cells[kv.Key].Value;
-							vb = b.Cells[kv.Key].Value;
-						}
+						object va = HodnotaTriedenia(a, kv.Key);
+						object vb = HodnotaTriedenia(b, kv.Key);
 						int c;
 						if (kv.Value == SortOrder.Descending && kv.Key.SortComparerReverse != null)
 						{
@@ -1311,29 +1335,30 @@ namespace Janus.Windows.GridEX
 				};
 				nove.Sort(cmp);
 			}
-			for (int i = 0; i < nove.Count; i++)
-				nove[i].Position = i;
-			riadky = nove;
-
-			dgv.RowCount = 0;
-			if (dgv.ColumnCount > 0)
-				dgv.RowCount = riadky.Count;
-			int novyAktualny = -1;
-			if (staryAktualny != null)
-				novyAktualny = riadky.FindIndex(r => Equals(Kluc(r.DataRow), staryAktualny));
-			if (novyAktualny < 0 && riadky.Count > 0)
-				novyAktualny = Math.Min(Math.Max(aktualny, 0), riadky.Count - 1);
-			aktualny = -1;
-			NastavAktualny(novyAktualny, false);
-			if (dgv.MultiSelect && vybrane.Count > 1)
+			zaznamy = nove;
+			foreach (GridEXRow r in nove)
 			{
-				foreach (GridEXRow r in riadky)
-					if (vybrane.Contains(Kluc(r.DataRow)))
-						dgv.Rows[r.Position].Selected = true;
+				r.Parent = null;
+				r.Level = 0;
+				r.Position = -1;
 			}
+			// hlavicky skupin
+			if (skupiny.Count > 0)
+			{
+				koren = Zoskup(nove, skupiny, 0, null, "");
+				if (LoadingRow != null)
+					foreach (GridEXRow h in VsetkyHlavicky(koren))
+						LoadingRow(this, new RowLoadEventArgs(h));
+			}
+			else
+			{
+				rozbalene.Clear();
+				koren = nove;
+			}
+			Zobraz(staryAktualny, vybrane);
 			if (staryPocet != riadky.Count)
 				RowCountChanged?.Invoke(this, EventArgs.Empty);
-			object novyItem = aktualny >= 0 ? Kluc(riadky[aktualny].DataRow) : null;
+			object novyItem = aktualny >= 0 ? KlucRiadku(riadky[aktualny]) : null;
 			if (!Equals(novyItem, staryAktualny))
 			{
 				tichy--;
@@ -1347,6 +1372,159 @@ namespace Janus.Windows.GridEX
 					tichy++;
 				}
 			}
+		}
+
+		private static object HodnotaTriedenia(GridEXRow r, GridEXColumn c)
+		{
+			if (c.CompareTarget == ColumnCompareTarget.DisplayText)
+				return r.Cells[c].Text;
+			return r.Cells[c].Value;
+		}
+
+		// hodnota, podla ktorej sa riadky delia do skupin
+		private static object HodnotaSkupiny(GridEXRow r, GridEXGroup g)
+		{
+			if (g.GroupInterval == GroupInterval.Text || g.Column.GroupInterval == GroupInterval.Text || g.Column.DefaultGroupInterval == GroupInterval.Text || g.Column.CompareTarget == ColumnCompareTarget.DisplayText)
+				return r.Cells[g.Column].Text;
+			return r.Cells[g.Column].Value;
+		}
+
+		private bool PredvoleneRozbalene()
+		{
+			return GroupMode != GroupMode.Collapsed && rootTable.GroupMode != GroupMode.Collapsed && DefaultGroupMode != GroupMode.Collapsed;
+		}
+
+		private List<GridEXRow> Zoskup(List<GridEXRow> zaznamyUrovne, List<GridEXGroup> skupiny, int uroven, GridEXRow parent, string cesta)
+		{
+			List<GridEXRow> vysledok = new List<GridEXRow>();
+			GridEXGroup g = skupiny[uroven];
+			int i = 0;
+			while (i < zaznamyUrovne.Count)
+			{
+				object hodnota = HodnotaSkupiny(zaznamyUrovne[i], g);
+				int j = i + 1;
+				while (j < zaznamyUrovne.Count && Porovnanie.Compare(HodnotaSkupiny(zaznamyUrovne[j], g), hodnota) == 0)
+					j++;
+				List<GridEXRow> cast = zaznamyUrovne.GetRange(i, j - i);
+				GridEXRow h = new GridEXRow(this, null, -1, RowType.GroupHeader);
+				h.Group = g;
+				h.GroupValue = Porovnanie.JePrazdne(hodnota) ? null : hodnota;
+				string text = cast[0].Cells[g.Column].Text;
+				if (text == "" && g.Column.GroupEmptyString != "")
+					text = g.Column.GroupEmptyString;
+				h.GroupCaption = (g.HeaderCaption != "" ? g.HeaderCaption : g.Column.Caption) + ": " + text;
+				h.Parent = parent;
+				h.Level = uroven;
+				h.KlucSkupiny = cesta + "|" + uroven + ":" + Convert.ToString(hodnota);
+				bool rozb;
+				h.expanded = rozbalene.TryGetValue(h.KlucSkupiny, out rozb) ? rozb : PredvoleneRozbalene();
+				h.zaznamy = cast;
+				if (uroven + 1 < skupiny.Count)
+					h.deti = Zoskup(cast, skupiny, uroven + 1, h, h.KlucSkupiny);
+				else
+				{
+					h.deti = cast;
+					foreach (GridEXRow r in cast)
+					{
+						r.Parent = h;
+						r.Level = uroven + 1;
+					}
+				}
+				vysledok.Add(h);
+				i = j;
+			}
+			return vysledok;
+		}
+
+		private static IEnumerable<GridEXRow> VsetkyHlavicky(List<GridEXRow> rows)
+		{
+			foreach (GridEXRow r in rows)
+			{
+				if (r.RowType != RowType.GroupHeader)
+					continue;
+				foreach (GridEXRow d in VsetkyHlavicky(r.deti))
+					yield return d;
+				yield return r;
+			}
+		}
+
+		private static void Rozvin(List<GridEXRow> rows, List<GridEXRow> ciel)
+		{
+			foreach (GridEXRow r in rows)
+			{
+				r.Position = ciel.Count;
+				ciel.Add(r);
+				if (r.RowType == RowType.GroupHeader && r.expanded)
+					Rozvin(r.deti, ciel);
+			}
+		}
+
+		// kluc riadku pre obnovenie aktualneho a vybranych riadkov
+		private static object KlucRiadku(GridEXRow r)
+		{
+			if (r.RowType == RowType.GroupHeader)
+				return r.KlucSkupiny;
+			return Kluc(r.DataRow);
+		}
+
+		// zobrazi riadky podla rozbalenia skupin
+		private void Zobraz(object staryAktualny, HashSet<object> vybrane)
+		{
+			foreach (GridEXRow r in zaznamy)
+				r.Position = -1;
+			List<GridEXRow> l = new List<GridEXRow>();
+			Rozvin(koren, l);
+			riadky = l;
+			tichy++;
+			try
+			{
+				dgv.RowCount = 0;
+				if (dgv.ColumnCount > 0)
+					dgv.RowCount = riadky.Count;
+				int novyAktualny = -1;
+				if (staryAktualny != null)
+					novyAktualny = riadky.FindIndex(r => Equals(KlucRiadku(r), staryAktualny));
+				if (novyAktualny < 0 && riadky.Count > 0)
+					novyAktualny = Math.Min(Math.Max(aktualny, 0), riadky.Count - 1);
+				aktualny = -1;
+				NastavAktualny(novyAktualny, false);
+				if (dgv.MultiSelect && vybrane != null && vybrane.Count > 1)
+				{
+					foreach (GridEXRow r in riadky)
+						if (vybrane.Contains(KlucRiadku(r)))
+							dgv.Rows[r.Position].Selected = true;
+				}
+			}
+			finally
+			{
+				tichy--;
+			}
+		}
+
+		// rozbalenie alebo zbalenie skupiny
+		internal void RozbalSkupinu(GridEXRow h, bool rozbal)
+		{
+			if (h.RowType != RowType.GroupHeader)
+				return;
+			rozbalene[h.KlucSkupiny] = rozbal;
+			if (vSync)
+				return;
+			Sync();
+			object akt = aktualny >= 0 && aktualny < riadky.Count ? KlucRiadku(riadky[aktualny]) : null;
+			Zobraz(akt, null);
+		}
+
+		internal void RozbalUroven(GridEXGroup g, bool rozbal)
+		{
+			Sync();
+			foreach (GridEXRow h in VsetkyHlavicky(koren))
+				if (g == null || h.Group == g)
+				{
+					h.expanded = rozbal;
+					rozbalene[h.KlucSkupiny] = rozbal;
+				}
+			object akt = aktualny >= 0 && aktualny < riadky.Count ? KlucRiadku(riadky[aktualny]) : null;
+			Zobraz(akt, null);
 		}
 
 		private List<GridEXRow> VybraneRiadkyBezSync()
@@ -1381,6 +1559,8 @@ namespace Janus.Windows.GridEX
 			GridEXRow r = RiadokMriezky(e.RowIndex);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
 			if (r == null || c == null)
+				return;
+			if (r.RowType != RowType.Record)
 				return;
 			GridEXCell cell = r.Cells[c];
 			object v;
@@ -1481,6 +1661,11 @@ namespace Janus.Windows.GridEX
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
 			if (r == null || c == null)
 				return;
+			if (r.RowType != RowType.Record)
+			{
+				e.Cancel = true;
+				return;
+			}
 			EditingCellEventArgs ee = new EditingCellEventArgs(c, r.Cells[c].Value);
 			EditingCell?.Invoke(this, ee);
 			e.Cancel = ee.Cancel;
@@ -1491,13 +1676,41 @@ namespace Janus.Windows.GridEX
 			GridEXRow r = RiadokMriezky(e.RowIndex);
 			if (r != null && FormattingRow != null)
 				FormattingRow(this, new RowLoadEventArgs(r));
+			if (r != null && r.RowType == RowType.GroupHeader)
+			{
+				KresliHlavicku(e.Graphics, e.RowBounds, r, (e.State & DataGridViewElementStates.Selected) != 0);
+				e.Handled = true;
+			}
+		}
+
+		private const int Odsadenie = 16;
+
+		// hlavicka skupiny cez cely riadok: znak rozbalenia a popis
+		private void KresliHlavicku(Graphics g, Rectangle b, GridEXRow r, bool vybrany)
+		{
+			GridEXFormatStyle st = r.RowStyle ?? rootTable.GroupRowFormatStyle;
+			Color pozadie = vybrany ? SystemColors.Highlight : (st != null && !st.BackColor.IsEmpty ? st.BackColor : (GroupRowFormatStyle.BackColor.IsEmpty ? Color.FromArgb(235, 235, 235) : GroupRowFormatStyle.BackColor));
+			Color popredie = vybrany ? SystemColors.HighlightText : (st != null && !st.ForeColor.IsEmpty ? st.ForeColor : SystemColors.ControlText);
+			using (Brush br = new SolidBrush(pozadie))
+				g.FillRectangle(br, b);
+			g.DrawLine(SystemPens.ControlDark, b.Left, b.Bottom - 1, b.Right, b.Bottom - 1);
+			int x = b.Left + (dgv.RowHeadersVisible ? dgv.RowHeadersWidth : 0) + r.Level * Odsadenie + 3;
+			Rectangle znak = new Rectangle(x, b.Top + (b.Height - 9) / 2, 9, 9);
+			g.FillRectangle(Brushes.White, znak);
+			g.DrawRectangle(SystemPens.ControlDarkDark, znak);
+			g.DrawLine(Pens.Black, znak.Left + 2, znak.Top + 4, znak.Right - 2, znak.Top + 4);
+			if (!r.expanded)
+				g.DrawLine(Pens.Black, znak.Left + 4, znak.Top + 2, znak.Left + 4, znak.Bottom - 2);
+			Font f = Font;
+			Font tucne = FontCache.Get(f.FontFamily.Name, f.Size, f.Style | FontStyle.Bold);
+			TextRenderer.DrawText(g, r.GroupCaption ?? "", tucne, new Rectangle(znak.Right + 6, b.Top, Math.Max(0, b.Right - znak.Right - 6), b.Height), popredie, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
 		}
 
 		private void Dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			GridEXRow r = RiadokMriezky(e.RowIndex);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
-			if (r == null || c == null)
+			if (r == null || c == null || r.RowType != RowType.Record)
 				return;
 			Font f = Font;
 			if (AlternatingColors && e.RowIndex % 2 == 1)
@@ -1590,8 +1803,43 @@ namespace Janus.Windows.GridEX
 		private void Dgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
 			GridEXRow r = RiadokMriezky(e.RowIndex);
-			if (r != null)
+			if (r != null && r.RowType == RowType.GroupHeader)
+				r.Expanded = !r.Expanded;
+			else if (r != null)
 				RowDoubleClick?.Invoke(this, new RowActionEventArgs(r));
+		}
+
+		private void Dgv_KeyDown(object sender, KeyEventArgs e)
+		{
+			OnKeyDown(e);
+			if (e.Handled)
+				return;
+			GridEXRow r = RiadokMriezky(aktualny);
+			if (r == null || r.RowType != RowType.GroupHeader)
+				return;
+			if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Subtract)
+			{
+				r.Expanded = false;
+				e.Handled = true;
+			}
+			else if (e.KeyCode == Keys.Right || e.KeyCode == Keys.Add)
+			{
+				r.Expanded = true;
+				e.Handled = true;
+			}
+		}
+
+		// klik na znak rozbalenia hlavicky skupiny
+		private void Dgv_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			if (r == null || r.RowType != RowType.GroupHeader || e.Button != MouseButtons.Left)
+				return;
+			Rectangle b = dgv.GetRowDisplayRectangle(e.RowIndex, false);
+			Point p = dgv.PointToClient(Cursor.Position);
+			int x = b.Left + (dgv.RowHeadersVisible ? dgv.RowHeadersWidth : 0) + r.Level * Odsadenie;
+			if (p.X >= x && p.X <= x + Odsadenie)
+				r.Expanded = !r.Expanded;
 		}
 
 		private void Dgv_CellContentClick(object sender, DataGridViewCellEventArgs e)

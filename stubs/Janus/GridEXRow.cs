@@ -159,39 +159,55 @@ namespace Janus.Windows.GridEX
 		public GridEXFormatStyle RowStyle { get; set; }
 		public GridEXFormatStyle RowHeaderStyle { get; set; }
 		public object Tag { get; set; }
-		public bool Expanded { get; set; } = true;
+		internal bool expanded = true;
+		internal List<GridEXRow> deti = new List<GridEXRow>();
+		internal List<GridEXRow> zaznamy = new List<GridEXRow>();
+		internal string KlucSkupiny = "";
+
+		// rozbalenie hlavicky skupiny
+		public bool Expanded
+		{
+			get { return expanded; }
+			set
+			{
+				if (expanded == value)
+					return;
+				expanded = value;
+				if (GridEX != null && RowType == RowType.GroupHeader)
+					GridEX.RozbalSkupinu(this, value);
+			}
+		}
 		public bool IsVisible
 		{
-			get { return true; }
+			get { return Position >= 0; }
 		}
-		public int Level
-		{
-			get { return 0; }
-		}
-		public GridEXRow Parent
-		{
-			get { return null; }
-		}
+		public int Level { get; internal set; }
+		public GridEXRow Parent { get; internal set; }
 		public string GroupCaption { get; set; } = "";
 		public string CardCaptionText { get; set; } = "";
 		// skupina riadku hlavicky skupiny
 		public GridEXGroup Group { get; internal set; }
+		// pocet priamych podriadkov hlavicky skupiny
 		public int Children
 		{
-			get { return 0; }
+			get { return deti.Count; }
 		}
 		public object GroupValue { get; internal set; }
+
+		// vsetky zaznamy pod hlavickou skupiny
 		public GridEXRow[] GetChildRecords()
 		{
-			return new GridEXRow[0];
+			return zaznamy.ToArray();
 		}
+
 		public GridEXRow[] GetChildRows()
 		{
-			return new GridEXRow[0];
+			return deti.ToArray();
 		}
+
 		public int RecordCount
 		{
-			get { return 1; }
+			get { return RowType == RowType.GroupHeader ? zaznamy.Count : 1; }
 		}
 
 		public bool Selected

@@ -478,10 +478,14 @@ namespace Janus.Windows.GridEX
 
 		public void Expand()
 		{
+			if (Table != null && Table.GridEX != null)
+				Table.GridEX.RozbalUroven(this, true);
 		}
 
 		public void Collapse()
 		{
+			if (Table != null && Table.GridEX != null)
+				Table.GridEX.RozbalUroven(this, false);
 		}
 	}
 
