@@ -75,7 +75,7 @@ namespace Janus.Windows.GridEX
 		private int aktualny = -1;
 		private bool vSync;
 		private SelectionMode selectionMode = SelectionMode.SingleSelection;
-		private InheritableBoolean allowEdit = InheritableBoolean.False;
+		private InheritableBoolean allowEdit = InheritableBoolean.True;
 		private GridEXLayout designTimeLayout;
 		private GridEXLayout currentLayout;
 		private int frozen;
@@ -187,7 +187,10 @@ namespace Janus.Windows.GridEX
 			{
 				designTimeLayout = value;
 				if (value != null)
+				{
 					value.Grid = this;
+					value.Apply();
+				}
 			}
 		}
 

@@ -14,6 +14,7 @@ namespace Janus.Windows.GridEX
 		public GridEXDropDown()
 		{
 			SelectionMode = SelectionMode.SingleSelection;
+			AllowEdit = InheritableBoolean.False;
 		}
 
 		public string Key { get; set; } = "";
