@@ -79,6 +79,7 @@ namespace Janus.Windows.GridEX
 		private GridEXLayout designTimeLayout;
 		private GridEXLayout currentLayout;
 		private int frozen;
+		private bool noveStlpce;
 		private int pozastavene;
 
 		public GridEX()
@@ -348,6 +349,7 @@ namespace Janus.Windows.GridEX
 			get
 			{
 				Sync();
+				AktualnyZMriezky();
 				return aktualny;
 			}
 			set
@@ -712,6 +714,7 @@ namespace Janus.Windows.GridEX
 		public GridEXRow GetRow()
 		{
 			Sync();
+			AktualnyZMriezky();
 			if (aktualny < 0 || aktualny >= riadky.Count)
 				return null;
 			return riadky[aktualny];
@@ -1044,6 +1047,16 @@ namespace Janus.Windows.GridEX
 			}
 		}
 
+		// aktualny riadok je ten, ktory ma mriezka ako aktualnu bunku
+		private void AktualnyZMriezky()
+		{
+			if (tichy > 0 || vSync)
+				return;
+			DataGridViewCell c = dgv.CurrentCell;
+			if (c != null && c.RowIndex >= 0 && c.RowIndex < riadky.Count)
+				aktualny = c.RowIndex;
+		}
+
 		private int PrvyViditelny()
 		{
 			foreach (DataGridViewColumn c in dgv.Columns)
@@ -1117,10 +1130,18 @@ namespace Janus.Windows.GridEX
 			tichy++;
 			try
 			{
+				noveStlpce = false;
 				if (stlpceDirty)
 					SyncStlpce();
 				if (riadkyDirty)
 					SyncRiadky();
+				else if (noveStlpce)
+				{
+					// nove stlpce mriezky: riadky sa iba znova zobrazia
+					object akt = aktualny >= 0 && aktualny < riadky.Count ? KlucRiadku(riadky[aktualny]) : null;
+					aktualny = -1;
+					Zobraz(akt, null);
+				}
 			}
 			finally
 			{
@@ -1180,7 +1201,7 @@ namespace Janus.Windows.GridEX
 				zobrazene = nove;
 				foreach (GridEXColumn c in nove)
 					dgv.Columns.Add(VytvorStlpec(c, edit));
-				riadkyDirty = true;
+				noveStlpce = true;
 			}
 			for (int i = 0; i < nove.Count; i++)
 			{
@@ -1858,6 +1879,7 @@ namespace Janus.Windows.GridEX
 		{
 			if (tichy > 0)
 				return;
+			AktualnyZMriezky();
 			SelectionChanged?.Invoke(this, EventArgs.Empty);
 		}
 
