@@ -93,8 +93,18 @@ namespace Janus.Windows.GridEX
 		{
 			get { return Table != null ? Table.Columns.IndexOf(this) : -1; }
 		}
-		public ColumnType ColumnType { get; set; } = ColumnType.Text;
-		public EditType EditType { get; set; } = EditType.Default;
+		private ColumnType columnTypeHodnota = ColumnType.Text;
+		public ColumnType ColumnType
+		{
+			get { return columnTypeHodnota; }
+			set { columnTypeHodnota = value; Zmena(); }
+		}
+		private EditType editTypeHodnota = EditType.Default;
+		public EditType EditType
+		{
+			get { return editTypeHodnota; }
+			set { editTypeHodnota = value; Zmena(); }
+		}
 		public ColumnBoundMode BoundMode { get; set; } = ColumnBoundMode.Bound;
 		public string FormatString { get; set; } = "";
 		public string InputMask { get; set; } = "";
@@ -104,29 +114,59 @@ namespace Janus.Windows.GridEX
 		public object Tag { get; set; }
 		public bool AllowDrag { get; set; } = true;
 		public bool AllowGroup { get; set; } = true;
-		public bool AllowSize { get; set; } = true;
+		private bool allowSizeHodnota = true;
+		public bool AllowSize
+		{
+			get { return allowSizeHodnota; }
+			set { allowSizeHodnota = value; Zmena(); }
+		}
 		public bool AllowSort { get; set; } = true;
-		public bool Selectable { get; set; } = true;
+		private bool selectableHodnota = true;
+		public bool Selectable
+		{
+			get { return selectableHodnota; }
+			set { selectableHodnota = value; Zmena(); }
+		}
 		public bool ShowInFieldChooser { get; set; } = true;
 		public bool Bound
 		{
 			get { return BoundMode == ColumnBoundMode.Bound; }
 		}
 		public bool ActAsSelector { get; set; }
-		public bool WordWrap { get; set; }
+		private bool wordWrapHodnota = false;
+		public bool WordWrap
+		{
+			get { return wordWrapHodnota; }
+			set { wordWrapHodnota = value; Zmena(); }
+		}
 		public int MaxLength { get; set; }
 		public int MaxLines { get; set; } = 1;
 		public int MinWidth { get; set; }
 		public int ImageIndex { get; set; } = -1;
 		public string ImageKey { get; set; } = "";
 		public Image Image { get; set; }
-		public string HeaderToolTip { get; set; } = "";
+		private string headerToolTipHodnota = "";
+		public string HeaderToolTip
+		{
+			get { return headerToolTipHodnota; }
+			set { headerToolTipHodnota = value; Zmena(); }
+		}
 		public string CellToolTipText { get; set; } = "";
 		public CellToolTip CellToolTip { get; set; }
 		public ColumnAutoSizeMode AutoSizeMode { get; set; }
-		public ButtonStyle ButtonStyle { get; set; }
+		private ButtonStyle buttonStyleHodnota = ButtonStyle.NoButton;
+		public ButtonStyle ButtonStyle
+		{
+			get { return buttonStyleHodnota; }
+			set { buttonStyleHodnota = value; Zmena(); }
+		}
 		public ButtonDisplayMode ButtonDisplayMode { get; set; }
-		public string ButtonText { get; set; } = "";
+		private string buttonTextHodnota = "";
+		public string ButtonText
+		{
+			get { return buttonTextHodnota; }
+			set { buttonTextHodnota = value; Zmena(); }
+		}
 		public Image ButtonImage { get; set; }
 		public ColumnCompareTarget CompareTarget { get; set; }
 		public GroupInterval GroupInterval { get; set; }

@@ -134,11 +134,15 @@ namespace Janus.Windows.Schedule
 			return Add(new ScheduleAppointment(start, end, text));
 		}
 
+		// pri naviazani na data sa zmaze aj riadok udalosti
 		public void Remove(ScheduleAppointment a)
 		{
 			if (list.Remove(a))
 			{
 				a.owner = null;
+				System.Data.DataRowView drv = a.DataRow as System.Data.DataRowView;
+				if (drv != null && drv.Row.RowState != System.Data.DataRowState.Deleted && drv.Row.RowState != System.Data.DataRowState.Detached)
+					drv.Row.Delete();
 				schedule.Invalidate();
 				if (a.Selected)
 					schedule.OnSelectionChanged();
@@ -353,10 +357,29 @@ namespace Janus.Windows.Schedule
 		public DateTime MaxDate { get; set; } = DateTime.MaxValue;
 		public ImageList ImageList { get; set; }
 		public ScheduleFormatStyle AlternatingHourBackgroundStyle { get; } = new ScheduleFormatStyle();
-		public string TextMember { get; set; } = "";
-		public string StartTimeMember { get; set; } = "";
-		public string EndTimeMember { get; set; } = "";
-		public string DescriptionMember { get; set; } = "";
+		private string textMember = "", startTimeMember = "", endTimeMember = "", descriptionMember = "";
+		private IBindingList sledovany;
+
+		public string TextMember
+		{
+			get { return textMember; }
+			set { textMember = value ?? ""; NacitajData(); }
+		}
+		public string StartTimeMember
+		{
+			get { return startTimeMember; }
+			set { startTimeMember = value ?? ""; NacitajData(); }
+		}
+		public string EndTimeMember
+		{
+			get { return endTimeMember; }
+			set { endTimeMember = value ?? ""; NacitajData(); }
+		}
+		public string DescriptionMember
+		{
+			get { return descriptionMember; }
+			set { descriptionMember = value ?? ""; NacitajData(); }
+		}
 
 		public object DataSource
 		{
@@ -459,9 +482,15 @@ namespace Janus.Windows.Schedule
 			{
 				list = Janus.Windows.GridEX.Hodnoty.ZoznamZdroja(dataSource, dataMember);
 			}
+			if (sledovany != null)
+				sledovany.ListChanged -= Zoznam_ListChanged;
+			sledovany = list as IBindingList;
+			if (sledovany != null)
+				sledovany.ListChanged += Zoznam_ListChanged;
 			if (list == null || StartTimeMember == "")
 				return;
-			Appointments.Clear();
+			Appointments.Zoznam.Clear();
+			Invalidate();
 			foreach (object o in list)
 			{
 				object s = Citaj(o, StartTimeMember);
@@ -473,7 +502,25 @@ namespace Janus.Windows.Schedule
 				ScheduleAppointment a = new ScheduleAppointment(start, end, Convert.ToString(Citaj(o, TextMember)));
 				a.Description = Convert.ToString(Citaj(o, DescriptionMember));
 				a.DataRow = o;
-				Appointments.Add(a);
+				a.owner = this;
+				Appointments.Zoznam.Add(a);
+			}
+		}
+
+		private bool nacitavam;
+
+		private void Zoznam_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (nacitavam)
+				return;
+			nacitavam = true;
+			try
+			{
+				NacitajData();
+			}
+			finally
+			{
+				nacitavam = false;
 			}
 		}
 
@@ -731,6 +778,13 @@ namespace Janus.Windows.Schedule
 			Color border = a.Selected ? SystemColors.Highlight : (a.BorderColor.IsEmpty ? Color.SteelBlue : a.BorderColor);
 			using (Pen p = new Pen(border, a.Selected ? 2 : 1))
 				g.DrawRectangle(p, ar.X, ar.Y, ar.Width, ar.Height);
+			RectangleF cela = ar;
+			int ikona = a.ImageIndex2 >= 0 ? a.ImageIndex2 : (a.ImageIndex1 >= 0 ? a.ImageIndex1 : a.ImageIndex);
+			if (ImageList != null && ikona >= 0 && ikona < ImageList.Images.Count && ar.Height >= 12)
+			{
+				g.DrawImage(ImageList.Images[ikona], ar.X + 2, ar.Y + 2, 12, 12);
+				ar = new RectangleF(ar.X + 15, ar.Y, Math.Max(0, ar.Width - 15), ar.Height);
+			}
 			string txt = a.Text;
 			if (ShowTimeHintOnAppointments == TimeHintOnAppointments.StartTime || ShowTimeHintOnAppointments == TimeHintOnAppointments.StartAndEndTime || !cas)
 				txt = Cas(a.StartTime) + (ShowTimeHintOnAppointments == TimeHintOnAppointments.StartAndEndTime ? "-" + Cas(a.EndTime) : "") + " " + txt;
@@ -739,7 +793,7 @@ namespace Janus.Windows.Schedule
 			using (Brush fb = new SolidBrush(fore))
 			using (StringFormat sf = new StringFormat { Trimming = StringTrimming.EllipsisCharacter })
 				g.DrawString(txt, font, fb, ar, sf);
-			kreslene.Add(new KeyValuePair<RectangleF, ScheduleAppointment>(ar, a));
+			kreslene.Add(new KeyValuePair<RectangleF, ScheduleAppointment>(cela, a));
 		}
 
 		public ScheduleAppointment GetAppointmentAt(int x, int y)
