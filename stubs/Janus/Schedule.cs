@@ -489,6 +489,11 @@ namespace Janus.Windows.Schedule
 				sledovany.ListChanged += Zoznam_ListChanged;
 			if (list == null || StartTimeMember == "")
 				return;
+			// vybrane udalosti zostanu vybrane aj po nacitani
+			List<object> vybrane = new List<object>();
+			foreach (ScheduleAppointment x in Appointments.Zoznam)
+				if (x.Selected && x.DataRow != null)
+					vybrane.Add(x.DataRow is System.Data.DataRowView ? ((System.Data.DataRowView)x.DataRow).Row : x.DataRow);
 			Appointments.Zoznam.Clear();
 			Invalidate();
 			foreach (object o in list)
@@ -503,6 +508,7 @@ namespace Janus.Windows.Schedule
 				a.Description = Convert.ToString(Citaj(o, DescriptionMember));
 				a.DataRow = o;
 				a.owner = this;
+				a.SelectedRaw = vybrane.Contains(o is System.Data.DataRowView ? ((System.Data.DataRowView)o).Row : o);
 				Appointments.Zoznam.Add(a);
 			}
 		}
