@@ -80,6 +80,7 @@ namespace Janus.Windows.GridEX
 		private GridEXLayout currentLayout;
 		private int frozen;
 		private bool noveStlpce;
+		private GridEXRow celkom;
 		private int pozastavene;
 
 		public GridEX()
@@ -264,7 +265,23 @@ namespace Janus.Windows.GridEX
 		}
 		public bool RecordNavigator { get; set; }
 		public InheritableBoolean ColumnSetHeaders { get; set; }
-		public InheritableBoolean TotalRow { get; set; }
+		private InheritableBoolean totalRow;
+		// riadok so suctami stlpcov pod zaznamami
+		public InheritableBoolean TotalRow
+		{
+			get { return totalRow; }
+			set
+			{
+				totalRow = value;
+				ZmenaRiadkov();
+			}
+		}
+
+		public GridEXRow GetTotalRow()
+		{
+			Sync();
+			return celkom;
+		}
 		public GroupTotals GroupTotals { get; set; }
 		public GroupMode DefaultGroupMode { get; set; }
 		public bool ExpandableGroups { get; set; }
@@ -523,6 +540,8 @@ namespace Janus.Windows.GridEX
 				GridEXRow r;
 				if (cache.TryGetValue(Kluc(zoznam[e.NewIndex]), out r))
 					LoadingRow?.Invoke(this, new RowLoadEventArgs(r));
+				if (celkom != null)
+					PrepocitajSucty();
 				Prekresli();
 				return;
 			}
@@ -1379,6 +1398,7 @@ namespace Janus.Windows.GridEX
 				rozbalene.Clear();
 				koren = nove;
 			}
+			PrepocitajSucty();
 			Zobraz(staryAktualny, vybrane);
 			if (staryPocet != riadky.Count)
 				RowCountChanged?.Invoke(this, EventArgs.Empty);
@@ -1396,6 +1416,61 @@ namespace Janus.Windows.GridEX
 					tichy++;
 				}
 			}
+		}
+
+		// suctovy riadok: hodnoty podla AggregateFunction stlpcov nad zobrazenymi zaznamami
+		private void PrepocitajSucty()
+		{
+			if (totalRow != InheritableBoolean.True)
+			{
+				celkom = null;
+				return;
+			}
+			celkom = new GridEXRow(this, null, -1, RowType.TotalRow);
+			foreach (GridEXColumn c in rootTable.Columns)
+				if (c.AggregateFunction != AggregateFunction.None)
+					celkom.SetUnbound(c, Agreguj(c));
+			if (LoadingRow != null)
+				LoadingRow(this, new RowLoadEventArgs(celkom));
+		}
+
+		private object Agreguj(GridEXColumn c)
+		{
+			if (c.AggregateFunction == AggregateFunction.Count)
+				return zaznamy.Count;
+			int pocet = 0;
+			decimal suma = 0;
+			object min = null, max = null;
+			foreach (GridEXRow r in zaznamy)
+			{
+				object v = r.Cells[c].Value;
+				if (Porovnanie.JePrazdne(v) || v is string && ((string)v).Trim() == "")
+					continue;
+				pocet++;
+				if (min == null || Porovnanie.Compare(v, min) < 0)
+					min = v;
+				if (max == null || Porovnanie.Compare(v, max) > 0)
+					max = v;
+				decimal d;
+				if (v is IConvertible && !(v is string) && !(v is DateTime) && !(v is bool))
+					suma += Convert.ToDecimal(v);
+				else if (decimal.TryParse(Convert.ToString(v), out d))
+					suma += d;
+			}
+			switch (c.AggregateFunction)
+			{
+				case AggregateFunction.ValueCount:
+					return pocet;
+				case AggregateFunction.Sum:
+					return suma;
+				case AggregateFunction.Average:
+					return pocet > 0 ? (object)(suma / pocet) : null;
+				case AggregateFunction.Min:
+					return min;
+				case AggregateFunction.Max:
+					return max;
+			}
+			return null;
 		}
 
 		private static object HodnotaTriedenia(GridEXRow r, GridEXColumn c)
@@ -1504,7 +1579,7 @@ namespace Janus.Windows.GridEX
 			{
 				dgv.RowCount = 0;
 				if (dgv.ColumnCount > 0)
-					dgv.RowCount = riadky.Count;
+					dgv.RowCount = riadky.Count + (celkom != null ? 1 : 0);
 				int novyAktualny = -1;
 				if (staryAktualny != null)
 					novyAktualny = riadky.FindIndex(r => Equals(KlucRiadku(r), staryAktualny));
@@ -1566,6 +1641,8 @@ namespace Janus.Windows.GridEX
 
 		private GridEXRow RiadokMriezky(int index)
 		{
+			if (index == riadky.Count && celkom != null)
+				return celkom;
 			if (index < 0 || index >= riadky.Count)
 				return null;
 			return riadky[index];
@@ -1584,6 +1661,13 @@ namespace Janus.Windows.GridEX
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
 			if (r == null || c == null)
 				return;
+			if (r.RowType == RowType.TotalRow)
+			{
+				e.Value = c.AggregateFunction != AggregateFunction.None || r.bunky.ContainsKey(c) ? r.Cells[c].Value : null;
+				if (e.Value is bool || (dgv.Columns[e.ColumnIndex].Tag as string) != "text")
+					e.Value = null;
+				return;
+			}
 			if (r.RowType != RowType.Record)
 				return;
 			GridEXCell cell = r.Cells[c];
@@ -1734,6 +1818,21 @@ namespace Janus.Windows.GridEX
 		{
 			GridEXRow r = RiadokMriezky(e.RowIndex);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
+			if (r != null && c != null && r.RowType == RowType.TotalRow)
+			{
+				e.CellStyle.BackColor = SystemColors.Control;
+				e.CellStyle.SelectionBackColor = SystemColors.Control;
+				e.CellStyle.SelectionForeColor = SystemColors.ControlText;
+				e.CellStyle.Font = FontCache.Get(Font.FontFamily.Name, Font.Size, FontStyle.Bold);
+				TotalRowFormatStyle.ApplyTo(e.CellStyle, Font);
+				string fs = c.TotalFormatString != "" ? c.TotalFormatString : c.FormatString;
+				if (e.Value is IFormattable && fs != "")
+				{
+					e.Value = ((IFormattable)e.Value).ToString(fs, null);
+					e.FormattingApplied = true;
+				}
+				return;
+			}
 			if (r == null || c == null || r.RowType != RowType.Record)
 				return;
 			Font f = Font;
