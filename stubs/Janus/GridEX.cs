@@ -130,6 +130,7 @@ namespace Janus.Windows.GridEX
 			dgv.MouseHover += (s, e) => OnMouseHover(e);
 			dgv.Click += (s, e) => OnClick(e);
 			dgv.DoubleClick += (s, e) => OnDoubleClick(e);
+			dgv.HandleCreated += Dgv_HandleCreated;
 			Controls.Add(dgv);
 			RootTable = new GridEXTable();
 			Layouts.grid = this;
@@ -1930,6 +1931,17 @@ namespace Janus.Windows.GridEX
 				r.Expanded = !r.Expanded;
 			else if (r != null)
 				RowDoubleClick?.Invoke(this, new RowActionEventArgs(r));
+		}
+
+		// mriezka po vytvoreni okna nastavi aktualnu bunku na zaciatok: vrati sa aktualny riadok
+		private void Dgv_HandleCreated(object sender, EventArgs e)
+		{
+			int a = aktualny;
+			dgv.BeginInvoke(new MethodInvoker(delegate
+			{
+				if (a >= 0 && a < riadky.Count && (dgv.CurrentCell == null || dgv.CurrentCell.RowIndex != a))
+					NastavAktualny(a, false);
+			}));
 		}
 
 		private void Dgv_KeyDown(object sender, KeyEventArgs e)

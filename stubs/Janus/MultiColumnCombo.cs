@@ -425,12 +425,14 @@ namespace Janus.Windows.GridEX.EditControls
 			ToolStripControlHost h = (ToolStripControlHost)popup.Items[0];
 			h.Size = new Size(sirka, vyska);
 			list.Size = h.Size;
-			if (vybrany >= 0)
-				list.Row = vybrany;
 			popup.Show(this, new Point(0, Height));
 			list.Focus();
+			// aktualny riadok zoznamu sa nastavi az ked je zoznam zobrazeny
 			if (vybrany >= 0)
+			{
+				list.Row = vybrany;
 				list.EnsureVisible(vybrany);
+			}
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)
