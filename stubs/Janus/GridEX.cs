@@ -2205,6 +2205,19 @@ namespace Janus.Windows.GridEX
 			layout.Apply();
 		}
 
+		// zatvorena mriezka uz nesleduje zmeny zdroja dat
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && sledovany != null)
+			{
+				sledovany.ListChanged -= Zoznam_ListChanged;
+				sledovany = null;
+			}
+			if (disposing && fieldChooser != null && !fieldChooser.IsDisposed)
+				fieldChooser.Close();
+			base.Dispose(disposing);
+		}
+
 		protected override void OnFontChanged(EventArgs e)
 		{
 			base.OnFontChanged(e);

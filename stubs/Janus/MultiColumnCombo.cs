@@ -435,6 +435,17 @@ namespace Janus.Windows.GridEX.EditControls
 			}
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (popup != null)
+					popup.Dispose();
+				list.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		protected override void OnEnabledChanged(EventArgs e)
 		{
 			base.OnEnabledChanged(e);

@@ -515,6 +515,16 @@ namespace Janus.Windows.Schedule
 
 		private bool nacitavam;
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && sledovany != null)
+			{
+				sledovany.ListChanged -= Zoznam_ListChanged;
+				sledovany = null;
+			}
+			base.Dispose(disposing);
+		}
+
 		private void Zoznam_ListChanged(object sender, ListChangedEventArgs e)
 		{
 			if (nacitavam)
