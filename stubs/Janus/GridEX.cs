@@ -1045,11 +1045,8 @@ namespace Janus.Windows.GridEX
 					if (col >= 0)
 					{
 						dgv.CurrentCell = dgv[col, position];
-						if (!dgv.MultiSelect || true)
-						{
-							dgv.ClearSelection();
-							dgv.Rows[position].Selected = true;
-						}
+						dgv.ClearSelection();
+						dgv.Rows[position].Selected = true;
 					}
 				}
 			}
