@@ -750,7 +750,7 @@ namespace agenda2
 			// scroll.
 			gridDochadzkaZiakov.FrozenColumns = 11;
 			gridDochadzkaZiakov.AutomaticSort = true;
-			gridDochadzkaZiakov.SelectionMode = SelectionMode.MultipleSelection;			
+			gridDochadzkaZiakov.SelectionMode = Janus.Windows.GridEX.SelectionMode.MultipleSelection;			
 			gridDochadzkaZiakov.CellSelectionMode = CellSelectionMode.SingleCell;
 			gridDochadzkaZiakov.GroupByBoxVisible = true;
 			gridDochadzkaZiakov.AllowColumnDrag = true;
@@ -1026,10 +1026,10 @@ namespace agenda2
 			}
 			// columnTrieda and columnStudent are assumed to be set, because TriedaMeno and
 			// StudentMeno are always created in FillDataGrid.
-			GridEXGroup groupTrieda = new GridEXGroup(columnTrieda, SortOrder.Ascending);
+			GridEXGroup groupTrieda = new GridEXGroup(columnTrieda, Janus.Windows.GridEX.SortOrder.Ascending);
 			m_Form.GetMainGrid().CurrentTable.Groups.Add(groupTrieda);
 
-			GridEXSortKey sortStudent = new GridEXSortKey(columnStudent, SortOrder.Ascending);
+			GridEXSortKey sortStudent = new GridEXSortKey(columnStudent, Janus.Windows.GridEX.SortOrder.Ascending);
 			m_Form.GetMainGrid().CurrentTable.SortKeys.Add(sortStudent);
 		}
 		//------------------------------------------------------------------------------

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
-using SMTP.NET;
 
 namespace agenda2
 {

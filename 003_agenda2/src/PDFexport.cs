@@ -251,7 +251,6 @@ namespace agenda2
 						}
 
 						m_gfx = XGraphics.FromPdfPage( m_currentPage ) ;
-						m_gfx.MFEH = PdfFontEmbedding.Automatic ;
 					}
 					break ; // NEWPAGE 
 
@@ -319,7 +318,7 @@ namespace agenda2
 						{
 							m_lastPen = XPens.Black ;
 						}
-						m_gfx.DrawLine( m_lastPen, m_lastPoint, p ) ;
+						m_gfx.DrawLine( m_lastPen, new XPoint( m_lastPoint.X, m_lastPoint.Y ), new XPoint( p.X, p.Y ) ) ;
 						// Each LineTo continues from its own end point, so consecutive calls draw
 						// a polyline.
 						m_lastPoint = p ;

@@ -15,7 +15,6 @@ using Janus.Windows.ExplorerBar;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 
-using SMTP.Net;
 
 using System.Runtime.InteropServices;
 

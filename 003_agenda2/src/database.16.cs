@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using MainTools;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 
 
 

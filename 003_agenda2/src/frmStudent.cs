@@ -649,9 +649,9 @@ namespace agenda2
 
             if ( m_bNew ) {
                 editPriezvisko.Focus();
-                editPriezvisko.BorderStyle = BorderStyle.Fixed3D;
-				editMeno.BorderStyle = BorderStyle.Fixed3D;
-				editCislo.BorderStyle = BorderStyle.Fixed3D;
+                editPriezvisko.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+				editMeno.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+				editCislo.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
                 // A new record tabs from the surname, an existing one starts on OK.
                 btnOK.TabIndex = 9;
 				editPriezvisko.TabIndex = 1;
@@ -1711,18 +1711,18 @@ namespace agenda2
 		/// Unlocks the header fields. The class stays locked for an external student.
 		/// </summary>
 		private void buttonMenoZmen_Click(object sender, EventArgs e) {
-            editPriezvisko.BorderStyle = BorderStyle.Fixed3D;
+            editPriezvisko.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			editPriezvisko.ReadOnly = false;
 			editPriezvisko.BackColor = AgendaDialog.PovinnePolickoFarba;
 
-			editMeno.BorderStyle = BorderStyle.Fixed3D;
+			editMeno.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			editMeno.ReadOnly = false;
 			editMeno.BackColor = AgendaDialog.PovinnePolickoFarba;
 			checkExterny.Enabled = true;
 
             buttonMenoZmen.Visible = false;
 
-			editCislo.BorderStyle = BorderStyle.Fixed3D;
+			editCislo.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			editCislo.ReadOnly = false;
 			editCislo.BackColor = AgendaDialog.PovinnePolickoFarba;
 
