@@ -14,7 +14,7 @@ namespace LogInService
 
         public LogInService()
         {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["LogInService_LogInService"];
+            this.Url = agenda2.WebSluzby.Adresa(System.Configuration.ConfigurationManager.AppSettings["LogInService_LogInService"]);
             if (this.IsLocalFileSystemWebService(this.Url))
             {
                 this.UseDefaultCredentials = true;
