@@ -3,12 +3,13 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Web;
 
 namespace WebServices
 {
 	public static class Form
 	{
-		public static void ParseUrlEncoded(string body, Dictionary<string, string> fields)
+		public static void ParseUrlEncoded(string body, Encoding enc, Dictionary<string, string> fields)
 		{
 			foreach (string pair in body.Split('&'))
 			{
@@ -17,14 +18,14 @@ namespace WebServices
 				int eq = pair.IndexOf('=');
 				string k = eq < 0 ? pair : pair.Substring(0, eq);
 				string v = eq < 0 ? "" : pair.Substring(eq + 1);
-				fields[Uri.UnescapeDataString(k.Replace('+', ' '))] = Uri.UnescapeDataString(v.Replace('+', ' '));
+				fields[HttpUtility.UrlDecode(k, enc)] = HttpUtility.UrlDecode(v, enc);
 			}
 		}
 
 		/// <summary>
-		/// Text of each part goes to fields (UTF-8), the raw bytes of every part to raw.
+		/// Text of each part goes to fields (in the encoding enc), the raw bytes of every part to raw.
 		/// </summary>
-		public static void ParseMultipart(byte[] body, string contentType, Dictionary<string, string> fields, Dictionary<string, byte[]> raw)
+		public static void ParseMultipart(byte[] body, string contentType, Encoding enc, Dictionary<string, string> fields, Dictionary<string, byte[]> raw)
 		{
 			int b = contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
 			if (b < 0)
@@ -54,10 +55,30 @@ namespace WebServices
 					byte[] data = new byte[dataEnd - dataStart];
 					Array.Copy(body, dataStart, data, 0, data.Length);
 					raw[name] = data;
-					fields[name] = Encoding.UTF8.GetString(data);
+					fields[name] = enc.GetString(data);
 				}
 				pos = next;
 			}
+		}
+
+		/// <summary>
+		/// The charset a Content-Type names, UTF-8 when none or unknown.
+		/// </summary>
+		public static Encoding Charset(string contentType)
+		{
+			int i = (contentType ?? "").IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+			if (i >= 0)
+			{
+				string cs = contentType.Substring(i + 8).Split(';')[0].Trim().Trim('"');
+				try
+				{
+					return Encoding.GetEncoding(cs);
+				}
+				catch (ArgumentException)
+				{
+				}
+			}
+			return Encoding.UTF8;
 		}
 
 		static string HeaderParam(string headers, string param)

@@ -126,7 +126,7 @@ namespace WebServices
 		{
 			m_login = new RisLogin(users);
 			m_esb = new RisEsb(m_login, new RisRegister(System.IO.Path.Combine(Program.DataDir, "ris-register.txt")));
-			m_http = new HttpServices();
+			m_http = new HttpServices(users);
 		}
 
 		public void Handle(HttpListenerContext ctx)
@@ -191,13 +191,17 @@ namespace WebServices
 			}
 
 			foreach (string k in http.QueryString.AllKeys)
+				if (k == null)
+					foreach (string bez in http.QueryString.GetValues(null) ?? new string[0])
+						req.Fields[bez] = "";
+			foreach (string k in http.QueryString.AllKeys)
 				if (k != null)
 					req.Fields[k] = http.QueryString[k];
 			string ct = http.ContentType ?? "";
 			if (ct.StartsWith("application/x-www-form-urlencoded", StringComparison.OrdinalIgnoreCase))
-				Form.ParseUrlEncoded(Encoding.ASCII.GetString(req.Body), req.Fields);
+				Form.ParseUrlEncoded(Encoding.ASCII.GetString(req.Body), Form.Charset(ct), req.Fields);
 			else if (ct.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase))
-				Form.ParseMultipart(req.Body, ct, req.Fields, req.Raw);
+				Form.ParseMultipart(req.Body, ct, Form.Charset(ct), req.Fields, req.Raw);
 			return req;
 		}
 	}
