@@ -6,8 +6,9 @@
 //   .../kp13/stav2013.php          culture vouchers: state of a registration by its protocol number
 //   .../protokolYYYY.php           education vouchers: issued and received vouchers, answers the protocol page
 //   .../proxy/                     RIS collection (QuickRIS): "start" check and the signed upload
-//   .../verzia                     version check: the newest version is the one asking, so no update is offered
-//   .../crash                      crash report: stored to a file in the data directory
+//   .../verzia*, .../version*      version check: the newest version is the one asking, so no update is offered
+//   .../*crash*                    crash report: stored to a file in the data directory
+//   .../reg_request.php            registration request: always refused (no registration number is given)
 //   .../connect_agenda.php         www publishing: the upload is stored, the answer says what arrived
 //   maturita portal                see Maturita.cs
 using System;
@@ -42,10 +43,13 @@ namespace WebServices
 				return m_poukazy.VpProtokol(req);
 			if (p.EndsWith("/proxy/") || p.EndsWith("/proxy"))
 				return RisZber(req);
-			if (p.EndsWith("/verzia"))
+			string posledny = p.Substring(p.LastIndexOf('/') + 1);
+			if (posledny.StartsWith("verzia") || posledny.StartsWith("version"))
 				return Verzia(req);
-			if (p.EndsWith("/crash"))
+			if (posledny.Contains("crash"))
 				return Crash(req);
+			if (posledny == "reg_request.php")
+				return Response.Text("odmietnute: registracne cislo nevydava lokalny zastupca sluzieb");
 			if (p.EndsWith("/connect_agenda.php"))
 				return WwwPublikovanie(req);
 			if (m_maturita.JeMaturita(req))
@@ -59,7 +63,7 @@ namespace WebServices
 		/// </summary>
 		Response Verzia(Request req)
 		{
-			string verzia = req.Field("verzia");
+			string verzia = req.Field("verzia") ?? req.Field("version") ?? req.Field("v");
 			if (String.IsNullOrEmpty(verzia))
 			{
 				Response r = Response.Text("CHYBA: chýba parameter verzia");
