@@ -1,13 +1,14 @@
 // Stand-in for the web services agenda2 calls: the RIS sign-in service (LogInService), the RIS ESB
-// (BRESBExtern) with the registry's B2B calls behind it, and the plain HTTP services (vouchers,
-// maturita portal, version check, crash reports, www publishing, RIS collection). One HttpListener
-// bound to 127.0.0.1; agenda2 reaches it through the WebServicesBaseUrl setting (agenda2.WebSluzby).
+// (BRESBExtern) with the registry's B2B calls behind it, and the plain HTTP services (culture and
+// education vouchers, RIS collection, maturita portal, version check, crash reports, www publishing,
+// registration request). One HttpListener bound to 127.0.0.1; agenda2 reaches it through the
+// WebServicesBaseUrl setting or the AGENDA2_WEBSERVICES variable (agenda2.WebSluzby).
 //
 //   mono WebServices.exe [port] [--data DIR] [--user LOGIN:PASSWORD]...
 //
-// port defaults to 8731; DIR (default ./webservices-data) holds the registry store, the received
-// crash reports and uploads. Only the --user accounts can sign in to RIS; without any, every sign-in
-// is refused.
+// port defaults to 8731; DIR (default ./webservices-data) holds the RIS employee register, the voucher
+// registrations, the maturita registrations, received crash reports and uploads. Only the --user
+// accounts can sign in (RIS and the maturita portal); without any, every sign-in is refused.
 using System;
 using System.Collections.Generic;
 using System.IO;
