@@ -23,8 +23,9 @@ namespace WebServices
 
 		RisLogin m_login;
 		RisRegister m_register;
-		// RegistryID -> asynchronous request waiting for its result
+		// RegistryID -> asynchronous request waiting for its result, and the result once it was fetched
 		Dictionary<string, RequestParameter> m_cakajuce = new Dictionary<string, RequestParameter>();
+		Dictionary<string, ResponseParameter> m_vybavene = new Dictionary<string, ResponseParameter>();
 
 		public RisEsb(RisLogin login, RisRegister register)
 		{
@@ -72,8 +73,14 @@ namespace WebServices
 					string id = Soap.StringParam(op, "registryID");
 					RequestParameter p = null;
 					lock (m_cakajuce)
+					{
+						// a result already delivered is answered again the same
+						ResponseParameter hotova;
+						if (id != null && m_vybavene.TryGetValue(id, out hotova))
+							return Soap.Result("AsyGetResponse", Ns, hotova);
 						if (id != null && m_cakajuce.TryGetValue(id, out p))
 							m_cakajuce.Remove(id);
+					}
 					rp.RegistryID = id;
 					if (p == null)
 					{
@@ -81,7 +88,11 @@ namespace WebServices
 						rp.ResponseBase64 = Base64("Požiadavka " + id + " nie je evidovaná.");
 					}
 					else
+					{
 						Vybav(p, rp);
+						lock (m_cakajuce)
+							m_vybavene[id] = rp;
+					}
 					return Soap.Result("AsyGetResponse", Ns, rp);
 				}
 				default:
