@@ -2568,10 +2568,10 @@ namespace agenda2
                 e.Row.Cells["uroven"].Value = DataDef.UrovenString(e.Row.Cells["p_uroven"].Value.ToString(), 1, m_Form.m_CurrentYear);
                 foreach(string ms in new string[] {"PFEC","Percentil","Pisomna","Ustna","Prakticka"})
                 {
-                    string txt = e.Row.Cells[ms].Value.ToString().Trim();
+                    string hodnota = e.Row.Cells[ms].Value.ToString().Trim();
                     // Keeps only the first number of values such as "85%" or "72 / 90%".
                     // Unparsable text gives -1, and the *_double cell is then left empty.
-                    string res = txt.Trim(new char[] { '%' });
+                    string res = hodnota.Trim(new char[] { '%' });
                     int j = res.IndexOf('/');
                     if (j > 0)
                     {

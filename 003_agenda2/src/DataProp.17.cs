@@ -146,11 +146,11 @@ public partial class DataProp
             }
             else if (m_SelectedID == "PredmetID")
             {
-              object predmetID = maturitaFull.GetProp("p_maturita_p" + koncovka);
-              if (predmetID == System.DBNull.Value)
+              object predmetIDo = maturitaFull.GetProp("p_maturita_p" + koncovka);
+              if (predmetIDo == System.DBNull.Value)
                 continue;
 
-              if (!m_SelectedIDs.Contains((int)predmetID))
+              if (!m_SelectedIDs.Contains((int)predmetIDo))
                 continue;
             }
             else if (m_SelectedID == "KomisiaID")

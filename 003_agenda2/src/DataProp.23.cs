@@ -852,7 +852,7 @@ namespace agenda2
 
                 // The table is registered after filtering, so its entry reflects only the
                 // remaining rows.
-                OpenTable ot = AddTable(strTable, bMainTable, forceAllYears);
+                OpenTable otNova = AddTable(strTable, bMainTable, forceAllYears);
 
                 if (bMainTable)
                 {
@@ -866,7 +866,7 @@ namespace agenda2
                     }
 
                     // Row count taken after both the selection filter and the rights filter.
-                    ot.max = m_Form.m_DataManag.GetRowCount(strTable);
+                    otNova.max = m_Form.m_DataManag.GetRowCount(strTable);
                 }
 
                 if (bMainTable)
@@ -889,7 +889,7 @@ namespace agenda2
                     }
                 }
 
-                return ot.id;
+                return otNova.id;
 
             }
 

@@ -708,14 +708,6 @@ namespace agenda2 {
             frmS.Dispose();
         }
 
-        private menuControls m_menuControls;
-
-        public menuControls MC {
-            get {
-                return this.m_menuControls;
-            }
-        }
-
         public void menuHlavny() {
             // While view 22 is open, its report may refuse to close, and in that case the main
             // menu is not shown.

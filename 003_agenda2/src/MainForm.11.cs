@@ -35,6 +35,10 @@ namespace agenda2 {
 		/// assigned, so check for null before use.
 		/// </summary>
 		public static splash m_splashScreen = null;
+		/// <summary>
+		/// The m_povolit flags are read once in the constructor. Changing them later does not
+		/// update the menu.
+		/// </summary>
 		public static bool m_povolitZvonenie = false;
 		public static bool m_povolitZennerexDochadzkaAPristup = false;
 		public static bool m_povolitScanReport = false;				

@@ -20,13 +20,6 @@ namespace agenda2 {
 
         public const int regmax = 2014;
         /// <summary>
-        /// The m_povolit flags are read once in the constructor. Changing them later does not
-        /// update the menu.
-        /// </summary>
-        public static bool m_povolitZvonenie;
-        public static bool m_povolitRozvrhy;
-        public static bool m_povolitVykazy;
-        /// <summary>
         /// Static timing values are shared by every MainForm instance.
         /// </summary>
         public static DateTime m_timeExecute;
@@ -57,7 +50,6 @@ namespace agenda2 {
         public GridValueLists m_GridValueLists;
         public DataCheck m_DataCheck;
         public MailKontakt m_MailKontakt;
-        public AgendaBackupManager m_abm;
         public StartPage m_StartPage;
         
         public bool m_patchbPredmetProspechVyber;

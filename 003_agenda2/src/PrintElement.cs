@@ -9,7 +9,7 @@ using System.Text;
 
 namespace agenda2
 {
-    public class PrintElement
+    public partial class PrintElement
     {
         private XmlNode m_xml;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace agenda2
 {
-	public class DataProp
+	public partial class DataProp
 	{
 		private MainForm m_Form;
 

@@ -665,8 +665,6 @@ namespace agenda2
           }
       }
 
-      string m_originalPriezvisko;
-      string m_originalMeno;
       private void editMenoPriezvisko_Validating(object sender, System.ComponentModel.CancelEventArgs e)
       {
           KontrolujDuplicituMien();

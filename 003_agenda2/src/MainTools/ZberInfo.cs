@@ -6,7 +6,7 @@ using System.Text;
 using Janus.Windows.GridEX;
 using Janus.Data;
 using agenda2;
-using agenda2.Const;
+using static agenda2.Const;
 
 namespace MainTools
 {
