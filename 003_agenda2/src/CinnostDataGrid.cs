@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Janus.Windows.GridEX;
-using agenda2.MainTools;
+using MainTools;
 using System.Windows.Forms;
 
 namespace agenda2
@@ -119,7 +119,7 @@ namespace agenda2
                 }
             	catch (System.Exception e) 
                 {
-                    ascMessageBox.Show("Chyba pri pridávaní učiteľa do činností.", "aSc Agenda - Chybové hlásenie");
+                    evberaMessageBox.Show("Chyba pri pridávaní učiteľa do činností.", "aSc Agenda - Chybové hlásenie");
                     Tools.EvidujCrash(e);
                 }
             }
@@ -306,7 +306,7 @@ namespace agenda2
             m_Form.m_DataManag.Update("Cinnost_ucitel");
             m_Form.EndWaitCursor();
             Console.WriteLine("Kon" + DateTime.Now);
-            ascMessageBox.Show("Pracovné činnosti učiteľov boli uložené.", "aSc Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, 1500);
+            evberaMessageBox.Show("Pracovné činnosti učiteľov boli uložené.", "aSc Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, 1500);
         }
 
         private void SaveHodin(int CinnostID, int UcitelID, DataRow rCU)

@@ -179,11 +179,11 @@ namespace agenda2 {
 				// The yes/no question is asked once; later passes only repeat the hint and reopen
 				// the dialog until every required field is filled.
 				if(firstPass) {
-					ret = ascMessageBox.Show(parent, "Nie sú zadané všetky povinné údaje o Vašej škole, bez nich nemôže odoslanie prebehnúť.\nChcete tieto údaje zadať teraz?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+					ret = MainTools.evberaMessageBox.Show(parent, "Nie sú zadané všetky povinné údaje o Vašej škole, bez nich nemôže odoslanie prebehnúť.\nChcete tieto údaje zadať teraz?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if(ret!=DialogResult.Yes) return false;
 					firstPass = false;
 				}
-				ascMessageBox.Show(parent, "V nasledujúcom dialógovom okne vyplňte prosím všetky žlté políčka správnymi hodnotami.", "aSc Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(parent, "V nasledujúcom dialógovom okne vyplňte prosím všetky žlté políčka správnymi hodnotami.", "aSc Agenda - Oznam");
 
 				ret = m_Form.EditujVseobecne(parent, 
 						bIcoSkoly && (ico == DataDef.GetDefaultVseobValue("IČO Školy") || ico == ""),
@@ -222,7 +222,7 @@ namespace agenda2 {
 				// Leaving the town at its default triggers a confirmation; mestop remembers a
 				// confirmed value so the same answer is not asked again.
 				if(mesto==DataDef.GetDefaultVseobValue("Miesto") && mestop!=mesto && !jesvmeste) {
-					if(ascMessageBox.Show(parent, "Ste si naozaj istý, že Vaša škola je v meste "+mesto+" ?", "aSc Agenda - Otázka", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes) {
+					if(MainTools.evberaMessageBox.Show(parent, "Ste si naozaj istý, že Vaša škola je v meste "+mesto+" ?", "aSc Agenda - Otázka", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes) {
 						jesvmeste=true;
 						mestop = mesto;
 					} else jesvmeste=false;
@@ -483,20 +483,20 @@ namespace agenda2 {
 			psc = psc.Trim();	 //neviem, preco som to zacinal pisat, ale dalo by sa, je to vlastne ako OverICO
 
 			if(psc.Length<5 || psc.Length>6) {
-				if(focus) ascMessageBox.Show("PSČ by malo mať 5 cifier.", "aSc Agenda - Oznam");
+				if(focus) MainTools.evberaMessageBox.Show("PSČ by malo mať 5 cifier.", "aSc Agenda - Oznam");
 				return false;
 			}
 
 			for(int i=0; i < psc.Length; i++) {
 				if(psc[i]!=' ' && !Char.IsDigit(psc[i])) {
-					if(focus) ascMessageBox.Show("PSČ musí obsahovať iba číslice. Vaše zadané PSČ obsahuje nepovolený znak '"+psc[i]+"'.", "aSc Agenda - Oznam");
+					if(focus) MainTools.evberaMessageBox.Show("PSČ musí obsahovať iba číslice. Vaše zadané PSČ obsahuje nepovolený znak '"+psc[i]+"'.", "aSc Agenda - Oznam");
 					return false;
 				}
 			}
 
 			// This message is shown even when focus is false, unlike the two checks above.
 			if(psc[0]!='0' && psc[0]!='8' && psc[0]!='9') {
-				ascMessageBox.Show("PSČ začína nesprávnou číslicou: "+psc[0], "aSc Agenda - Oznam");
+				MainTools.evberaMessageBox.Show("PSČ začína nesprávnou číslicou: "+psc[0], "aSc Agenda - Oznam");
 				return false;
 			}
 
@@ -825,7 +825,7 @@ namespace agenda2 {
 				} catch(Exception ex) {
 					MainTools.Tools.EvidujCrash(ex);
 					
-					DialogResult ret = ascMessageBox.Show("Chyba pri prístupe k súboru. Skontrolujte, či súbor existuje, máte k nemu prístup a zároveň ho nemáte práve otvorený iným programom.", "aSc Agenda - Chybové hlásenie", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+					DialogResult ret = MainTools.evberaMessageBox.Show("Chyba pri prístupe k súboru. Skontrolujte, či súbor existuje, máte k nemu prístup a zároveň ho nemáte práve otvorený iným programom.", "aSc Agenda - Chybové hlásenie", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
 					if(ret==DialogResult.Retry) continue;
 				}
 
@@ -863,7 +863,7 @@ namespace agenda2 {
                     if (!str.Isp_isic_cisloNull()) {
                         if (m_isic_pouzite_cisla.ContainsKey(str.p_isic_cislo)) {
                             if ((int)m_isic_pouzite_cisla[str.p_isic_cislo] != str.StudentID) {
-                                ascMessageBox.Show("Číslo '" + str.p_isic_cislo + "' je opakovane použité", 
+                                MainTools.evberaMessageBox.Show("Číslo '" + str.p_isic_cislo + "' je opakovane použité", 
                                     "aSc Agenda - Chybové hlásenie", MessageBoxIcon.Warning);
                             }
                         } else {
@@ -875,7 +875,7 @@ namespace agenda2 {
                 foreach (MainDataSet.UcitelRow urr in m_Form.GetDataSet().Ucitel.Rows) {
                     if (!urr.Isp_isic_cisloNull()) {
                         if (m_isic_pouzite_cisla.ContainsKey(urr.p_isic_cislo)) {
-                            ascMessageBox.Show("Číslo '" + urr.p_isic_cislo + "' je opakovane použité"
+                            MainTools.evberaMessageBox.Show("Číslo '" + urr.p_isic_cislo + "' je opakovane použité"
                                 ,
                                 "aSc Agenda - Chybové hlásenie", MessageBoxIcon.Warning);
                         } else {

@@ -164,7 +164,7 @@ namespace agenda2
             foreach (DataTable obj in m_Form.GetDataSet().Tables)
             {
                 if (!table2Adapter.ContainsKey(obj.TableName))
-                    ascMessageBox.Show("Pozor! Existuje tabuľka, ktorá nemá databázový adaptér: " + obj.TableName, "Agenda - Chybové hlásenie");
+                    MainTools.evberaMessageBox.Show("Pozor! Existuje tabuľka, ktorá nemá databázový adaptér: " + obj.TableName, "Agenda - Chybové hlásenie");
             }
             // This is a linear scan of tableLists. About 100 entries is small enough that a lookup
             // set is not needed.
@@ -180,7 +180,7 @@ namespace agenda2
                     }
                 }
                 if (!bFound)
-                    ascMessageBox.Show("Pozor! Existuje tabuľka, ktorá nie je automaticky konvertovaná: " + strTable, "Agenda - Chybové hlásenie");
+                    MainTools.evberaMessageBox.Show("Pozor! Existuje tabuľka, ktorá nie je automaticky konvertovaná: " + strTable, "Agenda - Chybové hlásenie");
             }            
 
             // The progress bar gets one step per table, and MoveNext is called once at the end of

@@ -149,7 +149,7 @@ namespace agenda2
                 if (da != null)
                     return da;
             }
-            ascMessageBox.Show("DataAdapter: Neplatná tabuľka " + strTable , "Kodex Agenda - Chybové hlásenie");
+            evberaMessageBox.Show("DataAdapter: Neplatná tabuľka " + strTable , "Kodex Agenda - Chybové hlásenie");
             return null;
         }
 
@@ -178,7 +178,7 @@ namespace agenda2
         {
             if (!ds.Tables.Contains(strTable))
             {
-                ascMessageBox.Show("DataTable: Neplatná tabuľka " + strTable, "Kodex Agenda - Chybové hlásenie");
+                evberaMessageBox.Show("DataTable: Neplatná tabuľka " + strTable, "Kodex Agenda - Chybové hlásenie");
                 return null;
             }
             return ds.Tables[strTable];
@@ -373,7 +373,7 @@ namespace agenda2
                     // for the caller.
                     dt.Clear();
                     if (k == maxPokusov)
-                        ascMessageBox.Show(eee.ToString(), "Kodex Agenda - Chybové hlásenie", MessageBoxIcon.Error);
+                        evberaMessageBox.Show(eee.ToString(), "Kodex Agenda - Chybové hlásenie", MessageBoxIcon.Error);
                     else
                         System.Threading.Thread.Sleep(1000);
                 }

@@ -7,7 +7,7 @@ using System.Data.SqlTypes;
 using Janus.Windows.CalendarCombo;
 using NativeExcel;
 
-using agenda2.MainTools;
+using MainTools;
 
 namespace agenda2 
 {

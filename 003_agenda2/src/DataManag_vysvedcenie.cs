@@ -18,7 +18,7 @@ namespace agenda2
 
             if (vr == null)
             {
-                ascMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "welnoZo - Chybové hlásenie", MessageBoxIcon.Exclamation);
+                evberaMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "welnoZo - Chybové hlásenie", MessageBoxIcon.Exclamation);
                 return;
             }
 
@@ -315,7 +315,7 @@ namespace agenda2
             if (!MainForm.m_reg2009cached) {
                 if (poradie < 1 || poradie > 24)
                 {
-                    ascMessageBox.Show("Chyba, poradie predmetov", "welnoZo - Chybové hlásenie", MessageBoxIcon.Error);
+                    evberaMessageBox.Show("Chyba, poradie predmetov", "welnoZo - Chybové hlásenie", MessageBoxIcon.Error);
                     return false;
                 }
             }

@@ -842,7 +842,7 @@ public partial class DataProp
               // also break the primary key.
               if (dictIDsZoznamu.ContainsKey(znID))
               {
-                ascMessageBox.Show("V zozname známok sa našla chyba. Program sa teraz zavrie.\n\nPo opätovnom spustení opravte prosím databázu: menu Nástroje - Databáza - Skontroluj databázu.",
+                MainTools.evberaMessageBox.Show("V zozname známok sa našla chyba. Program sa teraz zavrie.\n\nPo opätovnom spustení opravte prosím databázu: menu Nástroje - Databáza - Skontroluj databázu.",
                   "Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Error);
                 System.Windows.Forms.Application.Exit();
               }

@@ -862,7 +862,7 @@ namespace agenda2
                     // still shown.
                     if ((iFilter > 0) && (m_Form.GetDataSet().Tables[strTable].Rows.Count > 0))
                     {
-                        ascMessageBox.Show("Niektoré položky nebudú zobrazené, pretože nemáte právo ich vidieť.", "Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MainTools.evberaMessageBox.Show("Niektoré položky nebudú zobrazené, pretože nemáte právo ich vidieť.", "Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
 
                     // Row count taken after both the selection filter and the rights filter.

@@ -98,13 +98,13 @@ namespace agenda2
                     xmldoc.AppendChild(root);
                     // Always overwrites doch.xml in the base directory, encoded as UTF-8 bytes.
                     MainTools.Tools.WriteFile(MainTools.Tools.GetBaseDir()+"/doch.xml",Encoding.UTF8.GetBytes(XMLTools.XmlDocument2String(xmldoc)));
-                    ascMessageBox.Show(m_Form,"Súbor s osobami bol pripravený.","aSc Agenda - Oznam",MessageBoxButtons.OK,"ok");
+                    MainTools.evberaMessageBox.Show(m_Form,"Súbor s osobami bol pripravený.","aSc Agenda - Oznam",MessageBoxButtons.OK,"ok");
                 }
                 catch(Exception err)
                 {
                     // Any write failure is logged and shown to the user; nothing is rethrown.
                     MainTools.Tools.EvidujCrash(err,"Export doch.xml");
-                    ascMessageBox.Show(m_Form,"Chyba pri zapisovaní.","aSc Agenda - Chybové hlásenie");
+                    MainTools.evberaMessageBox.Show(m_Form,"Chyba pri zapisovaní.","aSc Agenda - Chybové hlásenie");
                 }
             }
 

@@ -250,7 +250,7 @@ namespace agenda2
 					Focus();
 					// Focus is set both before and after the message box so the control ends up
 					// focused again after the dialog closes.
-					ascMessageBox.Show(this, "Zadaný kód nebol nájdený v číselníku. Zvoľte prosím kód z číselníka.",
+					MainTools.evberaMessageBox.Show(this, "Zadaný kód nebol nájdený v číselníku. Zvoľte prosím kód z číselníka.",
 						"Contoso Agenda - Oznam");
 					Focus();
 				}

@@ -521,7 +521,7 @@ namespace agenda2
 		{
 			if (listTriedy.SelectedItems.Count==0)
 			{
-				ascMessageBox.Show(this, "Zvoľte prosím triedu, pre ktorú chcete generovať.", "Edusoft Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(this, "Zvoľte prosím triedu, pre ktorú chcete generovať.", "Edusoft Agenda - Oznam");
 				return;
 			}
 
@@ -531,7 +531,7 @@ namespace agenda2
 			MainDataSet.TriedaRow tr=m_Form.GetDataSet().Trieda.FindByTriedaIDYearID(ID, m_Form.m_CurrentYear);
 
 			string nazov=tr["Meno"].ToString();
-			DialogResult dr=ascMessageBox.Show(this, "Naozaj chcete vygenerovať čísla poukazov pre triedu "+nazov+"?", "Edusoft Agenda - Otázka", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			DialogResult dr=MainTools.evberaMessageBox.Show(this, "Naozaj chcete vygenerovať čísla poukazov pre triedu "+nazov+"?", "Edusoft Agenda - Otázka", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (dr!=DialogResult.Yes) return;
 			GenerujCislaPoukazov(tr);
 		}
@@ -562,11 +562,11 @@ namespace agenda2
 			
 			if (nGENEROVANE > 0)
 			{
-				ascMessageBox.Show(this, "Čísla vzdelávacích poukazov boli úspešne vygenerované a priradené žiakom triedy "+nazov+". Počet: "+nGENEROVANE, "Edusoft Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(this, "Čísla vzdelávacích poukazov boli úspešne vygenerované a priradené žiakom triedy "+nazov+". Počet: "+nGENEROVANE, "Edusoft Agenda - Oznam");
 			}
 			else
 			{
-				ascMessageBox.Show(this, "V triede "+nazov+" nebolo vygenerované ani jedno číslo vzdelávacieho poukazu.", "Edusoft Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(this, "V triede "+nazov+" nebolo vygenerované ani jedno číslo vzdelávacieho poukazu.", "Edusoft Agenda - Oznam");
 			}
 		}
 		private void GenerujCislaPoukazovAll()
@@ -586,7 +586,7 @@ namespace agenda2
 			}
 			if (nGENEROVANE==0)
 			{
-				ascMessageBox.Show(this, "Poukazy nebolo možné vygenerovať ani pre jednu triedu.", "Edusoft Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(this, "Poukazy nebolo možné vygenerovať ani pre jednu triedu.", "Edusoft Agenda - Oznam");
 			}
 		}
 
@@ -598,7 +598,7 @@ namespace agenda2
 			if (ID < 0) ID=-ID;
 			DataRow tr=m_Form.GetDataSet().Trieda.FindByTriedaIDYearID(ID, m_Form.m_CurrentYear);
 
-			DialogResult dr=ascMessageBox.Show(this, "Chcete naozaj vymazať čísla poukazov všetkých žiakov triedy "+tr["Meno"]+"?\n\nUpozornenie: Táto operácia má zmysel iba ak ste vzdelávacie poukazy tejto triedy zatiaľ nevytlačili. Inak riskujete, že neskôr vygenerované čísla sa nebudú zhodovať so skutočným stavom poukazov, ktoré ste rozdali svojich žiakom.", "Edusoft Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+			DialogResult dr=MainTools.evberaMessageBox.Show(this, "Chcete naozaj vymazať čísla poukazov všetkých žiakov triedy "+tr["Meno"]+"?\n\nUpozornenie: Táto operácia má zmysel iba ak ste vzdelávacie poukazy tejto triedy zatiaľ nevytlačili. Inak riskujete, že neskôr vygenerované čísla sa nebudú zhodovať so skutočným stavom poukazov, ktoré ste rozdali svojich žiakom.", "Edusoft Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 			if (dr!=DialogResult.Yes) return;
 
 			m_Form.BeginWaitCursor();

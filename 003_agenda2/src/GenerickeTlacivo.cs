@@ -1452,7 +1452,7 @@ namespace agenda2
 						string[] values = MainTools.Tools.SplitCSVLine(irow, ',', true);
 						if (values == null)
 						{
-							ascMessageBox.Show("Chybný riadok: " + irow, "Agenda - Chybové hlásenie");
+							evberaMessageBox.Show("Chybný riadok: " + irow, "Agenda - Chybové hlásenie");
 							continue;
 						}
 

@@ -38,7 +38,7 @@ namespace agenda2
                     // UplatniPoukazVKruzku reads it back, so it must not be empty.
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Je potrebné uviesť aj kategóriu poskytovateľa, nakoľko na Vašej škole môže pôsobiť viacero poskytovateľov.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Je potrebné uviesť aj kategóriu poskytovateľa, nakoľko na Vašej škole môže pôsobiť viacero poskytovateľov.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -48,7 +48,7 @@ namespace agenda2
                 case "UplatniPoukazVKruzku":
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiaden krúžok!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiaden krúžok!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         comboData.Select();
                         return false;
                     }
@@ -56,7 +56,7 @@ namespace agenda2
                 case "PriradTriedu":
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiadnu triedu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiadnu triedu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         comboData.Select();
                         return false;
                     }
@@ -64,21 +64,21 @@ namespace agenda2
                 case "PriradKomisiu":
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiadnu komisiu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiadnu komisiu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
                 case "KomisiaDoUcebne":
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiadnu učebňu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiadnu učebňu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
                 case "PriradMaturitnuSkupinu":
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiadnu maturitnú skupinu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiadnu maturitnú skupinu!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -87,7 +87,7 @@ namespace agenda2
                     // not an int is rejected here instead of failing on the cast.
                     if (comboData.Value == null || comboData.Value == DBNull.Value || !(comboData.Value is int))
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiaden predmet!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiaden predmet!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -103,28 +103,28 @@ namespace agenda2
                 case "VymazMaturitnyPredmetStudentovi":
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiaden predmet!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiaden predmet!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
                 case "NabozenstvoTyp":
                     if (comboData2.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste typ náboženskej výchovy!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste typ náboženskej výchovy!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
                 case "SkopirujPlanVzdelavaciStudent":
                     if (comboData.Value == null || comboData.Value == DBNull.Value)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste študenta, ktorého plán sa má kopírovať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste študenta, ktorého plán sa má kopírovať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
                 case "NastavUcebnyPlanStudent":
                     if (comboData2.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste učebný plán, ktorý sa má nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste učebný plán, ktorý sa má nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -133,14 +133,14 @@ namespace agenda2
                     // is.
                     if (frm.txtData.Text == "")
                     {
-                        ascMessageBox.Show(frm, "Nezadali ste stupeň vzdelania, aký sa má nastaviť.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nezadali ste stupeň vzdelania, aký sa má nastaviť.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
                 case "PridajSkupinaStudent":
                     if (comboData.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste skupinu, do ktorej sa majú žiaci pridať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste skupinu, do ktorej sa majú žiaci pridať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         comboData.Focus();
                         return false;
                     }
@@ -148,7 +148,7 @@ namespace agenda2
                 case "OdoberSkupinaStudent":
                     if (comboData.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste skupinu, z ktorej sa majú žiaci odobrať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste skupinu, z ktorej sa majú žiaci odobrať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         comboData.Focus();
                         return false;
                     }
@@ -157,7 +157,7 @@ namespace agenda2
                 case "PridajPlatbuTriedam":
                     if (comboData.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste typ platby, ktoré sa má pridať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste typ platby, ktoré sa má pridať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -165,7 +165,7 @@ namespace agenda2
                 case "VymazPlatbuTriedam":
                     if (comboData.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste typ platby, ktoré sa má vymazať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste typ platby, ktoré sa má vymazať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -175,7 +175,7 @@ namespace agenda2
                     // exact generic type later, so a Tag of any other type counts as no choice.
                     if (buttonData.Tag == null || !(buttonData.Tag is AgendaIntervaly<AgendaIntervalCestovnyListok>))
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiadne cestovné ani spôsob dopravy.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiadne cestovné ani spôsob dopravy.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         buttonData.Focus();
                         return false;
                     }
@@ -183,7 +183,7 @@ namespace agenda2
                 case "VymazPravoUcitelom":
                     if (comboData2.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste používateľské právo, ktoré sa má učiteľom vymazať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste používateľské právo, ktoré sa má učiteľom vymazať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -191,24 +191,24 @@ namespace agenda2
                 case "NastavPravoTriednymUcitelom":
                     if (comboData2.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste používateľské právo, ktoré sa má učiteľom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste používateľské právo, ktoré sa má učiteľom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     if (comboExtraData2.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste typ používateľského práva, ktoré sa má učiteľom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste typ používateľského práva, ktoré sa má učiteľom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
                 case "NastavCisloTlaciva":
                     if (comboData2.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste typ tlačiva, pre ktoré sa má nastaviť číslo!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste typ tlačiva, pre ktoré sa má nastaviť číslo!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     if (txtExtraData.Text.Length == 0)
                     {
-                        ascMessageBox.Show(frm, "Nezadali ste číslo tlačiva, ktoré sa má žiakom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nezadali ste číslo tlačiva, ktoré sa má žiakom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     else
@@ -218,7 +218,7 @@ namespace agenda2
                         string str = DataFormat.IDTlacivaNormalizuj(txtExtraData.Text);
                         if (!DataFormat.IDTlacivaJePlatne(str))
                         {
-                            ascMessageBox.Show(frm, "Zadali ste číslo tlačiva v nesprávnom formáte.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Zadali ste číslo tlačiva v nesprávnom formáte.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                     }
@@ -226,7 +226,7 @@ namespace agenda2
                 case "NastavZusStupen":
                     if (comboData2.SelectedIndex < 0)
                     {
-                        ascMessageBox.Show(frm, "Nevybrali ste žiadnu hodnotu stupňa, ktorý sa má žiakom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        evberaMessageBox.Show(frm, "Nevybrali ste žiadnu hodnotu stupňa, ktorý sa má žiakom nastaviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
                     break;
@@ -256,7 +256,7 @@ namespace agenda2
                             return frmISICexport.ConnectISICServer(frm.m_Form, "import_isic_itic", frm.studenti, true, null);
                         if (!this.frm.m_Form.m_DataCheck.ISICotvorSubor())
                         {
-                            ascMessageBox.Show(
+                            evberaMessageBox.Show(
                                 "Súbor, ktorý ste vybrali, buď nemá správny formát, " +
                                 "alebo neobsahuje ani jedno platné číslo ISIC karty.",
                                 "Skolix Agenda - Oznam");
@@ -269,7 +269,7 @@ namespace agenda2
                     {
                         if (comboData2.SelectedIndex < 0)
                         {
-                            ascMessageBox.Show(frm, "Treba zvoliť obdobie, za ktoré sa má dochádzka spočítať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Treba zvoliť obdobie, za ktoré sa má dochádzka spočítať!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                         break;
@@ -278,7 +278,7 @@ namespace agenda2
                     {
                         if (comboData2.SelectedIndex < 0)
                         {
-                            ascMessageBox.Show(frm, "Treba zvoliť obdobie, za ktoré sa má dochádzka na vysvedčení zaokrúhliť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Treba zvoliť obdobie, za ktoré sa má dochádzka na vysvedčení zaokrúhliť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                         break;
@@ -291,7 +291,7 @@ namespace agenda2
                             return false;
                         if (comboData2.SelectedIndex < 0)
                         {
-                            ascMessageBox.Show(frm, "Treba zvoliť obdobie, za ktoré sa má stĺpec spolu namiesto teórie napraviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Treba zvoliť obdobie, za ktoré sa má stĺpec spolu namiesto teórie napraviť!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                         break;
@@ -300,7 +300,7 @@ namespace agenda2
                     {
                         if (dateCombo.IsNullDate)
                         {
-                            ascMessageBox.Show(frm, "Treba zvoliť dátum konca maturity!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Treba zvoliť dátum konca maturity!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                         break;
@@ -309,7 +309,7 @@ namespace agenda2
                     {
                         if (this.comboData.Value == null || this.comboData.Value == DBNull.Value)
                         {
-                            ascMessageBox.Show(frm, "Treba zvoliť prijímacie skúšky, ktorých sa zmena bude týkať.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Treba zvoliť prijímacie skúšky, ktorých sa zmena bude týkať.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return false;
                         }
                         break;
@@ -319,7 +319,7 @@ namespace agenda2
                     {
                         if (comboData.SelectedIndex < 0)
                         {
-                            ascMessageBox.Show(frm, "Treba zvoliť predmet, pre ktorý sa hromadne zadávajú známky.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Treba zvoliť predmet, pre ktorý sa hromadne zadávajú známky.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             comboData.Focus();
                             return false;
                         }
@@ -329,7 +329,7 @@ namespace agenda2
                         string znamka = DataFormat.GetZnamkaFromString(this.txtExtraData.Text, null);
                         if (znamka == null)
                         {
-                            ascMessageBox.Show(frm, "Zadajte známku, ktorá sa má nastaviť vybraným žiakom.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(frm, "Zadajte známku, ktorá sa má nastaviť vybraným žiakom.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             txtExtraData.Focus();
                             return false;
                         }
@@ -339,7 +339,7 @@ namespace agenda2
             }
 
             // Only an explicit Yes goes on; No and Cancel both leave without changes.
-            DialogResult dv = ascMessageBox.Show(frm, otazka, "Skolix Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            DialogResult dv = evberaMessageBox.Show(frm, otazka, "Skolix Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 			if (dv != DialogResult.Yes) return false;
 
 			// main_value holds the raw control value. It stays "" when no input type matches, so
@@ -482,14 +482,14 @@ namespace agenda2
                             int i = int.Parse(mainValue);
                             if (i < minValue || i > maxValue)
                             {
-                                ascMessageBox.Show("Zadajte celé číslo v rozsahu " + minValue + " - " + maxValue, "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                evberaMessageBox.Show("Zadajte celé číslo v rozsahu " + minValue + " - " + maxValue, "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return false;
                             }
                             val = i;
                         }
                         catch
                         {
-                            ascMessageBox.Show("Zadajte celé číslo!", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            evberaMessageBox.Show("Zadajte celé číslo!", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return false;
                         }
                     }
@@ -506,7 +506,7 @@ namespace agenda2
                 double d = Tools.StrToDouble(mainValue, -1);
                 if (d == -1)
                 {
-                    ascMessageBox.Show(frm, "Zadajte číslo!", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    evberaMessageBox.Show(frm, "Zadajte číslo!", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }                
                 val = d;
@@ -523,7 +523,7 @@ namespace agenda2
                 double d = Tools.StrToDouble(mainValue, -1);
                 if (d == -1)
                 {
-                    ascMessageBox.Show(frm, "Zadajte číslo!", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    evberaMessageBox.Show(frm, "Zadajte číslo!", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
                 if (!DataFormat.pref_radsej_koruny_ako_euro)
@@ -562,7 +562,7 @@ namespace agenda2
                 koeficient = Tools.StrToDouble(mainValue, 0);
                 if (koeficient == 0)
                 {
-                    ascMessageBox.Show(frm, "Zvoľte koeficient.", "Skolix Agenda - Oznam");
+                    evberaMessageBox.Show(frm, "Zvoľte koeficient.", "Skolix Agenda - Oznam");
                     this.txtExtraData.Focus();
                     return false;
                 }
@@ -576,7 +576,7 @@ namespace agenda2
                 Predmet pp = ppp == null ? null : Predmet.NajdiPredmet(ppp["p_meno"].ToString());
                 if (pp == null || !Predmet.JeTypPredmetuCudziJazyk(pp.TypPredmetu))
                 {
-                    ascMessageBox.Show("Treba zvoliť cudzí jazyk. Zvolili ste iný predmet.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    evberaMessageBox.Show("Treba zvoliť cudzí jazyk. Zvolili ste iný predmet.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
             }
@@ -597,7 +597,7 @@ namespace agenda2
                 MainDataSet.MaturitnaSkupinaRow ms = frm.m_Form.GetDataSet().MaturitnaSkupina.FindByMaturitnaSkupinaIDYearID((int)val, frm.m_Form.m_CurrentYear);
                 if (ms.IsPredmetIDNull())
                 {
-                    ascMessageBox.Show(frm, "Vybrali ste maturitnú skupinu, ktorá nemá zadaný predmet. Zadajte najskôr predmet v maturitnej skupine.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    evberaMessageBox.Show(frm, "Vybrali ste maturitnú skupinu, ktorá nemá zadaný predmet. Zadajte najskôr predmet v maturitnej skupine.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
                 global_predmetID = ms.PredmetID;
@@ -612,7 +612,7 @@ namespace agenda2
                 MainDataSet.PredmetRow predmetRow = frm.m_Form.GetDataSet().Predmet.FindByPredmetID(global_predmetID);
                 if (predmetRow == null)
                 {
-                    ascMessageBox.Show(frm, "Nenašiel sa zvolený predmet!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    evberaMessageBox.Show(frm, "Nenašiel sa zvolený predmet!", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
 
@@ -621,7 +621,7 @@ namespace agenda2
                 MainDataSet.MaturitnaSkupinaRow[] skupiny = (MainDataSet.MaturitnaSkupinaRow[])frm.m_Form.GetDataSet().MaturitnaSkupina.Select("YearID=" + frm.m_Form.m_CurrentYear + " AND PredmetID=" + global_predmetID, "p_nazov ASC");
                 if (skupiny.Length == 0)
                 {
-                    ascMessageBox.Show(frm, "Pre zvolený predmet neexistuje zatiaľ žiadna maturitná skupina. Vytvorte prosím maturitné skupiny pred spustením tejto hromadnej operácie.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    evberaMessageBox.Show(frm, "Pre zvolený predmet neexistuje zatiaľ žiadna maturitná skupina. Vytvorte prosím maturitné skupiny pred spustením tejto hromadnej operácie.", "Skolix Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
 
@@ -761,7 +761,7 @@ namespace agenda2
                 if (all_skupiny < new_pribudne)
                 {
                     q1 += "\r\n\r\nNie je dostatočná kapacita učební. Nemožno preto umiestniť všetkých " + new_pribudne + " maturantov.";
-                    ascMessageBox.Show(frm, q1, "Skolix Agenda - Oznam");
+                    evberaMessageBox.Show(frm, q1, "Skolix Agenda - Oznam");
                     return false;
                 }
                 else
@@ -773,13 +773,13 @@ namespace agenda2
                     if (new_pribudne == 0)
                     {
                         q1 += "\r\nNie je vybraný maturant, pre ktorého by mala operácia zmysel.";
-                        ascMessageBox.Show(frm, q1, "Skolix Agenda - Oznam");
+                        evberaMessageBox.Show(frm, q1, "Skolix Agenda - Oznam");
                         return false;
                     }
 
                     q1 += "\r\n\r\nMá prebehnúť hromadná operácia a umiestniť daný počet maturantov do zobrazených skupín?";
 
-                    DialogResult dv1 = ascMessageBox.Show(frm, q1, "Skolix Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                    DialogResult dv1 = evberaMessageBox.Show(frm, q1, "Skolix Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     if (dv1 != DialogResult.Yes) return false;
                 }
             }
@@ -822,7 +822,7 @@ namespace agenda2
                  string vv = "Chlapcom bude " + aktu + " doložka: \"" + val3 + "\"\n";
                     vv+= "Dievčatám bude " + aktu + " doložka: \"" + val4 + "\"";
                 DialogResult dr;
-                dr = ascMessageBox.Show(vv, "Skolix Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                dr = evberaMessageBox.Show(vv, "Skolix Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
                 if (dr == DialogResult.Cancel) return false;
             }
@@ -862,7 +862,7 @@ namespace agenda2
                         pp += "\n2. polrok: od " + daZacPol2.Day + "." + daZacPol2.Month + ". (vrátane) do " + daKonPol2.AddDays(-1).Day + "." + daKonPol2.AddDays(-1).Month + ". (vrátane)";
                     }
                     pp += "\n\n(Ak chcete zmeniť hraničné dátumy (dátumy klasifikácie), zvoľte v menu Nastavenie - Preferencie... - Dátumy)";
-                    if (DialogResult.Cancel == ascMessageBox.Show(frm, pp, "Skolix Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information))
+                    if (DialogResult.Cancel == evberaMessageBox.Show(frm, pp, "Skolix Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information))
                     {
                         return false;
                     }
@@ -876,12 +876,12 @@ namespace agenda2
                 MainDataSet.StudentRow ssrr = frm.m_Form.m_DataManag.FindStudentFromIDs((int)main_value, frm.m_Form.m_CurrentYear);
                 if (ssrr == null) 
                 {
-                    ascMessageBox.Show(frm, "Nepodarilo sa prečítať údaje pre vybraného študenta.", "Skolix Agenda - Oznam");
+                    evberaMessageBox.Show(frm, "Nepodarilo sa prečítať údaje pre vybraného študenta.", "Skolix Agenda - Oznam");
                     return false;
                 }
                 PlanVzdelavaciStudent plv = PlanVzdelavaciStudent.Load(this.frm.m_Form, ssrr);
                 if (plv == null || plv.m_predmety == null || plv.m_predmety.Count == 0) {
-                    ascMessageBox.Show(frm, "Vybraný študent nemá žiadne predmety v zozname.", "Skolix Agenda - Oznam");
+                    evberaMessageBox.Show(frm, "Vybraný študent nemá žiadne predmety v zozname.", "Skolix Agenda - Oznam");
                     return false;
                 }
                 frmPlanVzdelavaciStudent frm2 = new frmPlanVzdelavaciStudent(this.frm.m_Form, false);
@@ -2002,7 +2002,7 @@ namespace agenda2
 						// memory but are not written by this run.
 						this.frm.m_Form.mainProgress.Close();
 						this.frm.m_Form.EndWaitCursor();			
-                        ascMessageBox.Show(frm, "Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Skolix Agenda - Chybové hlásenie");
+                        evberaMessageBox.Show(frm, "Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Skolix Agenda - Chybové hlásenie");
 						return false;
 					}
                     string separator = name == "NavstevovaneKruzkyNaVysvedcenie" ? ", " : ";";
@@ -3387,7 +3387,7 @@ namespace agenda2
 						MainDataSet.VysvedcenieRow rr = frm.m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia((int)r["StudentID"], frm.m_Form.m_CurrentYear, (int)r["Kopia"]);
 						if (rr == null)
 						{
-                            ascMessageBox.Show(frm, "Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            evberaMessageBox.Show(frm, "Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Skolix Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return false;
 						}
 						object pridavat = val;
@@ -3715,7 +3715,7 @@ namespace agenda2
                 this.frm.m_Form.m_ZnamkyDG.FillDataGrid();
             }
 
-            ascMessageBox.Show(frm, xc, "Skolix Agenda - Oznam", MessageBoxButtons.OK, "ok");
+            evberaMessageBox.Show(frm, xc, "Skolix Agenda - Oznam", MessageBoxButtons.OK, "ok");
 
             return true;
 		}

@@ -920,7 +920,7 @@ namespace agenda2
             }
 			
 			if(chyba != null){
-				ascMessageBox.Show(chyba, "Edukont Agenda - Oznam");
+				evberaMessageBox.Show(chyba, "Edukont Agenda - Oznam");
 				return;
 			}
 			
@@ -1703,18 +1703,18 @@ namespace agenda2
 			byte[] bajty = null;
 			try {
 				if(File.Exists(subor) == false){
-					ascMessageBox.Show(this, "Nepodarilo sa nájsť súbor: " + subor, "Edukont Agenda - Chybové hlásenie");
+					evberaMessageBox.Show(this, "Nepodarilo sa nájsť súbor: " + subor, "Edukont Agenda - Chybové hlásenie");
 					return false;
 				}
 				bajty = MainTools.Tools.ReadFile(subor);
 			} catch (Exception exc) {
 				MainTools.Tools.EvidujCrash(exc);
-				ascMessageBox.Show(this, "Nepodarilo sa načítať súbor.", "Edukont Agenda - Chybové hlásenie", MessageBoxIcon.Error);
+				evberaMessageBox.Show(this, "Nepodarilo sa načítať súbor.", "Edukont Agenda - Chybové hlásenie", MessageBoxIcon.Error);
 				return false;
 			}
 
 			if (bajty == null || bajty.Length == 0) {
-				ascMessageBox.Show(this, "Prázdny súbor, nič sa nenačítalo.", "Edukont Agenda - Oznam");
+				evberaMessageBox.Show(this, "Prázdny súbor, nič sa nenačítalo.", "Edukont Agenda - Oznam");
 				return false;
 			}
 
@@ -1723,12 +1723,12 @@ namespace agenda2
 					//excel
 					NativeExcel.IWorkbook wb = NativeExcel.Factory.OpenWorkbook(new MemoryStream(bajty));
 					if(wb == null){
-						ascMessageBox.Show(this, "Nepodarilo sa otvoriť Excel súbor.", "Edukont Agenda - Oznam");
+						evberaMessageBox.Show(this, "Nepodarilo sa otvoriť Excel súbor.", "Edukont Agenda - Oznam");
 						return false;
 					}
 					
 					if(wb.Worksheets.Count == 0){
-						ascMessageBox.Show(this, "Prázdny Excel súbor, nič sa nepodarilo načítať.", "Edukont Agenda - Oznam");
+						evberaMessageBox.Show(this, "Prázdny Excel súbor, nič sa nepodarilo načítať.", "Edukont Agenda - Oznam");
 						return false;
 					}
 
@@ -1742,7 +1742,7 @@ namespace agenda2
 					}
 					
 					if(sheet == null){
-						ascMessageBox.Show(this, "Prázdny Excel súbor, nič sa nepodarilo načítať.", "Edukont Agenda - Oznam");
+						evberaMessageBox.Show(this, "Prázdny Excel súbor, nič sa nepodarilo načítať.", "Edukont Agenda - Oznam");
 						return false;
 					}
 					
@@ -1782,7 +1782,7 @@ namespace agenda2
 					return NacitajData(ltabulka);
 				}catch(Exception eee){
 					MainTools.Tools.EvidujRunLog(""+eee);
-					ascMessageBox.Show(this, "Súbor sa nepodarilo načítať. Pravdepodobne nejde o Excelovský súbor.", "Edukont Agenda - Oznam");
+					evberaMessageBox.Show(this, "Súbor sa nepodarilo načítať. Pravdepodobne nejde o Excelovský súbor.", "Edukont Agenda - Oznam");
 					return false;
 				}
 			} else if (koncovka == "csv") {
@@ -1808,7 +1808,7 @@ namespace agenda2
 				po=od.FileName;
 			}catch(Exception err){
 				MainTools.Tools.EvidujCrash(err);
-				ascMessageBox.Show(this, "Nepodarilo sa načítať súbor.", "Edukont Agenda - Chybové hlásenie", MessageBoxIcon.Error);
+				evberaMessageBox.Show(this, "Nepodarilo sa načítať súbor.", "Edukont Agenda - Chybové hlásenie", MessageBoxIcon.Error);
 				return;
 			}
 

@@ -35,7 +35,7 @@ namespace agenda2
                 // the default button is No, pressing Enter or choosing Cancel keeps the program
                 // open.
                 if (m_ZnamkyDG.IsModifiedFlag() &&
-                    ascMessageBox.Show(this,
+                    evberaMessageBox.Show(this,
                     "Chcete ukončiť ZetaAgendu aj bez toho, aby ste uložili zadané známky?",
                     "Zeta Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button2) != DialogResult.Yes)
@@ -52,7 +52,7 @@ namespace agenda2
                 // Views 14 and 5 share the m_KruzkyStudenti editor, so one modified flag covers
                 // both.
                 if (m_KruzkyStudenti.GetModifiedFlag() &&
-                    ascMessageBox.Show(this,
+                    evberaMessageBox.Show(this,
                     "Chcete ukončiť ZetaAgendu aj bez toho, aby ste uložili zadané údaje?",
                     "Zeta Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button2) != DialogResult.Yes)
@@ -286,7 +286,7 @@ namespace agenda2
                 return;
             // Continues only on an explicit Yes. No, Cancel or closing the box all abort, and the
             // default button is No.
-            if (DialogResult.Yes != ascMessageBox.Show(this, "Export, ktorý ste zvolili, vytvorí HTML stránky, ktoré si musíte sami dať na Váš www server. Program ZetaAgenda však ponúka modernejšiu a omnoho jednoduchšiu možnosť publikovania údajov. Zvoľte menu Súbor - Publikovať... a vytvorte si vlastnú www stránku priamo na Internete jedným klikom myši.\n\nMá sa pokračovať v starom spôsobe HTML exportu?",
+            if (DialogResult.Yes != evberaMessageBox.Show(this, "Export, ktorý ste zvolili, vytvorí HTML stránky, ktoré si musíte sami dať na Váš www server. Program ZetaAgenda však ponúka modernejšiu a omnoho jednoduchšiu možnosť publikovania údajov. Zvoľte menu Súbor - Publikovať... a vytvorte si vlastnú www stránku priamo na Internete jedným klikom myši.\n\nMá sa pokračovať v starom spôsobe HTML exportu?",
                 "Zeta Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                 return; // nema to stlacil
 
@@ -409,7 +409,7 @@ namespace agenda2
             // here with a message to the user.
             if ((int)resGenerMat <= 0) // maturita sa generuje iba pre jeden termin - skupinu, nemoze byt pre vsetkych
             {
-                ascMessageBox.Show(this, "Maturitný rozpis sa dá naraz generovať iba pre jeden termín - jednu množinu študentov.",
+                evberaMessageBox.Show(this, "Maturitný rozpis sa dá naraz generovať iba pre jeden termín - jednu množinu študentov.",
                     "Zeta Agenda - Oznam");
                 return;
             }
@@ -458,7 +458,7 @@ namespace agenda2
                 m_UserConsole.ShowModally("Zavrieť", false);
                 return;
             }
-            ascMessageBox.Show(this, "V rozpise sa nenašli chyby. Maturitný rozvrh je v poriadku.",
+            evberaMessageBox.Show(this, "V rozpise sa nenašli chyby. Maturitný rozvrh je v poriadku.",
                 "Zeta Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         public void mnuMaturitaKontrola_Click()
@@ -505,7 +505,7 @@ namespace agenda2
             // rejected.
             if ((int)resPrehlad <= 0) // maturita sa dá naraz zobrazovať iba pre jeden termin - skupinu
             {
-                ascMessageBox.Show(this, "Podklady k maturite sa dajú prezerať iba pre jeden termín - jednu množinu študentov.",
+                evberaMessageBox.Show(this, "Podklady k maturite sa dajú prezerať iba pre jeden termín - jednu množinu študentov.",
                     "Zeta Agenda - Oznam");
                 return;
             }
@@ -608,13 +608,13 @@ namespace agenda2
                 return;
             if (!m_ZnamkyDG.IsPohladVysvedcenie() && !m_ZnamkyDG.IsPohladKlasifikacia())
             {
-                ascMessageBox.Show(this, "Na uzatváranie známok treba najskôr zvoliť pohľad vysvedčenia (1. alebo 2. polrok) alebo klasifikácia (1. alebo 3. štvrťrok).",
+                evberaMessageBox.Show(this, "Na uzatváranie známok treba najskôr zvoliť pohľad vysvedčenia (1. alebo 2. polrok) alebo klasifikácia (1. alebo 3. štvrťrok).",
                     "Zeta Agenda - Oznam", MessageBoxIcon.Asterisk);
                 return;
             }
             if (m_ZnamkyDG.IsVsetkyPredmety())
             {
-                ascMessageBox.Show(this, "Na uzatváranie známok treba vybrať predmet, ktorého známky sa idú automaticky vypočítať.",
+                evberaMessageBox.Show(this, "Na uzatváranie známok treba vybrať predmet, ktorého známky sa idú automaticky vypočítať.",
                     "Zeta Agenda - Oznam", MessageBoxIcon.Asterisk);
                 return;
             }
@@ -624,13 +624,13 @@ namespace agenda2
             // Administrators have no Ucitel row for their user ID, so a null row stops them here.
             if (ucitelRow == null)
             {
-                ascMessageBox.Show(this, "Známky môže uzatvárať iba prihlásený učiteľ, nie administrátor.",
+                evberaMessageBox.Show(this, "Známky môže uzatvárať iba prihlásený učiteľ, nie administrátor.",
                     "Zeta Agenda - Oznam", MessageBoxIcon.Asterisk);
                 return;
             }
             if (!m_UserRights.HasRightZnamkyTriedaPredmet(m_ZnamkyDG.SelectedTrieda, m_ZnamkyDG.SelectedPredmet))
             {
-                ascMessageBox.Show(this, "Nemáte nastavené právo na uzatváranie známok vybranej triedy a predmetu.",
+                evberaMessageBox.Show(this, "Nemáte nastavené právo na uzatváranie známok vybranej triedy a predmetu.",
                     "Zeta Agenda - Oznam", MessageBoxIcon.Asterisk);
                 return;
             }
@@ -658,12 +658,12 @@ namespace agenda2
             // Zero means no grade needed changing, which also covers an empty class or subject.
             if (pocetZmienZnamok == 0)
             {
-                ascMessageBox.Show(this, "Nebola vykonaná (ani potrebná) žiadna zmena.",
+                evberaMessageBox.Show(this, "Nebola vykonaná (ani potrebná) žiadna zmena.",
                     "Zeta Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
             // The last two arguments appear to close the confirmation automatically after 2000 ms.
-            ascMessageBox.Show(this, "Známky boli uzavreté. Počet zmien: " + pocetZmienZnamok,
+            evberaMessageBox.Show(this, "Známky boli uzavreté. Počet zmien: " + pocetZmienZnamok,
                 "Zeta Agenda - Oznam", MessageBoxButtons.OK, "ok", 2000);
         }
         #region Funkcie visitora
@@ -688,7 +688,7 @@ namespace agenda2
                 return;
             }
 
-            DialogResult res = ascMessageBox.Show(this,
+            DialogResult res = evberaMessageBox.Show(this,
                 "Vyberte si textový súbor, v ktorom je na každom riadku identifikátor žiaka a cesta ku grafickému súboru s fotkou.",
                 "Zeta Agenda - Oznam", MessageBoxButtons.OKCancel);
             if (res == DialogResult.Cancel)
@@ -854,7 +854,7 @@ namespace agenda2
             // Yes, with No as the default.
             if (m_CurrentYear != m_Form.m_DataManag.RecalcSchoolYear())
             {
-                DialogResult dirOTAZKA = ascMessageBox.Show(this, "Aktuálne máte zvolený školský rok " + Tools.GetYearString(m_CurrentYear) +
+                DialogResult dirOTAZKA = evberaMessageBox.Show(this, "Aktuálne máte zvolený školský rok " + Tools.GetYearString(m_CurrentYear) +
                     ".\r\n\r\nChcete publikovať na www stránku informácie pre tento školský rok?",
                     "Zeta Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (dirOTAZKA != DialogResult.Yes)
@@ -895,7 +895,7 @@ namespace agenda2
             {
                 frmWWW_Export.m_exportTarget = frmWWW_Export.ExportTarget.CymeZa;
             }
-            ascMessageBox.Show(this, "Spôsob exportovania údajov sa zmenil na: " +
+            evberaMessageBox.Show(this, "Spôsob exportovania údajov sa zmenil na: " +
                 (frmWWW_Export.m_exportTarget == frmWWW_Export.ExportTarget.Default ?
                 "CymeZa" :
                 ("Lokálny disk")),

@@ -90,7 +90,7 @@ namespace agenda2
 				if (aStudent == null) {
 					if (! bolChybaVDatach) {
 						bolChybaVDatach = true;
-						ascMessageBox.Show ("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Edusoft Agenda - Chybové hlásenie");
+						evberaMessageBox.Show ("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Edusoft Agenda - Chybové hlásenie");
 					}
 					continue;
 				}

@@ -757,12 +757,12 @@ namespace agenda2
                 // database could not be read or written. Nothing is saved in that case.
                 if (vaznaChyba)
                 {
-                    ascMessageBox.Show(this, "Nie je možné sa pripojiť ku zvolenej databáze. Skontrolujte prosím cestu a umiestnenie súboru, prípadne nastavenie Vašej siete.", "aSc Agenda - Chybové hlásenie");
+                    evberaMessageBox.Show(this, "Nie je možné sa pripojiť ku zvolenej databáze. Skontrolujte prosím cestu a umiestnenie súboru, prípadne nastavenie Vašej siete.", "aSc Agenda - Chybové hlásenie");
                     // This extra warning is shown only when the path contains "program files", in
                     // any letter case.
                     if (txt.ToLower().IndexOf("program files") >= 0)
                     {
-                        ascMessageBox.Show(this, "Upozornenie: v systéme Windows XP nie je možný vzdialený prístup do adresára 'Program Files'. Nainštalujte prosím program welnoZo na serveri do iného adresára.", "aSc Agenda - Oznam",
+                        evberaMessageBox.Show(this, "Upozornenie: v systéme Windows XP nie je možný vzdialený prístup do adresára 'Program Files'. Nainštalujte prosím program welnoZo na serveri do iného adresára.", "aSc Agenda - Oznam",
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     return;
@@ -772,7 +772,7 @@ namespace agenda2
                 // Yes; No and Cancel both leave the setting as it was.
                 if (!itOK)
                 {
-                    DialogResult agree = ascMessageBox.Show(this, "Pri prístupe k vzdialenej databáze vznikli chyby. Je možné, že nebudete môcť meniť obsah databázy, i keď prehliadanie dát bude pravdepodobne možné.\n\nChcete napriek tomu používať uvedenú zvolenú databázu?", "aSc Agenda - Otázka",
+                    DialogResult agree = evberaMessageBox.Show(this, "Pri prístupe k vzdialenej databáze vznikli chyby. Je možné, že nebudete môcť meniť obsah databázy, i keď prehliadanie dát bude pravdepodobne možné.\n\nChcete napriek tomu používať uvedenú zvolenú databázu?", "aSc Agenda - Otázka",
                         MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     if (agree != DialogResult.Yes)
                     {
@@ -781,7 +781,7 @@ namespace agenda2
                 }
 
                 SetMultiUserDatabaza(txt);
-                ascMessageBox.Show(this, "Odteraz bude program welnoZo používať Vami zvolenú databázu. Program sa teraz zavrie. Po opätovnom spustení uvidíte žiakov zo zvolenej databázy. (Toto nastavenie môžete v budúcnosti zmeniť.)", "aSc Agenda - Oznam",
+                evberaMessageBox.Show(this, "Odteraz bude program welnoZo používať Vami zvolenú databázu. Program sa teraz zavrie. Po opätovnom spustení uvidíte žiakov zo zvolenej databázy. (Toto nastavenie môžete v budúcnosti zmeniť.)", "aSc Agenda - Oznam",
                     MessageBoxButtons.OK);
                 System.Windows.Forms.Application.Exit();
             }

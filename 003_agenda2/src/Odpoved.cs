@@ -445,7 +445,7 @@ namespace agenda2
 		public bool KomisiaOK(){
 			MainDataSet.KomisiaRow rKom = m_Form.GetDataSet().Komisia.FindByKomisiaID(komisiaID);
 			if (rKom == null){
-				ascMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Contoso Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Hand);
+				MainTools.evberaMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Contoso Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Hand);
 				System.Windows.Forms.Application.Exit();
 				return false;
 			}

@@ -122,7 +122,7 @@ namespace agenda2
 			// the dialog stays open.
 			if (lCount < 0 || lCount > 2000)
 			{
-				ascMessageBox.Show(this,"Zadajte prosím číslo od 0 - 2000");
+				evberaMessageBox.Show(this,"Zadajte prosím číslo od 0 - 2000");
 				editPocet.Text = "";
 				editPocet.Select();
 				return;			

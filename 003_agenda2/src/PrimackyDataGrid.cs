@@ -89,7 +89,7 @@ namespace agenda2
 			}
 
 			m_Form.MC.comboKruzkyFilter.EndUpdate();
-            DataManag.ComboFixDropDownWidth(m_Form.MC.comboKruzkyFilter.m_control.ComboBoxEx);
+            DataManag.ComboFixDropDownWidth(((DevComponents.DotNetBar.ComboBoxItem)m_Form.MC.comboKruzkyFilter.m_control).ComboBoxEx);
 		}
 
 		/// <summary>

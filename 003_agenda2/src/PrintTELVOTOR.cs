@@ -306,7 +306,7 @@ namespace agenda2
       // open. No is the default button, so pressing Enter does not close it accidentally.
       if (this.m_hlaskaOTlaceni)
         {
-        DialogResult res = ascMessageBox.Show(this, this.m_hlaskaOTlaceniOtazka,
+        DialogResult res = evberaMessageBox.Show(this, this.m_hlaskaOTlaceniOtazka,
           "Zenit Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 
         if (res != DialogResult.Yes)
@@ -323,7 +323,7 @@ namespace agenda2
         // The PDF is opened only if the user answers Yes; with no message set, it opens without
         // asking. Any failure to start the associated program is logged and shown to the user, not
         // thrown.
-        if (DialogResult.Yes != ascMessageBox.Show(this, this.m_pdfMessage,
+        if (DialogResult.Yes != evberaMessageBox.Show(this, this.m_pdfMessage,
           "Zenit Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
           {
           return;
@@ -339,7 +339,7 @@ namespace agenda2
         catch (System.Exception ex)
           {
           Tools.EvidujCrash(ex);
-          ascMessageBox.Show(this, ex.Message,
+          evberaMessageBox.Show(this, ex.Message,
             "Zenit Agenda - Chybové hlásenie");
           }
         }
@@ -360,7 +360,7 @@ namespace agenda2
       {
       if (this.m_zzMessage != null)
         {
-        if (DialogResult.Yes != ascMessageBox.Show(this, this.m_zzMessage,
+        if (DialogResult.Yes != evberaMessageBox.Show(this, this.m_zzMessage,
           "Zenit Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
           {
           return;
@@ -376,7 +376,7 @@ namespace agenda2
         catch (System.Exception ex)
           {
           Tools.EvidujCrash(ex);
-          ascMessageBox.Show(this, ex.Message,
+          evberaMessageBox.Show(this, ex.Message,
             "Zenit Agenda - Chybové hlásenie");
           }
         }

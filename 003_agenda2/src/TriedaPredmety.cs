@@ -102,7 +102,7 @@ namespace agenda2
 					m_TriedaRow = m_Form.GetDataSet().Trieda.FindByTriedaIDYearID(nTriedaID, m_Form.m_CurrentYear);
 					if (m_TriedaRow == null)
 					{
-						ascMessageBox.Show(owner, "Chyba: Nesprávna trieda", "Skolar Agenda - Chybové hlásenie");
+						MainTools.evberaMessageBox.Show(owner, "Chyba: Nesprávna trieda", "Skolar Agenda - Chybové hlásenie");
 						// The dialog is not shown at all when the class cannot be found in the
 						// current year.
 						return;
@@ -652,7 +652,7 @@ namespace agenda2
 
 			if (index == -1)
 			{
-				ascMessageBox.Show(this, "Zvoľte prosím predmet, ktorý chcete vymazať zo zoznamu.", "Skolar Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(this, "Zvoľte prosím predmet, ktorý chcete vymazať zo zoznamu.", "Skolar Agenda - Oznam");
 				return;
 			}
 
@@ -663,7 +663,7 @@ namespace agenda2
 
 			if (rows != null && rows.Count > 0)
 			{
-				DialogResult result = ascMessageBox.Show(this, "Spolu s predmetom zmažete aj všetky známky tohto predmetu v tejto triede. Chcete ho naozaj zmazať?", "Skolar Agenda - Otázka", MessageBoxButtons.YesNoCancel);
+				DialogResult result = MainTools.evberaMessageBox.Show(this, "Spolu s predmetom zmažete aj všetky známky tohto predmetu v tejto triede. Chcete ho naozaj zmazať?", "Skolar Agenda - Otázka", MessageBoxButtons.YesNoCancel);
 				if (result != DialogResult.Yes) return;
 
 				// The grades are reloaded and the list is rebuilt after the user confirms, so only
@@ -700,7 +700,7 @@ namespace agenda2
 				index = (int)(listPredmety.SelectedItems[0].Tag);
 			if (index == -1)
 			{
-				ascMessageBox.Show(this, "Zvoľte prosím predmet, ktorý chcete editovať.", "Skolar Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(this, "Zvoľte prosím predmet, ktorý chcete editovať.", "Skolar Agenda - Oznam");
 				return;
 			}
 			TriedaPredmetEdit edit = new TriedaPredmetEdit(m_Form, this);
@@ -719,7 +719,7 @@ namespace agenda2
 				// Grades are moved only when the subject stayed the same and just its type
 				// changed; changing the subject itself leaves its grades alone.
 				if (original_predmet_id == tr.PredmetID && original_typ != tr.TypID &&
-					ascMessageBox.Show(this, "Zmenili ste typ predmetu. Majú sa aj doteraz zadané známky presunúť do nového typu predmetu?", "Skolar Agenda - Otázka", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+					MainTools.evberaMessageBox.Show(this, "Zmenili ste typ predmetu. Majú sa aj doteraz zadané známky presunúť do nového typu predmetu?", "Skolar Agenda - Otázka", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					m_Form.m_DataManag.FillStudents();
 					m_Form.m_DataManag.FillZnamky();
@@ -843,7 +843,7 @@ namespace agenda2
 				return;
 			}
 
-			DialogResult result = ascMessageBox.Show(this, "Zoznam predmetov, ktorý vidíte na obrazovke, môžete skopírovať do inej triedy (alebo aj viacerých tried naraz). Touto operáciou sa samozrejme prepíše zoznam predmetov triedam, ktoré zvolíte. Postupujte preto opatrne, aby ste si omylom nezmazali predmety v iných triedach.\n\nChcete pokračovať?", "Skolar Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+			DialogResult result = MainTools.evberaMessageBox.Show(this, "Zoznam predmetov, ktorý vidíte na obrazovke, môžete skopírovať do inej triedy (alebo aj viacerých tried naraz). Touto operáciou sa samozrejme prepíše zoznam predmetov triedam, ktoré zvolíte. Postupujte preto opatrne, aby ste si omylom nezmazali predmety v iných triedach.\n\nChcete pokračovať?", "Skolar Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 			if (result != DialogResult.Yes) return;
 
 			DataRowCollection triedy = m_Form.GetDataSet().Tables["Trieda"].Rows;
@@ -869,7 +869,7 @@ namespace agenda2
 				triedy[chosen[i]]["p_predmety_ulozenie"] = MainTools.Tools.DateTimeDB(DateTime.Now);
 			}
 			m_Form.m_DataManag.Update("Trieda");
-			ascMessageBox.Show("Predmety boli skopírované do " + chosen.Length + " tried" + ((chosen.Length == 1) ? "y" : "") + ".", "Skolar Agenda - Oznam");
+			MainTools.evberaMessageBox.Show("Predmety boli skopírované do " + chosen.Length + " tried" + ((chosen.Length == 1) ? "y" : "") + ".", "Skolar Agenda - Oznam");
 		}
 
 		private void btnCopyFrom_Click(object sender, System.EventArgs e)
@@ -880,7 +880,7 @@ namespace agenda2
 				return;
 			}
 
-			DialogResult result = ascMessageBox.Show(this, "Chcete naozaj prepísať doteraz zadané predmety tejto triedy predmetmi z inej triedy?\n\n(Môžete si vybrať aj triedu z minulých školských rokov.)", "Skolar Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+			DialogResult result = MainTools.evberaMessageBox.Show(this, "Chcete naozaj prepísať doteraz zadané predmety tejto triedy predmetmi z inej triedy?\n\n(Môžete si vybrať aj triedu z minulých školských rokov.)", "Skolar Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 			if (result != DialogResult.Yes) return;
 
 			// nacitaj tabulku tried a najdi tie, ktore maju predmety zadane
@@ -901,7 +901,7 @@ namespace agenda2
 			newrows = (MainDataSet.TriedaRow[])table.Select("(YearID<=" + MaxYear + " and YearID>=" + (CurrentYear-3) + ") and (p_Predmety is not null) and (p_Predmety<>'')", "YearID desc, p_order asc");
 			if (newrows.Length == 0)
 			{
-				ascMessageBox.Show(this, "Tento, a ani minulý školský rok ste nezadali predmety žiadnej triede, nemožno kopírovať.", "Skolar Agenda - Oznam");
+				MainTools.evberaMessageBox.Show(this, "Tento, a ani minulý školský rok ste nezadali predmety žiadnej triede, nemožno kopírovať.", "Skolar Agenda - Oznam");
 				m_Form.m_DataManag.FillTrieda();
 				this.Close();
 				return;

@@ -477,7 +477,7 @@ namespace agenda2
     {
         if (listPrava.SelectedItems.Count == 0)
         {
-          ascMessageBox.Show(this, "Zvoľte prosím typ práva.", "aSc Agenda - Oznam");
+          MainTools.evberaMessageBox.Show(this, "Zvoľte prosím typ práva.", "aSc Agenda - Oznam");
           return;
         }
         
@@ -499,7 +499,7 @@ namespace agenda2
           case UserRights.RightTypes.KRUZOK_POPLATKY:
             if (comboKruzok.Value == null)
             {
-              agenda2.ascMessageBox.Show(this, "Zadajte krúžok.", "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Zadajte krúžok.", "aSc Agenda - Oznam");
               comboKruzok.Focus();
               return;
             }
@@ -509,7 +509,7 @@ namespace agenda2
           case UserRights.RightTypes.INVENTAR_KABINET:
             if (comboUcebna.Value == null)
             {
-              agenda2.ascMessageBox.Show(this, "Zadajte učebňu alebo kabinet.", "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Zadajte učebňu alebo kabinet.", "aSc Agenda - Oznam");
               comboUcebna.Focus();
               return;
             }
@@ -527,7 +527,7 @@ namespace agenda2
           case UserRights.RightTypes.PLATBY_TRIEDA:
             if (comboTrieda.Value == null)
             {
-              agenda2.ascMessageBox.Show(this, "Zadajte triedu.", "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Zadajte triedu.", "aSc Agenda - Oznam");
               comboTrieda.Focus();
               return;
             }
@@ -539,7 +539,7 @@ namespace agenda2
           case UserRights.RightTypes.MATURITA_ZNAMKY_PREDMET:
             if (comboPredmet.Value == null)
             {
-              agenda2.ascMessageBox.Show(this, "Zadajte predmet.", "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Zadajte predmet.", "aSc Agenda - Oznam");
               comboPredmet.Focus();
               return;
             }
@@ -549,7 +549,7 @@ namespace agenda2
           case UserRights.RightTypes.PREDMET_TRIEDA_ZNAMKY:
             if (comboPredmet.Value == null)
             {
-              agenda2.ascMessageBox.Show(this, "Zadajte predmet.", "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Zadajte predmet.", "aSc Agenda - Oznam");
               comboPredmet.Focus();
               return;
             }
@@ -564,7 +564,7 @@ namespace agenda2
               {
                 id = "Zadajte triedu alebo skupinu.";
               }
-              agenda2.ascMessageBox.Show(this, id, "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, id, "aSc Agenda - Oznam");
               comboTrieda2.Focus();
               return;
             }
@@ -574,7 +574,7 @@ namespace agenda2
           case UserRights.RightTypes.VZDELAVACI_PLAN_PREDMET:
             if (comboPredmet.Value == null)
             {
-              agenda2.ascMessageBox.Show(this, "Zadajte predmet.", "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Zadajte predmet.", "aSc Agenda - Oznam");
               comboPredmet.Focus();
               return;
             }
@@ -582,7 +582,7 @@ namespace agenda2
 
             if (comboVzdelavaciPlan.Value == null)
             {
-              agenda2.ascMessageBox.Show(this, "Zadajte vzdelávací program.", "aSc Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Zadajte vzdelávací program.", "aSc Agenda - Oznam");
               comboVzdelavaciPlan.Focus();
               return;
             }

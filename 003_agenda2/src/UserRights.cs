@@ -455,7 +455,7 @@ namespace agenda2
                 catch (Exception e)
                 {
                     Tools.EvidujCrash(e);
-                    ascMessageBox.Show("Niekto menil systémové premenné!", "welnoZo - Chybové hlásenie", MessageBoxIcon.Stop);
+                    evberaMessageBox.Show("Niekto menil systémové premenné!", "welnoZo - Chybové hlásenie", MessageBoxIcon.Stop);
                     war = 0;
                 }
             }
@@ -911,7 +911,7 @@ namespace agenda2
 			else
 				stredString = "Máte tieto práva:\n" + stredString;
 
-			ascMessageBox.Show(owner,"Nemáte právo vidieť alebo modifikovať uvedené dáta.\n\n" + stredString +
+			evberaMessageBox.Show(owner,"Nemáte právo vidieť alebo modifikovať uvedené dáta.\n\n" + stredString +
 				"\n" +
 				"(Pre zmenu kontaktujte prosím Vášho systémového administrátora)",
 				"welnoZo - Oznam",
@@ -1413,7 +1413,7 @@ namespace agenda2
                         ret = true;
                     }
 					else
-						ascMessageBox.Show("Nesprávne heslo","welnoZo - Oznam", 
+						evberaMessageBox.Show("Nesprávne heslo","welnoZo - Oznam", 
 							MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 f.Dispose();

@@ -778,7 +778,7 @@ namespace agenda2
             }
             else
             {
-                ascMessageBox.Show(this, "Zvoľte prosím triedu, pre ktorú chcete vygenerovať vysvedčenia.", "Fabrikam Agenda - Oznam", MessageBoxIcon.Asterisk);
+                evberaMessageBox.Show(this, "Zvoľte prosím triedu, pre ktorú chcete vygenerovať vysvedčenia.", "Fabrikam Agenda - Oznam", MessageBoxIcon.Asterisk);
                 return;
             }
             if (!m_Form.m_UserRights.HasRightZnamkyTrieda(iTriedaID))
@@ -835,7 +835,7 @@ namespace agenda2
             }
             else
             {
-                ascMessageBox.Show("Vysvedčenia sa nepodarilo vygenerovať.", "Fabrikam Agenda - Oznam", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                evberaMessageBox.Show("Vysvedčenia sa nepodarilo vygenerovať.", "Fabrikam Agenda - Oznam", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             }
             m_Form.m_DataManag.Update("Trieda");
             FillList();

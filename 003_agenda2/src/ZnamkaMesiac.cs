@@ -54,7 +54,7 @@ namespace agenda2
                 {
                     MainTools.Tools.EvidujCrash(null, "Null ZnamkyExtraRow: " + zr.StudentID + "," + zr.PredmetID
                         + "," + zr.YearID + "," + obdobie);
-                    ascMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Agenda - Chybové hlásenie",
+                    evberaMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Agenda - Chybové hlásenie",
                         MessageBoxIcon.Error);
                     Application.Exit();
                     return null;

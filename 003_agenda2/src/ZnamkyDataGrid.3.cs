@@ -304,7 +304,7 @@ namespace agenda2
                                     }
                                     catch
                                     {
-                                        ascMessageBox.Show("Chyba: (Style)Rovnaký predmet." + tp.PredmetID, "Evidencia - Chybové hlásenie");
+                                        evberaMessageBox.Show("Chyba: (Style)Rovnaký predmet." + tp.PredmetID, "Evidencia - Chybové hlásenie");
                                     }
                                 }
 
@@ -356,7 +356,7 @@ namespace agenda2
                                                 }
                                                 catch
                                                 {
-                                                    ascMessageBox.Show(m_Form, "Chyba: (Style)Rovnaký predmet/udalosť." + zduA.ZnamkyUdalostID, "Evidencia - Chybové hlásenie");
+                                                    evberaMessageBox.Show(m_Form, "Chyba: (Style)Rovnaký predmet/udalosť." + zduA.ZnamkyUdalostID, "Evidencia - Chybové hlásenie");
                                                 }
                                             }
                                         }
@@ -638,7 +638,7 @@ namespace agenda2
                     return i;
             }
 
-            ascMessageBox.Show("Chyba; chybná kategória", "Evidencia - Chybové hlásenie");
+            evberaMessageBox.Show("Chyba; chybná kategória", "Evidencia - Chybové hlásenie");
             Tools.EvidujRunLog("Chybné obdobie: " + obdobie);
             return -1;
         }
@@ -655,7 +655,7 @@ namespace agenda2
                     return i;
             }
 
-            ascMessageBox.Show("Chyba; chybná kategória", "Evidencia - Chybové hlásenie");
+            evberaMessageBox.Show("Chyba; chybná kategória", "Evidencia - Chybové hlásenie");
             Tools.EvidujRunLog("Chybná kategória: " + str);
             return -1;
         }
@@ -682,7 +682,7 @@ namespace agenda2
                     if (str == "rok")
                         return "školský rok";
 
-            ascMessageBox.Show("Chyba; chybná kategória", "Evidencia - Chybové hlásenie");
+            evberaMessageBox.Show("Chyba; chybná kategória", "Evidencia - Chybové hlásenie");
             Tools.EvidujRunLog("Chybná kategória: " + str);
             return null;
         }

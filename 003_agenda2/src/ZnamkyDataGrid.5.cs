@@ -679,7 +679,7 @@ namespace agenda2
                                     MainDataSet.VysvedcenieRow vysvedcenieRow = m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia(studentID, m_Form.m_CurrentYear, (int)grid_row["Kopia"]);
                                     if (vysvedcenieRow == null)
                                     {
-                                        ascMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Vexor Agenda - Chybové hlásenie");
+                                        MainTools.evberaMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Vexor Agenda - Chybové hlásenie");
                                         // A missing report-card row stops the whole save here,
                                         // before the wait cursor ends and before the saved message
                                         // is shown.
@@ -820,7 +820,7 @@ namespace agenda2
 
                     // Logs how long the save took, and notes when marks changed.
                     MainTools.Tools.EvidujRunLog("Známky trvanie: " + (after - before).TotalSeconds + " s" + (changed ? " - zmena známok" : ""));
-                    ascMessageBox.Show(m_Form, "Známky uložené", "Vexor Agenda - Oznam", MessageBoxButtons.OK, "ok", 1500);
+                    MainTools.evberaMessageBox.Show(m_Form, "Známky uložené", "Vexor Agenda - Oznam", MessageBoxButtons.OK, "ok", 1500);
                 }
             }
         }

@@ -284,7 +284,7 @@ namespace agenda2
                 }
                 cRights = m_Form.m_UserRights.GetRightZnamkyTriedaPredmet(SelectedTrieda, SelectedPredmet);
                 if (!UserRights.IsWrite(cRights)) {
-                    ascMessageBox.Show(m_Form, "Nemáte právo meniť parametre udalostí vybraného predmetu v tejto triede.", "Zorvix - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    evberaMessageBox.Show(m_Form, "Nemáte právo meniť parametre udalostí vybraného predmetu v tejto triede.", "Zorvix - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
@@ -425,7 +425,7 @@ namespace agenda2
                 return;
             }
             if (m_bModified) {
-                ascMessageBox.Show(m_Form, "Parametre udalostí sa dajú meniť iba keď sú všetky zmeny známok uložené."
+                evberaMessageBox.Show(m_Form, "Parametre udalostí sa dajú meniť iba keď sú všetky zmeny známok uložené."
                     , "Zorvix - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
@@ -434,18 +434,18 @@ namespace agenda2
                 return;
             }
             if (m_Form.m_UserRights.GetUserID() > 0 && !row.IsUcitelIDNull() && row.UcitelID != m_Form.m_UserRights.GetUserID()) {
-                ascMessageBox.Show(m_Form, "Parametre môžete meniť iba vlastným udalostiam, nie cudzím (príslušným inému učiteľovi)."
+                evberaMessageBox.Show(m_Form, "Parametre môžete meniť iba vlastným udalostiam, nie cudzím (príslušným inému učiteľovi)."
                     , "Zorvix - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             // Assessments that also exist in the external system are not edited here.
             if (m_ezd != null && m_ezd.ExistujeZnamkyUdalost(row.UdalostID)) {
-                ascMessageBox.Show(m_Form, "Udalosti zadané inde ako v Zorvixe nie je možné v Zorvixe meniť. Zmeňte ich prosím v aplikácii, v ktorej boli vytvorené (t.j. napríklad v internetovej žiackej knižke)."
+                evberaMessageBox.Show(m_Form, "Udalosti zadané inde ako v Zorvixe nie je možné v Zorvixe meniť. Zmeňte ich prosím v aplikácii, v ktorej boli vytvorené (t.j. napríklad v internetovej žiackej knižke)."
                     , "Zorvix - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (DataFormat.pref_znamkovanie_povolit_agenda_priebezne == false && m_Form.m_CurrentYear >= 2013) {
-                ascMessageBox.Show(m_Form, PriebezneZadavanieNepovoleneMsg, "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, PriebezneZadavanieNepovoleneMsg, "Zorvix - Oznam");
                 return;
             }
             frmZnamkyUdalost dlg1 = new frmZnamkyUdalost(m_Form, SelectedTrieda, row.PredmetID, row.Mesiac);
@@ -473,7 +473,7 @@ namespace agenda2
         {
             int nRow = m_Form.GetDataGridZnamky().CurrentRowIndex;
             if (nRow < 0) {
-                ascMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej sa bude komisionálna skúška vzťahovať.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej sa bude komisionálna skúška vzťahovať.", "Zorvix - Oznam");
                 return;
             }
 
@@ -481,15 +481,15 @@ namespace agenda2
 
             int nStudentID = (int)m_Form.GetDataGridZnamky()[nRow, 0];
             if (nStudentID <= 0 || nCol < 0) {
-                ascMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej sa bude komisionálna skúška vzťahovať.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej sa bude komisionálna skúška vzťahovať.", "Zorvix - Oznam");
                 return;
             }
             if (m_bModified) {
-                ascMessageBox.Show(m_Form, "Známky musia byť uložené, aby sa dalo pokračovať.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Známky musia byť uložené, aby sa dalo pokračovať.", "Zorvix - Oznam");
                 return;
             }
             if (!IsPohladVysvedcenie()) {
-                ascMessageBox.Show(m_Form, "Záznam o komisionálnej skúške je možné vytvoriť iba ak je zvolený pohľad 'Vysvedčenie'.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Záznam o komisionálnej skúške je možné vytvoriť iba ak je zvolený pohľad 'Vysvedčenie'.", "Zorvix - Oznam");
                 return;
             }
 
@@ -507,12 +507,12 @@ namespace agenda2
             }
             PredmetID = Tools.StrToInt(strPredNoBottom, -1);
             if (PredmetID == -1) {
-                ascMessageBox.Show(m_Form, "Zvoľte prosím predmet pre ktorý chcete vytvoriť záznam o komisionálnej skúške - napríklad kliknutím na známku žiaka.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Zvoľte prosím predmet pre ktorý chcete vytvoriť záznam o komisionálnej skúške - napríklad kliknutím na známku žiaka.", "Zorvix - Oznam");
                 return;
             }
             object cellvalue = m_Form.GetDataGridZnamky()[nRow, nCol];
             if (cellvalue == null || cellvalue == DBNull.Value || cellvalue.ToString() == "") {
-                if (DialogResult.Yes != ascMessageBox.Show(m_Form, "Chcete vytvoriť komisionálnu skúšku, aj ak známka nie je zadaná?"
+                if (DialogResult.Yes != evberaMessageBox.Show(m_Form, "Chcete vytvoriť komisionálnu skúšku, aj ak známka nie je zadaná?"
                     , "Zorvix - Otázka"
                     , MessageBoxButtons.YesNoCancel
                     , MessageBoxIcon.Question)) {
@@ -521,7 +521,7 @@ namespace agenda2
             }
             else if (cellvalue.ToString() != "5"
                 && cellvalue.ToString() != "-"
-                && DialogResult.Yes != ascMessageBox.Show(m_Form, "Chcete vytvoriť komisionálnu skúšku aj pre známku '" + cellvalue.ToString() + "'?"
+                && DialogResult.Yes != evberaMessageBox.Show(m_Form, "Chcete vytvoriť komisionálnu skúšku aj pre známku '" + cellvalue.ToString() + "'?"
                 , "Zorvix - Otázka"
                 , MessageBoxButtons.YesNoCancel
                 , MessageBoxIcon.Question)) {
@@ -585,18 +585,18 @@ namespace agenda2
         {
             int nRow = m_Form.GetDataGridZnamky().CurrentRowIndex;
             if (nRow < 0) {
-                ascMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej chcete zadať detaily.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej chcete zadať detaily.", "Zorvix - Oznam");
                 return;
             }
             int nCol = m_Form.GetDataGridZnamky().CurrentCell.ColumnNumber; // aktualny stlpec
             int nStudentID = (int)m_Form.GetDataGridZnamky()[nRow, 0];
             if (nStudentID <= 0 || nCol < 0) {
-                ascMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej chcete zadať detaily.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Najprv zvoľte známku, ku ktorej chcete zadať detaily.", "Zorvix - Oznam");
                 return;
             }
             int kopia = (int)m_Form.GetDataGridZnamky()[nRow, 1];
             if (!IsPohladVysvedcenie()) {
-                ascMessageBox.Show(m_Form, "Záznam o skúške z jednotlivých predmetov je možné vytvoriť iba ak je zvolený pohľad 'Vysvedčenie'.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Záznam o skúške z jednotlivých predmetov je možné vytvoriť iba ak je zvolený pohľad 'Vysvedčenie'.", "Zorvix - Oznam");
                 return;
             }
 
@@ -611,7 +611,7 @@ namespace agenda2
             }
             PredmetID = Tools.StrToInt(strPredNoBottom, -1);
             if (PredmetID == -1) {
-                ascMessageBox.Show(m_Form, "Zvoľte prosím predmet, pre ktorý chcete vytvoriť záznam o skúške z jednotlivých predmetov - napríklad kliknutím na známku žiaka.", "Zorvix - Oznam");
+                evberaMessageBox.Show(m_Form, "Zvoľte prosím predmet, pre ktorý chcete vytvoriť záznam o skúške z jednotlivých predmetov - napríklad kliknutím na známku žiaka.", "Zorvix - Oznam");
                 return;
             }
 
@@ -621,7 +621,7 @@ namespace agenda2
             }
             object cellvalue = m_Form.GetDataGridZnamky()[nRow, nCol];
             if (cellvalue == null || cellvalue == DBNull.Value || cellvalue.ToString() == "") {
-                if (DialogResult.Yes != ascMessageBox.Show(m_Form, "Chcete zadať detaily o skúške z jednotlivých predmetov, aj ak známka nie je zadaná?"
+                if (DialogResult.Yes != evberaMessageBox.Show(m_Form, "Chcete zadať detaily o skúške z jednotlivých predmetov, aj ak známka nie je zadaná?"
                     , "Zorvix - Otázka"
                     , MessageBoxButtons.YesNoCancel
                     , MessageBoxIcon.Question)) {

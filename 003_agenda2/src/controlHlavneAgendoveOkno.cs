@@ -1798,7 +1798,7 @@ public class controlHlavneAgendoveOkno : UserControl
             {
                 MainGrid.Refetch();
                 ((Control)MainGrid).Refresh();
-                ascMessageBox.Show(this, "Údaje sa opätovne načítali.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 500);
+                evberaMessageBox.Show(this, "Údaje sa opätovne načítali.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 500);
             }
             else if (e.KeyCode == Keys.Add)
             {
@@ -1866,7 +1866,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
                 if (flag)
                 {
-                    ascMessageBox.Show(this, "Priame editovanie povolené.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 1000);
+                    evberaMessageBox.Show(this, "Priame editovanie povolené.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 1000);
                     MainGrid.AllowEdit = InheritableBoolean.True;
                 }
             }
@@ -1918,7 +1918,7 @@ public class controlHlavneAgendoveOkno : UserControl
                                 if (text3.IndexOf("index") < 0)
                                 {
                                     Console.WriteLine(num + ": " + text3);
-                                    if (ascMessageBox.Show(this, text3, "Edu Agenda - Chybové hlásenie", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                                    if (evberaMessageBox.Show(this, text3, "Edu Agenda - Chybové hlásenie", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                                     {
                                         flag2 = true;
                                         break;
@@ -1935,7 +1935,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     {
                         // The first number is the count of all lines read, blank ones included. OK
                         // and EX count executed and failed commands.
-                        ascMessageBox.Show(m_Form, "Podarilo sa vykonať " + array2.Length + " zmien. OK:" + num2 + " - EX:" + num3, "Edu Agenda - Oznam");
+                        evberaMessageBox.Show(m_Form, "Podarilo sa vykonať " + array2.Length + " zmien. OK:" + num2 + " - EX:" + num3, "Edu Agenda - Oznam");
                     }
 
                     // Once a file was chosen, the application exits after the run, whether it

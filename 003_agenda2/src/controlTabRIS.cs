@@ -384,7 +384,7 @@ namespace agenda2
         int percent = Tools.StrToInt( editPercentualnyPokles.Text, -1 );
         if ( percent < 0 )
         {
-          ascMessageBox.Show( m_frmUcitel, "Očakáva sa číselná hodnota.", "Zelvo Agenda - Chybové hlásenie", MessageBoxIcon.Exclamation );
+          evberaMessageBox.Show( m_frmUcitel, "Očakáva sa číselná hodnota.", "Zelvo Agenda - Chybové hlásenie", MessageBoxIcon.Exclamation );
           editPercentualnyPokles.Focus();
           return false;
         }

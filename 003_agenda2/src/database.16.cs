@@ -144,7 +144,7 @@ namespace agenda2
                 else
                     msg += "\n\nPravdepodobne nie je dosť voľného miesta na disku.";
                 msg += "\nNezabudnite si spraviť zálohu databázy neskôr.";
-                ascMessageBox.Show(msg, "Agenda - Chybové hlásenie");
+                evberaMessageBox.Show(msg, "Agenda - Chybové hlásenie");
                 return "Fail";
             }
         }

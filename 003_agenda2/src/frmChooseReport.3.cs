@@ -204,12 +204,12 @@ namespace agenda2
 		                PrintReport report = PrintReport.LoadReport(list[i]); // prelozi subor
 		                if (report == null)
 		                {
-                            ascMessageBox.Show(this, "Buggy report: " + list[i].Name + " in " + rd.Text, "Kvadro Agenda - Chybové hlásenie");
+                            evberaMessageBox.Show(this, "Buggy report: " + list[i].Name + " in " + rd.Text, "Kvadro Agenda - Chybové hlásenie");
 		                }
 		            }
 		        }
 		    }
-            ascMessageBox.Show(this, "Hotovo.", "Kvadro Agenda - Oznam");
+            evberaMessageBox.Show(this, "Hotovo.", "Kvadro Agenda - Oznam");
 		}
 
 		// Ak sa repord zobrazi, vloz ho do kese (spravne)
@@ -282,7 +282,7 @@ namespace agenda2
 			catch (System.IO.IOException e)
 			{
                 Tools.EvidujCrash(e, "FillTab.LoadReport - nevie čítať zostavu");
-                ascMessageBox.Show(this, "Tlačová zostava je neprístupná: " + fi.FullName, "Kvadro Agenda - Chybové hlásenie", MessageBoxIcon.Error);
+                evberaMessageBox.Show(this, "Tlačová zostava je neprístupná: " + fi.FullName, "Kvadro Agenda - Chybové hlásenie", MessageBoxIcon.Error);
 			}
 			catch (Exception e)
 			{

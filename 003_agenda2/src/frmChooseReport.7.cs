@@ -183,7 +183,7 @@ namespace agenda2
             // shows this hint instead.
             if (!(Sel != null && Sel is ReportListViewItem))
             {
-                ascMessageBox.Show(this, "Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete uložiť na " +
+                evberaMessageBox.Show(this, "Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete uložiť na " +
                     "Váš lokálny server, aby ju mohli používať všetci Vaši kolegovia.", "aSc Agenda - Oznam",
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -193,7 +193,7 @@ namespace agenda2
             // Official reports are never copied, because every installation already has them.
             if (JeOficialnaZostava(fi))
             {
-                ascMessageBox.Show(this, "Oficiálne zostavy nie je potrebné uložiť na lokálny server, lebo pochádzajú " +
+                evberaMessageBox.Show(this, "Oficiálne zostavy nie je potrebné uložiť na lokálny server, lebo pochádzajú " +
                     "z originálnej inštalácie programu aSc Agenda a má ich k dispozícii každý používateľ.",
                     "aSc Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -207,7 +207,7 @@ namespace agenda2
                 // cannot hide that the file already lives on the server.
                 if (Zahashovane.StartsWith(multiServer.Replace("\\", "/")))
                 {
-                    ascMessageBox.Show(this, "Vybraná zostava už pochádza z Vášho lokálneho servera.", "aSc Agenda - Oznam",
+                    evberaMessageBox.Show(this, "Vybraná zostava už pochádza z Vášho lokálneho servera.", "aSc Agenda - Oznam",
                                MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
@@ -240,7 +240,7 @@ namespace agenda2
             {
                 Tools.EvidujCrash(x, "Copy to server");
                 Tools.EvidujRunLog("Na server nemožno dať zostavu: " + multiServer);
-                ascMessageBox.Show(this, "Nemáte používateľské právo pristupovať k zostavám na databázovom serveri. " +
+                evberaMessageBox.Show(this, "Nemáte používateľské právo pristupovať k zostavám na databázovom serveri. " +
                     "Požiadajte Vášho administrátora o pridelenie všetkých používateľských práv (na adresár " +
                     "'db/reports' na Vašom serveri).", "aSc Agenda - Oznam");
             }
@@ -316,7 +316,7 @@ namespace agenda2
             object Sel = GetSelectionTag();
             if (!(Sel != null && Sel is ReportListViewItem))
             {
-                ascMessageBox.Show(this, "Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete dať na začiatok " +
+                evberaMessageBox.Show(this, "Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete dať na začiatok " +
                     "zoznamu tlačových zostáv!", "aSc Agenda - Oznam", 
                     MessageBoxIcon.Asterisk);
                 return;
@@ -347,7 +347,7 @@ namespace agenda2
             object Sel = GetSelectionTag();
             if (!(Sel != null && Sel is ReportListViewItem))
             {
-                ascMessageBox.Show("Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete apprúvovať!",
+                evberaMessageBox.Show("Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete apprúvovať!",
                     "aSc Agenda - Oznam");
                 return;
             }
@@ -358,7 +358,7 @@ namespace agenda2
             // error is shown and nothing is saved.
             if (pr == null)
             {
-                ascMessageBox.Show(this, "Chyba", "aSc Agenda - Chybové hlásenie");
+                evberaMessageBox.Show(this, "Chyba", "aSc Agenda - Chybové hlásenie");
                 return;
             }
             frmApprove fpr = new frmApprove();
@@ -516,7 +516,7 @@ namespace agenda2
             {
                 question += "\n\nPočet archivovaných informácií: " + printRowIDs.Count;
             }
-            DialogResult dr = ascMessageBox.Show(this, question, "aSc Agenda - Otázka",
+            DialogResult dr = evberaMessageBox.Show(this, question, "aSc Agenda - Otázka",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dr != DialogResult.Yes) return;
             // zakopiruj localaskvalues pre cislo listu:
@@ -567,7 +567,7 @@ namespace agenda2
             // folder name; the check is case-sensitive.
             if (filename.IndexOf("zastarale") >= 0)
             {
-                ascMessageBox.Show(this, "Tlačivo už je zastaralé", "aSc Agenda - Oznam");
+                evberaMessageBox.Show(this, "Tlačivo už je zastaralé", "aSc Agenda - Oznam");
                 return;
             }
             int p = filename.LastIndexOfAny(new char[] { '/', '\\' });
@@ -577,7 +577,7 @@ namespace agenda2
             if (!Directory.Exists(sadr)) Directory.CreateDirectory(sadr);
             string nfilename = sadr + filename.Substring(p);
             File.Move(filename, nfilename);
-            ascMessageBox.Show(this, "Presunuté tlačivo: " + nfilename, "aSc Agenda - Oznam");
+            evberaMessageBox.Show(this, "Presunuté tlačivo: " + nfilename, "aSc Agenda - Oznam");
             RefillTab();
         }
 
@@ -682,7 +682,7 @@ namespace agenda2
             object Sel = GetSelectionTag();
             if (!(Sel != null && Sel is ReportListViewItem))
             {
-                ascMessageBox.Show(this, "Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete editovať.",
+                evberaMessageBox.Show(this, "Vyberte prosím vľavo zo zoznamu zostavu, ktorú chcete editovať.",
                     "aSc Agenda - Oznam", MessageBoxIcon.Asterisk);
                 return;
             }

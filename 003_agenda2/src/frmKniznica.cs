@@ -767,7 +767,7 @@ namespace agenda2
 				nCena = MainTools.Tools.StrToDouble(cena, -1); // -1 je nemozna cena
 				if(nCena == -1)
 				{
-					ascMessageBox.Show((IWin32Window)this, "Zadali ste neplatnú cenu.", "Demosoft Agenda - Chybové hlásenie");
+					MainTools.evberaMessageBox.Show((IWin32Window)this, "Zadali ste neplatnú cenu.", "Demosoft Agenda - Chybové hlásenie");
 					editCena.Select();
 					return false;
 				}

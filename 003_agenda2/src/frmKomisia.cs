@@ -851,14 +851,14 @@ namespace agenda2
 			object tempobj = m_DataRow["PredmetID"];
 			if (tempobj == null || tempobj.Equals(System.DBNull.Value))
 			{
-				ascMessageBox.Show(this, "Vyberte prosím predmet, ktorý bude skúšať maturitná komisia.", "Contoso Agenda - Oznam");
+				evberaMessageBox.Show(this, "Vyberte prosím predmet, ktorý bude skúšať maturitná komisia.", "Contoso Agenda - Oznam");
 				return false;
 			}
 
 			tempobj = m_DataRow["Popis"];
 			if ( tempobj == null || tempobj.Equals(System.DBNull.Value) || ((string)tempobj).Equals( "" ) )
 			{
-				ascMessageBox.Show(this, "Popis maturitnej komisie je povinný údaj.", "Contoso Agenda - Oznam");
+				evberaMessageBox.Show(this, "Popis maturitnej komisie je povinný údaj.", "Contoso Agenda - Oznam");
 				return false;
 			}
 
@@ -867,7 +867,7 @@ namespace agenda2
 				// The start must lie strictly before the end; equal dates are rejected too.
 				if (((DateTime)( m_DataRow["p_platnost_od"])).CompareTo((DateTime)(m_DataRow["p_platnost_do"])) >= 0)
 				{
-					ascMessageBox.Show(this, "Mandát maturitnej komisie musí trvať aspoň nejaký čas.", "Contoso Agenda - Oznam");
+					evberaMessageBox.Show(this, "Mandát maturitnej komisie musí trvať aspoň nejaký čas.", "Contoso Agenda - Oznam");
 					comboPlatnostOd.Focus();
 					return false;
 				}

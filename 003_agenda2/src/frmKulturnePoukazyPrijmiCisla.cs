@@ -520,7 +520,7 @@ namespace agenda2
 		{
 			if(nacitatUcitelov.Count == 0 && nacitatZiakov.Count == 0)
 			{
-				ascMessageBox.Show(this, "Z prijatých údajov sa ani jeden žiak a ani jeden učiteľ nenašiel v databáze, nemožno preto načítať čísla kultúrnych poukazov.", "Zeta Agenda - Oznam", MessageBoxIcon.Warning);
+				MainTools.evberaMessageBox.Show(this, "Z prijatých údajov sa ani jeden žiak a ani jeden učiteľ nenašiel v databáze, nemožno preto načítať čísla kultúrnych poukazov.", "Zeta Agenda - Oznam", MessageBoxIcon.Warning);
 				return;
 			}
 
@@ -528,7 +528,7 @@ namespace agenda2
 			{
 				int u = nacitatUcitelov.Count;
 				int z = nacitatZiakov.Count;
-				DialogResult r = ascMessageBox.Show(this, "Niektorým žiakom alebo učiteľom nie je možné prideliť čísla kultúrnych poukazov, pretože neboli nájdení v databáze. Má načítanie prebehnúť pre ostatných " + z + " žiakov a " + u + " učiteľov?", "Zeta Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+				DialogResult r = MainTools.evberaMessageBox.Show(this, "Niektorým žiakom alebo učiteľom nie je možné prideliť čísla kultúrnych poukazov, pretože neboli nájdení v databáze. Má načítanie prebehnúť pre ostatných " + z + " žiakov a " + u + " učiteľov?", "Zeta Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				if(r != DialogResult.Yes)
 					return;
 			}
@@ -560,7 +560,7 @@ namespace agenda2
 				m_Form.m_DataManag.Update("StudentExtra");
 			}
 				
-			ascMessageBox.Show(this, "Čísla kultúrnych poukazov boli načítané pre " + nacitatUcitelov.Count + " učiteľov a " + nacitatZiakov.Count + " žiakov." +
+			MainTools.evberaMessageBox.Show(this, "Čísla kultúrnych poukazov boli načítané pre " + nacitatUcitelov.Count + " učiteľov a " + nacitatZiakov.Count + " žiakov." +
 				"\n\nTeraz môžete tlačiť kultúrne poukazy pomocou tlačidla Tlačiť / Kultúrne poukazy.", 
 				"Zeta Agenda - Oznam", 
 				MessageBoxButtons.OK, 

@@ -1114,7 +1114,7 @@ namespace agenda2
                 {
                     // A notice is always shown before printing or preview, explaining that this
                     // printout is only an overview.
-                    ascMessageBox.Show(this, "Tlač rozpisu maturít týmto spôsobom je iba prehľadová a môže pomôcť pri tvorbe rozpisu, pre prezentovateľnú tlač použite niektoré z množstva pripravených tlačových zostáv - menu Súbor/Tlačiť/Maturita, následne vyberte niektorý z rozpisov - študentov, učební, komisií, ...", "Agenda - Oznam", MessageBoxIcon.Information);
+                    evberaMessageBox.Show(this, "Tlač rozpisu maturít týmto spôsobom je iba prehľadová a môže pomôcť pri tvorbe rozpisu, pre prezentovateľnú tlač použite niektoré z množstva pripravených tlačových zostáv - menu Súbor/Tlačiť/Maturita, následne vyberte niektorý z rozpisov - študentov, učební, komisií, ...", "Agenda - Oznam", MessageBoxIcon.Information);
 					if ((string) e.Button.Tag == "tlbPrint")
                         kalendarPrintDocument.Print();
                     else
@@ -1210,7 +1210,7 @@ namespace agenda2
 			// save. Cancel, or any other result, keeps the form open.
 			if(!m_loadFromDatabase)
 			{
-				System.Windows.Forms.DialogResult result = ascMessageBox.Show(this, "Chcete tento rozvrh uložiť do databázy", "Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
+				System.Windows.Forms.DialogResult result = evberaMessageBox.Show(this, "Chcete tento rozvrh uložiť do databázy", "Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
 				switch(result)
 				{
 					case DialogResult.Yes:

@@ -362,7 +362,7 @@ namespace agenda2
 			// Only one generator thread per form; this check comes after Prepare has already built
 			// a new generator.
 			if (generatorThread != null) {
-				ascMessageBox.Show(this,
+				evberaMessageBox.Show(this,
 					"Nemôžem spustiť ďalšie generovanie, jedno už beží.",
 					"welnoZo - Oznam");
 				return;
@@ -442,7 +442,7 @@ namespace agenda2
 			// None keeps the form open when the user declines the confirmation, even though this
 			// is the CancelButton.
 			DialogResult = DialogResult.None;
-			if (ascMessageBox.Show(this,
+			if (evberaMessageBox.Show(this,
 				"Naozaj chcete zrušiť generovanie maturitného rozvrhu?\n\n" +
 				"Pozn. Ak ste neuložili vygenerovaný rozvrh, stratíte výsledok tohoto generovania.",
 				"welnoZo - Otázka",
@@ -464,7 +464,7 @@ namespace agenda2
 			Tools.EvidujRunLog("buttonContinue_Click");
 			if (generatorThread == null || !generatorThread.IsAlive) {
 				Tools.EvidujRunLog("buttonContinue_Click - no thread");
-				ascMessageBox.Show(this, "Momentálne nie je možné pokračovať v generovaní.",
+				evberaMessageBox.Show(this, "Momentálne nie je možné pokračovať v generovaní.",
 					"welnoZo - Chybové hlásenie");
 				return;
 			}
@@ -564,7 +564,7 @@ namespace agenda2
 			frmMaturitaKalendar maturitaKalendar = new frmMaturitaKalendar(m_Form, m_Generator.BestRozvrh(),
 				false, maturitaParams.Termin);
 			maturitaKalendar.WriteToDatabase();
-			ascMessageBox.Show(this, "Rozpis maturít sa uložil do databázy.", "welnoZo - Oznam",
+			evberaMessageBox.Show(this, "Rozpis maturít sa uložil do databázy.", "welnoZo - Oznam",
 				MessageBoxButtons.OK, "ok");
 		}
 

@@ -302,7 +302,7 @@ namespace agenda2
 
             if (bError)
             {
-                ascMessageBox.Show(this, "Názov oddelenia je povinný údaj.", "Školská Agenda - Oznam", MessageBoxIcon.Information);
+                MainTools.evberaMessageBox.Show(this, "Názov oddelenia je povinný údaj.", "Školská Agenda - Oznam", MessageBoxIcon.Information);
                 editNazov.Select();
                 return false;
             }

@@ -517,7 +517,7 @@ namespace agenda2
 			{
 				if (comboPredmet.Value == null || !(comboPredmet.Value is int))
 				{
-					ascMessageBox.Show(this, "Treba zvoliť predmet.", "Nordal Agenda - Oznam");
+					evberaMessageBox.Show(this, "Treba zvoliť predmet.", "Nordal Agenda - Oznam");
 					comboPredmet.Select();
 					return;
 				}
@@ -526,7 +526,7 @@ namespace agenda2
 			{
 				if (comboVzdelavaciaOblast.SelectedIndex < 0)
 				{
-					ascMessageBox.Show(this, "Treba zvoliť vzdelávaciu oblasť.", "Nordal Agenda - Oznam");
+					evberaMessageBox.Show(this, "Treba zvoliť vzdelávaciu oblasť.", "Nordal Agenda - Oznam");
 					comboVzdelavaciaOblast.Select();
 					return;
 				}
@@ -541,7 +541,7 @@ namespace agenda2
 					double hodiny = MainTools.Tools.StrToDouble(txt, -1);
 					if (hodiny < 0)
 					{
-						ascMessageBox.Show(this, "Hodiny udávajte číslom, môžu byť aj desatinné (napr. 2,5)", "Nordal Agenda - Oznam");
+						evberaMessageBox.Show(this, "Hodiny udávajte číslom, môžu byť aj desatinné (napr. 2,5)", "Nordal Agenda - Oznam");
 						txtBox.Select();
 						return;
 					}
@@ -719,7 +719,7 @@ namespace agenda2
 						double hodiny = MainTools.Tools.StrToDouble(txt, -1);
 						if (hodiny < 0)
 						{
-							ascMessageBox.Show(this, "Hodiny udávajte číslom, môžu byť aj desatinné (napr. 2,5)", "Nordal Agenda - Oznam");
+							evberaMessageBox.Show(this, "Hodiny udávajte číslom, môžu byť aj desatinné (napr. 2,5)", "Nordal Agenda - Oznam");
 							txtBox.Select();
 							return;
 						}

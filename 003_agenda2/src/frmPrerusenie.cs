@@ -549,7 +549,7 @@ namespace agenda2
             }
             otazkaText += "?";
             // Only Yes deletes; No and Cancel both leave the list unchanged.
-            if (ascMessageBox.Show(this,
+            if (MainTools.evberaMessageBox.Show(this,
                 otazkaText,
                 "Fabrikam Agenda - Otázka",
                 System.Windows.Forms.MessageBoxButtons.YesNoCancel,
@@ -674,7 +674,7 @@ namespace agenda2
                     if (interval1.PrekryvaSa(interval2) && m_intervalTyp != typeof(AgendaIntervalKarierovaPozicia))
                     {
                         // The default button is No, so pressing Enter does not accept an overlap.
-                        DialogResult q = ascMessageBox.Show(this,
+                        DialogResult q = MainTools.evberaMessageBox.Show(this,
                             "Zvolené časové intervaly sa prekrývajú. Je to v poriadku?",
                             "Fabrikam Agenda - Otázka",
                             System.Windows.Forms.MessageBoxButtons.YesNoCancel,

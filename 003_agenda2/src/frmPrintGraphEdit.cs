@@ -577,7 +577,7 @@ namespace agenda2
 		{
 			if(BaseTable=="")
 			{
-        ascMessageBox.Show(this
+        evberaMessageBox.Show(this
           ,"Nevybrali ste tabuľku"
           ,"Example Agenda - Oznam"
           ,MessageBoxButtons.OK
@@ -586,7 +586,7 @@ namespace agenda2
 			}
 			if(this.Property=="") 
 			{
-        ascMessageBox.Show(this
+        evberaMessageBox.Show(this
           ,"Nevybrali ste vlastnosť"
           ,"Example Agenda - Oznam"
           ,MessageBoxButtons.OK
@@ -597,7 +597,7 @@ namespace agenda2
 			// A name column is required only when the property holds counts.
 			if(checkVlastnostJePocetnost.Checked && comboPropertyMeno.SelectedIndex<0)
 			{
-        ascMessageBox.Show(this
+        evberaMessageBox.Show(this
           ,"Nevybrali ste vlastnosť určujúcu Meno."
           ,"Example Agenda - Oznam"
           ,MessageBoxButtons.OK

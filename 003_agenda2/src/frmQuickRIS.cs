@@ -846,7 +846,7 @@ namespace agenda2
                 if (m_quickRISonlineCheckResult != null && !m_quickRISonlineCheckResult.Trim().ToLower().StartsWith("ok") && m_quickRISonlineCheckResult.Length > 5)
                 {
                     if (!m_quickRISonlineCheckResult.StartsWith("<"))
-                        ascMessageBox.Show(m_Form, m_quickRISonlineCheckResult, "aSc Agenda - Oznam");
+                        evberaMessageBox.Show(m_Form, m_quickRISonlineCheckResult, "aSc Agenda - Oznam");
                     else
                     {
                         string tempHtmlFile = Tools.GetTempFilename("html");
@@ -881,7 +881,7 @@ namespace agenda2
             // skontroluj formalne udaje
             while (m_ico == DataDef.GetDefaultVseobValue("IČO Školy") || string.IsNullOrEmpty(m_ico))
             {
-                DialogResult r = ascMessageBox.Show(this, "Nie je zadané IČO Vašej školy, bez neho nemôžu byť údaje odoslané.\nChcete IČO zadať teraz?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult r = evberaMessageBox.Show(this, "Nie je zadané IČO Vašej školy, bez neho nemôžu byť údaje odoslané.\nChcete IČO zadať teraz?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (r != DialogResult.Yes)
                     return;
                 r = m_Form.EditujVseobecne(this, true, false, false, false, false, false, false, false, false, false, false, false, false, false);
@@ -892,7 +892,7 @@ namespace agenda2
             int percent = progressCelkovo.Value;
             if (percent < 95)
             {
-                DialogResult r = ascMessageBox.Show(this, "Nemáte úplne kompletne vyplnené všetky údaje. Má napriek tomu pokračovať export a odoslanie údajov pre centrálny zber?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult r = evberaMessageBox.Show(this, "Nemáte úplne kompletne vyplnené všetky údaje. Má napriek tomu pokračovať export a odoslanie údajov pre centrálny zber?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (r != DialogResult.Yes)
                     return;
             }
@@ -925,13 +925,13 @@ namespace agenda2
             }
             if (percent < 80 && automaticky_pocet > 0)
             {
-                DialogResult r = ascMessageBox.Show(this, "Medzi zobrazenými hodnotami máte pripravené aj navrhované a neuložené údaje - sú to zelenou farbou podfarbené bunky. Na to, aby sa zahrnuli do odosielania, treba ich akceptovať. Stačí na zelenej bunke stlačiť pravé tlačidlo myši a zvoliť uloženie navrhovanej hodnoty (alebo viacerých hodnôt naraz). Chcete sa teraz ešte vrátiť k zadávaniu údajov?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult r = evberaMessageBox.Show(this, "Medzi zobrazenými hodnotami máte pripravené aj navrhované a neuložené údaje - sú to zelenou farbou podfarbené bunky. Na to, aby sa zahrnuli do odosielania, treba ich akceptovať. Stačí na zelenej bunke stlačiť pravé tlačidlo myši a zvoliť uloženie navrhovanej hodnoty (alebo viacerých hodnôt naraz). Chcete sa teraz ešte vrátiť k zadávaniu údajov?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (r != DialogResult.No)
                     return;
             }
             if (percent < 25)
             {
-                DialogResult r = ascMessageBox.Show(this, "Pre Vašich žiakov alebo zamestnancov máte zadaných naozaj veľmi málo údajov. Viaceré údaje je však možné zadať rýchlo, jednoducho a hromadne. Chcete predsa len odoslať takto nekompletné údaje?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                DialogResult r = evberaMessageBox.Show(this, "Pre Vašich žiakov alebo zamestnancov máte zadaných naozaj veľmi málo údajov. Viaceré údaje je však možné zadať rýchlo, jednoducho a hromadne. Chcete predsa len odoslať takto nekompletné údaje?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (r != DialogResult.Yes)
                     return;
             }
@@ -959,7 +959,7 @@ namespace agenda2
             int ziaci = lS.Count;
             if (ucitelia <= 0 && ziaci <= 0)
             {
-                ascMessageBox.Show(this, "Na export nie je pripravený žiaden učiteľ ani žiak.", "aSc Agenda - Oznam");
+                evberaMessageBox.Show(this, "Na export nie je pripravený žiaden učiteľ ani žiak.", "aSc Agenda - Oznam");
                 return;
             }
 
@@ -1224,16 +1224,16 @@ namespace agenda2
                     ZberInfo d = ZberInfo.GetZberInfo(Const.ODOSLAT_STAT.RIS_ZBER_AUGUST_2013);
                     if (d != null)
                         d.SaveOdoslanie(m_Form, percent);
-                    ascMessageBox.Show(m_Form, res, "Odpoveď zo servera", MessageBoxButtons.OK, "ok");
+                    evberaMessageBox.Show(m_Form, res, "Odpoveď zo servera", MessageBoxButtons.OK, "ok");
                 }
                 else
-                    ascMessageBox.Show(m_Form, res, "Odpoveď zo servera", MessageBoxIcon.Warning);
+                    evberaMessageBox.Show(m_Form, res, "Odpoveď zo servera", MessageBoxIcon.Warning);
             }
             catch (Exception ex)
             {
                 m_Form.EndWaitCursor();
                 Tools.EvidujCrash(ex, "Posielanie ris zber");
-                ascMessageBox.Show(m_Form, "Informácie sa nepodarilo odoslať. Stlačte OK, aby sa vyskúšal druhý spôsob odosielania...", "aSc Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                evberaMessageBox.Show(m_Form, "Informácie sa nepodarilo odoslať. Stlačte OK, aby sa vyskúšal druhý spôsob odosielania...", "aSc Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 poslatExploder = true;
             }
             try
@@ -1298,13 +1298,13 @@ namespace agenda2
             }
             if (nePrazdne.Count == 0)
             {
-                ascMessageBox.Show(this, "Všetci zamestnanci majú hodnotu tohto stĺpca už nastavenú.", "aSc Agenda - Oznam");
+                evberaMessageBox.Show(this, "Všetci zamestnanci majú hodnotu tohto stĺpca už nastavenú.", "aSc Agenda - Oznam");
                 return;
             }
             string od2 = "všetkým " + nePrazdne.Count + " zamestnancom (ktorí nemajú";
             if (nePrazdne.Count == 1)
                 od2 = "zvyšnému zamestnancovi (ktorý nemá";
-            DialogResult r = ascMessageBox.Show(this, "Chcete nastaviť hodnotu " + od2 + " v tomto stĺpci zatiaľ nič nastavené)?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            DialogResult r = evberaMessageBox.Show(this, "Chcete nastaviť hodnotu " + od2 + " v tomto stĺpci zatiaľ nič nastavené)?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             if (r != DialogResult.Yes)
                 return;
             foreach (Node n2 in nePrazdne)
@@ -1450,9 +1450,9 @@ namespace agenda2
                     if (!m_Form.m_DataManag.Update(s))
                         vsetko = false;
                 if (vsetko == false)
-                    ascMessageBox.Show(this, "Nepodarilo sa uložiť všetky údaje.", "aSc Agenda - Oznam");
+                    evberaMessageBox.Show(this, "Nepodarilo sa uložiť všetky údaje.", "aSc Agenda - Oznam");
                 else
-                    ascMessageBox.Show(this, "Zmeny boli úspešne uložené.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok", 1000);
+                    evberaMessageBox.Show(this, "Zmeny boli úspešne uložené.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok", 1000);
                 m_changedTables.Clear();
                 m_casPrvejNeulozenejZmeny = DateTime.MinValue;
             }
@@ -1477,7 +1477,7 @@ namespace agenda2
         {
             if (m_changedTables != null && m_changedTables.Count > 0)
             {
-                DialogResult result = ascMessageBox.Show(this, "V údajoch ste urobili niektoré zmeny. Majú sa teraz uložiť?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult result = evberaMessageBox.Show(this, "V údajoch ste urobili niektoré zmeny. Majú sa teraz uložiť?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.Cancel)
                     return result;
                 if (result == DialogResult.Yes)
@@ -1566,7 +1566,7 @@ namespace agenda2
             if (m_selectedCell != null && m_selectedCell.cell.Text != "" && m_selectedCell.val != null && m_selectedCell.val != DBNull.Value && !m_selectedCell.stlpec.read_only)
             {
                 DataRow dr = PripravUcitelRiadok(m_selectedCell);
-                if (dr != null && DialogResult.Yes == ascMessageBox.Show(this, "Naozaj chcete vymazať hodnotu bunky " + m_selectedCell.cell.Text + "?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+                if (dr != null && DialogResult.Yes == evberaMessageBox.Show(this, "Naozaj chcete vymazať hodnotu bunky " + m_selectedCell.cell.Text + "?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                 {
                     dr[m_selectedCell.stlpec.stlpec] = DBNull.Value;
                     if (m_changedTables == null)
@@ -1601,22 +1601,22 @@ namespace agenda2
         {
             if (m_selectedCell != null && !m_selectedCell.stlpec.kopirovat)
             {
-                ascMessageBox.Show(this, "Tento stĺpec nie je možné kopírovať.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
+                evberaMessageBox.Show(this, "Tento stĺpec nie je možné kopírovať.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
                 return;
             }
             if (m_cellCopyOrigin == null)
             {
-                ascMessageBox.Show(this, "Ak chcete kopírovať bunky, zvoľte prosím najprv bunku s nastavenou originálnou hodnotou a stlačte Ctrl+C.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
+                evberaMessageBox.Show(this, "Ak chcete kopírovať bunky, zvoľte prosím najprv bunku s nastavenou originálnou hodnotou a stlačte Ctrl+C.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
                 return;
             }
             if (m_selectedCell == null)
             {
-                ascMessageBox.Show(this, "Ak chcete kopírovať bunky, zvoľte bunku, do ktorej sa majú údaje vložiť, a stlačte Ctrl+V.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
+                evberaMessageBox.Show(this, "Ak chcete kopírovať bunky, zvoľte bunku, do ktorej sa majú údaje vložiť, a stlačte Ctrl+V.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
                 return;
             }
             if (m_selectedCell.stlpec != m_cellCopyOrigin.stlpec)
             {
-                ascMessageBox.Show(this, "Nie je možné kopírovať údaje medzi stĺpcami. Údaje sa dajú kopírovať iba medzi bunkami v jednom stĺpci.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
+                evberaMessageBox.Show(this, "Nie je možné kopírovať údaje medzi stĺpcami. Údaje sa dajú kopírovať iba medzi bunkami v jednom stĺpci.", "aSc Agenda - Oznam", MessageBoxButtons.OK, "ok");
                 return;
             }
             if (m_selectedCell == m_cellCopyOrigin)
@@ -2069,9 +2069,9 @@ namespace agenda2
             if (m_casPrvejNeulozenejZmeny != DateTime.MinValue) {
                 if (m_casTimerDialogu == DateTime.MinValue || DateTime.Now.Subtract(m_casTimerDialogu).TotalMinutes >= limitMinut) {
                     int delta = (int)DateTime.Now.Subtract(m_casPrvejNeulozenejZmeny).TotalMinutes;
-                    if (delta >= limitMinut && !ascMessageBox.DialogShowing) {
+                    if (delta >= limitMinut && !evberaMessageBox.DialogShowing) {
                         m_casTimerDialogu = DateTime.Now;
-                        DialogResult r = ascMessageBox.Show(this, "Za posledných " + delta + " minút ste neuložili vykonané zmeny. Majú sa údaje teraz uložiť?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                        DialogResult r = evberaMessageBox.Show(this, "Za posledných " + delta + " minút ste neuložili vykonané zmeny. Majú sa údaje teraz uložiť?", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (r == DialogResult.Yes)
                             btnSave_Click(null, null);
                         m_casTimerDialogu = DateTime.Now;
@@ -2125,7 +2125,7 @@ namespace agenda2
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            if (DialogResult.Yes != ascMessageBox.Show(this, "Naozaj si chcete uložiť do vlastného súboru údaje pre vlastnú potrebu, prípadne archiváciu?\r\n\r\n(Na odoslanie požadovaných údajov vrámci zberu použite prosím tlačidlo \"Odoslať údaje\")", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
+            if (DialogResult.Yes != evberaMessageBox.Show(this, "Naozaj si chcete uložiť do vlastného súboru údaje pre vlastnú potrebu, prípadne archiváciu?\r\n\r\n(Na odoslanie požadovaných údajov vrámci zberu použite prosím tlačidlo \"Odoslať údaje\")", "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                 return;
             if (m_exportInfo == null)
                 m_exportInfo = new ExportInfo();
@@ -2199,7 +2199,7 @@ namespace agenda2
                 catch (Exception ex)
                 {
                     Tools.EvidujCrash(ex, "Export subor: " + save.FileName);
-                    ascMessageBox.Show(this, "Chyba pri zapisovaní do súboru: " + save.FileName + ". Pravdepodobne máte súbor otvorený v inej aplikácii.", "aSc Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Error);
+                    evberaMessageBox.Show(this, "Chyba pri zapisovaní do súboru: " + save.FileName + ". Pravdepodobne máte súbor otvorený v inej aplikácii.", "aSc Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 if (uspech)
                 {

@@ -645,7 +645,7 @@ namespace agenda2
                 bError = true;
 
             if (bError) {
-                ascMessageBox.Show(this, "Názov alebo skratka učebne musia byť vyplnené.", "Skolska Agenda - Oznam");
+                MainTools.evberaMessageBox.Show(this, "Názov alebo skratka učebne musia byť vyplnené.", "Skolska Agenda - Oznam");
                 return false;
             }
 
@@ -659,7 +659,7 @@ namespace agenda2
                 // Header entries in the type list can be picked but are not valid values. Focus
                 // returns to the combo so the user can choose a subcategory.
                 if (!l_zelectedTyp.Selectable) {
-                    ascMessageBox.Show(this, "Vyberte typ učebne zo zoznamu.\n\nVybrať treba konkrétnu podkategóriu.", "Skolska Agenda - Oznam", MessageBoxIcon.Asterisk);
+                    MainTools.evberaMessageBox.Show(this, "Vyberte typ učebne zo zoznamu.\n\nVybrať treba konkrétnu podkategóriu.", "Skolska Agenda - Oznam", MessageBoxIcon.Asterisk);
                     comboTyp.Select();
                     return false;
                 }

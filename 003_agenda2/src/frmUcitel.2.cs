@@ -663,7 +663,7 @@ namespace agenda2
 					}
 					strText += "?";
 
-					DialogResult dr = ascMessageBox.Show(this, strText, "Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+					DialogResult dr = evberaMessageBox.Show(this, strText, "Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (dr == DialogResult.Cancel || dr == DialogResult.No)
 					{
 						// Re-checking also refills the rights list through the recursive event, so

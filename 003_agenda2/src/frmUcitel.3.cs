@@ -26,7 +26,7 @@ namespace agenda2
 
           if (bChyba)
           {
-              ascMessageBox.Show("Priezvisko a meno sú povinné údaje.", "Edux Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+              MainTools.evberaMessageBox.Show("Priezvisko a meno sú povinné údaje.", "Edux Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
               editPriezvisko.Focus();
               return false;
           }
@@ -44,7 +44,7 @@ namespace agenda2
               && editwwwheslo.Text != "" && DataCheck.SkontrolujKvalituHesla(editwwwlogin.Text, editwwwheslo.Text) < 0.5) 
           {
               this.superTab.SelectedTab = tabKontakt;
-              ascMessageBox.Show(this, "Heslo na prihlasovanie na školské www stránky je nedostatočné. Zvoľte prosím heslo, ktoré nie je uhádnuteľné - aspoň 5 znakov a najlepšie také, ktoré obsahuje aj čísla aj písmená.", "Edux Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Heslo na prihlasovanie na školské www stránky je nedostatočné. Zvoľte prosím heslo, ktoré nie je uhádnuteľné - aspoň 5 znakov a najlepšie také, ktoré obsahuje aj čísla aj písmená.", "Edux Agenda - Oznam");
               editwwwheslo.Focus();
               return false;
           }
@@ -56,7 +56,7 @@ namespace agenda2
               // owned by this teacher is therefore not a conflict.
               if (kym != null && kym != ("Ucitel" + m_DataRow["UcitelID"].ToString()))
               {
-                  ascMessageBox.Show(this, "Zvolené prihlasovacie meno na školské www stránky už má iný používateľ. Zvoľte prosím iné prihlasovacie meno.", "Edux Agenda - Oznam");
+                  MainTools.evberaMessageBox.Show(this, "Zvolené prihlasovacie meno na školské www stránky už má iný používateľ. Zvoľte prosím iné prihlasovacie meno.", "Edux Agenda - Oznam");
                   editwwwlogin.Focus();
                   return false;
               }
@@ -73,7 +73,7 @@ namespace agenda2
           {
               // Only an explicit Yes continues. No, Cancel and closing the box all return to the
               // login field, and No is the default.
-              if (DialogResult.Yes != ascMessageBox.Show(this, "Ako prihlasovacie meno do internetovej žiackej knižky neodporúčame zadávať e-mailovú adresu.\n\nChcete napriek tomu pokračovať?", "Edux Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
+              if (DialogResult.Yes != MainTools.evberaMessageBox.Show(this, "Ako prihlasovacie meno do internetovej žiackej knižky neodporúčame zadávať e-mailovú adresu.\n\nChcete napriek tomu pokračovať?", "Edux Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
               {
                   editwwwlogin.Focus();
                   return false;
@@ -411,7 +411,7 @@ namespace agenda2
           if (controlPristupEditor.IsPristupChanged()) {
               // Cancel aborts the whole save. No keeps the other changes but discards the edited
               // access rights.
-              DialogResult dr = ascMessageBox.Show("Zmenili ste prístupové práva. Chcete uložiť zmeny?", "Edux Agenda - Oznam", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+              DialogResult dr = MainTools.evberaMessageBox.Show("Zmenili ste prístupové práva. Chcete uložiť zmeny?", "Edux Agenda - Oznam", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
               if (dr == DialogResult.Cancel)
                   return false;
               if (dr == DialogResult.Yes)
@@ -700,7 +700,7 @@ namespace agenda2
                       }
                   }
                   if (found) {
-                      this.ascMessageBox.Show("Učiteľ s menom " + kmeno + " " + kpriezvisko + " už existuje. Ak máte na škole viacerých učiteľov s týmto menom, ignorujte toto hlásenie, v opačnom prípade prosím skontrolujte zoznamy učiteľov." +
+                      MainTools.evberaMessageBox.Show("Učiteľ s menom " + kmeno + " " + kpriezvisko + " už existuje. Ak máte na škole viacerých učiteľov s týmto menom, ignorujte toto hlásenie, v opačnom prípade prosím skontrolujte zoznamy učiteľov." +
                         "\n\nJe možné, že učiteľ má prerušený (alebo ukončený či nezačatý) pracovný pomer, a preto ho nevidíte v zozname učiteľov. V takomto prípade treba zvoliť vo výbere dátumu položku \"Kedykoľvek\".", "Edux Agenda - Oznam",
                           MessageBoxButtons.OK, MessageBoxIcon.Warning);
                   }
@@ -722,7 +722,7 @@ namespace agenda2
           bool changed = this.IsDataRowChanged(m_DataRow, m_strTable);
           if (changed)
           {    // ask for saving
-              DialogResult result = ascMessageBox.Show(this, "Chcete uložiť zmeny vykonané v karte učiteľa?", "Edux Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+              DialogResult result = MainTools.evberaMessageBox.Show(this, "Chcete uložiť zmeny vykonané v karte učiteľa?", "Edux Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
               if (result == DialogResult.Yes)
               {    // save
                   UpdateChanges();
@@ -814,14 +814,14 @@ namespace agenda2
               }
 
               if (!sthChangedToHave) {
-                  ascMessageBox.Show(this, "Prihlasovacie meno a heslo už sú zadané, vygenerovať sa dajú iba ak sú prázdne.", "Edux Agenda - Oznam");
+                  MainTools.evberaMessageBox.Show(this, "Prihlasovacie meno a heslo už sú zadané, vygenerovať sa dajú iba ak sú prázdne.", "Edux Agenda - Oznam");
                   return;
               }
-              ascMessageBox.Show(this, "Prihlasovacie meno a heslo na školskú www stránku (internetovú žiacku knižku) bolo vygenerované." +
+              MainTools.evberaMessageBox.Show(this, "Prihlasovacie meno a heslo na školskú www stránku (internetovú žiacku knižku) bolo vygenerované." +
                 "\n\nZmeny sa na Vašej www stránke prejavia až po publikovaní údajov (tlačidlo Publikovať).", "Edux Agenda - Oznam");
           }
           else {
-              ascMessageBox.Show(this, "Nemáte právo meniť tieto údaje.", "Edux Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Nemáte právo meniť tieto údaje.", "Edux Agenda - Oznam");
           }
       }
 
@@ -831,7 +831,7 @@ namespace agenda2
 
           if (change)
           {
-              DialogResult dr = ascMessageBox.Show(this, "Prihlasovacie meno a heslo sa odporúča generovať automaticky. "
+              DialogResult dr = MainTools.evberaMessageBox.Show(this, "Prihlasovacie meno a heslo sa odporúča generovať automaticky. "
                 +"Zadávať ho má zmysel iba v prípade, ak ste stratili staršiu databázu (napr. z dôvodu havárie počítača bez zálohy)"
                 +" a chcete vložiť staré heslo, na ktoré je učiteľ zvyknutý.\n\nChcete pokračovať?", "Edux Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
               if (dr != DialogResult.Yes)
@@ -841,7 +841,7 @@ namespace agenda2
               editwwwheslo.Enabled = true;
           }
           else {
-              ascMessageBox.Show(this, "Nemáte právo meniť tieto údaje.", "Edux Agenda - Oznam");
+              MainTools.evberaMessageBox.Show(this, "Nemáte právo meniť tieto údaje.", "Edux Agenda - Oznam");
           }
       }
 

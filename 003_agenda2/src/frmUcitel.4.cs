@@ -211,7 +211,7 @@ namespace agenda2
             if (!m_Form.CheckRegistration2012(this))
                 return;
 
-            if (DialogResult.Yes != ascMessageBox.Show(this, "Naozaj si želáte " +
+            if (DialogResult.Yes != evberaMessageBox.Show(this, "Naozaj si želáte " +
                     "vymazať všetky používateľské práva pridelené učiteľovi?", "Edu Agenda - Otázka",
                     MessageBoxButtons.YesNoCancel,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
@@ -325,7 +325,7 @@ namespace agenda2
                 // picked.
                 if (comboUcitelPresunPrav.Value == null || !(comboUcitelPresunPrav.Value is int))
                 {
-                    ascMessageBox.Show(this, "Zvoľte prosím učiteľa, na ktorého chcete nastaviť presun práv.", "Edu Agenda - Oznam", MessageBoxIcon.Information);
+                    evberaMessageBox.Show(this, "Zvoľte prosím učiteľa, na ktorého chcete nastaviť presun práv.", "Edu Agenda - Oznam", MessageBoxIcon.Information);
                     comboUcitelPresunPrav.Focus();
                     return;
                 }
@@ -338,7 +338,7 @@ namespace agenda2
                 int idUcitelaPovodny = (int)m_DataRow["UcitelID"];
                 if (idUcitelaPovodny == vybranyUcitelId)
                 {
-                    ascMessageBox.Show(this, "Presúvate práva na toho istého učiteľa. Zvoľte prosím iného učiteľa, ktorému budú práva prislúchať.", "Edu Agenda - Oznam");
+                    evberaMessageBox.Show(this, "Presúvate práva na toho istého učiteľa. Zvoľte prosím iného učiteľa, ktorému budú práva prislúchať.", "Edu Agenda - Oznam");
                     return;
                 }               
                 
@@ -397,7 +397,7 @@ namespace agenda2
                     m_Form.m_DataManag.Update("ZnamkyUdalost");
                 }
 
-                ascMessageBox.Show(this, "Všetky práva boli presunuté na nového učiteľa.", "Edu Agenda - Oznam");
+                evberaMessageBox.Show(this, "Všetky práva boli presunuté na nového učiteľa.", "Edu Agenda - Oznam");
                 // The dialog closes after the move because the edited teacher no longer owns the
                 // rights it showed.
                 this.Close();
@@ -411,7 +411,7 @@ namespace agenda2
                     return;
                 }
 
-                if (DialogResult.Yes != ascMessageBox.Show(this, "Všetky zadané práva tohto učiteľa sa presunú na iného zvoleného učiteľa. Zmenia sa aj priradenia žiakov k učiteľovi, viditeľnosť udalostí pri hodnotení žiakov, a podobne. Všetko bude nastavené na nového učiteľa. Táto operácia sa nedá automatizovane vrátiť späť.\r\n\r\nMá sa pokračovať zvolením nástupníckeho učiteľa?", "Edu Agenda - Otázka",
+                if (DialogResult.Yes != evberaMessageBox.Show(this, "Všetky zadané práva tohto učiteľa sa presunú na iného zvoleného učiteľa. Zmenia sa aj priradenia žiakov k učiteľovi, viditeľnosť udalostí pri hodnotení žiakov, a podobne. Všetko bude nastavené na nového učiteľa. Táto operácia sa nedá automatizovane vrátiť späť.\r\n\r\nMá sa pokračovať zvolením nástupníckeho učiteľa?", "Edu Agenda - Otázka",
                     MessageBoxButtons.YesNoCancel,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                 {

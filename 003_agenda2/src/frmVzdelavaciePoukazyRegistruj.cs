@@ -643,7 +643,7 @@ namespace agenda2
 			{
 				if (zoznamDat == null)
 				{					
-					ascMessageBox.Show(m_Form, "Odoslanie štatistík nemôže prebehnúť, nakoľko sa vo Vaších dátach vyskytujú chyby. Prosím opravte ich a odošlite štatistiky znova.", "Zornet Agenda - Oznam");
+					evberaMessageBox.Show(m_Form, "Odoslanie štatistík nemôže prebehnúť, nakoľko sa vo Vaších dátach vyskytujú chyby. Prosím opravte ich a odošlite štatistiky znova.", "Zornet Agenda - Oznam");
 					m_Form.m_UserConsole.Show();
 					m_Form.EndWaitCursor();
 					return false;
@@ -709,7 +709,7 @@ namespace agenda2
 			catch(Exception e)
 			{
 				Tools.EvidujCrash(e);
-				ascMessageBox.Show(m_Form, "Pri pripájaní sa na server vznikla chyba. Skontrolujte prosím Vaše pripojenie na internet a skúste znovu.\n\nAk tento počítač nemá žiadne pripojenie na internet, uložte štatistiky do súboru (Nástroje - Vzdelávacie poukazy - Uložiť štatistiky). Tento súbor potom odošlite z iného počítača, ktorý pripojenie na internet má.", "Zornet Agenda - Oznam");
+				evberaMessageBox.Show(m_Form, "Pri pripájaní sa na server vznikla chyba. Skontrolujte prosím Vaše pripojenie na internet a skúste znovu.\n\nAk tento počítač nemá žiadne pripojenie na internet, uložte štatistiky do súboru (Nástroje - Vzdelávacie poukazy - Uložiť štatistiky). Tento súbor potom odošlite z iného počítača, ktorý pripojenie na internet má.", "Zornet Agenda - Oznam");
 			}
 			m_Form.EndWaitCursor();
 			return true;

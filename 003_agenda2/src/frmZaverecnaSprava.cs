@@ -1149,7 +1149,7 @@ namespace agenda2
         catch( Exception ex )
         {
           MainTools.Tools.EvidujRunLog( ex.ToString() );
-          ascMessageBox.Show( this, "Nie je možné zapísať údaje do súboru. Možno je súbor otvorený v inej aplikácii. Zatvorte iné aplikácie pracujúce s týmto súborom a následne ho skúste zobraziť znovu.", "Scola Agenda - Oznam" );
+          MainTools.evberaMessageBox.Show( this, "Nie je možné zapísať údaje do súboru. Možno je súbor otvorený v inej aplikácii. Zatvorte iné aplikácie pracujúce s týmto súborom a následne ho skúste zobraziť znovu.", "Scola Agenda - Oznam" );
         }
 
         if( ok )
@@ -1369,7 +1369,7 @@ namespace agenda2
 
         if( gridCSV.Row < 0 || gridCSV.Row >= dt.Rows.Count )
         {
-          ascMessageBox.Show( this, "Najskôr označte riadok a potom ho môžete vymazať.", "Scola Agenda - Oznam", System.Windows.Forms.MessageBoxIcon.Asterisk );
+          MainTools.evberaMessageBox.Show( this, "Najskôr označte riadok a potom ho môžete vymazať.", "Scola Agenda - Oznam", System.Windows.Forms.MessageBoxIcon.Asterisk );
           return;
         }
 
@@ -1393,7 +1393,7 @@ namespace agenda2
           // A row whose cells are all blank is deleted without asking. Anything other than Yes
           // cancels.
           if( rowText != "" &&
-              System.Windows.Forms.DialogResult.Yes != ascMessageBox.Show
+              System.Windows.Forms.DialogResult.Yes != MainTools.evberaMessageBox.Show
                 ( this, "Naozaj chcete vymazať riadok: "+rowText+"?", "Scola Agenda - Otázka",
                   System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question )
              ) return;
@@ -1431,11 +1431,11 @@ namespace agenda2
         // At least one column must remain, and the current column must map onto a data column.
         if( dt.Columns.Count <= 1 || gridCSV.CurrentColumn == null || gridCSV.CurrentColumn.Position >= dt.Columns.Count || gridCSV.CurrentColumn.Position < 0 )
         {
-          ascMessageBox.Show( this, "Najskôr označte stĺpec a potom ho môžete vymazať.", "Scola Agenda - Oznam", System.Windows.Forms.MessageBoxIcon.Asterisk );
+          MainTools.evberaMessageBox.Show( this, "Najskôr označte stĺpec a potom ho môžete vymazať.", "Scola Agenda - Oznam", System.Windows.Forms.MessageBoxIcon.Asterisk );
           return;
         }
 
-        if( ascMessageBox.Show( this, "Naozaj chcete vymazať vybraný stĺpec?", "Scola Agenda - Otázka",
+        if( MainTools.evberaMessageBox.Show( this, "Naozaj chcete vymazať vybraný stĺpec?", "Scola Agenda - Otázka",
           System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question ) == DialogResult.Yes )
         {
           int index = gridCSV.CurrentColumn.Position;
@@ -1468,7 +1468,7 @@ namespace agenda2
       }
       else if( e.Button == tbTabulkaReset )
       {
-        if( ascMessageBox.Show( this, "Naozaj chcete nanovo vyplniť túto tabuľku?\n\n"
+        if( MainTools.evberaMessageBox.Show( this, "Naozaj chcete nanovo vyplniť túto tabuľku?\n\n"
           +"(Všetky doteraz vykonané zmeny údajov v tejto tabuľke sa stratia.)", "Scola Agenda - Otázka",
           System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question ) == DialogResult.Yes )
         {
@@ -1508,7 +1508,7 @@ namespace agenda2
       }
       else if( e.Button == tbtReset )
       {
-        if( ascMessageBox.Show( this, "Naozaj chcete nastaviť tento text do pôvodného stavu?\n\n"
+        if( MainTools.evberaMessageBox.Show( this, "Naozaj chcete nastaviť tento text do pôvodného stavu?\n\n"
           +"(Všetky doteraz vykonané zmeny v tomto texte sa stratia.)", "Scola Agenda - Otázka",
           System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question ) == DialogResult.Yes )
         {
@@ -1600,11 +1600,11 @@ namespace agenda2
 
       if( zsr == null )
       {
-        ascMessageBox.Show( this, "V uvedenej sekcii nie sú v minuloročnej správe žiadne údaje.", "Scola Agenda - Oznam" );
+        MainTools.evberaMessageBox.Show( this, "V uvedenej sekcii nie sú v minuloročnej správe žiadne údaje.", "Scola Agenda - Oznam" );
         return;
       }
 
-      if( DialogResult.Yes != ascMessageBox.Show
+      if( DialogResult.Yes != MainTools.evberaMessageBox.Show
         (
         this,
         "Naozaj chcete prepísať všetky údaje (text aj tabuľku) v sekcii \"" + m_zsc.NazovVZozname + "\" údajmi zo správy za minulý rok?",

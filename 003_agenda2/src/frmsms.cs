@@ -1016,7 +1016,7 @@ namespace agenda2
             {
                 this.m_spojenie = false;
 
-                DialogResult dlgr = ascMessageBox.Show(this, "Na posielanie SRS správ potrebujte mať zriadenú CymeZa www stránku.\n\nMá sa zobraziť návod, ako takúto stránku vytvoriť?", "aSc Agenda - Oznam", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+                DialogResult dlgr = evberaMessageBox.Show(this, "Na posielanie SRS správ potrebujte mať zriadenú CymeZa www stránku.\n\nMá sa zobraziť návod, ako takúto stránku vytvoriť?", "aSc Agenda - Oznam", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
                 if (dlgr == DialogResult.Yes)
                 {
                     MainTools.Tools.UkazStranku("http://help.cymeza.org/text.php?id=420");
@@ -1069,7 +1069,7 @@ namespace agenda2
                         }
                         else if (result.Length > "FAIL".Length)
                         {
-                            ascMessageBox.Show(this, result.Substring("FAIL".Length).Trim(), "aSc Agenda - Oznam", MessageBoxIcon.Warning);
+                            evberaMessageBox.Show(this, result.Substring("FAIL".Length).Trim(), "aSc Agenda - Oznam", MessageBoxIcon.Warning);
                         }
                         spojenie = false; 
                         break;
@@ -1127,11 +1127,11 @@ namespace agenda2
 
                 if (zlaProxy)
                 {
-                    ascMessageBox.Show(this, "Na server sa nedajú odosielať údaje napriek tomu, že počítač má aktívne pripojenie na Internet. Pravdepodobne ide o príliš prísne nastavenie Vášho Proxy serveru alebo Firewallu.\n\nPoraďte sa o riešení problému s Vašim administrátorom počítačovej siete alebo s poskytovateľom Internetu.", "aSc Agenda - Oznam", MessageBoxIcon.Warning);
+                    evberaMessageBox.Show(this, "Na server sa nedajú odosielať údaje napriek tomu, že počítač má aktívne pripojenie na Internet. Pravdepodobne ide o príliš prísne nastavenie Vášho Proxy serveru alebo Firewallu.\n\nPoraďte sa o riešení problému s Vašim administrátorom počítačovej siete alebo s poskytovateľom Internetu.", "aSc Agenda - Oznam", MessageBoxIcon.Warning);
                 }
                 else
                 {
-                    ascMessageBox.Show(this, "Spojenie so serverom sa nepodarilo nadviazať. Skontrolujte prosím Vaše pripojenie na Internet a skúste znovu.", "aSc Agenda - Oznam", MessageBoxIcon.Warning);
+                    evberaMessageBox.Show(this, "Spojenie so serverom sa nepodarilo nadviazať. Skontrolujte prosím Vaše pripojenie na Internet a skúste znovu.", "aSc Agenda - Oznam", MessageBoxIcon.Warning);
                 }
             }
         }
@@ -1291,20 +1291,20 @@ namespace agenda2
 		{
             if (this.grid.RowCount == 0)
             {
-                ascMessageBox.Show(this, "Nemáte zvoleného ani jedného príjemcu správy.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
+                evberaMessageBox.Show(this, "Nemáte zvoleného ani jedného príjemcu správy.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
                 return;
             }
 
             if (this.m_cymeza_domena == "")
             {
-                ascMessageBox.Show(this, "Na odosielanie SRS správ potrebujete mať vytvorenú CymeZa www stránku.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
+                evberaMessageBox.Show(this, "Na odosielanie SRS správ potrebujete mať vytvorenú CymeZa www stránku.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
                 return;
             }
 
 
 			if (this.textSMS.Text.Trim() == "")
 			{
-                ascMessageBox.Show(this, "Nezadali ste žiaden text SRS správy. Prázdne SRS správy nemá zmysel posielať.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
+                evberaMessageBox.Show(this, "Nezadali ste žiaden text SRS správy. Prázdne SRS správy nemá zmysel posielať.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
                 this.textSMS.Select();
 				return;
 			}
@@ -1317,18 +1317,18 @@ namespace agenda2
             {
                 if (m_pocetBezMobilu > 0)
                 {
-                    ascMessageBox.Show(this, "Ani jeden z adresátov nemá zadané správne číslo mobilného telefónu.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
+                    evberaMessageBox.Show(this, "Ani jeden z adresátov nemá zadané správne číslo mobilného telefónu.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
                 }
                 else
                 {
-                    ascMessageBox.Show(this, "Nie je vybratý ani jeden adresát. Pred začatím komunikácie treba vybrať adresáta.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
+                    evberaMessageBox.Show(this, "Nie je vybratý ani jeden adresát. Pred začatím komunikácie treba vybrať adresáta.", "aSc Agenda - Oznam", MessageBoxIcon.Information);
                 }
                 return;
             }
 
             if (list.Count > m_kredit)
             {
-                DialogResult dlgr = ascMessageBox.Show(this, "Na odoslanie ste prichystali viac SRS správ, ako je Váš momentálny kredit.\n\nMá sa zobraziť návod, ako zvýšiť Váš kredit?", "aSc Agenda - Oznam", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+                DialogResult dlgr = evberaMessageBox.Show(this, "Na odoslanie ste prichystali viac SRS správ, ako je Váš momentálny kredit.\n\nMá sa zobraziť návod, ako zvýšiť Váš kredit?", "aSc Agenda - Oznam", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
                 if (dlgr == DialogResult.Yes)
                 {
                     MainTools.Tools.UkazStrankuPomocSkolyOrg(984);

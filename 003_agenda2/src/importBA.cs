@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.IO;
-using agenda2.MainTools;
+using MainTools;
 using MainDataSet;
 using Col = MainDataSetCols;
 using System.Text;
@@ -32,7 +32,7 @@ namespace agenda2
             #region Vyber adresara
             if (Directory.Exists(directory))
 			{
-				System.Windows.Forms.DialogResult result = ascMessageBox.Show("Našiel som inštaláciu programu BA v adresári: " + directory + ", mám načítať dáta z tohto adresára?", "Tabula Agenda - Otázka", System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question);    
+				System.Windows.Forms.DialogResult result = evberaMessageBox.Show("Našiel som inštaláciu programu BA v adresári: " + directory + ", mám načítať dáta z tohto adresára?", "Tabula Agenda - Otázka", System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question);    
 				if (result == System.Windows.Forms.DialogResult.Cancel)
 					return false;
 				if (result == System.Windows.Forms.DialogResult.No)
@@ -62,7 +62,7 @@ namespace agenda2
             #region Provera existencie adresara
             if (!Directory.Exists(dataDirectory))
 			{
-				ascMessageBox.Show("Neviem nájsť dáta v zvolenom adresári.", "Tabula Agenda - Oznam");
+				evberaMessageBox.Show("Neviem nájsť dáta v zvolenom adresári.", "Tabula Agenda - Oznam");
 				return false;
 			}
             #endregion 

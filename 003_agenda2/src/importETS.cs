@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using agenda2.MainTools;
+using MainTools;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 using Janus.Windows.CalendarCombo;

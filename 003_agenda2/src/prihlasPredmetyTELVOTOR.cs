@@ -57,7 +57,7 @@ namespace agenda2
 			}
 			if (!m_Form.m_DataManag.SchoolTypeJeStredna())
 			{
-				ascMessageBox.Show(m_Form, "Túto štatistiku odosielajú iba gymnáziá a stredné školy. Typ školy sa v programe aScAgenda nastavuje v menu Nastavenie - Typ školy.", "aSc Agenda - Oznam", MessageBoxIcon.Asterisk);
+				evberaMessageBox.Show(m_Form, "Túto štatistiku odosielajú iba gymnáziá a stredné školy. Typ školy sa v programe aScAgenda nastavuje v menu Nastavenie - Typ školy.", "aSc Agenda - Oznam", MessageBoxIcon.Asterisk);
 				return false;
 			}
 			bool bNovyKontakt = true;
@@ -97,7 +97,7 @@ namespace agenda2
 
 			if (sAlert != "")
 			{
-				DialogResult dlgRes = ascMessageBox.Show(m_Form, sAlert,"aSc Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+				DialogResult dlgRes = evberaMessageBox.Show(m_Form, sAlert,"aSc Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 				if (dlgRes == DialogResult.Cancel)
 				{
 					// In the subscription-check mode, Cancel skips only the check, so it returns
@@ -117,7 +117,7 @@ namespace agenda2
 				// cancels.
 				if (sKodSkoly.Length != 6 || Tools.StrToInt(sKodSkoly,-1) == -1)
 				{
-					ascMessageBox.Show(m_Form, "Pre odoslanie týchto údajov je potrebné zadať kód Vašej školy","aSc Agenda - Oznam");
+					evberaMessageBox.Show(m_Form, "Pre odoslanie týchto údajov je potrebné zadať kód Vašej školy","aSc Agenda - Oznam");
 					DialogResult dlgRes = m_Form.EditujVseobecne(m_Form,false,false,false,false,false,false,false,false,false,true,false,false,false,false);
 					if (dlgRes == DialogResult.Cancel)
 						return false;
@@ -190,7 +190,7 @@ namespace agenda2
 					if (maturitaRow == null)
 					{
 						m_Form.EndWaitCursor();
-						ascMessageBox.Show(m_Form,"Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.","aSc Agenda - Chybové hlásenie");
+						evberaMessageBox.Show(m_Form,"Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.","aSc Agenda - Chybové hlásenie");
 						return false;
 					}
 
@@ -591,7 +591,7 @@ namespace agenda2
 			{
 				Tools.EvidujCrash(exc,"hodnoty pre maturita telvotor upload");
 				m_Form.EndWaitCursor();
-				ascMessageBox.Show("Informácie na odoslanie sa nepodarilo pripraviť. Kontaktujte prosím aSc: podpora@helpdesk.example.",
+				evberaMessageBox.Show("Informácie na odoslanie sa nepodarilo pripraviť. Kontaktujte prosím aSc: podpora@helpdesk.example.",
 					"aSc Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				Tools.PosliNamCrashe(m_Form, false, null);
 				return false;
@@ -646,13 +646,13 @@ namespace agenda2
 
 			if (dziaci.Count == 0)
 			{
-				ascMessageBox.Show(m_Form, "Na odosielanie neboli pripravené žiadne informácie. Nemožno preto pokračovať.","aSc Agenda - Oznam");
+				evberaMessageBox.Show(m_Form, "Na odosielanie neboli pripravené žiadne informácie. Nemožno preto pokračovať.","aSc Agenda - Oznam");
 				return false;
 			}
 
 			if ( coSaPosiela == Const.ODOSLAT_STAT.MATURITA_SPU_PREDMETY && nPocetNedostatocnychPredmetov > 0 )
 			{
-				DialogResult dlgres = ascMessageBox.Show(m_Form, "Niektorí žiaci majú nastavených málo predmetov (menej ako 4). " +
+				DialogResult dlgres = evberaMessageBox.Show(m_Form, "Niektorí žiaci majú nastavených málo predmetov (menej ako 4). " +
 						"Počet týchto žiakov: " + nPocetNedostatocnychPredmetov +
 						"\n\nOdosielať žiakov s menej predmetmi má zmysel, ak ide o pomaturitné alebo večerné štúdium, a pod." +
 						"\n(Ak ide o normálnych žiakov s predmetmi TČOZ a PČOZ, treba im tieto predmety priradiť.)" +
@@ -683,7 +683,7 @@ namespace agenda2
 			{
 				if ( coSaPosiela == Const.ODOSLAT_STAT.MATURITA_SPU_PREDMETY )
 				{
-					ascMessageBox.Show(m_Form, "V škole s kódom " + sKodSkoly2 + " nemáte žiadnych žiakov, ktorí by sa dali prihlásiť na maturitu.","aSc Agenda - Oznam");
+					evberaMessageBox.Show(m_Form, "V škole s kódom " + sKodSkoly2 + " nemáte žiadnych žiakov, ktorí by sa dali prihlásiť na maturitu.","aSc Agenda - Oznam");
 					return false;
 				}
 			}
@@ -1142,7 +1142,7 @@ namespace agenda2
 								List<Dictionary<string,string>> ak1 = ziaciZoznamZWebuNovy(urlRoot);
 								if (ak1 == null)
 								{
-									ascMessageBox.Show(m_Form, "Nepodarilo sa prečítať zoznam žiakov zo serveru " + urlRoot + ", aby sa dal prezrieť protokol na kontrolu.","aSc Agenda - Oznam");
+									evberaMessageBox.Show(m_Form, "Nepodarilo sa prečítať zoznam žiakov zo serveru " + urlRoot + ", aby sa dal prezrieť protokol na kontrolu.","aSc Agenda - Oznam");
 								}
 								else
 								{
@@ -1881,7 +1881,7 @@ namespace agenda2
 							List<Dictionary<string,string>> xak1 = ziaciZoznamZWebuNovy(urlRoot);
 							if (xak1 == null)
 							{
-								ascMessageBox.Show(m_Form, "Nepodarilo sa prečítať zoznam žiakov zo serveru " + urlRoot,"aSc Agenda - Oznam");
+								evberaMessageBox.Show(m_Form, "Nepodarilo sa prečítať zoznam žiakov zo serveru " + urlRoot,"aSc Agenda - Oznam");
 							}
 							else
 							{
@@ -1962,7 +1962,7 @@ namespace agenda2
 										return false;
 
 									if (nAsc9999 > 0) {
-										DialogResult resDialog = ascMessageBox.Show(m_Form, "Chcete napriek nezrovnalostiam pokračovať v prihlásení sa na odber výsledkov?",
+										DialogResult resDialog = evberaMessageBox.Show(m_Form, "Chcete napriek nezrovnalostiam pokračovať v prihlásení sa na odber výsledkov?",
 																  "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel,
 																  MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 										if (resDialog != DialogResult.Yes)
@@ -1973,7 +1973,7 @@ namespace agenda2
 						}
 						// A failed login here still lets the user continue with the subscription.
 						if (buploadCrash) {
-							DialogResult resDialog = ascMessageBox.Show(m_Form, "Na server " + urlRoot + " sa za účelom skontrolovania rodných čísiel nepodarilo prihlásiť.\n\n" +
+							DialogResult resDialog = evberaMessageBox.Show(m_Form, "Na server " + urlRoot + " sa za účelom skontrolovania rodných čísiel nepodarilo prihlásiť.\n\n" +
 													  "Chcete napriek tomu pokračovať v prihlásení sa na odber výsledkov?",
 													  "aSc Agenda - Otázka", MessageBoxButtons.YesNoCancel,
 													  MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -1995,14 +1995,14 @@ namespace agenda2
 					m_Form.EndWaitCursor();
 					if (coSaPosiela == Const.ODOSLAT_STAT.MATURITA_ODBER_VYSLEDKOV_PRIHLASENIE)
 					{
-						ascMessageBox.Show(m_Form, "Nepodarilo sa skontaktovať so serverom "+urlRoot+". Skontrolujte prosím Vaše pripojenie na Internet a skúste " +
+						evberaMessageBox.Show(m_Form, "Nepodarilo sa skontaktovať so serverom "+urlRoot+". Skontrolujte prosím Vaše pripojenie na Internet a skúste " +
 								"znovu.\n\nTaktiež je možné, že momentálne nefunguje server "+urlRoot+". V takom prípade však prihlasovanie na odber výsledkov môže pokračovať.",
 								"aSc Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						// In subscription mode a network failure still returns true, so the
 						// subscription can go ahead without the check.
 						return true;
 					}
-					ascMessageBox.Show(m_Form,"Informácie sa nepodarilo odoslať. Skontrolujte prosím Vaše pripojenie na Internet a skúste znovu.\n\n"+
+					evberaMessageBox.Show(m_Form,"Informácie sa nepodarilo odoslať. Skontrolujte prosím Vaše pripojenie na Internet a skúste znovu.\n\n"+
 						"Taktiež je možné, že momentálne nefunguje server "+urlRoot+".",
 						"aSc Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					Tools.PosliNamCrashe(m_Form, false, exc);

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using System.IO;
-using agenda2.MainTools;
+using MainTools;
 using agenda2.MainData;
 using agenda2.Dialogs;
 
