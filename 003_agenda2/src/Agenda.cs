@@ -8,7 +8,6 @@ using MainTools;
 using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
 using MainDataSetTableAdapters;
-using AgendaDataSetTableAdapters;
 using System.Collections.Generic;
 using System.Web.Mail;
 using System.Net.Mail;

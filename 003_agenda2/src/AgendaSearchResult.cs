@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using MainBase ;
 
 namespace agenda2
 {

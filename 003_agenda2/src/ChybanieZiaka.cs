@@ -3,7 +3,7 @@ using System.Data;
 using System.Text;
 using System.Collections;
 using MainTools;
-using DataDef;
+using static agenda2.DataDef;
 
 namespace agenda2
 {

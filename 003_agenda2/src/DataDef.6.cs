@@ -5,14 +5,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using DataManag;
-using SkolaDAO;
-using SkolaBO;
-using SkolaAppServices;
-using ascAgenda.MainTools;
-using ascAgenda.MaturitaTools;
-using Tools;
-using Tools.TextTools;
+using MainTools;
 
 namespace agenda2
 {

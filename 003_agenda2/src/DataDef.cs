@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.Common;
 using System.Data.SqlClient;
-using agenda2.Forms;
-using agenda2.Reports;
-using InfoBasic;
 
 
 namespace agenda2

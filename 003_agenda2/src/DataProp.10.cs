@@ -2,13 +2,8 @@ using System;
 using System.Data;
 using System.Text;
 using Janus.Windows.GridEX;
-using agenda2.preload;
 using MainTools;
 using agenda2.MainDataSetTableAdapters;
-using agenda2.ZamestnanecDataSetTableAdapters;
-using agenda2.SkladUcebnicTableAdapters;
-using agenda2.NemocnicaDataSetTableAdapters;
-using SkolskeVzdelavanieTableAdapters;
 
 namespace agenda2
 {

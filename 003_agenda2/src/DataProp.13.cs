@@ -1,13 +1,10 @@
-using agenda2.Common.Attributes;
 using MainTools;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using agenda2.Common.Converters;
 using System.Text;
 
-using agenda2.Common;
 
 namespace agenda2
 {
@@ -1169,9 +1166,9 @@ namespace agenda2
                 }
                 // Without general student-data read rights, the class-specific right decides.
                 // Students without a class are always hidden behind the protection text.
-                if (!m_Form.m_UserRights.HasBasicRightRead(Common.UserRights.RightTypes.STUDENTI_UDAJE))
+                if (!m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.STUDENTI_UDAJE))
                 {
-                    if (row["TriedaID"] == DBNull.Value || !Common.UserRights.IsRead(m_Form.m_UserRights.GetRightTriedaUdaje((int)row["TriedaID"])))
+                    if (row["TriedaID"] == DBNull.Value || !UserRights.IsRead(m_Form.m_UserRights.GetRightTriedaUdaje((int)row["TriedaID"])))
                     {
                         return OchranaUdajov;
                     }
@@ -1182,9 +1179,9 @@ namespace agenda2
             {
                 // Passes on to the generic handling when allowed; the rights check matches that
                 // for the birth number.
-                if (!m_Form.m_UserRights.HasBasicRightRead(Common.UserRights.RightTypes.STUDENTI_UDAJE))
+                if (!m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.STUDENTI_UDAJE))
                 {
-                    if (row["TriedaID"] == DBNull.Value || !Common.UserRights.IsRead(m_Form.m_UserRights.GetRightTriedaUdaje((int)row["TriedaID"])))
+                    if (row["TriedaID"] == DBNull.Value || !UserRights.IsRead(m_Form.m_UserRights.GetRightTriedaUdaje((int)row["TriedaID"])))
                     {
                         return OchranaUdajov;
                     }

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using Janus.Windows.GridEX;
-using agenda2.RpcAgenda2;
 using System.Data.SqlClient;
 
 namespace agenda2

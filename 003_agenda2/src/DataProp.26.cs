@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Linq;
 using MainTools;
-using agenda2.plugin;
 using agenda2.Statistiky.Kvalif2005;
 
 namespace agenda2

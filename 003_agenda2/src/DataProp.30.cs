@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Collections;
-using FirebirdSql.Data.FirebirdClient;
 using MainTools;
 using System.Collections.Generic;
 using agenda2.Properties;

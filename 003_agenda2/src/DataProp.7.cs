@@ -17,7 +17,6 @@ using DevComponents.AdvTree;
 using Bitmap = System.Drawing.Image;
 using Shell32;
 using System.Data.SqlClient;
-using AxDBReportsLib;
 using NativeExcel;
 
 namespace agenda2

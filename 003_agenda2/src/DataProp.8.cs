@@ -7,8 +7,6 @@ using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.Schedule;
 using DevComponents.DotNetBar;
 using SMTP;
-using BindingTools;
-using PreglednyReport;
 using reporter;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web;

@@ -2,7 +2,6 @@ using System.Text;
 using Janus.Windows.GridEX;
 using ASearch = agenda2.data.agenda2DataSet_1TableAdapters.ASEARCH_TableAdapter;
 using System.Windows.Forms;
-using agenda2.data;
 
 namespace agenda2
 {

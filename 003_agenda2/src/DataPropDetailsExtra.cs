@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using System.Languages;
 using fastJSON;
 using agenda2;
 using MainTools;

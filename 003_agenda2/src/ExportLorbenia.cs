@@ -7,7 +7,6 @@ namespace agenda2 {
     using Janus.Windows.CalendarCombo;
     using DevComponents.DotNetBar;
 	using MainTools;
-	using DataAgenda2;
 
 	public class ExportLorbenia
 	{

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using MainTools;
-using agenda_evbeRa;
 using System.Web.Services.Protocols;
 using reporter;
 using DevComponents.DotNetBar;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 
-using ESUtils;
 using MainTools;
 
 namespace agenda2

@@ -7,7 +7,6 @@ using MainTools;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.CalendarCombo;
-using agendaExtensions;
 #endregion
 
 namespace agenda2

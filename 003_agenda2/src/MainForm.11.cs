@@ -1,4 +1,3 @@
-using agenda2.Help;
 using NativeExcel;
 using Microsoft.Win32;
 using System.Drawing;
@@ -21,12 +20,8 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using System.Web;
 using System.Security.Permissions;
-using agenda2_upd;
 using SMTP.Net;
 using DevComponents.Editors;
-using agenda2.VzdelavaciePlan;
-using agenda2.Vysvedcenia;
-using agenda2.Sablony;
 
 namespace agenda2 {
 	public partial class MainForm : System.Windows.Forms.Form {

@@ -16,28 +16,11 @@ using DevComponents.DotNetBar;
 using System.Web;
 
 using agenda2;
-using agenda2.Common;
-using agenda2.RPC;
-using agenda2.RPC.PelriZaTableAdapters;
-using agenda2.RPC.CalviNia;
-using agenda2.RPC.OrgUnitTableAdapters;
-using agenda2.RPC.SearchTableAdapters;
-using agenda2.RPC.SubjectTableAdapters;
-using agenda2.RPC.JanusEntitiesTableAdapters;
-using agenda2.RPC.QuateNixTableAdapters;
-using sytaVia;
 
-using agenda._2nd_projects.belvitix_utilities;
-using agenda._2nd_projects.belvitix.Layout.Controls;
 
 using Janus.Windows.CalendarCombo;
 using Cursors = System.Windows.Forms.Cursors;
 using System.Data.Common;
-using agenda._2nd_projects;
-using agenda.agendaDataSetTableAdapters;
-using agenda.Common;
-using agenda.Common.DateTimeUtilities;
-using agenda.TierComa.UI;
 
 namespace agenda2
 {

@@ -8,7 +8,6 @@ using Janus.Windows.CalendarCombo;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using ReporterNET;
 using MainTools;
 
 

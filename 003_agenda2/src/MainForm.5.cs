@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.ExplorerBar;
 using Janus.Windows.ExplorerBar.ExpNavigationBar;
-using agendaTools;
 using System.Text;
 
 namespace agenda2

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using agendaUtil;
 
 using System.Net.Mail;
 

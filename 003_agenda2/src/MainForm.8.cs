@@ -3,15 +3,11 @@ using System.Web;
 using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using AxInterop.DBREPORTSLib;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 using Janus.Windows.GridEX;
 using Janus.Windows.ExplorerBar;
-using ASCUtility;
 using MainTools;
-using ReportTools;
-using SkolskyRok;
 
 namespace agenda2
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using MainTools;
 using agenda2.MainDataSetTableAdapters;
 using reporter;
-using agenda2.ExpertDataSetTableAdapters;
 
 namespace agenda2
 {

@@ -1,5 +1,4 @@
 using System;
-using agenda2.Vysvedcenie;
 
 namespace agenda2
 {

@@ -9,7 +9,6 @@ using System.Xml;
 using System.Data;
 using System.IO;
 
-using MainBase ;
 using MainTools ;
 
 namespace agenda2

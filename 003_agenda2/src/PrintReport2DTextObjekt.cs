@@ -11,7 +11,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.EditControls;
 using Janus.Windows.CalendarCombo;
-using pdf;
 
 namespace agenda2
 {

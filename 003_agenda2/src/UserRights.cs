@@ -19,7 +19,6 @@ using SMTP.Net;
 
 using System.Runtime.InteropServices;
 
-using agendaTools;
 using MainTools;
 
 namespace agenda2

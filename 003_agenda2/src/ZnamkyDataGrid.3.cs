@@ -6,8 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using MainTools;
-using util;
-using xTable;
 
 namespace agenda2
 {

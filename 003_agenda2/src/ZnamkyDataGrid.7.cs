@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using agenda2;
-using agenda.ComLib;
-using agenda.app_code;
 using MainTools;
 
 namespace agenda2

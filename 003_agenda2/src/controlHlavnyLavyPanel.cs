@@ -8,7 +8,6 @@ using System.Web.Services.Protocols;
 
 using Janus.Windows.ExplorerBar;
 using MainTools;
-using Borders;
 using System.Collections.Generic;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;

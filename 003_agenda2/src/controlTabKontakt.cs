@@ -104,7 +104,7 @@ namespace agenda2
       // This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
-      editUlica.BackColor = MainTools.AgendaDialog.PovinnePolickoFarba;
+      editUlica.BackColor = agenda2.AgendaDialog.PovinnePolickoFarba;
       editPSC.BackColor = AgendaDialog.PovinnePolickoFarba;
       editMesto.BackColor = AgendaDialog.PovinnePolickoFarba;
 
@@ -137,10 +137,10 @@ namespace agenda2
         editMesto.TextChanged -= new System.EventHandler(editMesto_TextChanged);
         editUlica.TextChanged -= new System.EventHandler(editMesto_TextChanged);
         this.btnPrerusenieDetail.Click -= new System.EventHandler(this.btnPrerusenieDetail_Click);
-        MainTools.AgendaDialog.DisposeCombo(comboOkresDomov);
-        MainTools.AgendaDialog.DisposeCombo(comboSkola);
-        MainTools.AgendaDialog.DisposeCombo(comboMajster);
-        MainTools.AgendaDialog.DisposeCombo(comboPobytOkres);
+        agenda2.AgendaDialog.DisposeCombo(comboOkresDomov);
+        agenda2.AgendaDialog.DisposeCombo(comboSkola);
+        agenda2.AgendaDialog.DisposeCombo(comboMajster);
+        agenda2.AgendaDialog.DisposeCombo(comboPobytOkres);
 			  if (components != null) 
 			  {
 				  components.Dispose();

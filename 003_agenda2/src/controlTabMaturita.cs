@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.CalendarCombo;
 using Janus.Windows.GridEX.EditControls;
-using AgendaMainSpace;
 
 namespace agenda2
 {

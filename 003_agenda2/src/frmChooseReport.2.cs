@@ -6,7 +6,6 @@ using System.Collections;
 using System.IO;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using agenda2.reporter;
 using MainTools;
 using DevComponents.DotNetBar;
 

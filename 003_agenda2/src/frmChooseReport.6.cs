@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using agenda2.Tools;
-using agenda2.Forms.Reporty;
 using System.Collections;
-using agenda2.Forms.Reporty.EvPrukaz;
 using MainTools;
 using agenda2.Statistiky.Kvalif2005;
 
@@ -665,22 +662,22 @@ namespace agenda2
 
                 if (bUkazkaOnly == false)
                 {
-                    agenda2.Forms.frmPrintGraphEdit fEdit =
-                        new agenda2.Forms.frmPrintGraphEdit(m_Form, fi, report.Nazov, report.Popis, report.BaseTable, report.Archive,
+                    agenda2.frmPrintGraphEdit fEdit =
+                        new agenda2.frmPrintGraphEdit(m_Form, fi, report.Nazov, report.Popis, report.BaseTable, report.Archive,
                         report.Filter, report.Check, report.Tab);
 
                     DialogResult dr = fEdit.ShowDialog();
 
                     if (dr == DialogResult.OK)
                     {
-                        agenda2.Forms.frmPrintGraph grh = new agenda2.Forms.frmPrintGraph(m_Form, fEdit.BaseTable, fEdit.Archive, fEdit.Nazov, fEdit.Popis);
+                        agenda2.frmPrintGraph grh = new agenda2.frmPrintGraph(m_Form, fEdit.BaseTable, fEdit.Archive, fEdit.Nazov, fEdit.Popis);
 
                         grh.ShowDialog();
                     }
                 }
                 else
                 {
-                    agenda2.Forms.frmPrintGraph grh = new agenda2.Forms.frmPrintGraph(m_Form, report.BaseTable, report.Archive, report.Nazov, report.Popis);
+                    agenda2.frmPrintGraph grh = new agenda2.frmPrintGraph(m_Form, report.BaseTable, report.Archive, report.Nazov, report.Popis);
 
                     MainTools.Tools.WriteLog("showing graph: " + fi.Name + " (" + report.OriginalFile + ")");
 
@@ -802,7 +799,7 @@ namespace agenda2
 
                         if (report.Control != null && report.Control.ToLower() == "prichod")
                         {
-                            kontrol_prichod = new agenda2.Forms.Reporty.controlWizardPrichod(m_Form);
+                            kontrol_prichod = new agenda2.controlWizardPrichod(m_Form);
                             if (report.BaseTable == "StudentDen")
                             {
                                 kontrol_prichod.ZobrazovatAjCasy(false);

@@ -9,11 +9,8 @@ using System.IO;
 using System.Text;
 
 using MainTools;
-using HtmlTextBox;
 using Janus.Data;
 using Janus.Windows.GridEX;
-using Ini;
-using Predmety;
 
 namespace agenda2
 {

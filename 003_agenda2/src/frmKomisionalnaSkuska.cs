@@ -9,7 +9,6 @@ using System.Resources;
 using Janus.Windows.UI.Dock;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using evbeRa.Comm;
 
 namespace agenda2
 {

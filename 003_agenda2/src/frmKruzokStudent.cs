@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.GridEX;
-using ASCnet;
 
 namespace agenda2
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
-using agendaUtils;
 using MainTools;
 
 namespace agenda2

@@ -7,7 +7,6 @@ using System.Text;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using MainTools;
-using RefsResources;
 
 namespace agenda2
 {

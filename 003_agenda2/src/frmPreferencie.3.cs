@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MainTools;
-using DataJedna;
 
 namespace agenda2
 {

@@ -9,7 +9,6 @@ using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.Schedule;
 using Janus.Windows.CalendarCombo;
 using MainTools;
-using EVBERAReporter;
 using DevComponents.DotNetBar;
 using System.Text;
 

@@ -12,9 +12,7 @@ using System.Data.SqlClient;
 using Microsoft.Win32;
 using agenda2.Statistiky;
 using agenda2.Statistiky.Kvalif2005;
-using agenda2.Statistiky.Skmo;
 using agenda2.Pristup;
-using agenda2.Sprava;
 
 namespace agenda2
 {

@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
-using ScsDataExchange;
 using SMTPwrapper;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 
-using aScConnection;
 using MainTools;
-using ascUtils;
 using agenda2.Statistiky.Kvalif2005;
-using agenda2.Dochadzky.Rok2006Skola;
 using System.Drawing;
 
 namespace agenda2

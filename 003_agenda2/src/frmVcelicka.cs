@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 
 using MainTools;
-using DataTools;
 
-using SkolaDesign;
 
 namespace agenda2
 {

@@ -8,7 +8,6 @@ using MainTools;
 using System.Xml;
 using System.IO;
 using System.Net;
-using agendaLib;
 using System.Runtime.InteropServices;
 
 using DevComponents.AdvTree;

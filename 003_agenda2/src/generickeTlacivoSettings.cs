@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.Windows.Forms;
-using xTrPr;
+using static agenda2.xTrPr;
 using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;

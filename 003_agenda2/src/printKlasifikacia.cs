@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Janus.Windows.EditControls;
 using Janus.Windows.GridEX;
 using Microsoft.Win32;
-using LibraryExport;
 
 namespace agenda2
 {

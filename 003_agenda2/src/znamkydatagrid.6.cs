@@ -8,9 +8,7 @@ using DevComponents.DotNetBar;
 
 using MainTools;
 
-using Ambiesoft;
 
-using zapocetnySchemaNamespace;
 
 
 namespace agenda2

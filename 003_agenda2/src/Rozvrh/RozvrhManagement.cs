@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.IO;
 using MainTools;
-using agenda2.MainData;
-using agenda2.Dialogs;
 
 namespace agenda2.Rozvrh
 {

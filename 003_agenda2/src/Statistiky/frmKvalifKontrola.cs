@@ -31,10 +31,10 @@ namespace agenda2.Statistiky
 			this.ShowInTaskbar = false;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogBackground;
-			btnClose.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogButton;
-			btnOdoslat.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogButton;
-			btnUlozit.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogButton;
+			this.BackColor = agenda2.AgendaDialog.FarbaDialogBackground;
+			btnClose.BackColor = agenda2.AgendaDialog.FarbaDialogButton;
+			btnOdoslat.BackColor = agenda2.AgendaDialog.FarbaDialogButton;
+			btnUlozit.BackColor = agenda2.AgendaDialog.FarbaDialogButton;
 			this.CancelButton = this.btnClose;
 			FillList();
 		}

@@ -8,8 +8,6 @@ using System.Text;
 
 using MainTools;
 using System.Data;
-using DataTools;
-using ExcelWriter;
 
 namespace agenda2.Statistiky.Kvalif2005
 {

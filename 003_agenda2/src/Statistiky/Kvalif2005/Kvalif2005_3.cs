@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
-using agenda2.Classes;
 
 namespace agenda2.Statistiky.Kvalif2005
 {
