@@ -243,6 +243,15 @@ namespace agenda2
         public const int FIRMA_TYP_INTERNAT = 3;
         // 0 - neurceny typ
 
+        /// <summary>
+        /// Hodnoty stlpca p_pohlavie.
+        /// </summary>
+        public enum POHLAVIE
+        {
+            MUZ = 1,
+            ZENA = 2
+        }
+
         public enum KRAJ
         {
             NEZADANY = 0,

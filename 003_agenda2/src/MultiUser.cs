@@ -1193,7 +1193,7 @@ namespace agenda2
         /// </summary>
         private void btnPomocZaSc_Click(object sender, System.EventArgs e)
         {
-            frmAscSend m_dlg = new frmAscSend("Kontaktujte nás", "Napíšte nám v čom potrebujete ohľadom spojenia na školský server poradiť.", m_Form, true);
+            frmEvberaSend m_dlg = new frmEvberaSend("Kontaktujte nás", "Napíšte nám v čom potrebujete ohľadom spojenia na školský server poradiť.", m_Form, true);
             m_dlg.Comment = "Spojenie na školský server";
             if (m_dlg.ShowDialog() == DialogResult.OK)
             {

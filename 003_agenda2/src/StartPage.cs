@@ -27,6 +27,16 @@ namespace agenda2
 
         private Dictionary<string, KrstneMeno> m_menaSK;
 
+        /// <summary>
+        /// Pohlavie odhadnute z krstneho mena (rovnake cisla ako p_pohlavie).
+        /// </summary>
+        public enum Pohlavie
+        {
+            NEZNAME = 0,
+            MUZ = 1,
+            ZENA = 2
+        }
+
 		// meniny zoradene podla mesiacov
 
 		public string[][] sMenoSK={

@@ -373,7 +373,7 @@ namespace agenda2
 
         private void linkPopis_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            frmAscSend frm = new frmAscSend("Nové zostavy", "Pošlite nám prosím skladové číslo alebo popis zostavy, ktorú potrebujete.",
+            frmEvberaSend frm = new frmEvberaSend("Nové zostavy", "Pošlite nám prosím skladové číslo alebo popis zostavy, ktorú potrebujete.",
                 m_Form, true);
             if (frm.ShowDialog() == DialogResult.OK)
             {
