@@ -1,6 +1,5 @@
 using System.Text;
 using Janus.Windows.GridEX;
-using ASearch = agenda2.data.agenda2DataSet_1TableAdapters.ASEARCH_TableAdapter;
 using System.Windows.Forms;
 
 namespace agenda2

@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml;
 using System.Text;
 
-using xTrPr = xTrida.PredmetTrid;
 using MainTools;
 
 namespace agenda2

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Collections;
 
-using MainDataSet = agenda2.AgendaMainDataSet;
-using xTrPr = agenda2.TriedaPredmet.TriedaPredmetData;
 
 namespace agenda2
 {

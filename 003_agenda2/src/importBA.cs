@@ -3,8 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using MainTools;
-using MainDataSet;
-using Col = MainDataSetCols;
+using Col = agenda2.MainDataSetCols;
 using System.Text;
 
 namespace agenda2

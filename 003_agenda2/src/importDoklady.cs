@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using MainTools;
-using MainDataSet;
+using static agenda2.MainDataSet;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
