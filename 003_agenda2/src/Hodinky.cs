@@ -29,6 +29,17 @@ namespace agenda2
 			set { m_showExtraCas = value; Refresh(); }
 		}
 
+		/// <summary>
+		/// Zobrazovany cas; po nastaveni hodinky idu dalej od neho.
+		/// </summary>
+		private TimeSpan m_posun = TimeSpan.Zero;
+
+		public DateTime Value
+		{
+			get { return DateTime.Now + m_posun; }
+			set { m_posun = value - DateTime.Now; Refresh(); }
+		}
+
 		public TimeSpan ExtraCas
 		{
 			set { m_showExtraCas = true; m_ExtraCas = value; Refresh(); }
@@ -62,7 +73,7 @@ namespace agenda2
 		/// </summary>
 		private void timerCas_Tick(object sender, EventArgs e)
 		{
-			TimeSpan t = DateTime.Now.TimeOfDay;
+			TimeSpan t = Value.TimeOfDay;
 
 			if (t.Seconds == paintedTime.Seconds && t.Minutes == paintedTime.Minutes && t.Hours == paintedTime.Hours)
 				return;
@@ -142,7 +153,7 @@ namespace agenda2
 		private void MyRender(Graphics g, int width, int height, int mult)
 		{
 			// REMEMBER
-			TimeSpan now = DateTime.Now.TimeOfDay;
+			TimeSpan now = Value.TimeOfDay;
 			paintedTime = now;
 
 			// KRESLENIE

@@ -153,7 +153,7 @@ namespace agenda2.Dochadzka {
 																														"miso",
 																														"0900 300400",
 																														"3"}, -1);
-			this.hodinky1 = new agenda2.Dochadzka.Hodinky();
+			this.hodinky1 = new agenda2.Hodinky();
 			this.listChyba = new System.Windows.Forms.ListView();
 			this.colUcitel = new System.Windows.Forms.ColumnHeader();
 			this.colTel = new System.Windows.Forms.ColumnHeader();

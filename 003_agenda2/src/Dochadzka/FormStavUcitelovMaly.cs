@@ -86,7 +86,7 @@ namespace agenda2.Dochadzka
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.hodinky1 = new agenda2.Dochadzka.Hodinky();
+			this.hodinky1 = new agenda2.Hodinky();
 			this.listChyba = new System.Windows.Forms.ListView();
 			this.colUcitel = new System.Windows.Forms.ColumnHeader();
 			this.colTel = new System.Windows.Forms.ColumnHeader();
