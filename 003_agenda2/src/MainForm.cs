@@ -361,7 +361,7 @@ namespace agenda2 {
                 InitImageList();
                 evberaMessageBox.InitIcons();
             } catch (Exception ex) {
-                agenda2.MainTools.Tools.EvidujCrash(ex);
+                MainTools.Tools.EvidujCrash(ex);
                 MessageBox.Show(this, "Chýbajú niektoré ikony, preinštalujte prosím program evbeRaAgenda", "evbeRa Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 

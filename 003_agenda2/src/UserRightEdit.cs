@@ -430,7 +430,7 @@ namespace agenda2
 
       for (Int32 i = 0; i < UserRights.RightsList.GetLength(0); i++)
       {
-        listPrava.Items.Add(new agenda2.MainTools.ComboItem((int)UserRights.RightsList[i].RightTypeID, UserRights.RightsList[i].Text));
+        listPrava.Items.Add(new MainTools.ComboItem((int)UserRights.RightsList[i].RightTypeID, UserRights.RightsList[i].Text));
       }
       listPrava.EndUpdate();
     }
@@ -448,7 +448,7 @@ namespace agenda2
         UserRight nextRight = UserRights.RightsList[i];
         if (nextRight.TykaSaTriedy && !nextRight.TykaSaPredmetu && !nextRight.TykaSaIneho)
         {
-          listPrava.Items.Add(new agenda2.MainTools.ComboItem((int)nextRight.RightTypeID, nextRight.Text));
+          listPrava.Items.Add(new MainTools.ComboItem((int)nextRight.RightTypeID, nextRight.Text));
         }
       }
       listPrava.EndUpdate();
@@ -467,7 +467,7 @@ namespace agenda2
         UserRight nextRight = UserRights.RightsList[i];
         if (!nextRight.TykaSaTriedy && !nextRight.TykaSaPredmetu && !nextRight.TykaSaIneho)
         {
-          listPrava.Items.Add(new agenda2.MainTools.ComboItem((int)nextRight.RightTypeID, nextRight.Text));
+          listPrava.Items.Add(new MainTools.ComboItem((int)nextRight.RightTypeID, nextRight.Text));
         }
       }
       listPrava.EndUpdate();

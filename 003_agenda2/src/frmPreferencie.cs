@@ -103,7 +103,7 @@ namespace agenda2
 
             datumPrvyTyzdenPondelok.Value = DataFormat.pref_datum_prvy_tyzden;
 
-            labelPrepnutAktualnyRok.Text = labelPrepnutAktualnyRok.Text.Replace("xxxx/yyyy", agenda2.MainTools.Tools.GetYearString(m_Form.m_CurrentYear));
+            labelPrepnutAktualnyRok.Text = labelPrepnutAktualnyRok.Text.Replace("xxxx/yyyy", MainTools.Tools.GetYearString(m_Form.m_CurrentYear));
             datumPrepnutAktualnyRok.Value = DataFormat.pref_datum_prepnut_aktualny_rok;
 
             radioRegisterDatumDnes.Checked = DataFormat.pref_datum_register_dnes;
@@ -278,8 +278,8 @@ namespace agenda2
             // is off, so the checkbox is unchecked and the first item is preselected. Example: a
             // saved value of 2 gives SelectedIndex 1. A value above 2 would make the SelectedIndex
             // setter throw.
-            comboProspelSpomlckami.Items.Add(new agenda2.MainTools.ComboItem(1, "--prospel--, prospel s vyznamenaním, neprospel"));
-            comboProspelSpomlckami.Items.Add(new agenda2.MainTools.ComboItem(2, "--prospel--, --prospel s vyznamenaním--, --neprospel--"));
+            comboProspelSpomlckami.Items.Add(new MainTools.ComboItem(1, "--prospel--, prospel s vyznamenaním, neprospel"));
+            comboProspelSpomlckami.Items.Add(new MainTools.ComboItem(2, "--prospel--, --prospel s vyznamenaním--, --neprospel--"));
             comboProspelSpomlckami.SelectedIndex = DataFormat.pref_prospel_s_pomlckami > 0 ? DataFormat.pref_prospel_s_pomlckami - 1 : 0;
             comboProspelSpomlckami.EndUpdate();
             // This runs after the combo is filled and selected, so the handler sees the final
@@ -364,30 +364,30 @@ namespace agenda2
                 if (DataFormat.pref_dochadzka_spolu_teoria_prax.Length >= index) value = DataFormat.pref_dochadzka_spolu_teoria_prax.Substring(index - 1, 1);
 
                 combo.Items.Clear();
-                combo.Items.Add(new agenda2.MainTools.ComboItem("", ""));
+                combo.Items.Add(new MainTools.ComboItem("", ""));
                 if (value == "") combo.SelectedIndex = 0;
-                combo.Items.Add(new agenda2.MainTools.ComboItem("s", "Spolu"));
+                combo.Items.Add(new MainTools.ComboItem("s", "Spolu"));
                 if (value == "s") combo.SelectedIndex = 1;
-                combo.Items.Add(new agenda2.MainTools.ComboItem("t", "Teória"));
+                combo.Items.Add(new MainTools.ComboItem("t", "Teória"));
                 if (value == "t") combo.SelectedIndex = 2;
-                combo.Items.Add(new agenda2.MainTools.ComboItem("p", "Prax"));
+                combo.Items.Add(new MainTools.ComboItem("p", "Prax"));
                 if (value == "p") combo.SelectedIndex = 3;
             }
 
             comboVcelickaPomenovanie.BeginUpdate();
             comboVcelickaPomenovanie.Items.Clear();
-            comboVcelickaPomenovanie.Items.Add(new agenda2.MainTools.ComboItem("Pochvala|Pochvaly", "Pochvaly"));
-            comboVcelickaPomenovanie.Items.Add(new agenda2.MainTools.ComboItem("Včelička|Včeličky", "Včeličky"));
-            comboVcelickaPomenovanie.Items.Add(new agenda2.MainTools.ComboItem("Poznámka|Poznámky", "Poznámky"));
-            comboVcelickaPomenovanie.Items.Add(new agenda2.MainTools.ComboItem("Pochvala/poznámka|Pochvaly/poznámky", "Pochvaly/poznámky"));
-            comboVcelickaPomenovanie.Items.Add(new agenda2.MainTools.ComboItem("Včelička/poznámka|Včeličky/poznámky", "Včeličky/poznámky"));
+            comboVcelickaPomenovanie.Items.Add(new MainTools.ComboItem("Pochvala|Pochvaly", "Pochvaly"));
+            comboVcelickaPomenovanie.Items.Add(new MainTools.ComboItem("Včelička|Včeličky", "Včeličky"));
+            comboVcelickaPomenovanie.Items.Add(new MainTools.ComboItem("Poznámka|Poznámky", "Poznámky"));
+            comboVcelickaPomenovanie.Items.Add(new MainTools.ComboItem("Pochvala/poznámka|Pochvaly/poznámky", "Pochvaly/poznámky"));
+            comboVcelickaPomenovanie.Items.Add(new MainTools.ComboItem("Včelička/poznámka|Včeličky/poznámky", "Včeličky/poznámky"));
             comboVcelickaPomenovanie.EndUpdate();
 
             // Items are matched on their stored data, not their display text. If no item matches,
             // nothing is selected.
             for (int i = 0; i < comboVcelickaPomenovanie.Items.Count; i++)
             {
-                if (((agenda2.MainTools.ComboItem)comboVcelickaPomenovanie.Items[i]).mData == DataFormat.pref_vcelicky_pomenovanie)
+                if (((MainTools.ComboItem)comboVcelickaPomenovanie.Items[i]).mData == DataFormat.pref_vcelicky_pomenovanie)
                 {
                     comboVcelickaPomenovanie.SelectedIndex = i;
                     break;

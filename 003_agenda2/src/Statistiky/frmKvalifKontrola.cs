@@ -161,8 +161,8 @@ namespace agenda2.Statistiky
 			else
 			{
 				string cast = "";
-				cast += KontrolujCast(foundRowB, Field.Kvalif2005.m_Fields);
-				cast += KontrolujCast(foundRowB, Field.Kvalif2005_2.m_Fields);
+				cast += KontrolujCast(foundRowB, Kvalif2005.Kvalif2005.m_Fields);
+				cast += KontrolujCast(foundRowB, Kvalif2005_2.m_Fields);
 				// Only the first education level without a field is reported; the loop stops
 				// there.
 				for(int i=1;i<=3;i++)
@@ -415,7 +415,7 @@ namespace agenda2.Statistiky
 
 		private void linkPopis_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			agenda2.MainTools.Tools.UkazStrankuPomocSkolyOrg(1167);
+			MainTools.Tools.UkazStrankuPomocSkolyOrg(1167);
 		}
 	}
 }
