@@ -2009,7 +2009,7 @@ namespace agenda2
                                         triedaPredmet = TriedaPredmet.InitFromStudent(m_Form, (System.Data.DataRowView)e.Row.DataRow, true);
                                     if (triedaPredmet != null)
                                     {
-                                        TriedaPredmetItem cudziJazyk = triedaPredmet.GetCudziJazyk(i);
+                                        xTrPr cudziJazyk = triedaPredmet.GetCudziJazyk(i);
                                         if (cudziJazyk != null)
                                         {
                                             e.Row.Cells[zaz].Value = cudziJazyk.Skratka;
@@ -2024,8 +2024,8 @@ namespace agenda2
                                 triedaPredmet = TriedaPredmet.InitFromStudent(m_Form, (System.Data.DataRowView)e.Row.DataRow, true);
                             if (triedaPredmet != null)
                             {
-                                TriedaPredmetItem i1 = triedaPredmet.GetEtikaCiNabozenstvo(1);
-                                TriedaPredmetItem i2 = triedaPredmet.GetEtikaCiNabozenstvo(2);
+                                xTrPr i1 = triedaPredmet.GetEtikaCiNabozenstvo(1);
+                                xTrPr i2 = triedaPredmet.GetEtikaCiNabozenstvo(2);
                                 // Ethics or religion is shown only when exactly one such subject
                                 // exists. With two, the cell stays empty.
                                 if (i1 != null && i2 == null)
