@@ -121,7 +121,7 @@ namespace agenda2
 				// or flagged for this student are left out of scheduling.
 				if ((!rPred.Isp_maturita_nerozpisujesaNull()) && (rPred.p_maturita_nerozpisujesa == 1)) return true;
 
-				string koncovka = agenda2.Vysvedcenie.DataDef.UrovenKoncovkaPredmetCas(UrovenSimple);
+				string koncovka = DataDef.UrovenKoncovkaPredmetCas(UrovenSimple);
 
 				if ((koncovka == "") || (koncovka == "a") || (koncovka == "b") || (koncovka == "c")){
 					// A column value of "0" for this level suffix means the subject is not offered
