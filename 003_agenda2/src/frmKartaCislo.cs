@@ -9,6 +9,12 @@ namespace agenda2
 	/// </summary>
 	public class frmKartaCislo : System.Windows.Forms.Form
 	{
+		/// <summary>
+		/// Ked je nastavene, hlavne okno posiela cislo priloženej cipovej karty do tohto policka.
+		/// </summary>
+		public static bool m_pocuvajCitacku = false;
+		public static TextBox m_pocuvajCitackuTextBox = null;
+
 		private MainForm m_Form;
 		private Label labelCislo;
 		private TextBox editCislo;
@@ -23,6 +29,26 @@ namespace agenda2
 			InitializeComponent();
 			KartaCislo.FillComboTypKarty(comboTyp);
 			comboTyp.SelectedIndex = 0;
+			this.Load += new EventHandler(this.frmKartaCislo_Load);
+			this.FormClosed += new FormClosedEventHandler(this.frmKartaCislo_FormClosed);
+		}
+
+		private void frmKartaCislo_Load(object sender, EventArgs e)
+		{
+			// cislo karty mozno nacitat aj citackou
+			if (m_Form.m_citacka == null)
+				Citacka.Init(m_Form);
+			m_pocuvajCitackuTextBox = editCislo;
+			m_pocuvajCitacku = true;
+		}
+
+		private void frmKartaCislo_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (m_pocuvajCitackuTextBox == editCislo)
+			{
+				m_pocuvajCitacku = false;
+				m_pocuvajCitackuTextBox = null;
+			}
 		}
 
 		private void InitializeComponent()
