@@ -7,7 +7,7 @@ using Janus.Windows.GridEX;
 
 namespace agenda2.Dochadzka
 {
-    public class DochManagement
+    public class DochManagement : IDochManagement
     {
         /// <summary>
         /// Key of the database setting that stores the ID of the active attendance system.
