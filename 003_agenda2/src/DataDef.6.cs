@@ -287,10 +287,10 @@ namespace agenda2
                     // A failed load is tolerated when the source predates the table. After a
                     // tolerated failure, dsImport may not contain the table, which is why the
                     // cleaning steps check Tables.Contains.
-                    if (!LoadTable(strDatabase: strDatabaseOrig, dsImport: dsImport, strSourceTable: strTable, db_ver: verOrig))
+                    if (!LoadTable(strOrigDb: strDatabaseOrig, dsImport: dsImport, strTable: strTable, verOrig: verOrig))
                     {
                         if (m_DictTableStartVer.ContainsKey(strTable) && verOrig >= m_DictTableStartVer[strTable])
-                            throw new AgendaDBException(strMessage: "Problém s načítaním tabuľky " + strTable);
+                            throw new AgendaDBException(message: "Problém s načítaním tabuľky " + strTable);
                     }
 
                     // Sources older than version 20 have no usable year on Maturita rows, so every
@@ -481,7 +481,7 @@ namespace agenda2
                                 }
                                 dr["PrimacieSkuskyID"] = prSk.PrimacieSkuskyID;
                             }
-                            if (m_Form.m_PrimackyDG.IsSkuskaRiadokEmpty(drSkuska: dr))
+                            if (m_Form.m_PrimackyDG.IsSkuskaRiadokEmpty(r: dr))
                                 dr.Delete();
                         }
                         // AcceptChanges removes the deleted rows from dsImport, so WriteTable
@@ -498,15 +498,15 @@ namespace agenda2
                         htMatur = new Hashtable();
                         foreach (DataRow dr in dsImport.Tables["Maturita"].Rows)
                         {
-                            var hodn = new MaturitaJazykHodnotenie(yearID: dr["YearID"] == DBNull.Value ? m_Form.m_CurrentYear : (int)dr["YearID"],
-                                bPorucha: dr["p_porucha"] != DBNull.Value && (int)dr["p_porucha"] == 1, stlpecHodnotenie: "");
-                            if (hodn.NacitajStareData(dr: dr))
+                            var hodn = new MaturitaJazykHodnotenie(YearID: dr["YearID"] == DBNull.Value ? m_Form.m_CurrentYear : (int)dr["YearID"],
+                                poruchyUcenia: dr["p_porucha"] != DBNull.Value && (int)dr["p_porucha"] == 1, data: "");
+                            if (hodn.NacitajStareData(mat: dr))
                                 htMatur.Add(key: (int)dr["StudentID"], value: hodn);
                         }
                     }
                     // WriteTable moves dsImport into the main dataset and database. Every fix
                     // below edits the written rows and saves them with its own Update call.
-                    m_Form.m_DataDef.WriteTable(dsImportTable: dsImport, strDestTable: strTable, progMain: m_Form.mainProgress, db_ver: verOrig);
+                    m_Form.m_DataDef.WriteTable(dsImport: dsImport, strTable: strTable, prg: m_Form.mainProgress, verOrig: verOrig);
 
                     //prevod prav
                     if (verOrig < 85 && strTable == "Rights")
@@ -547,9 +547,9 @@ namespace agenda2
                                                 DataRow drTr = m_Form.GetDataSet().Trieda.FindByTriedaIDYearID((int)drS[columnName: "TriedaID"], 2004);
                                                 if (drTr != null)
                                                 {
-                                                    var tpOptional = new TriedaPredmet(callerForm: m_Form);
-                                                    tpOptional.InitFromString(strPredmety: drTr[columnName: "p_Predmety"].ToString());
-                                                    var typPredmetu = tpOptional.GetPredmetTyp(nPredmetID: (int)dr[columnName: "PredmetID"]);
+                                                    var tpOptional = new TriedaPredmet(aForm: m_Form);
+                                                    tpOptional.InitFromString(str: drTr[columnName: "p_Predmety"].ToString());
+                                                    var typPredmetu = tpOptional.GetPredmetTyp(PredmetID: (int)dr[columnName: "PredmetID"]);
                                                     if (typPredmetu != xTrPr.PredmetTyp.TypNedefinovany)
                                                     {
                                                         dr["Typ" + nPolOn] = typPredmetu;
@@ -681,25 +681,25 @@ namespace agenda2
                             var ht = new Hashtable();
                             if (verOrig < 204)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "statconv");
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "statconv");
                                 ht.Add(key: "ICZEMEO", value: tb1);
                             }
 
                             if (verOrig < 205)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "katconv");
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "katconv");
                                 ht.Add(key: "KLASPP", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "druhppconv");
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "druhppconv");
                                 ht.Add(key: "DRUHPP", value: tb1);
                             }
 
                             if (verOrig < 206)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "anconv");
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "anconv");
                                 ht.Add(key: "DOPEST", value: tb1);
                                 ht.Add(key: "SPCPED", value: tb1);
                                 ht.Add(key: "POVERCIRKEV", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "jazmznconv");
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "jazmznconv");
                                 ht.Add(key: "JAZMZN1", value: tb1);
                                 ht.Add(key: "JAZMZN2", value: tb1);
                                 ht.Add(key: "JAZMZN3", value: tb1);
@@ -707,14 +707,14 @@ namespace agenda2
                             }
                             if (verOrig < 207)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "dalvzpconv");
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "dalvzpconv");
                                 ht.Add(key: "DALVZP", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "aprobaconv");
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "aprobaconv");
                                 ht.Add(key: "APROBA1", value: tb1);
                                 ht.Add(key: "APROBA2", value: tb1);
                                 ht.Add(key: "APROBA3", value: tb1);
                                 ht.Add(key: "APROBA4", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "odbor");
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "odbor");
                                 ht.Add(key: "ODBVZD1", value: tb1);
                                 ht.Add(key: "ODBVZD2", value: tb1);
                                 ht.Add(key: "ODBVZD3", value: tb1);
@@ -764,8 +764,8 @@ namespace agenda2
                         if (verOrig < 206)
                         {
                             var ht = new Hashtable();
-                            var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "jazmznpconv");
-                            var tb2 = new Statistiky.Kvalif2005.NapravCiselnik(strCiselnikName: "zdruhskconv");
+                            var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "jazmznpconv");
+                            var tb2 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "zdruhskconv");
                             for (int i = 1; i <= 10; ++i)
                             {
                                 ht.Add(key: "JAZMZNP" + i, value: tb1);
@@ -1092,11 +1092,11 @@ namespace agenda2
                         string strChybanie = drZnamky[columnName: "chybanie" + i].ToString().Trim();
                         if (strChybanie == "")
                             continue;
-                        var chybanie = new ChybanieStare(strChyb: strChybanie);
+                        var chybanie = new ChybanieStare(data: strChybanie);
                         foreach (string strObd in chybanie.GetObdobia())
                         {
-                            var ospr = chybanie.GetOspravedlneneInt(strObdobie: strObd);
-                            var neosp = chybanie.GetNeospravedlneneInt(strObdobie: strObd);
+                            var ospr = chybanie.GetOspravedlneneInt(obdobie: strObd);
+                            var neosp = chybanie.GetNeospravedlneneInt(obdobie: strObd);
                             if (ospr <= 0 && neosp <= 0)
                                 continue;
                             MainDataSet.DochadzkaRow drDoch = m_Form.GetDataSet().Dochadzka.NewDochadzkaRow();

@@ -370,7 +370,7 @@ namespace agenda2 {
                 return;
             }
             // The slot may already have been created before an unknown name reaches this point.
-            throw new MainTools.AgendaDBException("Unknown column " + prop);
+            throw new AgendaDBException("Unknown column " + prop);
         }
 
         public object this[string prop] {

@@ -2169,12 +2169,12 @@ public class controlHlavneAgendoveOkno : UserControl
         {
             case 5:
                 m_Form.m_UserRights.IncrementActivity("n_ulozit_kruzky");
-                m_Form.m_KruzkyStudenti.Save(ialsoClear: true);
+                m_Form.m_KruzkyStudenti.Save(hlaskaNaKonci: true);
                 m_Form.m_KruzkyStudenti.ClearModifiedFlag();
                 m_Form.m_KruzkyStudenti.FillDataGrid();
                 break;
             case 14:
-                m_Form.m_KruzkyStudenti.Save(ialsoClear: true);
+                m_Form.m_KruzkyStudenti.Save(hlaskaNaKonci: true);
                 m_Form.m_KruzkyStudenti.ClearModifiedFlag();
                 m_Form.m_KruzkyStudenti.FillDataGrid();
                 break;
@@ -2194,13 +2194,13 @@ public class controlHlavneAgendoveOkno : UserControl
                 m_Form.m_UserRights.IncrementActivity("n_ulozit_cinnosti");
                 m_Form.m_CinnostiDG.Save();
                 m_Form.m_CinnostiDG.ClearModifiedFlag();
-                m_Form.m_CinnostiDG.FillDataGrid(notwhole: false);
+                m_Form.m_CinnostiDG.FillDataGrid(update: false);
                 m_Form.m_CinnostiDG.AddConditionalFormatting();
                 break;
             case 13:
                 m_Form.m_DochadzkaZiakov.Save();
                 m_Form.m_DochadzkaZiakov.ClearModifiedFlag();
-                m_Form.m_DochadzkaZiakov.FillDataGrid(notall: false);
+                m_Form.m_DochadzkaZiakov.FillDataGrid(doReset: false);
                 break;
         }
     }
@@ -2227,12 +2227,12 @@ public class controlHlavneAgendoveOkno : UserControl
                 break;
             case 6:
                 m_Form.m_CinnostiDG.ClearModifiedFlag();
-                m_Form.m_CinnostiDG.FillDataGrid(notwhole: false);
+                m_Form.m_CinnostiDG.FillDataGrid(update: false);
                 m_Form.m_CinnostiDG.AddConditionalFormatting();
                 break;
             case 13:
                 m_Form.m_DochadzkaZiakov.ClearModifiedFlag();
-                m_Form.m_DochadzkaZiakov.FillDataGrid(notall: false);
+                m_Form.m_DochadzkaZiakov.FillDataGrid(doReset: false);
                 break;
         }
     }
