@@ -203,7 +203,7 @@ namespace agenda2
                         {
                             bool boycko = p == "p_otec_";
                             bool dievcatko = p == "p_matka_";
-                            return this.GetZakonnyZastupcaRodValue(prop1_end.Substring("rod->".Length), boycko, dievcatko);
+                            return DataProp.GetZakonnyZastupcaRodValue(prop1_end.Substring("rod->".Length), boycko, dievcatko);
                         }
                         else
                         {
@@ -1369,7 +1369,7 @@ namespace agenda2
                 }
                 else
                 {
-                    string rocnikSlovom = this.GetRokDochadzkyString(rocnik, padPropName, null);
+                    string rocnikSlovom = DataProp.GetRokDochadzkyString(rocnik, padPropName, null);
                     rocnikSlovom = this.FixCodePage(rocnikSlovom, padPropName);
                     return rocnikSlovom;
                 }

@@ -130,7 +130,7 @@ namespace agenda2
                 string str2 = str;
                 if ((str2 != null) && (str2 == "Budova"))
                 {
-                    return this.GetBudovaPropertyValue(this.m_Form.m_DataManag.FindBudova(this.ToInt(row["BudovaID"])), subProp);
+                    return this.GetBudovaPropertyValue(this.m_Form.m_DataManag.FindBudova(DataProp.ToInt(row["BudovaID"])), subProp);
                 }
             }
             if (((prop == "p_typ_kod") || (prop == "p_typ_text")) || (prop == "p_typ_sort"))
@@ -208,22 +208,22 @@ namespace agenda2
                 {
                     case "TitulID_pred":
                     case "TitulID_po":
-                        return this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(this.ToInt(row[str2])), subProp);
+                        return this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row[str2])), subProp);
 
                     case "Ucebna":
-                        return this.GetUcebnaPropertyValue(this.m_Form.m_DataManag.FindUcebna(this.ToInt(row["UcebnaID"])), subProp);
+                        return this.GetUcebnaPropertyValue(this.m_Form.m_DataManag.FindUcebna(DataProp.ToInt(row["UcebnaID"])), subProp);
 
                     case "ZamestnanecTyp":
-                        return this.GetZamestnanecTypPropertyValue(this.m_Form.m_DataManag.FindZamestnanecTyp(this.ToInt(row["TypZamestnanca"])), subProp);
+                        return this.GetZamestnanecTypPropertyValue(this.m_Form.m_DataManag.FindZamestnanecTyp(DataProp.ToInt(row["TypZamestnanca"])), subProp);
 
                     case "KvalifB":
-                        return this.GetKvalifBPropertyValue(this.m_Form.m_DataManag.FindKvalifB(this.ToInt(row["UcitelID"])), subProp);
+                        return this.GetKvalifBPropertyValue(this.m_Form.m_DataManag.FindKvalifB(DataProp.ToInt(row["UcitelID"])), subProp);
 
                     case "KvalifC":
-                        return this.GetKvalifCPropertyValue(this.m_Form.m_DataManag.FindKvalifC(this.ToInt(row["UcitelID"])), subProp);
+                        return this.GetKvalifCPropertyValue(this.m_Form.m_DataManag.FindKvalifC(DataProp.ToInt(row["UcitelID"])), subProp);
 
                     case "p_pohlavie":
-                        return this.GetPohlaviePropertyValue(this.m_Form.m_DataManag.FindPohlavie(this.ToInt(row[str2])), subProp);
+                        return this.GetPohlaviePropertyValue(this.m_Form.m_DataManag.FindPohlavie(DataProp.ToInt(row[str2])), subProp);
 
                     case "datum_narodenia":
                         // The birth date is hidden unless the user has read rights for
@@ -239,7 +239,7 @@ namespace agenda2
                         return this.GetDatumPropertyValue((DateTime) row["p_narodeny_datum"], subProp);
 
                     case "p_narodeny_okres":
-                        return this.GetOkresPropertyValue(this.m_Form.m_DataManag.FindOkres(this.ToInt(row[str2])), subProp);
+                        return this.GetOkresPropertyValue(this.m_Form.m_DataManag.FindOkres(DataProp.ToInt(row[str2])), subProp);
 
                     case "p_zamestnany_od":
                     case "p_zamestnany_do":
@@ -419,7 +419,7 @@ namespace agenda2
                                 flag4 = true;
                             }
                         }
-                        return this.GetUcitelRodValue(subProp, flag, flag4);
+                        return DataProp.GetUcitelRodValue(subProp, flag, flag4);
                     }
                 }
             }
@@ -441,8 +441,8 @@ namespace agenda2
                     return "";
                 }
                 string str4 = (row["p_meno"].ToString().Trim() + " " + row["p_priezvisko"].ToString().Trim()).Trim();
-                string str5 = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(this.ToInt(row["TitulID_pred"])), "p_skratka");
-                string str6 = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(this.ToInt(row["TitulID_po"])), "p_skratka");
+                string str5 = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row["TitulID_pred"])), "p_skratka");
+                string str6 = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row["TitulID_po"])), "p_skratka");
                 // No space is added before the trailing title, so the stored abbreviation is
                 // expected to carry its own separator, such as a leading comma.
                 str4 = str5.Trim() + " " + str4 + str6.Trim();
@@ -525,7 +525,7 @@ namespace agenda2
                 }
                 if (prop == "p_order_sort_hierarchia")
                 {
-                    string str11 = this.GetZamestnanecTypPropertyValue(this.m_Form.m_DataManag.FindZamestnanecTyp(this.ToInt(row["TypZamestnanca"])), "p_dolezitost");
+                    string str11 = this.GetZamestnanecTypPropertyValue(this.m_Form.m_DataManag.FindZamestnanecTyp(DataProp.ToInt(row["TypZamestnanca"])), "p_dolezitost");
                     // Types without an importance value sort as 9, after the ones that have it.
                     // Names within a type sort by lower-cased surname, then first name.
                     if (str11 == "")

@@ -302,7 +302,7 @@ namespace agenda2
         protected bool ShowReportovac()
         {
 
-            if (!MainForm.CheckRegistration(2010, this))
+            if (!CheckRegistration(2010, this))
                 return false;
 
 

@@ -599,9 +599,9 @@ namespace agenda2
         else
         {
           // vyrobime nove ID a namapujeme ho na GroupOffset
-          this.m_lastGroupFontSizeID++;
-          gt.m_groupFontSizePrevodnik.Add(groupKey, this.m_lastGroupFontSizeID);
-          groupFontSizeID = this.m_lastGroupFontSizeID;
+          PrintElement.m_lastGroupFontSizeID++;
+          gt.m_groupFontSizePrevodnik.Add(groupKey, PrintElement.m_lastGroupFontSizeID);
+          groupFontSizeID = PrintElement.m_lastGroupFontSizeID;
           m_lastGroupFontSizeID++;
         }
         groupFontSizeIDplus1 = groupFontSizeID + 1;
@@ -1227,7 +1227,7 @@ namespace agenda2
             orig2 = MakeCopy();
             // The ID is taken before the post-increment, so orig22 can refer to it through
             // guideFromID.
-            orig2.m_ID = this.m_lastPrintElementID++;
+            orig2.m_ID = PrintElement.m_lastPrintElementID++;
             orig2.rect.Y = nYrect;
             orig2.rect.Height = rowHeightMedzi / pocetDotRiadkov; // dataformat.pref_bodky_vyska
             orig2.rect.Width = orig2.rect.Width + 0;
@@ -1318,7 +1318,7 @@ namespace agenda2
             for (int j = 2; j <= pocetDotRiadkov; j++)
             {
               PrintElement orig20 = MakeCopy();
-              orig20.m_ID = this.m_lastPrintElementID++;
+              orig20.m_ID = PrintElement.m_lastPrintElementID++;
               orig20.rect.Y = nYrect + rowHeightMedzi / pocetDotRiadkov * (j - 1);
               orig20.rect.Height = rowHeightMedzi / pocetDotRiadkov;
               orig20.m_print = 2;

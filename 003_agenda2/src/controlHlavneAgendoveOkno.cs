@@ -2569,7 +2569,7 @@ public class controlHlavneAgendoveOkno : UserControl
     }
 
     /// <summary>
-    /// Builds one Equal condition on p_typ per key, joined with And. With no keys the filter is
+    /// Builds one Equal condition on p_typ per key, joined with Or. With no keys the filter is
     /// cleared and the button returns to its normal text and colour.
     /// </summary>
     public void ApplyUcebnaFilter()
@@ -2588,7 +2588,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                     else
                     {
-                        gridEXFilterCondition.AddCondition(LogicalOperator.And, gridEXFilterCondition2);
+                        gridEXFilterCondition.AddCondition(LogicalOperator.Or, gridEXFilterCondition2);
                     }
                 }
             }

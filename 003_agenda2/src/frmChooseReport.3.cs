@@ -192,7 +192,7 @@ namespace agenda2
 		{
 		    // Loads every XML report in every non-automatic folder and names each one that fails
 		    // to load.
-		    foreach (ReportDir rd in this.GetZostavy(null))
+		    foreach (ReportDir rd in frmChooseReport.GetZostavy(null))
 		    {
 		        if (!rd.Automatic)
 		        {
