@@ -778,6 +778,14 @@ namespace agenda2
             return FillReportTable(strTable, bMainTable, false);
         }
 
+        /// <summary>
+        /// Naplni relativnu (pomocnu) tabulku, napr. pri citani vlastnosti riadku inej tabulky.
+        /// </summary>
+        public int FillReportTable(String strTable)
+        {
+            return FillReportTable(strTable, false);
+        }
+
 
         /// <summary>
         /// True when the table has an entry in m_TablesHashtable with a non-null value, regardless
