@@ -81,6 +81,21 @@ namespace agenda2
 		}
 
 		/// <summary>
+		/// Zoradi TriedaID v poli podla poradia tried (rocnik, meno); triedy sa hladaju v ich
+		/// poslednom roku. Nenajdene triedy idu na koniec.
+		/// </summary>
+		public static void utriedTriedy(MainForm aForm, int[] triedy)
+		{
+			string[] kluce = new string[triedy.Length];
+			for (int i = 0; i < triedy.Length; i++)
+			{
+				MainDataSet.TriedaRow tr = aForm.m_DataManag.FindTriedaMaxYearID(triedy[i]);
+				kluce[i] = tr == null ? "\uffff" + triedy[i] : DataProp.GetTriedaOrderSortFull(tr);
+			}
+			Array.Sort(kluce, triedy, StringComparer.Ordinal);
+		}
+
+		/// <summary>
 		/// Doplni nazov ucebnice, nazov miesta a pri cenach cenu kusu a hodnotu.
 		/// </summary>
 		public void GridLoadingRow(RowLoadEventArgs e)
