@@ -2009,7 +2009,7 @@ namespace agenda2
                                         triedaPredmet = TriedaPredmet.InitFromStudent(m_Form, (System.Data.DataRowView)e.Row.DataRow, true);
                                     if (triedaPredmet != null)
                                     {
-                                        TriedaPredmetItem cudziJazyk = triedaPredmet.GetCudziJazyk(i);
+                                        xTrPr cudziJazyk = triedaPredmet.GetCudziJazyk(i);
                                         if (cudziJazyk != null)
                                         {
                                             e.Row.Cells[zaz].Value = cudziJazyk.Skratka;
@@ -2024,8 +2024,8 @@ namespace agenda2
                                 triedaPredmet = TriedaPredmet.InitFromStudent(m_Form, (System.Data.DataRowView)e.Row.DataRow, true);
                             if (triedaPredmet != null)
                             {
-                                TriedaPredmetItem i1 = triedaPredmet.GetEtikaCiNabozenstvo(1);
-                                TriedaPredmetItem i2 = triedaPredmet.GetEtikaCiNabozenstvo(2);
+                                xTrPr i1 = triedaPredmet.GetEtikaCiNabozenstvo(1);
+                                xTrPr i2 = triedaPredmet.GetEtikaCiNabozenstvo(2);
                                 // Ethics or religion is shown only when exactly one such subject
                                 // exists. With two, the cell stays empty.
                                 if (i1 != null && i2 == null)
@@ -2568,10 +2568,10 @@ namespace agenda2
                 e.Row.Cells["uroven"].Value = DataDef.UrovenString(e.Row.Cells["p_uroven"].Value.ToString(), 1, m_Form.m_CurrentYear);
                 foreach(string ms in new string[] {"PFEC","Percentil","Pisomna","Ustna","Prakticka"})
                 {
-                    string txt = e.Row.Cells[ms].Value.ToString().Trim();
+                    string hodnota = e.Row.Cells[ms].Value.ToString().Trim();
                     // Keeps only the first number of values such as "85%" or "72 / 90%".
                     // Unparsable text gives -1, and the *_double cell is then left empty.
-                    string res = txt.Trim(new char[] { '%' });
+                    string res = hodnota.Trim(new char[] { '%' });
                     int j = res.IndexOf('/');
                     if (j > 0)
                     {

@@ -146,11 +146,11 @@ public partial class DataProp
             }
             else if (m_SelectedID == "PredmetID")
             {
-              object predmetID = maturitaFull.GetProp("p_maturita_p" + koncovka);
-              if (predmetID == System.DBNull.Value)
+              object predmetIDo = maturitaFull.GetProp("p_maturita_p" + koncovka);
+              if (predmetIDo == System.DBNull.Value)
                 continue;
 
-              if (!m_SelectedIDs.Contains((int)predmetID))
+              if (!m_SelectedIDs.Contains((int)predmetIDo))
                 continue;
             }
             else if (m_SelectedID == "KomisiaID")
@@ -842,7 +842,7 @@ public partial class DataProp
               // also break the primary key.
               if (dictIDsZoznamu.ContainsKey(znID))
               {
-                ascMessageBox.Show("V zozname známok sa našla chyba. Program sa teraz zavrie.\n\nPo opätovnom spustení opravte prosím databázu: menu Nástroje - Databáza - Skontroluj databázu.",
+                MainTools.evberaMessageBox.Show("V zozname známok sa našla chyba. Program sa teraz zavrie.\n\nPo opätovnom spustení opravte prosím databázu: menu Nástroje - Databáza - Skontroluj databázu.",
                   "Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Error);
                 System.Windows.Forms.Application.Exit();
               }

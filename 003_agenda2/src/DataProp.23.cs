@@ -6,7 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using Janus.Windows.GridEX;
-using agenda2.RpcAgenda2;
 using System.Data.SqlClient;
 
 namespace agenda2
@@ -852,7 +851,7 @@ namespace agenda2
 
                 // The table is registered after filtering, so its entry reflects only the
                 // remaining rows.
-                OpenTable ot = AddTable(strTable, bMainTable, forceAllYears);
+                OpenTable otNova = AddTable(strTable, bMainTable, forceAllYears);
 
                 if (bMainTable)
                 {
@@ -862,11 +861,11 @@ namespace agenda2
                     // still shown.
                     if ((iFilter > 0) && (m_Form.GetDataSet().Tables[strTable].Rows.Count > 0))
                     {
-                        ascMessageBox.Show("Niektoré položky nebudú zobrazené, pretože nemáte právo ich vidieť.", "Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MainTools.evberaMessageBox.Show("Niektoré položky nebudú zobrazené, pretože nemáte právo ich vidieť.", "Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
 
                     // Row count taken after both the selection filter and the rights filter.
-                    ot.max = m_Form.m_DataManag.GetRowCount(strTable);
+                    otNova.max = m_Form.m_DataManag.GetRowCount(strTable);
                 }
 
                 if (bMainTable)
@@ -889,7 +888,7 @@ namespace agenda2
                     }
                 }
 
-                return ot.id;
+                return otNova.id;
 
             }
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Xml;
 using System.Text;
 
-using xTrPr = xTrida.PredmetTrid;
 using MainTools;
 
 namespace agenda2
@@ -1452,7 +1451,7 @@ namespace agenda2
 						string[] values = MainTools.Tools.SplitCSVLine(irow, ',', true);
 						if (values == null)
 						{
-							ascMessageBox.Show("Chybný riadok: " + irow, "Agenda - Chybové hlásenie");
+							evberaMessageBox.Show("Chybný riadok: " + irow, "Agenda - Chybové hlásenie");
 							continue;
 						}
 

@@ -1,4 +1,3 @@
-using agenda2.Help;
 using NativeExcel;
 using Microsoft.Win32;
 using System.Drawing;
@@ -21,12 +20,8 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using System.Web;
 using System.Security.Permissions;
-using agenda2_upd;
 using SMTP.Net;
 using DevComponents.Editors;
-using agenda2.VzdelavaciePlan;
-using agenda2.Vysvedcenia;
-using agenda2.Sablony;
 
 namespace agenda2 {
 	public partial class MainForm : System.Windows.Forms.Form {
@@ -35,6 +30,10 @@ namespace agenda2 {
 		/// assigned, so check for null before use.
 		/// </summary>
 		public static splash m_splashScreen = null;
+		/// <summary>
+		/// The m_povolit flags are read once in the constructor. Changing them later does not
+		/// update the menu.
+		/// </summary>
 		public static bool m_povolitZvonenie = false;
 		public static bool m_povolitZennerexDochadzkaAPristup = false;
 		public static bool m_povolitScanReport = false;				

@@ -8,7 +8,6 @@ using Janus.Windows.CalendarCombo;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using ReporterNET;
 using MainTools;
 
 
@@ -303,7 +302,7 @@ namespace agenda2
         protected bool ShowReportovac()
         {
 
-            if (!MainForm.CheckRegistration(2010, this))
+            if (!CheckRegistration(2010, this))
                 return false;
 
 

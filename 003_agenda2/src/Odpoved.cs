@@ -1,5 +1,4 @@
 using System;
-using agenda2.Vysvedcenie;
 
 namespace agenda2
 {
@@ -122,7 +121,7 @@ namespace agenda2
 				// or flagged for this student are left out of scheduling.
 				if ((!rPred.Isp_maturita_nerozpisujesaNull()) && (rPred.p_maturita_nerozpisujesa == 1)) return true;
 
-				string koncovka = agenda2.Vysvedcenie.DataDef.UrovenKoncovkaPredmetCas(UrovenSimple);
+				string koncovka = DataDef.UrovenKoncovkaPredmetCas(UrovenSimple);
 
 				if ((koncovka == "") || (koncovka == "a") || (koncovka == "b") || (koncovka == "c")){
 					// A column value of "0" for this level suffix means the subject is not offered
@@ -445,7 +444,7 @@ namespace agenda2
 		public bool KomisiaOK(){
 			MainDataSet.KomisiaRow rKom = m_Form.GetDataSet().Komisia.FindByKomisiaID(komisiaID);
 			if (rKom == null){
-				ascMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Contoso Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Hand);
+				MainTools.evberaMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Contoso Agenda - Chybové hlásenie", System.Windows.Forms.MessageBoxIcon.Hand);
 				System.Windows.Forms.Application.Exit();
 				return false;
 			}

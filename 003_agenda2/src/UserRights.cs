@@ -18,7 +18,6 @@ using DevComponents.DotNetBar.Rendering;
 
 using System.Runtime.InteropServices;
 
-using agendaTools;
 using MainTools;
 
 namespace agenda2
@@ -454,7 +453,7 @@ namespace agenda2
                 catch (Exception e)
                 {
                     Tools.EvidujCrash(e);
-                    ascMessageBox.Show("Niekto menil systémové premenné!", "welnoZo - Chybové hlásenie", MessageBoxIcon.Stop);
+                    evberaMessageBox.Show("Niekto menil systémové premenné!", "welnoZo - Chybové hlásenie", MessageBoxIcon.Stop);
                     war = 0;
                 }
             }
@@ -910,7 +909,7 @@ namespace agenda2
 			else
 				stredString = "Máte tieto práva:\n" + stredString;
 
-			ascMessageBox.Show(owner,"Nemáte právo vidieť alebo modifikovať uvedené dáta.\n\n" + stredString +
+			evberaMessageBox.Show(owner,"Nemáte právo vidieť alebo modifikovať uvedené dáta.\n\n" + stredString +
 				"\n" +
 				"(Pre zmenu kontaktujte prosím Vášho systémového administrátora)",
 				"welnoZo - Oznam",
@@ -1412,7 +1411,7 @@ namespace agenda2
                         ret = true;
                     }
 					else
-						ascMessageBox.Show("Nesprávne heslo","welnoZo - Oznam", 
+						evberaMessageBox.Show("Nesprávne heslo","welnoZo - Oznam", 
 							MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 f.Dispose();

@@ -1798,7 +1798,7 @@ public class controlHlavneAgendoveOkno : UserControl
             {
                 MainGrid.Refetch();
                 ((Control)MainGrid).Refresh();
-                ascMessageBox.Show(this, "Údaje sa opätovne načítali.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 500);
+                evberaMessageBox.Show(this, "Údaje sa opätovne načítali.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 500);
             }
             else if (e.KeyCode == Keys.Add)
             {
@@ -1866,7 +1866,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
                 if (flag)
                 {
-                    ascMessageBox.Show(this, "Priame editovanie povolené.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 1000);
+                    evberaMessageBox.Show(this, "Priame editovanie povolené.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 1000);
                     MainGrid.AllowEdit = InheritableBoolean.True;
                 }
             }
@@ -1918,7 +1918,7 @@ public class controlHlavneAgendoveOkno : UserControl
                                 if (text3.IndexOf("index") < 0)
                                 {
                                     Console.WriteLine(num + ": " + text3);
-                                    if (ascMessageBox.Show(this, text3, "Edu Agenda - Chybové hlásenie", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                                    if (evberaMessageBox.Show(this, text3, "Edu Agenda - Chybové hlásenie", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                                     {
                                         flag2 = true;
                                         break;
@@ -1935,7 +1935,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     {
                         // The first number is the count of all lines read, blank ones included. OK
                         // and EX count executed and failed commands.
-                        ascMessageBox.Show(m_Form, "Podarilo sa vykonať " + array2.Length + " zmien. OK:" + num2 + " - EX:" + num3, "Edu Agenda - Oznam");
+                        evberaMessageBox.Show(m_Form, "Podarilo sa vykonať " + array2.Length + " zmien. OK:" + num2 + " - EX:" + num3, "Edu Agenda - Oznam");
                     }
 
                     // Once a file was chosen, the application exits after the run, whether it
@@ -2169,12 +2169,12 @@ public class controlHlavneAgendoveOkno : UserControl
         {
             case 5:
                 m_Form.m_UserRights.IncrementActivity("n_ulozit_kruzky");
-                m_Form.m_KruzkyStudenti.Save(ialsoClear: true);
+                m_Form.m_KruzkyStudenti.Save(hlaskaNaKonci: true);
                 m_Form.m_KruzkyStudenti.ClearModifiedFlag();
                 m_Form.m_KruzkyStudenti.FillDataGrid();
                 break;
             case 14:
-                m_Form.m_KruzkyStudenti.Save(ialsoClear: true);
+                m_Form.m_KruzkyStudenti.Save(hlaskaNaKonci: true);
                 m_Form.m_KruzkyStudenti.ClearModifiedFlag();
                 m_Form.m_KruzkyStudenti.FillDataGrid();
                 break;
@@ -2194,13 +2194,13 @@ public class controlHlavneAgendoveOkno : UserControl
                 m_Form.m_UserRights.IncrementActivity("n_ulozit_cinnosti");
                 m_Form.m_CinnostiDG.Save();
                 m_Form.m_CinnostiDG.ClearModifiedFlag();
-                m_Form.m_CinnostiDG.FillDataGrid(notwhole: false);
+                m_Form.m_CinnostiDG.FillDataGrid(update: false);
                 m_Form.m_CinnostiDG.AddConditionalFormatting();
                 break;
             case 13:
                 m_Form.m_DochadzkaZiakov.Save();
                 m_Form.m_DochadzkaZiakov.ClearModifiedFlag();
-                m_Form.m_DochadzkaZiakov.FillDataGrid(notall: false);
+                m_Form.m_DochadzkaZiakov.FillDataGrid(doReset: false);
                 break;
         }
     }
@@ -2227,12 +2227,12 @@ public class controlHlavneAgendoveOkno : UserControl
                 break;
             case 6:
                 m_Form.m_CinnostiDG.ClearModifiedFlag();
-                m_Form.m_CinnostiDG.FillDataGrid(notwhole: false);
+                m_Form.m_CinnostiDG.FillDataGrid(update: false);
                 m_Form.m_CinnostiDG.AddConditionalFormatting();
                 break;
             case 13:
                 m_Form.m_DochadzkaZiakov.ClearModifiedFlag();
-                m_Form.m_DochadzkaZiakov.FillDataGrid(notall: false);
+                m_Form.m_DochadzkaZiakov.FillDataGrid(doReset: false);
                 break;
         }
     }
@@ -2569,7 +2569,7 @@ public class controlHlavneAgendoveOkno : UserControl
     }
 
     /// <summary>
-    /// Builds one Equal condition on p_typ per key, joined with And. With no keys the filter is
+    /// Builds one Equal condition on p_typ per key, joined with Or. With no keys the filter is
     /// cleared and the button returns to its normal text and colour.
     /// </summary>
     public void ApplyUcebnaFilter()
@@ -2588,7 +2588,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                     else
                     {
-                        gridEXFilterCondition.AddCondition(LogicalOperator.And, gridEXFilterCondition2);
+                        gridEXFilterCondition.AddCondition(LogicalOperator.Or, gridEXFilterCondition2);
                     }
                 }
             }

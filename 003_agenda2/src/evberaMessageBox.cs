@@ -293,17 +293,8 @@ namespace agenda2
 	}
 
 	/// <summary>
-	/// To iste hlasenie pod menami ascMessageBox a talleNia (tak ho volaju starsie formulare);
-	/// vsetky Show zdedi.
+	/// To iste hlasenie pod menom talleNia (tak ho volaju starsie formulare); vsetky Show zdedi.
 	/// </summary>
-	public class ascMessageBox : evberaMessageBox
-	{
-		private ascMessageBox()
-			: base("", "", MessageBoxButtons.OK, null, MessageBoxDefaultButton.Button1, 0, false)
-		{
-		}
-	}
-
 	public class talleNia : evberaMessageBox
 	{
 		private talleNia()

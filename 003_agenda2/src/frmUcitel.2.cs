@@ -12,9 +12,7 @@ using System.Data.SqlClient;
 using Microsoft.Win32;
 using agenda2.Statistiky;
 using agenda2.Statistiky.Kvalif2005;
-using agenda2.Statistiky.Skmo;
 using agenda2.Pristup;
-using agenda2.Sprava;
 
 namespace agenda2
 {
@@ -663,7 +661,7 @@ namespace agenda2
 					}
 					strText += "?";
 
-					DialogResult dr = ascMessageBox.Show(this, strText, "Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+					DialogResult dr = evberaMessageBox.Show(this, strText, "Agenda - Otázka", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (dr == DialogResult.Cancel || dr == DialogResult.No)
 					{
 						// Re-checking also refills the rights list through the recursive event, so

@@ -31,10 +31,10 @@ namespace agenda2.Statistiky
 			this.ShowInTaskbar = false;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogBackground;
-			btnClose.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogButton;
-			btnOdoslat.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogButton;
-			btnUlozit.BackColor = agenda2.Dialogs.AgendaDialog.FarbaDialogButton;
+			this.BackColor = agenda2.AgendaDialog.FarbaDialogBackground;
+			btnClose.BackColor = agenda2.AgendaDialog.FarbaDialogButton;
+			btnOdoslat.BackColor = agenda2.AgendaDialog.FarbaDialogButton;
+			btnUlozit.BackColor = agenda2.AgendaDialog.FarbaDialogButton;
 			this.CancelButton = this.btnClose;
 			FillList();
 		}
@@ -161,8 +161,8 @@ namespace agenda2.Statistiky
 			else
 			{
 				string cast = "";
-				cast += KontrolujCast(foundRowB, Field.Kvalif2005.m_Fields);
-				cast += KontrolujCast(foundRowB, Field.Kvalif2005_2.m_Fields);
+				cast += KontrolujCast(foundRowB, Kvalif2005.Kvalif2005.m_Fields);
+				cast += KontrolujCast(foundRowB, Kvalif2005_2.m_Fields);
 				// Only the first education level without a field is reported; the loop stops
 				// there.
 				for(int i=1;i<=3;i++)
