@@ -114,6 +114,14 @@ namespace DevComponents.DotNetBar
 		public eColorSchemePart TextShadowColorSchemePart { get; set; }
 		public Color BorderColor { get; set; } = Color.Empty;
 		public eColorSchemePart BorderColorSchemePart { get; set; }
+		public eColorSchemePart BorderTopColorSchemePart { get; set; }
+		public eColorSchemePart BorderBottomColorSchemePart { get; set; }
+		public eColorSchemePart BorderLeftColorSchemePart { get; set; }
+		public eColorSchemePart BorderRightColorSchemePart { get; set; }
+		public Color BorderTopColor { get; set; }
+		public Color BorderBottomColor { get; set; }
+		public Color BorderLeftColor { get; set; }
+		public Color BorderRightColor { get; set; }
 		public eStyleBorderType Border { get; set; }
 		public eStyleBorderType BorderTop { get; set; }
 		public eStyleBorderType BorderBottom { get; set; }
