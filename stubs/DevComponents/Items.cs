@@ -207,7 +207,7 @@ namespace DevComponents.DotNetBar
 		/// <summary>Prenesie vlastnosti položky na jej zobrazenie.</summary>
 		internal virtual void ApplyToView(ToolStripItem view)
 		{
-			view.Text = Text;
+			view.Text = Markup.Strip(Text);
 			view.Visible = m_visible;
 			view.Enabled = m_enabled;
 			view.ToolTipText = string.IsNullOrEmpty(Tooltip) ? null : Tooltip;
@@ -490,7 +490,9 @@ namespace DevComponents.DotNetBar
 			strip.SuspendLayout();
 			ItemViews.DetachItems(strip.Items);
 			ItemViews.FillStrip(strip.Items, SubItems);
+			foreach (ToolStripItem v in strip.Items) v.Overflow = ToolStripItemOverflow.Never;
 			strip.ResumeLayout(true);
+			strip.Size = strip.PreferredSize;
 			if (!MinimumSize.IsEmpty)
 				strip.MinimumSize = MinimumSize;
 			view.Text = "";

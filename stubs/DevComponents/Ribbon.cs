@@ -374,7 +374,7 @@ namespace DevComponents.DotNetBar
 				m_tabStrip.Items.Add(v);
 			}
 			m_tabStrip.ResumeLayout(true);
-			if (m_selected != null && (!m_selected.Visible || !Items.Contains(m_selected)))
+			if (m_selected == null || !m_selected.Visible || !Items.Contains(m_selected))
 			{
 				m_selected = null;
 				SelectFirstVisibleRibbonTab();
