@@ -199,13 +199,6 @@ namespace DevComponents.DotNetBar
 		public ElementStyle StyleMouseOver { get; } = new ElementStyle();
 		public Color CanvasColor { get; set; }
 		public RibbonTabItem RibbonTabItem { get; set; }
-
-		protected override void OnControlAdded(ControlEventArgs e)
-		{
-			base.OnControlAdded(e);
-			// každý RibbonBar ide doprava za predošlé
-			if (e.Control is RibbonBar) e.Control.BringToFront();
-		}
 	}
 
 	/// <summary>Záložka ribbonu; jej panel sa ukáže, keď je záložka vybraná.</summary>
