@@ -48,12 +48,10 @@ namespace DevComponents.AdvTree
 	public class NodeConnector : Component
 	{
 		public NodeConnector() { }
-		public NodeConnector(int lineWidth, eNodeConnectorType type) { LineWidth = lineWidth; }
 		public Color LineColor { get; set; } = SystemColors.ControlDark;
 		public int LineWidth { get; set; } = 1;
 	}
 
-	public enum eNodeConnectorType { Line, Curve }
 
 	/// <summary>Šírka stĺpca.</summary>
 	public class ColumnWidth
@@ -63,7 +61,6 @@ namespace DevComponents.AdvTree
 		public int Absolute { get { return m_absolute; } set { m_absolute = value; Owner?.Tree?.Invalidate(); } }
 		public int Relative { get; set; }
 		public bool AutoSize { get; set; }
-		public bool AutoSizeMinHeader { get; set; }
 	}
 
 	/// <summary>Hlavička stĺpca.</summary>
@@ -81,13 +78,11 @@ namespace DevComponents.AdvTree
 		public string Tooltip { get; set; }
 		public ColumnWidth Width { get; }
 		public int MinimumWidth { get; set; }
-		public int MaxInputLength { get; set; }
 		public bool SortingEnabled { get; set; } = true;
 		public bool Editable { get; set; } = true;
 		public bool DoubleClickAutoSize { get; set; } = true;
 		public IComparer SortComparer { get; set; }
 		public IComparer SortComparerReverse { get; set; }
-		public string DataFieldName { get; set; }
 		public string ColumnName { get; set; }
 		public string StyleNormal { get; set; }
 		internal int SortDirection;
@@ -147,7 +142,6 @@ namespace DevComponents.AdvTree
 		private int m_imageIndex = -1;
 		public Image Image { get { return m_image; } set { m_image = value; Owner?.Invalidate(); } }
 		public int ImageIndex { get { return m_imageIndex; } set { m_imageIndex = value; Owner?.Invalidate(); } }
-		public string ImageKey { get; set; }
 	}
 
 	/// <summary>Bunka uzla v jednom stĺpci.</summary>
@@ -167,11 +161,8 @@ namespace DevComponents.AdvTree
 		public CellImages Images { get; }
 		public ElementStyle StyleNormal { get; set; }
 		public ElementStyle StyleMouseOver { get; set; }
-		public ElementStyle StyleSelected { get; set; }
-		public ElementStyle StyleDisabled { get; set; }
 		public bool Enabled { get; set; } = true;
 		public bool Editable { get; set; } = true;
-		public bool CheckBoxVisible { get; set; }
 		public bool Checked { get; set; }
 		public bool IsSelected { get { return Parent?.TreeControl?.SelectedCell == this; } }
 
@@ -312,15 +303,12 @@ namespace DevComponents.AdvTree
 		public NodeCollection Nodes { get; }
 		public Node Parent { get; internal set; }
 		public object Tag { get; set; }
-		public object DataKey { get; set; }
 		public string Name { get; set; }
 		public string Tooltip { get; set; }
 		public bool Selectable { get; set; } = true;
 		public bool Enabled { get; set; } = true;
-		public bool CheckBoxVisible { get; set; }
 		public bool Checked { get; set; }
 		public eNodeExpandVisibility ExpandVisibility { get; set; }
-		public ElementStyle StyleSelected { get; set; }
 		public ElementStyle StyleMouseOver { get; set; }
 
 		public string Text { get { return Cells.Count > 0 ? Cells[0].Text : ""; } set { if (Cells.Count == 0) Cells.Add(new Cell()); Cells[0].Text = value; } }
@@ -333,16 +321,6 @@ namespace DevComponents.AdvTree
 		public int Index { get { return m_owner == null ? -1 : m_owner.IndexOf(this); } }
 		public int Level { get { return Parent == null ? 0 : Parent.Level + 1; } }
 		public bool IsSelected { get { return TreeControl != null && TreeControl.SelectedNode == this; } }
-		public string FullPath
-		{
-			get
-			{
-				string sep = TreeControl?.PathSeparator ?? "\\";
-				return Parent == null ? Text : Parent.FullPath + sep + Text;
-			}
-		}
-		public Node NextNode { get { int i = Index; return m_owner != null && i + 1 < m_owner.Count ? m_owner[i + 1] : null; } }
-		public Node PrevNode { get { int i = Index; return m_owner != null && i > 0 ? m_owner[i - 1] : null; } }
 		public bool HasChildNodes { get { return Nodes.Count > 0; } }
 
 		public bool Visible
@@ -377,7 +355,6 @@ namespace DevComponents.AdvTree
 			m_expanded = false;
 			foreach (Node n in Nodes) n.DetachHostedDeep();
 			t?.LayoutChanged();
-			t?.RaiseAfterCollapse(this, action);
 		}
 
 		public void Toggle() { if (m_expanded) Collapse(eTreeAction.Mouse); else Expand(eTreeAction.Mouse); }
@@ -430,7 +407,6 @@ namespace DevComponents.AdvTree
 	}
 
 	public enum eNodeExpandVisibility { Auto, Visible, Hidden }
-	public enum eSelectionMode { FullRowSelect, HighlightCells, NodeMarker, None }
 
 	/// <summary>Strom so stĺpcami.</summary>
 	public class AdvTree : Control, ISupportInitialize
@@ -465,26 +441,16 @@ namespace DevComponents.AdvTree
 		public event AdvTreeNodeCancelEventHandler BeforeExpand;
 		public event AdvTreeNodeCancelEventHandler BeforeCollapse;
 		public event AdvTreeNodeEventHandler AfterExpand;
-		public event AdvTreeNodeEventHandler AfterCollapse;
-		public event AdvTreeNodeEventHandler AfterNodeSelect;
-		public event AdvTreeNodeCancelEventHandler BeforeNodeSelect;
 		public event AdvTreeCellEventHandler CellSelected;
-		public event TreeNodeMouseEventHandler NodeClick;
 		public event TreeNodeMouseEventHandler NodeDoubleClick;
-		public event TreeNodeMouseEventHandler NodeMouseDown;
-		public event EventHandler ColumnHeaderMouseUp;
 
 		public NodeCollection Nodes { get; }
 		public ColumnHeaderCollection Columns { get; }
 		public NodeCollection SelectedNodes { get; }
 		public ElementStyleCollection Styles { get; } = new ElementStyleCollection();
 		public ElementStyle NodeStyle { get; set; }
-		public ElementStyle NodeStyleSelected { get; set; }
-		public ElementStyle CellStyleSelected { get; set; }
 		public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-		public ElementStyle ColumnStyleNormal { get; set; }
 		public NodeConnector NodesConnector { get; set; }
-		public NodeConnector RootConnector { get; set; }
 		public string PathSeparator { get; set; } = "\\";
 		public string LicenseKey { get; set; }
 		public bool DragDropEnabled { get; set; }
@@ -492,14 +458,9 @@ namespace DevComponents.AdvTree
 		public bool MultiNodeDragDropAllowed { get; set; }
 		public bool SelectionPerCell { get; set; }
 		public bool ExpandButtonVisible { get; set; } = true;
-		public bool GridRowLines { get; set; }
 		public bool GridColumnLines { get; set; } = true;
 		public bool ColumnsVisible { get; set; } = true;
-		public bool HotTracking { get; set; }
-		public bool CellEdit { get; set; }
 		public bool MultiSelect { get; set; }
-		public bool SelectionBox { get; set; } = true;
-		public eSelectionMode SelectionMode { get; set; }
 		public ImageList ImageList { get; set; }
 		public int Indent { get; set; } = 16;
 
@@ -552,7 +513,6 @@ namespace DevComponents.AdvTree
 			return !e.Cancel;
 		}
 		internal void RaiseAfterExpand(Node n, eTreeAction a) { AfterExpand?.Invoke(this, new AdvTreeNodeEventArgs(a, n)); }
-		internal void RaiseAfterCollapse(Node n, eTreeAction a) { AfterCollapse?.Invoke(this, new AdvTreeNodeEventArgs(a, n)); }
 
 		internal void NodeRemoved(Node n)
 		{
@@ -573,12 +533,6 @@ namespace DevComponents.AdvTree
 		private void SelectNode(Node n, Cell cell, eTreeAction action)
 		{
 			if (n != null && !n.Selectable) return;
-			if (n != m_selected)
-			{
-				AdvTreeNodeCancelEventArgs be = new AdvTreeNodeCancelEventArgs(action, n);
-				BeforeNodeSelect?.Invoke(this, be);
-				if (be.Cancel) return;
-			}
 			bool nodeChanged = n != m_selected;
 			m_selected = n;
 			SelectedNodes.Clear();
@@ -587,7 +541,6 @@ namespace DevComponents.AdvTree
 			bool cellChanged = newCell != m_selectedCell;
 			m_selectedCell = newCell;
 			Invalidate();
-			if (nodeChanged) AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(action, n));
 			if (cellChanged && newCell != null) CellSelected?.Invoke(this, new AdvTreeCellEventArgs(action, newCell));
 		}
 
@@ -884,8 +837,6 @@ namespace DevComponents.AdvTree
 					using (Pen p = new Pen(Color.FromArgb(230, 230, 230))) g.DrawLine(p, cr.Right - 1, y, cr.Right - 1, y + h);
 				x += w;
 			}
-			if (GridRowLines)
-				using (Pen p = new Pen(Color.FromArgb(230, 230, 230))) g.DrawLine(p, row.Left, row.Bottom - 1, row.Right, row.Bottom - 1);
 		}
 
 		// --- myš a klávesnica ---
@@ -952,7 +903,6 @@ namespace DevComponents.AdvTree
 				return;
 			}
 			SelectNode(n, GetCellAt(e.X, e.Y), eTreeAction.Mouse);
-			NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(n, e.Button, e.Clicks, e.Delta, e.X, e.Y));
 		}
 
 		protected override void OnMouseUp(MouseEventArgs e)
@@ -962,12 +912,8 @@ namespace DevComponents.AdvTree
 			{
 				int col = ColumnAt(e.X);
 				if (col >= 0 && e.Button == MouseButtons.Left) SortByColumn(Columns[col]);
-				ColumnHeaderMouseUp?.Invoke(this, e);
 				return;
 			}
-			Node n = GetNodeAt(e.X, e.Y);
-			if (n != null && !OnExpandBox(n, e.X))
-				NodeClick?.Invoke(this, new TreeNodeMouseEventArgs(n, e.Button, e.Clicks, e.Delta, e.X, e.Y));
 		}
 
 		protected override void OnMouseDoubleClick(MouseEventArgs e)
@@ -1100,23 +1046,6 @@ namespace DevComponents.AdvTree
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }
 		protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); Invalidate(); }
 
-		/// <summary>Nájde uzol podľa textu (aj vo vnorených).</summary>
-		public Node FindNodeByText(string text)
-		{
-			return Find(Nodes, n => n.Text == text);
-		}
-		public Node FindNodeByName(string name) { return Find(Nodes, n => n.Name == name); }
-
-		private static Node Find(NodeCollection nodes, Predicate<Node> p)
-		{
-			foreach (Node n in nodes)
-			{
-				if (p(n)) return n;
-				Node f = Find(n.Nodes, p);
-				if (f != null) return f;
-			}
-			return null;
-		}
 
 		public void ExpandAll() { foreach (Node n in Nodes) n.ExpandAll(); }
 		public void CollapseAll() { foreach (Node n in Nodes) n.CollapseAll(); }

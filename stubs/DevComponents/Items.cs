@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-	public delegate void DotNetBarItemEventHandler(object sender, EventArgs e);
 
 	/// <summary>Zoznam podpoložiek; pri zmene upovedomí vlastníka.</summary>
 	public class SubItemsCollection : CollectionBase
@@ -77,37 +76,21 @@ namespace DevComponents.DotNetBar
 		public event EventHandler Click;
 		public event EventHandler TextChanged;
 		public event EventHandler VisibleChanged;
-		public event EventHandler EnabledChanged;
 
 		public string Name { get; set; } = "";
 		public object Tag { get; set; }
 		public string Tooltip { get; set; } = "";
 		public string Description { get; set; }
 		public string Category { get; set; }
-		public string GlobalName { get; set; }
 		public bool GlobalItem { get; set; } = true;
 		public bool BeginGroup { get; set; }
 		public bool Stretch { get; set; }
 		public bool CanCustomize { get; set; } = true;
 		public bool ThemeAware { get; set; }
 		public eDotNetBarStyle Style { get; set; }
-		public string KeyTips { get; set; }
-		public object ItemData { get; set; }
 		public BaseItem Parent { get; internal set; }
 		public SubItemsCollection SubItems { get; }
 		public ShortcutsCollection Shortcuts { get; } = new ShortcutsCollection();
-		public bool Displayed { get { return m_views.Exists(v => v.Owner != null && v.Owner.Visible); } }
-		/// <summary>Ovládací prvok, ktorý položku práve zobrazuje.</summary>
-		public Control ContainerControl
-		{
-			get
-			{
-				foreach (ToolStripItem v in m_views)
-					if (v.Owner != null) return (Control)v.Owner.Tag ?? v.Owner;
-				return null;
-			}
-		}
-
 		public virtual string Text
 		{
 			get { return m_text; }
@@ -140,7 +123,6 @@ namespace DevComponents.DotNetBar
 				if (m_enabled == value) return;
 				m_enabled = value;
 				UpdateViews();
-				EnabledChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
@@ -170,7 +152,6 @@ namespace DevComponents.DotNetBar
 		}
 		public void PopupMenu(int x, int y) { PopupMenu(new Point(x, y)); }
 		public void Popup(Point screenPosition) { PopupMenu(screenPosition); }
-		public void ClosePopup() { }
 
 		public virtual BaseItem Copy()
 		{
@@ -266,36 +247,18 @@ namespace DevComponents.DotNetBar
 		public ButtonItem(string name, string text) : base(name, text) { }
 
 		public event EventHandler CheckedChanged;
-		public event EventHandler ExpandChange;
-		public event EventHandler PopupOpen;
-		public event EventHandler PopupClose;
 
 		public Image Image { get { return m_image; } set { m_image = value; UpdateViews(); } }
-		public Image ImageSmall { get; set; }
-		public Image HoverImage { get; set; }
-		public Image DisabledImage { get; set; }
-		public Image PressedImage { get; set; }
 		public int ImageIndex { get; set; } = -1;
-		public int ImagePaddingHorizontal { get; set; }
-		public int ImagePaddingVertical { get; set; }
 		public eImagePosition ImagePosition { get { return m_imagePosition; } set { m_imagePosition = value; UpdateViews(); } }
-		public eButtonStyle ButtonStyle { get; set; }
 		public eButtonColor ColorTable { get; set; }
-		public eSubItemsExpandWidth SubItemsExpandWidth { get; set; }
 		public bool AutoExpandOnClick { get; set; }
 		public bool AutoCheckOnClick { get; set; }
-		public bool AutoCollapseOnClick { get; set; } = true;
 		public string OptionGroup { get; set; }
-		public bool HotTrackingStyle { get; set; }
-		public int FixedSize { get; set; }
-		public string PopupSide { get; set; }
 		public eShortcut Shortcut { get { return Shortcuts.Count > 0 ? Shortcuts[0] : eShortcut.None; } set { Shortcuts.Clear(); if (value != eShortcut.None) Shortcuts.Add(value); UpdateViews(); } }
 		public bool FontBold { get { return m_fontBold; } set { m_fontBold = value; UpdateViews(); } }
-		public bool FontItalic { get; set; }
-		public bool FontUnderline { get; set; }
 		public Color ForeColor { get; set; } = Color.Empty;
 		public bool Expanded { get; set; }
-		public ePopupType PopupType { get; set; }
 
 		public bool Checked
 		{
@@ -351,14 +314,11 @@ namespace DevComponents.DotNetBar
 			if (v is ToolStripDropDownItem dd)
 				dd.DropDownOpening += (s, e) =>
 				{
-					dd.DropDownItems.Clear();
+					ItemViews.DetachItems(dd.DropDownItems);
 					ItemViews.FillDropDown(dd.DropDownItems, SubItems);
-					PopupOpen?.Invoke(this, EventArgs.Empty);
-					ExpandChange?.Invoke(this, EventArgs.Empty);
 				};
 			if (v is ToolStripDropDownItem dd2)
 			{
-				dd2.DropDownClosed += (s, e) => PopupClose?.Invoke(this, EventArgs.Empty);
 				// bez aspoň jednej položky by sa rozbaľovacia šípka neukázala
 				if (SubItems.Count > 0) dd2.DropDownItems.Add(new ToolStripSeparator());
 			}
@@ -393,11 +353,6 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
-	public enum eButtonStyle { Default, TextOnlyAlways, ImageAndText }
-	public enum eSubItemsExpandWidth { Default }
-	public enum ePopupType { Menu, ToolBar, Container }
-	public enum eLayoutOrientation { Horizontal, Vertical }
-	public enum eItemAlignment { Near, Center, Far }
 
 	/// <summary>Text v lište.</summary>
 	public class LabelItem : BaseItem
@@ -415,13 +370,11 @@ namespace DevComponents.DotNetBar
 		public bool WordWrap { get; set; }
 		public Image Image { get; set; }
 		public eBorderType BorderType { get; set; }
-		public eDotNetBarStyle PaddingStyle { get; set; }
 		public int PaddingLeft { get; set; }
 		public int PaddingRight { get; set; }
 		public int PaddingTop { get; set; }
 		public int PaddingBottom { get; set; }
 		public eBorderSide BorderSide { get; set; }
-		public Color SingleLineColor { get; set; }
 
 		internal override ToolStripItem CreateView(bool inMenu) { return new ToolStripLabel(); }
 
@@ -441,14 +394,10 @@ namespace DevComponents.DotNetBar
 
 		public eOrientation LayoutOrientation { get; set; }
 		public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
-		public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
-		public int ItemSpacing { get; set; }
-		public bool MultiLine { get; set; }
 		public Size MinimumSize { get; set; }
 		public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 		public ElementStyle TitleStyle { get; } = new ElementStyle();
 		public string TitleText { get; set; }
-		public bool ResizeItemsToFit { get; set; }
 
 		public Size Size
 		{
@@ -464,7 +413,6 @@ namespace DevComponents.DotNetBar
 				foreach (ToolStripItem v in m_views) v.Size = value;
 			}
 		}
-		public int WidthInternal { get { return Size.Width; } }
 
 		internal override ToolStripItem CreateView(bool inMenu)
 		{
@@ -501,16 +449,10 @@ namespace DevComponents.DotNetBar
 		internal override void OnChildChanged(BaseItem child) { }
 	}
 
-	public enum eHorizontalItemsAlignment { Left, Center, Right }
 
 	/// <summary>Galéria sa správa ako kontajner.</summary>
 	public class GalleryContainer : ItemContainer
 	{
-		public bool EnableGalleryPopup { get; set; }
-		public Size DefaultSize { get; set; }
-		public int MinimumSizeX { get; set; }
-		public bool StretchGallery { get; set; }
-		public bool PopupUsesStandardScrollbars { get; set; }
 	}
 
 	/// <summary>Položka, ktorá v lište zobrazuje ľubovoľný ovládací prvok.</summary>
@@ -519,8 +461,6 @@ namespace DevComponents.DotNetBar
 		private Control m_control;
 		public ControlContainerItem() { }
 		public ControlContainerItem(string name) : base(name) { }
-		public bool AllowItemResize { get; set; }
-		public eMenuVisibility MenuVisibility { get; set; }
 		public Control Control
 		{
 			get { return m_control; }
@@ -536,7 +476,6 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
-	public enum eMenuVisibility { VisibleAlways, VisibleIfRecentlyUsed }
 
 	/// <summary>Rozbaľovací zoznam v lište; obsahuje ComboBoxEx.</summary>
 	public class ComboBoxItem : BaseItem
@@ -555,14 +494,12 @@ namespace DevComponents.DotNetBar
 			m_combo.SelectionChangeCommitted += (s, e) => SelectionChangeCommitted?.Invoke(this, e);
 			m_combo.DrawItem += (s, e) => DrawItem?.Invoke(this, e);
 			m_combo.MeasureItem += (s, e) => MeasureItem?.Invoke(this, e);
-			m_combo.TextChanged += (s, e) => ComboTextChanged?.Invoke(this, e);
 		}
 
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectionChangeCommitted;
 		public event DrawItemEventHandler DrawItem;
 		public event MeasureItemEventHandler MeasureItem;
-		public event EventHandler ComboTextChanged;
 
 		public Controls.ComboBoxEx ComboBoxEx { get { return m_combo; } }
 		public ComboBox.ObjectCollection Items { get { return m_combo.Items; } }
@@ -581,9 +518,7 @@ namespace DevComponents.DotNetBar
 		public object SelectedItem { get { return m_combo.SelectedItem; } set { m_combo.SelectedItem = value; } }
 		public object SelectedValue { get { return m_combo.SelectedValue; } set { m_combo.SelectedValue = value; } }
 		public string Caption { get; set; }
-		public bool AlwaysShowCaption { get; set; }
 		public string WatermarkText { get { return m_combo.WatermarkText; } set { m_combo.WatermarkText = value; } }
-		public bool FontCombo { get; set; }
 
 		public override string Text
 		{

@@ -39,7 +39,6 @@ namespace DevComponents.DotNetBar
 		public eDotNetBarStyle Style { get; set; }
 		public bool AntiAlias { get; set; }
 		public bool Stretch { get; set; }
-		public bool AutoOverflowEnabled { get; set; }
 		public bool UseHook { get; set; }
 		public bool AlwaysDisplayKeyAccelerators { get; set; }
 		public ElementStyle BackgroundStyle { get; } = new ElementStyle();
@@ -103,23 +102,9 @@ namespace DevComponents.DotNetBar
 	{
 		public Bar() { Size = new Size(200, 25); }
 		public Bar(string text) : this() { Text = text; }
-		public eBarType BarType { get; set; }
-		public bool CanDockLeft { get; set; } = true;
-		public bool CanDockRight { get; set; } = true;
-		public bool CanDockTop { get; set; } = true;
-		public bool CanDockBottom { get; set; } = true;
-		public bool CanUndock { get; set; } = true;
-		public bool CanHide { get; set; }
 		public bool CanCustomize { get; set; } = true;
-		public int DockLine { get; set; }
-		public int DockOffset { get; set; }
-		public eDockSide DockSide { get; set; }
-		public bool MenuBar { get; set; }
-		public bool RoundCorners { get; set; }
 	}
 
-	public enum eBarType { Toolbar, MenuBar, StatusBar, DockWindow }
-	public enum eDockSide { None, Left, Right, Top, Bottom, Document }
 
 	/// <summary>Skupina tlačidiel ribbonu s nadpisom dole.</summary>
 	public class RibbonBar : ItemHostControl
@@ -143,15 +128,7 @@ namespace DevComponents.DotNetBar
 
 		public bool AutoSizeItems { get; set; } = true;
 		public ElementStyle TitleStyle { get; } = new ElementStyle();
-		public ElementStyle TitleStyleMouseOver { get; } = new ElementStyle();
-		public bool ContainerControlProcessDialogKey { get; set; }
-		public bool DragDropSupport { get; set; }
-		public bool ResizeItemsToFit { get; set; }
-		public bool OverflowButtonVisible { get; set; }
 		public bool FadeEffect { get; set; }
-		public bool DialogLauncherVisible { get; set; }
-		public event EventHandler LaunchDialog;
-		public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
 
 		public bool TitleVisible
 		{
@@ -215,9 +192,6 @@ namespace DevComponents.DotNetBar
 			get { return m_panel; }
 			set { m_panel = value; if (value != null) value.RibbonTabItem = this; Ribbon?.UpdateTabs(); }
 		}
-		public eRibbonTabColor ColorTable { get; set; }
-		public bool FixedTabSize { get; set; }
-		public RibbonTabItemGroup Group { get; set; }
 		internal RibbonControl Ribbon { get; set; }
 
 		public bool Checked
@@ -258,12 +232,6 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
-	public enum eRibbonTabColor { Default, Magenta, Green, Orange }
-	public class RibbonTabItemGroup : Component
-	{
-		public string GroupTitle { get; set; }
-	}
-
 	/// <summary>Ribbon: pás záložiek hore a panel vybranej záložky pod ním.</summary>
 	public class RibbonControl : Control
 	{
@@ -286,27 +254,16 @@ namespace DevComponents.DotNetBar
 			Height = 140;
 		}
 
-		public event EventHandler SelectedRibbonTabChanged;
 		public event EventHandler ExpandedChanged;
 		public event EventHandler ItemClick;
 
 		public SubItemsCollection Items { get { return m_root.SubItems; } }
-		public SubItemsCollection QuickToolbarItems { get; } = new SubItemsCollection(null);
 		public eDotNetBarStyle Style { get; set; }
-		public bool AutoExpand { get; set; } = true;
 		public bool CanCustomize { get; set; }
 		public bool CaptionVisible { get; set; }
-		public bool MdiSystemItemVisible { get; set; }
-		public bool KeyTipsEnabled { get; set; }
-		public bool UseCustomizeDialog { get; set; }
-		public Font KeyTipsFont { get; set; }
-		public Font TabGroupsFont { get; set; }
 		public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-		public ElementStyle TabGroupStyle { get; } = new ElementStyle();
 		public string LicenseKey { get; set; }
 		public bool Expanded { get; set; } = true;
-		public string SystemText { get; set; }
-		public Size TabGroupHeight { get; set; }
 
 		public RibbonTabItem SelectedRibbonTabItem
 		{
@@ -318,7 +275,6 @@ namespace DevComponents.DotNetBar
 				foreach (BaseItem it in Items)
 					if (it is RibbonTabItem t) t.Checked = t == value;
 				ShowSelectedPanel();
-				SelectedRibbonTabChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
@@ -451,11 +407,6 @@ namespace DevComponents.DotNetBar
 	public class DockSite : Panel
 	{
 		public DockSite() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
-		public DocumentDockContainer DocumentDockContainer { get; set; }
-	}
-
-	public class DocumentDockContainer
-	{
 	}
 
 	/// <summary>Správca líšt: registruje kontextové menu a drží doky.</summary>
@@ -466,29 +417,13 @@ namespace DevComponents.DotNetBar
 		public DotNetBarManager() { }
 		public DotNetBarManager(IContainer container) { container?.Add(this); }
 
-		public Control ParentForm { get; set; }
-		public DockSite BottomDockSite { get; set; }
-		public DockSite TopDockSite { get; set; }
-		public DockSite LeftDockSite { get; set; }
-		public DockSite RightDockSite { get; set; }
-		public DockSite ToolbarBottomDockSite { get; set; }
-		public DockSite ToolbarTopDockSite { get; set; }
-		public DockSite ToolbarLeftDockSite { get; set; }
-		public DockSite ToolbarRightDockSite { get; set; }
-		public DockSite FillDockSite { get; set; }
 		public eDotNetBarStyle Style { get; set; }
-		public bool EnableFullSizeDock { get; set; }
 		public string LicenseKey { get; set; }
-		public bool AlwaysShowFullMenus { get; set; }
-		public bool ShowCustomizeContextMenu { get; set; }
-		public bool UseGlobalColorScheme { get; set; }
-		public SubItemsCollection ContextMenus { get; } = new SubItemsCollection(null);
 
 		/// <summary>Zaregistruje položku, ktorej podpoložky sa ukážu ako kontextové menu.</summary>
 		public void RegisterPopup(BaseItem item)
 		{
 			if (!m_popups.Contains(item)) m_popups.Add(item);
 		}
-		public void UnregisterPopup(BaseItem item) { m_popups.Remove(item); }
 	}
 }

@@ -74,13 +74,11 @@ namespace DevComponents.DotNetBar
 		public ColorEx BorderColor { get; } = new ColorEx();
 		public eBorderType Border { get; set; }
 		public eBorderSide BorderSide { get; set; } = eBorderSide.All;
-		public int BorderWidth { get; set; } = 1;
 		public StringAlignment Alignment { get; set; }
 		public StringAlignment LineAlignment { get; set; } = StringAlignment.Center;
 		public int GradientAngle { get; set; }
 		public Font Font { get; set; }
 		public bool WordWrap { get; set; }
-		public Image BackgroundImage { get; set; }
 		public int CornerDiameter { get; set; }
 		public eCornerType CornerType { get; set; }
 
@@ -115,19 +113,11 @@ namespace DevComponents.DotNetBar
 		public Color BorderColor { get; set; } = Color.Empty;
 		public eColorSchemePart BorderColorSchemePart { get; set; }
 		public eColorSchemePart BorderTopColorSchemePart { get; set; }
-		public eColorSchemePart BorderBottomColorSchemePart { get; set; }
-		public eColorSchemePart BorderLeftColorSchemePart { get; set; }
-		public eColorSchemePart BorderRightColorSchemePart { get; set; }
-		public Color BorderTopColor { get; set; }
-		public Color BorderBottomColor { get; set; }
-		public Color BorderLeftColor { get; set; }
-		public Color BorderRightColor { get; set; }
 		public eStyleBorderType Border { get; set; }
 		public eStyleBorderType BorderTop { get; set; }
 		public eStyleBorderType BorderBottom { get; set; }
 		public eStyleBorderType BorderLeft { get; set; }
 		public eStyleBorderType BorderRight { get; set; }
-		public int BorderWidth { get; set; }
 		public int BorderTopWidth { get; set; }
 		public int BorderBottomWidth { get; set; }
 		public int BorderLeftWidth { get; set; }
@@ -149,7 +139,6 @@ namespace DevComponents.DotNetBar
 		public StyleManager(IContainer container) { container?.Add(this); }
 		public eStyle ManagerStyle { get; set; }
 		public Metro.ColorTables.MetroColorGeneratorParameters MetroColorParameters { get; set; }
-		public Color ManagerColorTint { get; set; }
 		public static eStyle Style { get; set; }
 	}
 }

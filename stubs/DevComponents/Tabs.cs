@@ -38,7 +38,6 @@ namespace DevComponents.DotNetBar
 		public Font TabFont { get { return m_tabFont; } set { m_tabFont = value; RebuildStrip(); } }
 		public Font SelectedTabFont { get { return m_selectedTabFont; } set { m_selectedTabFont = value; RebuildStrip(); } }
 		public bool CloseButtonOnTabsAlwaysDisplayed { get; set; }
-		public bool CloseButtonOnTabsVisible { get; set; }
 		public bool ReorderTabsEnabled { get; set; }
 		public bool CanReorderTabs { get; set; }
 		public bool AntiAlias { get; set; }
@@ -228,15 +227,11 @@ namespace DevComponents.DotNetBar
 		public SuperTabItem() { }
 		public Control AttachedControl { get; set; }
 		public Image Image { get; set; }
-		public bool CloseButtonVisible { get; set; }
-		public eTabItemColor PredefinedColor { get; set; }
 		public Font TabFont { get; set; }
 		public Font SelectedTabFont { get; set; }
-		public SuperTabControlPanel ControlPanel { get { return AttachedControl as SuperTabControlPanel; } }
 		public bool IsSelected { get { return AttachedControl != null && AttachedControl.Visible; } }
 	}
 
-	public enum eTabItemColor { Default, Blue, Yellow, Green, Orange, Red, Magenta, Purple, Silver }
 
 	/// <summary>Panel záložky SuperTabControl.</summary>
 	public class SuperTabControlPanel : Panel
@@ -262,12 +257,6 @@ namespace DevComponents.DotNetBar
 		public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
 		public eSuperTabStyle TabStyle { get; set; }
 		public Rendering.SuperTabColorTable TabStripColor { get; set; }
-		public int TabHorizontalSpacing { get; set; }
-		public int TabVerticalSpacing { get; set; }
-		public bool AutoCloseTabs { get; set; }
-		public Size FixedTabSize { get; set; }
-		public bool HorizontalText { get; set; } = true;
-		public bool RotateVerticalText { get; set; }
 
 		public SuperTabItem SelectedTab
 		{
@@ -275,7 +264,6 @@ namespace DevComponents.DotNetBar
 			set { if (value != null) SelectTab(value); }
 		}
 
-		public SuperTabControlPanel SelectedPanel { get { return SelectedTab == null ? null : SelectedTab.AttachedControl as SuperTabControlPanel; } }
 
 		/// <summary>Vytvorí novú záložku aj s panelom a pridá ju na koniec.</summary>
 		public SuperTabItem CreateTab(string text)
@@ -318,23 +306,6 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
-	public delegate void TabStripTabChangedEventHandler(object sender, TabStripTabChangedEventArgs e);
-	public delegate void TabStripTabChangingEventHandler(object sender, TabStripTabChangingEventArgs e);
-
-	public class TabStripTabChangedEventArgs : EventArgs
-	{
-		public TabStripTabChangedEventArgs(TabItem oldTab, TabItem newTab, eEventSource source) { OldTab = oldTab; NewTab = newTab; EventSource = source; }
-		public TabItem OldTab { get; }
-		public TabItem NewTab { get; }
-		public eEventSource EventSource { get; }
-	}
-
-	public class TabStripTabChangingEventArgs : TabStripTabChangedEventArgs
-	{
-		public TabStripTabChangingEventArgs(TabItem oldTab, TabItem newTab, eEventSource source) : base(oldTab, newTab, source) { }
-		public bool Cancel { get; set; }
-	}
-
 	/// <summary>Záložka TabControl.</summary>
 	public class TabItem : BaseItem
 	{
@@ -342,7 +313,6 @@ namespace DevComponents.DotNetBar
 		public TabItem(IContainer container) { container?.Add(this); }
 		public Control AttachedControl { get; set; }
 		public Image Image { get; set; }
-		public eTabItemColor PredefinedColor { get; set; }
 		public Color BackColor { get; set; }
 	}
 
@@ -360,9 +330,6 @@ namespace DevComponents.DotNetBar
 	/// <summary>Prvok so záložkami (staršia podoba).</summary>
 	public class TabControl : TabHostBase
 	{
-		public event TabStripTabChangedEventHandler SelectedTabChanged;
-		public event TabStripTabChangingEventHandler SelectedTabChanging;
-
 		public SubItemsCollection Tabs { get { return TabItems; } }
 		public bool ThemeAware { get; set; }
 
@@ -389,18 +356,5 @@ namespace DevComponents.DotNetBar
 		{
 			return c is TabControlPanel p && (p.TabItem == null || !Tabs.Contains(p.TabItem));
 		}
-
-		internal override bool OnSelecting(BaseItem oldTab, BaseItem newTab)
-		{
-			TabStripTabChangingEventArgs e = new TabStripTabChangingEventArgs(oldTab as TabItem, newTab as TabItem, eEventSource.Code);
-			SelectedTabChanging?.Invoke(this, e);
-			return !e.Cancel;
-		}
-
-		internal override void OnSelected(BaseItem oldTab, BaseItem newTab)
-		{
-			SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(oldTab as TabItem, newTab as TabItem, eEventSource.Code));
-		}
 	}
-
 }
