@@ -518,7 +518,6 @@ namespace DevComponents.DotNetBar
 		public object SelectedItem { get { return m_combo.SelectedItem; } set { m_combo.SelectedItem = value; } }
 		public object SelectedValue { get { return m_combo.SelectedValue; } set { m_combo.SelectedValue = value; } }
 		public string Caption { get; set; }
-		public string WatermarkText { get { return m_combo.WatermarkText; } set { m_combo.WatermarkText = value; } }
 
 		public override string Text
 		{

@@ -1,13 +1,8 @@
-// Stand-in for the vendor's control library (DotNetBar family); own code written from the callers, no vendor source recalled.
-namespace DevComponents.DotNetBar { internal class _Ns { } }
-namespace DevComponents.DotNetBar.Controls { internal class _Ns { } }
-namespace DevComponents.DotNetBar.Rendering { internal class _Ns { } }
-namespace DevComponents.DotNetBar.SuperGrid { internal class _Ns { } }
-namespace DevComponents.DotNetBar.Metro { internal class _Ns { } }
-namespace DevComponents.DotNetBar.Layout { internal class _Ns { } }
-namespace DevComponents.DotNetBar.Containers { internal class _Ns { } }
-namespace DevComponents.AdvTree { internal class _Ns { } }
-namespace DevComponents.Editors { internal class _Ns { } }
-namespace DevComponents.Schedule { internal class _Ns { } }
-namespace DevComponents.Schedule.Model { internal class _Ns { } }
-namespace DevComponents.UI.Localization { internal class _Ns { } }
+// Stand-in for the vendor's control library (DotNetBar family): namespaces that agenda2's files name in
+// 'using' lines but take no type from; they only have to exist. No vendor source recalled.
+namespace DevComponents.DotNetBar.SuperGrid { internal static class NamespaceMarker { } }
+namespace DevComponents.DotNetBar.Layout { internal static class NamespaceMarker { } }
+namespace DevComponents.DotNetBar.Containers { internal static class NamespaceMarker { } }
+namespace DevComponents.Schedule { internal static class NamespaceMarker { } }
+namespace DevComponents.Schedule.Model { internal static class NamespaceMarker { } }
+namespace DevComponents.UI.Localization { internal static class NamespaceMarker { } }
