@@ -67,7 +67,11 @@ namespace DevComponents.DotNetBar
 			foreach (ToolStripItem v in m_strip.Items)
 				HookClicks(v);
 			m_strip.ResumeLayout(true);
+			OnRebuilt();
 		}
+
+		/// <summary>Volá sa po novom zobrazení položiek.</summary>
+		protected virtual void OnRebuilt() { }
 
 		private void HookClicks(ToolStripItem v)
 		{
@@ -143,9 +147,8 @@ namespace DevComponents.DotNetBar
 		}
 
 		/// <summary>Po prestavbe sa šírka prispôsobí položkám.</summary>
-		public override void RecalcLayout()
+		protected override void OnRebuilt()
 		{
-			base.RecalcLayout();
 			if (AutoSizeItems)
 			{
 				int w = 0;
@@ -154,11 +157,6 @@ namespace DevComponents.DotNetBar
 				Size tw = TextRenderer.MeasureText(Text ?? "", m_title.Font);
 				Width = Math.Max(Math.Max(w + 8, tw.Width + 10), 40);
 			}
-		}
-
-		protected override void OnLayout(LayoutEventArgs levent)
-		{
-			base.OnLayout(levent);
 		}
 	}
 
