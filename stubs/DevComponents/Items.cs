@@ -419,13 +419,12 @@ namespace DevComponents.DotNetBar
 			ToolStrip strip = new ToolStrip();
 			strip.GripStyle = ToolStripGripStyle.Hidden;
 			strip.Dock = DockStyle.None;
-			strip.AutoSize = true;
 			strip.CanOverflow = false;
 			strip.BackColor = Color.Transparent;
 			strip.RenderMode = ToolStripRenderMode.System;
 			strip.Renderer = new ItemViews.FlatRenderer();
 			ToolStripControlHost host = new ToolStripControlHost(strip);
-			host.AutoSize = true;
+			host.AutoSize = false;
 			host.Margin = new Padding(0);
 			return host;
 		}
@@ -434,19 +433,37 @@ namespace DevComponents.DotNetBar
 		{
 			base.ApplyToView(view);
 			ToolStrip strip = (ToolStrip)((ToolStripControlHost)view).Control;
-			strip.LayoutStyle = LayoutOrientation == eOrientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+			bool vertical = LayoutOrientation == eOrientation.Vertical;
 			strip.SuspendLayout();
 			ItemViews.DetachItems(strip.Items);
+			// tabuľka s jedným stĺpcom (zvisle) alebo jedným riadkom (vodorovne) nič neskrýva
+			strip.LayoutStyle = ToolStripLayoutStyle.Table;
+			TableLayoutSettings ts = (TableLayoutSettings)strip.LayoutSettings;
+			ts.ColumnCount = vertical ? 1 : 0;
+			ts.RowCount = vertical ? 0 : 1;
 			ItemViews.FillStrip(strip.Items, SubItems);
-			foreach (ToolStripItem v in strip.Items) v.Overflow = ToolStripItemOverflow.Never;
 			strip.ResumeLayout(true);
-			strip.Size = strip.PreferredSize;
-			if (!MinimumSize.IsEmpty)
-				strip.MinimumSize = MinimumSize;
+			FitView(view);
 			view.Text = "";
 		}
 
-		internal override void OnChildChanged(BaseItem child) { }
+		/// <summary>Prispôsobí veľkosť zobrazenia položkám (a MinimumSize).</summary>
+		private void FitView(ToolStripItem view)
+		{
+			ToolStrip strip = (ToolStrip)((ToolStripControlHost)view).Control;
+			strip.PerformLayout();
+			Size ps = strip.GetPreferredSize(Size.Empty);
+			Size size = new Size(Math.Max(ps.Width, MinimumSize.Width), Math.Max(ps.Height, MinimumSize.Height));
+			strip.Size = size;
+			view.Size = size;
+		}
+
+		/// <summary>Zmena podpoložky (napr. skrytie) zmení veľkosť kontajnera.</summary>
+		internal override void OnChildChanged(BaseItem child)
+		{
+			foreach (ToolStripItem v in m_views.ToArray())
+				if (v is ToolStripControlHost) FitView(v);
+		}
 	}
 
 
