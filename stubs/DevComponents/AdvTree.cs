@@ -14,20 +14,14 @@ namespace DevComponents.AdvTree
 	public enum eTreeAction { Code, Mouse, Keyboard, Expand, Collapse }
 
 	public delegate void AdvTreeNodeCancelEventHandler(object sender, AdvTreeNodeCancelEventArgs e);
-	public delegate void AdvTreeNodeEventHandler(object sender, AdvTreeNodeEventArgs e);
 	public delegate void AdvTreeCellEventHandler(object sender, AdvTreeCellEventArgs e);
 	public delegate void TreeNodeMouseEventHandler(object sender, TreeNodeMouseEventArgs e);
 
-	public class AdvTreeNodeEventArgs : EventArgs
+	public class AdvTreeNodeCancelEventArgs : EventArgs
 	{
-		public AdvTreeNodeEventArgs(eTreeAction action, Node node) { Action = action; Node = node; }
+		public AdvTreeNodeCancelEventArgs(eTreeAction action, Node node) { Action = action; Node = node; }
 		public eTreeAction Action { get; }
 		public Node Node { get; }
-	}
-
-	public class AdvTreeNodeCancelEventArgs : AdvTreeNodeEventArgs
-	{
-		public AdvTreeNodeCancelEventArgs(eTreeAction action, Node node) : base(action, node) { }
 		public bool Cancel { get; set; }
 	}
 
@@ -51,7 +45,6 @@ namespace DevComponents.AdvTree
 		public Color LineColor { get; set; } = SystemColors.ControlDark;
 		public int LineWidth { get; set; } = 1;
 	}
-
 
 	/// <summary>Šírka stĺpca.</summary>
 	public class ColumnWidth
@@ -84,7 +77,6 @@ namespace DevComponents.AdvTree
 		public IComparer SortComparer { get; set; }
 		public IComparer SortComparerReverse { get; set; }
 		public string ColumnName { get; set; }
-		public string StyleNormal { get; set; }
 		internal int SortDirection;
 
 		public string Text { get { return m_text; } set { m_text = value ?? ""; Tree?.Invalidate(); } }
@@ -152,19 +144,16 @@ namespace DevComponents.AdvTree
 
 		public Cell() { Images = new CellImages { Owner = this }; }
 		public Cell(string text) : this() { m_text = text ?? ""; }
-		public Cell(string text, ElementStyle style) : this(text) { StyleNormal = style; }
 
 		public Node Parent { get; internal set; }
 		public object Tag { get; set; }
 		public string Tooltip { get; set; }
 		public string Name { get; set; }
 		public CellImages Images { get; }
-		public ElementStyle StyleNormal { get; set; }
 		public ElementStyle StyleMouseOver { get; set; }
 		public bool Enabled { get; set; } = true;
 		public bool Editable { get; set; } = true;
 		public bool Checked { get; set; }
-		public bool IsSelected { get { return Parent?.TreeControl?.SelectedCell == this; } }
 
 		public string Text { get { return m_text; } set { m_text = value ?? ""; Invalidate(); } }
 
@@ -308,7 +297,6 @@ namespace DevComponents.AdvTree
 		public bool Selectable { get; set; } = true;
 		public bool Enabled { get; set; } = true;
 		public bool Checked { get; set; }
-		public eNodeExpandVisibility ExpandVisibility { get; set; }
 		public ElementStyle StyleMouseOver { get; set; }
 
 		public string Text { get { return Cells.Count > 0 ? Cells[0].Text : ""; } set { if (Cells.Count == 0) Cells.Add(new Cell()); Cells[0].Text = value; } }
@@ -320,7 +308,6 @@ namespace DevComponents.AdvTree
 		public AdvTree TreeControl { get { return Parent != null ? Parent.TreeControl : m_rootTree; } }
 		public int Index { get { return m_owner == null ? -1 : m_owner.IndexOf(this); } }
 		public int Level { get { return Parent == null ? 0 : Parent.Level + 1; } }
-		public bool IsSelected { get { return TreeControl != null && TreeControl.SelectedNode == this; } }
 		public bool HasChildNodes { get { return Nodes.Count > 0; } }
 
 		public bool Visible
@@ -343,7 +330,6 @@ namespace DevComponents.AdvTree
 			if (t != null && !t.RaiseBeforeExpand(this, action)) return;
 			m_expanded = true;
 			t?.LayoutChanged();
-			t?.RaiseAfterExpand(this, action);
 		}
 
 		public void Collapse() { Collapse(eTreeAction.Code); }
@@ -365,11 +351,6 @@ namespace DevComponents.AdvTree
 			foreach (Node n in Nodes) n.ExpandAll();
 		}
 
-		public void CollapseAll()
-		{
-			foreach (Node n in Nodes) n.CollapseAll();
-			Collapse();
-		}
 
 		/// <summary>Rozbalí rodičov a posunie strom tak, aby bol uzol vidieť.</summary>
 		public void EnsureVisible()
@@ -406,7 +387,6 @@ namespace DevComponents.AdvTree
 		public override string ToString() { return Text; }
 	}
 
-	public enum eNodeExpandVisibility { Auto, Visible, Hidden }
 
 	/// <summary>Strom so stĺpcami.</summary>
 	public class AdvTree : Control, ISupportInitialize
@@ -440,7 +420,6 @@ namespace DevComponents.AdvTree
 
 		public event AdvTreeNodeCancelEventHandler BeforeExpand;
 		public event AdvTreeNodeCancelEventHandler BeforeCollapse;
-		public event AdvTreeNodeEventHandler AfterExpand;
 		public event AdvTreeCellEventHandler CellSelected;
 		public event TreeNodeMouseEventHandler NodeDoubleClick;
 
@@ -457,12 +436,9 @@ namespace DevComponents.AdvTree
 		public bool DragDropNodeCopyEnabled { get; set; }
 		public bool MultiNodeDragDropAllowed { get; set; }
 		public bool SelectionPerCell { get; set; }
-		public bool ExpandButtonVisible { get; set; } = true;
-		public bool GridColumnLines { get; set; } = true;
-		public bool ColumnsVisible { get; set; } = true;
 		public bool MultiSelect { get; set; }
 		public ImageList ImageList { get; set; }
-		public int Indent { get; set; } = 16;
+		internal int Indent { get { return 16; } }
 
 		public void BeginInit() { }
 		public void EndInit() { LayoutChanged(); }
@@ -476,7 +452,7 @@ namespace DevComponents.AdvTree
 			set { SelectNode(value, null, eTreeAction.Code); }
 		}
 
-		public Cell SelectedCell { get { return m_selectedCell; } }
+		internal Cell SelectedCell { get { return m_selectedCell; } }
 
 		public int SelectedIndex
 		{
@@ -512,7 +488,6 @@ namespace DevComponents.AdvTree
 			BeforeCollapse?.Invoke(this, e);
 			return !e.Cancel;
 		}
-		internal void RaiseAfterExpand(Node n, eTreeAction a) { AfterExpand?.Invoke(this, new AdvTreeNodeEventArgs(a, n)); }
 
 		internal void NodeRemoved(Node n)
 		{
@@ -577,7 +552,7 @@ namespace DevComponents.AdvTree
 			}
 		}
 
-		private int HeaderHeight { get { return ColumnsVisible && Columns.Count > 0 ? Font.Height + 8 : 0; } }
+		private int HeaderHeight { get { return Columns.Count > 0 ? Font.Height + 8 : 0; } }
 
 		private int RowHeight(Node n)
 		{
@@ -787,9 +762,6 @@ namespace DevComponents.AdvTree
 				if (w == 0) continue;
 				Rectangle cr = new Rectangle(x, y, w, h);
 				Cell c = i < n.Cells.Count ? n.Cells[i] : null;
-				ElementStyle cs = c?.StyleNormal;
-				if (cs != null && !cs.BackColor.IsEmpty)
-					using (Brush b = new SolidBrush(cs.BackColor)) g.FillRectangle(b, cr);
 				bool cellSel = SelectionPerCell && c != null && c == m_selectedCell;
 				if (cellSel)
 					using (Brush b = new SolidBrush(SystemColors.Highlight)) g.FillRectangle(b, cr);
@@ -797,7 +769,7 @@ namespace DevComponents.AdvTree
 				if (i == 0)
 				{
 					tx += n.Level * Indent;
-					if (ExpandButtonVisible && (n.Nodes.Count > 0 || n.ExpandVisibility == eNodeExpandVisibility.Visible) && n.ExpandVisibility != eNodeExpandVisibility.Hidden)
+					if (n.Nodes.Count > 0)
 					{
 						Rectangle box = new Rectangle(tx + 3, y + (h - 9) / 2, 9, 9);
 						g.FillRectangle(SystemBrushes.Window, box);
@@ -824,7 +796,6 @@ namespace DevComponents.AdvTree
 					if (c.HostedControl == null && !string.IsNullOrEmpty(c.Text))
 					{
 						Color fc = (sel && !SelectionPerCell && Focused) || cellSel ? SystemColors.HighlightText
-							: cs != null && !cs.TextColor.IsEmpty ? cs.TextColor
 							: ns != null && !ns.TextColor.IsEmpty ? ns.TextColor : ForeColor;
 						Rectangle tr = new Rectangle(tx, y + 1, Math.Max(0, cr.Right - tx - 2), h - 2);
 						Region old = g.Clip;
@@ -833,7 +804,7 @@ namespace DevComponents.AdvTree
 						g.Clip = old;
 					}
 				}
-				if (GridColumnLines && Columns.Count > 1)
+				if (Columns.Count > 1)
 					using (Pen p = new Pen(Color.FromArgb(230, 230, 230))) g.DrawLine(p, cr.Right - 1, y, cr.Right - 1, y + h);
 				x += w;
 			}
@@ -842,7 +813,7 @@ namespace DevComponents.AdvTree
 		// --- myš a klávesnica ---
 
 		/// <summary>Uzol na mieste (súradnice prvku).</summary>
-		public Node GetNodeAt(int x, int y)
+		internal Node GetNodeAt(int x, int y)
 		{
 			Rectangle da = DataArea;
 			if (y < da.Top || y > da.Bottom) return null;
@@ -855,7 +826,6 @@ namespace DevComponents.AdvTree
 			}
 			return null;
 		}
-		public Node GetNodeAt(Point p) { return GetNodeAt(p.X, p.Y); }
 
 		/// <summary>Bunka na mieste (súradnice prvku).</summary>
 		public Cell GetCellAt(int x, int y)
@@ -887,7 +857,7 @@ namespace DevComponents.AdvTree
 		private bool OnExpandBox(Node n, int x)
 		{
 			int bx = -m_hs.Value + 2 + n.Level * Indent;
-			return n.Nodes.Count > 0 || n.ExpandVisibility == eNodeExpandVisibility.Visible ? x >= bx && x < bx + ExpandBox : false;
+			return n.Nodes.Count > 0 && x >= bx && x < bx + ExpandBox;
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)
@@ -1046,9 +1016,7 @@ namespace DevComponents.AdvTree
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }
 		protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); Invalidate(); }
 
-
 		public void ExpandAll() { foreach (Node n in Nodes) n.ExpandAll(); }
-		public void CollapseAll() { foreach (Node n in Nodes) n.CollapseAll(); }
 		public void RecalcLayout() { LayoutChanged(); }
 	}
 

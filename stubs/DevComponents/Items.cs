@@ -11,7 +11,6 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-
 	/// <summary>Zoznam podpoložiek; pri zmene upovedomí vlastníka.</summary>
 	public class SubItemsCollection : CollectionBase
 	{
@@ -85,8 +84,6 @@ namespace DevComponents.DotNetBar
 		public bool GlobalItem { get; set; } = true;
 		public bool BeginGroup { get; set; }
 		public bool Stretch { get; set; }
-		public bool CanCustomize { get; set; } = true;
-		public bool ThemeAware { get; set; }
 		public eDotNetBarStyle Style { get; set; }
 		public BaseItem Parent { get; internal set; }
 		public SubItemsCollection SubItems { get; }
@@ -254,7 +251,6 @@ namespace DevComponents.DotNetBar
 		public eButtonColor ColorTable { get; set; }
 		public bool AutoExpandOnClick { get; set; }
 		public bool AutoCheckOnClick { get; set; }
-		public string OptionGroup { get; set; }
 		public eShortcut Shortcut { get { return Shortcuts.Count > 0 ? Shortcuts[0] : eShortcut.None; } set { Shortcuts.Clear(); if (value != eShortcut.None) Shortcuts.Add(value); UpdateViews(); } }
 		public bool FontBold { get { return m_fontBold; } set { m_fontBold = value; UpdateViews(); } }
 		public Color ForeColor { get; set; } = Color.Empty;
@@ -267,10 +263,6 @@ namespace DevComponents.DotNetBar
 			{
 				if (m_checked == value) return;
 				m_checked = value;
-				// tlačidlá jednej skupiny volieb sa navzájom vylučujú
-				if (value && !string.IsNullOrEmpty(OptionGroup) && Parent != null)
-					foreach (BaseItem it in Parent.SubItems)
-						if (it != this && it is ButtonItem b && b.OptionGroup == OptionGroup) b.Checked = false;
 				UpdateViews();
 				CheckedChanged?.Invoke(this, EventArgs.Empty);
 			}
@@ -278,7 +270,7 @@ namespace DevComponents.DotNetBar
 
 		protected override void OnClick()
 		{
-			if (AutoCheckOnClick) Checked = string.IsNullOrEmpty(OptionGroup) ? !Checked : true;
+			if (AutoCheckOnClick) Checked = !Checked;
 			base.OnClick();
 		}
 
@@ -291,7 +283,6 @@ namespace DevComponents.DotNetBar
 			b.m_checked = m_checked;
 			b.AutoExpandOnClick = AutoExpandOnClick;
 			b.AutoCheckOnClick = AutoCheckOnClick;
-			b.OptionGroup = OptionGroup;
 			b.m_fontBold = m_fontBold;
 		}
 
@@ -352,7 +343,6 @@ namespace DevComponents.DotNetBar
 			if (!ForeColor.IsEmpty) view.ForeColor = ForeColor;
 		}
 	}
-
 
 	/// <summary>Text v lište.</summary>
 	public class LabelItem : BaseItem
@@ -466,7 +456,6 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
-
 	/// <summary>Galéria sa správa ako kontajner.</summary>
 	public class GalleryContainer : ItemContainer
 	{
@@ -492,7 +481,6 @@ namespace DevComponents.DotNetBar
 			return new ToolStripControlHost(m_control ?? new Label()) { AutoSize = true };
 		}
 	}
-
 
 	/// <summary>Rozbaľovací zoznam v lište; obsahuje ComboBoxEx.</summary>
 	public class ComboBoxItem : BaseItem

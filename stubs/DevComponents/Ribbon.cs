@@ -30,7 +30,6 @@ namespace DevComponents.DotNetBar
 			m_strip.ShowItemToolTips = true;
 			Controls.Add(m_strip);
 			m_root.SubItems.Changed += (s, e) => Rebuild();
-			m_root.ChildChanged += (s, e) => { };
 		}
 
 		public event EventHandler ItemClick;
@@ -44,7 +43,6 @@ namespace DevComponents.DotNetBar
 		public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 		public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
 		public string LicenseKey { get; set; }
-		public bool ThemeAware { get; set; }
 
 		public void BeginInit() { m_init++; }
 		public void EndInit() { if (--m_init <= 0) { m_init = 0; if (m_dirty) Rebuild(); } }
@@ -106,9 +104,7 @@ namespace DevComponents.DotNetBar
 	{
 		public Bar() { Size = new Size(200, 25); }
 		public Bar(string text) : this() { Text = text; }
-		public bool CanCustomize { get; set; } = true;
 	}
-
 
 	/// <summary>Skupina tlačidiel ribbonu s nadpisom dole.</summary>
 	public class RibbonBar : ItemHostControl
@@ -130,7 +126,7 @@ namespace DevComponents.DotNetBar
 			Size = new Size(100, 90);
 		}
 
-		public bool AutoSizeItems { get; set; } = true;
+		
 		public ElementStyle TitleStyle { get; } = new ElementStyle();
 		public bool FadeEffect { get; set; }
 
@@ -149,7 +145,7 @@ namespace DevComponents.DotNetBar
 		/// <summary>Po prestavbe sa šírka prispôsobí položkám.</summary>
 		protected override void OnRebuilt()
 		{
-			if (AutoSizeItems)
+			if (Dock != DockStyle.Fill)
 			{
 				int w = 0;
 				foreach (ToolStripItem v in m_strip.Items)
@@ -252,16 +248,11 @@ namespace DevComponents.DotNetBar
 			Height = 140;
 		}
 
-		public event EventHandler ExpandedChanged;
-		public event EventHandler ItemClick;
-
 		public SubItemsCollection Items { get { return m_root.SubItems; } }
 		public eDotNetBarStyle Style { get; set; }
-		public bool CanCustomize { get; set; }
 		public bool CaptionVisible { get; set; }
 		public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 		public string LicenseKey { get; set; }
-		public bool Expanded { get; set; } = true;
 
 		public RibbonTabItem SelectedRibbonTabItem
 		{
@@ -388,7 +379,7 @@ namespace DevComponents.DotNetBar
 		}
 
 		/// <summary>Nájde a spustí položku (na ktorejkoľvek záložke) so skratkou keyData.</summary>
-		public bool ProcessShortcut(Keys keyData)
+		internal bool ProcessShortcut(Keys keyData)
 		{
 			ButtonItem b = ItemViews.FindShortcut(Items, keyData);
 			if (b != null) { b.RaiseClick(); return true; }
@@ -407,21 +398,21 @@ namespace DevComponents.DotNetBar
 		public DockSite() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
 	}
 
-	/// <summary>Správca líšt: registruje kontextové menu a drží doky.</summary>
+	/// <summary>Správca líšt.</summary>
 	public class DotNetBarManager : Component
 	{
-		private readonly List<BaseItem> m_popups = new List<BaseItem>();
-
 		public DotNetBarManager() { }
 		public DotNetBarManager(IContainer container) { container?.Add(this); }
 
 		public eDotNetBarStyle Style { get; set; }
 		public string LicenseKey { get; set; }
 
-		/// <summary>Zaregistruje položku, ktorej podpoložky sa ukážu ako kontextové menu.</summary>
+		/// <summary>
+		/// Registrácia kontextového menu: BaseItem.PopupMenu tu menu ukáže aj bez nej, preto sa
+		/// položka nikde neuchováva (každé kliknutie vytvára novú a tá by ostala visieť).
+		/// </summary>
 		public void RegisterPopup(BaseItem item)
 		{
-			if (!m_popups.Contains(item)) m_popups.Add(item);
 		}
 	}
 }

@@ -61,14 +61,12 @@ namespace DevComponents.DotNetBar
 		{
 			if (tab == m_selected) return;
 			BaseItem old = m_selected;
-			if (!OnSelecting(old, tab)) return;
 			m_selected = tab;
 			UpdatePanels();
 			UpdateChecks();
 			OnSelected(old, tab);
 		}
 
-		internal virtual bool OnSelecting(BaseItem oldTab, BaseItem newTab) { return true; }
 		internal virtual void OnSelected(BaseItem oldTab, BaseItem newTab) { }
 		internal virtual Control PanelOf(BaseItem tab) { return null; }
 
@@ -176,24 +174,11 @@ namespace DevComponents.DotNetBar
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
 			base.OnControlAdded(e);
+			// pridaný panel sa ukáže, len ak patrí vybranej záložke
 			if (e.Control != m_strip)
 			{
 				e.Control.Visible = false;
-				BeginInvokeSafe();
-			}
-		}
-
-		private void BeginInvokeSafe()
-		{
-			if (m_init == 0) UpdatePanelsLater();
-		}
-
-		private void UpdatePanelsLater()
-		{
-			foreach (BaseItem it in TabItems)
-			{
-				Control p = PanelOf(it);
-				if (p != null && it == m_selected) { p.Visible = true; p.Dock = DockStyle.Fill; p.BringToFront(); }
+				if (m_init == 0) UpdatePanels();
 			}
 		}
 	}
@@ -201,14 +186,6 @@ namespace DevComponents.DotNetBar
 	public class SuperTabStripSelectedTabChangedEventArgs : EventArgs
 	{
 		public SuperTabStripSelectedTabChangedEventArgs(BaseItem oldValue, BaseItem newValue, eEventSource source) { OldValue = oldValue; NewValue = newValue; EventSource = source; }
-		public BaseItem OldValue { get; }
-		public BaseItem NewValue { get; }
-		public eEventSource EventSource { get; }
-	}
-
-	public class SuperTabStripSelectedTabChangingEventArgs : CancelEventArgs
-	{
-		public SuperTabStripSelectedTabChangingEventArgs(BaseItem oldValue, BaseItem newValue, eEventSource source) { OldValue = oldValue; NewValue = newValue; EventSource = source; }
 		public BaseItem OldValue { get; }
 		public BaseItem NewValue { get; }
 		public eEventSource EventSource { get; }
@@ -229,9 +206,7 @@ namespace DevComponents.DotNetBar
 		public Image Image { get; set; }
 		public Font TabFont { get; set; }
 		public Font SelectedTabFont { get; set; }
-		public bool IsSelected { get { return AttachedControl != null && AttachedControl.Visible; } }
 	}
-
 
 	/// <summary>Panel záložky SuperTabControl.</summary>
 	public class SuperTabControlPanel : Panel
@@ -251,7 +226,6 @@ namespace DevComponents.DotNetBar
 		public SuperTabControl() { }
 
 		public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
-		public event EventHandler<SuperTabStripSelectedTabChangingEventArgs> SelectedTabChanging;
 
 		public SubItemsCollection Tabs { get { return TabItems; } }
 		public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
@@ -263,7 +237,6 @@ namespace DevComponents.DotNetBar
 			get { return SelectedItem as SuperTabItem; }
 			set { if (value != null) SelectTab(value); }
 		}
-
 
 		/// <summary>Vytvorí novú záložku aj s panelom a pridá ju na koniec.</summary>
 		public SuperTabItem CreateTab(string text)
@@ -278,26 +251,11 @@ namespace DevComponents.DotNetBar
 			return tab;
 		}
 
-		public SuperTabItem CreateTab(string text, int insertAt)
-		{
-			SuperTabItem tab = CreateTab(text);
-			Tabs.Remove(tab);
-			Tabs.Insert(Math.Min(insertAt, Tabs.Count), tab);
-			return tab;
-		}
-
 		internal override Control PanelOf(BaseItem tab) { return (tab as SuperTabItem)?.AttachedControl; }
 
 		internal override bool IsOrphanPanel(Control c)
 		{
 			return c is SuperTabControlPanel p && (p.TabItem == null || !Tabs.Contains(p.TabItem));
-		}
-
-		internal override bool OnSelecting(BaseItem oldTab, BaseItem newTab)
-		{
-			SuperTabStripSelectedTabChangingEventArgs e = new SuperTabStripSelectedTabChangingEventArgs(oldTab, newTab, eEventSource.Code);
-			SelectedTabChanging?.Invoke(this, e);
-			return !e.Cancel;
 		}
 
 		internal override void OnSelected(BaseItem oldTab, BaseItem newTab)
@@ -331,23 +289,11 @@ namespace DevComponents.DotNetBar
 	public class TabControl : TabHostBase
 	{
 		public SubItemsCollection Tabs { get { return TabItems; } }
-		public bool ThemeAware { get; set; }
 
 		public TabItem SelectedTab
 		{
 			get { return SelectedItem as TabItem; }
 			set { if (value != null) SelectTab(value); }
-		}
-
-		public TabItem CreateTab(string text)
-		{
-			TabItem tab = new TabItem();
-			tab.Text = text;
-			TabControlPanel panel = new TabControlPanel();
-			panel.TabItem = tab;
-			Controls.Add(panel);
-			Tabs.Add(tab);
-			return tab;
 		}
 
 		internal override Control PanelOf(BaseItem tab) { return (tab as TabItem)?.AttachedControl; }
