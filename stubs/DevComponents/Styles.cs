@@ -57,38 +57,38 @@ namespace DevComponents.DotNetBar
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class ColorEx
 	{
-		public Color Color { get; set; } = Color.Empty;
+		private Color m_color = Color.Empty;
+		internal ItemStyle Owner;
+		public Color Color { get { return m_color; } set { m_color = value; Owner?.OnChanged(); } }
 		public eColorSchemePart ColorSchemePart { get; set; }
 		public int Alpha { get; set; } = 255;
 	}
 
-	/// <summary>Štýl panelov (PanelEx, ExpandablePanel, TabControlPanel).</summary>
+	/// <summary>Štýl panelov (PanelEx, ExpandablePanel, TabControlPanel); zmena farby či okraja prekreslí panel.</summary>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class ItemStyle
 	{
+		private eBorderType m_border;
+
+		public ItemStyle()
+		{
+			BackColor1.Owner = BackColor2.Owner = ForeColor.Owner = BorderColor.Owner = this;
+		}
+
 		internal event EventHandler Changed;
 		internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
 		public ColorEx BackColor1 { get; } = new ColorEx();
 		public ColorEx BackColor2 { get; } = new ColorEx();
 		public ColorEx ForeColor { get; } = new ColorEx();
 		public ColorEx BorderColor { get; } = new ColorEx();
-		public eBorderType Border { get; set; }
+		public eBorderType Border { get { return m_border; } set { m_border = value; OnChanged(); } }
 		public eBorderSide BorderSide { get; set; } = eBorderSide.All;
 		public StringAlignment Alignment { get; set; }
 		public StringAlignment LineAlignment { get; set; } = StringAlignment.Center;
 		public int GradientAngle { get; set; }
-		public Font Font { get; set; }
 		public bool WordWrap { get; set; }
 		public int CornerDiameter { get; set; }
 		public eCornerType CornerType { get; set; }
-
-		/// <summary>Farba pozadia, ktorú stand-in naozaj kreslí (prvá zadaná farba).</summary>
-		internal Color EffectiveBackColor(Color def)
-		{
-			if (!BackColor1.Color.IsEmpty) return BackColor1.Color;
-			if (!BackColor2.Color.IsEmpty) return BackColor2.Color;
-			return def;
-		}
 	}
 
 	/// <summary>Štýl prvkov (pozadia, orámovania, uzly stromu); hodnoty sa uchovávajú.</summary>
