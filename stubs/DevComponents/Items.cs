@@ -356,15 +356,7 @@ namespace DevComponents.DotNetBar
 		public StringAlignment TextAlignment { get; set; }
 		public StringAlignment TextLineAlignment { get; set; }
 		public int Width { get; set; }
-		public int Height { get; set; }
-		public bool WordWrap { get; set; }
 		public Image Image { get; set; }
-		public eBorderType BorderType { get; set; }
-		public int PaddingLeft { get; set; }
-		public int PaddingRight { get; set; }
-		public int PaddingTop { get; set; }
-		public int PaddingBottom { get; set; }
-		public eBorderSide BorderSide { get; set; }
 
 		internal override ToolStripItem CreateView(bool inMenu) { return new ToolStripLabel(); }
 
