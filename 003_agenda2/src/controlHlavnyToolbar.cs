@@ -1086,7 +1086,7 @@ namespace agenda2
 		/// </summary>
 		public void UpdateNewEditDeleteTooltip()
 		{
-			DevComponents.DotNetBar.SuperTooltip stt = m_Form.mainTooltip;
+			ToolTip stt = m_Form.mainTooltip;
 			string newButtonText = null;
 			string newButtonTooltip = null;
 			string editButtonTooltip = null;

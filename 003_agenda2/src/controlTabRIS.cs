@@ -42,9 +42,9 @@ namespace agenda2
       // sides so it resizes together with that page.
       foreach ( Control ctrl in aAgendaDialog.Controls )
       {
-        if ( ctrl is TabControl )
+        if ( ctrl is System.Windows.Forms.TabControl )
         {
-          Size = ( ctrl as TabControl ).TabPages[ 0 ].ClientSize;
+          Size = ( ctrl as System.Windows.Forms.TabControl ).TabPages[ 0 ].ClientSize;
           Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
           break;
         }

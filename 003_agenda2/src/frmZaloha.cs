@@ -202,7 +202,7 @@ namespace agenda2
 			}
 			if (listDB.Items.Count > 0)
 			{
-				foreach (ColumnHeader ch in listDB.Columns)
+				foreach (System.Windows.Forms.ColumnHeader ch in listDB.Columns)
 				{
 					ch.AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
 				}
