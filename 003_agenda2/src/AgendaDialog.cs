@@ -1326,6 +1326,11 @@ namespace agenda2
             c.DataBindings.Add("SelectedValue", row, col);
         }
 
+        public void BindCalendar(Janus.Windows.CalendarCombo.CalendarCombo combo, DataRowView row, string column)
+        {
+            BindCalendar(combo, row, column, "");
+        }
+
         public void BindCalendar(Janus.Windows.CalendarCombo.CalendarCombo combo, DataRowView row, string column, string strTable)
         {
             if (strTable == "")
@@ -1339,6 +1344,11 @@ namespace agenda2
             }
 
             combo.DataBindings.Add("BindAbleValue", row, column);
+        }
+
+        public void BindCheckBox(System.Windows.Forms.CheckBox check, DataRowView row, string column)
+        {
+            BindCheckBox(check, row, column, "");
         }
 
         public void BindCheckBox(System.Windows.Forms.CheckBox check, DataRowView row, string column, string strTable)

@@ -391,6 +391,24 @@ namespace agenda2
         public const int TYP_PROSPECHU_INDIVIDUAL = 22;
         public const int TYP_PROSPECHU_CUDZINEC = 23;
 
+        // typy prospechu (TypProspechu.ID, Trieda.p_typprospech), ktore vyberaju GetTypProspechu a vysvedcenie
+        public const int TypProspechu_1_DoRocnikaMaturita = 1;
+        public const int TypProspechu_2_DoRocnikaGymnAzPaSOS = 2;
+        public const int TypProspechu_3_Zakladna = 3;
+        public const int TypProspechu_11_2008_DoRocnikaMaturita = 11;
+        public const int TypProspechu_15_2008_Zakladna = 15;
+        public const int TypProspechu_18_2008_AbsolutoriumUmelecke_2_5 = 18;
+
+        /// <summary>
+        /// Hodnoty stlpca Vysetrenie.p_druh (texty v DataManag.VysetrenieDruhText).
+        /// </summary>
+        public enum VYSETRENIE_DRUH
+        {
+            INE = 0,
+            PSYCHOLOGICKE = 1,
+            SPECIALNO_PEDAGOGICKE = 2
+        }
+
 
         public const int TRIEDOSKUPINA_TRIEDA = 1;
         public const int TRIEDOSKUPINA_SKUPINA = 2;
@@ -462,6 +480,12 @@ namespace agenda2
         public const int DOCHADZKA_MESIAC = 30;
         public const int DOCHADZKA_POLROK = 150;
 
+        // typ zobrazenej dochadzky (controlDochadzkaDatumPredmet.Typ, stlpec Dochadzka.Typ) - rovnake cisla ako DOCHADZKA_*
+        public const int TYP_HODINA = DOCHADZKA_DEN;
+        public const int TYP_TYZDEN = DOCHADZKA_TYZDEN;
+        public const int TYP_MESIAC = DOCHADZKA_MESIAC;
+        public const int TYP_POLROK = DOCHADZKA_POLROK;
+
         public const int KRUZOK_POLROK_NAVSTEVUJE = 1;
         public const int KRUZOK_POLROK_NENAVSTEVUJE = 2;
 
@@ -498,6 +522,12 @@ namespace agenda2
         public const string PRINTLOG_POPIS_IDTLACIVO_ABSOLVENTSKY_PROTOKOL = "Protokol o absolventskej skúške";
 
         public const string QUICKRIS_KOD = "QuickRISKod";
+
+        /// <summary>
+        /// Druhy parameter Tools.ReadPFile pre ciselnik maturita_nahrada.txt. Jeho povodna hodnota
+        /// v kode nie je; ReadPFile ho nepouziva.
+        /// </summary>
+        public const int P_ENcoding = 0;
 
         #endregion
     }

@@ -657,7 +657,7 @@ namespace agenda2
                                     }
                                     if (rKv["p_nick"].ToString() == "")
                                     {
-                                        string strSkratka = m_Form.m_DataFormat.GetUcitelSkratka(rUcitel: rUcitel).ToLower();
+                                        string strSkratka = m_Form.m_DataFormat.GetUcitelSkratka(r: rUcitel).ToLower();
                                         string strTest = strSkratka;
                                         int nTest = 0;
                                         while (htNicks.ContainsKey(key: strTest))
@@ -728,7 +728,7 @@ namespace agenda2
                                     {
                                         var tb = (Statistiky.Kvalif2005.NapravCiselnik)ht[key: strField];
                                         var strValue = rKv[columnName: strField].ToString().Trim();
-                                        var strNewValue = tb.Naprav(strValue: strValue);
+                                        var strNewValue = tb.Naprav(val: strValue);
                                         var strNewField = strField;
                                         // KLASPP values are written into p_kategoria. KLASPP
                                         // itself keeps its old value.
@@ -779,7 +779,7 @@ namespace agenda2
                                     {
                                         var tb = (Statistiky.Kvalif2005.NapravCiselnik)ht[key: strField];
                                         var strValue = rKv[columnName: strField].ToString().Trim();
-                                        var strNewValue = tb.Naprav(strValue: strValue);
+                                        var strNewValue = tb.Naprav(val: strValue);
                                         var strNewField = strField;
                                         if (strValue != strNewValue)
                                         {
@@ -871,7 +871,7 @@ namespace agenda2
                             htMaturitaPredmety = new Hashtable();
                             foreach (MainDataSet.PredmetRow rPredmet in m_Form.GetDataSet().Predmet)
                             {
-                                var pred = Predmet.NajdiPredmet(strNazov: rPredmet["p_meno"].ToString());
+                                var pred = Predmet.NajdiPredmet(meno: rPredmet["p_meno"].ToString());
                                 if (pred != null && pred.Maturitny && pred.TypPredmetu != 0)
                                 {
                                     var typPred = rPredmet.Isp_maturita_typNull() ? 0 : rPredmet.p_maturita_typ;
@@ -891,7 +891,7 @@ namespace agenda2
                         {
                             foreach (MainDataSet.PredmetRow rPredmet in m_Form.GetDataSet().Predmet)
                             {
-                                var pred = Predmet.NajdiPredmet(strNazov: rPredmet["p_meno"].ToString());
+                                var pred = Predmet.NajdiPredmet(meno: rPredmet["p_meno"].ToString());
                                 if (pred != null)
                                 {
                                     var vzdelOblast = pred.VzdelavaciaOblast;
@@ -1104,7 +1104,7 @@ namespace agenda2
                             drDoch.PredmetID = drZnamky.PredmetID;
                             drDoch.StudentID = drZnamky.StudentID;
                             drDoch.Typ = 30;
-                            drDoch.Datum = ZnamkyDataGrid.GetObdobieZaciatokDatum(frm: m_Form, strKluc: strObd, yearid: drZnamky.YearID);
+                            drDoch.Datum = ZnamkyDataGrid.GetObdobieZaciatokDatum(m_Form: m_Form, obdobie: strObd, YearID: drZnamky.YearID);
                             drDoch.Ospr = ospr;
                             drDoch.Neosp = neosp;
                             m_Form.GetDataSet().Dochadzka.AddDochadzkaRow(row: drDoch);

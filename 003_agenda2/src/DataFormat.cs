@@ -17,6 +17,33 @@ namespace agenda2
         /// </summary>
         MainForm m_Form;        
 
+        // typ udalosti známok (ZnamkyUdalost.p_typ_udalosti), rovnaké čísla ako Const.TYP_UDALOSTI_*
+        public const int TYP_UDALOSTI_ZNAMKOVANIA = Const.TYP_UDALOSTI_ZNAMKA;
+        public const int TYP_UDALOSTI_BODOVANIA = Const.TYP_UDALOSTI_BODY;
+        public const int TYP_UDALOSTI_PERCENTA = Const.TYP_UDALOSTI_PERCENTA;
+
+        /// <summary>
+        /// ZnamkyUdalost.p_najskor_priemer: najprv priemer známok udalosti, potom váha (0 a -1 nie).
+        /// </summary>
+        public const int PRIEMER_NAJPRV = 1;
+
+        /// <summary>
+        /// Typ záznamu poznámky v tabuľke Dochadzka (stĺpec Typ): za deň a za týždeň, ako DochadzkaType.
+        /// </summary>
+        public enum DochadzkaTypy
+        {
+            TYP_ZaEUzadok = DochadzkaType.Den,
+            TYP_PoznamkaZaTyzden = DochadzkaType.Tyzden
+        }
+
+        /// <summary>
+        /// Farebné štýly okna (MainForm.InitControlsStyle).
+        /// </summary>
+        public enum etPromenne
+        {
+            BIELA = 0
+        }
+
         /// <summary>
         /// Konštruktor, inicializuje MainForm atribút.
         /// </summary>
@@ -50,6 +77,14 @@ namespace agenda2
         public string GetZnamkaStyle(object znamka, string style, object pohlavie, string property)
         {
             return GetZnamkaStyle(znamka, style, pohlavie, property, 0);
+        }
+
+        /// <summary>
+        /// Písmenko známky slovom bez ohľadu na typ prospechu.
+        /// </summary>
+        public static string PismenkoNaSlovo(string zn, int pohlavie)
+        {
+            return PismenkoNaSlovo(zn, pohlavie, 0);
         }
 
         public static string PismenkoNaSlovo(string zn, int pohlavie, int typProspechu)

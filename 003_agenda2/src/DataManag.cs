@@ -7,7 +7,7 @@ namespace agenda2
 	using System.Data;
 	using System.Data.OleDb;
 	using ICSharpCode.SharpZipLib.Zip;
-	using ICSharpCode.SharpZipLib.Checksums;
+	using ICSharpCode.SharpZipLib.Checksum;
 
 	public partial class DataManag
 	{

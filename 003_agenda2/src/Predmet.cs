@@ -11,6 +11,20 @@ namespace agenda2
 	/// </summary>
 	public class Predmet
 	{
+		/// <summary>
+		/// Maturitne typy predmetu (Predmet.p_maturita_typ, cisla ako Const.MATURITA_TYP_*).
+		/// TSP, TVY a Nematuritny su typy bez podpory zadavania vysledkov (9, 10, 11 ako v karte
+		/// maturity ziaka); SMJ je matematika, ktora v opravnej maturite nema kalkulacku.
+		/// </summary>
+		public enum EPredmetTyp
+		{
+			Ine = Const.MATURITA_TYP_INY,
+			SMJ = Const.MATURITA_TYP_MATEMATIKA,
+			TSP = Const.MATURITA_TYP_TCOZ,
+			TVY = Const.MATURITA_TYP_PRIRODOVEDNY,
+			Nematuritny = Const.MATURITA_TYP_CUDZI_JAZYK
+		}
+
 		string meno, maturita_stlpec_hodnotenie;
 		string urovne;
 		bool maturitny;

@@ -75,15 +75,36 @@ namespace agenda2
 
     public string Key;
     public string Value;
-    public PremennaType Type;
+    public agenda2.PremennaType Type;
     public int Poradie;
 
-    public Premenna(string Key, string Value, PremennaType Type, int poradie)
+    /// <summary>
+    /// Typy premennej pod menom triedy (Premenna.PremennaType.value je hodnota zadavana pouzivatelom,
+    /// teda biela premenna).
+    /// </summary>
+    public static class PremennaType
+      {
+      public const agenda2.PremennaType White = agenda2.PremennaType.White;
+      public const agenda2.PremennaType Green = agenda2.PremennaType.Green;
+      public const agenda2.PremennaType Red = agenda2.PremennaType.Red;
+      public const agenda2.PremennaType Yellow = agenda2.PremennaType.Yellow;
+      public const agenda2.PremennaType value = agenda2.PremennaType.White;
+      }
+
+    public Premenna(string Key, string Value, agenda2.PremennaType Type, int poradie)
       {
       this.Key = Key;
       this.Value = Value;
       this.Type = Type;
       this.Poradie = poradie;
+      }
+
+    public Premenna(string Key, agenda2.PremennaType Type)
+      {
+      this.Key = Key;
+      this.Value = null;
+      this.Type = Type;
+      this.Poradie = 0;
       }
 
     public Premenna(string Key, int poradie)

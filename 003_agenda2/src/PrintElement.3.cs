@@ -38,6 +38,10 @@ namespace agenda2
 		/// Clears a border line by zeroing existing attributes; attributes that are absent are not
 		/// created.
 		/// </summary>
+		private void ZmazCiara(int ktora)
+		{
+			ZmazCiara(ktora, 0);
+		}
 		private void ZmazCiara(int ktora, double width)
 		{
 			XmlNode me = m_xml;

@@ -161,7 +161,7 @@ namespace agenda2
         public double columnMultiplyConstant = 1;
 
         public enum GroupOperacia { GROUP_NULL, GROUP_COUNT, GROUP_SUM, GROUP_LIST, GROUP_AVG, GROUP_DATA }
-        public enum ColumnOperacia { COLUMN_NOTHING, COLUMN_DIV, COLUMN_PLUS }
+        public enum ColumnOperacia { COLUMN_NOTHING, COLUMN_DIV, COLUMN_PLUS, COLUMN_NULL = COLUMN_NOTHING }
 
         public const string GROUP_FORMAT_INT = "{0:0}";
         public const string GROUP_FORMAT_DOUBLE_MAX2 = "{0:0.##}";

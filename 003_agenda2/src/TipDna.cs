@@ -115,7 +115,7 @@ namespace agenda2
                     System.Net.WebClient client = new System.Net.WebClient();
                     string verzia = T.GetVersionNum();
                     // oznamime volanemu skriptu verziu, nech mu viem vratit spravnu odpoved
-                    string dotaz = "http://tips.vendor.example/manage/tip_dna.php?v="+verzia;
+                    string dotaz = agenda2.WebSluzby.Adresa("http://tips.vendor.example/manage/tip_dna.php?v="+verzia);
                     dotaz += "&rv="+MainForm.GetBestVerzia();
                     dotaz += "&typ="+m_Form.m_DataManag.GetSchoolType();
                     dotaz += "&env="+T.GetEnvironmentVersion();

@@ -89,6 +89,7 @@ namespace agenda2
 			FIRMA						= 55,		// Právo na partnerov/firmy/poradne
 			PLATBY_TRIEDA				= 56,		// Právo na platby v triede
 			TRIEDA_ZOZNAM				= 57,		// Právo na zoznam tried a čísla na notebooky
+			TRIEDA						= PREDMET_TRIEDA_ZNAMKY,	// Učiteľ vyučujúci v triede/skupine (ako frmSkupina)
 		};
 
 
@@ -112,6 +113,8 @@ namespace agenda2
 			NONE							= -1,
 			READ_EDIT						= 0,
 			READ_ONLY						= 1,
+			MASK							= READ_EDIT,		// plne pravo (citat aj editovat)
+			HAS_NO_RIGHTS					= NONE,				// ziadne pravo
 		};
 
 		public static readonly UserRight[] RightsList = new UserRight[]{

@@ -18,6 +18,15 @@ namespace agenda2 {
         /// </summary>
         public const int JAZYK_DVOJJAZYCNY_OFFSET = 200;
 
+        /// <summary>
+        /// ID jazykov, ktore kod porovnava menom. SLOVENSKY_A_DOM_JAZYK_ROVNOCENNY je jazyk predmetu
+        /// "podľa triedy": predmet sa vyučuje v jazyku triedy (žiaka).
+        /// </summary>
+        public enum IdEnum {
+            SLOVENSKY = 1,
+            SLOVENSKY_A_DOM_JAZYK_ROVNOCENNY = JAZYK_PODLA_TRIEDY
+        }
+
         private static System.Collections.ArrayList m_jazyky = new System.Collections.ArrayList();
         private static System.Collections.Hashtable m_id2jazyk = new System.Collections.Hashtable();
 

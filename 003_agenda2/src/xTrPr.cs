@@ -20,7 +20,7 @@ namespace agenda2
 		private PredmetTyp m_TypID;
 		public bool SkolskyVzdelavaciProgram;
     
-		public enum PredmetTyp {TypNedefinovany=-1, TypPovinny=1, TypVolitelny=2, TypNepovinny=3 };
+		public enum PredmetTyp {TypNedefinovany=-1, TypPovinny=1, TypVolitelny=2, TypNepovinny=3, TypHlavny=4 };
 		public int polrokOd=1,polrokDo=2;
 
 		private Hashtable m_odbor2priorita;
