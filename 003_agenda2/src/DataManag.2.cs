@@ -618,6 +618,22 @@ namespace agenda2
         }
 
 
+        /// <summary>
+        /// Pocitadlo ID (tabulka evbeRaID) inej databazy, pri jej konverzii.
+        /// </summary>
+        public int GetAscID(string strOrigDb)
+        {
+            return GetEvberaID(strOrigDb);
+        }
+
+        /// <summary>
+        /// Nastavi pocitadlo ID (tabulka evbeRaID) tejto databazy, aby nove ID neboli v kolizii s importovanymi.
+        /// </summary>
+        public void SetAscID(int newID)
+        {
+            SetEvberaID(newID);
+        }
+
         public int GetNewZnamkyUdalostID()
         {
             for (int i = 0; i < 20; i++)

@@ -775,6 +775,13 @@ namespace agenda2
 			return false;
 		}
 
+		/// <summary>
+		/// Triedy aktualneho roka z aktualnej (tlacovej) DataSet.
+		/// </summary>
+		public MainDataSet.TriedaRow[] GetTriedyZoznam() {
+			return GetTriedyZoznam(false);
+		}
+
 		public MainDataSet.TriedaRow[] GetTriedyZoznam(bool forceNonPrintDataSet) {
 			MainDataSet ds = forceNonPrintDataSet ? m_Form.GetNonPrintDataSet() : m_Form.GetDataSet();
 

@@ -11,6 +11,15 @@ namespace agenda2
 
 	public partial class DataManag
 	{
+		/// <summary>
+		/// Mena tabuliek, ktore sa plnia samostatne (FillSimple).
+		/// </summary>
+		public enum Tables
+		{
+			Rights,
+			LoginLog
+		}
+
 		public const int m_newIDsNachystajNaraz = 20;
 		private const int maxPosun = 20;
 		private const int maxCharCode = 500;
