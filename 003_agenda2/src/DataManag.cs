@@ -7,10 +7,19 @@ namespace agenda2
 	using System.Data;
 	using System.Data.OleDb;
 	using ICSharpCode.SharpZipLib.Zip;
-	using ICSharpCode.SharpZipLib.Checksums;
+	using ICSharpCode.SharpZipLib.Checksum;
 
 	public partial class DataManag
 	{
+		/// <summary>
+		/// Mena tabuliek, ktore sa plnia samostatne (FillSimple).
+		/// </summary>
+		public enum Tables
+		{
+			Rights,
+			LoginLog
+		}
+
 		public const int m_newIDsNachystajNaraz = 20;
 		private const int maxPosun = 20;
 		private const int maxCharCode = 500;
