@@ -353,7 +353,7 @@ namespace agenda2
         public bool SplnaParameter(MainForm m_Form, PrerusenieParameter parameter)
         {
             // An interruption with no coded reason, or a query with no parameter, always matches.
-            if (m_dovodPrerusenia == 0 || parameter == PrerusenieParameter.none) return true;
+            if (m_dovodPrerusenia == 0 || parameter == PrerusenieParameter.NEZADANY) return true;
 
             MainDataSet.DovodPreruseniaRow dpr = m_Form.GetDataSet().DovodPrerusenia.FindByDovodPreruseniaID(m_dovodPrerusenia);
             // An id that is not in the code table also counts as a match.

@@ -20,7 +20,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using System.Web;
 using System.Security.Permissions;
-using SMTP.Net;
 using DevComponents.Editors;
 
 namespace agenda2 {

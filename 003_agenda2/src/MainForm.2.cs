@@ -139,7 +139,7 @@ namespace agenda2
 									m_povolitZvonenie=true;
 									break;
 								case "-dochadzka":
-									m_povolitMirecDochadzkaAPristup=true;
+									m_povolitZennerexDochadzkaAPristup=true;
 									break;
 								default:
 									if (actArg.ToLower().StartsWith("-etlacivaspecxml="))

@@ -268,7 +268,7 @@ public partial class MainForm : System.Windows.Forms.Form {
     m_menuControls.FindPolozka( "ZoznamSkoly" ).Visible = bShop ? true : false    ;
 
 
-    MC.FindPolozka( "DochadzkovySystem" ).Visible = ( !bShop && !bZUS && m_povolitMirecDochadzkaAPristup ) ? true : false    ;
+    MC.FindPolozka( "DochadzkovySystem" ).Visible = ( !bShop && !bZUS && m_povolitZennerexDochadzkaAPristup ) ? true : false    ;
 
     controlPanelStart.ShowTipDna( this, bShop ? false : true );
     

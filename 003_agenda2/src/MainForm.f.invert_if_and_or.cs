@@ -1099,7 +1099,7 @@ namespace agenda2
 		{
 			m_CurrentViewTable = "Cinnost_ucitel";
 			m_AktPohladFile = "";
-			ShowBasicType((int)ed.TypVazby.nastavenie_ucitel_cinnost_staticke);
+			ShowBasicType((int)SHOWING.NASTAVENIE_UCITEL_CINNOST);
 		}
 
 		public void btnVytazenieUcitelov_Click()

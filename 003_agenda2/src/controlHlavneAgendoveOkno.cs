@@ -2324,6 +2324,14 @@ public class controlHlavneAgendoveOkno : UserControl
     }
 
     /// <summary>
+    /// Pre prave zobrazeny pohlad; bez parametra povoli (koniec editacie).
+    /// </summary>
+    public void EnableSaveClearButtons(bool bEnable = true)
+    {
+        EnableSaveClearButtons(bEnable, m_Form.m_currentlyShowing);
+    }
+
+    /// <summary>
     /// bEnable false puts the screen into edit mode: the save/discard buttons appear and
     /// navigation, menus and the ribbon are disabled until it is called with true.
     /// </summary>
@@ -2548,7 +2556,7 @@ public class controlHlavneAgendoveOkno : UserControl
         }
 
         GetMainGrid().Refetch();
-        m_Form.UpdateLayoutData(GetMainGrid(), allowReset: false, fromRowChanged: true);
+        m_Form.UpdateLayoutData(GetMainGrid(), false, true);
         frmFilter.filterPodmienky filterPodmienky = frmFilter.GetFilterPodmienky(m_Form.m_CurrentViewTable);
         // After an active filter is applied, exactly the rows that pass it become selected.
         if (filterPodmienky != null && filterPodmienky.Aktivne)

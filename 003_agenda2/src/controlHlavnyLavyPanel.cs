@@ -432,7 +432,7 @@ namespace agenda2
             FindPolozka("ItemPredmety").Visible = !zus;
             hlpSCinnosti.Visible = !ext;
             hlpSMajetok.Visible = !ext;
-            hlpSDochadzka.Visible = (!ext) && !zus && MainForm.m_povolitMirecDochadzkaAPristup;
+            hlpSDochadzka.Visible = (!ext) && !zus && MainForm.m_povolitZennerexDochadzkaAPristup;
             hlpSHelp.Expanded = false;
             hlpSCalendar.Expanded = ext;
 

@@ -1086,7 +1086,7 @@ namespace agenda2
 		/// </summary>
 		public void UpdateNewEditDeleteTooltip()
 		{
-			DevComponents.DotNetBar.SuperTooltip stt = m_Form.mainTooltip;
+			DevComponents.DotNetBar.SuperTooltip stt = m_Form.superTooltip;
 			string newButtonText = null;
 			string newButtonTooltip = null;
 			string editButtonTooltip = null;
@@ -3219,7 +3219,7 @@ namespace agenda2
 						if (what == Const.ODOSLAT_STAT.KULTURNE_POUKAZY_REGISTRACIA)
 						{
 	                        // Before registering, the project server is asked whether to continue.
-	                        byte[] vzdrzanlivostCislo = MainTools.TELVOTORTools.UploadDataSimple((MainForm.m_povolitKulturnePoukazyDebugAdresy ? "http://kp-test.example/kp13/zaciatok.php" : "https://www.kulturnepoukazy.sk/kp13/zaciatok.php") + "?verzia=" + MainTools.Tools.GetVersionNum(), null);
+	                        byte[] vzdrzanlivostCislo = MainTools.TELVOTORTools.UploadDataSimple(agenda2.WebSluzby.Adresa((MainForm.m_povolitKulturnePoukazyDebugAdresy ? "http://kp-test.example/kp13/zaciatok.php" : "https://www.kulturnepoukazy.sk/kp13/zaciatok.php") + "?verzia=" + MainTools.Tools.GetVersionNum()), null);
 							string hlaska = System.Text.Encoding.UTF8.GetString(vzdrzanlivostCislo);
 
 	                        // server vrati text iba v pripade, ze bola chyba

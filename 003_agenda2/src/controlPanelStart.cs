@@ -81,7 +81,7 @@ namespace agenda2
 			// rtbStavDatabazy
 			// 
 			this.rtbStavDatabazy.BackColor = Color.White;
-			this.rtbStavDatabazy.BorderStyle = BorderStyle.None;
+			this.rtbStavDatabazy.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.rtbStavDatabazy.Location = new Point(16, 56);
 			this.rtbStavDatabazy.Name = "rtbStavDatabazy";
 			this.rtbStavDatabazy.ReadOnly = true;
