@@ -23,7 +23,15 @@ namespace agenda2
 	{
 		static void BringToFront(string className, string CaptionName)
 		{
-			SetForegroundWindow(FindWindow(className,CaptionName));
+			try
+			{
+				SetForegroundWindow(FindWindow(className,CaptionName));
+			}
+			catch (Exception ex)
+			{
+				// mimo Windows (user32 chyba) sa okno do popredia neda, druha instancia aj tak skonci
+				MainTools.Tools.EvidujRunLog(ex.ToString());
+			}
 		}
 
 		private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)

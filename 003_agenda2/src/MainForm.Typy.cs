@@ -79,3 +79,15 @@ namespace agenda2
 		}
 	}
 }
+
+namespace agenda2
+{
+	/// <summary>
+	/// Polrok vysvedcenia (ako polrok v ShowZnamky): rocne vysvedcenie sa vydava za 2. polrok.
+	/// </summary>
+	public enum VysvedceniesPolrok
+	{
+		Druhepolrocie = 2,
+		Rocne = Druhepolrocie
+	}
+}
