@@ -322,6 +322,8 @@ namespace agenda2
 			zalozka.Name = meno;
 			zalozka.Text = text;
 			zalozka.Panel = panel;
+			// vyber zalozky mysou (ribbon uprace lista, pri tlacive vrati zalozku Tlacivo)
+			zalozka.Click += new EventHandler(this.ribbonControl_SelectedRibbonTabChanged);
 			this.ribbonControl.Controls.Add(panel);
 			this.ribbonControl.Items.Add(zalozka);
 		}
