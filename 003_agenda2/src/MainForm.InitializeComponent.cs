@@ -289,6 +289,7 @@ namespace agenda2
 			this.ribbonControl.Location = new Point(0, 0);
 			this.ribbonControl.Size = new Size(mainWindowWidth, 140);
 			this.ribbonControl.SelectedRibbonTabItem = this.ribbonTabHlavny;
+			this.ribbonControl.SelectedRibbonTabChanged += new EventHandler(this.ribbonControl_SelectedRibbonTabChanged);
 			// 
 			// MainBottomBar - stavovy riadok (klik obnovi styl)
 			// 
@@ -322,8 +323,6 @@ namespace agenda2
 			zalozka.Name = meno;
 			zalozka.Text = text;
 			zalozka.Panel = panel;
-			// vyber zalozky mysou (ribbon uprace lista, pri tlacive vrati zalozku Tlacivo)
-			zalozka.Click += new EventHandler(this.ribbonControl_SelectedRibbonTabChanged);
 			this.ribbonControl.Controls.Add(panel);
 			this.ribbonControl.Items.Add(zalozka);
 		}

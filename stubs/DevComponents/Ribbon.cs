@@ -264,8 +264,11 @@ namespace DevComponents.DotNetBar
 				foreach (BaseItem it in Items)
 					if (it is RibbonTabItem t) t.Checked = t == value;
 				ShowSelectedPanel();
+				SelectedRibbonTabChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
+
+		public event EventHandler SelectedRibbonTabChanged;
 
 		public void SelectFirstVisibleRibbonTab()
 		{

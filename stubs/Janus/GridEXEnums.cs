@@ -15,6 +15,7 @@ namespace Janus.Windows.GridEX
 	public enum SelectionMode { SingleSelection, MultipleSelection, MultipleSelectionSameTable, None, SingleCell }
 	public enum AggregateFunction { None, Count, Sum, Average, Min, Max, ValueCount, StdDeviation }
 	public enum GroupMode { Default, Collapsed, Expanded, Collapsable, Collapsible, Flat }
+	public enum CellLayoutMode { UseColumns, UseColumnSets }
 	public enum CellSelectionMode { Default, SingleCell, EntireRow, CurrentCellOnly, CellSelect }
 	public enum TextAlignment { Empty, Near, Center, Far }
 	public enum ColumnType { Text, CheckBox, Image, ImageAndText, Link }

@@ -906,7 +906,7 @@ namespace Janus.Windows.GridEX
 		public InheritableBoolean AllowRemoveColumns { get; set; }
 		public InheritableBoolean AllowColumnDrag { get; set; }
 		public InheritableBoolean HideColumnSetHeaders { get; set; }
-		public bool CellLayoutMode { get; set; }
+		public CellLayoutMode CellLayoutMode { get; set; }
 		public InheritableBoolean DynamicFiltering { get; set; }
 		public HierarchicalMode HierarchicalMode { get; set; }
 		public GridEXSelfReferencingSettings SelfReferencingSettings { get; } = new GridEXSelfReferencingSettings();
