@@ -33300,4 +33300,557 @@ namespace agenda2 {
     }
 }
 
+namespace agenda2 {
+    
+    public partial class MainDataSet {
+        
+        // stlpce, ktore kod cita cez typovany riadok (importDoklady, PlanPraceCast, frmDokument)
+        public partial class DokumentDataTable {
+            public global::System.Data.DataColumn p_zmenaColumn {
+                get {
+                    return this.columnp_zmena;
+                }
+            }
+
+            public global::System.Data.DataColumn p_zmena_uzivatelColumn {
+                get {
+                    return this.columnp_zmena_uzivatel;
+                }
+            }
+        }
+
+        public partial class DokumentRow {
+            public global::System.DateTime p_zmena {
+                get {
+                    try {
+                        return ((global::System.DateTime)(this[this.tableDokument.p_zmenaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_zmena\' in table \'Dokument\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDokument.p_zmenaColumn] = value;
+                }
+            }
+
+            public int p_zmena_uzivatel {
+                get {
+                    try {
+                        return ((int)(this[this.tableDokument.p_zmena_uzivatelColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_zmena_uzivatel\' in table \'Dokument\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDokument.p_zmena_uzivatelColumn] = value;
+                }
+            }
+        }
+
+        public partial class UcitelDataTable {
+            public global::System.Data.DataColumn p_domov_ulicaColumn {
+                get {
+                    return this.columnp_domov_ulica;
+                }
+            }
+
+            public global::System.Data.DataColumn p_domov_telefonColumn {
+                get {
+                    return this.columnp_domov_telefon;
+                }
+            }
+
+            public global::System.Data.DataColumn p_domov_mestoColumn {
+                get {
+                    return this.columnp_domov_mesto;
+                }
+            }
+        }
+
+        public partial class UcitelRow {
+            public string p_domov_ulica {
+                get {
+                    try {
+                        return ((string)(this[this.tableUcitel.p_domov_ulicaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_ulica\' in table \'Ucitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUcitel.p_domov_ulicaColumn] = value;
+                }
+            }
+
+            public string p_domov_telefon {
+                get {
+                    try {
+                        return ((string)(this[this.tableUcitel.p_domov_telefonColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_telefon\' in table \'Ucitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUcitel.p_domov_telefonColumn] = value;
+                }
+            }
+
+            public string p_domov_mesto {
+                get {
+                    try {
+                        return ((string)(this[this.tableUcitel.p_domov_mestoColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_mesto\' in table \'Ucitel\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableUcitel.p_domov_mestoColumn] = value;
+                }
+            }
+        }
+
+        public partial class StudentDataTable {
+            public global::System.Data.DataColumn p_poznamkaColumn {
+                get {
+                    return this.columnp_poznamka;
+                }
+            }
+
+            public global::System.Data.DataColumn p_poistenieColumn {
+                get {
+                    return this.columnp_poistenie;
+                }
+            }
+
+            public global::System.Data.DataColumn p_otec_zamestnavatelColumn {
+                get {
+                    return this.columnp_otec_zamestnavatel;
+                }
+            }
+
+            public global::System.Data.DataColumn p_otec_povolanieColumn {
+                get {
+                    return this.columnp_otec_povolanie;
+                }
+            }
+
+            public global::System.Data.DataColumn p_otec_domov_ulicaColumn {
+                get {
+                    return this.columnp_otec_domov_ulica;
+                }
+            }
+
+            public global::System.Data.DataColumn p_otec_domov_telefonColumn {
+                get {
+                    return this.columnp_otec_domov_telefon;
+                }
+            }
+
+            public global::System.Data.DataColumn p_otec_domov_pscColumn {
+                get {
+                    return this.columnp_otec_domov_psc;
+                }
+            }
+
+            public global::System.Data.DataColumn p_otec_domov_mestoColumn {
+                get {
+                    return this.columnp_otec_domov_mesto;
+                }
+            }
+
+            public global::System.Data.DataColumn p_mobilColumn {
+                get {
+                    return this.columnp_mobil;
+                }
+            }
+
+            public global::System.Data.DataColumn p_matka_zamestnavatelColumn {
+                get {
+                    return this.columnp_matka_zamestnavatel;
+                }
+            }
+
+            public global::System.Data.DataColumn p_matka_povolanieColumn {
+                get {
+                    return this.columnp_matka_povolanie;
+                }
+            }
+
+            public global::System.Data.DataColumn p_matka_domov_ulicaColumn {
+                get {
+                    return this.columnp_matka_domov_ulica;
+                }
+            }
+
+            public global::System.Data.DataColumn p_matka_domov_telefonColumn {
+                get {
+                    return this.columnp_matka_domov_telefon;
+                }
+            }
+
+            public global::System.Data.DataColumn p_matka_domov_pscColumn {
+                get {
+                    return this.columnp_matka_domov_psc;
+                }
+            }
+
+            public global::System.Data.DataColumn p_matka_domov_mestoColumn {
+                get {
+                    return this.columnp_matka_domov_mesto;
+                }
+            }
+
+            public global::System.Data.DataColumn p_domov_ulicaColumn {
+                get {
+                    return this.columnp_domov_ulica;
+                }
+            }
+
+            public global::System.Data.DataColumn p_domov_telefonColumn {
+                get {
+                    return this.columnp_domov_telefon;
+                }
+            }
+
+            public global::System.Data.DataColumn p_domov_pscColumn {
+                get {
+                    return this.columnp_domov_psc;
+                }
+            }
+
+            public global::System.Data.DataColumn p_domov_mestoColumn {
+                get {
+                    return this.columnp_domov_mesto;
+                }
+            }
+
+            public global::System.Data.DataColumn p_cislo_pasuColumn {
+                get {
+                    return this.columnp_cislo_pasu;
+                }
+            }
+
+            public global::System.Data.DataColumn p_cislo_opColumn {
+                get {
+                    return this.columnp_cislo_op;
+                }
+            }
+        }
+
+        public partial class StudentRow {
+            public string p_poznamka {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_poznamkaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_poznamka\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_poznamkaColumn] = value;
+                }
+            }
+
+            public string p_poistenie {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_poistenieColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_poistenie\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_poistenieColumn] = value;
+                }
+            }
+
+            public string p_otec_zamestnavatel {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_otec_zamestnavatelColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_zamestnavatel\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_otec_zamestnavatelColumn] = value;
+                }
+            }
+
+            public string p_otec_povolanie {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_otec_povolanieColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_povolanie\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_otec_povolanieColumn] = value;
+                }
+            }
+
+            public string p_otec_domov_ulica {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_otec_domov_ulicaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_ulica\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_otec_domov_ulicaColumn] = value;
+                }
+            }
+
+            public string p_otec_domov_telefon {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_otec_domov_telefonColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_telefon\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_otec_domov_telefonColumn] = value;
+                }
+            }
+
+            public string p_otec_domov_psc {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_otec_domov_pscColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_psc\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_otec_domov_pscColumn] = value;
+                }
+            }
+
+            public string p_otec_domov_mesto {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_otec_domov_mestoColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_otec_domov_mesto\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_otec_domov_mestoColumn] = value;
+                }
+            }
+
+            public string p_narodeny_miesto {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_narodeny_miestoColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_narodeny_miesto\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_narodeny_miestoColumn] = value;
+                }
+            }
+
+            public string p_mobil {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_mobilColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_mobil\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_mobilColumn] = value;
+                }
+            }
+
+            public string p_matka_zamestnavatel {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_matka_zamestnavatelColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_zamestnavatel\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_matka_zamestnavatelColumn] = value;
+                }
+            }
+
+            public string p_matka_povolanie {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_matka_povolanieColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_povolanie\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_matka_povolanieColumn] = value;
+                }
+            }
+
+            public string p_matka_domov_ulica {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_matka_domov_ulicaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_ulica\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_matka_domov_ulicaColumn] = value;
+                }
+            }
+
+            public string p_matka_domov_telefon {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_matka_domov_telefonColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_telefon\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_matka_domov_telefonColumn] = value;
+                }
+            }
+
+            public string p_matka_domov_psc {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_matka_domov_pscColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_psc\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_matka_domov_pscColumn] = value;
+                }
+            }
+
+            public string p_matka_domov_mesto {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_matka_domov_mestoColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_matka_domov_mesto\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_matka_domov_mestoColumn] = value;
+                }
+            }
+
+            public string p_domov_ulica {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_domov_ulicaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_ulica\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_domov_ulicaColumn] = value;
+                }
+            }
+
+            public string p_domov_telefon {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_domov_telefonColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_telefon\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_domov_telefonColumn] = value;
+                }
+            }
+
+            public string p_domov_psc {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_domov_pscColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_psc\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_domov_pscColumn] = value;
+                }
+            }
+
+            public string p_domov_mesto {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_domov_mestoColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_domov_mesto\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_domov_mestoColumn] = value;
+                }
+            }
+
+            public string p_cislo_pasu {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_cislo_pasuColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_pasu\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_cislo_pasuColumn] = value;
+                }
+            }
+
+            public string p_cislo_op {
+                get {
+                    try {
+                        return ((string)(this[this.tableStudent.p_cislo_opColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'p_cislo_op\' in table \'Student\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableStudent.p_cislo_opColumn] = value;
+                }
+            }
+        }
+    }
+}
+
 #pragma warning restore 1591
