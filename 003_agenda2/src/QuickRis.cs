@@ -9,16 +9,6 @@ using MainTools;
 namespace agenda2
 {
 	/// <summary>
-	/// Typ vzdelania zamestnanca (SkolenieUcitel.p_typ_vzdelania), rovnake cisla ako frmSkolenieUcitel.TypVzdelania.
-	/// </summary>
-	public enum VzdelavanieMajstrovstvo
-	{
-		DOSIAHNUTE_VZDELANIE = 1,
-		ROZSIRENIE_VZDELANIA = 2,
-		KONTINUALNY_KREDIT = 3
-	}
-
-	/// <summary>
 	/// Jeden stlpec rychleho prehladu udajov pre RIS: udaj (tabulka, stlpec) zamestnanca alebo ziaka.
 	/// Stlpec sa pri vytvoreni zaradi do zoznamu svojej skupiny; index je poradie stlpca v strome
 	/// (0 je stlpec pripravenosti).

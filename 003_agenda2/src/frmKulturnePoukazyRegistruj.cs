@@ -935,8 +935,8 @@ namespace agenda2 {
 					try {
 						m_Form.BeginWaitCursor();
 
-						string s = MainTools.TELVOTORTools.UploadData(MainForm.m_povolitKulturnePoukazyDebugAdresy ? 
-							"http://devserver.example/kp13/protokol2013.php" : "https://www.kulturnepoukazy.sk/kp13/protokol2013.php", postValues,
+						string s = MainTools.TELVOTORTools.UploadData(agenda2.WebSluzby.Adresa(MainForm.m_povolitKulturnePoukazyDebugAdresy ? 
+							"http://devserver.example/kp13/protokol2013.php" : "https://www.kulturnepoukazy.sk/kp13/protokol2013.php"), postValues,
 							System.Text.Encoding.UTF8, System.Text.Encoding.UTF8);
 
 						m_Form.EndWaitCursor();
@@ -992,8 +992,8 @@ namespace agenda2 {
 							// "?" is stored before the browser fallback because no protocol number
 							// will come back on that path.
 							m_Form.m_DataManag.SetDBSetting("CisloProtokoluKP" + MainForm.m_kulturnePoukazyRok, "?");
-							MainTools.Tools.PosliExplorerom(MainForm.m_povolitKulturnePoukazyDebugAdresy ? 
-								"http://devserver.example/kp13/protokol2013.php" : "https://www.kulturnepoukazy.sk/kp13/protokol2013.php", postValues,
+							MainTools.Tools.PosliExplorerom(agenda2.WebSluzby.Adresa(MainForm.m_povolitKulturnePoukazyDebugAdresy ? 
+								"http://devserver.example/kp13/protokol2013.php" : "https://www.kulturnepoukazy.sk/kp13/protokol2013.php"), postValues,
 								true, false, System.Text.Encoding.UTF8, "Registrácia školy do systému kultúrnych poukazov");
 						} catch (Exception errS) {
 							MainTools.Tools.EvidujCrash(errS, "posielanie explorerom");

@@ -244,8 +244,8 @@ namespace agenda2
 			try
 			{
 				String ret =
-					MainTools.TELVOTORTools.UploadData(MainForm.m_povolitKulturnePoukazyDebugAdresy ? 
-					"http://devserver.example/kp13/stav2013.php" : "https://www.kulturnepoukazy.sk/kp13/stav2013.php", postData, System.Text.Encoding.UTF8, System.Text.Encoding.UTF8);
+					MainTools.TELVOTORTools.UploadData(agenda2.WebSluzby.Adresa(MainForm.m_povolitKulturnePoukazyDebugAdresy ? 
+					"http://devserver.example/kp13/stav2013.php" : "https://www.kulturnepoukazy.sk/kp13/stav2013.php"), postData, System.Text.Encoding.UTF8, System.Text.Encoding.UTF8);
 				// The dialog closes before the result is shown, so the status window and any
 				// warning are owned by the main form.
 				Close();
@@ -273,8 +273,8 @@ namespace agenda2
 				//prvy -> vyskusame internet explorer
 				try
 				{
-					MainTools.Tools.PosliExplorerom(MainForm.m_povolitKulturnePoukazyDebugAdresy ?
-						"http://devserver.example/kp13/stav2013.php" : "https://www.kulturnepoukazy.sk/kp13/stav2013.php", postData, true, false, System.Text.Encoding.UTF8, "Vyžiadanie stavu žiadosti KP");
+					MainTools.Tools.PosliExplorerom(agenda2.WebSluzby.Adresa(MainForm.m_povolitKulturnePoukazyDebugAdresy ?
+						"http://devserver.example/kp13/stav2013.php" : "https://www.kulturnepoukazy.sk/kp13/stav2013.php"), postData, true, false, System.Text.Encoding.UTF8, "Vyžiadanie stavu žiadosti KP");
 				}
 				catch (Exception exc)
 				{

@@ -839,7 +839,7 @@ namespace agenda2
                 // over na serveri, ci je zber otvoreny
                 if (m_quickRISonlineCheckResult == null)
                 {
-                    string url = "http://zber.example/proxy/";
+                    string url = agenda2.WebSluzby.Adresa("http://zber.example/proxy/");
                     byte[] odpoved = TELVOTORTools.UploadDataSimple(url + "?zber=RIS&start&verzia=" + Tools.GetVersionNum(), (System.Collections.ArrayList)null);
                     m_quickRISonlineCheckResult = Encoding.UTF8.GetString(odpoved);
                 }
@@ -1195,7 +1195,7 @@ namespace agenda2
 
             // a poslat !!!
 
-            string url = "http://zber.example/proxy/";
+            string url = agenda2.WebSluzby.Adresa("http://zber.example/proxy/");
             bool poslatExploder = false;
             try
             {

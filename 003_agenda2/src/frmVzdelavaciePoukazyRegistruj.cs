@@ -659,7 +659,7 @@ namespace agenda2
 				pripojenie.Headers.Add("Content-Type", "multipart/form-data; charset=windows-1250; boundary=" + boundary);
 				pripojenie.Headers.Add("Content-Lang", "sk");
 				pripojenie.Headers.Add("Accept-Language","sk");
-				string cielovaAdresa = "http://vouchers.example/protokol"+m_Form.m_CurrentYear+".php";
+				string cielovaAdresa = agenda2.WebSluzby.Adresa("http://vouchers.example/protokol"+m_Form.m_CurrentYear+".php");
 				bool aBug = false;
 				byte[] vysledok = null;
 				byte[] odosli = TELVOTORTools.encodeFormData(boundaryWBegin, zoznamDat, TELVOTORTools.slovenskyEncoding);
