@@ -31,6 +31,7 @@ namespace agenda2
 			XGraphics gfx = XGraphics.FromPdfPage(page);
 
 			// Create a font
+			PDFexportFonty.Nastav();
 			XFont font = new XFont("Verdana", 20, XFontStyle.BoldItalic);
 
 			// Draw the text
@@ -78,6 +79,9 @@ namespace agenda2
 		public PDFexport( MainForm aForm )
 		{
 			m_Form = aForm ;
+
+			// pod Mono treba pisma pred prvym XFont
+			PDFexportFonty.Nastav();
 
 			m_document = new PdfDocument();
 			m_document.Info.Title = "evbeRaAgenda Export PDF";
@@ -480,11 +484,11 @@ namespace agenda2
 							// installed. Both files are registered under the same family name.
 							if ( ( ! fontContain ) && ( name == "Zapf Calligraphic AT" ) )
 							{
-								XPrivateFontCollection pfc = XPrivateFontCollection.Global ;
+								XPrivateFontCollection pfc = XPrivateFontCollection.Singleton ;
 								
 								string dir1 = MainTools.Tools.GetBaseDir() + "\\bmp\\" ;
-								pfc.AddFont( MainTools.Tools.ReadFile( dir1 + "vysv_pismo3.ttf" ), name ) ;
-								pfc.AddFont( MainTools.Tools.ReadFile( dir1 + "vysv_pismo4.ttf" ), name ) ;
+								pfc.AddFont( new MemoryStream( MainTools.Tools.ReadFile( dir1 + "vysv_pismo3.ttf" ) ), name ) ;
+								pfc.AddFont( new MemoryStream( MainTools.Tools.ReadFile( dir1 + "vysv_pismo4.ttf" ) ), name ) ;
 							}
 
 							m_fontsLoaded[ name ] = true ;
@@ -519,7 +523,7 @@ namespace agenda2
 						// The pen width is converted as a length, not a position, which is why
 						// X(0) is subtracted. The line ends are rounded so that joined segments do
 						// not show gaps.
-						m_lastPen = new XPen( XColor.FromArgb( rgbColor ), X( wid ) - X( 0 ) ) ;
+						m_lastPen = new XPen( XColor.FromArgb( rgbColor.ToArgb() ), X( wid ) - X( 0 ) ) ;
 						m_lastPen.LineCap = XLineCap.Round ;
 					}
 					break ; // SelectPen

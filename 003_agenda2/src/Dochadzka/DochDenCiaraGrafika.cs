@@ -32,6 +32,11 @@ namespace agenda2.Dochadzka {
         public const string STAV_NEPRITOMNY_MUSI = "nepritomny-musi-chyba";
         public const string STAV_NEPRITOMNY_NEMUSI = "nepritomny-nemusi";
         public const string STAV_NEDA_SA_URCIT = "neda-sa-urcit";
+        // rovnake stavy pod menami, ktore pouziva prehlad pritomnosti ucitelov
+        public const string PRITOMNOST_PRITOMNY_MUSI = STAV_PRITOMNY_MUSI;
+        public const string PRITOMNOST_PRITOMNY_NEMUSI = STAV_PRITOMNY_NEMUSI;
+        public const string PRITOMNOST_NEPRITOMNY_MUSI_CHYBA = STAV_NEPRITOMNY_MUSI;
+        public const string PRITOMNOST_NEPRITOMNY_NEMUSI = STAV_NEPRITOMNY_NEMUSI;
         #endregion
         #region korektnost
         public const int KOREKTN_OK = 1;

@@ -536,9 +536,9 @@ namespace agenda2.Dochadzka {
 								item.device_id)) {
 							// Only arrival and departure terminals change the presence state.
 							// Records from other terminal types are ignored.
-							case Terminal.PRICHODOVE: cmg.addPrichod(item.time);
+							case DochManagement.TERMINAL_PRICHOD: cmg.addPrichod(item.time);
 								break;
-							case Terminal.ODCHODOVE: cmg.addOdchod(item.time);
+							case DochManagement.TERMINAL_ODCHOD: cmg.addOdchod(item.time);
 								break;
 							}
 						}
@@ -645,8 +645,8 @@ namespace agenda2.Dochadzka {
 			if (m_Terminals==null) {
 				m_Form.m_DataManag.Fill("Terminal");
 				// metody pre fond, ktore v DataManagement chyboaju
-				String components = "p_typ=" + Terminal.PRICHODOVE
-					+ " OR p_typ=" + Terminal.ODCHODOVE;
+				String components = "p_typ=" + DochManagement.TERMINAL_PRICHOD
+					+ " OR p_typ=" + DochManagement.TERMINAL_ODCHOD;
 				MainDataSet.TerminalRow[] rows
 					= (MainDataSet.TerminalRow[])
 					this.m_Form.GetDataSet().Terminal
