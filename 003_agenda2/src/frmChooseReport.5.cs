@@ -170,7 +170,7 @@ namespace agenda2
                     {
                         foreach (var skupDir in rd.m_tagSkupiny)
                         {
-                            foreach (var tagDirKey in skupDir.m_tags)
+                            foreach (ReportDirTag tagDirKey in skupDir.m_tags)
                             {
                                 if (tagDirKey.Splna(li))
                                 {
@@ -202,7 +202,7 @@ namespace agenda2
                             if (skupDir.ZobrazovatStlpec)
                             {
                                 string tagList = "";
-                                foreach (var tagDirKey in skupDir.m_tags)
+                                foreach (ReportDirTag tagDirKey in skupDir.m_tags)
                                 {
                                     if (tagDirKey.Splna(li))
                                     {
