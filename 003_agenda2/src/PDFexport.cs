@@ -484,11 +484,10 @@ namespace agenda2
 							// installed. Both files are registered under the same family name.
 							if ( ( ! fontContain ) && ( name == "Zapf Calligraphic AT" ) )
 							{
-								XPrivateFontCollection pfc = XPrivateFontCollection.Singleton ;
 								
 								string dir1 = MainTools.Tools.GetBaseDir() + "\\bmp\\" ;
-								pfc.AddFont( new MemoryStream( MainTools.Tools.ReadFile( dir1 + "vysv_pismo3.ttf" ) ), name ) ;
-								pfc.AddFont( new MemoryStream( MainTools.Tools.ReadFile( dir1 + "vysv_pismo4.ttf" ) ), name ) ;
+								XPrivateFontCollection.AddFont( new MemoryStream( MainTools.Tools.ReadFile( dir1 + "vysv_pismo3.ttf" ) ), name ) ;
+								XPrivateFontCollection.AddFont( new MemoryStream( MainTools.Tools.ReadFile( dir1 + "vysv_pismo4.ttf" ) ), name ) ;
 							}
 
 							m_fontsLoaded[ name ] = true ;

@@ -395,7 +395,7 @@ public override bool ValidateControlsEx()
     // A programme may not derive from itself; the row's own ID is compared with the chosen master.
     if ((int)m_DataRow["p_master_plan"] == (int) m_DataRow["PlanVzdelavaciID"])
     {
-      this.talleNia.Show(this, "Vzdelávací plán nemôže byť odvodený sám zo seba. Vyberte prosím niektorý z rámcových vzdelávacích programov, alebo iný vzdelávací program.", "welnoZo - Oznam");
+      talleNia.Show(this, "Vzdelávací plán nemôže byť odvodený sám zo seba. Vyberte prosím niektorý z rámcových vzdelávacích programov, alebo iný vzdelávací program.", "welnoZo - Oznam");
       return false;
     }
   }

@@ -76,6 +76,14 @@ namespace agenda2
             }
         }
 
+        /// <summary>
+        /// Hodnoty m_typSkoly (atribut typ_skoly predpisu); 0 ak typ nie je uvedeny.
+        /// </summary>
+        public static class TypSkoly
+        {
+            public const int NEUVEDENY = 0;
+        }
+
         public int m_typSkoly;
         public int m_typProspechu;
         public int m_odbor;
