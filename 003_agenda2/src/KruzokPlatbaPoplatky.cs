@@ -6,6 +6,15 @@ namespace agenda2
 {
 	public class KruzokPlatbaPoplatky
 	{
+		/// <summary>
+		/// Typ mesiaca podla navstevovania polroka (p_navstevuje_polrok1/2): LIMITED = ziak polrok
+		/// nenavstevuje (hodnota 2, ako DataVzdelanie.ENavstevuje.Nie), mesiac sa neplati.
+		/// </summary>
+		public enum TYP_MESACA
+		{
+			LIMITED = 2
+		}
+
 
 		/// <summary>
 		/// Index 0 is unused; slots 1 to 12 hold each month's fee, with -1 meaning no fee set.
