@@ -5,6 +5,8 @@ using System.IO;
 using System.Collections;
 using MainTools;
 using agenda2.Statistiky.Kvalif2005;
+using agenda2.Forms.Reporty;
+using agenda2.Forms.Reporty.EvPrukaz;
 
 namespace agenda2
 {

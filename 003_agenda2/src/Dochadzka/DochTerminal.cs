@@ -502,6 +502,44 @@ namespace agenda2.Dochadzka {
         private void DochTerminal_Load(object sender, System.EventArgs e) {
             m_Form.m_DataManag.FillStudentWithExtra();
             m_Form.m_DataManag.FillSimple("Kniznica");
+
+            // cipove karty prichadzaju cez spravcu zariadeni (obrivex), ciarove kody z klavesnice
+            if (Citacka.Init(m_Form)) {
+                m_Form.m_citacka.ClearKody();
+                cipTimer = new System.Windows.Forms.Timer(this.components);
+                cipTimer.Interval = 300;
+                cipTimer.Tick += new System.EventHandler(this.cipTimeTick);
+                cipTimer.Start();
+            }
+        }
+
+        private System.Windows.Forms.Timer cipTimer;
+
+        /// <summary>
+        /// Precita cipove karty zo spravcu zariadeni; cip sa prevedie na cislo karty osoby, ak ho ma.
+        /// </summary>
+        private void cipTimeTick(Object sender, EventArgs e) {
+            if (m_Form.m_citacka == null) {
+                cipTimer.Stop();
+                return;
+            }
+            string kod;
+            while ((kod = m_Form.m_citacka.PopKod("CIPOVA_KARTA")) != null) {
+                if (kod.Trim() == "") continue;
+                processDochadzkaVstup("", getCisloKartyForCip(kod.Trim()));
+            }
+        }
+
+        private string getCisloKartyForCip(string cip) {
+            string filter = "p_cislo_cipu='" + cip.Replace("'", "''") + "'";
+            DataRow[] rows = m_Form.GetDataSet().StudentGlobal.Select(filter);
+            if (rows.Length == 0) {
+                rows = m_Form.GetDataSet().Ucitel.Select(filter);
+            }
+            if (rows.Length > 0 && rows[0]["p_cislo_karty"] != DBNull.Value && rows[0]["p_cislo_karty"].ToString().Trim() != "") {
+                return rows[0]["p_cislo_karty"].ToString().Trim();
+            }
+            return cip;
         }
 
         private void keyPressHandlerCitackovy(Object sender, KeyPressEventArgs e) {
