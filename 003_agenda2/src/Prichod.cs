@@ -211,7 +211,7 @@ namespace agenda2
                 postData.Add(new Object[] { hashStr, mesiac, TELVOTORTools.STRING, null } );
             }
             {
-                 Byte[] response = TELVOTORTools.UploadData("https://" + id_skoly + ".cymeza.org/sprava/prichody", postData, Encoding.UTF8);
+                 Byte[] response = TELVOTORTools.UploadData(agenda2.WebSluzby.Adresa("https://" + id_skoly + ".cymeza.org/sprava/prichody"), postData, Encoding.UTF8);
             {
                 if (response != null)
                 {

@@ -15,7 +15,6 @@ namespace agenda2
 		/// </summary>
 		private static class Zakazany
 		{
-			public const int Povoleny = 0;
 			public const int Uregistrovane = 1;
 			public const int Nepovolany = 2;
 		}

@@ -2082,7 +2082,7 @@ namespace agenda2
 
                 WebClient client = new WebClient();
 
-                string sURL = "https://podklady.example/podklady/get.php?podklad=" + subor;
+                string sURL = agenda2.WebSluzby.Adresa("https://podklady.example/podklady/get.php?podklad=" + subor);
                 if (useReportTab != null)
                 {
                     sURL += "&dir=" + useReportTab.ToLower();
@@ -2116,7 +2116,7 @@ namespace agenda2
 
                         if (iCount != 0)
                         {
-                            string url = "https://podklady.example/podklady/";
+                            string url = agenda2.WebSluzby.Adresa("https://podklady.example/podklady/");
                             if (useReportTab != null)
                             {
                                 url += useReportTab.ToLower() + "/";

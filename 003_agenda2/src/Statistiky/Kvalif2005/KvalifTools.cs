@@ -525,7 +525,7 @@ namespace agenda2.Statistiky.Kvalif2005
                 return false;
             }
 
-            string url = "https://kvalifikovanost.telvotor.sk/";
+            string url = agenda2.WebSluzby.Adresa("https://kvalifikovanost.telvotor.sk/");
 
             string kodSkoly = m_Form.m_DataManag.GetAskValue("KODSKO");
 
