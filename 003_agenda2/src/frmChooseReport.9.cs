@@ -126,6 +126,12 @@ namespace agenda2
 				return;
 			}
 			TreeNode tn = e.Node;
+			// rozbalenie uzla ho vyberie
+			if (e.Action == TreeViewAction.Expand && treeViewDirs.SelectedNode != tn)
+			{
+				treeViewDirs.SelectedNode = tn;
+				return;
+			}
 
 			// tagy od skupiny po vybrany uzol
 			List<ReportDirTag> tagy = new List<ReportDirTag>();
