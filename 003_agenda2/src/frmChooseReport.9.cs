@@ -589,7 +589,7 @@ namespace agenda2
 			{
 				if (!item.ContainsText(hladaj))
 				{
-					item.Remove();
+					item.Remove(c);
 				}
 			}
 			MyListViewItem.EndUpdate(c);
@@ -597,10 +597,10 @@ namespace agenda2
 
 		public partial class MyListViewItem
 		{
-			public void Remove()
+			public void Remove(Control c)
 			{
-				if (this.lvi != null) this.lvi.Remove();
-				if (this.node != null) this.node.Remove();
+				if (this.lvi != null && c is ListView) ((ListView)c).Items.Remove(this.lvi);
+				if (this.node != null && c is DevComponents.AdvTree.AdvTree) ((DevComponents.AdvTree.AdvTree)c).Nodes.Remove(this.node);
 			}
 		}
 
