@@ -152,7 +152,7 @@ namespace agenda2
                         return this.GetStatPropertyValue(m_Form.m_DataManag.FindStat(ToInt(row[prop1_start])), prop1_end);
                     case "datum_narodenia":
                         if (row["p_datumNarodenia"] == DBNull.Value) return "";
-                        return this.GetDatumPropertyValue((DateTime)row["p_datumNarodenia"], prop1_end);
+                        return GetDatumPropertyValue((DateTime)row["p_datumNarodenia"], prop1_end);
                     case "p_meniny_datum":
                         string meno = row["p_meno"].ToString().Trim();
                         if (meno == "") return "";
@@ -165,7 +165,7 @@ namespace agenda2
                         {
                             mena = new DateTime(mena.Year - 1, mena.Month, mena.Day);
                         }
-                        return this.GetDatumPropertyValue(mena, prop1_end);
+                        return GetDatumPropertyValue(mena, prop1_end);
                     case "Zast":
                         string p = "";
                         // The legal representative resolves to father columns when
@@ -339,7 +339,7 @@ namespace agenda2
                                 }
                                 if (ma != DateTime.MinValue)
                                 {
-                                    return this.GetDatumPropertyValue(ma, prop1_end);
+                                    return GetDatumPropertyValue(ma, prop1_end);
                                 }
                             }
 
@@ -347,7 +347,7 @@ namespace agenda2
                             // year and half-year.
                             return m_Form.m_DataFormat.GetDatumOdovzdaniaVysvedcenia(year, polrok, prop1_end);
                         }
-                        return this.GetDatumPropertyValue((DateTime)studextra[prop1_start], prop1_end);
+                        return GetDatumPropertyValue((DateTime)studextra[prop1_start], prop1_end);
                     case "p_hlavny_predmet":
                     case "p_obligatny_nastroj":
                         studextra = m_Form.m_DataManag.FindStudentExtraReport(id, year, kopia);
@@ -359,22 +359,22 @@ namespace agenda2
                     case "p_isic_plati_do":
                         studextra = m_Form.m_DataManag.FindStudentExtraReport(id, year, kopia);
                         if (studextra == null || studextra[prop1_start] == DBNull.Value) return "";
-                        return this.GetDatumPropertyValue((DateTime)studextra[prop1_start], prop1_end);
+                        return GetDatumPropertyValue((DateTime)studextra[prop1_start], prop1_end);
                     case "p_zaciatok_studia":
                     case "p_koniec_studia":
                         // Study start and end come from the year-independent global record, keyed
                         // only by student and copy.
                         globalrow = m_Form.m_DataManag.FindStudentGlobalReport(id, kopia);
                         if (globalrow == null || globalrow[prop1_start] == DBNull.Value) return "";
-                        return this.GetDatumPropertyValue((DateTime)globalrow[prop1_start], prop1_end);
+                        return GetDatumPropertyValue((DateTime)globalrow[prop1_start], prop1_end);
                     case "p_skolsky_rok":
                         // School years are represented as 1 September of YearID. For example, year
                         // 2023 gives 1.9.2023, with the previous and next years ±1.
-                        return this.GetDatumPropertyValue(new DateTime(year, 9, 1), prop1_end);
+                        return GetDatumPropertyValue(new DateTime(year, 9, 1), prop1_end);
                     case "p_skolsky_rok_minuly":
-                        return this.GetDatumPropertyValue(new DateTime(year - 1, 9, 1), prop1_end);
+                        return GetDatumPropertyValue(new DateTime(year - 1, 9, 1), prop1_end);
                     case "p_skolsky_rok_dalsi":
-                        return this.GetDatumPropertyValue(new DateTime(year + 1, 9, 1), prop1_end);
+                        return GetDatumPropertyValue(new DateTime(year + 1, 9, 1), prop1_end);
                     case "Integrovany":
                         studextra = m_Form.m_DataManag.FindStudentExtraReport(id, year, kopia);
                         // The yes/no and 1/0 forms are answered even without an extra record; a
@@ -433,7 +433,7 @@ namespace agenda2
                             {
                                 case "p_povinny_kurz_od":
                                 case "p_povinny_kurz_do":
-                                    return this.GetDatumPropertyValue(studextra[p1], p2);
+                                    return GetDatumPropertyValue(studextra[p1], p2);
                                 default:
                                     // Any other sub-name is read directly as a column of the extra
                                     // record with the unsplit sub-name.
@@ -1085,7 +1085,7 @@ namespace agenda2
             }
             if (prop == "p_narodeny_datum_miesto")
             {
-                string narodeny = this.GetDatumPropertyValue(row["p_datumNarodenia"], "datum_slovom_slk");
+                string narodeny = GetDatumPropertyValue(row["p_datumNarodenia"], "datum_slovom_slk");
                 string miesto = Tools.GetAltProperty("p_narodeny_miesto", row, "p_narodeny_miesto", GetAltJazykTlaciva());
                 string ret = narodeny;
                 // The separator ", " is added only when both date and place are present.
@@ -1098,7 +1098,7 @@ namespace agenda2
             }
             if (prop == "p_narodeny_datum_miestoSPA")
             {
-                string narodeny = this.GetDatumPropertyValue(row["p_datumNarodenia"], "datum_slovom_spa");
+                string narodeny = GetDatumPropertyValue(row["p_datumNarodenia"], "datum_slovom_spa");
                 string miesto = Tools.GetAltProperty("p_narodeny_miesto", row, "p_narodeny_miestoALT", "SPA");
                 string ret = narodeny;
                 if (ret != "" && miesto != "")
@@ -1370,7 +1370,7 @@ namespace agenda2
                 else
                 {
                     string rocnikSlovom = DataProp.GetRokDochadzkyString(rocnik, padPropName, null);
-                    rocnikSlovom = this.FixCodePage(rocnikSlovom, padPropName);
+                    rocnikSlovom = FixCodePage(rocnikSlovom, padPropName);
                     return rocnikSlovom;
                 }
             }
@@ -2345,7 +2345,7 @@ namespace agenda2
 
                     if (!r.Isp_datumNull())
                     {
-                        ret.Append(this.GetDatumPropertyValue(r.p_datum, "datum"));
+                        ret.Append(GetDatumPropertyValue(r.p_datum, "datum"));
                         ret.Append(", ");
                     }
 

@@ -236,7 +236,7 @@ namespace agenda2
                         {
                             return "";
                         }
-                        return this.GetDatumPropertyValue((DateTime) row["p_narodeny_datum"], subProp);
+                        return GetDatumPropertyValue((DateTime) row["p_narodeny_datum"], subProp);
 
                     case "p_narodeny_okres":
                         return this.GetOkresPropertyValue(this.m_Form.m_DataManag.FindOkres(DataProp.ToInt(row[str2])), subProp);
@@ -247,7 +247,7 @@ namespace agenda2
                         {
                             return "";
                         }
-                        return this.GetDatumPropertyValue((DateTime) row[str2], subProp);
+                        return GetDatumPropertyValue((DateTime) row[str2], subProp);
 
                     case "kulturne_poukazy":
                     {
@@ -284,13 +284,13 @@ namespace agenda2
                         MainDataSet.LoginLogRow row2 = (MainDataSet.LoginLogRow) rowArray2[rowArray2.Length - 1];
                         if (row2.Isp_logoutNull() || (str2 == "last_login_cas"))
                         {
-                            return this.GetDatumPropertyValue(row2["p_login"], subProp);
+                            return GetDatumPropertyValue(row2["p_login"], subProp);
                         }
-                        return this.GetDatumPropertyValue(row2["p_logout"], subProp);
+                        return GetDatumPropertyValue(row2["p_logout"], subProp);
                     }
                     case "p_isic_plati_od":
                     case "p_isic_plati_do":
-                        return this.GetDatumPropertyValue(row[str2], subProp);
+                        return GetDatumPropertyValue(row[str2], subProp);
 
                     case "p_meniny_datum":
                     {
@@ -312,7 +312,7 @@ namespace agenda2
                         {
                             date = new DateTime(date.Year - 1, date.Month, date.Day);
                         }
-                        return this.GetDatumPropertyValue(date, subProp);
+                        return GetDatumPropertyValue(date, subProp);
                     }
                     case "koho_uci":
                     {
@@ -401,7 +401,7 @@ namespace agenda2
                     case "p_special_pripl_datum":
                     case "p_prac_zmluva_datum":
                     case "p_vypoved_zmluva_datum":
-                        return this.GetDatumPropertyValue(row[str2], subProp);
+                        return GetDatumPropertyValue(row[str2], subProp);
 
                     case "rod":
                     {
@@ -635,11 +635,11 @@ namespace agenda2
                             if (!row8.Isp_zaciatokNull())
                             {
                                 builder.Append(", ");
-                                builder.Append(this.GetDatumPropertyValue(row8.p_zaciatok, "datum"));
+                                builder.Append(GetDatumPropertyValue(row8.p_zaciatok, "datum"));
                                 if (!row8.Isp_koniecNull())
                                 {
                                     builder.Append("-");
-                                    builder.Append(this.GetDatumPropertyValue(row8.p_koniec, "datum"));
+                                    builder.Append(GetDatumPropertyValue(row8.p_koniec, "datum"));
                                 }
                             }
                             if (!row9.Isp_typNull() && (row9.p_typ != "0"))
