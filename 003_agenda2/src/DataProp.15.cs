@@ -393,7 +393,7 @@ namespace agenda2
                         // 2. pad len na vyzadanie
                         style="Známka: slovo+rod";
                     }
-                    return DataFormat.GetZnamkaStyle(m_Form, zaverecnaSkuskaRow[zaverProp], style, 1, prop);
+                    return m_Form.m_DataFormat.GetZnamkaStyle(zaverecnaSkuskaRow[zaverProp], style, 1, prop);
                 }
                 // When there is no final-exam record, the stripped property name is read straight
                 // from the maturita row. For names that are not columns of that row, the indexer
@@ -432,7 +432,7 @@ namespace agenda2
 
                 if (style != "")
                 {
-                    res = DataFormat.GetZnamkaStyle(m_Form, res, style, 1, prop);
+                    res = m_Form.m_DataFormat.GetZnamkaStyle(res, style, 1, prop);
                 }
                 res = res.Trim();
                 return res;

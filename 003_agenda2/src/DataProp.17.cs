@@ -179,7 +179,7 @@ public partial class DataProp
           // This picks the latest retake up to the requested order, for the same subject, student
           // and repetition. Sorting by poradie DESC puts the highest qualifying order first. For
           // example, with retakes 1 and 2 and a request of 2, retake 2 is used.
-          MainDataSet.MaturitaOpravnaRow[] opravne = m_Form.GetDataSet().MaturitaOpravna.Select("PredmetID=" + predmetID + " AND StudentID=" + maturita.StudentID + " AND poradie<=" + uprednostniHodnotyOpravnejSkusky + " AND Opakovanie=" + maturitaFull.Opakovanie, "poradie DESC"); //naopak
+          MainDataSet.MaturitaOpravnaRow[] opravne = (MainDataSet.MaturitaOpravnaRow[])m_Form.GetDataSet().MaturitaOpravna.Select("PredmetID=" + predmetID + " AND StudentID=" + maturita.StudentID + " AND poradie<=" + uprednostniHodnotyOpravnejSkusky + " AND Opakovanie=" + maturitaFull.Opakovanie, "poradie DESC"); //naopak
           if (opravne != null && opravne.Length > 0)
           {
             opravna = opravne[0];
@@ -495,7 +495,7 @@ public partial class DataProp
             // parameters. The matching rules are the same as in the timetable.
             if (m_SelectedMaturitaOpravnaKtora > 0)
             { //najdi opravnu
-              MainDataSet.MaturitaOpravnaRow[] opravne = m_Form.GetDataSet().MaturitaOpravna.Select("PredmetID=" + predmetID + " AND StudentID=" + maturita.StudentID + " AND poradie<=" + m_SelectedMaturitaOpravnaKtora + " AND Opakovanie=" + maturitaFull.Opakovanie, "poradie DESC"); //naopak
+              MainDataSet.MaturitaOpravnaRow[] opravne = (MainDataSet.MaturitaOpravnaRow[])m_Form.GetDataSet().MaturitaOpravna.Select("PredmetID=" + predmetID + " AND StudentID=" + maturita.StudentID + " AND poradie<=" + m_SelectedMaturitaOpravnaKtora + " AND Opakovanie=" + maturitaFull.Opakovanie, "poradie DESC"); //naopak
               if (opravne != null && opravne.Length > 0)
               {
                 opravna = opravne[0];

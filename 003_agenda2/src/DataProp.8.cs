@@ -6,7 +6,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.Schedule;
 using DevComponents.DotNetBar;
-using SMTP;
 using reporter;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web;

@@ -163,6 +163,13 @@ namespace agenda2 {
 		xTrPr.PredmetTyp m_predmetTyp;
 		int m_kolkaty;
 
+		// povinne volitelne predmety su na vysvedceni "PVPredmetN", nepovinne "VPredmetN"
+		public DataPropDetailsPredmetTypPoradie(xTrPr.PredmetTyp predmetTyp, int kolkaty)
+			: base((predmetTyp == xTrPr.PredmetTyp.TypVolitelny ? "PVPredmet" : predmetTyp == xTrPr.PredmetTyp.TypNepovinny ? "VPredmet" : "Predmet") + kolkaty, false) {
+			m_predmetTyp = predmetTyp;
+			m_kolkaty = kolkaty;
+		}
+
 		public int Kolkaty {
 			get {
 				return m_kolkaty;

@@ -1,0 +1,611 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Text;
+using MainTools;
+
+namespace agenda2
+{
+	/// <summary>
+	/// DataProp: zoznam zakladnych tabuliek, ich vlastnosti, filter prav, hodnoty pomocnych
+	/// tabuliek zostav a vysvedcenia.
+	/// </summary>
+	public partial class DataProp
+	{
+		// zakladne tabulky zostav (poradie ako v GetPropertyValue)
+		private static readonly string[] m_baseTables = new string[]
+			{
+				"Student", "Trieda", "Ucitel", "Predmet", "Vysvedcenie", "Maturita", "ZaverecnaSkuska",
+				"AbsolventskaSkuska", "KomisionalnaSkuska", "MaturitnyRozvrh", "MaturitnaSkupina",
+				"MaturitnePredmetyVysledky", "MaturitnePredmetyVysledkyBezUrovne", "Znamky", "ZnamkyTabulka",
+				"ZnamkyUdalost", "VysvedceniePredmet", "VysvedceniaVsetkyRoky", "RokyStudenta", "RokyStudentaZUS",
+				"PredmetStudentKatalog", "PredmetStudentRokVysvedcenie", "UcitelPredmetStudent", "UcitelPredmetTrieda",
+				"TriedaPredmet", "RocnikStatistika", "Dochadzka", "DochadzkaMesiac", "DochadzkaTyzden", "Prichod",
+				"Kruzok", "KruzokStudent", "PlatbaZiaka", "PlatbaZiakaMesiac", "PlatbaZiakaKruzok", "PlatbaZiakaKruzokMesiac",
+				"Primacky", "Budova", "Ucebna", "Inventar", "Kniznica", "SkladUcebnic", "StavSkladuUcebnic",
+				"StudentDen", "StudentMaPredmet", "StudentSpadovaSkola", "Firma", "Komisia", "KomisiaZaverAbsol",
+				"Kraj", "Okres", "Stat", "Narodnost", "Odbor", "Oddelenie", "Titul", "Skoly", "Udalosti", "Uraz",
+				"Skolenie", "SkolenieUcitel", "Cinnost_ucitel", "ZamestnanecTyp", "Rights", "LoginLog", "PrintLog",
+				"PlanVzdelavaci", "PlanPredmet", "PlanPredmetLink", "ZriadSkola", "ZriadUcebna", "ZriadKruzok", "ZriadOdbor"
+			};
+
+		/// <summary>
+		/// Zakladne tabulky, z ktorych sa da tlacit, oddelene ciarkou.
+		/// </summary>
+		public string GetBaseTables()
+		{
+			return string.Join(",", m_baseTables);
+		}
+
+		/// <summary>
+		/// Vlastnosti zakladnej tabulky v tvare "popis|vlastnost," (pre navrh a tlac zostavy).
+		/// </summary>
+		public string GetPropertyNames(string strTable)
+		{
+			StringBuilder sb = new StringBuilder();
+			string p = "";
+			bool r = true;
+			switch (strTable)
+			{
+				case "Student": AddStudentPropertyNames(sb, p, p, r); break;
+				case "Trieda": AddTriedaPropertyNames(sb, p, p, r); break;
+				case "Ucitel": AddUcitelPropertyNames(sb, p, p, r); break;
+				case "Predmet": AddPredmetPropertyNames(sb, p, p, r); break;
+				case "Vysvedcenie": AddVysvedceniePropertyNames(sb, p, p, r); break;
+				case "Maturita": AddMaturitaPropertyNames(sb, p, p, r); break;
+				case "ZaverecnaSkuska": AddZaverecnaSkuskaPropertyNames(sb, p, p, r); break;
+				case "AbsolventskaSkuska": AddAbsolventskaSkuskaPropertyNames(sb, p, p, r); break;
+				case "KomisionalnaSkuska": AddKomisionalnaSkuskaPropertyNames(sb, p, p, r); break;
+				case "MaturitnyRozvrh": sb.Append(GetMaturitnyRozvrhPropertyNames(p, p, r)); break;
+				case "MaturitnaSkupina": AddMaturitnaSkupinaPropertyNames(sb, p, p, r); break;
+				case "MaturitnePredmetyVysledky": sb.Append(GetMaturitnePredmetyVysledkyPropertyNames(true, p, p, r)); break;
+				case "MaturitnePredmetyVysledkyBezUrovne": sb.Append(GetMaturitnePredmetyVysledkyPropertyNames(false, p, p, r)); break;
+				case "Znamky": sb.Append(GetZnamkyPropertyNames(p, p, r)); break;
+				case "ZnamkyTabulka": sb.Append(GetZnamkyTabulkaPropertyNames(p, p, r)); break;
+				case "ZnamkyUdalost": sb.Append(GetZnamkyUdalostPropertyNames(p, p)); break;
+				case "RokyStudenta": AddRokyStudentaPropertyNames(sb, p, p, false, r); break;
+				case "RokyStudentaZUS": AddRokyStudentaPropertyNames(sb, p, p, true, r); break;
+				case "PredmetStudentKatalog": AddPredmetStudentKatalogPropertyNames(sb, p, p, r); break;
+				case "PredmetStudentRokVysvedcenie": AddPredmetStudentRokVysvedceniePropertyNames(sb, p, p, r); break;
+				case "UcitelPredmetStudent": sb.Append(GetUcitelPredmetStudentPropertyNames(p, p, r)); break;
+				case "UcitelPredmetTrieda": AddUcitelPredmetTriedaPropertyNames(sb, p, p, r); break;
+				case "TriedaPredmet": sb.Append(GetTriedaPredmetPropertyNames(p, p, r)); break;
+				case "RocnikStatistika": sb.Append(GetRocnikStatistikaPropertyNames(p, p)); break;
+				case "Dochadzka": AddDochadzkaPropertyNames(sb, p, p, r); break;
+				case "DochadzkaMesiac": AddDochadzkaMesiacPropertyNames(sb, p, p, r); break;
+				case "DochadzkaTyzden": AddDochadzkaTyzdenPropertyNames(sb, p, p, r); break;
+				case "Prichod": AddPrichodPropertyNames(sb, p, p, r); break;
+				case "Kruzok": AddKruzokPropertyNames(sb, p, p, r); break;
+				case "KruzokStudent": AddKruzokStudentPropertyNames(sb, p, p, r); break;
+				case "PlatbaZiaka": sb.Append(GetPlatbaZiakaPropertyNames(false, true, p, p, r)); break;
+				case "PlatbaZiakaMesiac": sb.Append(GetPlatbaZiakaPropertyNames(true, true, p, p, r)); break;
+				case "PlatbaZiakaKruzok": sb.Append(GetPlatbaZiakaPropertyNames(false, false, p, p, r)); break;
+				case "PlatbaZiakaKruzokMesiac": sb.Append(GetPlatbaZiakaPropertyNames(true, false, p, p, r)); break;
+				case "Primacky": AddPrimackyPropertyNames(sb, p, p, r); break;
+				case "Budova": AddBudovaPropertyNames(sb, p, p, r); break;
+				case "Ucebna": AddUcebnaPropertyNames(sb, p, p, r); break;
+				case "Inventar": AddInventarPropertyNames(sb, p, p, r); break;
+				case "Kniznica": sb.Append(GetKniznicaPropertyNames(p, p, r)); break;
+				case "SkladUcebnic": sb.Append(GetSkladUcebnicPropertyNames(p, p, r)); break;
+				case "StavSkladuUcebnic": sb.Append(GetStavSkladuUcebnicPropertyNames(p, p, r)); break;
+				case "StudentDen": AddStudentDenPropertyNames(sb, p, p, r); break;
+				case "StudentMaPredmet": AddStudentMaPredmetPropertyNames(sb, p, p, r); break;
+				case "StudentSpadovaSkola": AddStudentSpadovaSkolaPropertyNames(sb, p, p, r); break;
+				case "Firma": AddFirmaPropertyNames(sb, p, p, r); break;
+				case "Komisia": AddKomisiaPropertyNames(sb, p, p, r); break;
+				case "KomisiaZaverAbsol": AddKomisiaZaverAbsolPropertyNames(sb, p, p, r); break;
+				case "Kraj": AddKrajPropertyNames(sb, p, p, r); break;
+				case "Okres": AddOkresPropertyNames(sb, p, p, r); break;
+				case "Stat": AddStatPropertyNames(sb, p, p, r); break;
+				case "Narodnost": AddNarodnostPropertyNames(sb, p, p, r); break;
+				case "Odbor": AddOdborPropertyNames(sb, p, p, r); break;
+				case "Oddelenie": AddOddeleniePropertyNames(sb, p, p, r); break;
+				case "Titul": AddTitulPropertyNames(sb, p, p, r); break;
+				case "Skoly": AddSkolyPropertyNames(sb, p, p, r); break;
+				case "Udalosti": sb.Append(GetUdalostiPropertyNames(p, p, r)); break;
+				case "Uraz": sb.Append(GetUrazPropertyNames(p, p, r)); break;
+				case "Skolenie": AddSkoleniePropertyNames(sb, p, p, r); break;
+				case "SkolenieUcitel": AddSkolenieUcitelPropertyNames(sb, p, p, r); break;
+				case "Cinnost_ucitel": sb.Append(GetCinnost_ucitelPropertyNames(p, p, r)); break;
+				case "ZamestnanecTyp": AddZamestnanecTypPropertyNames(sb, p, p, r); break;
+				case "Rights": sb.Append(GetRightsPropertyNames(p, p, r)); break;
+				case "LoginLog": sb.Append(GetLoginLogPropertyNames(p, p, r)); break;
+				case "PrintLog": AddPrintLogPropertyNames(sb, p, p, r); break;
+				case "PlanVzdelavaci": sb.Append(GetPlanVzdelavaciPropertyNames(p, p)); break;
+				case "PlanPredmet": sb.Append(GetPlanPredmetPropertyNames(p, p)); break;
+				case "PlanPredmetLink": sb.Append(GetPlanPredmetLinkPropertyNames(p, p)); break;
+				case "ZriadSkola": sb.Append(GetZriadSkolaPropertyNames(p, p, r)); break;
+				case "ZriadUcebna": sb.Append(GetZriadUcebnaPropertyNames(p, p, r)); break;
+				case "ZriadKruzok": sb.Append(GetZriadKruzokPropertyNames(p, p, r)); break;
+				case "ZriadOdbor": sb.Append(GetZriadOdborPropertyNames(p, p, r)); break;
+				default:
+					Tools.WriteLog("Chyba: GetPropertyNames(), tabuľka: " + strTable);
+					break;
+			}
+			// vseobecne udaje skoly su pri kazdej zostave
+			sb.Append(GetVseobPropertyNames("Vseobecne->", "Všeobecné->"));
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Odstrani z hlavnej tabulky riadky tried, na ktorych udaje pouzivatel nema pravo.
+		/// Vrati pocet odstranenych riadkov.
+		/// </summary>
+		public int ApplyFilter(string strTable)
+		{
+			if (!m_Form.m_UserRights.HasRightsTurnedOn()) return 0;
+			DataTable dt = m_Form.GetDataSet().Tables[strTable];
+			if (dt == null || !dt.Columns.Contains("TriedaID")) return 0;
+			int odstranene = 0;
+			for (int i = dt.Rows.Count - 1; i >= 0; i--)
+			{
+				DataRow row = dt.Rows[i];
+				if (row.RowState == DataRowState.Deleted || row["TriedaID"] == DBNull.Value) continue;
+				if (!UserRights.IsRead(m_Form.m_UserRights.GetRightTriedaUdaje((int)row["TriedaID"])))
+				{
+					dt.Rows.RemoveAt(i);
+					odstranene++;
+				}
+			}
+			return odstranene;
+		}
+
+		#region QR kod vysvedcenia
+		private const string QR_PREFIX = "agenda_qr_";
+
+		/// <summary>
+		/// Subor pre QR kod vysvedcenia ziaka (vytvori ho RenderBitmap, ked ho tlac ziada).
+		/// novySubor: nazov s casom, aby sa nepouzil obrazok z predchadzajucej tlace.
+		/// </summary>
+		public string GetQRKodFile(int studentID, int kopia, bool novySubor)
+		{
+			string meno = QR_PREFIX + studentID + "_" + m_Form.m_CurrentYear + "_" + kopia;
+			if (novySubor) meno += "_" + DateTime.Now.Ticks;
+			return Path.Combine(Path.GetTempPath(), meno + ".png");
+		}
+
+		/// <summary>
+		/// Vytvori obrazok QR kodu vysvedcenia do suboru z GetQRKodFile.
+		/// </summary>
+		public bool RenderBitmap(string subor, int polrokOd, int polrokDo)
+		{
+			string meno = Path.GetFileNameWithoutExtension(subor);
+			if (!meno.StartsWith(QR_PREFIX)) return false;
+			string[] casti = meno.Substring(QR_PREFIX.Length).Split('_');
+			if (casti.Length < 3) return false;
+			int studentID = Tools.StrToInt(casti[0], 0);
+			int yearID = Tools.StrToInt(casti[1], 0);
+			int kopia = Tools.StrToInt(casti[2], 0);
+			MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(studentID, yearID, kopia);
+			if (sr == null) return false;
+			return QRTest.GenerujVysvedcenie(m_Form, sr, subor, polrokOd, polrokDo);
+		}
+		#endregion
+
+		#region skratene volania
+		public string GetStudentPropertyValue(DataRow row, string prop)
+		{
+			return GetStudentPropertyValue(row, prop, "");
+		}
+
+		public string GetKruzokPropertyValue(DataRow row, string prop)
+		{
+			return GetKruzokPropertyValue(row, prop, "");
+		}
+
+		private string GetUcitelPropertyValue(DataRow row, string prop)
+		{
+			return GetUcitelPropertyValue(row, prop, "");
+		}
+
+		public string GetOdborPropertyValue(MainDataSet.OdborRow row, string prop)
+		{
+			return GetOdborPropertyValue(row, prop, 0);
+		}
+		#endregion
+
+		#region pomocne tabulky
+		/// <summary>
+		/// Typ predmetu: "PredmetTyp_pismenom" (P, V, N) alebo "PredmetTyp_slovom".
+		/// </summary>
+		public string GetPredmetTypPropertyValue(xTrPr.PredmetTyp typ, string prop)
+		{
+			bool pismenom = prop.EndsWith("pismenom");
+			switch (typ)
+			{
+				case xTrPr.PredmetTyp.TypPovinny: return pismenom ? "P" : "povinný";
+				case xTrPr.PredmetTyp.TypVolitelny: return pismenom ? "V" : "voliteľný";
+				case xTrPr.PredmetTyp.TypNepovinny: return pismenom ? "N" : "nepovinný";
+			}
+			return "";
+		}
+
+		private string GetPravoSlovom(object pravo)
+		{
+			if (pravo == null || pravo == DBNull.Value) return "";
+			UserRights.ReadEditFlag f = (UserRights.ReadEditFlag)Convert.ToInt32(pravo);
+			if (UserRights.IsWrite(f)) return "čítanie a zápis";
+			if (UserRights.IsRead(f)) return "len čítanie";
+			return "";
+		}
+
+		private MainDataSet.StudentRow NajdiStudenta(DataRow row, int yearID)
+		{
+			if (row["StudentID"] == DBNull.Value) return null;
+			int kopia = row.Table.Columns.Contains("Kopia") && row["Kopia"] != DBNull.Value ? (int)row["Kopia"] : 0;
+			return m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia((int)row["StudentID"], yearID, kopia);
+		}
+
+		public string GetUcitelPredmetTriedaPropertyValue(DataRow row, string prop, string style)
+		{
+			string pref, sub;
+			ParseProperty(prop, out pref, out sub);
+			if (prop == "Pravo_slovom") return GetPravoSlovom(row["Pravo"]);
+			switch (pref)
+			{
+				case "Ucitel":
+					FillReportTable("Ucitel", false);
+					MainDataSet.UcitelRow ur = m_Form.m_DataManag.FindUcitel(ToInt(row["UcitelID"]));
+					return ur == null ? "" : GetUcitelPropertyValue(ur, sub, style);
+				case "Predmet":
+					FillReportTable("Predmet", false);
+					MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"]));
+					return pr == null ? "" : GetPredmetPropertyValue(pr, sub);
+				case "Trieda":
+					FillReportTable("Trieda", false);
+					MainDataSet.TriedaRow tr = m_Form.GetDataSet().Trieda.FindByTriedaIDYearID(ToInt(row["TriedaID"]), m_Form.m_CurrentYear);
+					return tr == null ? "" : GetTriedaPropertyValue(tr, sub, style);
+			}
+			return row.Table.Columns.Contains(prop) ? row[prop].ToString() : "";
+		}
+
+		public string GetUcitelPredmetStudentPropertyValue(DataRow row, string prop, string style)
+		{
+			string pref, sub;
+			ParseProperty(prop, out pref, out sub);
+			if (prop == "Pravo_slovom") return GetPravoSlovom(row["Pravo"]);
+			switch (pref)
+			{
+				case "Ucitel":
+					FillReportTable("Ucitel", false);
+					MainDataSet.UcitelRow ur = m_Form.m_DataManag.FindUcitel(ToInt(row["UcitelID"]));
+					return ur == null ? "" : GetUcitelPropertyValue(ur, sub, style);
+				case "Predmet":
+					FillReportTable("Predmet", false);
+					MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"]));
+					return pr == null ? "" : GetPredmetPropertyValue(pr, sub);
+				case "Student":
+					FillReportTable("Student", false);
+					MainDataSet.StudentRow sr = NajdiStudenta(row, m_Form.m_CurrentYear);
+					return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
+				case "Znamky":
+					FillReportTable("Znamky", false);
+					MainDataSet.ZnamkyRow zr = m_Form.GetDataSet().Znamky.FindByPredmetIDStudentIDYearID(ToInt(row["PredmetID"]), ToInt(row["StudentID"]), m_Form.m_CurrentYear);
+					return zr == null ? "" : GetZnamkyPropertyValue(zr, sub, style);
+			}
+			return row.Table.Columns.Contains(prop) ? row[prop].ToString() : "";
+		}
+
+		/// <summary>
+		/// Riadok RokyStudenta: "Student->" ziak teraz, "StudentN->" ziak v N. roku v skole,
+		/// "RocnikN->" v N. rocniku, "ZUSrokXX->" v rocniku ZUS; "PredmetN->" predmety katalogu.
+		/// </summary>
+		public string GetRokyStudentaPropertyValue(DataRow row, string prop, string style)
+		{
+			string pref, sub;
+			ParseProperty(prop, out pref, out sub);
+			if (pref == null || pref == "") return row.Table.Columns.Contains(prop) ? row[prop].ToString() : "";
+
+			if (pref == "Student")
+			{
+				MainDataSet.StudentRow sr = NajdiStudenta(row, m_Form.m_CurrentYear);
+				return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
+			}
+			string stlpec = null;
+			if (pref.StartsWith("Student")) stlpec = "RokYearID" + pref.Substring("Student".Length);
+			else if (pref.StartsWith("Rocnik")) stlpec = "RocnikYearID" + pref.Substring("Rocnik".Length);
+			else if (pref.StartsWith("ZUSrok")) stlpec = "RocnikYearID" + pref.Substring("ZUSrok".Length);
+			if (stlpec != null)
+			{
+				if (!row.Table.Columns.Contains(stlpec) || row[stlpec] == DBNull.Value) return "";
+				FillReportTable("Student", false, true);
+				MainDataSet.StudentRow sr = NajdiStudenta(row, (int)row[stlpec]);
+				return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
+			}
+			if (pref.StartsWith("Predmet"))
+			{
+				// predmety katalogu ziaka v poradi (tabulka PredmetStudentKatalog)
+				FillReportTable("PredmetStudentKatalog", false);
+				DataTable kat = m_Form.GetDataSet().Tables["PredmetStudentKatalog"];
+				int poradie = Tools.StrToInt(pref.Substring("Predmet".Length).Replace("_", ""), 0);
+				DataRow[] rows = kat.Select("StudentID=" + ToInt(row["StudentID"]) + " AND Kopia=" + ToInt(row["Kopia"]), "Poradie");
+				DataRow katRow = null;
+				if (poradie > 0)
+				{
+					if (poradie <= rows.Length) katRow = rows[poradie - 1];
+				}
+				else
+				{
+					// Predmet_cudzi_jazyk1, Predmet_etika_ci_nabozenstvo, ...
+					foreach (DataRow kr in rows)
+					{
+						if (kr["PrecoJeTu"].ToString().IndexOf(pref.Substring("Predmet_".Length).Replace("_", " ")) >= 0)
+						{
+							katRow = kr;
+							break;
+						}
+					}
+				}
+				return katRow == null ? "" : GetPredmetStudentKatalogPropertyValue(katRow, sub, style);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// Riadok PredmetStudentKatalog: predmet, znamky "ZnamkaR_P" (rok v skole, polrok), typ,
+		/// poradie a dovod zaradenia.
+		/// </summary>
+		public string GetPredmetStudentKatalogPropertyValue(DataRow row, string prop, string style)
+		{
+			string pref, sub;
+			ParseProperty(prop, out pref, out sub);
+			if (pref == "Predmet")
+			{
+				MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"]));
+				return pr == null ? "" : GetPredmetPropertyValue(pr, sub);
+			}
+			if (pref == "RokyStudenta")
+			{
+				FillReportTable("RokyStudenta", false);
+				DataTable roky = m_Form.GetDataSet().Tables["RokyStudenta"];
+				DataRow[] rows = roky.Select("StudentID=" + ToInt(row["StudentID"]) + " AND Kopia=" + ToInt(row["Kopia"]));
+				return rows.Length == 0 ? "" : GetRokyStudentaPropertyValue(rows[0], sub, style);
+			}
+			int poradie = ToInt(row["Poradie"]);
+			switch (prop)
+			{
+				case "PredmetTyp_pismenom":
+				case "PredmetTyp_slovom":
+					return GetPredmetTypPropertyValue((xTrPr.PredmetTyp)ToInt(row["PredmetTyp"]), prop);
+				case "Poradie": return poradie.ToString();
+				case "Poradie_bodka": return poradie + ".";
+				case "Poradie_2znaky": return poradie.ToString("00");
+				case "Poradie_plus1": return (poradie + 1).ToString();
+				case "Poradie_plus1_bodka": return (poradie + 1) + ".";
+			}
+			if (prop.StartsWith("Znamka") && row.Table.Columns.Contains(prop))
+			{
+				if (row[prop] == DBNull.Value) return "";
+				return m_Form.m_DataFormat.GetZnamkaStyle(row[prop], style, null, prop);
+			}
+			return row.Table.Columns.Contains(prop) ? row[prop].ToString() : "";
+		}
+
+		/// <summary>
+		/// Riadok PredmetStudentRokVysvedcenie: predmet, ziak, rok a znamky z vysvedcenia.
+		/// </summary>
+		public string GetPredmetStudentRokVysvedceniePropertyValue(DataRow row, string prop, string style)
+		{
+			string pref, sub;
+			ParseProperty(prop, out pref, out sub);
+			switch (pref)
+			{
+				case "Predmet":
+					MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"]));
+					return pr == null ? "" : GetPredmetPropertyValue(pr, sub);
+				case "Student":
+					FillReportTable("Student", false, true);
+					MainDataSet.StudentRow sr = NajdiStudenta(row, ToInt(row["YearID"]));
+					return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
+				case "YearID":
+					return GetDatumPropertyValue(new DateTime(ToInt(row["YearID"]), 9, 1), sub);
+			}
+			switch (prop)
+			{
+				case "PredmetTyp_pismenom":
+				case "PredmetTyp_slovom":
+					return GetPredmetTypPropertyValue((xTrPr.PredmetTyp)ToInt(row["PredmetTyp"]), prop);
+				case "Znamka_1":
+				case "Znamka_2":
+					if (row[prop] == DBNull.Value) return "";
+					return m_Form.m_DataFormat.GetZnamkaStyle(row[prop], style, null, prop);
+			}
+			return row.Table.Columns.Contains(prop) ? row[prop].ToString() : "";
+		}
+		#endregion
+
+		#region vysvedcenie
+		/// <summary>
+		/// Hodnota vlastnosti vysvedcenia. "Student->" ziak vysvedcenia, "PredmetN->", "PVPredmetN->",
+		/// "VPredmetN->" predmety (PredmetID, "Znamka 1.polrok" a pod., inak vlastnost predmetu),
+		/// "KruzokN->" zaujmove utvary, pocty a zoznamy predmetov, z ktorych ziak neprospieva,
+		/// priemery; ostatne su stlpce vysvedcenia.
+		/// </summary>
+		public string GetVysvedceniePropertyValue(DataRow row, string prop, string style)
+		{
+			MainDataSet.VysvedcenieRow vr = row as MainDataSet.VysvedcenieRow;
+			if (vr == null) return "";
+			VysvedcenieFullRow vfr = new VysvedcenieFullRow(m_Form, vr);
+
+			string pref, sub;
+			ParseProperty(prop, out pref, out sub);
+			if (pref == "Student")
+			{
+				FillReportTable("Student", false);
+				MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+				return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
+			}
+			if (pref != null && pref != "")
+			{
+				xTrPr.PredmetTyp typ = xTrPr.PredmetTyp.TypNedefinovany;
+				int poradie = 0;
+				if (pref.StartsWith("PVPredmet")) { typ = xTrPr.PredmetTyp.TypVolitelny; poradie = Tools.StrToInt(pref.Substring("PVPredmet".Length), 0); }
+				else if (pref.StartsWith("VPredmet")) { typ = xTrPr.PredmetTyp.TypNepovinny; poradie = Tools.StrToInt(pref.Substring("VPredmet".Length), 0); }
+				else if (pref.StartsWith("Predmet")) { typ = xTrPr.PredmetTyp.TypPovinny; poradie = Tools.StrToInt(pref.Substring("Predmet".Length), 0); }
+				if (typ != xTrPr.PredmetTyp.TypNedefinovany && poradie > 0)
+				{
+					return GetVysvedceniePredmetHodnota(vr, vfr, typ, poradie, sub, style);
+				}
+				if (pref.StartsWith("Kruzok"))
+				{
+					int k = Tools.StrToInt(pref.Substring("Kruzok".Length), 0);
+					if (sub.StartsWith("Nazov"))
+					{
+						string nazov = vr["p_zaujmovkruzok_" + k].ToString();
+						return sub.EndsWith("ALT") ? FixCodePage(Tools.GetALTLangText(nazov, GetAltJazykTlaciva())) : Tools.GetLangText(nazov);
+					}
+					return "";
+				}
+				return "";
+			}
+
+			for (int polrok = 1; polrok <= 2; polrok++)
+			{
+				if (prop == "neprospievaz_pocet_" + polrok)
+					return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "pocet").ToString();
+				if (prop == "neklasifikovanyz_pocet_" + polrok)
+					return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "pocet").ToString();
+				if (prop == "neprospievaz_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "skratka").ToString();
+				if (prop == "neprospievaz_full_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "meno").ToString();
+				if (prop == "neprospievaz_ucitel_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "ucitel").ToString();
+				if (prop == "neklasifikovanyz_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "skratka").ToString();
+				if (prop == "neklasifikovanyz_full_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "meno").ToString();
+				if (prop == "neklasifikovanyz_ucitel_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "ucitel").ToString();
+				if (prop == "p_priemer_2des_" + polrok)
+				{
+					double d = Tools.StrToDouble(vr["p_priemer_" + polrok].ToString(), -1);
+					return d < 0 ? "" : Tools.DoubleToStr(d, 2);
+				}
+				if (prop == "p_priemer_sort_" + polrok)
+				{
+					double d = Tools.StrToDouble(vr["p_priemer_" + polrok].ToString(), -1);
+					return d < 0 ? "9.99" : d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+				}
+			}
+
+			object o = vfr.GetProp(prop);
+			if (o == null || o == DBNull.Value) return "";
+			if (prop.StartsWith("p_spravanie_") || prop.StartsWith("p_Znamka") || prop.StartsWith("p_PVZnamka") || prop.StartsWith("p_VZnamka"))
+				return m_Form.m_DataFormat.GetZnamkaStyle(o, style, null, prop);
+			return o.ToString();
+		}
+
+		private string GetVysvedceniePredmetHodnota(MainDataSet.VysvedcenieRow vr, VysvedcenieFullRow vfr, xTrPr.PredmetTyp typ, int poradie, string sub, string style)
+		{
+			object predmetID = vfr.GetPredmetID(typ, poradie);
+			if (sub == "PredmetID")
+				return predmetID == null || predmetID == DBNull.Value ? "" : predmetID.ToString();
+			if (predmetID == null || predmetID == DBNull.Value) return "";
+			if (sub.StartsWith("Znamka "))
+			{
+				// "Znamka 1.polrok", "Znamka 2.polrokMAD", ...
+				int polrok = sub.StartsWith("Znamka 2") ? 2 : 1;
+				string jazyk = sub.Substring("Znamka 1.polrok".Length);
+				object z = vfr.GetZnamka(typ, poradie, polrok);
+				if (z == null || z == DBNull.Value) return "";
+				string zStyle = jazyk.Length > 0 ? style + jazyk : style;
+				return FixCodePage(m_Form.m_DataFormat.GetZnamkaStyle(z, zStyle, null, sub));
+			}
+			MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet((int)predmetID);
+			if (pr == null) return "";
+			return GetPredmetPropertyValue(pr, sub);
+		}
+
+		/// <summary>
+		/// Predmety vysvedcenia so znamkou 5 (neprospieva) alebo bez klasifikacie (neklasifikovany):
+		/// pocet alebo zoznam skratiek / mien / skratiek s menom vyucujuceho.
+		/// </summary>
+		private object ZoznamPredmetovSoZnamkou(MainDataSet.VysvedcenieRow vr, VysvedcenieFullRow vfr, int polrok, bool neprospieva, string tvar)
+		{
+			int pocet = 0;
+			StringBuilder sb = new StringBuilder();
+			for (int t = 1; t <= 3; t++)
+			{
+				xTrPr.PredmetTyp typ = (xTrPr.PredmetTyp)t;
+				int max = VysvedcenieFullRow.GetVysvedceniePropertyMaxPoradie(typ);
+				for (int poradie = 1; poradie <= max; poradie++)
+				{
+					object pid = vfr.GetPredmetID(typ, poradie);
+					if (pid == null || pid == DBNull.Value) continue;
+					object z = vfr.GetZnamka(typ, poradie, polrok);
+					string zn = (z == null || z == DBNull.Value) ? "" : z.ToString().Trim().ToLower();
+					bool zhoda = neprospieva ? (zn == "5" || zn.StartsWith("nedostato") || zn == "neprospel" || zn == "neprospela")
+											 : (zn == "n" || zn.StartsWith("neklasif"));
+					if (!zhoda) continue;
+					pocet++;
+					if (tvar == "pocet") continue;
+					MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet((int)pid);
+					if (pr == null) continue;
+					if (sb.Length > 0) sb.Append(", ");
+					if (tvar == "meno") sb.Append(pr.p_meno);
+					else sb.Append(pr["p_skratka"].ToString());
+					if (tvar == "ucitel")
+					{
+						MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+						if (sr != null && !sr.IsTriedaIDNull())
+						{
+							DataRow[] up = m_Form.GetDataSet().Tables["UcitelPredmetTrieda"] == null ? new DataRow[0] :
+								m_Form.GetDataSet().Tables["UcitelPredmetTrieda"].Select("PredmetID=" + (int)pid + " AND TriedaID=" + sr.TriedaID);
+							if (up.Length > 0)
+							{
+								MainDataSet.UcitelRow ur = m_Form.m_DataManag.FindUcitel(ToInt(up[0]["UcitelID"]));
+								if (ur != null) sb.Append(" (" + GetUcitelPropertyValue(ur, "plne_meno", "") + ")");
+							}
+						}
+					}
+				}
+			}
+			if (tvar == "pocet") return pocet;
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Znamka predmetu ziaka z jeho predchadzajucich vysvedceni: kol -1 je posledne vysvedcenie,
+		/// inak kol-te vysvedcenie od zaciatku; dnaDelta 1 pocita po polrokoch, 2 po rokoch
+		/// (znamka za 2. polrok, ak je, inak za 1.).
+		/// </summary>
+		private string GetZnamkaVysvedcenieHistoriaHodnota(int studentID, int predmetID, int kol, int dnaDelta)
+		{
+			DataRow[] rows = m_Form.GetDataSet().Vysvedcenie.Select("StudentID=" + studentID + " AND Kopia=0", "YearID");
+			List<string> znamky = new List<string>();
+			foreach (MainDataSet.VysvedcenieRow vr in rows)
+			{
+				VysvedcenieFullRow vfr = new VysvedcenieFullRow(m_Form, vr);
+				string z1 = "", z2 = "";
+				for (int t = 1; t <= 3; t++)
+				{
+					xTrPr.PredmetTyp typ = (xTrPr.PredmetTyp)t;
+					int idx = vfr.FindPredmetIndex(predmetID, typ);
+					if (idx <= 0) continue;
+					object o1 = vfr.GetZnamka(typ, idx, 1);
+					object o2 = vfr.GetZnamka(typ, idx, 2);
+					z1 = o1 == null || o1 == DBNull.Value ? "" : o1.ToString().Trim();
+					z2 = o2 == null || o2 == DBNull.Value ? "" : o2.ToString().Trim();
+					break;
+				}
+				if (dnaDelta == 1)
+				{
+					znamky.Add(z1);
+					znamky.Add(z2);
+				}
+				else
+				{
+					znamky.Add(z2 != "" ? z2 : z1);
+				}
+			}
+			if (kol == -1)
+			{
+				for (int i = znamky.Count - 1; i >= 0; i--)
+				{
+					if (znamky[i] != "") return znamky[i];
+				}
+				return "";
+			}
+			if (kol > znamky.Count) return "";
+			return znamky[kol - 1];
+		}
+		#endregion
+	}
+}
