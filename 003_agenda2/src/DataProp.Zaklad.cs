@@ -63,6 +63,9 @@ namespace agenda2
 		public static Dictionary<string, string[]> UcitelRodSlova = null;
 		public static Dictionary<string, string[]> ZakonnyZastupcaRodSlova = null;
 
+		// text namiesto chraneneho osobneho udaja, ked pouzivatel nema pravo na udaje ziaka
+		public const string OchranaUdajov = "*** chránený údaj ***";
+
 		// obdobia statistik triedy: popis pre pouzivatela, kluc
 		private static readonly string[][] obdobie = new string[][]
 			{
@@ -493,5 +496,15 @@ namespace agenda2
 		{
 			return GetRokDochadzkyString(rok, "", null);
 		}
+	}
+
+	/// <summary>
+	/// Pohlavie osoby v stlpci p_pohlavie (rovnake cisla ako PohlavieID a StartPage.Pohlavie).
+	/// </summary>
+	public enum PohlavieEnum
+	{
+		Unknown = 0,
+		Male = 1,
+		Female = 2
 	}
 }

@@ -29,7 +29,9 @@ namespace agenda2
         {
             TextBox,
             ComboBox,
-            Date
+            Date,
+            // controlDBReport pise nazov s malym "b"
+            Textbox = TextBox
         }
         #endregion
 
