@@ -14,29 +14,98 @@ namespace agenda2
 	/// </summary>
 	public partial class DataProp
 	{
-		// zakladne tabulky zostav (poradie ako v GetPropertyValue)
-		private static readonly string[] m_baseTables = new string[]
+		// zakladne tabulky zostav: popis pre pouzivatela, nazov tabulky (prva je predvolena)
+		private static readonly string[,] m_baseTables = new string[,]
 			{
-				"Student", "Trieda", "Ucitel", "Predmet", "Vysvedcenie", "Maturita", "ZaverecnaSkuska",
-				"AbsolventskaSkuska", "KomisionalnaSkuska", "MaturitnyRozvrh", "MaturitnaSkupina",
-				"MaturitnePredmetyVysledky", "MaturitnePredmetyVysledkyBezUrovne", "Znamky", "ZnamkyTabulka",
-				"ZnamkyUdalost", "VysvedceniePredmet", "VysvedceniaVsetkyRoky", "RokyStudenta", "RokyStudentaZUS",
-				"PredmetStudentKatalog", "PredmetStudentRokVysvedcenie", "UcitelPredmetStudent", "UcitelPredmetTrieda",
-				"TriedaPredmet", "RocnikStatistika", "Dochadzka", "DochadzkaMesiac", "DochadzkaTyzden", "Prichod",
-				"Kruzok", "KruzokStudent", "PlatbaZiaka", "PlatbaZiakaMesiac", "PlatbaZiakaKruzok", "PlatbaZiakaKruzokMesiac",
-				"Primacky", "Budova", "Ucebna", "Inventar", "Kniznica", "SkladUcebnic", "StavSkladuUcebnic",
-				"StudentDen", "StudentMaPredmet", "StudentSpadovaSkola", "Firma", "Komisia", "KomisiaZaverAbsol",
-				"Kraj", "Okres", "Stat", "Narodnost", "Odbor", "Oddelenie", "Titul", "Skoly", "Udalosti", "Uraz",
-				"Skolenie", "SkolenieUcitel", "Cinnost_ucitel", "ZamestnanecTyp", "Rights", "LoginLog", "PrintLog",
-				"PlanVzdelavaci", "PlanPredmet", "PlanPredmetLink", "ZriadSkola", "ZriadUcebna", "ZriadKruzok", "ZriadOdbor"
+				{ "Študent", "Student" },
+				{ "Trieda", "Trieda" },
+				{ "Učiteľ", "Ucitel" },
+				{ "Predmet", "Predmet" },
+				{ "Vysvedčenie", "Vysvedcenie" },
+				{ "Maturita", "Maturita" },
+				{ "Záverečná skúška", "ZaverecnaSkuska" },
+				{ "Absolventská skúška", "AbsolventskaSkuska" },
+				{ "Komisionálna skúška", "KomisionalnaSkuska" },
+				{ "Maturitný rozvrh", "MaturitnyRozvrh" },
+				{ "Maturitná skupina", "MaturitnaSkupina" },
+				{ "Maturitné predmety a výsledky", "MaturitnePredmetyVysledky" },
+				{ "Maturitné predmety a výsledky bez úrovne", "MaturitnePredmetyVysledkyBezUrovne" },
+				{ "Známky", "Znamky" },
+				{ "Známky - tabuľka", "ZnamkyTabulka" },
+				{ "Udalosti známok", "ZnamkyUdalost" },
+				{ "Predmety na vysvedčení", "VysvedceniePredmet" },
+				{ "Vysvedčenia všetky roky", "VysvedceniaVsetkyRoky" },
+				{ "Roky študenta", "RokyStudenta" },
+				{ "Roky študenta ZUŠ", "RokyStudentaZUS" },
+				{ "Predmety študenta - katalóg", "PredmetStudentKatalog" },
+				{ "Predmety študenta v roku - vysvedčenie", "PredmetStudentRokVysvedcenie" },
+				{ "Učiteľ - predmet - študent", "UcitelPredmetStudent" },
+				{ "Učiteľ - predmet - trieda", "UcitelPredmetTrieda" },
+				{ "Predmety triedy", "TriedaPredmet" },
+				{ "Štatistika ročníka", "RocnikStatistika" },
+				{ "Dochádzka", "Dochadzka" },
+				{ "Dochádzka po mesiacoch", "DochadzkaMesiac" },
+				{ "Dochádzka po týždňoch", "DochadzkaTyzden" },
+				{ "Príchody", "Prichod" },
+				{ "Krúžok", "Kruzok" },
+				{ "Študent v krúžku", "KruzokStudent" },
+				{ "Platby žiaka", "PlatbaZiaka" },
+				{ "Platby žiaka po mesiacoch", "PlatbaZiakaMesiac" },
+				{ "Platby žiaka za krúžky", "PlatbaZiakaKruzok" },
+				{ "Platby žiaka za krúžky po mesiacoch", "PlatbaZiakaKruzokMesiac" },
+				{ "Prijímacie skúšky - uchádzači", "Primacky" },
+				{ "Budova", "Budova" },
+				{ "Učebňa", "Ucebna" },
+				{ "Inventár", "Inventar" },
+				{ "Knižnica", "Kniznica" },
+				{ "Sklad učebníc", "SkladUcebnic" },
+				{ "Stav skladu učebníc", "StavSkladuUcebnic" },
+				{ "Študent - deň", "StudentDen" },
+				{ "Študent má predmet", "StudentMaPredmet" },
+				{ "Spádová škola študenta", "StudentSpadovaSkola" },
+				{ "Firma", "Firma" },
+				{ "Komisia", "Komisia" },
+				{ "Komisia - záver absolutória", "KomisiaZaverAbsol" },
+				{ "Kraj", "Kraj" },
+				{ "Okres", "Okres" },
+				{ "Štát", "Stat" },
+				{ "Národnosť", "Narodnost" },
+				{ "Odbor", "Odbor" },
+				{ "Oddelenie", "Oddelenie" },
+				{ "Titul", "Titul" },
+				{ "Školy", "Skoly" },
+				{ "Udalosti", "Udalosti" },
+				{ "Úraz", "Uraz" },
+				{ "Školenie", "Skolenie" },
+				{ "Školenie učiteľa", "SkolenieUcitel" },
+				{ "Činnosť učiteľa", "Cinnost_ucitel" },
+				{ "Typ zamestnanca", "ZamestnanecTyp" },
+				{ "Práva", "Rights" },
+				{ "Prihlásenia", "LoginLog" },
+				{ "Archív tlačí", "PrintLog" },
+				{ "Vzdelávací plán", "PlanVzdelavaci" },
+				{ "Predmet plánu", "PlanPredmet" },
+				{ "Predmety vzdelávacieho plánu", "PlanPredmetLink" },
+				{ "Zriaďovateľ - škola", "ZriadSkola" },
+				{ "Zriaďovateľ - učebňa", "ZriadUcebna" },
+				{ "Zriaďovateľ - krúžok", "ZriadKruzok" },
+				{ "Zriaďovateľ - odbor", "ZriadOdbor" }
 			};
 
 		/// <summary>
-		/// Zakladne tabulky, z ktorych sa da tlacit, oddelene ciarkou.
+		/// Zakladne tabulky, z ktorych sa da tlacit: "popis|tabulka" oddelene ciarkou.
 		/// </summary>
 		public string GetBaseTables()
 		{
-			return string.Join(",", m_baseTables);
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i < m_baseTables.GetLength(0); i++)
+			{
+				if (i > 0) sb.Append(',');
+				sb.Append(m_baseTables[i, 0]);
+				sb.Append('|');
+				sb.Append(m_baseTables[i, 1]);
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
@@ -124,8 +193,6 @@ namespace agenda2
 					Tools.WriteLog("Chyba: GetPropertyNames(), tabuľka: " + strTable);
 					break;
 			}
-			// vseobecne udaje skoly su pri kazdej zostave
-			sb.Append(GetVseobPropertyNames("Vseobecne->", "Všeobecné->"));
 			return sb.ToString();
 		}
 

@@ -96,6 +96,17 @@ namespace agenda2
 			KlasickyJazyk = 15
 		}
 
+		/// <summary>
+		/// Typ udalosti znamok (p_typ_udalosti): 1 znamky, 2 body k vahe udalosti (pise sa
+		/// "/vaha"), 3 percenta.
+		/// </summary>
+		private enum ZnamkaUdalostTyp
+		{
+			Znamky = 1,
+			ajExtra = 2,
+			Percenta = 3
+		}
+
 		// text namiesto chraneneho osobneho udaja, ked pouzivatel nema pravo na udaje ziaka
 		public const string OchranaUdajov = "*** chránený údaj ***";
 
