@@ -484,79 +484,404 @@ namespace agenda2
 		#endregion
 
 		#region vysvedcenie
+		// pripony jazykovych verzii vlastnosti vysvedcenia
+		private static readonly string[] m_jazykyVysvedcenia = { "ALT", "MAD", "UKR", "NEM", "RSN", "SPA", "FRA", "ANG", "RUS", "TAL", "BUL" };
+
 		/// <summary>
-		/// Hodnota vlastnosti vysvedcenia. "Student->" ziak vysvedcenia, "PredmetN->", "PVPredmetN->",
-		/// "VPredmetN->" predmety (PredmetID, "Znamka 1.polrok" a pod., inak vlastnost predmetu),
-		/// "KruzokN->" zaujmove utvary, pocty a zoznamy predmetov, z ktorych ziak neprospieva,
-		/// priemery; ostatne su stlpce vysvedcenia.
+		/// Hodnota vlastnosti vysvedcenia: "Student->" ziak vysvedcenia; predmety "PredmetN->",
+		/// "PVPredmetN->", "VPredmetN->", "PovinnyPredmetN->", "PredmetNadRamecN->",
+		/// "SkolskyPredmetN->" a predtlacene "potl...->" (PredmetID, "Znamka 1.polrok" s jazykovou
+		/// priponou, inak vlastnost predmetu); "KruzokN->" a "p_kruzok_cK_P" zaujmove utvary;
+		/// "id_cislo_tlacivaP->" evidencia tlaciva; prospech a spravanie aj v jazykoch, zoznamy a
+		/// pocty predmetov, z ktorych ziak neprospieva, priemery; ostatne su stlpce vysvedcenia.
 		/// </summary>
 		public string GetVysvedceniePropertyValue(DataRow row, string prop, string style)
 		{
 			MainDataSet.VysvedcenieRow vr = row as MainDataSet.VysvedcenieRow;
-			if (vr == null) return "";
+			if (vr == null || prop == null) return "";
 			VysvedcenieFullRow vfr = new VysvedcenieFullRow(m_Form, vr);
 
 			string pref, sub;
 			ParseProperty(prop, out pref, out sub);
-			if (pref == "Student")
-			{
-				FillReportTable("Student", false);
-				MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
-				return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
-			}
 			if (pref != null && pref != "")
 			{
-				xTrPr.PredmetTyp typ = xTrPr.PredmetTyp.TypNedefinovany;
-				int poradie = 0;
-				if (pref.StartsWith("PVPredmet")) { typ = xTrPr.PredmetTyp.TypVolitelny; poradie = Tools.StrToInt(pref.Substring("PVPredmet".Length), 0); }
-				else if (pref.StartsWith("VPredmet")) { typ = xTrPr.PredmetTyp.TypNepovinny; poradie = Tools.StrToInt(pref.Substring("VPredmet".Length), 0); }
-				else if (pref.StartsWith("Predmet")) { typ = xTrPr.PredmetTyp.TypPovinny; poradie = Tools.StrToInt(pref.Substring("Predmet".Length), 0); }
-				if (typ != xTrPr.PredmetTyp.TypNedefinovany && poradie > 0)
+				if (pref == "Student")
 				{
-					return GetVysvedceniePredmetHodnota(vr, vfr, typ, poradie, sub, style);
+					FillReportTable("Student", false);
+					MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+					return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
+				}
+				if (pref.StartsWith("id_cislo_tlaciva"))
+				{
+					MainDataSet.PrintLogRow plr = NajdiEvidenciuVysvedcenia(vr, Tools.StrToInt(pref.Substring("id_cislo_tlaciva".Length), 2));
+					return plr == null ? "" : GetPrintLogPropertyValue(plr, sub, style);
 				}
 				if (pref.StartsWith("Kruzok"))
 				{
-					int k = Tools.StrToInt(pref.Substring("Kruzok".Length), 0);
-					if (sub.StartsWith("Nazov"))
-					{
-						string nazov = vr["p_zaujmovkruzok_" + k].ToString();
-						return sub.EndsWith("ALT") ? FixCodePage(Tools.GetALTLangText(nazov, GetAltJazykTlaciva())) : Tools.GetLangText(nazov);
-					}
-					return "";
+					return GetVysvedcenieKruzokHodnota(vr, Tools.StrToInt(pref.Substring("Kruzok".Length), 0), sub);
+				}
+				xTrPr.PredmetTyp typ;
+				int poradie;
+				if (NajdiPredmetVysvedcenia(vr, vfr, pref, out typ, out poradie))
+				{
+					return GetVysvedceniePredmetHodnota(vr, vfr, typ, poradie, sub, style);
 				}
 				return "";
 			}
 
+			// dve jazykove verzie naraz: "XSK_enter_JAZ" pod sebou, "XSK_JAZ" vedla seba
+			foreach (string jaz in m_jazykyVysvedcenia)
+			{
+				if (prop.EndsWith("SK_enter_" + jaz))
+				{
+					string zaklad = prop.Substring(0, prop.Length - ("SK_enter_" + jaz).Length);
+					return GetSKenterALTProperty(GetVysvedceniePropertyValue(vr, zaklad, style), GetVysvedceniePropertyValue(vr, zaklad + jaz, style), false);
+				}
+				if (prop.EndsWith("SK_" + jaz))
+				{
+					string zaklad = prop.Substring(0, prop.Length - ("SK_" + jaz).Length);
+					string sk = GetVysvedceniePropertyValue(vr, zaklad, style);
+					string alt = GetVysvedceniePropertyValue(vr, zaklad + jaz, style);
+					if (alt.EndsWith("{1251}")) sk = Tools.Oddiakritizuj(sk);
+					if (sk != "" && alt != "")
+						return sk + (DataFormat.pref_sk_alt_pomlcka ? " - " : " ") + alt;
+					return sk + alt;
+				}
+			}
+
+			MainDataSet.StudentRow student = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+			object pohlavie = student == null || student.Isp_pohlavieNull() ? (object)1 : student.p_pohlavie;
+
 			for (int polrok = 1; polrok <= 2; polrok++)
 			{
-				if (prop == "neprospievaz_pocet_" + polrok)
-					return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "pocet").ToString();
-				if (prop == "neklasifikovanyz_pocet_" + polrok)
-					return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "pocet").ToString();
-				if (prop == "neprospievaz_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "skratka").ToString();
-				if (prop == "neprospievaz_full_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "meno").ToString();
-				if (prop == "neprospievaz_ucitel_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "ucitel").ToString();
-				if (prop == "neklasifikovanyz_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "skratka").ToString();
-				if (prop == "neklasifikovanyz_full_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "meno").ToString();
-				if (prop == "neklasifikovanyz_ucitel_" + polrok) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "ucitel").ToString();
-				if (prop == "p_priemer_2des_" + polrok)
+				string p = polrok.ToString();
+				string prospech = vr["p_prospech_" + p].ToString().Trim();
+
+				if (prop.StartsWith("p_prospech_" + p) && prop.Length > ("p_prospech_" + p).Length)
 				{
-					double d = Tools.StrToDouble(vr["p_priemer_" + polrok].ToString(), -1);
+					// p_prospech_1MAD, p_prospech_2ALT, ...
+					string jazyk = prop.Substring(("p_prospech_" + p).Length);
+					if (jazyk == "ALT") jazyk = GetAltJazykTlaciva();
+					if (jazyk == null || prospech == "") return prospech;
+					int rocnik = student == null || student.Isp_rocnikNull() ? 0 : student.p_rocnik;
+					return FixCodePage(DataFormat.TranslateProspechLang(prospech, rocnik, jazyk.ToUpper()), jazyk.ToUpper());
+				}
+				if (prop.StartsWith("p_spravanie_" + p) && prop.Length > ("p_spravanie_" + p).Length)
+				{
+					object spr = vr["p_spravanie_" + p];
+					if (spr == DBNull.Value || spr.ToString().Trim() == "") return "";
+					string jazyk = prop.Substring(("p_spravanie_" + p).Length);
+					if (jazyk == "ALT") jazyk = GetAltJazykTlaciva() ?? "";
+					return FixCodePage(m_Form.m_DataFormat.GetZnamkaStyle(spr, style, pohlavie, "p_spravanie_" + p + jazyk.ToUpper()), jazyk == "" ? "UNIVERZAL" : jazyk.ToUpper());
+				}
+				if (prop == "p_shortprospech_" + p) return DataFormat.GetProspechStringShortFromLong(prospech);
+				if (prop == "p_shortprospech_oficial_" + p) return DataFormat.GetProspechStringShortOficialFromLong(prospech);
+				if (prop == "textProspech" + p) return DataFormat.GetProspechStringShortFromLong(prospech);
+				if (prop == "p_prospech_muz_" + p) return ProspechVRode(prospech, false);
+				if (prop == "p_prospech_stred_" + p) return ProspechVRode(prospech, true);
+				if (prop == "prospech_vyskrt_uspech_" + p || prop == "prospech_vyskrt_neuspech_" + p)
+				{
+					// medzera oznaci slovo, ktore sa ma na tlacive vyskrtnut
+					if (prospech == "") return "";
+					bool neuspech = prospech.StartsWith("neprospel") || prospech.StartsWith("neklasifikovan") || prospech == "slabé";
+					bool vyskrtnut = prop.StartsWith("prospech_vyskrt_uspech_") ? !neuspech : neuspech;
+					return vyskrtnut ? " " : "";
+				}
+				if (prop == "neprospievaz_pocet_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "pocet").ToString();
+				if (prop == "neklasifikovanyz_pocet_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "pocet").ToString();
+				if (prop == "neprospievaz_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "skratka").ToString();
+				if (prop == "neprospievaz_full_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "meno").ToString();
+				if (prop == "neprospievaz_ucitel_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, true, "ucitel").ToString();
+				if (prop == "neklasifikovanyz_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "skratka").ToString();
+				if (prop == "neklasifikovanyz_full_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "meno").ToString();
+				if (prop == "neklasifikovanyz_ucitel_" + p) return ZoznamPredmetovSoZnamkou(vr, vfr, polrok, false, "ucitel").ToString();
+				if (prop == "p_priemer_2des_" + p)
+				{
+					double d = Tools.StrToDouble(vr["p_priemer_" + p].ToString(), -1);
 					return d < 0 ? "" : Tools.DoubleToStr(d, 2);
 				}
-				if (prop == "p_priemer_sort_" + polrok)
+				if (prop == "p_priemer_sort_" + p)
 				{
-					double d = Tools.StrToDouble(vr["p_priemer_" + polrok].ToString(), -1);
+					// neznamy priemer sa triedi na koniec
+					double d = Tools.StrToDouble(vr["p_priemer_" + p].ToString(), -1);
 					return d < 0 ? "9.99" : d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 				}
+				if (prop.StartsWith("p_kruzokSS_" + p))
+				{
+					List<string> kruzky = KruzkyVysvedcenia(vr, polrok);
+					string zoznam = string.Join(", ", kruzky.ToArray());
+					if (prop.EndsWith("ALT")) return FixCodePage(PrelozNaJazykTlaciva(zoznam));
+					return zoznam;
+				}
+			}
+
+			if (prop.StartsWith("p_kruzok_c"))
+			{
+				// p_kruzok_c2_1 je 2. krúžok v 1. polroku, pripona ALT preklad
+				string zvysok = prop.Substring("p_kruzok_c".Length);
+				bool alt = zvysok.EndsWith("ALT");
+				if (alt) zvysok = zvysok.Substring(0, zvysok.Length - "ALT".Length);
+				string[] casti = zvysok.Split('_');
+				if (casti.Length != 2) return "";
+				List<string> kruzky = KruzkyVysvedcenia(vr, Tools.StrToInt(casti[1], 0));
+				int k = Tools.StrToInt(casti[0], 0);
+				if (k < 1 || k > kruzky.Count) return "";
+				return alt ? FixCodePage(PrelozNaJazykTlaciva(kruzky[k - 1])) : kruzky[k - 1];
+			}
+
+			if (prop.StartsWith("dolozka_20"))
+			{
+				string dolozka = vr["p_vysvedeniedolozka"].ToString().Trim();
+				if (prop.EndsWith("ALT")) dolozka = UnfixCodePage(PrelozNaJazykTlaciva(dolozka));
+				if (dolozka.Length > 20) dolozka = dolozka.Substring(0, 20);
+				return prop.EndsWith("ALT") ? FixCodePage(dolozka) : dolozka;
+			}
+			if (prop == "p_vysvedeniedolozkaALT") return FixCodePage(PrelozNaJazykTlaciva(vr["p_vysvedeniedolozka"].ToString().Trim()));
+
+			switch (prop)
+			{
+				case "textPovinne": return "Povinné:";
+				case "textVolit": return "Voliteľné:";
+				case "textPVolit": return "Povinne voliteľné:";
+				case "textVseob": return "Všeobecné:";
+				case "textSpravanie": return "Správanie:";
+				case "textOsprav": return "Ospravedlnené:";
+				case "textNeosprav": return "Neospravedlnené:";
+				case "textKruzok": return "Záujmová činnosť:";
+				case "textDolozka": return "Doložka:";
+				case "textProspech": return "Prospech:";
 			}
 
 			object o = vfr.GetProp(prop);
 			if (o == null || o == DBNull.Value) return "";
 			if (prop.StartsWith("p_spravanie_") || prop.StartsWith("p_Znamka") || prop.StartsWith("p_PVZnamka") || prop.StartsWith("p_VZnamka"))
-				return m_Form.m_DataFormat.GetZnamkaStyle(o, style, null, prop);
+				return m_Form.m_DataFormat.GetZnamkaStyle(o, style, pohlavie, prop);
+			if (o is double) return Tools.DoubleToStr((double)o, 1).Replace(",0", "").Replace(".0", "");
 			return o.ToString();
+		}
+
+		/// <summary>
+		/// Text v jazyku tlaciva (zadany preklad za oddelovacom jazykov alebo slovnik); bez
+		/// cudzieho jazyka text ostava.
+		/// </summary>
+		private string PrelozNaJazykTlaciva(string text)
+		{
+			string jazyk = GetAltJazykTlaciva();
+			if (jazyk == null || text == "") return Tools.GetLangText(text);
+			string ret = Tools.GetALTLangText(text, jazyk);
+			if (ret == "") ret = Tools.GetALTLangText("*" + Tools.GetLangText(text), jazyk);
+			if (ret == "") ret = Tools.GetLangText(text);
+			return ret;
+		}
+
+		/// <summary>
+		/// Prospech v muzskom alebo strednom rode ("prospela" -> "prospel" / "prospelo").
+		/// </summary>
+		private static string ProspechVRode(string prospech, bool stredny)
+		{
+			if (prospech == "") return "";
+			string[] slova = prospech.Split(' ');
+			for (int i = 0; i < slova.Length; i++)
+			{
+				string w = slova[i];
+				if (w.EndsWith("(a)")) w = w.Substring(0, w.Length - "(a)".Length);
+				if (w == "prospela" || w == "neprospela" || w == "absolvovala") w = w.Substring(0, w.Length - 1);
+				if (w == "neklasifikovaná") w = "neklasifikovaný";
+				if (stredny)
+				{
+					if (w == "prospel" || w == "neprospel" || w == "absolvoval") w = w + "o";
+					if (w == "neklasifikovaný") w = "neklasifikované";
+				}
+				slova[i] = w;
+			}
+			return string.Join(" ", slova);
+		}
+
+		/// <summary>
+		/// Evidencia tlaciva vysvedcenia ziaka: polrocne (1) alebo koncorocne (2), posledny zaznam.
+		/// </summary>
+		private MainDataSet.PrintLogRow NajdiEvidenciuVysvedcenia(MainDataSet.VysvedcenieRow vr, int polrok)
+		{
+			FillReportTable("PrintLog", false);
+			string popis = polrok == 1 ? "Polročné vysvedčenie" : "Koncoročné vysvedčenie";
+			DataRow[] rows = m_Form.GetDataSet().PrintLog.Select("p_table='Student' AND p_id=" + vr.StudentID + " AND YearID=" + vr.YearID + " AND p_popis='" + popis + "'", "p_datum DESC");
+			return rows.Length == 0 ? null : (MainDataSet.PrintLogRow)rows[0];
+		}
+
+		/// <summary>
+		/// Zaujmove utvary polroka z vysvedcenia (p_zaujmovkruzok_P, oddelene ';', starsie ',').
+		/// </summary>
+		private static List<string> KruzkyVysvedcenia(MainDataSet.VysvedcenieRow vr, int polrok)
+		{
+			List<string> ret = new List<string>();
+			if (polrok != 1 && polrok != 2) return ret;
+			string text = vr["p_zaujmovkruzok_" + polrok].ToString();
+			char[] separatory = text.IndexOf(';') > 0 ? new char[] { ';' } : new char[] { ',', ';' };
+			foreach (string k in text.Split(separatory))
+			{
+				ret.Add(k.Trim());
+			}
+			// prazdne miesta na konci sa nepocitaju
+			while (ret.Count > 0 && ret[ret.Count - 1] == "") ret.RemoveAt(ret.Count - 1);
+			return ret;
+		}
+
+		/// <summary>
+		/// "KruzokN->Nazov" / "NazovALT" je N-ty zaujmovy utvar vysvedcenia (z 2. polroka, ak tam
+		/// je, inak z 1.); "Znamka P.polrok" oznaci, ci ho ziak v polroku navstevoval.
+		/// </summary>
+		private string GetVysvedcenieKruzokHodnota(MainDataSet.VysvedcenieRow vr, int k, string sub)
+		{
+			if (k < 1) return "";
+			List<string> k1 = KruzkyVysvedcenia(vr, 1);
+			List<string> k2 = KruzkyVysvedcenia(vr, 2);
+			string nazov = k <= k2.Count && k2[k - 1] != "" ? k2[k - 1] : (k <= k1.Count ? k1[k - 1] : "");
+			if (nazov == "") return "";
+			if (sub == "Nazov") return Tools.GetLangText(nazov);
+			if (sub == "NazovALT") return FixCodePage(PrelozNaJazykTlaciva(nazov));
+			if (sub.StartsWith("Znamka "))
+			{
+				List<string> kp = sub.StartsWith("Znamka 2") ? k2 : k1;
+				if (!kp.Contains(nazov)) return "";
+				MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+				object pohlavie = sr == null || sr.Isp_pohlavieNull() ? (object)1 : sr.p_pohlavie;
+				return FixCodePage(m_Form.m_DataFormat.GetZnamkaStyle("v", "Známka: číslo", pohlavie, sub));
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// Miesto predmetu na vysvedceni podla kluca tlaciva.
+		/// </summary>
+		private bool NajdiPredmetVysvedcenia(MainDataSet.VysvedcenieRow vr, VysvedcenieFullRow vfr, string kluc, out xTrPr.PredmetTyp typ, out int poradie)
+		{
+			typ = xTrPr.PredmetTyp.TypPovinny;
+			poradie = 0;
+			if (kluc.StartsWith("PVPredmet"))
+			{
+				typ = xTrPr.PredmetTyp.TypVolitelny;
+				poradie = Tools.StrToInt(kluc.Substring("PVPredmet".Length), 0);
+				return poradie > 0;
+			}
+			if (kluc.StartsWith("VPredmet"))
+			{
+				typ = xTrPr.PredmetTyp.TypNepovinny;
+				poradie = Tools.StrToInt(kluc.Substring("VPredmet".Length), 0);
+				return poradie > 0;
+			}
+			if (kluc.StartsWith("PovinnyPredmet"))
+			{
+				poradie = Tools.StrToInt(kluc.Substring("PovinnyPredmet".Length), 0);
+				return poradie > 0;
+			}
+			if (kluc.StartsWith("PredmetNadRamec"))
+			{
+				int ktory = Tools.StrToInt(kluc.Substring("PredmetNadRamec".Length), 0);
+				DokumentVysvedceniePredpis dvp = m_lastGenerickeTlacivo != null ? (DokumentVysvedceniePredpis)m_lastGenerickeTlacivo : m_lastReport;
+				if (dvp == null)
+				{
+					poradie = ktory;
+					return poradie > 0;
+				}
+				VysvedcenieItem vi = VysvedceniePredtlaceneZiak.GetVysvedceniePredtlaceneZiak(m_Form, dvp, vr, vfr).GetPredmetNadRamec(ktory);
+				if (vi == null) return false;
+				typ = vi.typ;
+				poradie = vi.poradie;
+				return true;
+			}
+			if (kluc.StartsWith("SkolskyPredmet"))
+			{
+				// N-ty predmet skolskeho vzdelavacieho programu triedy
+				int ktory = Tools.StrToInt(kluc.Substring("SkolskyPredmet".Length), 0);
+				MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+				TriedaPredmet tp = sr == null ? null : TriedaPredmet.InitFromStudent(m_Form, sr, true);
+				if (tp == null || ktory < 1) return false;
+				int pocet = 0;
+				for (int t = 1; t <= 3; t++)
+				{
+					xTrPr.PredmetTyp ty = (xTrPr.PredmetTyp)t;
+					int max = VysvedcenieFullRow.GetVysvedceniePropertyMaxPoradie(ty);
+					for (int i = 1; i <= max; i++)
+					{
+						object pid = vfr.GetPredmetID(ty, i);
+						if (pid == null || pid == DBNull.Value) continue;
+						xTrPr x = tp.FindPredmet((int)pid, ty);
+						if (x == null || !x.SkolskyVzdelavaciProgram) continue;
+						pocet++;
+						if (pocet == ktory)
+						{
+							typ = ty;
+							poradie = i;
+							return true;
+						}
+					}
+				}
+				return false;
+			}
+			if (kluc.StartsWith("Predmet"))
+			{
+				poradie = Tools.StrToInt(kluc.Substring("Predmet".Length), 0);
+				return poradie > 0;
+			}
+			if (kluc.StartsWith("potl"))
+			{
+				return NajdiPredtlacenyPredmet(vfr, kluc, out typ, out poradie);
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Predtlaceny predmet tlaciva ("potl_nazov", "potlcudzi_N", "potletika", ...) medzi
+		/// predmetmi vysvedcenia, hlada sa podla nazvu predmetu.
+		/// </summary>
+		private bool NajdiPredtlacenyPredmet(VysvedcenieFullRow vfr, string kluc, out xTrPr.PredmetTyp typ, out int poradie)
+		{
+			typ = xTrPr.PredmetTyp.TypPovinny;
+			poradie = 0;
+			int cudzi = kluc.StartsWith("potlcudzi_") ? Tools.StrToInt(kluc.Substring("potlcudzi_".Length), 0) : 0;
+			string hladane = kluc.StartsWith("potl_") ? GetPotlPredmetPredmetName(kluc) : kluc.Substring("potl".Length).Replace("_", " ");
+			hladane = hladane.ToLower().Trim();
+			int pocetCudzich = 0;
+			for (int t = 1; t <= 3; t++)
+			{
+				xTrPr.PredmetTyp ty = (xTrPr.PredmetTyp)t;
+				int max = VysvedcenieFullRow.GetVysvedceniePropertyMaxPoradie(ty);
+				for (int i = 1; i <= max; i++)
+				{
+					object pid = vfr.GetPredmetID(ty, i);
+					if (pid == null || pid == DBNull.Value) continue;
+					MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet((int)pid);
+					if (pr == null) continue;
+					string meno = pr["p_meno"].ToString().ToLower().Trim();
+					string menoVysv = pr.Table.Columns.Contains("p_nazov_vysved") ? pr["p_nazov_vysved"].ToString().ToLower().Trim() : "";
+					bool zhoda;
+					if (cudzi > 0)
+					{
+						int mt = pr.Isp_maturita_typNull() ? 0 : pr.p_maturita_typ;
+						zhoda = Predmet.JeTypPredmetuCudziJazyk(mt) || (meno.EndsWith(" jazyk") && !Predmet.JeTypPredmetuVyucovaciJazyk(mt));
+						if (zhoda)
+						{
+							pocetCudzich++;
+							zhoda = pocetCudzich == cudzi;
+						}
+					}
+					else if (hladane == "etika")
+						zhoda = meno.StartsWith("etick") || meno.StartsWith("nábožensk");
+					else if (hladane == "nabozenstvo")
+						zhoda = meno.StartsWith("nábožensk");
+					else if (hladane == "telocvik")
+						zhoda = meno.StartsWith("telesn") || meno.StartsWith("športov");
+					else
+						zhoda = meno == hladane || menoVysv == hladane;
+					if (zhoda)
+					{
+						typ = ty;
+						poradie = i;
+						return true;
+					}
+				}
+			}
+			return false;
 		}
 
 		private string GetVysvedceniePredmetHodnota(MainDataSet.VysvedcenieRow vr, VysvedcenieFullRow vfr, xTrPr.PredmetTyp typ, int poradie, string sub, string style)
@@ -567,13 +892,14 @@ namespace agenda2
 			if (predmetID == null || predmetID == DBNull.Value) return "";
 			if (sub.StartsWith("Znamka "))
 			{
-				// "Znamka 1.polrok", "Znamka 2.polrokMAD", ...
+				// "Znamka 1.polrok", "Znamka 2.polrokMAD", ...; jazyk urcuje pripona vlastnosti
 				int polrok = sub.StartsWith("Znamka 2") ? 2 : 1;
-				string jazyk = sub.Substring("Znamka 1.polrok".Length);
 				object z = vfr.GetZnamka(typ, poradie, polrok);
 				if (z == null || z == DBNull.Value) return "";
-				string zStyle = jazyk.Length > 0 ? style + jazyk : style;
-				return FixCodePage(m_Form.m_DataFormat.GetZnamkaStyle(z, zStyle, null, sub));
+				MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+				object pohlavie = sr == null || sr.Isp_pohlavieNull() ? (object)1 : sr.p_pohlavie;
+				int typProspechu = TypProspechuZiakRok.NacitajPreZiaka(m_Form, vr.StudentID, vr.Kopia, vr.YearID).GetTypProspechu(polrok);
+				return FixCodePage(m_Form.m_DataFormat.GetZnamkaStyle(z, style, pohlavie, sub, typProspechu));
 			}
 			MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet((int)predmetID);
 			if (pr == null) return "";
@@ -598,8 +924,8 @@ namespace agenda2
 					if (pid == null || pid == DBNull.Value) continue;
 					object z = vfr.GetZnamka(typ, poradie, polrok);
 					string zn = (z == null || z == DBNull.Value) ? "" : z.ToString().Trim().ToLower();
-					bool zhoda = neprospieva ? (zn == "5" || zn.StartsWith("nedostato") || zn == "neprospel" || zn == "neprospela")
-											 : (zn == "n" || zn.StartsWith("neklasif"));
+					bool zhoda = neprospieva ? (zn == "5" || zn.StartsWith("nedostato") || zn.StartsWith("neprospel"))
+											 : (zn == "+" || zn == "-" || zn.StartsWith("neklasif"));
 					if (!zhoda) continue;
 					pocet++;
 					if (tvar == "pocet") continue;
@@ -610,22 +936,29 @@ namespace agenda2
 					else sb.Append(pr["p_skratka"].ToString());
 					if (tvar == "ucitel")
 					{
-						MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
-						if (sr != null && !sr.IsTriedaIDNull())
-						{
-							DataRow[] up = m_Form.GetDataSet().Tables["UcitelPredmetTrieda"] == null ? new DataRow[0] :
-								m_Form.GetDataSet().Tables["UcitelPredmetTrieda"].Select("PredmetID=" + (int)pid + " AND TriedaID=" + sr.TriedaID);
-							if (up.Length > 0)
-							{
-								MainDataSet.UcitelRow ur = m_Form.m_DataManag.FindUcitel(ToInt(up[0]["UcitelID"]));
-								if (ur != null) sb.Append(" (" + GetUcitelPropertyValue(ur, "plne_meno", "") + ")");
-							}
-						}
+						string ucitel = VyucujuciPredmetu(vr, (int)pid);
+						if (ucitel != "") sb.Append(" (" + ucitel + ")");
 					}
 				}
 			}
 			if (tvar == "pocet") return pocet;
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Meno ucitela, ktory uci predmet v triede ziaka (tabulka UcitelPredmetTrieda).
+		/// </summary>
+		private string VyucujuciPredmetu(MainDataSet.VysvedcenieRow vr, int predmetID)
+		{
+			MainDataSet.StudentRow sr = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(vr.StudentID, vr.YearID, vr.Kopia);
+			if (sr == null || sr.IsTriedaIDNull()) return "";
+			FillReportTable("UcitelPredmetTrieda", false);
+			DataTable upt = m_Form.GetDataSet().Tables["UcitelPredmetTrieda"];
+			if (upt == null) return "";
+			DataRow[] up = upt.Select("PredmetID=" + predmetID + " AND TriedaID=" + sr.TriedaID);
+			if (up.Length == 0) return "";
+			MainDataSet.UcitelRow ur = m_Form.m_DataManag.FindUcitel(ToInt(up[0]["UcitelID"]));
+			return ur == null ? "" : GetUcitelPropertyValue(ur, "plne_meno", "");
 		}
 
 		/// <summary>
