@@ -116,82 +116,93 @@ namespace agenda2
 			StringBuilder sb = new StringBuilder();
 			string p = "";
 			bool r = true;
-			switch (strTable)
+			// zakladna tabulka obmedzuje vnorenie vlastnosti (napr. RokyStudenta a katalog predmetov
+			// sa inak vnaraju do seba donekonecna)
+			string povodnaZakladna = m_BasePropertyName;
+			if (m_BasePropertyName == null || m_BasePropertyName == "") m_BasePropertyName = strTable;
+			try
 			{
-				case "Student": AddStudentPropertyNames(sb, p, p, r); break;
-				case "Trieda": AddTriedaPropertyNames(sb, p, p, r); break;
-				case "Ucitel": AddUcitelPropertyNames(sb, p, p, r); break;
-				case "Predmet": AddPredmetPropertyNames(sb, p, p, r); break;
-				case "Vysvedcenie": AddVysvedceniePropertyNames(sb, p, p, r); break;
-				case "Maturita": AddMaturitaPropertyNames(sb, p, p, r); break;
-				case "ZaverecnaSkuska": AddZaverecnaSkuskaPropertyNames(sb, p, p, r); break;
-				case "AbsolventskaSkuska": AddAbsolventskaSkuskaPropertyNames(sb, p, p, r); break;
-				case "KomisionalnaSkuska": AddKomisionalnaSkuskaPropertyNames(sb, p, p, r); break;
-				case "MaturitnyRozvrh": sb.Append(GetMaturitnyRozvrhPropertyNames(p, p, r)); break;
-				case "MaturitnaSkupina": AddMaturitnaSkupinaPropertyNames(sb, p, p, r); break;
-				case "MaturitnePredmetyVysledky": sb.Append(GetMaturitnePredmetyVysledkyPropertyNames(true, p, p, r)); break;
-				case "MaturitnePredmetyVysledkyBezUrovne": sb.Append(GetMaturitnePredmetyVysledkyPropertyNames(false, p, p, r)); break;
-				case "Znamky": sb.Append(GetZnamkyPropertyNames(p, p, r)); break;
-				case "ZnamkyTabulka": sb.Append(GetZnamkyTabulkaPropertyNames(p, p, r)); break;
-				case "ZnamkyUdalost": sb.Append(GetZnamkyUdalostPropertyNames(p, p)); break;
-				case "RokyStudenta": AddRokyStudentaPropertyNames(sb, p, p, false, r); break;
-				case "RokyStudentaZUS": AddRokyStudentaPropertyNames(sb, p, p, true, r); break;
-				case "PredmetStudentKatalog": AddPredmetStudentKatalogPropertyNames(sb, p, p, r); break;
-				case "PredmetStudentRokVysvedcenie": AddPredmetStudentRokVysvedceniePropertyNames(sb, p, p, r); break;
-				case "UcitelPredmetStudent": sb.Append(GetUcitelPredmetStudentPropertyNames(p, p, r)); break;
-				case "UcitelPredmetTrieda": AddUcitelPredmetTriedaPropertyNames(sb, p, p, r); break;
-				case "TriedaPredmet": sb.Append(GetTriedaPredmetPropertyNames(p, p, r)); break;
-				case "RocnikStatistika": sb.Append(GetRocnikStatistikaPropertyNames(p, p)); break;
-				case "Dochadzka": AddDochadzkaPropertyNames(sb, p, p, r); break;
-				case "DochadzkaMesiac": AddDochadzkaMesiacPropertyNames(sb, p, p, r); break;
-				case "DochadzkaTyzden": AddDochadzkaTyzdenPropertyNames(sb, p, p, r); break;
-				case "Prichod": AddPrichodPropertyNames(sb, p, p, r); break;
-				case "Kruzok": AddKruzokPropertyNames(sb, p, p, r); break;
-				case "KruzokStudent": AddKruzokStudentPropertyNames(sb, p, p, r); break;
-				case "PlatbaZiaka": sb.Append(GetPlatbaZiakaPropertyNames(false, true, p, p, r)); break;
-				case "PlatbaZiakaMesiac": sb.Append(GetPlatbaZiakaPropertyNames(true, true, p, p, r)); break;
-				case "PlatbaZiakaKruzok": sb.Append(GetPlatbaZiakaPropertyNames(false, false, p, p, r)); break;
-				case "PlatbaZiakaKruzokMesiac": sb.Append(GetPlatbaZiakaPropertyNames(true, false, p, p, r)); break;
-				case "Primacky": AddPrimackyPropertyNames(sb, p, p, r); break;
-				case "Budova": AddBudovaPropertyNames(sb, p, p, r); break;
-				case "Ucebna": AddUcebnaPropertyNames(sb, p, p, r); break;
-				case "Inventar": AddInventarPropertyNames(sb, p, p, r); break;
-				case "Kniznica": sb.Append(GetKniznicaPropertyNames(p, p, r)); break;
-				case "SkladUcebnic": sb.Append(GetSkladUcebnicPropertyNames(p, p, r)); break;
-				case "StavSkladuUcebnic": sb.Append(GetStavSkladuUcebnicPropertyNames(p, p, r)); break;
-				case "StudentDen": AddStudentDenPropertyNames(sb, p, p, r); break;
-				case "StudentMaPredmet": AddStudentMaPredmetPropertyNames(sb, p, p, r); break;
-				case "StudentSpadovaSkola": AddStudentSpadovaSkolaPropertyNames(sb, p, p, r); break;
-				case "Firma": AddFirmaPropertyNames(sb, p, p, r); break;
-				case "Komisia": AddKomisiaPropertyNames(sb, p, p, r); break;
-				case "KomisiaZaverAbsol": AddKomisiaZaverAbsolPropertyNames(sb, p, p, r); break;
-				case "Kraj": AddKrajPropertyNames(sb, p, p, r); break;
-				case "Okres": AddOkresPropertyNames(sb, p, p, r); break;
-				case "Stat": AddStatPropertyNames(sb, p, p, r); break;
-				case "Narodnost": AddNarodnostPropertyNames(sb, p, p, r); break;
-				case "Odbor": AddOdborPropertyNames(sb, p, p, r); break;
-				case "Oddelenie": AddOddeleniePropertyNames(sb, p, p, r); break;
-				case "Titul": AddTitulPropertyNames(sb, p, p, r); break;
-				case "Skoly": AddSkolyPropertyNames(sb, p, p, r); break;
-				case "Udalosti": sb.Append(GetUdalostiPropertyNames(p, p, r)); break;
-				case "Uraz": sb.Append(GetUrazPropertyNames(p, p, r)); break;
-				case "Skolenie": AddSkoleniePropertyNames(sb, p, p, r); break;
-				case "SkolenieUcitel": AddSkolenieUcitelPropertyNames(sb, p, p, r); break;
-				case "Cinnost_ucitel": sb.Append(GetCinnost_ucitelPropertyNames(p, p, r)); break;
-				case "ZamestnanecTyp": AddZamestnanecTypPropertyNames(sb, p, p, r); break;
-				case "Rights": sb.Append(GetRightsPropertyNames(p, p, r)); break;
-				case "LoginLog": sb.Append(GetLoginLogPropertyNames(p, p, r)); break;
-				case "PrintLog": AddPrintLogPropertyNames(sb, p, p, r); break;
-				case "PlanVzdelavaci": sb.Append(GetPlanVzdelavaciPropertyNames(p, p)); break;
-				case "PlanPredmet": sb.Append(GetPlanPredmetPropertyNames(p, p)); break;
-				case "PlanPredmetLink": sb.Append(GetPlanPredmetLinkPropertyNames(p, p)); break;
-				case "ZriadSkola": sb.Append(GetZriadSkolaPropertyNames(p, p, r)); break;
-				case "ZriadUcebna": sb.Append(GetZriadUcebnaPropertyNames(p, p, r)); break;
-				case "ZriadKruzok": sb.Append(GetZriadKruzokPropertyNames(p, p, r)); break;
-				case "ZriadOdbor": sb.Append(GetZriadOdborPropertyNames(p, p, r)); break;
-				default:
-					Tools.WriteLog("Chyba: GetPropertyNames(), tabuľka: " + strTable);
-					break;
+				switch (strTable)
+				{
+					case "Student": AddStudentPropertyNames(sb, p, p, r); break;
+					case "Trieda": AddTriedaPropertyNames(sb, p, p, r); break;
+					case "Ucitel": AddUcitelPropertyNames(sb, p, p, r); break;
+					case "Predmet": AddPredmetPropertyNames(sb, p, p, r); break;
+					case "Vysvedcenie": AddVysvedceniePropertyNames(sb, p, p, r); break;
+					case "Maturita": AddMaturitaPropertyNames(sb, p, p, r); break;
+					case "ZaverecnaSkuska": AddZaverecnaSkuskaPropertyNames(sb, p, p, r); break;
+					case "AbsolventskaSkuska": AddAbsolventskaSkuskaPropertyNames(sb, p, p, r); break;
+					case "KomisionalnaSkuska": AddKomisionalnaSkuskaPropertyNames(sb, p, p, r); break;
+					case "MaturitnyRozvrh": sb.Append(GetMaturitnyRozvrhPropertyNames(p, p, r)); break;
+					case "MaturitnaSkupina": AddMaturitnaSkupinaPropertyNames(sb, p, p, r); break;
+					case "MaturitnePredmetyVysledky": sb.Append(GetMaturitnePredmetyVysledkyPropertyNames(true, p, p, r)); break;
+					case "MaturitnePredmetyVysledkyBezUrovne": sb.Append(GetMaturitnePredmetyVysledkyPropertyNames(false, p, p, r)); break;
+					case "Znamky": sb.Append(GetZnamkyPropertyNames(p, p, r)); break;
+					case "ZnamkyTabulka": sb.Append(GetZnamkyTabulkaPropertyNames(p, p, r)); break;
+					case "ZnamkyUdalost": sb.Append(GetZnamkyUdalostPropertyNames(p, p)); break;
+					case "RokyStudenta": AddRokyStudentaPropertyNames(sb, p, p, false, r); break;
+					case "RokyStudentaZUS": AddRokyStudentaPropertyNames(sb, p, p, true, r); break;
+					case "PredmetStudentKatalog": AddPredmetStudentKatalogPropertyNames(sb, p, p, r); break;
+					case "PredmetStudentRokVysvedcenie": AddPredmetStudentRokVysvedceniePropertyNames(sb, p, p, r); break;
+					case "UcitelPredmetStudent": sb.Append(GetUcitelPredmetStudentPropertyNames(p, p, r)); break;
+					case "UcitelPredmetTrieda": AddUcitelPredmetTriedaPropertyNames(sb, p, p, r); break;
+					case "TriedaPredmet": sb.Append(GetTriedaPredmetPropertyNames(p, p, r)); break;
+					case "RocnikStatistika": sb.Append(GetRocnikStatistikaPropertyNames(p, p)); break;
+					case "Dochadzka": AddDochadzkaPropertyNames(sb, p, p, r); break;
+					case "DochadzkaMesiac": AddDochadzkaMesiacPropertyNames(sb, p, p, r); break;
+					case "DochadzkaTyzden": AddDochadzkaTyzdenPropertyNames(sb, p, p, r); break;
+					case "Prichod": AddPrichodPropertyNames(sb, p, p, r); break;
+					case "Kruzok": AddKruzokPropertyNames(sb, p, p, r); break;
+					case "KruzokStudent": AddKruzokStudentPropertyNames(sb, p, p, r); break;
+					case "PlatbaZiaka": sb.Append(GetPlatbaZiakaPropertyNames(false, true, p, p, r)); break;
+					case "PlatbaZiakaMesiac": sb.Append(GetPlatbaZiakaPropertyNames(true, true, p, p, r)); break;
+					case "PlatbaZiakaKruzok": sb.Append(GetPlatbaZiakaPropertyNames(false, false, p, p, r)); break;
+					case "PlatbaZiakaKruzokMesiac": sb.Append(GetPlatbaZiakaPropertyNames(true, false, p, p, r)); break;
+					case "Primacky": AddPrimackyPropertyNames(sb, p, p, r); break;
+					case "Budova": AddBudovaPropertyNames(sb, p, p, r); break;
+					case "Ucebna": AddUcebnaPropertyNames(sb, p, p, r); break;
+					case "Inventar": AddInventarPropertyNames(sb, p, p, r); break;
+					case "Kniznica": sb.Append(GetKniznicaPropertyNames(p, p, r)); break;
+					case "SkladUcebnic": sb.Append(GetSkladUcebnicPropertyNames(p, p, r)); break;
+					case "StavSkladuUcebnic": sb.Append(GetStavSkladuUcebnicPropertyNames(p, p, r)); break;
+					case "StudentDen": AddStudentDenPropertyNames(sb, p, p, r); break;
+					case "StudentMaPredmet": AddStudentMaPredmetPropertyNames(sb, p, p, r); break;
+					case "StudentSpadovaSkola": AddStudentSpadovaSkolaPropertyNames(sb, p, p, r); break;
+					case "Firma": AddFirmaPropertyNames(sb, p, p, r); break;
+					case "Komisia": AddKomisiaPropertyNames(sb, p, p, r); break;
+					case "KomisiaZaverAbsol": AddKomisiaZaverAbsolPropertyNames(sb, p, p, r); break;
+					case "Kraj": AddKrajPropertyNames(sb, p, p, r); break;
+					case "Okres": AddOkresPropertyNames(sb, p, p, r); break;
+					case "Stat": AddStatPropertyNames(sb, p, p, r); break;
+					case "Narodnost": AddNarodnostPropertyNames(sb, p, p, r); break;
+					case "Odbor": AddOdborPropertyNames(sb, p, p, r); break;
+					case "Oddelenie": AddOddeleniePropertyNames(sb, p, p, r); break;
+					case "Titul": AddTitulPropertyNames(sb, p, p, r); break;
+					case "Skoly": AddSkolyPropertyNames(sb, p, p, r); break;
+					case "Udalosti": sb.Append(GetUdalostiPropertyNames(p, p, r)); break;
+					case "Uraz": sb.Append(GetUrazPropertyNames(p, p, r)); break;
+					case "Skolenie": AddSkoleniePropertyNames(sb, p, p, r); break;
+					case "SkolenieUcitel": AddSkolenieUcitelPropertyNames(sb, p, p, r); break;
+					case "Cinnost_ucitel": sb.Append(GetCinnost_ucitelPropertyNames(p, p, r)); break;
+					case "ZamestnanecTyp": AddZamestnanecTypPropertyNames(sb, p, p, r); break;
+					case "Rights": sb.Append(GetRightsPropertyNames(p, p, r)); break;
+					case "LoginLog": sb.Append(GetLoginLogPropertyNames(p, p, r)); break;
+					case "PrintLog": AddPrintLogPropertyNames(sb, p, p, r); break;
+					case "PlanVzdelavaci": sb.Append(GetPlanVzdelavaciPropertyNames(p, p)); break;
+					case "PlanPredmet": sb.Append(GetPlanPredmetPropertyNames(p, p)); break;
+					case "PlanPredmetLink": sb.Append(GetPlanPredmetLinkPropertyNames(p, p)); break;
+					case "ZriadSkola": sb.Append(GetZriadSkolaPropertyNames(p, p, r)); break;
+					case "ZriadUcebna": sb.Append(GetZriadUcebnaPropertyNames(p, p, r)); break;
+					case "ZriadKruzok": sb.Append(GetZriadKruzokPropertyNames(p, p, r)); break;
+					case "ZriadOdbor": sb.Append(GetZriadOdborPropertyNames(p, p, r)); break;
+					default:
+						Tools.WriteLog("Chyba: GetPropertyNames(), tabuľka: " + strTable);
+						break;
+				}
+			}
+			finally
+			{
+				m_BasePropertyName = povodnaZakladna;
 			}
 			return sb.ToString();
 		}
@@ -370,10 +381,15 @@ namespace agenda2
 				MainDataSet.StudentRow sr = NajdiStudenta(row, m_Form.m_CurrentYear);
 				return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
 			}
+			if (pref.StartsWith("ZUSrok"))
+			{
+				FillReportTable("Student", false, true);
+				MainDataSet.StudentRow sr = NajdiStudentaZUSRocnik(row, pref.Substring("ZUSrok".Length));
+				return sr == null ? "" : GetStudentPropertyValue(sr, sub, style);
+			}
 			string stlpec = null;
 			if (pref.StartsWith("Student")) stlpec = "RokYearID" + pref.Substring("Student".Length);
 			else if (pref.StartsWith("Rocnik")) stlpec = "RocnikYearID" + pref.Substring("Rocnik".Length);
-			else if (pref.StartsWith("ZUSrok")) stlpec = "RocnikYearID" + pref.Substring("ZUSrok".Length);
 			if (stlpec != null)
 			{
 				if (!row.Table.Columns.Contains(stlpec) || row[stlpec] == DBNull.Value) return "";
@@ -386,19 +402,24 @@ namespace agenda2
 				// predmety katalogu ziaka v poradi (tabulka PredmetStudentKatalog)
 				FillReportTable("PredmetStudentKatalog", false);
 				DataTable kat = m_Form.GetDataSet().Tables["PredmetStudentKatalog"];
-				int poradie = Tools.StrToInt(pref.Substring("Predmet".Length).Replace("_", ""), 0);
+				int poradie = Tools.StrToInt(pref.Substring("Predmet".Length), 0);
 				DataRow[] rows = kat.Select("StudentID=" + ToInt(row["StudentID"]) + " AND Kopia=" + ToInt(row["Kopia"]), "Poradie");
 				DataRow katRow = null;
 				if (poradie > 0)
 				{
 					if (poradie <= rows.Length) katRow = rows[poradie - 1];
 				}
-				else
+				else if (pref.StartsWith("Predmet_"))
 				{
-					// Predmet_cudzi_jazyk1, Predmet_etika_ci_nabozenstvo, ...
+					// Predmet_cudzi_jazyk1, Predmet_etika_ci_nabozenstvo, Predmet_nabozenstvo
+					string druh = pref.Substring("Predmet_".Length);
+					int cudzi = druh.StartsWith("cudzi_jazyk") ? Tools.StrToInt(druh.Substring("cudzi_jazyk".Length), 0) : 0;
+					string hladane = druh.StartsWith("etika") ? "etika" : druh;
+					int pocetCudzich = 0;
 					foreach (DataRow kr in rows)
 					{
-						if (kr["PrecoJeTu"].ToString().IndexOf(pref.Substring("Predmet_".Length).Replace("_", " ")) >= 0)
+						MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet(ToInt(kr["PredmetID"]));
+						if (pr != null && ZhodaPredtlacenehoPredmetu(pr, hladane, cudzi, ref pocetCudzich))
 						{
 							katRow = kr;
 							break;
@@ -408,6 +429,34 @@ namespace agenda2
 				return katRow == null ? "" : GetPredmetStudentKatalogPropertyValue(katRow, sub, style);
 			}
 			return "";
+		}
+
+		/// <summary>
+		/// Ziak v roku, ked bol v rocniku ZUS podla kodu: "ps1" pripravne studium 1. rocnik,
+		/// "i23" I. stupen 2. cast 3. rocnik, "ii1" II. stupen, "spd2" studium pre dospelych.
+		/// </summary>
+		private MainDataSet.StudentRow NajdiStudentaZUSRocnik(DataRow row, string kod)
+		{
+			int[] stupne;
+			string rocnik;
+			if (kod.StartsWith("ps")) { stupne = new int[] { (int)Const.ZUS_STUPEN.PRIPRAVNE, (int)Const.ZUS_STUPEN.PRIPRAVNE_II }; rocnik = kod.Substring(2); }
+			else if (kod.StartsWith("spd")) { stupne = new int[] { (int)Const.ZUS_STUPEN.SPD }; rocnik = kod.Substring(3); }
+			else if (kod.StartsWith("ii")) { stupne = new int[] { (int)Const.ZUS_STUPEN.II_ZAKLADNE, (int)Const.ZUS_STUPEN.II_ROZSIRENE }; rocnik = kod.Substring(2); }
+			else if (kod.StartsWith("i1")) { stupne = new int[] { (int)Const.ZUS_STUPEN.I_ZAKLADNE_1_2009, (int)Const.ZUS_STUPEN.I_ROZSIRENE_1_2009 }; rocnik = kod.Substring(2); }
+			else if (kod.StartsWith("i2")) { stupne = new int[] { (int)Const.ZUS_STUPEN.I_ZAKLADNE_2_2009, (int)Const.ZUS_STUPEN.I_ROZSIRENE_2_2009 }; rocnik = kod.Substring(2); }
+			else return null;
+			int iRocnik = Tools.StrToInt(rocnik, 0);
+
+			FillReportTable("RokStudenta", false);
+			DataRow[] roky = m_Form.GetDataSet().Tables["RokStudenta"].Select("StudentID=" + ToInt(row["StudentID"]) + " AND Kopia=" + ToInt(row["Kopia"]), "YearID");
+			foreach (DataRow rok in roky)
+			{
+				MainDataSet.StudentRow sr = NajdiStudenta(row, ToInt(rok["YearID"]));
+				if (sr == null || sr.Isp_zus_stupenNull() || Array.IndexOf(stupne, sr.p_zus_stupen) < 0) continue;
+				int r = !sr.Isp_rocnikNull() ? sr.p_rocnik : ToInt(rok["Rocnik"]);
+				if (r == iRocnik) return sr;
+			}
+			return null;
 		}
 
 		/// <summary>
@@ -852,28 +901,7 @@ namespace agenda2
 					if (pid == null || pid == DBNull.Value) continue;
 					MainDataSet.PredmetRow pr = m_Form.m_DataManag.FindPredmet((int)pid);
 					if (pr == null) continue;
-					string meno = pr["p_meno"].ToString().ToLower().Trim();
-					string menoVysv = pr.Table.Columns.Contains("p_nazov_vysved") ? pr["p_nazov_vysved"].ToString().ToLower().Trim() : "";
-					bool zhoda;
-					if (cudzi > 0)
-					{
-						int mt = pr.Isp_maturita_typNull() ? 0 : pr.p_maturita_typ;
-						zhoda = Predmet.JeTypPredmetuCudziJazyk(mt) || (meno.EndsWith(" jazyk") && !Predmet.JeTypPredmetuVyucovaciJazyk(mt));
-						if (zhoda)
-						{
-							pocetCudzich++;
-							zhoda = pocetCudzich == cudzi;
-						}
-					}
-					else if (hladane == "etika")
-						zhoda = meno.StartsWith("etick") || meno.StartsWith("nábožensk");
-					else if (hladane == "nabozenstvo")
-						zhoda = meno.StartsWith("nábožensk");
-					else if (hladane == "telocvik")
-						zhoda = meno.StartsWith("telesn") || meno.StartsWith("športov");
-					else
-						zhoda = meno == hladane || menoVysv == hladane;
-					if (zhoda)
+					if (ZhodaPredtlacenehoPredmetu(pr, hladane, cudzi, ref pocetCudzich))
 					{
 						typ = ty;
 						poradie = i;
@@ -882,6 +910,32 @@ namespace agenda2
 				}
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Ci predmet zodpoveda predtlacenemu miestu: cudzi &gt; 0 je poradie cudzieho jazyka
+		/// (pocita sa v pocetCudzich), "etika" eticka alebo nabozenska vychova, "nabozenstvo",
+		/// "telocvik" telesna ci sportova vychova, inak nazov predmetu.
+		/// </summary>
+		private static bool ZhodaPredtlacenehoPredmetu(MainDataSet.PredmetRow pr, string hladane, int cudzi, ref int pocetCudzich)
+		{
+			string meno = pr["p_meno"].ToString().ToLower().Trim();
+			if (cudzi > 0)
+			{
+				int mt = pr.Isp_maturita_typNull() ? 0 : pr.p_maturita_typ;
+				if (!(Predmet.JeTypPredmetuCudziJazyk(mt) || (meno.EndsWith(" jazyk") && !Predmet.JeTypPredmetuVyucovaciJazyk(mt))))
+					return false;
+				pocetCudzich++;
+				return pocetCudzich == cudzi;
+			}
+			switch (hladane)
+			{
+				case "etika": return meno.StartsWith("etick") || meno.StartsWith("nábožensk");
+				case "nabozenstvo": return meno.StartsWith("nábožensk");
+				case "telocvik": return meno.StartsWith("telesn") || meno.StartsWith("športov");
+			}
+			string menoVysv = pr.Table.Columns.Contains("p_nazov_vysved") ? pr["p_nazov_vysved"].ToString().ToLower().Trim() : "";
+			return meno == hladane || menoVysv == hladane;
 		}
 
 		private string GetVysvedceniePredmetHodnota(MainDataSet.VysvedcenieRow vr, VysvedcenieFullRow vfr, xTrPr.PredmetTyp typ, int poradie, string sub, string style)

@@ -151,7 +151,7 @@ namespace agenda2
 		public DataProp(MainForm aForm)
 		{
 			m_Form = aForm;
-			m_Years.Add(m_Form.m_CurrentYear);
+			// roky vyberu naplni NewReport (skolsky rok este nie je zisteny)
 			PripravLogickeSortovanieTabulky();
 		}
 
@@ -254,6 +254,8 @@ namespace agenda2
 					return d.ToString("yyyy-MM-dd", ci);
 				case "datum_cas":
 					return d.ToString("d.M.yyyy H:mm", ci);
+				case "datum_cas_sort":
+					return d.ToString("yyyyMMddHHmmss", ci);
 				case "cas":
 					return d.ToString("H:mm", ci);
 				case "cas_His":
