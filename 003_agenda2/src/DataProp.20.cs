@@ -628,7 +628,7 @@ namespace agenda2
                 {
                     // Sorted by date and by PredmetID descending, so the day row with PredmetID 0
                     // comes last for its date and overwrites any per-subject sum.
-                    MainDataSet.DochadzkaRow[] rs = m_Form.GetDataSet().Dochadzka.Select("StudentID=" + r.StudentID + " AND YearID=" + r.YearID + " AND Typ=" + (int)MainDataSet.DochadzkaTypID.Dochadzka, "Datum ASC, PredmetID DESC") as MainDataSet.DochadzkaRow[];
+                    MainDataSet.DochadzkaRow[] rs = m_Form.GetDataSet().Dochadzka.Select("StudentID=" + r.StudentID + " AND YearID=" + r.YearID + " AND Typ=" + DochadzkaType.Den, "Datum ASC, PredmetID DESC") as MainDataSet.DochadzkaRow[];
                     if (rs != null)
                     {
                         if (rs.Length > 0)

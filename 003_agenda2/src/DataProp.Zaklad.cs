@@ -107,6 +107,17 @@ namespace agenda2
 			Percenta = 3
 		}
 
+		/// <summary>
+		/// Typy prospechu triedy pre nulty a prvy rocnik ZS od 2009 (cisla ako v TypProspechu:
+		/// klasifikacia, slovne hodnotenie, kombinovane).
+		/// </summary>
+		private enum Prospech
+		{
+			AGPOK = 13,
+			ADPOK = 14,
+			CPOK = 16
+		}
+
 		// text namiesto chraneneho osobneho udaja, ked pouzivatel nema pravo na udaje ziaka
 		public const string OchranaUdajov = "*** chránený údaj ***";
 
