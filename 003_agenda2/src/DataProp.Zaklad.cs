@@ -43,7 +43,7 @@ namespace agenda2
 		public Dictionary<string, string> m_qrkodsubory = null;
 
 		// otvorene tabulky zostavy, id tabulky je jej poradie v m_TablesArrayList
-		public Dictionary<string, OpenTable> m_TablesHashtable = new Dictionary<string, OpenTable>();
+		public TabulkySlovnik m_TablesHashtable = new TabulkySlovnik();
 		public List<OpenTable> m_TablesArrayList = new List<OpenTable>();
 		// poradie riadkov tabulky po triedeni (nazov tabulky -> int[])
 		public Hashtable m_tableIndices = new Hashtable();
@@ -158,6 +158,22 @@ namespace agenda2
 		public static readonly Encoding encoding1251 = DajKodovanie(1251);
 		public static readonly Encoding encoding1252 = DajKodovanie(1252);
 		#endregion
+
+		/// <summary>
+		/// Otvorene tabulky podla nazvu; neotvorena tabulka vrati null (ako Hashtable).
+		/// </summary>
+		public class TabulkySlovnik : Dictionary<string, OpenTable>
+		{
+			public new OpenTable this[string nazov]
+			{
+				get
+				{
+					OpenTable ot;
+					return TryGetValue(nazov, out ot) ? ot : null;
+				}
+				set { base[nazov] = value; }
+			}
+		}
 
 		public DataProp(MainForm aForm)
 		{
