@@ -151,6 +151,7 @@ namespace DevComponents.AdvTree
 		public string Name { get; set; }
 		public CellImages Images { get; }
 		public ElementStyle StyleMouseOver { get; set; }
+		public ElementStyle StyleNormal { get; set; }
 		public bool Enabled { get; set; } = true;
 		public bool Editable { get; set; } = true;
 		public bool Checked { get; set; }
@@ -422,6 +423,7 @@ namespace DevComponents.AdvTree
 		public event AdvTreeNodeCancelEventHandler BeforeCollapse;
 		public event AdvTreeCellEventHandler CellSelected;
 		public event TreeNodeMouseEventHandler NodeDoubleClick;
+		public event EventHandler SelectionChanged;
 
 		public NodeCollection Nodes { get; }
 		public ColumnHeaderCollection Columns { get; }
@@ -516,6 +518,7 @@ namespace DevComponents.AdvTree
 			bool cellChanged = newCell != m_selectedCell;
 			m_selectedCell = newCell;
 			Invalidate();
+			if (nodeChanged) SelectionChanged?.Invoke(this, EventArgs.Empty);
 			if (cellChanged && newCell != null) CellSelected?.Invoke(this, new AdvTreeCellEventArgs(action, newCell));
 		}
 
@@ -765,6 +768,8 @@ namespace DevComponents.AdvTree
 				bool cellSel = SelectionPerCell && c != null && c == m_selectedCell;
 				if (cellSel)
 					using (Brush b = new SolidBrush(SystemColors.Highlight)) g.FillRectangle(b, cr);
+				else if (c != null && c.StyleNormal != null && !c.StyleNormal.BackColor.IsEmpty)
+					using (Brush b = new SolidBrush(c.StyleNormal.BackColor)) g.FillRectangle(b, cr);
 				int tx = cr.X + 2;
 				if (i == 0)
 				{
@@ -796,6 +801,7 @@ namespace DevComponents.AdvTree
 					if (c.HostedControl == null && !string.IsNullOrEmpty(c.Text))
 					{
 						Color fc = (sel && !SelectionPerCell && Focused) || cellSel ? SystemColors.HighlightText
+							: c.StyleNormal != null && !c.StyleNormal.TextColor.IsEmpty ? c.StyleNormal.TextColor
 							: ns != null && !ns.TextColor.IsEmpty ? ns.TextColor : ForeColor;
 						Rectangle tr = new Rectangle(tx, y + 1, Math.Max(0, cr.Right - tx - 2), h - 2);
 						Region old = g.Clip;

@@ -21,6 +21,7 @@ namespace Janus.Windows.Schedule
 	public enum AddNewMode { Default, ContextMenu, None }
 	public enum DayViewPrintMode { Full, Half, Preview }
 	public enum HitTest { None, Background, Appointment, DayHeader, TimeNavigator, Day, TimeSlot, AllDayArea }
+	public enum LayoutPages { OnePage, TwoPages }
 
 	public class ScheduleFormatStyle
 	{
@@ -942,7 +943,7 @@ namespace Janus.Windows.Schedule
 		public string FooterRight { get; set; } = "";
 		public bool GrayShading { get; set; }
 		public bool CompressWeekEnds { get; set; }
-		public int LayoutPages { get; set; } = 1;
+		public LayoutPages LayoutPages { get; set; } = LayoutPages.OnePage;
 		public TimeSpan StartTime { get; set; } = new TimeSpan(7, 0, 0);
 		public TimeSpan EndTime { get; set; } = new TimeSpan(17, 0, 0);
 
