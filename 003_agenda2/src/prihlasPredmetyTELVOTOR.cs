@@ -63,13 +63,13 @@ namespace agenda2
 			bool bNovyKontakt = true;
 			bool bTest = false;
 
-			string urlRoot = "https://maturita.telvotor.sk/";
+			string urlRoot = WebSluzby.Adresa("https://maturita.telvotor.sk/");
 
 			if (bNovyKontakt)
-				urlRoot = "https://maturita.telvotor.sk/";
+				urlRoot = WebSluzby.Adresa("https://maturita.telvotor.sk/");
 
 			if (bTest)
-				urlRoot = "http://matnew.telvotor.sk/";
+				urlRoot = WebSluzby.Adresa("http://matnew.telvotor.sk/");
 
 			string sAlert = "";
 			if (coSaPosiela == Const.ODOSLAT_STAT.MATURITNE_VYSLEDKY) {

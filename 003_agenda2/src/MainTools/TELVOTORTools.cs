@@ -181,7 +181,7 @@ namespace MainTools
 					object data = value[0];
 					string dataName = (string)value[1];
 					string dataType = (string)value[2];
-					string fileName = (string)value[3];
+					string fileName = value.Length > 3 ? (string)value[3] : null;
 
 					if (data != null)
 					{

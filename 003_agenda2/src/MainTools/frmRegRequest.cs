@@ -264,7 +264,7 @@ namespace MainTools
 
             string ver = Tools.GetVersionNum();
 
-            string path = "http://registration.example/manage/reg_request.php?v=" + ver;
+            string path = agenda2.WebSluzby.Adresa("http://registration.example/manage/reg_request.php?v=" + ver);
 
             path += "&c=" + Tools.GetWebInfoString(this.m_Form);
 
