@@ -5,6 +5,9 @@ namespace agenda2
 	/// </summary>
 	public static class MainDataSetCols
 	{
+		// kluc tabulky = nazov tabulky + pkIDSuffix (StudentID, UcitelID, ...)
+		public const string pkIDSuffix = "ID";
+		public const string YearID = "YearID";
 		public static class kruzok
 		{
 			public const string p_name = "p_name";

@@ -399,7 +399,7 @@ namespace agenda2
             // year and saved at once, letting later pupils with the same name find it.
             if (id < 0)
             {
-                MainDataSet.MainDataSet.TriedaRow r = m_Form.GetDataSet().Trieda.NewTriedaRow();
+                MainDataSet.TriedaRow r = m_Form.GetDataSet().Trieda.NewTriedaRow();
                 r.Meno = data;
                 r.YearID = m_Form.m_CurrentYear;
                 r.TriedaID = m_Form.m_DataManag.GetNewID();
