@@ -13,6 +13,13 @@ namespace agenda2 {
 		public const int EXPORT_OSOBY = 1;
 		public const int EXPORT_FINANCOVANIE = 2;
 
+		// typy exportu, ako ich volaju polozky menu
+		public static class Format
+		{
+			public const int OSOBYZFO = EXPORT_OSOBY;
+			public const int FINANCOVANIE = EXPORT_FINANCOVANIE;
+		}
+
 		public ExportLorbenia() {
 		}
 
