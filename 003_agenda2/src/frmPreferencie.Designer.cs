@@ -574,7 +574,6 @@ namespace agenda2
             // linkHelpVysvedcenieObcianstvo
             // 
             this.linkHelpVysvedcenieObcianstvo.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHelpVysvedcenieObcianstvo.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHelpVysvedcenieObcianstvo.Location = new System.Drawing.Point(492, 10);
             this.linkHelpVysvedcenieObcianstvo.Name = "linkHelpVysvedcenieObcianstvo";
             this.linkHelpVysvedcenieObcianstvo.Size = new System.Drawing.Size(90, 18);
@@ -595,7 +594,6 @@ namespace agenda2
             // linkHelpOslobodenyNeabsolvoval
             // 
             this.linkHelpOslobodenyNeabsolvoval.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHelpOslobodenyNeabsolvoval.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHelpOslobodenyNeabsolvoval.Location = new System.Drawing.Point(492, 36);
             this.linkHelpOslobodenyNeabsolvoval.Name = "linkHelpOslobodenyNeabsolvoval";
             this.linkHelpOslobodenyNeabsolvoval.Size = new System.Drawing.Size(90, 18);
@@ -697,7 +695,6 @@ namespace agenda2
             // linkHelpDochadzka16
             // 
             this.linkHelpDochadzka16.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHelpDochadzka16.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHelpDochadzka16.Location = new System.Drawing.Point(460, 22);
             this.linkHelpDochadzka16.Name = "linkHelpDochadzka16";
             this.linkHelpDochadzka16.Size = new System.Drawing.Size(90, 18);
@@ -726,13 +723,13 @@ namespace agenda2
             // 
             // groupVysvedcenieDochadzka
             // 
+            this.groupVysvedcenieDochadzka.Location = new System.Drawing.Point(12, 280);
+            this.groupVysvedcenieDochadzka.Name = "groupVysvedcenieDochadzka";
+            this.groupVysvedcenieDochadzka.Size = new System.Drawing.Size(560, 106);
             this.groupVysvedcenieDochadzka.Controls.Add(this.radioVysvedcenieDochadzkaVzdy);
             this.groupVysvedcenieDochadzka.Controls.Add(this.radioVysvedcenieDochadzkaDo10);
             this.groupVysvedcenieDochadzka.Controls.Add(this.linkHelpDochadzka16);
             this.groupVysvedcenieDochadzka.Controls.Add(this.radioVysvedcenieDochadzkaDo16);
-            this.groupVysvedcenieDochadzka.Location = new System.Drawing.Point(12, 280);
-            this.groupVysvedcenieDochadzka.Name = "groupVysvedcenieDochadzka";
-            this.groupVysvedcenieDochadzka.Size = new System.Drawing.Size(560, 106);
             this.groupVysvedcenieDochadzka.TabIndex = 18;
             this.groupVysvedcenieDochadzka.TabStop = false;
             this.groupVysvedcenieDochadzka.Text = "Rok školskej dochádzky";
@@ -749,7 +746,6 @@ namespace agenda2
             // linkHelpVysvedceniePredmetVelkePismeno
             // 
             this.linkHelpVysvedceniePredmetVelkePismeno.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHelpVysvedceniePredmetVelkePismeno.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHelpVysvedceniePredmetVelkePismeno.Location = new System.Drawing.Point(492, 392);
             this.linkHelpVysvedceniePredmetVelkePismeno.Name = "linkHelpVysvedceniePredmetVelkePismeno";
             this.linkHelpVysvedceniePredmetVelkePismeno.Size = new System.Drawing.Size(90, 18);
@@ -770,7 +766,6 @@ namespace agenda2
             // linkHelpVysvedcenieSpravanieSlovneSlovom
             // 
             this.linkHelpVysvedcenieSpravanieSlovneSlovom.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHelpVysvedcenieSpravanieSlovneSlovom.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHelpVysvedcenieSpravanieSlovneSlovom.Location = new System.Drawing.Point(492, 418);
             this.linkHelpVysvedcenieSpravanieSlovneSlovom.Name = "linkHelpVysvedcenieSpravanieSlovneSlovom";
             this.linkHelpVysvedcenieSpravanieSlovneSlovom.Size = new System.Drawing.Size(90, 18);
@@ -800,7 +795,6 @@ namespace agenda2
             // linkHelpVysvedceniaAutomatika
             // 
             this.linkHelpVysvedceniaAutomatika.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHelpVysvedceniaAutomatika.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHelpVysvedceniaAutomatika.Location = new System.Drawing.Point(492, 470);
             this.linkHelpVysvedceniaAutomatika.Name = "linkHelpVysvedceniaAutomatika";
             this.linkHelpVysvedceniaAutomatika.Size = new System.Drawing.Size(90, 18);
@@ -821,7 +815,6 @@ namespace agenda2
             // linkHelpTlacitMenoUcitelRiaditel
             // 
             this.linkHelpTlacitMenoUcitelRiaditel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHelpTlacitMenoUcitelRiaditel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHelpTlacitMenoUcitelRiaditel.Location = new System.Drawing.Point(492, 496);
             this.linkHelpTlacitMenoUcitelRiaditel.Name = "linkHelpTlacitMenoUcitelRiaditel";
             this.linkHelpTlacitMenoUcitelRiaditel.Size = new System.Drawing.Size(90, 18);
@@ -842,7 +835,6 @@ namespace agenda2
             // linkPomocQR
             // 
             this.linkPomocQR.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocQR.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocQR.Location = new System.Drawing.Point(492, 522);
             this.linkPomocQR.Name = "linkPomocQR";
             this.linkPomocQR.Size = new System.Drawing.Size(90, 18);
@@ -889,13 +881,13 @@ namespace agenda2
             // 
             // groupSlovneHodnotenie
             // 
+            this.groupSlovneHodnotenie.Location = new System.Drawing.Point(12, 546);
+            this.groupSlovneHodnotenie.Name = "groupSlovneHodnotenie";
+            this.groupSlovneHodnotenie.Size = new System.Drawing.Size(560, 80);
             this.groupSlovneHodnotenie.Controls.Add(this.radioSlovneKomplet);
             this.groupSlovneHodnotenie.Controls.Add(this.radioSlovnePlusVysledky);
             this.groupSlovneHodnotenie.Controls.Add(this.radioSlovneKratke);
             this.groupSlovneHodnotenie.Controls.Add(this.radioSlovneDefault);
-            this.groupSlovneHodnotenie.Location = new System.Drawing.Point(12, 546);
-            this.groupSlovneHodnotenie.Name = "groupSlovneHodnotenie";
-            this.groupSlovneHodnotenie.Size = new System.Drawing.Size(560, 80);
             this.groupSlovneHodnotenie.TabIndex = 34;
             this.groupSlovneHodnotenie.TabStop = false;
             this.groupSlovneHodnotenie.Text = "Slovné hodnotenie";
@@ -929,6 +921,11 @@ namespace agenda2
             // 
             // panelTlacVysvedceni
             // 
+            this.panelTlacVysvedceni.AutoScroll = true;
+            this.panelTlacVysvedceni.Location = new System.Drawing.Point(0, 0);
+            this.panelTlacVysvedceni.Name = "panelTlacVysvedceni";
+            this.panelTlacVysvedceni.Size = new System.Drawing.Size(604, 444);
+            this.panelTlacVysvedceni.TabIndex = 0;
             this.panelTlacVysvedceni.Controls.Add(this.checkPlanVzdelavaciStudentPodlaZnamok);
             this.panelTlacVysvedceni.Controls.Add(this.checkZaverAbsolZnamkaPad);
             this.panelTlacVysvedceni.Controls.Add(this.checkCharakteristikaOdboruRod);
@@ -958,16 +955,10 @@ namespace agenda2
             this.panelTlacVysvedceni.Controls.Add(this.checkOslobodenyNeabsolvoval);
             this.panelTlacVysvedceni.Controls.Add(this.linkHelpVysvedcenieObcianstvo);
             this.panelTlacVysvedceni.Controls.Add(this.checkVysvedcenieObcianstvoSkratka);
-            this.panelTlacVysvedceni.AutoScroll = true;
             this.panelTlacVysvedceni.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panelTlacVysvedceni.Location = new System.Drawing.Point(0, 0);
-            this.panelTlacVysvedceni.Name = "panelTlacVysvedceni";
-            this.panelTlacVysvedceni.Size = new System.Drawing.Size(612, 470);
-            this.panelTlacVysvedceni.TabIndex = 0;
             // 
             // tabVysvedcenia
             // 
-            this.tabVysvedcenia.Controls.Add(this.panelTlacVysvedceni);
             this.tabVysvedcenia.AutoScroll = true;
             this.tabVysvedcenia.Location = new System.Drawing.Point(4, 22);
             this.tabVysvedcenia.Name = "tabVysvedcenia";
@@ -975,6 +966,7 @@ namespace agenda2
             this.tabVysvedcenia.Size = new System.Drawing.Size(612, 470);
             this.tabVysvedcenia.Text = "Vysvedčenia";
             this.tabVysvedcenia.UseVisualStyleBackColor = true;
+            this.tabVysvedcenia.Controls.Add(this.panelTlacVysvedceni);
             // 
             // checkVyskrtavatPrazdne
             // 
@@ -1069,6 +1061,9 @@ namespace agenda2
             // 
             // groupVyskrtavat
             // 
+            this.groupVyskrtavat.Location = new System.Drawing.Point(12, 34);
+            this.groupVyskrtavat.Name = "groupVyskrtavat";
+            this.groupVyskrtavat.Size = new System.Drawing.Size(560, 78);
             this.groupVyskrtavat.Controls.Add(this.numVyskrtPercY);
             this.groupVyskrtavat.Controls.Add(this.labelVyskrtPercY);
             this.groupVyskrtavat.Controls.Add(this.numVyskrtPercX);
@@ -1078,9 +1073,6 @@ namespace agenda2
             this.groupVyskrtavat.Controls.Add(this.radioVyskrtTyp3);
             this.groupVyskrtavat.Controls.Add(this.radioVyskrtTyp2);
             this.groupVyskrtavat.Controls.Add(this.radioVyskrtTyp1);
-            this.groupVyskrtavat.Location = new System.Drawing.Point(12, 34);
-            this.groupVyskrtavat.Name = "groupVyskrtavat";
-            this.groupVyskrtavat.Size = new System.Drawing.Size(560, 78);
             this.groupVyskrtavat.TabIndex = 48;
             this.groupVyskrtavat.TabStop = false;
             this.groupVyskrtavat.Text = "Vyškrtávanie";
@@ -1124,12 +1116,12 @@ namespace agenda2
             // 
             // groupBoxVyskrtavatDolozku
             // 
-            this.groupBoxVyskrtavatDolozku.Controls.Add(this.radioVyskrtDolozkaTyp3);
-            this.groupBoxVyskrtavatDolozku.Controls.Add(this.radioVyskrtDolozkaTyp2);
-            this.groupBoxVyskrtavatDolozku.Controls.Add(this.radioVyskrtDolozkaTyp1);
             this.groupBoxVyskrtavatDolozku.Location = new System.Drawing.Point(12, 142);
             this.groupBoxVyskrtavatDolozku.Name = "groupBoxVyskrtavatDolozku";
             this.groupBoxVyskrtavatDolozku.Size = new System.Drawing.Size(560, 54);
+            this.groupBoxVyskrtavatDolozku.Controls.Add(this.radioVyskrtDolozkaTyp3);
+            this.groupBoxVyskrtavatDolozku.Controls.Add(this.radioVyskrtDolozkaTyp2);
+            this.groupBoxVyskrtavatDolozku.Controls.Add(this.radioVyskrtDolozkaTyp1);
             this.groupBoxVyskrtavatDolozku.TabIndex = 53;
             this.groupBoxVyskrtavatDolozku.TabStop = false;
             this.groupBoxVyskrtavatDolozku.Text = "Vyškrtávanie doložky";
@@ -1184,7 +1176,6 @@ namespace agenda2
             // linkPomocTlacPolrok
             // 
             this.linkPomocTlacPolrok.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocTlacPolrok.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocTlacPolrok.Location = new System.Drawing.Point(460, 22);
             this.linkPomocTlacPolrok.Name = "linkPomocTlacPolrok";
             this.linkPomocTlacPolrok.Size = new System.Drawing.Size(90, 18);
@@ -1215,13 +1206,13 @@ namespace agenda2
             // 
             // groupTlacPolrok
             // 
+            this.groupTlacPolrok.Location = new System.Drawing.Point(12, 304);
+            this.groupTlacPolrok.Name = "groupTlacPolrok";
+            this.groupTlacPolrok.Size = new System.Drawing.Size(560, 142);
             this.groupTlacPolrok.Controls.Add(this.radioTlacPolrokVyskrtajVsetkoNaraz);
             this.groupTlacPolrok.Controls.Add(this.radioTlacPolrokPredmetVsetkyNazvy);
             this.groupTlacPolrok.Controls.Add(this.linkPomocTlacPolrok);
             this.groupTlacPolrok.Controls.Add(this.radioTlacPolrokPredmetNormalne);
-            this.groupTlacPolrok.Location = new System.Drawing.Point(12, 304);
-            this.groupTlacPolrok.Name = "groupTlacPolrok";
-            this.groupTlacPolrok.Size = new System.Drawing.Size(560, 142);
             this.groupTlacPolrok.TabIndex = 62;
             this.groupTlacPolrok.TabStop = false;
             this.groupTlacPolrok.Text = "Tlač v 1. polroku";
@@ -1238,7 +1229,6 @@ namespace agenda2
             // linkHlavicka
             // 
             this.linkHlavicka.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkHlavicka.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkHlavicka.Location = new System.Drawing.Point(492, 452);
             this.linkHlavicka.Name = "linkHlavicka";
             this.linkHlavicka.Size = new System.Drawing.Size(90, 18);
@@ -1301,21 +1291,28 @@ namespace agenda2
             // 
             // groupPismo
             // 
+            this.groupPismo.Location = new System.Drawing.Point(12, 476);
+            this.groupPismo.Name = "groupPismo";
+            this.groupPismo.Size = new System.Drawing.Size(560, 82);
             this.groupPismo.Controls.Add(this.btnFontColorStatic);
             this.groupPismo.Controls.Add(this.comboFontStatic);
             this.groupPismo.Controls.Add(this.labelFontStatic);
             this.groupPismo.Controls.Add(this.btnFontColorProperty);
             this.groupPismo.Controls.Add(this.comboFontProperty);
             this.groupPismo.Controls.Add(this.labelFontProperty);
-            this.groupPismo.Location = new System.Drawing.Point(12, 476);
-            this.groupPismo.Name = "groupPismo";
-            this.groupPismo.Size = new System.Drawing.Size(560, 82);
             this.groupPismo.TabIndex = 71;
             this.groupPismo.TabStop = false;
             this.groupPismo.Text = "Písmo tlačív";
             // 
             // tabTlac
             // 
+            this.tabTlac.AutoScroll = true;
+            this.tabTlac.Location = new System.Drawing.Point(4, 22);
+            this.tabTlac.Name = "tabTlac";
+            this.tabTlac.Padding = new System.Windows.Forms.Padding(3);
+            this.tabTlac.Size = new System.Drawing.Size(612, 470);
+            this.tabTlac.Text = "Tlač";
+            this.tabTlac.UseVisualStyleBackColor = true;
             this.tabTlac.Controls.Add(this.groupPismo);
             this.tabTlac.Controls.Add(this.linkHlavicka);
             this.tabTlac.Controls.Add(this.checkZobrazovatMenoSkolyVHlavicke);
@@ -1328,13 +1325,6 @@ namespace agenda2
             this.tabTlac.Controls.Add(this.checkVyskrtavatDolozku);
             this.tabTlac.Controls.Add(this.groupVyskrtavat);
             this.tabTlac.Controls.Add(this.checkVyskrtavatPrazdne);
-            this.tabTlac.AutoScroll = true;
-            this.tabTlac.Location = new System.Drawing.Point(4, 22);
-            this.tabTlac.Name = "tabTlac";
-            this.tabTlac.Padding = new System.Windows.Forms.Padding(3);
-            this.tabTlac.Size = new System.Drawing.Size(612, 470);
-            this.tabTlac.Text = "Tlač";
-            this.tabTlac.UseVisualStyleBackColor = true;
             // 
             // labelStvrtrok1
             // 
@@ -1509,18 +1499,25 @@ namespace agenda2
             // 
             // groupRegisterDatum
             // 
-            this.groupRegisterDatum.Controls.Add(this.datumRegister);
-            this.groupRegisterDatum.Controls.Add(this.radioRegisterDatumPredvoleny);
-            this.groupRegisterDatum.Controls.Add(this.radioRegisterDatumDnes);
             this.groupRegisterDatum.Location = new System.Drawing.Point(12, 224);
             this.groupRegisterDatum.Name = "groupRegisterDatum";
             this.groupRegisterDatum.Size = new System.Drawing.Size(560, 80);
+            this.groupRegisterDatum.Controls.Add(this.datumRegister);
+            this.groupRegisterDatum.Controls.Add(this.radioRegisterDatumPredvoleny);
+            this.groupRegisterDatum.Controls.Add(this.radioRegisterDatumDnes);
             this.groupRegisterDatum.TabIndex = 93;
             this.groupRegisterDatum.TabStop = false;
             this.groupRegisterDatum.Text = "Dátum v registri";
             // 
             // tabDatumy
             // 
+            this.tabDatumy.AutoScroll = true;
+            this.tabDatumy.Location = new System.Drawing.Point(4, 22);
+            this.tabDatumy.Name = "tabDatumy";
+            this.tabDatumy.Padding = new System.Windows.Forms.Padding(3);
+            this.tabDatumy.Size = new System.Drawing.Size(612, 470);
+            this.tabDatumy.Text = "Dátumy";
+            this.tabDatumy.UseVisualStyleBackColor = true;
             this.tabDatumy.Controls.Add(this.groupRegisterDatum);
             this.tabDatumy.Controls.Add(this.datumPrepnutAktualnyRok);
             this.tabDatumy.Controls.Add(this.labelPrepnutAktualnyRok);
@@ -1540,13 +1537,6 @@ namespace agenda2
             this.tabDatumy.Controls.Add(this.labelPolrok1);
             this.tabDatumy.Controls.Add(this.datumStvrtrok1);
             this.tabDatumy.Controls.Add(this.labelStvrtrok1);
-            this.tabDatumy.AutoScroll = true;
-            this.tabDatumy.Location = new System.Drawing.Point(4, 22);
-            this.tabDatumy.Name = "tabDatumy";
-            this.tabDatumy.Padding = new System.Windows.Forms.Padding(3);
-            this.tabDatumy.Size = new System.Drawing.Size(612, 470);
-            this.tabDatumy.Text = "Dátumy";
-            this.tabDatumy.UseVisualStyleBackColor = true;
             // 
             // radioZnamkovanieZnamky
             // 
@@ -1580,7 +1570,6 @@ namespace agenda2
             // linkPopisZnamkovanie
             // 
             this.linkPopisZnamkovanie.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPopisZnamkovanie.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPopisZnamkovanie.Location = new System.Drawing.Point(460, 22);
             this.linkPopisZnamkovanie.Name = "linkPopisZnamkovanie";
             this.linkPopisZnamkovanie.Size = new System.Drawing.Size(90, 18);
@@ -1591,13 +1580,13 @@ namespace agenda2
             // 
             // groupZnamkovanieZnamkyBody
             // 
+            this.groupZnamkovanieZnamkyBody.Location = new System.Drawing.Point(12, 8);
+            this.groupZnamkovanieZnamkyBody.Name = "groupZnamkovanieZnamkyBody";
+            this.groupZnamkovanieZnamkyBody.Size = new System.Drawing.Size(560, 54);
             this.groupZnamkovanieZnamkyBody.Controls.Add(this.linkPopisZnamkovanie);
             this.groupZnamkovanieZnamkyBody.Controls.Add(this.radioZnamkovaniePercenta);
             this.groupZnamkovanieZnamkyBody.Controls.Add(this.radioZnamkovanieBody);
             this.groupZnamkovanieZnamkyBody.Controls.Add(this.radioZnamkovanieZnamky);
-            this.groupZnamkovanieZnamkyBody.Location = new System.Drawing.Point(12, 8);
-            this.groupZnamkovanieZnamkyBody.Name = "groupZnamkovanieZnamkyBody";
-            this.groupZnamkovanieZnamkyBody.Size = new System.Drawing.Size(560, 54);
             this.groupZnamkovanieZnamkyBody.TabIndex = 98;
             this.groupZnamkovanieZnamkyBody.TabStop = false;
             this.groupZnamkovanieZnamkyBody.Text = "Uprednostnený typ hodnotenia";
@@ -1615,7 +1604,6 @@ namespace agenda2
             // linkPomocZnamkyBodyPercenta
             // 
             this.linkPomocZnamkyBodyPercenta.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocZnamkyBodyPercenta.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocZnamkyBodyPercenta.Location = new System.Drawing.Point(492, 68);
             this.linkPomocZnamkyBodyPercenta.Name = "linkPomocZnamkyBodyPercenta";
             this.linkPomocZnamkyBodyPercenta.Size = new System.Drawing.Size(90, 18);
@@ -1682,11 +1670,11 @@ namespace agenda2
             // 
             // groupTypZnamkovania
             // 
-            this.groupTypZnamkovania.Controls.Add(this.radioZnamky1az7);
-            this.groupTypZnamkovania.Controls.Add(this.radioZnamky1az5);
             this.groupTypZnamkovania.Location = new System.Drawing.Point(12, 196);
             this.groupTypZnamkovania.Name = "groupTypZnamkovania";
             this.groupTypZnamkovania.Size = new System.Drawing.Size(560, 54);
+            this.groupTypZnamkovania.Controls.Add(this.radioZnamky1az7);
+            this.groupTypZnamkovania.Controls.Add(this.radioZnamky1az5);
             this.groupTypZnamkovania.TabIndex = 107;
             this.groupTypZnamkovania.TabStop = false;
             this.groupTypZnamkovania.Text = "Stupnica známok";
@@ -1711,11 +1699,11 @@ namespace agenda2
             // 
             // groupNecelociselneZnamky
             // 
-            this.groupNecelociselneZnamky.Controls.Add(this.radioNecelociselneHodnota);
-            this.groupNecelociselneZnamky.Controls.Add(this.radioNecelociselneInt);
             this.groupNecelociselneZnamky.Location = new System.Drawing.Point(12, 254);
             this.groupNecelociselneZnamky.Name = "groupNecelociselneZnamky";
             this.groupNecelociselneZnamky.Size = new System.Drawing.Size(560, 54);
+            this.groupNecelociselneZnamky.Controls.Add(this.radioNecelociselneHodnota);
+            this.groupNecelociselneZnamky.Controls.Add(this.radioNecelociselneInt);
             this.groupNecelociselneZnamky.TabIndex = 110;
             this.groupNecelociselneZnamky.TabStop = false;
             this.groupNecelociselneZnamky.Text = "Neceločíselné známky";
@@ -1749,12 +1737,12 @@ namespace agenda2
             // 
             // groupZnamkyUsporiadanie
             // 
-            this.groupZnamkyUsporiadanie.Controls.Add(this.radioZnamkyUsporiadanieKatalogoveCislo);
-            this.groupZnamkyUsporiadanie.Controls.Add(this.radioZnamkyUsporiadaniePriezviskoMeno);
-            this.groupZnamkyUsporiadanie.Controls.Add(this.radioZnamkyUsporiadanieStandardne);
             this.groupZnamkyUsporiadanie.Location = new System.Drawing.Point(12, 312);
             this.groupZnamkyUsporiadanie.Name = "groupZnamkyUsporiadanie";
             this.groupZnamkyUsporiadanie.Size = new System.Drawing.Size(560, 54);
+            this.groupZnamkyUsporiadanie.Controls.Add(this.radioZnamkyUsporiadanieKatalogoveCislo);
+            this.groupZnamkyUsporiadanie.Controls.Add(this.radioZnamkyUsporiadaniePriezviskoMeno);
+            this.groupZnamkyUsporiadanie.Controls.Add(this.radioZnamkyUsporiadanieStandardne);
             this.groupZnamkyUsporiadanie.TabIndex = 114;
             this.groupZnamkyUsporiadanie.TabStop = false;
             this.groupZnamkyUsporiadanie.Text = "Poradie žiakov";
@@ -1788,12 +1776,12 @@ namespace agenda2
             // 
             // groupZnamkyZobrazenie
             // 
-            this.groupZnamkyZobrazenie.Controls.Add(this.radioZnamkyZobrazenieMenoPriezvisko);
-            this.groupZnamkyZobrazenie.Controls.Add(this.radioZnamkyZobrazeniePriezviskoMeno);
-            this.groupZnamkyZobrazenie.Controls.Add(this.radioZnamkyZobrazenieStandardne);
             this.groupZnamkyZobrazenie.Location = new System.Drawing.Point(12, 370);
             this.groupZnamkyZobrazenie.Name = "groupZnamkyZobrazenie";
             this.groupZnamkyZobrazenie.Size = new System.Drawing.Size(560, 54);
+            this.groupZnamkyZobrazenie.Controls.Add(this.radioZnamkyZobrazenieMenoPriezvisko);
+            this.groupZnamkyZobrazenie.Controls.Add(this.radioZnamkyZobrazeniePriezviskoMeno);
+            this.groupZnamkyZobrazenie.Controls.Add(this.radioZnamkyZobrazenieStandardne);
             this.groupZnamkyZobrazenie.TabIndex = 118;
             this.groupZnamkyZobrazenie.TabStop = false;
             this.groupZnamkyZobrazenie.Text = "Zobrazenie mena žiaka";
@@ -1826,6 +1814,13 @@ namespace agenda2
             // 
             // tabZnamky
             // 
+            this.tabZnamky.AutoScroll = true;
+            this.tabZnamky.Location = new System.Drawing.Point(4, 22);
+            this.tabZnamky.Name = "tabZnamky";
+            this.tabZnamky.Padding = new System.Windows.Forms.Padding(3);
+            this.tabZnamky.Size = new System.Drawing.Size(612, 470);
+            this.tabZnamky.Text = "Hodnotenie";
+            this.tabZnamky.UseVisualStyleBackColor = true;
             this.tabZnamky.Controls.Add(this.comboVcelickaPomenovanie);
             this.tabZnamky.Controls.Add(this.labelVcelickaPomenovanie);
             this.tabZnamky.Controls.Add(this.checkHlavnyPredmetNaZaciatok);
@@ -1840,13 +1835,6 @@ namespace agenda2
             this.tabZnamky.Controls.Add(this.linkPomocZnamkyBodyPercenta);
             this.tabZnamky.Controls.Add(this.checkZnamkovaniePovolitZnamky);
             this.tabZnamky.Controls.Add(this.groupZnamkovanieZnamkyBody);
-            this.tabZnamky.AutoScroll = true;
-            this.tabZnamky.Location = new System.Drawing.Point(4, 22);
-            this.tabZnamky.Name = "tabZnamky";
-            this.tabZnamky.Padding = new System.Windows.Forms.Padding(3);
-            this.tabZnamky.Size = new System.Drawing.Size(612, 470);
-            this.tabZnamky.Text = "Hodnotenie";
-            this.tabZnamky.UseVisualStyleBackColor = true;
             // 
             // checkKlasifikaciaPriemerProspechov
             // 
@@ -1861,7 +1849,6 @@ namespace agenda2
             // linkPopisPriemery
             // 
             this.linkPopisPriemery.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPopisPriemery.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPopisPriemery.Location = new System.Drawing.Point(460, 22);
             this.linkPopisPriemery.Name = "linkPopisPriemery";
             this.linkPopisPriemery.Size = new System.Drawing.Size(90, 18);
@@ -1919,6 +1906,9 @@ namespace agenda2
             // 
             // groupKlasifikaciaZiaka
             // 
+            this.groupKlasifikaciaZiaka.Location = new System.Drawing.Point(12, 8);
+            this.groupKlasifikaciaZiaka.Name = "groupKlasifikaciaZiaka";
+            this.groupKlasifikaciaZiaka.Size = new System.Drawing.Size(560, 184);
             this.groupKlasifikaciaZiaka.Controls.Add(this.checkKlasifikaciaZapocitatNeklasifikovanychDochadzka);
             this.groupKlasifikaciaZiaka.Controls.Add(this.checkKlasifikaciaZapocitatNeklasifikovanych);
             this.groupKlasifikaciaZiaka.Controls.Add(this.checkKlasifikaciaPriemerZnamokAjNepovinne);
@@ -1926,9 +1916,6 @@ namespace agenda2
             this.groupKlasifikaciaZiaka.Controls.Add(this.checkKlasifikaciaPriemerPriemerovPredmetov);
             this.groupKlasifikaciaZiaka.Controls.Add(this.linkPopisPriemery);
             this.groupKlasifikaciaZiaka.Controls.Add(this.checkKlasifikaciaPriemerProspechov);
-            this.groupKlasifikaciaZiaka.Location = new System.Drawing.Point(12, 8);
-            this.groupKlasifikaciaZiaka.Name = "groupKlasifikaciaZiaka";
-            this.groupKlasifikaciaZiaka.Size = new System.Drawing.Size(560, 184);
             this.groupKlasifikaciaZiaka.TabIndex = 129;
             this.groupKlasifikaciaZiaka.TabStop = false;
             this.groupKlasifikaciaZiaka.Text = "Klasifikácia žiaka";
@@ -1974,13 +1961,13 @@ namespace agenda2
             // 
             // groupKlasifikaciaTriedy
             // 
+            this.groupKlasifikaciaTriedy.Location = new System.Drawing.Point(12, 196);
+            this.groupKlasifikaciaTriedy.Name = "groupKlasifikaciaTriedy";
+            this.groupKlasifikaciaTriedy.Size = new System.Drawing.Size(560, 132);
             this.groupKlasifikaciaTriedy.Controls.Add(this.checkKlasifikaciaTriedyPriemerPredmetuPoZiakoch);
             this.groupKlasifikaciaTriedy.Controls.Add(this.radioKlasifikaciaTriedyPriemerPriemerovPredmetov);
             this.groupKlasifikaciaTriedy.Controls.Add(this.radioKlasifikaciaTriedyPriemerZnamok);
             this.groupKlasifikaciaTriedy.Controls.Add(this.radioKlasifikaciaTriedyPriemerProspechov);
-            this.groupKlasifikaciaTriedy.Location = new System.Drawing.Point(12, 196);
-            this.groupKlasifikaciaTriedy.Name = "groupKlasifikaciaTriedy";
-            this.groupKlasifikaciaTriedy.Size = new System.Drawing.Size(560, 132);
             this.groupKlasifikaciaTriedy.TabIndex = 134;
             this.groupKlasifikaciaTriedy.TabStop = false;
             this.groupKlasifikaciaTriedy.Text = "Klasifikácia triedy";
@@ -2023,22 +2010,19 @@ namespace agenda2
             // 
             // groupKlasifikaciaSkoly
             // 
+            this.groupKlasifikaciaSkoly.Location = new System.Drawing.Point(12, 332);
+            this.groupKlasifikaciaSkoly.Name = "groupKlasifikaciaSkoly";
+            this.groupKlasifikaciaSkoly.Size = new System.Drawing.Size(560, 132);
             this.groupKlasifikaciaSkoly.Controls.Add(this.checkKlasifikaciaSkolyPriemerPriemerovPredmetov);
             this.groupKlasifikaciaSkoly.Controls.Add(this.checkKlasifikaciaSkolyPriemerPriemerovTried);
             this.groupKlasifikaciaSkoly.Controls.Add(this.checkKlasifikaciaSkolyPriemerZnamokZiakov);
             this.groupKlasifikaciaSkoly.Controls.Add(this.checkKlasifikaciaSkolyPriemerProspechovZiakov);
-            this.groupKlasifikaciaSkoly.Location = new System.Drawing.Point(12, 332);
-            this.groupKlasifikaciaSkoly.Name = "groupKlasifikaciaSkoly";
-            this.groupKlasifikaciaSkoly.Size = new System.Drawing.Size(560, 132);
             this.groupKlasifikaciaSkoly.TabIndex = 139;
             this.groupKlasifikaciaSkoly.TabStop = false;
             this.groupKlasifikaciaSkoly.Text = "Klasifikácia školy";
             // 
             // tabKlasifikacia
             // 
-            this.tabKlasifikacia.Controls.Add(this.groupKlasifikaciaSkoly);
-            this.tabKlasifikacia.Controls.Add(this.groupKlasifikaciaTriedy);
-            this.tabKlasifikacia.Controls.Add(this.groupKlasifikaciaZiaka);
             this.tabKlasifikacia.AutoScroll = true;
             this.tabKlasifikacia.Location = new System.Drawing.Point(4, 22);
             this.tabKlasifikacia.Name = "tabKlasifikacia";
@@ -2046,6 +2030,9 @@ namespace agenda2
             this.tabKlasifikacia.Size = new System.Drawing.Size(612, 470);
             this.tabKlasifikacia.Text = "Klasifikácia";
             this.tabKlasifikacia.UseVisualStyleBackColor = true;
+            this.tabKlasifikacia.Controls.Add(this.groupKlasifikaciaSkoly);
+            this.tabKlasifikacia.Controls.Add(this.groupKlasifikaciaTriedy);
+            this.tabKlasifikacia.Controls.Add(this.groupKlasifikaciaZiaka);
             // 
             // checkDochadzkaDen
             // 
@@ -2112,11 +2099,11 @@ namespace agenda2
             // 
             // groupBoxDochadzkaZameskane
             // 
-            this.groupBoxDochadzkaZameskane.Controls.Add(this.radioDochadzkaZamNeosp);
-            this.groupBoxDochadzkaZameskane.Controls.Add(this.radioDochadzkaOsprNeosp);
             this.groupBoxDochadzkaZameskane.Location = new System.Drawing.Point(12, 138);
             this.groupBoxDochadzkaZameskane.Name = "groupBoxDochadzkaZameskane";
             this.groupBoxDochadzkaZameskane.Size = new System.Drawing.Size(560, 80);
+            this.groupBoxDochadzkaZameskane.Controls.Add(this.radioDochadzkaZamNeosp);
+            this.groupBoxDochadzkaZameskane.Controls.Add(this.radioDochadzkaOsprNeosp);
             this.groupBoxDochadzkaZameskane.TabIndex = 147;
             this.groupBoxDochadzkaZameskane.TabStop = false;
             this.groupBoxDochadzkaZameskane.Text = "Stĺpce zameškaných hodín";
@@ -2135,7 +2122,6 @@ namespace agenda2
             // linkTeoriaPrax
             // 
             this.linkTeoriaPrax.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkTeoriaPrax.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkTeoriaPrax.Location = new System.Drawing.Point(492, 224);
             this.linkTeoriaPrax.Name = "linkTeoriaPrax";
             this.linkTeoriaPrax.Size = new System.Drawing.Size(90, 18);
@@ -2170,12 +2156,12 @@ namespace agenda2
             // 
             // groupDochadzkaTeoriaPraxSpolu
             // 
-            this.groupDochadzkaTeoriaPraxSpolu.Controls.Add(this.comboSTP3);
-            this.groupDochadzkaTeoriaPraxSpolu.Controls.Add(this.comboSTP2);
-            this.groupDochadzkaTeoriaPraxSpolu.Controls.Add(this.comboSTP1);
             this.groupDochadzkaTeoriaPraxSpolu.Location = new System.Drawing.Point(12, 248);
             this.groupDochadzkaTeoriaPraxSpolu.Name = "groupDochadzkaTeoriaPraxSpolu";
             this.groupDochadzkaTeoriaPraxSpolu.Size = new System.Drawing.Size(560, 53);
+            this.groupDochadzkaTeoriaPraxSpolu.Controls.Add(this.comboSTP3);
+            this.groupDochadzkaTeoriaPraxSpolu.Controls.Add(this.comboSTP2);
+            this.groupDochadzkaTeoriaPraxSpolu.Controls.Add(this.comboSTP1);
             this.groupDochadzkaTeoriaPraxSpolu.TabIndex = 153;
             this.groupDochadzkaTeoriaPraxSpolu.TabStop = false;
             this.groupDochadzkaTeoriaPraxSpolu.Text = "Stĺpce dochádzky teórie a praxe (v poradí)";
@@ -2193,7 +2179,6 @@ namespace agenda2
             // linkSkupiny
             // 
             this.linkSkupiny.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkSkupiny.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkSkupiny.Location = new System.Drawing.Point(492, 307);
             this.linkSkupiny.Name = "linkSkupiny";
             this.linkSkupiny.Size = new System.Drawing.Size(90, 18);
@@ -2204,6 +2189,13 @@ namespace agenda2
             // 
             // tabDochadzka
             // 
+            this.tabDochadzka.AutoScroll = true;
+            this.tabDochadzka.Location = new System.Drawing.Point(4, 22);
+            this.tabDochadzka.Name = "tabDochadzka";
+            this.tabDochadzka.Padding = new System.Windows.Forms.Padding(3);
+            this.tabDochadzka.Size = new System.Drawing.Size(612, 470);
+            this.tabDochadzka.Text = "Dochádzka";
+            this.tabDochadzka.UseVisualStyleBackColor = true;
             this.tabDochadzka.Controls.Add(this.linkSkupiny);
             this.tabDochadzka.Controls.Add(this.checkSkupinyPouzivat);
             this.tabDochadzka.Controls.Add(this.groupDochadzkaTeoriaPraxSpolu);
@@ -2215,13 +2207,6 @@ namespace agenda2
             this.tabDochadzka.Controls.Add(this.checkDochadzkaMesiac);
             this.tabDochadzka.Controls.Add(this.checkDochadzkaTyzden);
             this.tabDochadzka.Controls.Add(this.checkDochadzkaDen);
-            this.tabDochadzka.AutoScroll = true;
-            this.tabDochadzka.Location = new System.Drawing.Point(4, 22);
-            this.tabDochadzka.Name = "tabDochadzka";
-            this.tabDochadzka.Padding = new System.Windows.Forms.Padding(3);
-            this.tabDochadzka.Size = new System.Drawing.Size(612, 470);
-            this.tabDochadzka.Text = "Dochádzka";
-            this.tabDochadzka.UseVisualStyleBackColor = true;
             // 
             // checkMaturitaDodatokHlavicka
             // 
@@ -2441,6 +2426,9 @@ namespace agenda2
             // 
             // groupMaturitaDodatok
             // 
+            this.groupMaturitaDodatok.Location = new System.Drawing.Point(12, 8);
+            this.groupMaturitaDodatok.Name = "groupMaturitaDodatok";
+            this.groupMaturitaDodatok.Size = new System.Drawing.Size(560, 230);
             this.groupMaturitaDodatok.Controls.Add(this.numTyzdnovRocnik8);
             this.groupMaturitaDodatok.Controls.Add(this.labelTyzdnovRocnik8);
             this.groupMaturitaDodatok.Controls.Add(this.numTyzdnovRocnik7);
@@ -2465,9 +2453,6 @@ namespace agenda2
             this.groupMaturitaDodatok.Controls.Add(this.editMaturitaDodatokHodinyTyzdenneHlavicka);
             this.groupMaturitaDodatok.Controls.Add(this.checkMaturitaDodatokHodinyTyzdenne);
             this.groupMaturitaDodatok.Controls.Add(this.checkMaturitaDodatokHlavicka);
-            this.groupMaturitaDodatok.Location = new System.Drawing.Point(12, 8);
-            this.groupMaturitaDodatok.Name = "groupMaturitaDodatok";
-            this.groupMaturitaDodatok.Size = new System.Drawing.Size(560, 230);
             this.groupMaturitaDodatok.TabIndex = 180;
             this.groupMaturitaDodatok.TabStop = false;
             this.groupMaturitaDodatok.Text = "Dodatok k vysvedčeniu o maturitnej skúške";
@@ -2490,9 +2475,6 @@ namespace agenda2
             // 
             // tabMaturita
             // 
-            this.tabMaturita.Controls.Add(this.editPredsedaSMK);
-            this.tabMaturita.Controls.Add(this.labelPredsedaSMK);
-            this.tabMaturita.Controls.Add(this.groupMaturitaDodatok);
             this.tabMaturita.AutoScroll = true;
             this.tabMaturita.Location = new System.Drawing.Point(4, 22);
             this.tabMaturita.Name = "tabMaturita";
@@ -2500,6 +2482,9 @@ namespace agenda2
             this.tabMaturita.Size = new System.Drawing.Size(612, 470);
             this.tabMaturita.Text = "Maturita";
             this.tabMaturita.UseVisualStyleBackColor = true;
+            this.tabMaturita.Controls.Add(this.editPredsedaSMK);
+            this.tabMaturita.Controls.Add(this.labelPredsedaSMK);
+            this.tabMaturita.Controls.Add(this.groupMaturitaDodatok);
             // 
             // radioInventarRoznasobit
             // 
@@ -2513,7 +2498,6 @@ namespace agenda2
             // linkPomocInventarCena
             // 
             this.linkPomocInventarCena.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocInventarCena.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocInventarCena.Location = new System.Drawing.Point(460, 22);
             this.linkPomocInventarCena.Name = "linkPomocInventarCena";
             this.linkPomocInventarCena.Size = new System.Drawing.Size(90, 18);
@@ -2533,12 +2517,12 @@ namespace agenda2
             // 
             // groupInventar
             // 
-            this.groupInventar.Controls.Add(this.radioInventarVynasobena);
-            this.groupInventar.Controls.Add(this.linkPomocInventarCena);
-            this.groupInventar.Controls.Add(this.radioInventarRoznasobit);
             this.groupInventar.Location = new System.Drawing.Point(12, 8);
             this.groupInventar.Name = "groupInventar";
             this.groupInventar.Size = new System.Drawing.Size(560, 80);
+            this.groupInventar.Controls.Add(this.radioInventarVynasobena);
+            this.groupInventar.Controls.Add(this.linkPomocInventarCena);
+            this.groupInventar.Controls.Add(this.radioInventarRoznasobit);
             this.groupInventar.TabIndex = 186;
             this.groupInventar.TabStop = false;
             this.groupInventar.Text = "Cena inventára";
@@ -2555,7 +2539,6 @@ namespace agenda2
             // linkUvodnyPohlad
             // 
             this.linkUvodnyPohlad.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkUvodnyPohlad.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkUvodnyPohlad.Location = new System.Drawing.Point(460, 22);
             this.linkUvodnyPohlad.Name = "linkUvodnyPohlad";
             this.linkUvodnyPohlad.Size = new System.Drawing.Size(90, 18);
@@ -2575,12 +2558,12 @@ namespace agenda2
             // 
             // groupUvodnyPohlad
             // 
-            this.groupUvodnyPohlad.Controls.Add(this.checkNarodeninyUcitelov);
-            this.groupUvodnyPohlad.Controls.Add(this.linkUvodnyPohlad);
-            this.groupUvodnyPohlad.Controls.Add(this.checkMeninyUcitelov);
             this.groupUvodnyPohlad.Location = new System.Drawing.Point(12, 92);
             this.groupUvodnyPohlad.Name = "groupUvodnyPohlad";
             this.groupUvodnyPohlad.Size = new System.Drawing.Size(560, 80);
+            this.groupUvodnyPohlad.Controls.Add(this.checkNarodeninyUcitelov);
+            this.groupUvodnyPohlad.Controls.Add(this.linkUvodnyPohlad);
+            this.groupUvodnyPohlad.Controls.Add(this.checkMeninyUcitelov);
             this.groupUvodnyPohlad.TabIndex = 190;
             this.groupUvodnyPohlad.TabStop = false;
             this.groupUvodnyPohlad.Text = "Úvodný pohľad";
@@ -2597,7 +2580,6 @@ namespace agenda2
             // linkPomocMultiSkola
             // 
             this.linkPomocMultiSkola.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocMultiSkola.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocMultiSkola.Location = new System.Drawing.Point(460, 22);
             this.linkPomocMultiSkola.Name = "linkPomocMultiSkola";
             this.linkPomocMultiSkola.Size = new System.Drawing.Size(90, 18);
@@ -2617,12 +2599,12 @@ namespace agenda2
             // 
             // groupMultiSkola
             // 
-            this.groupMultiSkola.Controls.Add(this.radioSkolaMulti);
-            this.groupMultiSkola.Controls.Add(this.linkPomocMultiSkola);
-            this.groupMultiSkola.Controls.Add(this.radioSkolaJedna);
             this.groupMultiSkola.Location = new System.Drawing.Point(12, 176);
             this.groupMultiSkola.Name = "groupMultiSkola";
             this.groupMultiSkola.Size = new System.Drawing.Size(560, 80);
+            this.groupMultiSkola.Controls.Add(this.radioSkolaMulti);
+            this.groupMultiSkola.Controls.Add(this.linkPomocMultiSkola);
+            this.groupMultiSkola.Controls.Add(this.radioSkolaJedna);
             this.groupMultiSkola.TabIndex = 194;
             this.groupMultiSkola.TabStop = false;
             this.groupMultiSkola.Text = "Organizačné zložky";
@@ -2656,22 +2638,18 @@ namespace agenda2
             // 
             // groupKonverziaKorunaEuro
             // 
-            this.groupKonverziaKorunaEuro.Controls.Add(this.radioKonverziaZaokruhlenie3);
-            this.groupKonverziaKorunaEuro.Controls.Add(this.radioKonverziaZaokruhlenie2);
-            this.groupKonverziaKorunaEuro.Controls.Add(this.radioKonverziaZaokruhlenie1);
             this.groupKonverziaKorunaEuro.Location = new System.Drawing.Point(12, 260);
             this.groupKonverziaKorunaEuro.Name = "groupKonverziaKorunaEuro";
             this.groupKonverziaKorunaEuro.Size = new System.Drawing.Size(560, 54);
+            this.groupKonverziaKorunaEuro.Controls.Add(this.radioKonverziaZaokruhlenie3);
+            this.groupKonverziaKorunaEuro.Controls.Add(this.radioKonverziaZaokruhlenie2);
+            this.groupKonverziaKorunaEuro.Controls.Add(this.radioKonverziaZaokruhlenie1);
             this.groupKonverziaKorunaEuro.TabIndex = 198;
             this.groupKonverziaKorunaEuro.TabStop = false;
             this.groupKonverziaKorunaEuro.Text = "Zaokrúhľovanie pri prepočte Sk na €";
             // 
             // tabOstatne
             // 
-            this.tabOstatne.Controls.Add(this.groupKonverziaKorunaEuro);
-            this.tabOstatne.Controls.Add(this.groupMultiSkola);
-            this.tabOstatne.Controls.Add(this.groupUvodnyPohlad);
-            this.tabOstatne.Controls.Add(this.groupInventar);
             this.tabOstatne.AutoScroll = true;
             this.tabOstatne.Location = new System.Drawing.Point(4, 22);
             this.tabOstatne.Name = "tabOstatne";
@@ -2679,6 +2657,10 @@ namespace agenda2
             this.tabOstatne.Size = new System.Drawing.Size(612, 470);
             this.tabOstatne.Text = "Ostatné";
             this.tabOstatne.UseVisualStyleBackColor = true;
+            this.tabOstatne.Controls.Add(this.groupKonverziaKorunaEuro);
+            this.tabOstatne.Controls.Add(this.groupMultiSkola);
+            this.tabOstatne.Controls.Add(this.groupUvodnyPohlad);
+            this.tabOstatne.Controls.Add(this.groupInventar);
             // 
             // checkKontrolaNovejVerzie
             // 
@@ -2692,7 +2674,6 @@ namespace agenda2
             // linkPomocKlient
             // 
             this.linkPomocKlient.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocKlient.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocKlient.Location = new System.Drawing.Point(492, 10);
             this.linkPomocKlient.Name = "linkPomocKlient";
             this.linkPomocKlient.Size = new System.Drawing.Size(90, 18);
@@ -2732,7 +2713,6 @@ namespace agenda2
             // linkPomocProxy
             // 
             this.linkPomocProxy.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocProxy.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocProxy.Location = new System.Drawing.Point(460, 22);
             this.linkPomocProxy.Name = "linkPomocProxy";
             this.linkPomocProxy.Size = new System.Drawing.Size(90, 18);
@@ -2818,19 +2798,22 @@ namespace agenda2
             // 
             // groupProxyAutentifikacia
             // 
+            this.groupProxyAutentifikacia.Location = new System.Drawing.Point(10, 96);
+            this.groupProxyAutentifikacia.Name = "groupProxyAutentifikacia";
+            this.groupProxyAutentifikacia.Size = new System.Drawing.Size(520, 76);
             this.groupProxyAutentifikacia.Controls.Add(this.editProxyServerHeslo);
             this.groupProxyAutentifikacia.Controls.Add(this.labelProxyServerHeslo);
             this.groupProxyAutentifikacia.Controls.Add(this.editProxyServerMeno);
             this.groupProxyAutentifikacia.Controls.Add(this.labelProxyServerMeno);
-            this.groupProxyAutentifikacia.Location = new System.Drawing.Point(10, 96);
-            this.groupProxyAutentifikacia.Name = "groupProxyAutentifikacia";
-            this.groupProxyAutentifikacia.Size = new System.Drawing.Size(520, 76);
             this.groupProxyAutentifikacia.TabIndex = 214;
             this.groupProxyAutentifikacia.TabStop = false;
             this.groupProxyAutentifikacia.Text = "Prihlásenie";
             // 
             // groupProxyServer
             // 
+            this.groupProxyServer.Location = new System.Drawing.Point(12, 86);
+            this.groupProxyServer.Name = "groupProxyServer";
+            this.groupProxyServer.Size = new System.Drawing.Size(560, 184);
             this.groupProxyServer.Controls.Add(this.groupProxyAutentifikacia);
             this.groupProxyServer.Controls.Add(this.checkProxyAutentifikacia);
             this.groupProxyServer.Controls.Add(this.editProxyPort);
@@ -2839,9 +2822,6 @@ namespace agenda2
             this.groupProxyServer.Controls.Add(this.labelProxyServer);
             this.groupProxyServer.Controls.Add(this.linkPomocProxy);
             this.groupProxyServer.Controls.Add(this.checkProxyServer);
-            this.groupProxyServer.Location = new System.Drawing.Point(12, 86);
-            this.groupProxyServer.Name = "groupProxyServer";
-            this.groupProxyServer.Size = new System.Drawing.Size(560, 184);
             this.groupProxyServer.TabIndex = 215;
             this.groupProxyServer.TabStop = false;
             this.groupProxyServer.Text = "Proxy server";
@@ -2858,7 +2838,6 @@ namespace agenda2
             // linkPomocHTTPS
             // 
             this.linkPomocHTTPS.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.linkPomocHTTPS.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.linkPomocHTTPS.Location = new System.Drawing.Point(460, 22);
             this.linkPomocHTTPS.Name = "linkPomocHTTPS";
             this.linkPomocHTTPS.Size = new System.Drawing.Size(90, 18);
@@ -2869,11 +2848,11 @@ namespace agenda2
             // 
             // groupCymeZa
             // 
-            this.groupCymeZa.Controls.Add(this.linkPomocHTTPS);
-            this.groupCymeZa.Controls.Add(this.checkCymeZaHTTPS);
             this.groupCymeZa.Location = new System.Drawing.Point(12, 274);
             this.groupCymeZa.Name = "groupCymeZa";
             this.groupCymeZa.Size = new System.Drawing.Size(560, 54);
+            this.groupCymeZa.Controls.Add(this.linkPomocHTTPS);
+            this.groupCymeZa.Controls.Add(this.checkCymeZaHTTPS);
             this.groupCymeZa.TabIndex = 218;
             this.groupCymeZa.TabStop = false;
             this.groupCymeZa.Text = "CymeZa";
@@ -2896,16 +2875,23 @@ namespace agenda2
             // 
             // groupCipoveKarty
             // 
-            this.groupCipoveKarty.Controls.Add(this.checkCipoveKartyCisloZadat);
             this.groupCipoveKarty.Location = new System.Drawing.Point(12, 423);
             this.groupCipoveKarty.Name = "groupCipoveKarty";
             this.groupCipoveKarty.Size = new System.Drawing.Size(560, 54);
+            this.groupCipoveKarty.Controls.Add(this.checkCipoveKartyCisloZadat);
             this.groupCipoveKarty.TabIndex = 221;
             this.groupCipoveKarty.TabStop = false;
             this.groupCipoveKarty.Text = "Čipové karty";
             // 
             // tabSystem
             // 
+            this.tabSystem.AutoScroll = true;
+            this.tabSystem.Location = new System.Drawing.Point(4, 22);
+            this.tabSystem.Name = "tabSystem";
+            this.tabSystem.Padding = new System.Windows.Forms.Padding(3);
+            this.tabSystem.Size = new System.Drawing.Size(612, 470);
+            this.tabSystem.Text = "Systém";
+            this.tabSystem.UseVisualStyleBackColor = true;
             this.tabSystem.Controls.Add(this.groupCipoveKarty);
             this.tabSystem.Controls.Add(this.citackaSettings);
             this.tabSystem.Controls.Add(this.groupCymeZa);
@@ -2914,13 +2900,6 @@ namespace agenda2
             this.tabSystem.Controls.Add(this.checkInstalaciaNovejVerzie);
             this.tabSystem.Controls.Add(this.linkPomocKlient);
             this.tabSystem.Controls.Add(this.checkKontrolaNovejVerzie);
-            this.tabSystem.AutoScroll = true;
-            this.tabSystem.Location = new System.Drawing.Point(4, 22);
-            this.tabSystem.Name = "tabSystem";
-            this.tabSystem.Padding = new System.Windows.Forms.Padding(3);
-            this.tabSystem.Size = new System.Drawing.Size(612, 470);
-            this.tabSystem.Text = "Systém";
-            this.tabSystem.UseVisualStyleBackColor = true;
             // 
             // panelTlacidla
             // 
