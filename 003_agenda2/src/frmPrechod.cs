@@ -309,7 +309,7 @@ namespace agenda2
 				{
 					MainDataSet.TriedaRow stara = ds.Trieda.FindByTriedaIDYearID(pt.TriedaID, m_rok);
 					MainDataSet.TriedaRow nova = ds.Trieda.NewTriedaRow();
-					nova.ItemArray = stara.ItemArray;
+					KopirujRiadok(stara, nova);
 					nova.YearID = novyRok;
 					nova["Meno"] = pt.NovaTrieda;
 					nova["p_rocnik"] = pt.NovyRocnik;
@@ -336,7 +336,7 @@ namespace agenda2
 				foreach (MainDataSet.StudentRow sr in ziaci)
 				{
 					MainDataSet.StudentRow nova = ds.Student.NewStudentRow();
-					nova.ItemArray = sr.ItemArray;
+					KopirujRiadok(sr, nova);
 					nova.YearID = novyRok;
 					ds.Student.AddStudentRow(nova);
 
@@ -347,7 +347,7 @@ namespace agenda2
 					if (srr != null && ds.StudentRIS.FindByStudentIDYearIDKopia(sr.StudentID, novyRok, sr.Kopia) == null)
 					{
 						MainDataSet.StudentRISRow nr = ds.StudentRIS.NewStudentRISRow();
-						nr.ItemArray = srr.ItemArray;
+						KopirujRiadok(srr, nr);
 						nr.YearID = novyRok;
 						ds.StudentRIS.AddStudentRISRow(nr);
 					}
@@ -370,6 +370,19 @@ namespace agenda2
 		}
 
 		/// <summary>
+		/// Hodnoty všetkých stĺpcov riadku do nového riadku tej istej tabuľky (bez počítaných stĺpcov).
+		/// </summary>
+		public static void KopirujRiadok(DataRow z, DataRow na)
+		{
+			foreach (DataColumn c in z.Table.Columns)
+			{
+				if (c.ReadOnly || c.Expression != "")
+					continue;
+				na[c.ColumnName] = z[c];
+			}
+		}
+
+		/// <summary>
 		/// Skopíruje riadok StudentExtra žiaka do roka yearTo, ak tam ešte nie je. Neukladá.
 		/// </summary>
 		public static void copyStudentExtraRow(MainForm m_Form, MainDataSet.StudentExtraRow ser, int yearTo)
@@ -378,7 +391,7 @@ namespace agenda2
 			if (ds.StudentExtra.FindByStudentIDYearIDKopia(ser.StudentID, yearTo, ser.Kopia) != null)
 				return;
 			MainDataSet.StudentExtraRow nova = ds.StudentExtra.NewStudentExtraRow();
-			nova.ItemArray = ser.ItemArray;
+			KopirujRiadok(ser, nova);
 			nova.YearID = yearTo;
 			ds.StudentExtra.AddStudentExtraRow(nova);
 		}
@@ -403,7 +416,7 @@ namespace agenda2
 				if (ds.StudentProperty.FindByKopiaPropertyStudentIDYearID(kopia, spr.Property, studid, yearidTo) != null)
 					continue;
 				MainDataSet.StudentPropertyRow nova = ds.StudentProperty.NewStudentPropertyRow();
-				nova.ItemArray = spr.ItemArray;
+				KopirujRiadok(spr, nova);
 				nova.YearID = yearidTo;
 				ds.StudentProperty.AddStudentPropertyRow(nova);
 			}

@@ -115,7 +115,7 @@ namespace agenda2
 				if (stara == null || ds.ZriadSkola.FindByYearIDZriadSkolaID(m_rok + 1, ci.mValue) != null)
 					continue;
 				MainDataSet.ZriadSkolaRow nova = ds.ZriadSkola.NewZriadSkolaRow();
-				nova.ItemArray = stara.ItemArray;
+				frmPrechod.KopirujRiadok(stara, nova);
 				nova.YearID = m_rok + 1;
 				foreach (string stlpec in m_rocneStlpce)
 					nova[stlpec] = DBNull.Value;
