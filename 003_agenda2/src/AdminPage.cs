@@ -3209,7 +3209,7 @@ namespace agenda2
 		{
 			m_Form.m_DataManag.FillKruzkyStudenti();
 
-			OpenFileDialog ofiledialog = new OpenFileDialog();
+			System.Windows.Forms.OpenFileDialog ofiledialog = new System.Windows.Forms.OpenFileDialog();
 			ofiledialog.Title = "Otvorte súbor zálohy databázy programu evbeRaAgenda";
 			ofiledialog.Filter = "ZIP súbor (*.zip)|*.zip|MDB súbor (*.mdb)|*.mdb";
 			if (ofiledialog.ShowDialog() == DialogResult.Cancel) return;

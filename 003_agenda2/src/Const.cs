@@ -400,6 +400,15 @@ namespace agenda2
         public const int TypProspechu_18_2008_AbsolutoriumUmelecke_2_5 = 18;
 
         /// <summary>
+        /// Typy prospechu, ktore vykaz (prihlasPredmetyTELVOTOR) porovnava menom. Trieda, ktora ma
+        /// vychovu a nie vyucovanie (materska skola), nema vyucovaci jazyk (kod 99); ine meno sa v
+        /// zdrojoch nenachadza.
+        /// </summary>
+        public enum TypProspechu {
+            TyjSeucnymsVychBezKomp = TYP_PROSPECHU_MS
+        }
+
+        /// <summary>
         /// Hodnoty stlpca Vysetrenie.p_druh (texty v DataManag.VysetrenieDruhText).
         /// </summary>
         public enum VYSETRENIE_DRUH

@@ -240,6 +240,11 @@ namespace agenda2
 			return Zobraz(null, text, caption, buttons, IkonaSystem(icon), MessageBoxDefaultButton.Button1, 0, navrchu);
 		}
 
+		public static DialogResult Show(IWin32Window owner, string text)
+		{
+			return Show(owner, text, "");
+		}
+
 		public static DialogResult Show(IWin32Window owner, string text, string caption)
 		{
 			return Zobraz(owner, text, caption, MessageBoxButtons.OK, null, MessageBoxDefaultButton.Button1, 0, false);
