@@ -224,7 +224,7 @@ namespace agenda2
             // change, so repeated edits do not redo UI work.
             if (!m_bModified)
             {
-                m_Form.HAO.EnableSaveClearButtons(false);
+                m_Form.HAO.EnableSaveClearButtons(false, Const.CONST_SHOWING_ZNAMKY);
                 m_Form.HAO.cellStatus.Visible = true;
             }
 
@@ -241,7 +241,7 @@ namespace agenda2
         override public void ClearModifiedFlag()
         {
             m_bModified = false;
-            m_Form.HAO.EnableSaveClearButtons();
+            m_Form.HAO.EnableSaveClearButtons(true, Const.CONST_SHOWING_ZNAMKY);
             m_Form.HAO.cellStatus.Visible = false;
         }
 
@@ -294,7 +294,7 @@ namespace agenda2
 
         public void UpdateVysvedcenieDetail()
         {
-            if (m_Form.m_currentlyShowing != AgendaForm.CurrentlyShowing.Znamky) return;
+            if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_ZNAMKY) return;
 
             if (this.IsPohladVysvedcenie() || SelectedPredmet == Const.PREDMET_SPRAVANIE_ID)
             {

@@ -624,7 +624,7 @@ namespace agenda2
 
                                                                 if (MainForm.m_reg2010cached)
                                                                 {
-                                                                    ZnamkyKruzkyCommon.TypZakazu zampole = jeZakazanePolicko(studentID, kopia, dr["OdborID"], mappingName);
+                                                                    TypZakazu zampole = jeZakazanePolicko(studentID, kopia, dr["OdborID"], mappingName);
 																	if (zampole == TypZakazu.ZAKAZANE) {
 																		// nie je nutné rozlišovať všeobecný dôvod
 																		strInfo = strInfo + "\nZnámka nemala byť zadaná";
@@ -684,7 +684,7 @@ namespace agenda2
 														} else {
                                                             if (MainForm.m_reg2010cached)
                                                             {
-                                                                ZnamkyKruzkyCommon.TypZakazu zampole = jeZakazanePolicko(studentID, kopia, dr["OdborID"], mappingName);
+                                                                TypZakazu zampole = jeZakazanePolicko(studentID, kopia, dr["OdborID"], mappingName);
 																// ZAKAZANE adds nothing here on purpose. Only the
 																// specific reasons are explained for non-grade
 																// values.

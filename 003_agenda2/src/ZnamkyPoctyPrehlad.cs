@@ -449,7 +449,7 @@ namespace agenda2
                                 if (udr != null)
                                 {
                                     if (!udr.Isp_typ_udalostiNull()) {
-                                        if (udr.p_typ_udalosti == (int)TypUdalosti.Body || udr.p_typ_udalosti == (int)TypUdalosti.Priemernabody) {
+                                        if (udr.p_typ_udalosti == (int)ueZnamkovanie.Body || udr.p_typ_udalosti == (int)ueZnamkovanie.Priemernabody) {
                                             jeZaZnamku = false;
                                             typUdalosti = udr.p_typ_udalosti;
                                         }
@@ -540,12 +540,12 @@ namespace agenda2
                                             isDivna = true;
                                         }
                                         else if (cisloBodu != -987) {
-                                            if (typUdalosti == (int)TypUdalosti.Body)
+                                            if (typUdalosti == (int)ueZnamkovanie.Body)
                                             {
                                                 cisty_sucet_body_v2_vaha += udalostVaha;
                                                 cisty_sucet_body_v2_body += cisloBodu;
                                             }
-                                            else if (typUdalosti == (int)TypUdalosti.Priemernabody)
+                                            else if (typUdalosti == (int)ueZnamkovanie.Priemernabody)
                                             {
                                                 cisty_sucet_body_v3_vaha += udalostVaha;
                                                 cisty_sucet_body_v3_body += cisloBodu*udalostVaha;

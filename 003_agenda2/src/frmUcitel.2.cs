@@ -107,7 +107,7 @@ namespace agenda2
 			BindText(editCisloOP, "p_cislo_op");
 			BindText(editCisloPasu, "p_cislo_pasu");
 			BindText(editPoistenie, "p_poistenie");
-			BindCalendar(comboDatNarodenia, m_DataRow, "p_narodeny_datum");
+			BindCalendar(comboDatNarodenia, m_DataRow, "p_narodeny_datum", m_strTable);
 			BindText(editMiestoNarodenia, "p_narodeny_miesto");
             BindCombo(comboOkresNarodenia, "p_narodeny_okres");
 			BindText(editUlica, "p_domov_ulica");
@@ -137,7 +137,7 @@ namespace agenda2
 
 			BindCombo(comboSkoly, "SkolaID");
 
-			editStupenVzdelania.SetDataCiselnik("stupen", m_DataRow, "p_stupen_vzdelania");
+			editStupenVzdelania.SetDataCiselnik("stupen", m_DataRow, "p_stupen_vzdelania", "");
 			editStupenVzdelania.SetVzdyCiselnik();
 			editStupenVzdelania.SetAllowsAnyText(false);
 			editStupenVzdelania.KodID = m_DataRow["p_stupen_vzdelania"];
@@ -155,7 +155,7 @@ namespace agenda2
 
 			//Moze sa prihlasit do Agendy
 			m_nZmenaCheckCanLogin++;
-			BindCheckBox(checkCanLogin, m_DataRow, "p_canLogin");
+			BindCheckBox(checkCanLogin, m_DataRow, "p_canLogin", m_strTable);
 			ShowAdmin(checkCanLogin.Checked);
 
 			//Vypln prava
@@ -321,7 +321,7 @@ namespace agenda2
 				string triednyText = "";
 				string zastupkaText = "";
 				string zastupcaText = "";
-				MainDataSet.TriedaRow[] m_triedyZoznam = m_Form.m_DataManag.GetTriedyZoznam();
+				MainDataSet.TriedaRow[] m_triedyZoznam = m_Form.m_DataManag.GetTriedyZoznam(false);
 				string strSkratka;
 				foreach (MainDataSet.TriedaRow rowTrieda in m_triedyZoznam) {
 					if (rowTrieda.YearID == m_Form.m_CurrentYear) {

@@ -607,12 +607,12 @@ namespace agenda2
 
 		private void linkPopis_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			MainTools.Tools.UkazStrankuPomocSkolyOrg((int)strankyweborg.UkladanieZnamok);
+			MainTools.Tools.UkazStrankuPomocSkolyOrg("/prirucka/hodnotenie/zadavanie-znamok/");
 		}
 
 		private void linkPopisObdobie_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			MainTools.Tools.UkazStrankuPomocSkolyOrg((int)strankyweborg.OznamUdalosti);
+			MainTools.Tools.UkazStrankuPomocSkolyOrg("/prirucka/hodnotenie/zadavanie-znamok/");
 		}
 
 		public MainDataSet.ZnamkyUdalostRow ZnamkyUdalostRow
@@ -665,7 +665,7 @@ namespace agenda2
 
 		private void linkPomocZnamkovanie_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			MainTools.Tools.UkazStrankuPomocSkolyOrg((int)strankyweborg.Rozpatranie);
+			MainTools.Tools.UkazStrankuPomocSkolyOrg("/prirucka/hodnotenie-znamky/znamky-body-percenta/");
 		}
 
 	}

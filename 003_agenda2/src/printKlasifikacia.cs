@@ -3720,7 +3720,7 @@ namespace agenda2
 					// School-wide averages only exist for report-card periods.
 					if (m_sObdobie == "V1" || m_sObdobie == "V2")
 					{
-						MainDataSet.SkolaPriemeryRow skRow = null;
+						Priemer skRow = null;
 
 						if (DataFormat.pref_klasifikacia_skoly_priemer_znamok_ziakov)
 						{
