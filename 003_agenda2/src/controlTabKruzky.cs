@@ -178,11 +178,21 @@ namespace agenda2
 			return true;
 		}
 
+		/// <summary>
+		/// Načíta záznamy žiaka v krúžkoch. Obrazovka krúžkov má načítaný celý rok, tú neprepisujeme.
+		/// </summary>
+		private void NacitajKruzkyZiaka()
+		{
+			if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_KRUZKY) {
+				m_Form.m_DataManag.FillStudentKruzok(StudentID);
+			}
+		}
+
 		private void NacitajPovodnyStav()
 		{
 			m_povodneKruzky.Clear();
 			m_povodnyPoukazKruzokID = -1;
-			m_Form.m_DataManag.FillStudentKruzok(StudentID);
+			NacitajKruzkyZiaka();
 			foreach (MainDataSet.KruzokStudentRow r in GetKruzokStudentRows()) {
 				m_povodneKruzky[r.KruzokID] = true;
 				if (m_povodnyPoukazKruzokID == -1 && JePoukazVsetkyMesiace(r)) {
@@ -344,7 +354,7 @@ namespace agenda2
 				return;
 			}
 			// tabulku mohla medzitym prepisat ina zalozka
-			m_Form.m_DataManag.FillStudentKruzok(StudentID);
+			NacitajKruzkyZiaka();
 			MainDataSet.KruzokStudentDataTable kst = m_Form.GetDataSet().KruzokStudent;
 
 			bool bZmena = false;
