@@ -34,6 +34,8 @@ namespace agenda2 {
         public int ID { get { return id; } }
         public string Nazov { get { return nazov; } }
         public int Dlzka { get { return dlzka; } }
+        // kod dĺžky štúdia vo výkaze ÚIPŠ (stĺpec 7a): počet rokov štúdia
+        public int uips7a { get { return dlzka; } }
 
         public static DruhStudia Najdi(int id) {
             InitDruhy();

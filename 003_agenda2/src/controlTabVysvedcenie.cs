@@ -374,7 +374,7 @@ namespace agenda2
 			if ( vv.Count > 0 )
 				m_frmStudent.m_DataRowVysved = vv[0];
 			else {
-				MessageBox.Show( this, "Chýba riadok vysvedčenie. Kontaktujte prosím support.", "evbeRa Agenda - Chybové hlásenie" );
+				System.Windows.Forms.MessageBox.Show( this, "Chýba riadok vysvedčenie. Kontaktujte prosím support.", "evbeRa Agenda - Chybové hlásenie" );
 				return false;
 			}
 			return true;

@@ -240,6 +240,11 @@ namespace agenda2
 			return Zobraz(null, text, caption, buttons, IkonaSystem(icon), MessageBoxDefaultButton.Button1, 0, navrchu);
 		}
 
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, int casMs)
+		{
+			return Show(null, text, caption, buttons, icon, casMs);
+		}
+
 		public static DialogResult Show(IWin32Window owner, string text)
 		{
 			return Show(owner, text, "");

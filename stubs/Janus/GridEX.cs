@@ -748,6 +748,14 @@ namespace Janus.Windows.GridEX
 			return riadky[position];
 		}
 
+		// riadok zaznamu podla jeho datoveho riadku (DataRow alebo DataRowView)
+		public GridEXRow GetRow(DataRow dataRow)
+		{
+			Sync();
+			object k = Kluc(dataRow);
+			return zaznamy.Find(r => Equals(Kluc(r.DataRow), k));
+		}
+
 		// riadky najvyssej urovne (hlavicky skupin, ak sa zoskupuje)
 		public GridEXRow[] GetRows()
 		{
