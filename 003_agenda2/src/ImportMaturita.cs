@@ -273,18 +273,24 @@ namespace agenda2
 				if (xls)
 					NacitajExcel(subor);
 				else
-				{
-					string text = File.ReadAllText(subor, System.Text.Encoding.Default);
-					// oddelovac: bodkociarka (slovensky Excel), inak ciarka alebo tabulator
-					char oddelovac = text.IndexOf(';') >= 0 ? ';' : (text.IndexOf('\t') >= 0 ? '\t' : ',');
-					NacitajText(text, oddelovac);
-				}
+					NacitajCSV(subor);
 			}
 			catch (Exception ex)
 			{
 				MainTools.Tools.EvidujCrash(ex, "ImportMaturita.NacitajSubor");
 				evberaMessageBox.Show(this, "Súbor sa nepodarilo načítať.", "evbeRa Agenda - Chybové hlásenie");
 			}
+		}
+
+		/// <summary>
+		/// Nacita dany CSV subor do nahladu, ako po tlacidle Nacitat CSV (napr. vysledky prevzate zo sluzby).
+		/// </summary>
+		public void NacitajCSV(string subor)
+		{
+			string text = File.ReadAllText(subor, System.Text.Encoding.Default);
+			// oddelovac: bodkociarka (slovensky Excel), inak ciarka alebo tabulator
+			char oddelovac = text.IndexOf(';') >= 0 ? ';' : (text.IndexOf('\t') >= 0 ? '\t' : ',');
+			NacitajText(text, oddelovac);
 		}
 
 		private void NacitajText(string text, char oddelovac)

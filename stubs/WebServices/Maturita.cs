@@ -4,6 +4,11 @@
 // list as grid data and as a PDF protocol), the school's data page and sign-out. Results of the
 // internal part (PFIC) are stored by ulozDataVJ/CJ and listed by nacitajDataVJ/CJ. The registrations
 // of each school are kept in DataDir/maturita-LOGIN.txt, one pupil a line (rc, then url-encoded fields).
+// Results service (no session, form field kod_skoly): odber/prihlasenie signs the school up (codes kept in
+// DataDir/maturita-odber.txt); odber/vysledky with termin 1 (spring) or 2 (autumn) answers a signed-up school
+// a CSV (pupil code;subject;external %;percentile;internal written %) of its pupils registered for that term
+// and the PFIC results stored for them (no external results are kept, those columns stay empty); any other
+// school gets "CHYBA: ...".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,6 +24,12 @@ namespace WebServices
 		// subject number the program writes (predmet) -> subject code the result grids show
 		static readonly Dictionary<string, string> Predmety = new Dictionary<string, string>() {
 			{ "1", "SJL" }, { "2", "SJSL" }, { "3", "MJL" }, { "4", "UJL" }, { "6", "AJ" }, { "7", "NJ" }, { "8", "RJ" }, { "9", "FJ" }, { "10", "TJ" }, { "11", "SPJ" } };
+
+		// subject number -> subject name the results service writes
+		static readonly Dictionary<string, string> NazvyPredmetov = new Dictionary<string, string>() {
+			{ "1", "slovenský jazyk a literatúra" }, { "2", "slovenský jazyk a slovenská literatúra" }, { "3", "maďarský jazyk a literatúra" },
+			{ "4", "ukrajinský jazyk a literatúra" }, { "5", "matematika" }, { "6", "anglický jazyk" }, { "7", "nemecký jazyk" },
+			{ "8", "ruský jazyk" }, { "9", "francúzsky jazyk" }, { "10", "taliansky jazyk" }, { "11", "španielsky jazyk" } };
 
 		static readonly string[] Volby = new string[] { "velkost_pisma", "riadkovanie", "test_na_cd", "b_pismo", "cj_bez_pocuvania", "nahrada_cj" };
 
@@ -41,6 +52,11 @@ namespace WebServices
 			string p = req.Path.TrimEnd('/');
 			if (p == "" || p == "/index.php")
 				return Prihlasenie(req);
+
+			if (p == "/odber/prihlasenie")
+				return OdberPrihlasenie(req);
+			if (p == "/odber/vysledky")
+				return OdberVysledky(req);
 
 			string login = Session(req);
 			if (p == "/skola/odhlasenie")
@@ -165,6 +181,49 @@ namespace WebServices
 			return r;
 		}
 
+		Response OdberPrihlasenie(Request req)
+		{
+			string kod = req.Field("kod_skoly") ?? "";
+			if (kod.Length != 6 || !long.TryParse(kod, out long _))
+				return Response.Text("CHYBA: Nesprávny kód školy '" + kod + "'.");
+			lock (this)
+				if (!Odberatelia().Contains(kod))
+					File.AppendAllText(Path.Combine(Program.DataDir, "maturita-odber.txt"), kod + "\n");
+			return Response.Text("OK Škola " + kod + " je prihlásená na odber výsledkov maturity.");
+		}
+
+		Response OdberVysledky(Request req)
+		{
+			string kod = req.Field("kod_skoly") ?? "";
+			string termin = req.Field("termin");
+			if (!Odberatelia().Contains(kod))
+				return Response.Text("CHYBA: Škola " + kod + " nie je prihlásená na odber výsledkov maturity.");
+			if (termin != "1" && termin != "2")
+				return Response.Text("CHYBA: Nesprávny termín '" + termin + "'.");
+			Dictionary<string, Dictionary<string, string>> ziaci = Nacitaj(kod);
+			StringBuilder sb = new StringBuilder("kod_ziaka;predmet;percento_ec;percentil;percento_pfic\r\n");
+			foreach (KeyValuePair<string, Dictionary<string, string>> z in PficZaznamy(kod))
+			{
+				Dictionary<string, string> ziak;
+				string uspesnost = Pole(z.Value, "uspesnost").Replace("%", "").Trim();
+				if (uspesnost == "" || !ziaci.TryGetValue(Pole(z.Value, "kod_ziaka"), out ziak) || Pole(ziak, "termin") != termin)
+					continue;
+				string predmet = Pole(z.Value, "predmet");
+				sb.Append(Pole(z.Value, "kod_ziaka")).Append(';').Append(NazvyPredmetov.ContainsKey(predmet) ? NazvyPredmetov[predmet] : predmet)
+					.Append(";;;").Append(uspesnost).Append("\r\n");
+			}
+			Response r = Response.Text(sb.ToString());
+			r.ContentType = "text/csv; charset=utf-8";
+			return r;
+		}
+
+		List<string> Odberatelia()
+		{
+			string subor = Path.Combine(Program.DataDir, "maturita-odber.txt");
+			lock (this)
+				return File.Exists(subor) ? new List<string>(File.ReadAllLines(subor)) : new List<string>();
+		}
+
 		static string OverZapis(Request req)
 		{
 			string rc = req.Field("ziaci") ?? "";
@@ -241,29 +300,45 @@ namespace WebServices
 				File.WriteAllText(Subor(login, ""), sb.ToString(), new UTF8Encoding(false));
 		}
 
-		List<string[]> Pfic(string login, string cast)
+		/// <summary>
+		/// The stored PFIC records of the school: part (VJ/CJ) and the fields ulozData got.
+		/// </summary>
+		List<KeyValuePair<string, Dictionary<string, string>>> PficZaznamy(string login)
 		{
-			List<string[]> riadky = new List<string[]>();
+			List<KeyValuePair<string, Dictionary<string, string>>> zaznamy = new List<KeyValuePair<string, Dictionary<string, string>>>();
 			lock (this)
 				if (File.Exists(Subor(login, "-pfic")))
 					foreach (string riadok in File.ReadAllLines(Subor(login, "-pfic"), Encoding.UTF8))
 					{
 						string[] p = riadok.Split('\t');
-						if (p.Length < 2 || p[0] != cast)
+						if (p.Length < 2)
 							continue;
 						Dictionary<string, string> f = new Dictionary<string, string>();
 						Form.ParseUrlEncoded(p[1], Encoding.UTF8, f);
-						List<string> cell = new List<string>();
-						cell.Add(Pole(f, "kod_ziaka"));
-						string predmet = Pole(f, "predmet");
-						cell.Add(Predmety.ContainsKey(predmet) ? Predmety[predmet] : predmet);
-						cell.Add(Pole(f, "vykonal_ms") == "0" ? "nie" : "áno");
-						cell.Add(Pole(f, "uroven") == "2" ? "B1" : Pole(f, "uroven") == "1" ? "B2" : "");
-						foreach (KeyValuePair<string, string> kv in f)
-							if (kv.Key != "kod_ziaka" && kv.Key != "predmet" && kv.Key != "vykonal_ms" && kv.Key != "uroven" && kv.Key != "id" && kv.Key != "oper")
-								cell.Add(kv.Value);
-						riadky.Add(cell.ToArray());
+						zaznamy.Add(new KeyValuePair<string, Dictionary<string, string>>(p[0], f));
 					}
+			return zaznamy;
+		}
+
+		List<string[]> Pfic(string login, string cast)
+		{
+			List<string[]> riadky = new List<string[]>();
+			foreach (KeyValuePair<string, Dictionary<string, string>> z in PficZaznamy(login))
+			{
+				if (z.Key != cast)
+					continue;
+				Dictionary<string, string> f = z.Value;
+				List<string> cell = new List<string>();
+				cell.Add(Pole(f, "kod_ziaka"));
+				string predmet = Pole(f, "predmet");
+				cell.Add(Predmety.ContainsKey(predmet) ? Predmety[predmet] : predmet);
+				cell.Add(Pole(f, "vykonal_ms") == "0" ? "nie" : "áno");
+				cell.Add(Pole(f, "uroven") == "2" ? "B1" : Pole(f, "uroven") == "1" ? "B2" : "");
+				foreach (KeyValuePair<string, string> kv in f)
+					if (kv.Key != "kod_ziaka" && kv.Key != "predmet" && kv.Key != "vykonal_ms" && kv.Key != "uroven" && kv.Key != "id" && kv.Key != "oper")
+						cell.Add(kv.Value);
+				riadky.Add(cell.ToArray());
+			}
 			return riadky;
 		}
 
