@@ -116,11 +116,12 @@ namespace agenda2
 
 		/// <summary>
 		/// Kopia polozky na inom mieste s inym popisom: rovnaka akcia, bar sa kopiruje aj s polozkami.
+		/// Kopia ma kluc zdroja s poradovym cislom (UpdateSchoolTypeAndDemo hlada "ImportZriadovatelDataNastroje1").
 		/// </summary>
 		public AgendaMenuItem(AgendaMenuItem zdroj, object parent, string caption)
 		{
 			m_Form = zdroj.m_Form;
-			m_key = zdroj.m_key + "Kopia" + (zdroj.m_kopie.Count + 1);
+			m_key = zdroj.m_key + (zdroj.m_kopie.Count + 1);
 			m_click = zdroj.m_click;
 			m_riadky = zdroj.m_riadky;
 			zdroj.m_kopie.Add(this);
