@@ -1,6 +1,12 @@
+extern alias agenda;
 using System;
 using System.Data;
-using System.Data.OleDb;
+using OleDbCommand = agenda::System.Data.OleDb.OleDbCommand;
+using OleDbConnection = agenda::System.Data.OleDb.OleDbConnection;
+using OleDbDataAdapter = agenda::System.Data.OleDb.OleDbDataAdapter;
+using OleDbException = agenda::System.Data.OleDb.OleDbException;
+using OleDbParameter = agenda::System.Data.OleDb.OleDbParameter;
+using OleDbType = agenda::System.Data.OleDb.OleDbType;
 using System.IO;
 using System.Text;
 using Xunit;

@@ -1,0 +1,65 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using agenda2;
+using Xunit;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// A1 (issue 8): štart za kontrolou expirácie na čerstvom adresári db – databáza zo system.mdb,
+/// hlavné okno s ribbonom a ľavým panelom, trieda uložená dialógom frmTrieda je v tabuľke Trieda.
+/// </summary>
+public class StartTests
+{
+	[Fact]
+	public void StartNaCerstvejDatabazeAUlozenieTriedyDialogom()
+	{
+		using var a = new AgendaStart(false);
+		string mdb = Path.Combine(a.DbDir, "agenda2.mdb");
+		Assert.False(File.Exists(mdb));
+
+		a.Start();
+
+		// databáza vytvorená zo system.mdb, prvé spustenie
+		Assert.True(File.Exists(mdb));
+		Assert.True(a.Form.m_bPrveSpustenie);
+		Assert.Equal(a.Dir + Path.DirectorySeparatorChar + "db" + Path.DirectorySeparatorChar + "agenda2.mdb",
+			a.Form.m_db.mainDBConnection.ConnectionString.Split(';').First(p => p.StartsWith("Data Source=")).Substring("Data Source=".Length).Replace('\\', Path.DirectorySeparatorChar));
+
+		// ribbon z PripravMenu a ľavý panel
+		foreach (string key in new[] { "ItemNew", "ItemEdit", "ItemDelete", "Tlac", "ZoznamTriedy", "Koniec", "Registracia" })
+			Assert.NotNull(a.Form.MC.FindPolozka(key));
+		Assert.Null(a.Form.MC.FindPolozka("NieJeTakaPolozka"));
+		Assert.Contains(a.Form.Controls.Cast<Control>(), c => c is controlHlavnyLavyPanel && c.Name == "m_controlHlavnyLavyPanel");
+
+		// nová trieda cez dialóg (ako Nový na zozname tried) a jeho OK
+		var dlg = new frmTrieda(a.Form);
+		dlg.AddNew();
+		dlg.m_bNew = true;
+		dlg.SetBindings();
+		dlg.m_DataRow["Meno"] = "1.A";
+		dlg.m_DataRow["p_rocnik"] = 1;
+		dlg.m_DataRow["p_cislo"] = "1A";
+		TextBox cislo = (TextBox)typeof(frmTrieda).GetField("editCislo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+		cislo.Text = "1A";
+		Assert.True(dlg.OnOK(false));
+		int id = (int)dlg.m_DataRow["TriedaID"];
+		dlg.ClearBindings();
+		dlg.Dispose();
+
+		// po novom načítaní z databázy
+		a.Form.GetDataSet().Trieda.Clear();
+		Assert.True(a.Form.m_DataManag.Fill("Trieda"));
+		MainDataSet.TriedaRow r = a.Form.GetDataSet().Trieda.Cast<MainDataSet.TriedaRow>().FirstOrDefault(t => t.TriedaID == id);
+		Assert.NotNull(r);
+		Assert.Equal("1.A", r.Meno);
+		Assert.Equal("1A", r.p_cislo);
+		Assert.Equal(1, r.p_rocnik);
+		Assert.Equal(a.Form.m_CurrentYear, r.YearID);
+		Assert.Empty(a.Hlasenia);
+	}
+}
