@@ -34,7 +34,25 @@ public class StartTests
 		foreach (string key in new[] { "ItemNew", "ItemEdit", "ItemDelete", "Tlac", "ZoznamTriedy", "Koniec", "Registracia" })
 			Assert.NotNull(a.Form.MC.FindPolozka(key));
 		Assert.Null(a.Form.MC.FindPolozka("NieJeTakaPolozka"));
-		Assert.Contains(a.Form.Controls.Cast<Control>(), c => c is controlHlavnyLavyPanel && c.Name == "m_controlHlavnyLavyPanel");
+		Control lavyPanel = a.Form.Controls.Cast<Control>().Single(c => c is controlHlavnyLavyPanel && c.Name == "m_controlHlavnyLavyPanel");
+
+		// okno sa ukáže; prvé spustenie sa pýta na typ školy: gymnázium
+		a.Odpovedz = f =>
+		{
+			if (!(f is frmChooseTyp typ)) return false;
+			typ.radioButtonStrednaSkola.Checked = true;
+			typ.DialogResult = DialogResult.OK;
+			return true;
+		};
+		a.Ukaz(3000);
+		Assert.True(a.Form.Visible);
+		Assert.True(lavyPanel.Visible);
+		Assert.Equal("2", a.Form.m_DataManag.GetSchoolType());
+		// bez chybových hlásení: výber typu školy a oznam o základnej (neregistrovanej) verzii
+		Assert.Collection(a.Hlasenia,
+			h => Assert.StartsWith("frmChooseTyp ", h),
+			h => Assert.StartsWith("frmZakladnaVerzia ", h));
+		a.Hlasenia.Clear();
 
 		// nová trieda cez dialóg (ako Nový na zozname tried) a jeho OK
 		var dlg = new frmTrieda(a.Form);
@@ -60,6 +78,7 @@ public class StartTests
 		Assert.Equal("1A", r.p_cislo);
 		Assert.Equal(1, r.p_rocnik);
 		Assert.Equal(a.Form.m_CurrentYear, r.YearID);
+		Assert.Equal(2, (int)r["p_typprospech"]);      // gymnázium
 		Assert.Empty(a.Hlasenia);
 	}
 
