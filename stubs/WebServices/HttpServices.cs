@@ -58,8 +58,8 @@ namespace WebServices
 		}
 
 		/// <summary>
-		/// The version the program reports is the newest one: the answer is that version, so the program
-		/// finds nothing newer. No version in the request is an error.
+		/// The version the program reports is the newest one: the answer is "build;version" of the request
+		/// (no installer address), so the program finds nothing newer. No version in the request is an error.
 		/// </summary>
 		Response Verzia(Request req)
 		{
@@ -70,7 +70,10 @@ namespace WebServices
 				r.Status = 400;
 				return r;
 			}
-			return Response.Text(verzia.Trim());
+			string build = req.Field("build");
+			if (String.IsNullOrEmpty(build))
+				return Response.Text(verzia.Trim());
+			return Response.Text(build.Trim() + ";" + verzia.Trim());
 		}
 
 		Response Crash(Request req)

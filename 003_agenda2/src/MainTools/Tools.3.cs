@@ -82,7 +82,7 @@ namespace MainTools
 			string odpoved;
 			try
 			{
-				byte[] data = TELVOTORTools.UploadDataSimple(Const.WEB_AGENDA_COMPLETE + "verzia.php?verzia=" + Uri.EscapeDataString(GetVersionNum()) + "&build=" + GetVersionBuild(), null);
+				byte[] data = TELVOTORTools.UploadDataSimple(agenda2.WebSluzby.Adresa(Const.WEB_AGENDA_COMPLETE + "verzia.php?verzia=" + Uri.EscapeDataString(GetVersionNum()) + "&build=" + GetVersionBuild()), null);
 				odpoved = data == null ? "" : Encoding.UTF8.GetString(data).Trim();
 			}
 			catch (Exception ex)
@@ -360,7 +360,7 @@ namespace MainTools
 
 		private static string AdresaServera(string stranka)
 		{
-			return Const.WEB_MANAGE + stranka;
+			return agenda2.WebSluzby.Adresa(Const.WEB_MANAGE + stranka);
 		}
 
 		public static void PosliNamCrashe(MainForm m_Form)
