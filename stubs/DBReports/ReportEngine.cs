@@ -269,12 +269,13 @@ namespace DBReportsStub
 		}
 
 		/// <summary>
-		/// Archive of a new report: the base object and one text element per property, in rows.
+		/// Archive of a new report: one XML document (Report/ReportSet, as agenda2 reads it) with the
+		/// base object and a detail section holding one text element per property, in rows.
 		/// </summary>
 		public static string BuildArchive(string table, IList<string> properties)
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.Append("<BaseObject>").Append(table).Append("</BaseObject>");
+			sb.Append("<Report><ReportSet><BaseObject>").Append(table).Append("</BaseObject><DetailSection><Section>");
 			for (int i = 0; i < properties.Count; i++)
 			{
 				sb.Append("<PrintElement Type=\"Text\" ID=\"").Append(i + 1).Append("\">");
@@ -283,6 +284,7 @@ namespace DBReportsStub
 				sb.Append("<Value><prop>").Append(properties[i]).Append("</prop></Value>");
 				sb.Append("</PrintElement>");
 			}
+			sb.Append("</Section></DetailSection></ReportSet></Report>");
 			return sb.ToString();
 		}
 
