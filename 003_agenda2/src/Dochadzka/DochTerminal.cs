@@ -531,13 +531,19 @@ namespace agenda2.Dochadzka {
         }
 
         private string getCisloKartyForCip(string cip) {
-            string filter = "p_cislo_cipu='" + cip.Replace("'", "''") + "'";
-            DataRow[] rows = m_Form.GetDataSet().StudentGlobal.Select(filter);
-            if (rows.Length == 0) {
-                rows = m_Form.GetDataSet().Ucitel.Select(filter);
+            // p_cislo_cipu je zoznam cipov osoby (KartyCisla: "cislo|typ;...")
+            System.Collections.Generic.List<DataRow> rows = new System.Collections.Generic.List<DataRow>();
+            foreach (DataRow row in m_Form.GetDataSet().StudentGlobal.Rows) {
+                rows.Add(row);
             }
-            if (rows.Length > 0 && rows[0]["p_cislo_karty"] != DBNull.Value && rows[0]["p_cislo_karty"].ToString().Trim() != "") {
-                return rows[0]["p_cislo_karty"].ToString().Trim();
+            foreach (DataRow row in m_Form.GetDataSet().Ucitel.Rows) {
+                rows.Add(row);
+            }
+            foreach (DataRow row in rows) {
+                if (row["p_cislo_cipu"] != DBNull.Value && new KartyCisla(row["p_cislo_cipu"].ToString(), false).Piplo(cip)
+                    && row["p_cislo_karty"] != DBNull.Value && row["p_cislo_karty"].ToString().Trim() != "") {
+                    return row["p_cislo_karty"].ToString().Trim();
+                }
             }
             return cip;
         }
