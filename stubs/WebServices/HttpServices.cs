@@ -8,6 +8,7 @@
 //   .../proxy/                     RIS collection (QuickRIS): "start" check and the signed upload
 //   .../verzia*, .../version*      version check: the newest version is the one asking, so no update is offered
 //   .../*crash*                    crash report: stored to a file in the data directory
+//   .../feedback.php, databaza.php questions/suggestions and a sent database: stored the same way
 //   .../reg_request.php            registration request: always refused (no registration number is given)
 //   .../connect_agenda.php         www publishing: the upload is stored, the answer says what arrived
 //   maturita portal                see Maturita.cs
@@ -48,6 +49,8 @@ namespace WebServices
 				return Verzia(req);
 			if (posledny.Contains("crash"))
 				return Crash(req);
+			if (posledny == "feedback.php" || posledny == "databaza.php")
+				return Odkaz(req, posledny.Substring(0, posledny.Length - 4));
 			if (posledny == "reg_request.php")
 				return Response.Text("odmietnute: registracne cislo nevydava lokalny zastupca sluzieb");
 			if (p.EndsWith("/connect_agenda.php"))
@@ -85,6 +88,22 @@ namespace WebServices
 				return r;
 			}
 			string subor = Uloz("crash", "crash", req);
+			return Response.Text("OK " + Path.GetFileName(subor));
+		}
+
+		/// <summary>
+		/// Questions and suggestions (feedback.php) and a sent database (databaza.php): stored under the
+		/// data directory; an empty message is an error.
+		/// </summary>
+		Response Odkaz(Request req, string druh)
+		{
+			if (req.Body.Length == 0 && req.Fields.Count == 0)
+			{
+				Response r = Response.Text("CHYBA: prázdna správa");
+				r.Status = 400;
+				return r;
+			}
+			string subor = Uloz(druh, druh, req);
 			return Response.Text("OK " + Path.GetFileName(subor));
 		}
 
