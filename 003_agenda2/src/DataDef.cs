@@ -108,10 +108,42 @@ namespace agenda2
 
 		private string[,] zusOdbory;
 
-		public static string[,] DefaultVseobValues;
+		// udaje skoly v tabulke Vseob: nazov a predvolena hodnota (prazdna, dopise skola)
+		public static string[,] DefaultVseobValues = new string[,] {
+			{ "Meno školy", "" },
+			{ "Meno školy krátke", "" },
+			{ "Meno školyALT", "" },
+			{ "Adresa školy", "" },
+			{ "Ulica", "" },
+			{ "PSC", "" },
+			{ "Miesto", "" },
+			{ "Okres", "" },
+			{ "Telefón", "" },
+			{ "E-mail školy", "" },
+			{ "IČO Školy", "" },
+			{ "Kód školy", "" },
+			{ "KODSKO", "" },
+			{ "Druh školy kód", "" },
+			{ "Typ prevádzky", "" },
+			{ "Zriaďovateľ", "" },
+			{ "Riaditeľ školy", "" },
+		};
 
 		// pre tabulky zamestnancov - informacne oznacenie typu pracovneho pomeru
-		public static string[,] DefaultZamestnanecTyp;
+		// ID (enum ZamestnanecTyp), nazov muz, nazov zena, "n" = nepedagogicky, dolezitost
+		public static string[,] DefaultZamestnanecTyp = new string[,] {
+			{ "1", "iný nepedagogický zamestnanec", "iná nepedagogická zamestnankyňa", "n", "9" },
+			{ "2", "riaditeľ", "riaditeľka", "", "1" },
+			{ "3", "zástupca riaditeľa", "zástupkyňa riaditeľa", "", "2" },
+			{ "4", "učiteľ", "učiteľka", "", "3" },
+			{ "5", "vychovávateľ", "vychovávateľka", "", "4" },
+			{ "6", "majster odbornej výchovy", "majsterka odbornej výchovy", "", "4" },
+			{ "7", "školník", "školníčka", "n", "8" },
+			{ "8", "tajomník", "tajomníčka", "n", "5" },
+			{ "9", "ekonóm", "ekonómka", "n", "6" },
+			{ "10", "upratovač", "upratovačka", "n", "9" },
+			{ "11", "kuchár", "kuchárka", "n", "9" },
+		};
 
         /// <summary>
         /// Answers whether strTable is in TablesWithYearID. Matching is exact and case-sensitive,
