@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Xml;
 using System.Windows.Forms;
 
 namespace Janus.Windows.GridEX
@@ -559,7 +560,7 @@ namespace Janus.Windows.GridEX
 		{
 			rootTable.Columns.Clear();
 			rootTable.SortKeys.Clear();
-			rootTable.Groups.Clear();
+			rootTable.Groups.VycistiTicho();
 			PropertyDescriptorCollection props = null;
 			if (zoznam is ITypedList)
 				props = ((ITypedList)zoznam).GetItemProperties(null);
@@ -2178,21 +2179,68 @@ namespace Janus.Windows.GridEX
 				fieldChooser.Close();
 		}
 
+		// subor rozlozeni: vsetky pomenovane rozlozenia (pohlady) mriezky a ktore je aktualne
 		public void SaveLayoutFile(Stream stream)
 		{
-			GridEXLayout l = GetLayout();
 			StreamWriter w = new StreamWriter(stream);
-			w.Write(l.LayoutString);
+			if (Layouts.Count == 0)
+			{
+				w.Write(GetLayout().LayoutString);
+				w.Flush();
+				return;
+			}
+			XmlDocument doc = new XmlDocument();
+			XmlElement root = doc.CreateElement("GridEXLayoutFile");
+			doc.AppendChild(root);
+			foreach (GridEXLayout l in Layouts)
+			{
+				XmlElement e = doc.CreateElement("Layout");
+				e.SetAttribute("Key", l.Key ?? "");
+				e.SetAttribute("Description", l.Description ?? "");
+				if (l == currentLayout)
+					e.SetAttribute("Current", "True");
+				e.InnerXml = string.IsNullOrEmpty(l.LayoutString) ? "" : l.LayoutString;
+				root.AppendChild(e);
+			}
+			w.Write(doc.OuterXml);
 			w.Flush();
 		}
 
 		public void LoadLayoutFile(Stream stream)
 		{
 			StreamReader r = new StreamReader(stream);
-			GridEXLayout l = new GridEXLayout();
-			l.LayoutString = r.ReadToEnd();
-			l.Grid = this;
-			l.Apply();
+			string text = r.ReadToEnd();
+			XmlDocument doc = new XmlDocument();
+			try
+			{
+				doc.LoadXml(text);
+			}
+			catch (XmlException)
+			{
+				doc = null;
+			}
+			if (doc == null || doc.DocumentElement.Name != "GridEXLayoutFile")
+			{
+				GridEXLayout l = new GridEXLayout();
+				l.LayoutString = text;
+				l.Grid = this;
+				l.Apply();
+				return;
+			}
+			Layouts.Clear();
+			GridEXLayout aktualne = null;
+			foreach (XmlElement e in doc.DocumentElement.SelectNodes("Layout"))
+			{
+				GridEXLayout l = new GridEXLayout();
+				l.Key = e.GetAttribute("Key");
+				l.Description = e.GetAttribute("Description");
+				l.LayoutString = e.InnerXml;
+				Layouts.Add(l);
+				if (aktualne == null || e.GetAttribute("Current") == "True")
+					aktualne = l;
+			}
+			if (aktualne != null)
+				CurrentLayout = aktualne;
 		}
 
 		public GridEXLayout GetLayout()

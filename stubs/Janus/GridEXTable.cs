@@ -600,6 +600,13 @@ namespace Janus.Windows.GridEX
 				table.GridEX.OnGroupsChanged();
 		}
 
+		// vycistenie pri novej strukture mriezky: zoskupenie nemenil pouzivatel, udalost nenastane
+		internal void VycistiTicho()
+		{
+			list.Clear();
+			table.ZmenaTriedenia();
+		}
+
 		public bool Contains(GridEXColumn column)
 		{
 			return list.Exists(g => g.Column == column);
