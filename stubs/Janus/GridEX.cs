@@ -2178,21 +2178,76 @@ namespace Janus.Windows.GridEX
 				fieldChooser.Close();
 		}
 
+		// subor rozlozeni: vsetky pomenovane pohlady (Layouts) a ktory je aktualny
 		public void SaveLayoutFile(Stream stream)
 		{
-			GridEXLayout l = GetLayout();
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			System.Xml.XmlElement root = doc.CreateElement("GridEXLayoutFile");
+			doc.AppendChild(root);
+			if (CurrentLayout != null)
+				root.SetAttribute("Current", CurrentLayout.Key);
+			List<GridEXLayout> pohlady = new List<GridEXLayout>();
+			foreach (GridEXLayout l in Layouts)
+				pohlady.Add(l);
+			if (pohlady.Count == 0)
+				pohlady.Add(GetLayout());
+			foreach (GridEXLayout l in pohlady)
+			{
+				System.Xml.XmlElement e = doc.CreateElement("Layout");
+				e.SetAttribute("Key", l.Key ?? "");
+				e.SetAttribute("Description", l.Description ?? "");
+				e.InnerText = l.LayoutString ?? "";
+				root.AppendChild(e);
+			}
 			StreamWriter w = new StreamWriter(stream);
-			w.Write(l.LayoutString);
+			w.Write(doc.OuterXml);
 			w.Flush();
 		}
 
+		// nacita pohlady zo suboru; subor s jedinym rozlozenim (bez pohladov) da jeden pohlad
 		public void LoadLayoutFile(Stream stream)
 		{
 			StreamReader r = new StreamReader(stream);
-			GridEXLayout l = new GridEXLayout();
-			l.LayoutString = r.ReadToEnd();
-			l.Grid = this;
-			l.Apply();
+			string text = r.ReadToEnd();
+			List<GridEXLayout> pohlady = new List<GridEXLayout>();
+			string aktualny = null;
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			try
+			{
+				doc.LoadXml(text);
+			}
+			catch (System.Xml.XmlException)
+			{
+				doc = null;
+			}
+			if (doc != null && doc.DocumentElement.Name == "GridEXLayoutFile")
+			{
+				aktualny = doc.DocumentElement.GetAttribute("Current");
+				foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Layout"))
+				{
+					GridEXLayout l = new GridEXLayout();
+					l.Key = e.GetAttribute("Key");
+					l.Description = e.GetAttribute("Description");
+					l.LayoutString = e.InnerText;
+					pohlady.Add(l);
+				}
+			}
+			else
+			{
+				GridEXLayout l = new GridEXLayout();
+				l.Key = "Základný";
+				l.LayoutString = text;
+				pohlady.Add(l);
+			}
+			Layouts.Clear();
+			GridEXLayout vybrany = null;
+			foreach (GridEXLayout l in pohlady)
+			{
+				Layouts.Add(l);
+				if (vybrany == null || l.Key == aktualny)
+					vybrany = l;
+			}
+			CurrentLayout = vybrany;
 		}
 
 		public GridEXLayout GetLayout()
