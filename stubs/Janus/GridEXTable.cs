@@ -594,9 +594,11 @@ namespace Janus.Windows.GridEX
 
 		public void Clear()
 		{
+			// prazdne zoskupenie sa nemeni, udalost nevznika
+			bool zmena = list.Count > 0;
 			list.Clear();
 			table.ZmenaTriedenia();
-			if (table.GridEX != null)
+			if (zmena && table.GridEX != null)
 				table.GridEX.OnGroupsChanged();
 		}
 
