@@ -2206,6 +2206,7 @@ namespace Janus.Windows.GridEX
 			w.Flush();
 		}
 
+		// nacita pohlady zo suboru; subor s jedinym rozlozenim (bez pohladov) da jeden pohlad
 		public void LoadLayoutFile(Stream stream)
 		{
 			StreamReader r = new StreamReader(stream);
