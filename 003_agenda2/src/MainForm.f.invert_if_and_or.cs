@@ -632,42 +632,42 @@ namespace agenda2
 
 		public void menuTlacivoStrana1_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(1);
+			menuTlacivoStrana_Click(1);
 		}
 
 		public void menuTlacivoStrana2_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(2);
+			menuTlacivoStrana_Click(2);
 		}
 
 		public void menuTlacivoStrana3_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(3);
+			menuTlacivoStrana_Click(3);
 		}
 
 		public void menuTlacivoStrana4_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(4);
+			menuTlacivoStrana_Click(4);
 		}
 
 		public void menuTlacivoStrana5_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(5);
+			menuTlacivoStrana_Click(5);
 		}
 
 		public void menuTlacivoStrana6_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(6);
+			menuTlacivoStrana_Click(6);
 		}
 
 		public void menuTlacivoStrana7_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(7);
+			menuTlacivoStrana_Click(7);
 		}
 
 		public void menuTlacivoStrana8_Click()
 		{
-			HAO.DBReport.menuTlacivoStrana_Click(8);
+			menuTlacivoStrana_Click(8);
 		}
 
 		public void menuTlacivoStrana_Click(int ktora)
