@@ -2178,21 +2178,70 @@ namespace Janus.Windows.GridEX
 				fieldChooser.Close();
 		}
 
+		// subor rozlozeni: vsetky pomenovane rozlozenia mriezky, aktualne oznacene
 		public void SaveLayoutFile(Stream stream)
 		{
-			GridEXLayout l = GetLayout();
 			StreamWriter w = new StreamWriter(stream);
-			w.Write(l.LayoutString);
+			if (Layouts.Count == 0)
+			{
+				w.Write(GetLayout().LayoutString);
+			}
+			else
+			{
+				System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+				System.Xml.XmlElement root = doc.CreateElement("GridEXLayoutFile");
+				doc.AppendChild(root);
+				foreach (GridEXLayout l in Layouts)
+				{
+					System.Xml.XmlElement e = doc.CreateElement("Layout");
+					e.SetAttribute("Key", l.Key);
+					e.SetAttribute("Description", l.Description ?? "");
+					e.SetAttribute("Current", l == currentLayout ? "True" : "False");
+					System.Xml.XmlDocument d = new System.Xml.XmlDocument();
+					try
+					{
+						d.LoadXml(l == currentLayout ? GridEXLayout.Zapis(this) : l.LayoutString);
+						e.AppendChild(doc.ImportNode(d.DocumentElement, true));
+					}
+					catch (System.Xml.XmlException)
+					{
+					}
+					root.AppendChild(e);
+				}
+				w.Write(doc.OuterXml);
+			}
 			w.Flush();
 		}
 
+		// nacitanie nahradi zoznam rozlozeni a nastavi aktualne
 		public void LoadLayoutFile(Stream stream)
 		{
 			StreamReader r = new StreamReader(stream);
-			GridEXLayout l = new GridEXLayout();
-			l.LayoutString = r.ReadToEnd();
-			l.Grid = this;
-			l.Apply();
+			string text = r.ReadToEnd();
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(text);
+			if (doc.DocumentElement.Name != "GridEXLayoutFile")
+			{
+				GridEXLayout l = new GridEXLayout();
+				l.LayoutString = text;
+				l.Grid = this;
+				l.Apply();
+				return;
+			}
+			Layouts.Clear();
+			GridEXLayout aktualne = null;
+			foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Layout"))
+			{
+				GridEXLayout l = new GridEXLayout();
+				l.Key = e.GetAttribute("Key");
+				l.Description = e.GetAttribute("Description");
+				l.LayoutString = e.FirstChild != null ? e.FirstChild.OuterXml : "";
+				Layouts.Add(l);
+				if (aktualne == null || e.GetAttribute("Current") == "True")
+					aktualne = l;
+			}
+			if (aktualne != null)
+				CurrentLayout = aktualne;
 		}
 
 		public GridEXLayout GetLayout()

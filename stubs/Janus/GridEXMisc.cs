@@ -193,6 +193,9 @@ namespace Janus.Windows.GridEX
 			doc.AppendChild(root);
 			XmlElement tab = doc.CreateElement("RootTable");
 			root.AppendChild(tab);
+			XmlElement cap = doc.CreateElement("Caption");
+			cap.InnerText = grid.RootTable.Caption ?? "";
+			tab.AppendChild(cap);
 			XmlElement cols = doc.CreateElement("Columns");
 			tab.AppendChild(cols);
 			foreach (GridEXColumn c in grid.RootTable.Columns)
@@ -233,9 +236,14 @@ namespace Janus.Windows.GridEX
 			{
 				return;
 			}
+			XmlNode cap = doc.SelectSingleNode("/GridEXLayoutData/RootTable/Caption");
+			if (cap != null)
+				grid.RootTable.Caption = cap.InnerText;
 			XmlNodeList cols = doc.SelectNodes("/GridEXLayoutData/RootTable/Columns/Column");
 			if (cols != null && cols.Count > 0)
 			{
+				// rozlozenie urcuje cely zoznam stlpcov
+				grid.RootTable.Columns.Clear();
 				foreach (XmlElement e in cols)
 				{
 					string key = e.GetAttribute("Key");
