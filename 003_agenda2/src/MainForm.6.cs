@@ -526,19 +526,19 @@ namespace agenda2
 				try {
 					switch (m_CurrentViewTable) {
 					case "Student":
-						gridex.WatermarkImage.Image = System.Drawing.Image.FromFile(Tools.GetIconDir() + "\\\\student_medium.bmp");
+						gridex.WatermarkImage.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(Tools.GetIconDir() + "\\\\student_medium.bmp"));
 						break;
 					case "Predmet":
-						gridex.WatermarkImage.Image = System.Drawing.Image.FromFile(Tools.GetIconDir() + "\\\\predmet_medium.bmp");
+						gridex.WatermarkImage.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(Tools.GetIconDir() + "\\\\predmet_medium.bmp"));
 						break;
 					case "Ucitel":
-						gridex.WatermarkImage.Image = System.Drawing.Image.FromFile(Tools.GetIconDir() + "\\\\ucitel_medium.bmp");
+						gridex.WatermarkImage.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(Tools.GetIconDir() + "\\\\ucitel_medium.bmp"));
 						break;
 					case "Trieda":
-						gridex.WatermarkImage.Image = System.Drawing.Image.FromFile(Tools.GetIconDir() + "\\\\trieda_medium.bmp");
+						gridex.WatermarkImage.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(Tools.GetIconDir() + "\\\\trieda_medium.bmp"));
 						break;
 					case "Ucebna":
-						gridex.WatermarkImage.Image = System.Drawing.Image.FromFile(Tools.GetIconDir() + "\\\\ucebna_medium.bmp");
+						gridex.WatermarkImage.Image = System.Drawing.Image.FromStream(System.IO.File.OpenRead(Tools.GetIconDir() + "\\\\ucebna_medium.bmp"));
 						break;
 
 					}

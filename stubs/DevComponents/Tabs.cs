@@ -223,7 +223,11 @@ namespace DevComponents.DotNetBar
 	/// <summary>Prvok so záložkami.</summary>
 	public class SuperTabControl : TabHostBase
 	{
-		public SuperTabControl() { }
+		public SuperTabControl()
+		{
+			// navrhar nastavuje priehladne pozadie
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+		}
 
 		public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
 

@@ -2178,70 +2178,76 @@ namespace Janus.Windows.GridEX
 				fieldChooser.Close();
 		}
 
-		// subor rozlozeni: vsetky pomenovane rozlozenia mriezky, aktualne oznacene
+		// subor rozlozeni: vsetky pomenovane pohlady (Layouts) a ktory je aktualny
 		public void SaveLayoutFile(Stream stream)
 		{
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			System.Xml.XmlElement root = doc.CreateElement("GridEXLayoutFile");
+			doc.AppendChild(root);
+			if (CurrentLayout != null)
+				root.SetAttribute("Current", CurrentLayout.Key);
+			List<GridEXLayout> pohlady = new List<GridEXLayout>();
+			foreach (GridEXLayout l in Layouts)
+				pohlady.Add(l);
+			if (pohlady.Count == 0)
+				pohlady.Add(GetLayout());
+			foreach (GridEXLayout l in pohlady)
+			{
+				System.Xml.XmlElement e = doc.CreateElement("Layout");
+				e.SetAttribute("Key", l.Key ?? "");
+				e.SetAttribute("Description", l.Description ?? "");
+				e.InnerText = l.LayoutString ?? "";
+				root.AppendChild(e);
+			}
 			StreamWriter w = new StreamWriter(stream);
-			if (Layouts.Count == 0)
-			{
-				w.Write(GetLayout().LayoutString);
-			}
-			else
-			{
-				System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-				System.Xml.XmlElement root = doc.CreateElement("GridEXLayoutFile");
-				doc.AppendChild(root);
-				foreach (GridEXLayout l in Layouts)
-				{
-					System.Xml.XmlElement e = doc.CreateElement("Layout");
-					e.SetAttribute("Key", l.Key);
-					e.SetAttribute("Description", l.Description ?? "");
-					e.SetAttribute("Current", l == currentLayout ? "True" : "False");
-					System.Xml.XmlDocument d = new System.Xml.XmlDocument();
-					try
-					{
-						d.LoadXml(l == currentLayout ? GridEXLayout.Zapis(this) : l.LayoutString);
-						e.AppendChild(doc.ImportNode(d.DocumentElement, true));
-					}
-					catch (System.Xml.XmlException)
-					{
-					}
-					root.AppendChild(e);
-				}
-				w.Write(doc.OuterXml);
-			}
+			w.Write(doc.OuterXml);
 			w.Flush();
 		}
 
-		// nacitanie nahradi zoznam rozlozeni a nastavi aktualne
+		// nacita pohlady zo suboru; subor s jedinym rozlozenim (bez pohladov) da jeden pohlad
 		public void LoadLayoutFile(Stream stream)
 		{
 			StreamReader r = new StreamReader(stream);
 			string text = r.ReadToEnd();
+			List<GridEXLayout> pohlady = new List<GridEXLayout>();
+			string aktualny = null;
 			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-			doc.LoadXml(text);
-			if (doc.DocumentElement.Name != "GridEXLayoutFile")
+			try
+			{
+				doc.LoadXml(text);
+			}
+			catch (System.Xml.XmlException)
+			{
+				doc = null;
+			}
+			if (doc != null && doc.DocumentElement.Name == "GridEXLayoutFile")
+			{
+				aktualny = doc.DocumentElement.GetAttribute("Current");
+				foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Layout"))
+				{
+					GridEXLayout l = new GridEXLayout();
+					l.Key = e.GetAttribute("Key");
+					l.Description = e.GetAttribute("Description");
+					l.LayoutString = e.InnerText;
+					pohlady.Add(l);
+				}
+			}
+			else
 			{
 				GridEXLayout l = new GridEXLayout();
+				l.Key = "Základný";
 				l.LayoutString = text;
-				l.Grid = this;
-				l.Apply();
-				return;
+				pohlady.Add(l);
 			}
 			Layouts.Clear();
-			GridEXLayout aktualne = null;
-			foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Layout"))
+			GridEXLayout vybrany = null;
+			foreach (GridEXLayout l in pohlady)
 			{
-				GridEXLayout l = new GridEXLayout();
-				l.Key = e.GetAttribute("Key");
-				l.Description = e.GetAttribute("Description");
-				l.LayoutString = e.FirstChild != null ? e.FirstChild.OuterXml : "";
 				Layouts.Add(l);
-				if (aktualne == null || e.GetAttribute("Current") == "True")
-					aktualne = l;
+				if (vybrany == null || l.Key == aktualny)
+					vybrany = l;
 			}
-			if (aktualne != null)
-				CurrentLayout = aktualne;
+			CurrentLayout = vybrany;
 		}
 
 		public GridEXLayout GetLayout()
