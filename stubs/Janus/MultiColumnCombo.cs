@@ -425,7 +425,11 @@ namespace Janus.Windows.GridEX.EditControls
 			ToolStripControlHost h = (ToolStripControlHost)popup.Items[0];
 			h.Size = new Size(sirka, vyska);
 			list.Size = h.Size;
+			// pod Mono posuva ToolStripDropDown hostovany zoznam mimo viditelnu plochu
+			popup.AutoSize = false;
+			popup.Size = h.Size;
 			popup.Show(this, new Point(0, Height));
+			list.Location = Point.Empty;
 			list.Focus();
 			// aktualny riadok zoznamu sa nastavi az ked je zoznam zobrazeny
 			if (vybrany >= 0)
