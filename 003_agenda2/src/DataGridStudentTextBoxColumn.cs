@@ -27,6 +27,9 @@ namespace agenda2
             m_bEditable = bEditable;
             m_Form = aForm;
             m_bOwnBackColors = false;
+            // Format "i" nie je platny ciselny format: .NET kresli hodnotu bez formatu, Mono hadze vynimku
+            if (format == "i")
+                Format = "";
             TextBox.KeyDown += new KeyEventHandler(this.HandleKey);
             TextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(HandleKeyPress);
             TextBox.TextChanged += new System.EventHandler(this.HandleTextChanged);
