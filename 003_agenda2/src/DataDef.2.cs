@@ -271,6 +271,18 @@ namespace agenda2
                 new MainTools.ComboItem(3, "VLAK")
             };
         
+            // Periodicita upratovania ucebne v dnoch; 0 je nezadana. Hodnota sa uklada a triedi sa
+            // podla nej, preto kratsia perioda ma mensie cislo.
+            CBUpratovaniePerioda = new MainTools.ComboItem[]
+            {
+                new MainTools.ComboItem(0, "Nezadaný"),
+                new MainTools.ComboItem(1, "Denne"),
+                new MainTools.ComboItem(2, "Každý druhý deň"),
+                new MainTools.ComboItem(7, "Týždenne"),
+                new MainTools.ComboItem(14, "Každé dva týždne"),
+                new MainTools.ComboItem(30, "Mesačne")
+            };
+
             // Founder types keyed by a short text code instead of a number. The empty string is
             // the "not entered" entry, so an empty stored value displays as Nezadaný.
             CBZriadovatelTyp = new MainTools.ComboItem[]

@@ -201,6 +201,10 @@ namespace agenda2
 				m_DataRow[tab.ColumnID.Stlpec] = m_Form.m_DataManag.GetNewID();
 			if (m_DataRow.Row.Table.Columns.Contains("YearID") && m_DataRow["YearID"] == DBNull.Value)
 				m_DataRow["YearID"] = m_Form.m_CurrentYear;
+			// zaskrtavacie pole sa neda naviazat na prazdnu hodnotu
+			foreach (Pole pole in m_polia)
+				if (pole.m_control is CheckBox && m_DataRow[pole.m_def.Stlpec] == DBNull.Value)
+					m_DataRow[pole.m_def.Stlpec] = false;
 		}
 
 		public override bool ValidateControlsEx()
