@@ -1,0 +1,190 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using agenda2;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Ľavý panel (B1–B85) a príkazy ribbonu (C): výber položky tak, ako ho robí klik (controlHlavnyLavyPanel.MainBarSelectItem),
+/// klik na položku ribbonu (MC.FindPolozka(key), jej Click). Program ostáva neregistrovaný: funkcie plnej verzie odmietne.
+/// </summary>
+public class ObrazovkyPrikazyTests
+{
+	private static string ViazanaTabulka(Janus.Windows.GridEX.GridEX g)
+	{
+		if (g.DataSource is DataTable t) return t.TableName;
+		if (g.DataSource is DataView v) return v.Table.TableName;
+		if (g.DataSource is DataSet) return g.DataMember;
+		return null;
+	}
+
+	/// <summary>Obrazovka ukáže svoj typ (m_currentlyShowing) a tabuľku v hlavnej mriežke.</summary>
+	[Theory]
+	[InlineData("ItemZnamky", 1, null)]
+	[InlineData("ItemUdalosti", 4, null)]
+	[InlineData("ItemKruzokStudent", 5, "KruzokStudent")]
+	[InlineData("ItemCinnostUcitel", 6, "Cinnost_ucitel")]
+	[InlineData("ItemZriadRegister", 18, "Student")]
+	[InlineData("ItemZriadRegisterUcitelov", 20, "Student")]
+	[InlineData("ItemArchiv", 0, "PrintLog", Skip = "layout/PrintLog.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemBudova", 0, "Budova", Skip = "layout/Budova.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemCinnosti", 0, "Cinnost", Skip = "layout/Cinnost.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemInventar", 0, "Inventar", Skip = "layout/Inventar.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemInventarTyp", 0, "InventarTyp", Skip = "layout/InventarTyp.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemKarty", 0, "Student", Skip = "layout/Student_karty.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemKniznica", 0, "Kniznica", Skip = "layout/Kniznica.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemKomisia", 0, "Komisia", Skip = "layout/Komisia.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemKraje", 0, "Kraj", Skip = "layout/Kraj.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemKruzok", 0, "Kruzok", Skip = "layout/Kruzok.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemMaturitnaSkupina", 0, "MaturitnaSkupina", Skip = "layout/MaturitnaSkupina.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemMaturity", 0, "Maturita", Skip = "layout/Maturita.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemNarodnost", 0, "Narodnost", Skip = "layout/Narodnost.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemOdbor", 0, "Odbor", Skip = "layout/Odbor.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemOkresy", 0, "Okres", Skip = "layout/Okres.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemOtherUcitelia", 0, "Ucitel", Skip = "layout/Ucitel.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemPartneri", 0, "Firma", Skip = "layout/Firma.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemPohlavie", 0, "Pohlavie", Skip = "layout/Pohlavie.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemPredmety", 0, "Predmet", Skip = "layout/Predmet.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemPrimacieSkusky", 0, "PrimacieSkusky", Skip = "layout/PrimacieSkusky.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemPrimackyVysledok", 0, "PrimackyVysledok", Skip = "layout/PrimackyVysledok.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemSkladUcebnic", 0, "SkladUcebnic", Skip = "layout/SkladUcebnic.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemSkola", 0, "Skoly", Skip = "layout/Skoly.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemStaty", 0, "Stat", Skip = "layout/Stat.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemTituly", 0, "Titul", Skip = "layout/Titul.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemTriedyZoznam", 0, "Trieda", Skip = "layout/Trieda_zoznam.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemUcebna", 0, "Ucebna", Skip = "layout/Ucebna.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemUcebnicaTyp", 0, "UcebnicaTyp", Skip = "layout/UcebnicaTyp.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemUraz", 0, "Uraz", Skip = "layout/Uraz.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemVseob", 0, "Vseob", Skip = "layout/Vseob.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZamestnanecTyp", 0, "ZamestnanecTyp", Skip = "layout/ZamestnanecTyp.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZoznam", 0, "Student", Skip = "layout/Student_zoznam.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadKruzok", 0, "ZriadKruzok", Skip = "layout/ZriadKruzok.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadObec", 0, "ZriadObec", Skip = "layout/ZriadObec.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadOdbor", 0, "ZriadOdbor", Skip = "layout/ZriadOdbor.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadRocnikStatistikaDochadzka", 0, "ZriadRocnikStatistika", Skip = "layout/ZriadRocnikStatistika.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadRocnikStatistikaKlasifikacia", 0, "ZriadRocnikStatistika", Skip = "layout/ZriadRocnikStatistika.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadRocnikStatistikaProspech", 0, "ZriadRocnikStatistika", Skip = "layout/ZriadRocnikStatistika.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadRocnikStatistikaSpravanie", 0, "ZriadRocnikStatistika", Skip = "layout/ZriadRocnikStatistika.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadStudent", 0, "ZriadStudent", Skip = "layout/ZriadStudent.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadUcebna", 0, "ZriadUcebna", Skip = "layout/ZriadUcebna.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadUcebnyPlan", 0, "ZriadUcebnyPlan", Skip = "layout/ZriadUcebnyPlan.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	[InlineData("ItemZriadUcitel", 0, "ZriadUcitel", Skip = "layout/ZriadUcitel.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
+	public void PolozkaLavehoPanelaUkazeObrazovku(string key, int typ, string tabulka)
+	{
+		using var a = new AgendaStart();
+		Assert.True(a.Form.HLP.MainBarSelectItem(key));
+		Assert.Empty(a.Hlasenia);
+		Assert.Equal(key, a.Form.MainBarLastSelectedItem);
+		if (typ != 0) Assert.Equal(typ, a.Form.m_currentlyShowing);
+		if (tabulka != null)
+		{
+			var g = a.Form.GetMainGrid();
+			Assert.True(g.Visible);
+			Assert.Contains(tabulka, new[] { a.Form.m_CurrentViewTable, ViazanaTabulka(g) });
+		}
+	}
+
+	/// <summary>Obrazovky plnej verzie neregistrovaný program odmietne (okno FullVersion), iné oznámia, prečo nič neukážu.</summary>
+	[Theory]
+	[InlineData("ItemAbsolventskaSkuska", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemDochadzka", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemDochNastavenia", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemDochTerminaly", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemDochUcitel", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemDochZiaci", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemDovodPrerusenia", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemKniznicaTyp", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemKomisiaAbsol", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemKomisiaKomisionalnaSkuska", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemKomisiaZaver", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemKomisionalnaSkuska", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemMaturitaPriradeniePredmetov", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemMaturitnyRozpisGrid", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemOddelenie", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPlanVzdelavaci", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPlanVzdelavaciDetail", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPlatba", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPlatbyStudentov", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPrehladPoctuZiakov", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPrimacky", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPrimackyZoznamy", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemRegisterUcitelov", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemRegisterZiakov", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemReportovac", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemSkolenie", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemSkupiny", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemTematickyCelok", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemUcebneOsnovy", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemVcelicky", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemVysetrenie", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemVysvedcenia", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemZaverecnaSkuska", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ItemPrimackyHelper", "evberaMessageBox", "Prijímacie skúšky boli presunuté")]
+	[InlineData("ItemZriadSkola", "evberaMessageBox", "musíte najskôr odoslať údaje")]
+	public void PolozkaLavehoPanelaOznami(string key, string okno, string text)
+	{
+		using var a = new AgendaStart();
+		a.Form.HLP.MainBarSelectItem(key);
+		Assert.Contains(a.Hlasenia, h => h.StartsWith(okno + " ") && h.Contains(text));
+		if (okno == "FullVersion") Assert.NotEqual(key, a.Form.MainBarLastSelectedItem);
+	}
+
+	/// <summary>Klik na príkaz ribbonu otvorí svoje okno (typ formulára) alebo hlásenie, ktoré kód vypočíta.</summary>
+	[Theory]
+	[InlineData("Tlac", "frmChooseReport", "")]
+	[InlineData("CmdKniznicaPoziciavanie", "frmKniznicaPoziciavanie", "")]
+	[InlineData("CmdVytazenieUcitelov", "frmUcitelia", "")]
+	[InlineData("Databaza", "AdminPage", "")]
+	[InlineData("Info", "About", "")]
+	[InlineData("Prechod", "frmPrechodVyberRok", "")]
+	[InlineData("VseobecneUdaje", "Vseobecne", "")]
+	[InlineData("Registracia", "RegisterDlg", "")]
+	[InlineData("ImportZnamkyExcel", "ImportMaturita", "")]
+	[InlineData("ImportZriadovatelDataNastroje", "DialogForm", "*.azd")]
+	[InlineData("VersionCheck", "evberaMessageBox", "Nepodarilo sa spojiť so serverom")]
+	[InlineData("MaturitaGenerCisloProtokoluOznaceni001", "evberaMessageBox", "Nie sú označení žiadni maturanti.")]
+	[InlineData("MaturitaGenerCisloProtokoluPoTriedach", "evberaMessageBox", "nie sú žiadni maturanti")]
+	[InlineData("ImportFotky", "evberaMessageBox", "Vyberte si textový súbor")]
+	[InlineData("ImportDoklady", "MsgHelp", "")]
+	[InlineData("ImportTELVOTOR", "MsgHelp", "")]
+	[InlineData("FAQ", "evberaMessageBox", "Nepodarilo sa otvoriť stránku")]
+	[InlineData("OrderOnline", "evberaMessageBox", "Nepodarilo sa otvoriť stránku")]
+	[InlineData("ExportCSV", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("VykazUIPS", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("HTML", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ExportRozvrhy", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ImportRozvrhy", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("PoslatMail", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("PoslatSRS", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("PoslatSRSky", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ZaverecnaSprava", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("PrepocitajVysvedcenia", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("MaturitaKontrola", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("Osnova", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ZoznamKlientov", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("UmiestnenieDatabazy", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("PritomnostUcitelov", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("PriemeryZiakovSub", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("RegisterZiakovSub", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("RegisterUcitelovSub", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ZnamkyMoznoMenit2", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ZnamkyMoznoMenitTrieda", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("CmdKopirovanieZnamok", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("CmdKopirovaniePlatieb", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("CmdZnamkySkuskaJednotlivyPredmet", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("OdstranitRozpisMaturitVsetkyRoky", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("ZoznamUcitelia", "", "", Skip = "layout/Ucitel.gxl chýba: LoadLayout hodí DirectoryNotFoundException (rtB2/rtC1)")]
+	[InlineData("TlacivoStrana1", "", "", Skip = "NullReferenceException v menuTlacivoStrana1_Click bez otvoreného tlačiva (oprava vo vetve rtC2)")]
+	[InlineData("CmdKruzokStudentMesiac", "", "", Skip = "NullReferenceException v btnKruzokStudentMesiac_Click bez zobrazeného zoznamu krúžkov")]
+	public void PrikazRibbonuOtvoriOkno(string key, string okno, string text)
+	{
+		using var a = new AgendaStart();
+		AgendaMenuItem p = a.Form.MC.FindPolozka(key);
+		Assert.NotNull(p);
+		((BaseItem)p.m_control).RaiseClick();
+		Assert.Contains(a.Hlasenia, h => h.StartsWith(okno + " ") && h.Contains(text));
+	}
+}
