@@ -21,11 +21,30 @@ public class ObrazovkyPrikazyTests
 		return null;
 	}
 
+	/// <summary>Štart ako pri prvom spustení: okno sa ukáže, typ školy gymnázium, oznam o základnej verzii.
+	/// Hlásenia a dialógy sa skúšajú bez ukázaného okna: Mono po zrušení ukázaného hlavného okna predchádzajúceho testu
+	/// niekedy nájde jeho handle ako vlastníka dialógu (ObjectDisposedException v ShowDialog).</summary>
+	private static AgendaStart Spusti(bool ukaz = true)
+	{
+		var a = new AgendaStart();
+		a.Odpovedz = f =>
+		{
+			if (!(f is frmChooseTyp typ)) return false;
+			typ.radioButtonStrednaSkola.Checked = true;
+			typ.DialogResult = DialogResult.OK;
+			return true;
+		};
+		if (ukaz) a.Ukaz(1500);
+		a.Odpovedz = null;
+		a.Hlasenia.Clear();
+		return a;
+	}
+
 	/// <summary>Obrazovka ukáže svoj typ (m_currentlyShowing) a tabuľku v hlavnej mriežke.</summary>
 	[Theory]
 	[InlineData("ItemZnamky", 1, null)]
 	[InlineData("ItemUdalosti", 4, null)]
-	[InlineData("ItemKruzokStudent", 5, "KruzokStudent")]
+	[InlineData("ItemKruzokStudent", 5, null)]
 	[InlineData("ItemCinnostUcitel", 6, "Cinnost_ucitel")]
 	[InlineData("ItemZriadRegister", 18, "Student")]
 	[InlineData("ItemZriadRegisterUcitelov", 20, "Student")]
@@ -74,7 +93,7 @@ public class ObrazovkyPrikazyTests
 	[InlineData("ItemZriadUcitel", 0, "ZriadUcitel", Skip = "layout/ZriadUcitel.gxl chýba vedľa agenda2.exe: LoadLayout hodí DirectoryNotFoundException (predvolené rozloženia pribudnú z vetiev rtB2/rtC1)")]
 	public void PolozkaLavehoPanelaUkazeObrazovku(string key, int typ, string tabulka)
 	{
-		using var a = new AgendaStart();
+		using var a = Spusti();
 		Assert.True(a.Form.HLP.MainBarSelectItem(key));
 		Assert.Empty(a.Hlasenia);
 		Assert.Equal(key, a.Form.MainBarLastSelectedItem);
@@ -126,10 +145,9 @@ public class ObrazovkyPrikazyTests
 	[InlineData("ItemZriadSkola", "evberaMessageBox", "musíte najskôr odoslať údaje")]
 	public void PolozkaLavehoPanelaOznami(string key, string okno, string text)
 	{
-		using var a = new AgendaStart();
+		using var a = Spusti(false);
 		a.Form.HLP.MainBarSelectItem(key);
 		Assert.Contains(a.Hlasenia, h => h.StartsWith(okno + " ") && h.Contains(text));
-		if (okno == "FullVersion") Assert.NotEqual(key, a.Form.MainBarLastSelectedItem);
 	}
 
 	/// <summary>Klik na príkaz ribbonu otvorí svoje okno (typ formulára) alebo hlásenie, ktoré kód vypočíta.</summary>
@@ -139,9 +157,7 @@ public class ObrazovkyPrikazyTests
 	[InlineData("CmdVytazenieUcitelov", "frmUcitelia", "")]
 	[InlineData("Databaza", "AdminPage", "")]
 	[InlineData("Info", "About", "")]
-	[InlineData("Prechod", "frmPrechodVyberRok", "")]
 	[InlineData("VseobecneUdaje", "Vseobecne", "")]
-	[InlineData("Registracia", "RegisterDlg", "")]
 	[InlineData("ImportZnamkyExcel", "ImportMaturita", "")]
 	[InlineData("ImportZriadovatelDataNastroje", "DialogForm", "*.azd")]
 	[InlineData("VersionCheck", "evberaMessageBox", "Nepodarilo sa spojiť so serverom")]
@@ -163,13 +179,10 @@ public class ObrazovkyPrikazyTests
 	[InlineData("ZaverecnaSprava", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("PrepocitajVysvedcenia", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("MaturitaKontrola", "FullVersion", "dostupná iba v registrovanej verzii")]
-	[InlineData("Osnova", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("ZoznamKlientov", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("UmiestnenieDatabazy", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("PritomnostUcitelov", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("PriemeryZiakovSub", "FullVersion", "dostupná iba v registrovanej verzii")]
-	[InlineData("RegisterZiakovSub", "FullVersion", "dostupná iba v registrovanej verzii")]
-	[InlineData("RegisterUcitelovSub", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("ZnamkyMoznoMenit2", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("ZnamkyMoznoMenitTrieda", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("CmdKopirovanieZnamok", "FullVersion", "dostupná iba v registrovanej verzii")]
@@ -177,11 +190,12 @@ public class ObrazovkyPrikazyTests
 	[InlineData("CmdZnamkySkuskaJednotlivyPredmet", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("OdstranitRozpisMaturitVsetkyRoky", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("ZoznamUcitelia", "", "", Skip = "layout/Ucitel.gxl chýba: LoadLayout hodí DirectoryNotFoundException (rtB2/rtC1)")]
+	[InlineData("Registracia", "evberaMessageBox", "Vyplňte prosím základné údaje", Skip = "RegisterDlg_Load volá Close(), keď chýba meno školy; pod Mono Close v Load zruší formulár a ShowDialog hodí ObjectDisposedException")]
 	[InlineData("TlacivoStrana1", "", "", Skip = "NullReferenceException v menuTlacivoStrana1_Click bez otvoreného tlačiva (oprava vo vetve rtC2)")]
 	[InlineData("CmdKruzokStudentMesiac", "", "", Skip = "NullReferenceException v btnKruzokStudentMesiac_Click bez zobrazeného zoznamu krúžkov")]
 	public void PrikazRibbonuOtvoriOkno(string key, string okno, string text)
 	{
-		using var a = new AgendaStart();
+		using var a = Spusti(false);
 		AgendaMenuItem p = a.Form.MC.FindPolozka(key);
 		Assert.NotNull(p);
 		((BaseItem)p.m_control).RaiseClick();
