@@ -21,7 +21,7 @@ public class ObrazovkyPrikazyTests
 		return null;
 	}
 
-	/// <summary>Štart ako pri prvom spustení: okno sa ukáže, typ školy gymnázium, oznam o základnej verzii.
+	/// <summary>Štart za kontrolou expirácie; ukaz: okno sa ukáže ako pri prvom spustení (typ školy gymnázium, oznam o základnej verzii).
 	/// Hlásenia a dialógy sa skúšajú bez ukázaného okna: Mono po zrušení ukázaného hlavného okna predchádzajúceho testu
 	/// niekedy nájde jeho handle ako vlastníka dialógu (ObjectDisposedException v ShowDialog).</summary>
 	private static AgendaStart Spusti(bool ukaz = true)
@@ -168,6 +168,16 @@ public class ObrazovkyPrikazyTests
 	[InlineData("ImportTELVOTOR", "MsgHelp", "")]
 	[InlineData("FAQ", "evberaMessageBox", "Nepodarilo sa otvoriť stránku")]
 	[InlineData("OrderOnline", "evberaMessageBox", "Nepodarilo sa otvoriť stránku")]
+	[InlineData("Zaloha", "frmZaloha", "Vytvorené zálohy")]
+	[InlineData("TypSkoly", "frmChooseTyp", "")]
+	[InlineData("ExportCestovne", "frmCestovneVykaz", "")]
+	[InlineData("PoukazyVseob", "PoukazyVseob", "")]
+	[InlineData("OtazkyNavrhy", "frmEvberaSend", "")]
+	[InlineData("HromadneOperacie", "frmHromadne", "")]
+	[InlineData("Zvonenie", "frmZvonenieKalendar", "Nie je zatiaľ zadané žiadne zvonenie.")]
+	[InlineData("RychlaTlac", "evberaMessageBox", "Rýchla tlač je možná iba pri zobrazenom zozname.")]
+	[InlineData("GenerPoukazy", "MsgHelp", "Poukazy môžete generovať iba pre školský rok")]
+	[InlineData("ExportISIC", "Form", "IČO školy")]
 	[InlineData("ExportCSV", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("VykazUIPS", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("HTML", "FullVersion", "dostupná iba v registrovanej verzii")]
@@ -189,6 +199,10 @@ public class ObrazovkyPrikazyTests
 	[InlineData("CmdKopirovaniePlatieb", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("CmdZnamkySkuskaJednotlivyPredmet", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("OdstranitRozpisMaturitVsetkyRoky", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("KtoCoKedyRobil", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("GenerujRozpisMaturit", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("PlanPrace", "FullVersion", "dostupná iba v registrovanej verzii")]
+	[InlineData("Obrazky", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("ZoznamUcitelia", "", "", Skip = "layout/Ucitel.gxl chýba: LoadLayout hodí DirectoryNotFoundException (rtB2/rtC1)")]
 	[InlineData("Registracia", "evberaMessageBox", "Vyplňte prosím základné údaje", Skip = "RegisterDlg_Load volá Close(), keď chýba meno školy; pod Mono Close v Load zruší formulár a ShowDialog hodí ObjectDisposedException")]
 	[InlineData("TlacivoStrana1", "", "", Skip = "NullReferenceException v menuTlacivoStrana1_Click bez otvoreného tlačiva (oprava vo vetve rtC2)")]
