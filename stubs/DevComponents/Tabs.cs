@@ -22,6 +22,8 @@ namespace DevComponents.DotNetBar
 
 		public TabHostBase()
 		{
+			// formulare nastavuju priehladne pozadie
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			m_strip = new ToolStrip();
 			m_strip.GripStyle = ToolStripGripStyle.Hidden;
 			m_strip.Dock = DockStyle.Top;
