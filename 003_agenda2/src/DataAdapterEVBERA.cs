@@ -5,15 +5,13 @@ namespace agenda2
 {
 	/// <summary>
 	/// Priprava hlavneho datasetu po jeho vytvoreni: tabulky triedia a porovnavaju texty podla
-	/// slovenskych pravidiel (DataView.Sort, Select).
+	/// slovenskych pravidiel (DataView.Sort, Select); adaptery a tabulky vysvedceni doplni
+	/// DataAdapterASC (stlpce predmetov a znamok).
 	/// </summary>
-	public class DataAdapterEVBERA
+	public class DataAdapterEVBERA : DataAdapterASC
 	{
-		private MainForm m_Form;
-
-		public DataAdapterEVBERA(MainForm aForm)
+		public DataAdapterEVBERA(MainForm aForm) : base(aForm)
 		{
-			m_Form = aForm;
 		}
 
 		public void FixDataSet(DataSet ds)
@@ -24,6 +22,8 @@ namespace agenda2
 			ds.Locale = sk;
 			foreach (DataTable dt in ds.Tables)
 				dt.Locale = sk;
+			if (ds is MainDataSet)
+				base.FixDataSet((MainDataSet)ds);
 		}
 	}
 }
