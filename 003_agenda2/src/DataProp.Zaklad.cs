@@ -64,26 +64,6 @@ namespace agenda2
 		public static Dictionary<string, string[]> ZakonnyZastupcaRodSlova = null;
 
 		/// <summary>
-		/// Stupen ZUS v p_zus_stupen (cisla Const.ZUS_STUPEN) pre statistiku ziakov ZUS:
-		/// I, III1, IV1, NS1, U1, UV1 su kody I. stupna, II a IV2 kody II. stupna.
-		/// </summary>
-		private enum ZUS_Stupen_ZS
-		{
-			I = (int)Const.ZUS_STUPEN.I_ZAKLADNE_2008,
-			II = (int)Const.ZUS_STUPEN.II_ZAKLADNE,
-			III1 = (int)Const.ZUS_STUPEN.I_ROZSIRENE_2008,
-			IV2 = (int)Const.ZUS_STUPEN.II_ROZSIRENE,
-			PS = (int)Const.ZUS_STUPEN.PRIPRAVNE,
-			SPD = (int)Const.ZUS_STUPEN.SPD,
-			IV1 = (int)Const.ZUS_STUPEN.I_ZAKLADNE_1_2009,
-			NS1 = (int)Const.ZUS_STUPEN.I_ZAKLADNE_2_2009,
-			U1 = (int)Const.ZUS_STUPEN.I_ROZSIRENE_1_2009,
-			UV1 = (int)Const.ZUS_STUPEN.I_ROZSIRENE_2_2009,
-			SKR = (int)Const.ZUS_STUPEN.SKRATENE,
-			PS2 = (int)Const.ZUS_STUPEN.PRIPRAVNE_II
-		}
-
-		/// <summary>
 		/// Typ maturitneho predmetu (p_maturita_typ) pre vyucovacie jazyky, cisla ako v Predmet
 		/// (slovensky jazyk a literatura 1, madarsky 13, ukrajinsky 14, slovensky jazyk a slovenska
 		/// literatura 15).
