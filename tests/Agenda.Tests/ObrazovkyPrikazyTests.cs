@@ -103,6 +103,7 @@ public class ObrazovkyPrikazyTests
 			var g = a.Form.GetMainGrid();
 			Assert.True(g.Visible);
 			Assert.Contains(tabulka, new[] { a.Form.m_CurrentViewTable, ViazanaTabulka(g) });
+			Assert.Contains(g.RootTable.Columns.Cast<Janus.Windows.GridEX.GridEXColumn>(), c => c.Visible && c.BoundMode == Janus.Windows.GridEX.ColumnBoundMode.Bound);
 		}
 	}
 
