@@ -45,7 +45,7 @@ public class StartTests
 			return true;
 		};
 		a.Ukaz(3000);
-		Assert.True(a.Form.Visible);
+		Assert.True(a.Form.Visible, string.Join(" | ", a.Hlasenia));
 		Assert.True(lavyPanel.Visible);
 		Assert.Equal("2", a.Form.m_DataManag.GetSchoolType());
 		// bez chybových hlásení: výber typu školy a oznam o základnej (neregistrovanej) verzii
