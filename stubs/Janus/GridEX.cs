@@ -1725,9 +1725,14 @@ namespace Janus.Windows.GridEX
 				}
 				else if (!(v is Image))
 					v = null;
+				// Mono kreslí namiesto prázdnej hodnoty obrázkovej bunky červený krížik
+				if (v == null)
+					v = PrazdnyObrazok;
 			}
 			e.Value = v;
 		}
+
+		private static readonly Image PrazdnyObrazok = new Bitmap(1, 1);
 
 		private void Dgv_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
 		{
