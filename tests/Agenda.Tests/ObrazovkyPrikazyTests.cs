@@ -21,24 +21,9 @@ public class ObrazovkyPrikazyTests
 		return null;
 	}
 
-	/// <summary>Štart za kontrolou expirácie; ukaz: okno sa ukáže ako pri prvom spustení (typ školy gymnázium, oznam o základnej verzii).
-	/// Hlásenia a dialógy sa skúšajú bez ukázaného okna: Mono po zrušení ukázaného hlavného okna predchádzajúceho testu
+	/// <summary>Hlásenia a dialógy sa skúšajú bez ukázaného okna: Mono po zrušení ukázaného hlavného okna predchádzajúceho testu
 	/// niekedy nájde jeho handle ako vlastníka dialógu (ObjectDisposedException v ShowDialog).</summary>
-	private static AgendaStart Spusti(bool ukaz = true)
-	{
-		var a = new AgendaStart();
-		a.Odpovedz = f =>
-		{
-			if (!(f is frmChooseTyp typ)) return false;
-			typ.radioButtonStrednaSkola.Checked = true;
-			typ.DialogResult = DialogResult.OK;
-			return true;
-		};
-		if (ukaz) a.Ukaz(1500);
-		a.Odpovedz = null;
-		a.Hlasenia.Clear();
-		return a;
-	}
+	private static AgendaStart Spusti(bool ukaz = true) => AgendaStart.Spusti(ukaz);
 
 	/// <summary>Obrazovka ukáže svoj typ (m_currentlyShowing) a tabuľku v hlavnej mriežke.</summary>
 	[Theory]
