@@ -541,7 +541,10 @@ namespace Janus.Windows.GridEX
 			{
 				GridEXRow r;
 				if (cache.TryGetValue(Kluc(zoznam[e.NewIndex]), out r))
+				{
+					r.ZrusTexty();
 					LoadingRow?.Invoke(this, new RowLoadEventArgs(r));
+				}
 				if (celkom != null)
 					PrepocitajSucty();
 				Prekresli();
@@ -1345,7 +1348,10 @@ namespace Janus.Windows.GridEX
 			// LoadingRow pre kazdy nacitany riadok
 			if (LoadingRow != null)
 				foreach (GridEXRow r in nove)
+				{
+					r.ZrusTexty();
 					LoadingRow(this, new RowLoadEventArgs(r));
+				}
 			// filter
 			if (rootTable.FilterCondition != null)
 				nove = nove.FindAll(r => rootTable.FilterCondition.Evaluate(r));
@@ -1878,7 +1884,12 @@ namespace Janus.Windows.GridEX
 			if (!e.CellStyle.BackColor.IsEmpty && e.CellStyle.BackColor != dgv.DefaultCellStyle.BackColor)
 				e.CellStyle.SelectionBackColor = Zmiesaj(e.CellStyle.BackColor, SystemColors.Highlight);
 			string typ = dgv.Columns[e.ColumnIndex].Tag as string;
-			if (typ == "text" && e.Value != null && !(e.Value is DBNull))
+			if (typ == "text" && cell != null && cell.zobrazenyText != null)
+			{
+				e.Value = cell.zobrazenyText;
+				e.FormattingApplied = true;
+			}
+			else if (typ == "text" && e.Value != null && !(e.Value is DBNull))
 			{
 				string t = c.ValueList.Text(e.Value);
 				if (t == null && c.DropDown != null)

@@ -242,8 +242,9 @@ namespace Janus.Windows.GridEX
 			XmlNodeList cols = doc.SelectNodes("/GridEXLayoutData/RootTable/Columns/Column");
 			if (cols != null && cols.Count > 0)
 			{
-				// rozlozenie urcuje cely zoznam stlpcov
+				// rozlozenie urcuje cely zoznam stlpcov; filter sa odvolaval na stlpce, ktore uz v tabulke nie su
 				grid.RootTable.Columns.Clear();
+				grid.RootTable.FilterCondition = null;
 				foreach (XmlElement e in cols)
 				{
 					string key = e.GetAttribute("Key");

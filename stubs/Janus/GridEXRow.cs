@@ -259,6 +259,13 @@ namespace Janus.Windows.GridEX
 			unbound[column] = value;
 		}
 
+		// riadok sa nacitava znova: texty z predosleho LoadingRow neplatia
+		internal void ZrusTexty()
+		{
+			foreach (GridEXCell c in bunky.Values)
+				c.zobrazenyText = null;
+		}
+
 		public bool BeginEdit()
 		{
 			DataRowView drv = DataRow as DataRowView;
@@ -329,6 +336,8 @@ namespace Janus.Windows.GridEX
 		public int ImageIndex { get; set; } = -1;
 		public string ImageKey { get; set; }
 		public bool DataChanged { get; internal set; }
+		// text, ktory bunka viazaneho stlpca ukazuje namiesto svojej hodnoty (LoadingRow, FormattingRow)
+		internal string zobrazenyText;
 
 		public object Value
 		{
@@ -344,6 +353,7 @@ namespace Janus.Windows.GridEX
 					Row.SetUnbound(Column, value);
 				else
 					Hodnoty.Zapis(Row.DataRow, Column.DataMember, value);
+				zobrazenyText = null;
 				DataChanged = true;
 				if (Row.GridEX != null)
 					Row.GridEX.Prekresli();
@@ -354,6 +364,8 @@ namespace Janus.Windows.GridEX
 		{
 			get
 			{
+				if (zobrazenyText != null)
+					return zobrazenyText;
 				object v = Value;
 				if (v == null || v is DBNull)
 					return "";
@@ -364,7 +376,18 @@ namespace Janus.Windows.GridEX
 					return ((IFormattable)v).ToString(Column.FormatString, null);
 				return v.ToString();
 			}
-			set { Value = value; }
+			set
+			{
+				// viazana bunka text iba ukaze, hodnota v riadku zdroja dat ostava
+				if (Column.BoundMode != ColumnBoundMode.Bound || !Hodnoty.Obsahuje(Row.DataRow, Column.DataMember))
+				{
+					Value = value;
+					return;
+				}
+				zobrazenyText = value;
+				if (Row.GridEX != null)
+					Row.GridEX.Prekresli();
+			}
 		}
 
 		public override string ToString()
