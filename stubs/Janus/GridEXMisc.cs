@@ -242,9 +242,8 @@ namespace Janus.Windows.GridEX
 			XmlNodeList cols = doc.SelectNodes("/GridEXLayoutData/RootTable/Columns/Column");
 			if (cols != null && cols.Count > 0)
 			{
-				// rozlozenie urcuje cely zoznam stlpcov; filter sa odvolaval na stlpce, ktore uz v tabulke nie su
+				// rozlozenie urcuje cely zoznam stlpcov
 				grid.RootTable.Columns.Clear();
-				grid.RootTable.FilterCondition = null;
 				foreach (XmlElement e in cols)
 				{
 					string key = e.GetAttribute("Key");
@@ -267,6 +266,10 @@ namespace Janus.Windows.GridEX
 					if (c != null && int.TryParse(e.GetAttribute("Position"), out p))
 						c.Position = p;
 				}
+				// filter sa odvolaval na stare stlpce: plati pre nove stlpce s tymi istymi klucmi, bez nich sa zrusi
+				GridEXFilterCondition f = grid.RootTable.FilterCondition;
+				if (f != null && !f.PrevezmiStlpce(grid.RootTable))
+					grid.RootTable.FilterCondition = null;
 			}
 			XmlNodeList keys = doc.SelectNodes("/GridEXLayoutData/RootTable/SortKeys/SortKey");
 			if (keys != null && keys.Count > 0)

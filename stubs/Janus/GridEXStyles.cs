@@ -263,6 +263,23 @@ namespace Janus.Windows.GridEX
 			}
 			return result;
 		}
+
+		// podmienky sa viazu na stlpce tabulky s tym istym klucom; false, ak niektory stlpec v tabulke nie je
+		internal bool PrevezmiStlpce(GridEXTable table)
+		{
+			if (Column != null)
+			{
+				Column = table.Columns[Column.Key];
+				if (Column == null)
+					return false;
+			}
+			if (FilterCondition != null && !FilterCondition.PrevezmiStlpce(table))
+				return false;
+			foreach (GridEXFilterCondition sub in conditions)
+				if (!sub.PrevezmiStlpce(table))
+					return false;
+			return true;
+		}
 	}
 
 	// porovnanie hodnot podla operatora podmienky
