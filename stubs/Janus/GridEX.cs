@@ -525,6 +525,9 @@ namespace Janus.Windows.GridEX
 			if (dataSource != null)
 			{
 				zoznam = Hodnoty.ZoznamZdroja(dataSource, dataMember);
+				// kluc tabulky mriezky je meno viazanej tabulky
+				if (zoznam is DataView && ((DataView)zoznam).Table != null)
+					rootTable.Key = ((DataView)zoznam).Table.TableName;
 				sledovany = zoznam as IBindingList;
 				if (sledovany != null)
 					sledovany.ListChanged += Zoznam_ListChanged;
