@@ -1,0 +1,471 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using agenda2;
+using DevComponents.DotNetBar;
+using Janus.Windows.GridEX;
+using Janus.Windows.GridEX.EditControls;
+using Xunit;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Obrazovky ľavého panela, ktorých hlavná mriežka ukazuje texty buniek, filtre a stĺpce rozloženia:
+/// záznamy zadané cez dialógy programu (Nový, Edituj, Zmaž na ribbone) mriežka ukáže so stĺpcami a popismi.
+/// </summary>
+public class MriezkaTests : IDisposable
+{
+	// ako Main (MainForm.2.cs): výnimka v udalosti okna (pod Xvfb po mnohých oknách aj GDI+ pri kreslení) program neukončí
+	private static readonly System.Threading.ThreadExceptionEventHandler s_vynimka = (s, e) => Console.WriteLine(e.Exception);
+
+	public MriezkaTests() => Application.ThreadException += s_vynimka;
+
+	public void Dispose() => Application.ThreadException -= s_vynimka;
+
+	/// <summary>Za kontrolou registrácie, bez ukázaného hlavného okna: Mono po zrušení ukázaného okna predchádzajúceho testu
+	/// niekedy nájde jeho handle ako vlastníka dialógu (ObjectDisposedException v ShowDialog).</summary>
+	private static AgendaStart Spusti() => AgendaStart.Spusti(true, true);
+
+	private static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
+
+	private static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka));
+
+	private static void Prikaz(AgendaStart a, string polozka) => ((BaseItem)a.Form.MC.FindPolozka(polozka).m_control).RaiseClick();
+
+	/// <summary>Ukázaný ovládací prvok okna s daným menom (inak pole okna s tým menom).</summary>
+	private static T Pole<T>(Control okno, string meno) where T : class
+		=> okno.Controls.Find(meno, true).Where(c => c.Visible).OfType<T>().FirstOrDefault()
+			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
+
+	/// <summary>Čo urobí používateľ v poli: napíše text (zaškrtne, vyberie riadok rozbaľovacieho zoznamu s textom) a pole opustí.</summary>
+	private static void Nastav(Control okno, string pole, object hodnota)
+	{
+		Control c = Pole<Control>(okno, pole);
+		switch (c)
+		{
+			case CheckBox cb: cb.Checked = (bool)hodnota; break;
+			case RadioButton rb: rb.Checked = (bool)hodnota; break;
+			case NumericUpDown nu: nu.Value = decimal.Parse((string)hodnota); break;
+			case ComboBox co:
+				co.SelectedIndex = Enumerable.Range(0, co.Items.Count).First(i => co.GetItemText(co.Items[i]).Contains((string)hodnota));
+				break;
+			case MultiColumnCombo mc:
+				{
+					int n = mc.DropDownList.RowCount, najdeny = -1;
+					for (int i = 0; i < n && najdeny < 0; i++)
+					{
+						mc.SelectedIndex = i;
+						if (mc.Text.Contains((string)hodnota)) najdeny = i;
+					}
+					Assert.True(najdeny >= 0, pole + ": " + hodnota);
+					mc.SelectedIndex = najdeny;
+					break;
+				}
+			default: c.Text = (string)hodnota; break;
+		}
+		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
+		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
+		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
+		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
+		foreach (Binding b in c.DataBindings) b.WriteValue();
+	}
+
+	/// <summary>Klik otvorí dialóg T: vyplní ho raz a klikne jeho tlačidlo; otázky programu (uložiť bez rodného čísla, zmazať?) potvrdí,
+	/// jeho oznamy zavrie.</summary>
+	private static void Dialog<T>(AgendaStart a, Action klik, Action<T> vypln, string tlacidlo = "btnOK") where T : Form
+	{
+		bool vyplneny = false;
+		a.Odpovedz = f =>
+		{
+			if (f is agenda2.evberaMessageBox)
+			{
+				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno") ?? f.Controls.OfType<Button>().First();
+				b.PerformClick();
+				return true;
+			}
+			if (f is T d && !vyplneny)
+			{
+				vyplneny = true;
+				vypln(d);
+				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
+				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
+				return true;
+			}
+			return false;
+		};
+		try
+		{
+			klik();
+		}
+		finally
+		{
+			a.Odpovedz = null;
+		}
+	}
+
+	/// <summary>Príkaz ribbonu (Nový, Edituj, ...) otvorí dialóg T, ktorý sa vyplní a potvrdí.</summary>
+	private static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form
+		=> Dialog(a, () => Prikaz(a, prikaz), vypln);
+
+	/// <summary>Riadok hlavnej mriežky, ktorý používateľ vyberie (klik na riadok so zadaným textom v stĺpci).</summary>
+	private static void VyberRiadok(AgendaStart a, string stlpec, string text)
+	{
+		var g = Mriezka(a);
+		int n = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && Convert.ToString(g.GetRow(i).Cells[stlpec].Value) == text);
+		g.Row = n;
+		g.SelectedItems.Clear();
+		g.SelectedItems.Add(n);
+	}
+
+	private static string[] Hodnoty(AgendaStart a, string stlpec)
+	{
+		var g = Mriezka(a);
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).ToArray();
+	}
+
+	private static void TriedaAZiaci(AgendaStart a, string trieda, int rocnik)
+	{
+		Obrazovka(a, "ItemTriedyZoznam");
+		Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", trieda); Nastav(t, "editCislo", trieda.Replace(".", "")); Nastav(t, "editRocnik", rocnik.ToString()); });
+		Obrazovka(a, "ItemZoznam");
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); Nastav(s, "comboTrieda", trieda); });
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); Nastav(s, "comboTrieda", trieda); });
+	}
+
+	/// <summary>Školský rok z ponuky programu (Zmeniť školský rok...): jeho zoznamy rokov končia rokom 2017/2018.</summary>
+	private static void SkolskyRok(AgendaStart a, string rok)
+		=> Dialog<SkolskyRok>(a, () => Pole<ButtonItem>(a.Form, "rbAktualnySkolskyRok").RaiseClick(), d =>
+		{
+			var l = Pole<ListBox>(d, "listRok");
+			l.SelectedIndex = Enumerable.Range(0, l.Items.Count).First(i => l.GetItemText(l.Items[i]).Contains(rok));
+		});
+
+	/// <summary>Hromadná operácia (Hromadné operácie...) na študentovi vybranom v hlavnej mriežke; univerzalna: vlastnosť univerzálnej zmeny.</summary>
+	private static void Hromadne(AgendaStart a, string kategoria, string prikaz, string univerzalna, string pole, string hodnota)
+		=> Dialog<frmHromadne>(a, () => Prikaz(a, "HromadneOperacie"), h =>
+		{
+			Pole<ListView>(h, "listViewKategoria").Items.Cast<ListViewItem>().First(x => x.Text == kategoria).Selected = true;
+			Application.DoEvents();
+			Pole<ListView>(h, "listViewPrikazy").Items.Cast<ListViewItem>().First(x => ((HromadnyPrikaz)x.Tag).name == prikaz).Selected = true;
+			Application.DoEvents();
+			if (univerzalna != null)
+			{
+				Nastav(h, "universalStlpec", univerzalna);
+				Application.DoEvents();
+			}
+			Nastav(h, pole, hodnota);
+		}, "btnPrijmi");
+
+	private static void Zmaz(AgendaStart a, string stlpec, string text)
+	{
+		VyberRiadok(a, stlpec, text);
+		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
+	}
+
+	private static object Sql(AgendaStart a, string prikaz)
+	{
+		var conn = a.Form.m_db.mainDBConnection;
+		bool otvorene = conn.State == ConnectionState.Open;
+		if (!otvorene) conn.Open();
+		try
+		{
+			using var cmd = conn.CreateCommand();
+			cmd.CommandText = prikaz;
+			return cmd.ExecuteScalar();
+		}
+		finally
+		{
+			if (!otvorene) conn.Close();
+		}
+	}
+
+	/// <summary>Stĺpce mriežky, ktoré používateľ vidí: viazané na dáta a s popisom.</summary>
+	private static string[] Popisy(AgendaStart a)
+		=> Mriezka(a).RootTable.Columns.Cast<GridEXColumn>().Where(c => c.Visible && c.Key != "Icon").Select(c => c.Caption).ToArray();
+
+	/// <summary>B40, C95, C96: dva predmety (aj druhý, ktorý dialóg dovolí až po prvom), typ vyučovania ukázaný textom, hodnota v riadku ostáva;
+	/// predmet označený za historický zmizne z tohto roka a v minulom roku sa dá odznačiť.</summary>
+	[Fact]
+	public void PredmetyAHistorickePredmety()
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemPredmety");
+		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
+		Dialog<frmPredmet>(a, "ItemNew", d => Nastav(d, "editSkratka", "XX"));
+		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Fyzika"); Nastav(d, "editSkratka", "FYZ"); });
+		Assert.Contains(a.Hlasenia, h => h.Contains("Meno predmetu je povinný údaj."));
+		Assert.Equal(new[] { "Fyzika", "Matematika", "Správanie" }, Hodnoty(a, "p_meno").OrderBy(x => x));
+		VyberRiadok(a, "p_meno", "Fyzika");
+		GridEXCell typ = Mriezka(a).GetRow().Cells["p_typ_teoria_prax"];
+		Assert.Equal(0, typ.Value);
+		Assert.Equal("Teória", typ.Text);
+
+		Dialog<frmPredmet>(a, "ItemEdit", d => Nastav(d, "editNazov", "Fyzika 2"));
+		Zmaz(a, "p_meno", "Matematika");
+		Assert.Equal(new[] { "Fyzika 2", "Správanie" }, Hodnoty(a, "p_meno").OrderBy(x => x));
+		Assert.Equal(2L, Convert.ToInt64(Sql(a, "SELECT COUNT(*) FROM Predmet")));
+
+		int rok = a.Form.m_CurrentYear;
+		VyberRiadok(a, "p_meno", "Fyzika 2");
+		Dialog<agenda2.evberaMessageBox>(a, "PredmetyVyprsali", d => { });
+		Assert.Contains(a.Hlasenia, h => h.Contains("Niektoré predmety sa označili ako historické"));
+		Assert.Equal(rok - 1, Convert.ToInt32(Sql(a, "SELECT p_vyprsal_v_roku FROM Predmet WHERE PredmetID<>1")));
+		Obrazovka(a, "ItemPredmety");
+		Assert.Equal(new[] { "Správanie" }, Hodnoty(a, "p_meno"));
+
+		SkolskyRok(a, (rok - 1) + "/" + rok);
+		Obrazovka(a, "ItemPredmety");
+		VyberRiadok(a, "p_meno", "Fyzika 2");
+		Dialog<agenda2.evberaMessageBox>(a, "PredmetyPriprsali", d => { });
+		Assert.Contains(a.Hlasenia, h => h.Contains("Označenie predmetu za historický bolo zrušené."));
+		Assert.Equal(DBNull.Value, Sql(a, "SELECT p_vyprsal_v_roku FROM Predmet WHERE PredmetID<>1"));
+		Assert.Equal(new[] { "Fyzika 2", "Správanie" }, Hodnoty(a, "p_meno").OrderBy(x => x));
+	}
+
+	/// <summary>B23, B37: poplatky krúžku a platby ukáže mriežka v eurách, v zázname ostanú, ako ich dialóg uložil.</summary>
+	[Theory]
+	[InlineData("ItemKruzok", "p_name", "Kruzok")]
+	[InlineData("ItemPlatba", "p_meno", "Platba")]
+	public void PoplatkyKruzkovAPlatieb(string polozka, string nazov, string tabulka)
+	{
+		using var a = Spusti();
+		Obrazovka(a, polozka);
+		void Novy(string meno, string skratka, string poplatok) => Dialog<Form>(a, "ItemNew", d =>
+		{
+			Nastav(d, "editMeno", meno);
+			Nastav(d, "editSkratka", skratka);
+			if (d is frmKruzok) Nastav(d, "checkUsePoplatky", true);
+			Nastav(d, "EditPoplatky9", poplatok);
+		});
+		Novy("Šach", "SA", "12,5");
+		Novy("", "XX", "1");
+		Novy("Futbal", "FU", "8");
+		Assert.Contains(a.Hlasenia, h => h.Contains("je povinný údaj."));
+		Assert.Equal(new[] { "Futbal", "Šach" }, Hodnoty(a, nazov).OrderBy(x => x));
+		VyberRiadok(a, nazov, "Šach");
+		GridEXCell poplatky = Mriezka(a).GetRow().Cells["p_poplatky"];
+		Assert.Equal("12,50", poplatky.Text);
+		Assert.StartsWith("376,57500;", (string)poplatky.Value);
+
+		VyberRiadok(a, nazov, "Šach");
+		Dialog<Form>(a, "ItemEdit", d => Nastav(d, "editMeno", "Šach 2"));
+		Zmaz(a, nazov, "Futbal");
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, polozka);
+		Assert.Equal(new[] { "Šach 2" }, Hodnoty(a, nazov));
+		Assert.StartsWith("376,57500;", (string)Sql(a, "SELECT p_poplatky FROM " + tabulka));
+	}
+
+	/// <summary>B38: poplatok platby a nedoplatky dvoch žiakov vypočítané zo záznamu platby, ktorý predtým ukázala a po úprave uložila jej obrazovka.</summary>
+	[Fact]
+	public void PlatbyStudentov()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		Obrazovka(a, "ItemPlatba");
+		Dialog<frmPlatba>(a, "ItemNew", d => { Nastav(d, "editMeno", "Školné"); Nastav(d, "editSkratka", "SK"); Nastav(d, "EditPoplatky9", "12,5"); });
+		Dialog<frmPlatba>(a, "ItemNew", d => { Nastav(d, "editMeno", "Strava"); Nastav(d, "editSkratka", "ST"); Nastav(d, "EditPoplatky9", "8"); });
+		VyberRiadok(a, "p_meno", "Školné");
+		Dialog<frmPlatba>(a, "ItemEdit", d => Nastav(d, "editSkratka", "SKL"));
+		Obrazovka(a, "ItemZoznam");
+		foreach (string ziak in new[] { "Kováčová", "Novák" })
+		{
+			VyberRiadok(a, "p_priezvisko", ziak);
+			Hromadne(a, "Študenti", "PridajPlatbu", null, "comboData", "Školné");
+		}
+		Obrazovka(a, "ItemPlatbyStudentov");
+		var k = a.Form.MC.comboKruzkyFilter;
+		k.SelectedIndex = Enumerable.Range(0, k.Items.Count).First(i => k.Items[i].ToString() == "Školné");
+		var dg = a.Form.GetDataGridZnamky();
+		var riadky = ((CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""]).List.Cast<DataRowView>().ToList();
+		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, riadky.Where(r => (int)r["StudentID"] > 0).Select(r => (string)r["StudentName"]));
+		Assert.Equal("12,500", riadky.Single(r => (string)r["KruzokName"] == "Poplatok:")["mesiac9"]);
+		Assert.Equal("25,000", riadky.Single(r => (string)r["KruzokName"] == "Nedoplatky:")["mesiac9"]);
+	}
+
+	/// <summary>B28: maturanti roku 2017/2018 (rok maturity hromadnou operáciou); školský rok ukázaný textom, v riadku ostáva číslo.</summary>
+	[Fact]
+	public void Maturity()
+	{
+		using var a = Spusti();
+		SkolskyRok(a, "2017/2018");
+		TriedaAZiaci(a, "4.A", 4);
+		foreach (string ziak in new[] { "Kováčová", "Novák" })
+		{
+			VyberRiadok(a, "p_priezvisko", ziak);
+			Hromadne(a, "Maturita", "PriradRokMaturity", null, "comboData2", "2017/2018");
+		}
+		Obrazovka(a, "ItemMaturity");
+		Assert.Equal(new[] { "Kováčová, Jana - 4.A", "Novák, Peter - 4.A" }, Hodnoty(a, "Student"));
+		GridEXCell rok = Mriezka(a).GetRow(0).Cells["YearID"];
+		Assert.Equal(2017, rok.Value);
+		Assert.Equal("2017 / 2018", rok.Text);
+		Assert.Contains("Študent", Popisy(a));
+		Obrazovka(a, "ItemZoznam");
+		Assert.Equal(2, Hodnoty(a, "p_priezvisko").Length);
+	}
+
+	/// <summary>B2: záznamy archívu ukážu meno študenta, v zázname ostane jeho číslo.</summary>
+	[Fact]
+	public void Archiv()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		Obrazovka(a, "ItemArchiv");
+		Dialog<frmPrintLog>(a, "ItemNew", d => { Nastav(d, "comboID", "Kováčová"); Nastav(d, "editCisloListu", "101"); });
+		Dialog<frmPrintLog>(a, "ItemNew", d => { Nastav(d, "comboID", "Novák"); Nastav(d, "editCisloListu", "102"); });
+		Assert.Equal(new[] { "101", "102" }, Hodnoty(a, "p_cislo_listu"));
+		VyberRiadok(a, "p_cislo_listu", "101");
+		GridEXCell osoba = Mriezka(a).GetRow().Cells["p_id"];
+		Assert.Equal("Kováčová, Jana", osoba.Text);
+		Assert.Equal(Convert.ToInt32(Sql(a, "SELECT p_id FROM PrintLog WHERE p_cislo_listu='101'")), Convert.ToInt32(osoba.Value));
+
+		VyberRiadok(a, "p_cislo_listu", "101");
+		Dialog<frmPrintLog>(a, "ItemEdit", d => Nastav(d, "editCisloListu", "101b"));
+		Zmaz(a, "p_cislo_listu", "102");
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemArchiv");
+		Assert.Equal(new[] { "101b" }, Hodnoty(a, "p_cislo_listu"));
+	}
+
+	/// <summary>B15: knihy knižnice ostanú ukázané aj s filtrom, ktorý obrazovka nastaví pred prepnutím pohľadu.</summary>
+	[Fact]
+	public void Kniznica()
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemKniznica");
+		Dialog<frmKniznica>(a, "ItemNew", d => { Nastav(d, "editNazov", "Kniha A"); Nastav(d, "editAutor", "Autor A"); });
+		Dialog<frmKniznica>(a, "ItemNew", d => Nastav(d, "editNazov", "Kniha B"));
+		Assert.Equal(new[] { "Kniha A", "Kniha B" }, Hodnoty(a, "p_nazov"));
+		VyberRiadok(a, "p_nazov", "Kniha B");
+		Dialog<frmKniznica>(a, "ItemEdit", d => Nastav(d, "editNazov", "Kniha B2"));
+		Zmaz(a, "p_nazov", "Kniha A");
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemKniznica");
+		Assert.NotNull(Mriezka(a).RootTable.FilterCondition);
+		Assert.Equal(new[] { "Kniha B2" }, Hodnoty(a, "p_nazov"));
+	}
+
+	/// <summary>B7, B62, B50: po knižnici (jej filter na stĺpec, ktorý tieto obrazovky nemajú) ukážu nové záznamy.</summary>
+	[Theory]
+	[InlineData("ItemDochTerminaly")]
+	[InlineData("ItemUraz")]
+	[InlineData("ItemSkladUcebnic")]
+	public void ZaznamyPoInejObrazovke(string polozka)
+	{
+		using var a = Spusti();
+		string stlpec = "p_nazov";
+		Action<Form, int> vypln = (d, i) => { Nastav(d, "editp_kod", "T" + i); Nastav(d, "editp_nazov", "Terminál " + i); };
+		if (polozka == "ItemUraz")
+		{
+			TriedaAZiaci(a, "1.A", 1);
+			stlpec = "p_popis";
+			vypln = (d, i) => { Nastav(d, "editStudentID", i == 1 ? "Kováčová" : "Novák"); Nastav(d, "editp_popis", "Úraz " + i); };
+		}
+		else if (polozka == "ItemSkladUcebnic")
+		{
+			Obrazovka(a, "ItemUcebnicaTyp");
+			Dialog<frmUcebnicaTyp>(a, "ItemNew", d => { Nastav(d, "editp_nazov", "Matematika 1"); Nastav(d, "editp_cena", "5"); });
+			Dialog<frmUcebnicaTyp>(a, "ItemNew", d => Nastav(d, "editp_nazov", "Fyzika 1"));
+			stlpec = "p_pocet";
+			vypln = (d, i) => { Nastav(d, "comboUcebnicaTyp", i == 1 ? "Matematika" : "Fyzika"); Nastav(d, "numPocetKusov", (i * 10).ToString()); };
+		}
+		Obrazovka(a, "ItemKniznica");
+		Assert.NotNull(Mriezka(a).RootTable.FilterCondition);
+		Obrazovka(a, polozka);
+		for (int i = 1; i <= 2; i++)
+			Dialog<Form>(a, "ItemNew", d => vypln(d, i));
+		Assert.Equal(2, Hodnoty(a, stlpec).Length);
+		Assert.Contains(Hodnoty(a, stlpec), h => h.EndsWith("1") || h == "10");
+	}
+
+	/// <summary>B47: učitelia zadaní na obrazovke učiteľov sú v registri zamestnancov.</summary>
+	[Fact]
+	public void RegisterUcitelov()
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemOtherUcitelia");
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); });
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+		Obrazovka(a, "ItemRegisterUcitelov");
+		Assert.Equal(new[] { "Biely", "Horváthová" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
+		Assert.Contains("Priezvisko", Popisy(a));
+		Obrazovka(a, "ItemOtherUcitelia");
+		Assert.Equal(2, Hodnoty(a, "p_priezvisko").Length);
+	}
+
+	/// <summary>B52, B53: pohľad bez zoznamu stĺpcov: mriežka ukáže stĺpce tabuľky s popismi, záznamy dialógov a ich zmeny.</summary>
+	[Theory]
+	[InlineData("ItemSkolenie", "editNazov", "p_nazov", "Názov", "Kredit")]
+	[InlineData("ItemSkupiny", "editMeno", "Meno", "Názov", "Počet žiakov")]
+	public void StlpceTabulky(string polozka, string pole, string stlpec, string popis1, string popis2)
+	{
+		using var a = Spusti();
+		Obrazovka(a, polozka);
+		Assert.Equal(new[] { popis1, popis2 }, Popisy(a).Take(2));
+		Dialog<Form>(a, "ItemNew", d => Nastav(d, pole, "Prvé"));
+		Dialog<Form>(a, "ItemNew", d => Nastav(d, pole, ""));
+		Dialog<Form>(a, "ItemNew", d => Nastav(d, pole, "Druhé"));
+		Assert.Contains(a.Hlasenia, h => h.Contains("je povinný údaj."));
+		VyberRiadok(a, stlpec, "Druhé");
+		Dialog<Form>(a, "ItemEdit", d => Nastav(d, pole, "Druhé 2"));
+		Zmaz(a, stlpec, "Prvé");
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, polozka);
+		Assert.Equal(new[] { "Druhé 2" }, Hodnoty(a, stlpec));
+	}
+
+	/// <summary>B21: komisionálne skúšky dvoch žiakov so stĺpcami a popismi; skúška bez žiaka sa neuloží.</summary>
+	[Fact]
+	public void KomisionalnaSkuska()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		Obrazovka(a, "ItemPredmety");
+		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
+		Obrazovka(a, "ItemKomisionalnaSkuska");
+		Dialog<frmKomisionalnaSkuska>(a, "ItemNew", d => { Nastav(d, "comboStudent", "Kováčová"); Nastav(d, "comboPredmet", "Matematika"); Nastav(d, "editPisomna", "2"); });
+		Dialog<frmKomisionalnaSkuska>(a, "ItemNew", d => Nastav(d, "editPisomna", "3"));
+		Dialog<frmKomisionalnaSkuska>(a, "ItemNew", d => { Nastav(d, "comboStudent", "Novák"); Nastav(d, "comboPredmet", "Matematika"); Nastav(d, "editPisomna", "4"); });
+		Assert.Contains(a.Hlasenia, h => h.Contains("Vyberte študenta"));
+		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "Student"));
+		Assert.Contains("Písomná skúška", Popisy(a));
+		VyberRiadok(a, "Student", "Kováčová, Jana");
+		Dialog<frmKomisionalnaSkuska>(a, "ItemEdit", d => Nastav(d, "editUstna", "1"));
+		Zmaz(a, "Student", "Novák, Peter");
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemKomisionalnaSkuska");
+		Assert.Equal(new[] { "1" }, Hodnoty(a, "p_ustna"));
+	}
+
+	/// <summary>B1: absolventi roku 2017/2018 (rok skúšky hromadnou operáciou) so stĺpcami a popismi.</summary>
+	[Fact]
+	public void AbsolventskaSkuska()
+	{
+		using var a = Spusti();
+		SkolskyRok(a, "2017/2018");
+		TriedaAZiaci(a, "3.A", 3);
+		foreach (string ziak in new[] { "Kováčová", "Novák" })
+		{
+			VyberRiadok(a, "p_priezvisko", ziak);
+			Hromadne(a, "Univerzálne zmeny", "UniversalStudent", "Absolventská skúška->Rok", "comboData2", "2017/2018");
+		}
+		Obrazovka(a, "ItemAbsolventskaSkuska");
+		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "Student"));
+		Assert.Contains("Téma práce", Popisy(a));
+	}
+
+	/// <summary>B14: karty študentov ukážu dvoch žiakov s ich údajmi.</summary>
+	[Fact]
+	public void Karty()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		Obrazovka(a, "ItemKarty");
+		Assert.Equal(new[] { "Kováčová", "Novák" }, Hodnoty(a, "p_priezvisko"));
+		Assert.Contains(Mriezka(a).RootTable.Columns.Cast<GridEXColumn>(), c => c.Visible && c.Key == "p_meno");
+	}
+}
