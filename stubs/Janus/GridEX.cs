@@ -82,6 +82,7 @@ namespace Janus.Windows.GridEX
 		private int frozen;
 		private bool noveStlpce;
 		private GridEXRow celkom;
+		private bool celkomNacitany;
 		private int pozastavene;
 
 		public GridEX()
@@ -282,7 +283,17 @@ namespace Janus.Windows.GridEX
 		public GridEXRow GetTotalRow()
 		{
 			Sync();
+			NacitajCelkom();
 			return celkom;
+		}
+
+		// suctovy riadok sa nacita (LoadingRow), az ked ho mriezka kresli alebo si ho program vyziada
+		private void NacitajCelkom()
+		{
+			if (celkom == null || celkomNacitany)
+				return;
+			celkomNacitany = true;
+			LoadingRow?.Invoke(this, new RowLoadEventArgs(celkom));
 		}
 		public GroupTotals GroupTotals { get; set; }
 		public GroupMode DefaultGroupMode { get; set; }
@@ -1446,8 +1457,7 @@ namespace Janus.Windows.GridEX
 			foreach (GridEXColumn c in rootTable.Columns)
 				if (c.AggregateFunction != AggregateFunction.None)
 					celkom.SetUnbound(c, Agreguj(c));
-			if (LoadingRow != null)
-				LoadingRow(this, new RowLoadEventArgs(celkom));
+			celkomNacitany = false;
 		}
 
 		private object Agreguj(GridEXColumn c)
@@ -1679,6 +1689,7 @@ namespace Janus.Windows.GridEX
 				return;
 			if (r.RowType == RowType.TotalRow)
 			{
+				NacitajCelkom();
 				e.Value = c.AggregateFunction != AggregateFunction.None || r.bunky.ContainsKey(c) ? r.Cells[c].Value : null;
 				if (e.Value is bool || (dgv.Columns[e.ColumnIndex].Tag as string) != "text")
 					e.Value = null;
