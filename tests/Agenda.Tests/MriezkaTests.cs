@@ -458,6 +458,25 @@ public class MriezkaTests : IDisposable
 		Assert.Contains("Téma práce", Popisy(a));
 	}
 
+	/// <summary>B36: vzdelávací plán: predmety s hodinami po ročníkoch, skupiny podľa vzdelávacej oblasti ukázané jej názvom
+	/// (v riadku ostáva poradie oblasti).</summary>
+	[Fact]
+	public void PlanVzdelavaciDetail()
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemPlanVzdelavaciDetail");
+		var g = Mriezka(a);
+		Assert.Contains("Predmet", Popisy(a));
+		Assert.Contains(Hodnoty(a, "p_nazov"), n => n == "slovenský jazyk a literatúra");
+		GridEXRow sj = g.GetDataRows().First(r => (string)r.Cells["p_nazov"].Value == "slovenský jazyk a literatúra");
+		Assert.IsType<int>(sj.Cells["order_vzdelavacia_oblast"].Value);
+		Assert.Equal("Jazyk a komunikácia", sj.Cells["order_vzdelavacia_oblast"].Text);
+		Assert.Contains(g.GetRows(), h => h.RowType == RowType.GroupHeader && h.GroupCaption.EndsWith("Jazyk a komunikácia"));
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemPlanVzdelavaciDetail");
+		Assert.Contains(Hodnoty(a, "p_nazov"), n => n == "slovenský jazyk a literatúra");
+	}
+
 	/// <summary>B14: karty študentov ukážu dvoch žiakov s ich údajmi.</summary>
 	[Fact]
 	public void Karty()
