@@ -82,6 +82,7 @@ namespace Janus.Windows.GridEX
 		private int frozen;
 		private bool noveStlpce;
 		private GridEXRow celkom;
+		private bool celkomNacitany;
 		private int pozastavene;
 
 		public GridEX()
@@ -282,7 +283,17 @@ namespace Janus.Windows.GridEX
 		public GridEXRow GetTotalRow()
 		{
 			Sync();
+			NacitajCelkom();
 			return celkom;
+		}
+
+		// suctovy riadok sa nacita (LoadingRow), az ked ho mriezka kresli alebo si ho program vyziada
+		private void NacitajCelkom()
+		{
+			if (celkom == null || celkomNacitany)
+				return;
+			celkomNacitany = true;
+			LoadingRow?.Invoke(this, new RowLoadEventArgs(celkom));
 		}
 		public GroupTotals GroupTotals { get; set; }
 		public GroupMode DefaultGroupMode { get; set; }
@@ -525,6 +536,9 @@ namespace Janus.Windows.GridEX
 			if (dataSource != null)
 			{
 				zoznam = Hodnoty.ZoznamZdroja(dataSource, dataMember);
+				// kluc tabulky mriezky je meno viazanej tabulky
+				if (zoznam is DataView && ((DataView)zoznam).Table != null)
+					rootTable.Key = ((DataView)zoznam).Table.TableName;
 				sledovany = zoznam as IBindingList;
 				if (sledovany != null)
 					sledovany.ListChanged += Zoznam_ListChanged;
@@ -541,7 +555,10 @@ namespace Janus.Windows.GridEX
 			{
 				GridEXRow r;
 				if (cache.TryGetValue(Kluc(zoznam[e.NewIndex]), out r))
+				{
+					r.ZrusTexty();
 					LoadingRow?.Invoke(this, new RowLoadEventArgs(r));
+				}
 				if (celkom != null)
 					PrepocitajSucty();
 				Prekresli();
@@ -1345,7 +1362,10 @@ namespace Janus.Windows.GridEX
 			// LoadingRow pre kazdy nacitany riadok
 			if (LoadingRow != null)
 				foreach (GridEXRow r in nove)
+				{
+					r.ZrusTexty();
 					LoadingRow(this, new RowLoadEventArgs(r));
+				}
 			// filter
 			if (rootTable.FilterCondition != null)
 				nove = nove.FindAll(r => rootTable.FilterCondition.Evaluate(r));
@@ -1437,8 +1457,7 @@ namespace Janus.Windows.GridEX
 			foreach (GridEXColumn c in rootTable.Columns)
 				if (c.AggregateFunction != AggregateFunction.None)
 					celkom.SetUnbound(c, Agreguj(c));
-			if (LoadingRow != null)
-				LoadingRow(this, new RowLoadEventArgs(celkom));
+			celkomNacitany = false;
 		}
 
 		private object Agreguj(GridEXColumn c)
@@ -1670,6 +1689,7 @@ namespace Janus.Windows.GridEX
 				return;
 			if (r.RowType == RowType.TotalRow)
 			{
+				NacitajCelkom();
 				e.Value = c.AggregateFunction != AggregateFunction.None || r.bunky.ContainsKey(c) ? r.Cells[c].Value : null;
 				if (e.Value is bool || (dgv.Columns[e.ColumnIndex].Tag as string) != "text")
 					e.Value = null;
@@ -1878,7 +1898,12 @@ namespace Janus.Windows.GridEX
 			if (!e.CellStyle.BackColor.IsEmpty && e.CellStyle.BackColor != dgv.DefaultCellStyle.BackColor)
 				e.CellStyle.SelectionBackColor = Zmiesaj(e.CellStyle.BackColor, SystemColors.Highlight);
 			string typ = dgv.Columns[e.ColumnIndex].Tag as string;
-			if (typ == "text" && e.Value != null && !(e.Value is DBNull))
+			if (typ == "text" && cell != null && cell.zobrazenyText != null)
+			{
+				e.Value = cell.zobrazenyText;
+				e.FormattingApplied = true;
+			}
+			else if (typ == "text" && e.Value != null && !(e.Value is DBNull))
 			{
 				string t = c.ValueList.Text(e.Value);
 				if (t == null && c.DropDown != null)

@@ -266,6 +266,10 @@ namespace Janus.Windows.GridEX
 					if (c != null && int.TryParse(e.GetAttribute("Position"), out p))
 						c.Position = p;
 				}
+				// filter sa odvolaval na stare stlpce: plati pre nove stlpce s tymi istymi klucmi, bez nich sa zrusi
+				GridEXFilterCondition f = grid.RootTable.FilterCondition;
+				if (f != null && !f.PrevezmiStlpce(grid.RootTable))
+					grid.RootTable.FilterCondition = null;
 			}
 			XmlNodeList keys = doc.SelectNodes("/GridEXLayoutData/RootTable/SortKeys/SortKey");
 			if (keys != null && keys.Count > 0)
