@@ -3,7 +3,8 @@
 // #date# literals, True/False/Yes/No (-1/0), & concatenation, DELETE * FROM, SELECT TOP n,
 // UPDATE t SET t.col = ..., LIKE with * and ?, IIf/Nz/Now()/Date()/Len/UCase/LCase/Mid/Left/Right,
 // @@IDENTITY, @name parameters (positional like ?), and the DDL: CREATE TABLE / ALTER TABLE ADD
-// [COLUMN] / DROP COLUMN with Jet types, CREATE INDEX / DROP INDEX ... ON.
+// [COLUMN] / DROP COLUMN with Jet types (a Yes/No column holds False, never Null, as in Jet),
+// CREATE INDEX / DROP INDEX ... ON.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -626,7 +627,8 @@ namespace System.Data.OleDb
 				case "LOGICAL":
 				case "LOGICAL1":
 				case "BOOLEAN":
-					decl = "BIT";
+					// Jet drží v poli Áno/Nie vždy hodnotu, nikdy Null: NULL (aj vynechaný stĺpec) uloží ako False
+					decl = "BIT NOT NULL ON CONFLICT REPLACE DEFAULT 0";
 					break;
 				case "DATETIME":
 				case "DATE":
