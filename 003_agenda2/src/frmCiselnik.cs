@@ -233,9 +233,45 @@ namespace agenda2
 	public class frmInventar : frmCiselnik { public frmInventar(MainForm aForm) : base(aForm, "Inventar") { } }
 	public class frmUcebnicaTyp : frmCiselnik { public frmUcebnicaTyp(MainForm aForm) : base(aForm, "UcebnicaTyp") { } }
 	public class frmPrimackyVysledok : frmCiselnik { public frmPrimackyVysledok(MainForm aForm) : base(aForm, "PrimackyVysledok") { } }
-	public class frmTematickyCelok : frmCiselnik { public frmTematickyCelok(MainForm aForm) : base(aForm, "TematickyCelok") { } }
+
+	/// <summary>
+	/// Tematicky celok patri vzdelavaciemu planu, ktory obrazovka pripravila (InicializujPlanVzdelavaciID),
+	/// a v strome celkov pod celok oznaceny v gride (ParentID je ID rodica, ako pri statnom programe).
+	/// </summary>
+	public class frmTematickyCelok : frmCiselnik
+	{
+		public frmTematickyCelok(MainForm aForm) : base(aForm, "TematickyCelok") { }
+
+		public override void SetIDs()
+		{
+			base.SetIDs();
+			m_DataRow["PlanVzdelavaciID"] = m_Form.PlanVzdelavaciID;
+			Janus.Windows.GridEX.GridEXRow rodic = m_Form.GetMainGrid().GetRow();
+			if (rodic != null && rodic.RowType == Janus.Windows.GridEX.RowType.Record && rodic.DataRow is DataRowView)
+				m_DataRow["ParentID"] = ((DataRowView)rodic.DataRow)["TematickyCelokID"];
+		}
+	}
+
+	/// <summary>
+	/// Komisia skusky dostane druh podla obrazovky, z ktorej vznikla (filter v UpdateKomisiaFilter).
+	/// </summary>
+	public class frmKomisiaZaverAbsol : frmCiselnik
+	{
+		public frmKomisiaZaverAbsol(MainForm aForm) : base(aForm, "KomisiaZaverAbsol") { }
+
+		public override void SetIDs()
+		{
+			base.SetIDs();
+			if (m_Form.m_currentGrid == 50)
+				m_DataRow["p_zaverecna"] = 1;
+			else if (m_Form.m_currentGrid == 51)
+				m_DataRow["p_absolventska"] = 1;
+			else if (m_Form.m_currentGrid == 57)
+				m_DataRow["p_komisionalna"] = 1;
+		}
+	}
+
 	public class frmUraz : frmCiselnik { public frmUraz(MainForm aForm) : base(aForm, "Uraz") { } }
-	public class frmKomisiaZaverAbsol : frmCiselnik { public frmKomisiaZaverAbsol(MainForm aForm) : base(aForm, "KomisiaZaverAbsol") { } }
 	public class frmZamestnanecTyp : frmCiselnik { public frmZamestnanecTyp(MainForm aForm) : base(aForm, "ZamestnanecTyp") { } }
 	public class frmBudova : frmCiselnik { public frmBudova(MainForm aForm) : base(aForm, "Budova") { } }
 	public class frmTerminal : frmCiselnik { public frmTerminal(MainForm aForm) : base(aForm, "Terminal") { } }
