@@ -322,8 +322,7 @@ namespace agenda2 {
 
             m_PlanVzdelavaciDetail = new PlanVzdelavaciDetail(this);
             m_RegisterZiakov = new RegisterZiakov(this);
-            // Left null on purpose here, so code using m_KruzkyStudenti has to handle null.
-            m_KruzkyStudenti = null;
+            m_KruzkyStudenti = new KruzkyStudenti(this, false);
 
 
             // rights
