@@ -892,7 +892,7 @@ namespace agenda2
                 frmWWW_Export.m_exportTarget = frmWWW_Export.ExportTarget.CymeZa;
             }
             evberaMessageBox.Show(this, "Spôsob exportovania údajov sa zmenil na: " +
-                (frmWWW_Export.m_exportTarget == frmWWW_Export.ExportTarget.Default ?
+                (frmWWW_Export.m_exportTarget == frmWWW_Export.ExportTarget.CymeZa ?
                 "CymeZa" :
                 ("Lokálny disk")),
                 "Zeta Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, 1500);
