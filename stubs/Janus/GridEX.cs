@@ -1222,6 +1222,8 @@ namespace Janus.Windows.GridEX
 				rovnake = nove[i] == zobrazene[i] && dgv.Columns[i].Tag is string && (string)dgv.Columns[i].Tag == TypStlpca(nove[i], edit);
 			if (!rovnake)
 			{
+				// Mono pri mazani riadkov presuva aktualnu bunku, mimo zobrazenych riadkov na neplatny index
+				dgv.CurrentCell = null;
 				dgv.RowCount = 0;
 				dgv.Columns.Clear();
 				zobrazene = nove;
@@ -1584,6 +1586,7 @@ namespace Janus.Windows.GridEX
 			tichy++;
 			try
 			{
+				dgv.CurrentCell = null;
 				dgv.RowCount = 0;
 				if (dgv.ColumnCount > 0)
 					dgv.RowCount = riadky.Count + (celkom != null ? 1 : 0);
