@@ -190,7 +190,6 @@ public class ObrazovkyPrikazyTests
 	[InlineData("PlanPrace", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("Obrazky", "FullVersion", "dostupná iba v registrovanej verzii")]
 	[InlineData("Registracia", "evberaMessageBox", "Vyplňte prosím základné údaje", Skip = "RegisterDlg_Load volá Close(), keď chýba meno školy; pod Mono Close v Load zruší formulár a ShowDialog hodí ObjectDisposedException")]
-	[InlineData("CmdKruzokStudentMesiac", "", "", Skip = "NullReferenceException v btnKruzokStudentMesiac_Click bez zobrazeného zoznamu krúžkov")]
 	public void PrikazRibbonuOtvoriOkno(string key, string okno, string text)
 	{
 		using var a = Spusti(false);

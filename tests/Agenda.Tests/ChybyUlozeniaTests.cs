@@ -1,0 +1,270 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using agenda2;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Issue 15: úprava a zmazanie žiaka v krúžku (B24), tematické celky pod vzdelávacím plánom (B55),
+/// platba za mesiac z obrazovky krúžkov (C136) a hlásenie o spôsobe publikovania (C101);
+/// údaje sa zadávajú dialógmi programu, ktoré otvára jeho ribbon, výsledok sa číta z databázy.
+/// </summary>
+public class ChybyUlozeniaTests
+{
+	/// <summary>Čo urobí používateľ v políčku dialógu: zadá hodnotu a opustí ho (väzba zapíše riadok).</summary>
+	private static void Pis(Form f, string meno, object hodnota)
+	{
+		Control c = f.Controls.Find(meno, true).First();
+		switch (c)
+		{
+			case CheckBox cb: cb.Checked = (bool)hodnota; break;
+			case Janus.Windows.GridEX.EditControls.MultiColumnCombo mc: mc.Value = hodnota; break;
+			case Janus.Windows.CalendarCombo.CalendarCombo cc: cc.Value = (DateTime)hodnota; break;
+			case ComboBox co: co.SelectedValue = hodnota; break;
+			default: c.Text = (string)hodnota; break;
+		}
+		var ce = new System.ComponentModel.CancelEventArgs();
+		typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { ce });
+		foreach (Binding b in c.DataBindings) b.WriteValue();
+	}
+
+	/// <summary>OK dialógu až po návrate zo strážcu, aby strážca vybavil aj otázky, ktoré OK otvorí;
+	/// výnimku, ktorú by v programe zachytil Main, zapíše medzi hlásenia.</summary>
+	private static void OK(AgendaStart a, Form f) => f.BeginInvoke((Action)(() =>
+	{
+		try { ((Button)f.Controls.Find("btnOK", true).First()).PerformClick(); }
+		catch (Exception e) { a.Hlasenia.Add("výnimka " + e.Message); f.Close(); }
+	}));
+
+	private static void Klik(AgendaStart a, string key) => ((BaseItem)a.Form.MC.FindPolozka(key).m_control).RaiseClick();
+
+	/// <summary>Strážca volá odpoveď na každom tiku, kým je okno otvorené: každé okno sa vybaví raz.</summary>
+	private static void Odpovedaj(AgendaStart a, Func<Form, bool> odpoved)
+	{
+		var vybavene = new System.Collections.Generic.HashSet<Form>();
+		a.Odpovedz = f => vybavene.Contains(f) || (odpoved(f) && vybavene.Add(f));
+	}
+
+	/// <summary>Odpoveď Áno na otázku programu, ktorej text obsahuje dané slová.</summary>
+	private static bool Ano(Form f, string text)
+	{
+		if (!(f is agenda2.evberaMessageBox) || !f.Controls.Cast<Control>().Any(c => c.Text.Contains(text)))
+			return false;
+		f.DialogResult = DialogResult.Yes;
+		return true;
+	}
+
+	/// <summary>Trieda 1.A, žiaci Mala Jana a Velky Peter v nej a krúžok Futbal (s poplatkom 5 € mesačne), cez dialógy programu.</summary>
+	private static void ZadajKruzokAZiakov(AgendaStart a)
+	{
+		Odpovedaj(a, f =>
+		{
+			if (f is frmKruzok k) { Pis(k, "editMeno", "Futbal"); Pis(k, "checkUsePoplatky", true); Pis(k, "EditPoplatky9", "5"); OK(a, k); return true; }
+			if (f is frmTrieda t) { Pis(t, "editMeno", "1.A"); Pis(t, "editCislo", "1A"); Pis(t, "editRocnik", "1"); OK(a, t); return true; }
+			return Ano(f, "rodné číslo");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzok"));
+		Klik(a, "ItemNew");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+		Klik(a, "ItemNew");
+		int triedaID = (int)a.Form.GetDataSet().Trieda.Rows[0]["TriedaID"];
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		foreach (string[] ziak in new[] { new[] { "Jana", "Mala", "1" }, new[] { "Peter", "Velky", "2" } })
+		{
+			Odpovedaj(a, f =>
+			{
+				if (f is frmStudent s) { Pis(s, "editMeno", ziak[0]); Pis(s, "editPriezvisko", ziak[1]); Pis(s, "editCislo", ziak[2]); Pis(s, "comboTrieda", triedaID); OK(a, s); return true; }
+				return Ano(f, "rodné číslo");
+			});
+			Klik(a, "ItemNew");
+		}
+		Assert.Equal(2, a.Form.GetDataSet().Student.Rows.Count);
+
+		// obrazovka krúžkov, krúžok Futbal vo filtri, dvaja žiaci pridaní dialógom Nový
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzokStudent"));
+		foreach (int id in a.Form.GetDataSet().Student.Select("", "StudentID").Select(r => (int)r["StudentID"]).ToArray())
+		{
+			VyberKruzok(a, "Futbal");
+			Odpovedaj(a, f =>
+			{
+				if (!(f is frmKruzokStudent ks)) return false;
+				Pis(ks, "ComboStudent", id);
+				OK(a, ks);
+				return true;
+			});
+			Klik(a, "ItemNew");
+		}
+		a.Odpovedz = null;
+		VyberKruzok(a, "Futbal");
+		Assert.Equal(2, Clenovia(a).Length);
+	}
+
+	private static void VyberKruzok(AgendaStart a, string nazov)
+	{
+		AgendaMenuItem filter = a.Form.MC.comboKruzkyFilter;
+		var combo = ((ComboBoxItem)filter.m_control).ComboBoxEx;
+		combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => o.ToString() == nazov);
+	}
+
+	/// <summary>Riadky tabuľky, ako ich program načíta z databázy (do nového DataSetu, mimo jeho vyrovnávacej pamäte).</summary>
+	private static DataRow[] ZDatabazy(AgendaStart a, string tabulka, string poradie)
+	{
+		var ds = new MainDataSet();
+		Assert.True(a.Form.m_DataManag.FillSimple(tabulka, ds));
+		return ds.Tables[tabulka].Select("", poradie);
+	}
+
+	private static DataRow[] Clenovia(AgendaStart a) => ZDatabazy(a, "KruzokStudent", "StudentID");
+
+	/// <summary>Riadok žiaka v mriežke krúžku: jeho bunka je aktuálna, ako po kliknutí naň.</summary>
+	private static void KlikniBunku(AgendaStart a, int studentID, string stlpec)
+	{
+		DataGrid dg = a.Form.GetDataGridZnamky();
+		int riadok = Enumerable.Range(0, ((CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""]).Count).First(i => (int)dg[i, 0] == studentID);
+		var stlpce = dg.TableStyles[0].GridColumnStyles;
+		dg.CurrentCell = new DataGridCell(riadok, stlpce.IndexOf(stlpce[stlpec]));
+	}
+
+	/// <summary>B24: žiak krúžku sa upraví (oslobodený od poplatkov) a druhý zmaže; stĺpce Áno/Nie (poukaz1..12) sú v databáze False.</summary>
+	[Fact]
+	public void B24_ZiakKruzkuSaUpraviAZmaze()
+	{
+		using var a = AgendaStart.Spusti();
+		ZadajKruzokAZiakov(a);
+		int jana = (int)Clenovia(a)[0]["StudentID"], peter = (int)Clenovia(a)[1]["StudentID"];
+		VyberKruzok(a, "Futbal");
+
+		KlikniBunku(a, jana, "StudentName");
+		Odpovedaj(a, f =>
+		{
+			if (!(f is frmKruzokStudent ks)) return false;
+			Pis(ks, "checkOslobodenyPoplatky", true);
+			OK(a, ks);
+			return true;
+		});
+		Klik(a, "ItemEdit");
+
+		KlikniBunku(a, peter, "StudentName");
+		Odpovedaj(a, f => Ano(f, "z tohoto krúžku"));
+		Klik(a, "ItemDelete");
+
+		var zostal = Assert.Single(Clenovia(a));
+		Assert.Equal(jana, zostal["StudentID"]);
+		Assert.Equal(1, zostal["p_oslobodeny_poplatky"]);
+		Assert.Equal(false, zostal["poukaz1"]);
+		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("nepodarilo"));
+	}
+
+	/// <summary>B55: dva tematické celky zadané dialógom sú uložené pod vzdelávacím plánom zvoleným v zozname plánov, druhý pod prvým.</summary>
+	[Fact]
+	public void B55_TematickeCelkyPodPlanom()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPlanVzdelavaci"));
+		Odpovedaj(a, f =>
+		{
+			if (!(f is frmPlanVzdelavaci p)) return false;
+			Pis(p, "editNazov", "Gymnázium 4r");
+			OK(a, p);
+			return true;
+		});
+		Klik(a, "ItemNew");
+		int plan = (int)a.Form.GetDataSet().PlanVzdelavaci.Select("p_nazov = 'Gymnázium 4r'").Single()["PlanVzdelavaciID"];
+		VyberRiadok(a, "PlanVzdelavaciID", plan);
+
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTematickyCelok"));
+		foreach (string celok in new[] { "Čísla", "Prirodzené čísla" })
+		{
+			Odpovedaj(a, f =>
+			{
+				if (!(f is frmTematickyCelok t)) return false;
+				Pis(t, "editp_isced", "3A");
+				Pis(t, "editp_predmet", "Matematika");
+				Pis(t, "editp_tematicky_celok", celok);
+				OK(a, t);
+				return true;
+			});
+			Klik(a, "ItemNew");
+			if (celok == "Čísla")
+				VyberRiadok(a, "p_tematicky_celok", "Čísla");
+		}
+		Assert.Empty(a.Hlasenia.Where(h => !h.StartsWith("frmTematickyCelok ") && !h.StartsWith("frmPlanVzdelavaci ")));
+		Assert.Equal(2, a.Form.GetMainGrid().RowCount);
+
+		var celky = ZDatabazy(a, "TematickyCelok", "").Cast<MainDataSet.TematickyCelokRow>().ToDictionary(r => r.p_tematicky_celok);
+		Assert.Equal(2, celky.Count);
+		Assert.All(celky.Values, r => Assert.Equal(plan, r.PlanVzdelavaciID));
+		Assert.True(celky["Čísla"].IsParentIDNull());
+		Assert.Equal(celky["Čísla"].TematickyCelokID, celky["Prirodzené čísla"].ParentID);
+	}
+
+	private static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
+	{
+		var g = a.Form.GetMainGrid();
+		int n = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == Janus.Windows.GridEX.RowType.Record
+			&& Equals(((DataRowView)g.GetRow(i).DataRow)[stlpec], hodnota));
+		g.Row = n;
+		g.SelectedItems.Clear();
+		g.SelectedItems.Add(n);
+		a.Ukaz(300);
+	}
+
+	/// <summary>C136: na obrazovke krúžkov sa žiakovi zapíše platba za september a príkaz Editovať platbu jej zadá spôsob a dátum.</summary>
+	[Fact]
+	public void C136_PlatbaZaMesiacZObrazovkyKruzkov()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		// pri zmene pohľadu dostane mriežka známok pohyb myši aj mimo krúžkov (tak ho Mono doručí po B66)
+		typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+			.Invoke(a.Form.GetDataGridZnamky(), new object[] { new MouseEventArgs(MouseButtons.None, 0, 40, 40, 0) });
+		ZadajKruzokAZiakov(a);
+		int jana = (int)Clenovia(a)[0]["StudentID"], peter = (int)Clenovia(a)[1]["StudentID"];
+		VyberKruzok(a, "Futbal");
+
+		// žiačka zaplatila 5 € v septembri: napíše sa do jej bunky, Enter prejde na ďalší riadok a zmeny sa uložia
+		KlikniBunku(a, jana, "mesiac9");
+		DataGrid dg = a.Form.GetDataGridZnamky();
+		var stlpec = (DataGridTextBoxColumn)dg.TableStyles[0].GridColumnStyles["mesiac9"];
+		typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(stlpec.TextBox, new object[] { new KeyPressEventArgs('5') });
+		stlpec.TextBox.Text = "5";
+		KlikniBunku(a, peter, "mesiac9");
+		a.Form.HAO.Controls.Find("buttonSaveZnamky", true).Cast<Button>().First().PerformClick();
+
+		KlikniBunku(a, jana, "mesiac9");
+		Odpovedaj(a, f =>
+		{
+			if (!(f is frmKruzokStudentMesiac m)) return false;
+			Pis(m, "comboSposobPlatby", 2);
+			Pis(m, "datum", new DateTime(2014, 9, 15));
+			OK(a, m);
+			return true;
+		});
+		Klik(a, "CmdKruzokStudentMesiac");
+		a.Form.HAO.Controls.Find("buttonSaveZnamky", true).Cast<Button>().First().PerformClick();
+
+		DataRow r = Clenovia(a).Single(k => (int)k["StudentID"] == jana);
+		Assert.Equal(5.0, DataFormat.PrevodNaPreferovanuMenu(Convert.ToDouble(r["mesiac9"]), true), 3);
+		Assert.Equal(2, (int)r["sposob9"]);
+		Assert.Equal(new DateTime(2014, 9, 15), (DateTime)r["datum9"]);
+	}
+
+	/// <summary>C101: Publikovať lokálne prepína Default → lokálny disk → CymeZa a hlásenie povie, na čo sa prepol.</summary>
+	[Fact]
+	public void C101_HlasenieOSposobePublikovania()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		// spôsob je statický: čerstvý program začína na Default
+		frmWWW_Export.m_exportTarget = frmWWW_Export.ExportTarget.Default;
+		Klik(a, "ExportWWWLocalDisk");
+		Klik(a, "ExportWWWLocalDisk");
+		Assert.Collection(a.Hlasenia,
+			h => Assert.Contains("zmenil na: Lokálny disk", h),
+			h => Assert.Contains("zmenil na: CymeZa", h));
+		Assert.Equal(frmWWW_Export.ExportTarget.CymeZa, frmWWW_Export.m_exportTarget);
+	}
+}
