@@ -15,15 +15,8 @@ namespace Agenda.Tests;
 /// Obrazovky ľavého panela, ktorých hlavná mriežka ukazuje texty buniek, filtre a stĺpce rozloženia:
 /// záznamy zadané cez dialógy programu (Nový, Edituj, Zmaž na ribbone) mriežka ukáže so stĺpcami a popismi.
 /// </summary>
-public class MriezkaTests : IDisposable
+public class MriezkaTests
 {
-	// ako Main (MainForm.2.cs): výnimka v udalosti okna (pod Xvfb po mnohých oknách aj GDI+ pri kreslení) program neukončí
-	private static readonly System.Threading.ThreadExceptionEventHandler s_vynimka = (s, e) => Console.WriteLine(e.Exception);
-
-	public MriezkaTests() => Application.ThreadException += s_vynimka;
-
-	public void Dispose() => Application.ThreadException -= s_vynimka;
-
 	/// <summary>Za kontrolou registrácie, bez ukázaného hlavného okna: Mono po zrušení ukázaného okna predchádzajúceho testu
 	/// niekedy nájde jeho handle ako vlastníka dialógu (ObjectDisposedException v ShowDialog).</summary>
 	private static AgendaStart Spusti() => AgendaStart.Spusti(true, true);
