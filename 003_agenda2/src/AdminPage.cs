@@ -2178,7 +2178,7 @@ namespace agenda2
 					int YearID = m_Form.m_CurrentYear;
 					coposlat.Add(new object[] { YearID.ToString(), "YearID", TELVOTORTools.STRING, null });
 
-					byte[] vysledokbyte = TELVOTORTools.UploadDataSimple("https://" + klucsp[2] + ".cymeza.org/sprava" + uploadUrl, coposlat, System.Text.Encoding.UTF8);
+					byte[] vysledokbyte = TELVOTORTools.UploadDataSimple(WebSluzby.Adresa("https://" + klucsp[2] + ".cymeza.org/sprava" + uploadUrl), coposlat, System.Text.Encoding.UTF8);
 
 					string vysledok = System.Text.Encoding.UTF8.GetString(vysledokbyte);
 
@@ -2761,7 +2761,7 @@ namespace agenda2
 			postdata.Add(new object[] { Environment.Version.ToString(), "env", TELVOTORTools.STRING, null });
 			postdata.Add(new object[] { email, "", TELVOTORTools.STRING, null });
 
-			string vysledok = TELVOTORTools.UploadData("http://reports.example/manage/posli_zostavu.php", postdata);
+			string vysledok = TELVOTORTools.UploadData(WebSluzby.Adresa("http://reports.example/manage/posli_zostavu.php"), postdata);
 
 			MessageBox.Show(vysledok);
 

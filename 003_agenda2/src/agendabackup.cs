@@ -563,11 +563,11 @@ namespace agenda2
 			}
 			if (post)
 			{
-				return "https://"+cymeza+".cymeza.example/agenda/connect_agenda_backup.php";
+				return WebSluzby.Adresa("https://"+cymeza+".cymeza.example/agenda/connect_agenda_backup.php");
 			}
 			else
 			{
-				return "https://"+cymeza+".cymeza.example/agenda_backup";
+				return WebSluzby.Adresa("https://"+cymeza+".cymeza.example/agenda_backup");
 			}
 		}
 

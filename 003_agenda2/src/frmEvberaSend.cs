@@ -18,6 +18,7 @@ namespace agenda2
 		private TextBox editEmail;
 		private Button btnOK;
 		private Button btnCancel;
+		private bool m_pytatEmail;
 
 		public frmEvberaSend(string titulok, string popis, MainForm aForm, bool pytatEmail)
 		{
@@ -27,6 +28,7 @@ namespace agenda2
 			labelPopis.Text = popis;
 			labelEmail.Visible = pytatEmail;
 			editEmail.Visible = pytatEmail;
+			m_pytatEmail = pytatEmail;
 			this.BackColor = AgendaDialog.FarbaDialogBackground;
 			btnOK.BackColor = AgendaDialog.FarbaDialogButton;
 			btnCancel.BackColor = AgendaDialog.FarbaDialogButton;
@@ -120,7 +122,8 @@ namespace agenda2
 
 		public string GetEmail()
 		{
-			return editEmail.Visible ? editEmail.Text.Trim() : "";
+			// dialog je uz zatvoreny (editEmail nie je viditelny): rozhoduje, ci sa e-mail pytal
+			return m_pytatEmail ? editEmail.Text.Trim() : "";
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)

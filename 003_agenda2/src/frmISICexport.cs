@@ -245,7 +245,7 @@ namespace agenda2
                 }
             }
 
-            string url = "https://karty.portal.example/connect_agenda.php";
+            string url = WebSluzby.Adresa(Const.WEB_ISIC_AGENDA);
             string res = null;
             try
             {

@@ -332,7 +332,7 @@ public class frmSMSconfirm : System.Windows.Forms.Form
             return;
         }
 
-        string url = "https://" + m_cymeza_domena + ".cymeza.org/agenda/sms";
+        string url = WebSluzby.Adresa("https://" + m_cymeza_domena + ".cymeza.org/agenda/sms");
         Tools.SetupProxy();
 
         bool chyba = false;

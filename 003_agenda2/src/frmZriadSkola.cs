@@ -1020,7 +1020,7 @@ namespace agenda2
 				col.Add(new object[]{m_Form.m_CurrentYear+"","y",TELVOTORTools.STRING,null});
 				col=TELVOTORTools.CompressPostValues(col);
 
-				string request="https://"+cymeza+".cymeza.org/sprava/data";
+				string request=WebSluzby.Adresa("https://"+cymeza+".cymeza.org/sprava/data");
 				byte[] response=null;
 				try
 				{

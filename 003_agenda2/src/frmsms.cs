@@ -1036,7 +1036,7 @@ namespace agenda2
 
                 for (int i = 0; i < 2; i++)
                 {
-                    string url    = "http://" + skola + ".cymeza.org/agenda/sms";
+                    string url    = WebSluzby.Adresa("http://" + skola + ".cymeza.org/agenda/sms");
                     string result = null;
 
                     ArrayList data = new ArrayList();

@@ -9,8 +9,16 @@
 //   .../verzia*, .../version*      version check: the newest version is the one asking, so no update is offered
 //   .../*crash*                    crash report: stored to a file in the data directory
 //   .../feedback.php, databaza.php questions/suggestions and a sent database: stored the same way
+//   .../posli_zostavu.php          the print reports the admin page sends: stored the same way
 //   .../reg_request.php            registration request: always refused (no registration number is given)
-//   .../connect_agenda.php         www publishing: the upload is stored, the answer says what arrived
+//   .../tip_dna.php                tip of the day: answered empty, so its status part (which can carry a
+//                                  registration) is never sent and no registration is granted
+//   .../connect_agenda.php         www publishing: the upload is stored, the answer says what arrived; the
+//                                  published XML is kept as the school's data (CymeZa.cs)
+//   karty.cymeza.org/connect_agenda.php   ISIC/ITIC card service, see Karty.cs
+//   .../agenda/sms                 the school's SRS messages, see Sms.cs
+//   .../sprava/data, .../sprava/adb       the school's data for its founder and the admin page, see CymeZa.cs
+//   .../agenda/connect_agenda_backup.php, .../agenda_backup   online backups, see Zalohy.cs
 //   maturita portal                see Maturita.cs
 using System;
 using System.Collections.Generic;
@@ -25,10 +33,17 @@ namespace WebServices
 	{
 		Poukazy m_poukazy = new Poukazy();
 		Maturita m_maturita;
+		Sms m_sms;
+		Karty m_karty = new Karty();
+		CymeZa m_cymeza;
+		Zalohy m_zalohy;
 
 		public HttpServices(Dictionary<string, string> users)
 		{
 			m_maturita = new Maturita(users);
+			m_sms = new Sms(users);
+			m_cymeza = new CymeZa(users);
+			m_zalohy = new Zalohy(users);
 		}
 
 		public Response Handle(Request req)
@@ -49,12 +64,24 @@ namespace WebServices
 				return Verzia(req);
 			if (posledny.Contains("crash"))
 				return Crash(req);
-			if (posledny == "feedback.php" || posledny == "databaza.php")
+			if (posledny == "feedback.php" || posledny == "databaza.php" || posledny == "posli_zostavu.php")
 				return Odkaz(req, posledny.Substring(0, posledny.Length - 4));
 			if (posledny == "reg_request.php")
 				return Response.Text("odmietnute: registracne cislo nevydava lokalny zastupca sluzieb");
+			if (posledny == "tip_dna.php")
+				return Response.Text("");
+			if (req.Host == "karty.cymeza.org" && p == "/connect_agenda.php")
+				return m_karty.Handle(req);
 			if (p.EndsWith("/connect_agenda.php"))
 				return WwwPublikovanie(req);
+			if (p.EndsWith("/agenda/sms"))
+				return m_sms.Handle(req);
+			if (p.EndsWith("/sprava/data"))
+				return m_cymeza.Data(req);
+			if (p.EndsWith("/sprava/adb"))
+				return m_cymeza.Adb(req);
+			if (p.EndsWith("/agenda/connect_agenda_backup.php") || p.EndsWith("/agenda_backup"))
+				return m_zalohy.Handle(req);
 			if (m_maturita.JeMaturita(req))
 				return m_maturita.Handle(req);
 			return Response.Status404(req.Host + req.Path);
@@ -112,6 +139,7 @@ namespace WebServices
 			if (req.Raw.Count == 0 && req.Fields.Count == 0)
 				return Response.Text("CHYBA: neprišli žiadne údaje na publikovanie.");
 			string subor = Uloz("www", req.Field("id_skoly") ?? req.Host, req);
+			CymeZa.Zverejni(req);
 			long bajtov = 0;
 			foreach (byte[] b in req.Raw.Values)
 				bajtov += b.Length;

@@ -475,6 +475,8 @@ namespace MainTools
 					break;
 				incStream.Write(buff, 0, toRead);
 			}
+			// precitana odpoved uvolni spojenie pre dalsie poziadavky na ten isty server
+			response.Close();
 			byte[] responseBytes = incStream.ToArray();
 			if (gzip)
 			{
