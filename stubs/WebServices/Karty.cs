@@ -5,8 +5,8 @@
 // command "fotky" and the list "id:checksum,..." of the photos already kept (empty checksum: none yet).
 // akcia=command with s and t (MD5 of t, school and "abs", as the program signs it) stores each photo sent
 // (osoba, data as hex) in DataDir/karty/SCHOOL/ID.jpg and answers "OK". A GET with s and t is the card
-// management page the program shows: the session's request and the school's card records with names
-// (from the school's www publication) and whether a photo arrived.
+// management page the program shows: the session's request, the school's card records and the photos received,
+// with names from the school's www publication.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -138,6 +138,13 @@ namespace WebServices
 					.Append(H(CymeZa.Meno(r.Skola, k[1]) ?? "")).Append("</td><td>")
 					.Append(File.Exists(Path.Combine(Dir(r.Skola), k[1] + ".jpg")) ? "prijatá" : "chýba").Append("</td><td>")
 					.Append(H(v[0])).Append("</td><td>").Append(H(v[1])).Append("</td></tr>");
+			}
+			sb.Append("</table><p>Prijaté fotografie:</p><table>");
+			foreach (string f in Directory.GetFiles(Dir(r.Skola), "*.jpg"))
+			{
+				string id = Path.GetFileNameWithoutExtension(f);
+				sb.Append("<tr><td>").Append(H(id)).Append("</td><td>").Append(H(CymeZa.Meno(r.Skola, id) ?? "")).Append("</td><td>")
+					.Append(new FileInfo(f).Length).Append(" B</td></tr>");
 			}
 			sb.Append("</table></body></html>");
 			Response resp = Response.Text(sb.ToString());

@@ -1,0 +1,392 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using agenda2;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Príkazy, ktoré idú na webové služby (SRS správy, karty ISIC/ITIC, údaje škôl pre zriaďovateľa, maturitný portál,
+/// otázky a návrhy): od príkazu programu cez lokálneho zástupcu služieb (stubs/WebServices, spustený testom na voľnom
+/// porte, AGENDA2_WEBSERVICES naň ukazuje) až po výsledok, ktorý program ukáže alebo uloží.
+/// </summary>
+public class WebSluzbyTests
+{
+	/// <summary>Zástupca webových služieb na voľnom porte s vlastným adresárom údajov; program ho nájde cez AGENDA2_WEBSERVICES.</summary>
+	private sealed class Sluzby : IDisposable
+	{
+		private readonly Process m_proces;
+		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
+
+		public Sluzby(params string[] pouzivatelia)
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
+			string args = "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + string.Concat(pouzivatelia.Select(u => " --user " + u));
+			m_proces = Process.Start(new ProcessStartInfo("mono", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+			m_proces.OutputDataReceived += (s, e) => { };
+			m_proces.BeginOutputReadLine();
+			m_proces.BeginErrorReadLine();
+			for (int i = 0; ; i++)
+			{
+				try { using (new TcpClient("127.0.0.1", port)) break; }
+				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
+			}
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
+			if (!m_proces.HasExited) m_proces.Kill();
+			m_proces.WaitForExit(5000);
+			try { Directory.Delete(Data, true); } catch (IOException) { }
+		}
+	}
+
+	private static T Pole<T>(object o, string meno)
+	{
+		for (Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			var f = t.GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f != null) return (T)f.GetValue(o);
+		}
+		throw new MissingFieldException(o.GetType().Name, meno);
+	}
+
+	private static IEnumerable<Control> Vsetky(Control c)
+	{
+		foreach (Control d in c.Controls) { yield return d; foreach (Control e in Vsetky(d)) yield return e; }
+	}
+
+	/// <summary>Napíše text do poľa a opustí ho: pole sa overí a jeho väzba zapíše do riadku.</summary>
+	private static void Napis(Control c, string text)
+	{
+		c.Text = text;
+		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
+		var ce = new System.ComponentModel.CancelEventArgs();
+		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { ce });
+		if (!ce.Cancel) typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
+		foreach (Binding b in c.DataBindings) b.WriteValue();
+	}
+
+	private static string Text(Form f) => string.Join(" ", Vsetky(f).Where(c => !(c is Button)).Select(c => c.Text));
+
+	/// <summary>Klik na tlačidlo okna, až keď strážca dokončí kolo (klik môže otvoriť ďalšie modálne okno).</summary>
+	private static void Klikni(Control f, Func<Control, bool> ktore)
+	{
+		Control b = Vsetky(f).First(ktore);
+		f.BeginInvoke((Action)(() => { if (b is Button bb) bb.PerformClick(); else ((ButtonX)b).PerformClick(); }));
+	}
+
+	private static void Klikni(Form f, string popis) => Klikni(f, c => c is Button && c.Text.Replace("&", "").StartsWith(popis));
+
+	private static void Klikni(Form f, Control tlacidlo) => Klikni(f, c => c == tlacidlo);
+
+	/// <summary>Odpovede testu na okná: každé okno vybaví jeho odpoveď raz, kým je otvorené, ostatné zavrie strážca.</summary>
+	private static Func<Form, bool> Odpovede(params Func<Form, bool>[] odpovede)
+	{
+		// vybavené okno ostane otvorené najviac 40 kôl strážcu (12 s), potom ho strážca zavrie (test neuviazne)
+		var vybavene = new Dictionary<Form, int>();
+		return f =>
+		{
+			File.AppendAllText("/tmp/i16/dbg.txt", f.GetType().Name + " " + Text(f) + "\n");
+			if (vybavene.TryGetValue(f, out int n)) return (vybavene[f] = n + 1) < 40;
+			if (!odpovede.Any(o => o(f))) return false;
+			vybavene[f] = 0;
+			return true;
+		};
+	}
+
+	/// <summary>Otázky pri ukladaní žiaka bez rodného a katalógového čísla: Áno.</summary>
+	private static bool UlozBezCisla(Form f)
+	{
+		if (!(f is evberaMessageBox) || !Text(f).Contains("Chcete uložiť tohto žiaka aj bez")) return false;
+		Klikni(f, "Áno");
+		return true;
+	}
+
+	/// <summary>V hlavnej mriežke označí riadok s daným priezviskom (ako klik naň).</summary>
+	private static void Oznac(AgendaStart a, string priezvisko)
+	{
+		var g = a.Form.GetMainGrid();
+		int i = Enumerable.Range(0, g.RowCount).First(r => Convert.ToString(g.GetRow(r).Cells["p_priezvisko"].Value) == priezvisko);
+		g.Row = i;
+		g.SelectedItems.Clear();
+		g.SelectedItems.Add(i);
+	}
+
+	private static void Prikaz(AgendaStart a, string key) => ((BaseItem)a.Form.MC.FindPolozka(key).m_control).RaiseClick();
+
+	/// <summary>Nový žiak cez zoznam žiakov (B70, Nový) a jeho dialóg; mobil na záložke kontaktov.</summary>
+	private static void NovyZiak(AgendaStart a, string priezvisko, string meno, string mobil, string fotka = null)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		a.Odpovedz = Odpovede(f =>
+		{
+			if (!(f is frmStudent s)) return false;
+			Napis(Pole<TextBox>(s, "editPriezvisko"), priezvisko);
+			Napis(Pole<TextBox>(s, "editMeno"), meno);
+			if (mobil != null)
+			{
+				Pole<SuperTabControl>(s, "superTab").SelectedTab = Pole<SuperTabControl>(s, "superTab").Tabs.Cast<SuperTabItem>().First(t => t.Name == "tabKontakt");
+				Napis(Vsetky(s).First(t => t.Name == "editMobil"), mobil);
+			}
+			if (fotka == null)
+				Klikni(s, Pole<Button>(s, "btnOK"));
+			else
+				// fotka z tlačidla na záložke základných údajov (výber súboru), potom OK
+				s.BeginInvoke((Action)(() =>
+				{
+					Vsetky(s).OfType<Button>().First(b => b.Name == "btnFotka").PerformClick();
+					Pole<Button>(s, "btnOK").PerformClick();
+				}));
+			return true;
+		}, UlozBezCisla, f =>
+		{
+			// výber súboru (FileDialog pod Mono): napísať meno súboru, Otvoriť
+			if (f.GetType().Name != "DialogForm" || fotka == null) return false;
+			var d = Pole<FileDialog>(f, "owner");
+			Pole<ComboBox>(d, "fileNameComboBox").Text = fotka;
+			Klikni(f, Pole<Button>(d, "openSaveButton"));
+			return true;
+		});
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = null;
+	}
+
+	/// <summary>IČO školy, keď sa ho program pýta: najprv preklep, potom správne.</summary>
+	private static Func<Form, bool> Ico()
+	{
+		int pokus = 0;
+		return f =>
+		{
+			if (f.Text != "evbeRa Agenda - IČO školy") return false;
+			Vsetky(f).OfType<TextBox>().Single().Text = pokus++ == 0 ? "12a45" : "00123456";
+			Klikni(f, "OK");
+			return true;
+		};
+	}
+
+	/// <summary>Súhlas s odoslaním údajov pre karty.</summary>
+	private static bool SuhlasKarty(Form f)
+	{
+		if (!(f is frmISICconfirm c)) return false;
+		Pole<CheckBox>(c, "checkSuhlas").Checked = true;
+		Klikni(c, Pole<Button>(c, "btnOK"));
+		return true;
+	}
+
+	/// <summary>Text stránky služby kariet, ktorú program ukázal v okne (po zatvorení okna zapísaná v hláseniach).</summary>
+	private static string StrankaKariet(AgendaStart a) => System.Text.RegularExpressions.Regex.Replace(a.Hlasenia.Single(h => h.StartsWith("frmISICbrowser ")), @"\s+", " ");
+
+	/// <summary>Nový učiteľ cez zoznam učiteľov (Učitelia - zamestnanci, Nový) a jeho dialóg.</summary>
+	private static void NovyUcitel(AgendaStart a, string priezvisko, string meno, string mobil)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
+		a.Odpovedz = Odpovede(f =>
+		{
+			if (!(f is frmUcitel u)) return false;
+			Napis(Pole<TextBox>(u, "editPriezvisko"), priezvisko);
+			Napis(Pole<TextBox>(u, "editMeno"), meno);
+			if (mobil != null)
+			{
+				// mobil je na záložke kontaktov
+				var kontakt = (SuperTabControlPanel)Pole<TextBox>(u, "editMobil").Parent;
+				Pole<SuperTabControl>(u, "superTab").SelectedTab = kontakt.TabItem;
+				Napis(Pole<TextBox>(u, "editMobil"), mobil);
+			}
+			Klikni(u, Pole<Button>(u, "btnOK"));
+			return true;
+		});
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = null;
+	}
+
+	/// <summary>Zverejnenie na www stránke školy (C8, Publikovať) s identifikátorom stránky; s ním škola odosiela aj SRS a karty.</summary>
+	private static void Zverejni(AgendaStart a, string skola, string heslo)
+	{
+		a.Odpovedz = Odpovede(f =>
+		{
+			if (!(f is frmWWW_Export w)) return false;
+			Napis(Pole<TextBox>(w, "editCymeZa"), skola);
+			Napis(Pole<TextBox>(w, "editHeslo"), heslo);
+			Pole<CheckBox>(w, "checkZiaci").Checked = true;
+			Klikni(w, Pole<Button>(w, "btnOK"));
+			return true;
+		});
+		Prikaz(a, "Publikovat");
+		a.Odpovedz = null;
+		Assert.Equal(skola, a.Form.m_DataManag.GetDBSetting("id_skoly"));
+	}
+
+	/// <summary>C10: otázka s e-mailom na odpoveď príde na server aj s e-mailom, ktorý používateľ napísal.</summary>
+	[Fact]
+	public void OtazkyNavrhyPosleNapisanyEmail()
+	{
+		using var s = new Sluzby();
+		using var a = AgendaStart.Spusti(false);
+		a.Odpovedz = Odpovede(f =>
+		{
+			if (!(f is frmEvberaSend d)) return false;
+			Napis(Pole<TextBox>(d, "editComment"), "Ako vytlačiť vysvedčenie?");
+			Napis(Pole<TextBox>(d, "editEmail"), "riaditel@skola.example");
+			Klikni(d, Pole<Button>(d, "btnOK"));
+			return true;
+		});
+		Prikaz(a, "OtazkyNavrhy");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Vaša správa bola odoslaná"));
+		string ulozene = File.ReadAllText(Directory.GetFiles(Path.Combine(s.Data, "feedback")).Single());
+		Assert.Contains("email=riaditel@skola.example\n", ulozene);
+		Assert.Contains("text=Ako vytlačiť vysvedčenie?\n", ulozene);
+	}
+
+	/// <summary>C6: SRS správa označenému žiakovi na jeho mobil; server ju uloží a odráta kredit.</summary>
+	[Fact]
+	public void PoslatSRSZiakovi()
+	{
+		using var s = new Sluzby("skola1:heslo1");
+		using var a = AgendaStart.Spusti(true, true);
+		NovyZiak(a, "Nováková", "Jana", "0905111222");
+		NovyZiak(a, "Kováč", "Peter", "0907 333 444");
+		Zverejni(a, "skola1", "heslo1");
+		a.Form.HLP.MainBarSelectItem("ItemZoznam");
+		Oznac(a, "Kováč");
+		a.Odpovedz = Odpovede(f =>
+		{
+			if (!(f is frmSMS d)) return false;
+			Pole<RadioButton>(d, "radioStudent").Checked = true;
+			Napis(Pole<TextBox>(d, "textSMS"), "Zajtra odpadá vyučovanie.");
+			Klikni(d, Pole<Button>(d, "btnOdoslat"));
+			return true;
+		}, f =>
+		{
+			if (!(f is frmSMSconfirm d)) return false;
+			Napis(Pole<TextBox>(d, "editHeslo"), "heslo1");
+			Klikni(d, Pole<Button>(d, "btnOdoslat"));
+			return true;
+		});
+		Prikaz(a, "PoslatSRS");
+		Assert.Contains(a.Hlasenia, h => h.Contains("SRS správu sa podarilo odoslať."));
+		string sprava = File.ReadAllLines(Path.Combine(s.Data, "sms", "skola1.txt")).Single();
+		Assert.Equal("00421907333444", sprava.Split(';')[2]);
+		Assert.EndsWith(";CymeZa SRS, neodpovedajte: Zajtra odpada vyucovanie.", sprava);
+		Assert.Equal("99", File.ReadAllText(Path.Combine(s.Data, "sms", "skola1-kredit.txt")));
+	}
+
+	/// <summary>C89: SRS správa označenému učiteľovi; server ju uloží k učiteľovi a odráta kredit.</summary>
+	[Fact]
+	public void PoslatSRSkyUcitelovi()
+	{
+		using var s = new Sluzby("skola1:heslo1");
+		using var a = AgendaStart.Spusti(true, true);
+		NovyUcitel(a, "Horváthová", "Eva", "0911222333");
+		NovyUcitel(a, "Molnár", "Juraj", "0944555666");
+		Zverejni(a, "skola1", "heslo1");
+		a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia");
+		Oznac(a, "Molnár");
+		int id = a.Form.GetDataSet().Ucitel.Cast<MainDataSet.UcitelRow>().Single(u => u.p_priezvisko == "Molnár").UcitelID;
+		a.Odpovedz = Odpovede(f =>
+		{
+			if (!(f is frmSMS d)) return false;
+			Pole<RadioButton>(d, "radioUcitel").Checked = true;
+			Napis(Pole<TextBox>(d, "textSMS"), "Porada o 14:00.");
+			Klikni(d, Pole<Button>(d, "btnOdoslat"));
+			return true;
+		}, f =>
+		{
+			if (!(f is frmSMSconfirm d)) return false;
+			Napis(Pole<TextBox>(d, "editHeslo"), "heslo1");
+			Klikni(d, Pole<Button>(d, "btnOdoslat"));
+			return true;
+		});
+		Prikaz(a, "PoslatSRSky");
+		Assert.Contains(a.Hlasenia, h => h.Contains("SRS správu sa podarilo odoslať."));
+		string[] sprava = File.ReadAllLines(Path.Combine(s.Data, "sms", "skola1.txt")).Single().Split(';');
+		Assert.Equal(new[] { "00421944555666", "ucitel", id.ToString() }, sprava.Skip(2).Take(3));
+		Assert.Equal("99", File.ReadAllText(Path.Combine(s.Data, "sms", "skola1-kredit.txt")));
+	}
+
+	/// <summary>C35: karty ISIC pre žiakov školy; služba kariet si ich zapíše a program ukáže jej stránku s ich menami.</summary>
+	[Fact]
+	public void ExportISICZiakov()
+	{
+		using var s = new Sluzby();
+		using var a = AgendaStart.Spusti(true, true);
+		NovyZiak(a, "Nováková", "Jana", null);
+		NovyZiak(a, "Kováč", "Peter", null);
+		Zverejni(a, "skola1", "heslo1");
+		a.Form.HLP.MainBarSelectItem("ItemZoznam");
+		var ziaci = a.Form.GetDataSet().Student.Cast<MainDataSet.StudentRow>().ToDictionary(z => z.p_priezvisko, z => z.StudentID);
+		a.Odpovedz = Odpovede(Ico(), SuhlasKarty);
+		Prikaz(a, "ExportISIC");
+		Assert.Contains(a.Hlasenia, h => h.Contains("IČO musí mať 6 až 8 číslic."));
+		Assert.Equal("00123456", a.Form.m_DataManag.GetAskValue("IČO Školy"));
+		string stranka = StrankaKariet(a);
+		Assert.Contains("Požiadavka: export_isic_itic, osôb: 2", stranka);
+		Assert.Contains("žiak " + ziaci["Kováč"] + " Kováč, Peter chýba export_isic_itic", stranka);
+		Assert.Contains("žiak " + ziaci["Nováková"] + " Nováková, Jana chýba export_isic_itic", stranka);
+		Assert.Equal(2, File.ReadAllLines(Path.Combine(s.Data, "karty", "skola1.txt")).Count(r => r.StartsWith("student;")));
+	}
+
+	/// <summary>C36: karty ITIC pre označeného učiteľa; služba kariet si ho zapíše, ostatných nie.</summary>
+	[Fact]
+	public void ExportITICOznacenehoUcitela()
+	{
+		using var s = new Sluzby();
+		using var a = AgendaStart.Spusti(true, true);
+		NovyUcitel(a, "Horváthová", "Eva", null);
+		NovyUcitel(a, "Molnár", "Juraj", null);
+		Zverejni(a, "skola1", "heslo1");
+		a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia");
+		Oznac(a, "Molnár");
+		int id = a.Form.GetDataSet().Ucitel.Cast<MainDataSet.UcitelRow>().Single(u => u.p_priezvisko == "Molnár").UcitelID;
+		a.Odpovedz = Odpovede(Ico(), SuhlasKarty);
+		Prikaz(a, "ExportITIC");
+		string stranka = StrankaKariet(a);
+		Assert.Contains("Požiadavka: export_isic_itic, osôb: 1", stranka);
+		Assert.Contains("učiteľ " + id + " Molnár, Juraj chýba export_isic_itic", stranka);
+		Assert.DoesNotContain("Horváthová", stranka);
+		Assert.StartsWith("ucitel;" + id + ";export_isic_itic;", File.ReadAllText(Path.Combine(s.Data, "karty", "skola1.txt")));
+	}
+
+	/// <summary>C20/C37: fotografie žiakov pre karty; fotografia vybraná v dialógu žiaka príde službe kariet taká, aká je v programe.</summary>
+	[Fact]
+	public void FotografieISICITIC()
+	{
+		using var s = new Sluzby();
+		using var a = AgendaStart.Spusti(true, true);
+		string foto = Path.Combine(s.Data, "foto.jpg");
+		Directory.CreateDirectory(s.Data);
+		using (var bmp = new System.Drawing.Bitmap(120, 160))
+		{
+			using (var g = System.Drawing.Graphics.FromImage(bmp)) g.Clear(System.Drawing.Color.SteelBlue);
+			bmp.Save(foto, System.Drawing.Imaging.ImageFormat.Jpeg);
+		}
+		NovyZiak(a, "Nováková", "Jana", null, foto);
+		NovyZiak(a, "Kováč", "Peter", null);
+		Zverejni(a, "skola1", "heslo1");
+		int id = a.Form.GetDataSet().Student.Cast<MainDataSet.StudentRow>().Single(z => z.p_priezvisko == "Nováková").StudentID;
+		a.Odpovedz = Odpovede(SuhlasKarty);
+		Prikaz(a, "ExportISICITICfotky");
+		string stranka = StrankaKariet(a);
+		Assert.Contains("Požiadavka: fotky, osôb: 0", stranka);
+		Assert.Contains("fotografií: 1", stranka);
+		Assert.Contains("Prijaté fotografie: " + id + " Nováková, Jana", stranka);
+		Assert.Equal(File.ReadAllBytes(MainTools.Tools.GetStudentPictureName(id)), File.ReadAllBytes(Path.Combine(s.Data, "karty", "skola1", id + ".jpg")));
+	}
+}
