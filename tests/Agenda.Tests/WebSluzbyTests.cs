@@ -77,6 +77,11 @@ public class WebSluzbyTests
 	private static void Napis(Control c, string text)
 	{
 		c.Text = text;
+		Opust(c);
+	}
+
+	private static void Opust(Control c)
+	{
 		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
 		var ce = new System.ComponentModel.CancelEventArgs();
 		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { ce });
@@ -133,7 +138,7 @@ public class WebSluzbyTests
 	private static void Prikaz(AgendaStart a, string key) => ((BaseItem)a.Form.MC.FindPolozka(key).m_control).RaiseClick();
 
 	/// <summary>Nový žiak cez zoznam žiakov (B70, Nový) a jeho dialóg; mobil na záložke kontaktov.</summary>
-	private static void NovyZiak(AgendaStart a, string priezvisko, string meno, string mobil, string fotka = null)
+	private static void NovyZiak(AgendaStart a, string priezvisko, string meno, string mobil, string fotka = null, int trieda = 0)
 	{
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
 		a.Odpovedz = Odpovede(f =>
@@ -141,6 +146,12 @@ public class WebSluzbyTests
 			if (!(f is frmStudent s)) return false;
 			Napis(Pole<TextBox>(s, "editPriezvisko"), priezvisko);
 			Napis(Pole<TextBox>(s, "editMeno"), meno);
+			if (trieda != 0)
+			{
+				var combo = Pole<Janus.Windows.GridEX.EditControls.MultiColumnCombo>(s, "comboTrieda");
+				combo.Value = trieda;
+				Opust(combo);
+			}
 			if (mobil != null)
 			{
 				Pole<SuperTabControl>(s, "superTab").SelectedTab = Pole<SuperTabControl>(s, "superTab").Tabs.Cast<SuperTabItem>().First(t => t.Name == "tabKontakt");
@@ -193,6 +204,24 @@ public class WebSluzbyTests
 
 	/// <summary>Text stránky služby kariet, ktorú program ukázal v okne (po zatvorení okna zapísaná v hláseniach).</summary>
 	private static string StrankaKariet(AgendaStart a) => System.Text.RegularExpressions.Regex.Replace(a.Hlasenia.Single(h => h.StartsWith("frmISICbrowser ")), @"\s+", " ");
+
+	/// <summary>Nová trieda cez zoznam tried (B57, Nový) a jej dialóg; vráti jej TriedaID.</summary>
+	private static int NovaTrieda(AgendaStart a, string meno, string kod)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+		a.Odpovedz = Odpovede(f =>
+		{
+			if (!(f is frmTrieda t)) return false;
+			Napis(Pole<TextBox>(t, "editMeno"), meno);
+			Napis(Pole<TextBox>(t, "editRocnik"), "1");
+			Napis(Pole<TextBox>(t, "editCislo"), kod);
+			Klikni(t, Pole<Button>(t, "btnOK"));
+			return true;
+		});
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = null;
+		return a.Form.GetDataSet().Trieda.Cast<MainDataSet.TriedaRow>().Single(t => t["Meno"].ToString() == meno).TriedaID;
+	}
 
 	/// <summary>Nový učiteľ cez zoznam učiteľov (Učitelia - zamestnanci, Nový) a jeho dialóg.</summary>
 	private static void NovyUcitel(AgendaStart a, string priezvisko, string meno, string mobil)
@@ -388,5 +417,72 @@ public class WebSluzbyTests
 		Assert.Contains("fotografií: 1", stranka);
 		Assert.Contains("Prijaté fotografie: " + id + " Nováková, Jana", stranka);
 		Assert.Equal(File.ReadAllBytes(MainTools.Tools.GetStudentPictureName(id)), File.ReadAllBytes(Path.Combine(s.Data, "karty", "skola1", id + ".jpg")));
+	}
+
+	/// <summary>C65: zriaďovateľ aktualizuje svoje školy z ich CymeZa stránok; škola, ktorá zverejnila údaje, príde s nimi
+	/// (názov, e-mail, žiaci v triedach), škola bez zverejnených údajov sa zaráta medzi neúspešné.</summary>
+	[Fact]
+	public void AktualizujVsetkySkolyZoZverejnenychUdajov()
+	{
+		using var s = new Sluzby("skola1:heslo1", "skola2:heslo2");
+		using (var skola = AgendaStart.Spusti(true, true))
+		{
+			skola.Odpovedz = Odpovede(f =>
+			{
+				if (!(f is Vseobecne v)) return false;
+				Napis(Pole<TextBox[]>(v, "m_edity")[0], "Gymnázium Horná");
+				Napis(Pole<TextBox[]>(v, "m_edity")[9], "gym@horna.example");
+				Klikni(v, Pole<Button>(v, "btnOK"));
+				return true;
+			});
+			Prikaz(skola, "VseobecneUdaje");
+			int trieda = NovaTrieda(skola, "I.A", "1A");
+			NovyZiak(skola, "Nováková", "Jana", null, trieda: trieda);
+			NovyZiak(skola, "Kováč", "Peter", null, trieda: trieda);
+			NovyZiak(skola, "Bez", "Triedy", null);
+			Zverejni(skola, "skola1", "heslo1");
+		}
+
+		// agenda zriaďovateľa (štátny zriaďovateľ) so svojimi dvoma školami
+		using var a = new AgendaStart();
+		a.Registruj();
+		a.Odpovedz = f =>
+		{
+			if (!(f is frmChooseTyp typ)) return false;
+			Pole<Button>(typ, "btnAgendaZriadovatel").PerformClick();
+			typ.radioButtonZriadovatelStatny.Checked = true;
+			typ.DialogResult = DialogResult.OK;
+			return true;
+		};
+		a.Ukaz(1500);
+		Assert.Equal("8", a.Form.m_DataManag.GetSchoolType());
+		foreach (string skola in new[] { "skola1", "skola2" })
+		{
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZriadSkola"));
+			a.Odpovedz = Odpovede(f =>
+			{
+				if (!(f is frmZriadSkola z)) return false;
+				Napis(Pole<TextBox>(z, "editCymeZa"), skola);
+				Napis(Pole<TextBox>(z, "editHeslo"), skola == "skola1" ? "heslo1" : "heslo2");
+				Napis(Pole<TextBox>(z, "editNazov"), "Škola " + skola);
+				Klikni(z, Pole<Button>(z, "btnOK"));
+				return true;
+			});
+			Prikaz(a, "ItemNew");
+		}
+		a.Odpovedz = null;
+		a.Hlasenia.Clear();
+
+		Prikaz(a, "AktualizujVsetkySkoly");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Podarilo sa aktualizovať údaje iba z niektorých škôl. Počet: 1") && h.Contains("Nepodarilo sa prevziať údaje z niektorých škôl. Počet: 1"));
+		a.Form.m_DataManag.FillZriadSkolaPlus();
+		var skoly = a.Form.GetDataSet().ZriadSkola.Cast<MainDataSet.ZriadSkolaRow>().ToDictionary(r => r.p_cymeza);
+		Assert.Equal("Gymnázium Horná", skoly["skola1"].p_nazov);
+		Assert.Equal("gym@horna.example", skoly["skola1"].p_email);
+		Assert.Equal(2, skoly["skola1"].p_pocet_ziakov);
+		Assert.Equal("Škola skola2", skoly["skola2"].p_nazov);
+		Assert.True(a.Form.m_DataManag.Fill("ZriadStudent"));
+		Assert.Equal(new[] { "Kováč Peter", "Nováková Jana" }, a.Form.GetDataSet().ZriadStudent.Cast<MainDataSet.ZriadStudentRow>()
+			.Where(z => z.ZriadSkolaID == skoly["skola1"].ZriadSkolaID).Select(z => z.p_priezvisko + " " + z.p_meno).OrderBy(m => m));
 	}
 }
