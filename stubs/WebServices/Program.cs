@@ -1,7 +1,8 @@
 // Stand-in for the web services agenda2 calls: the RIS sign-in service (LogInService), the RIS ESB
 // (BRESBExtern) with the registry's B2B calls behind it, and the plain HTTP services (culture and
 // education vouchers, RIS collection, maturita portal, version check, crash reports, www publishing,
-// registration request). One HttpListener bound to 127.0.0.1; agenda2 reaches it through the
+// registration request, the school's CymeZa page with its SRS messages, founder's data and backups, the
+// ISIC/ITIC card service). One HttpListener bound to 127.0.0.1; agenda2 reaches it through the
 // WebServicesBaseUrl setting or the AGENDA2_WEBSERVICES variable (agenda2.WebSluzby).
 //
 //   mono WebServices.exe [port] [--data DIR] [--user LOGIN:PASSWORD]...

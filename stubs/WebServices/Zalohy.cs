@@ -2,7 +2,7 @@
 // (SCHOOL.../agenda/connect_agenda_backup.php, forms with akcia):
 //   list      <zalohy> with a <db> per backup kept (filename, filesize and the info the program sent: hashvalue,
 //             size, info) and <pocetBackupov>
-//   new       subor (file name) and info (the program's info XML) announce a backup: answers "uf" + upload id
+//   new       subor (file name) and info (the program's info XML) announce a backup: answers the upload id "uf..."
 //   upload    id and the file part "subor": the backup is kept (DataDir/zalohy/SCHOOL/), "OK"; like the program's
 //             default of one allowed backup, a new one replaces the one kept before
 //   download  m (MD5 of the password of the --user account named like the school) and fn: "OK size:ESID", a wrong
@@ -63,9 +63,10 @@ namespace WebServices
 						string meno = Path.GetFileName(req.Field("subor") ?? "");
 						if (meno == "" || String.IsNullOrEmpty(req.Field("info")))
 							return Response.Text("FAIL chýba súbor alebo jeho popis");
-						string id = Guid.NewGuid().ToString("N");
+						// the program sends the whole answer back as the upload id
+						string id = "uf" + Guid.NewGuid().ToString("N");
 						m_ohlasene[id] = new string[] { skola, meno, req.Field("info") };
-						return Response.Text("uf" + id);
+						return Response.Text(id);
 					}
 					case "upload":
 					{

@@ -95,7 +95,7 @@ public class WebSluzbyTests
 	private static void Klikni(Control f, Func<Control, bool> ktore)
 	{
 		Control b = Vsetky(f).First(ktore);
-		f.BeginInvoke((Action)(() => { if (b is Button bb) bb.PerformClick(); else ((ButtonX)b).PerformClick(); }));
+		f.BeginInvoke((Action)(() => ((Button)b).PerformClick()));
 	}
 
 	private static void Klikni(Form f, string popis) => Klikni(f, c => c is Button && c.Text.Replace("&", "").StartsWith(popis));
@@ -109,7 +109,6 @@ public class WebSluzbyTests
 		var vybavene = new Dictionary<Form, int>();
 		return f =>
 		{
-			File.AppendAllText("/tmp/i16/dbg.txt", f.GetType().Name + " " + Text(f) + "\n");
 			if (vybavene.TryGetValue(f, out int n)) return (vybavene[f] = n + 1) < 40;
 			if (!odpovede.Any(o => o(f))) return false;
 			vybavene[f] = 0;
@@ -484,5 +483,18 @@ public class WebSluzbyTests
 		Assert.True(a.Form.m_DataManag.Fill("ZriadStudent"));
 		Assert.Equal(new[] { "Kováč Peter", "Nováková Jana" }, a.Form.GetDataSet().ZriadStudent.Cast<MainDataSet.ZriadStudentRow>()
 			.Where(z => z.ZriadSkolaID == skoly["skola1"].ZriadSkolaID).Select(z => z.p_priezvisko + " " + z.p_meno).OrderBy(m => m));
+	}
+
+	/// <summary>Spojenia na ten istý server sa po prečítaní odpovede uvoľnia (TELVOTORTools.UploadDataSimple, ktorým ide aj
+	/// maturitný portál): tri kontroly novej verzie za sebou (C131) dostanú odpoveď, tretia nečaká na uvoľnenie spojenia.</summary>
+	[Fact]
+	public void TriKontrolyVerzieZaSebou()
+	{
+		using var s = new Sluzby();
+		using var a = AgendaStart.Spusti(false);
+		for (int i = 0; i < 3; i++)
+			Prikaz(a, "VersionCheck");
+		Assert.Equal(3, a.Hlasenia.Count(h => h.Contains("Používate najnovšiu verziu programu")));
+		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("Nepodarilo sa spojiť so serverom"));
 	}
 }
