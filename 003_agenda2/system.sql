@@ -2286,3 +2286,6 @@ INSERT INTO agSettings (ID, Meno, Hodnota) VALUES (1, 'VerziaDB', '273');
 INSERT INTO evbeRaID (evbeRaID) VALUES (1000);
 -- predmet správanie (Const.PREDMET_SPRAVANIE_ID) ostáva v databáze vždy
 INSERT INTO Predmet (PredmetID, p_meno) VALUES (1, 'Správanie');
+-- pohlavia sú pevne dané (Tools: položky nemožno pridávať ani mazať): 1 muž, 2 žena (Const.POHLAVIE, DataManag.GetPohlavieID)
+INSERT INTO Pohlavie (PohlavieID, p_nazov) VALUES (1, 'Muž');
+INSERT INTO Pohlavie (PohlavieID, p_nazov) VALUES (2, 'Žena');
