@@ -314,6 +314,13 @@ namespace agenda2
                 new MainTools.ComboItem(3, "(3) Tretí termín")
             };
 
+            // Forma skúšky z cudzieho jazyka žiaka so ŠVVP (Maturita.p_svvp_forma_cj). Karta
+            // maturity ju bez postihnutia skryje a nastaví prvú položku, preto je prvá prázdna.
+            CBSvvpFormaCj = new CBTypStr[]
+            {
+                new CBTypStr("", "Nezadaná"),
+            };
+
             // Every table block below appends to this one list. Its order is the order of
             // m_ColumnNamesDef and, within each table, the column order in m_ColumnNamesHash.
             System.Collections.ArrayList tableDef = new System.Collections.ArrayList();
