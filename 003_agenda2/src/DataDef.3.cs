@@ -241,9 +241,9 @@ namespace agenda2
 
 			//--------------------
 			cbTmp			= new ComboDef("cbUcitel", "Ucitel", "UcitelID", DataLoadingRowTools.DisplayTextStlpec);	
-			// Three columns but two captions and widths; the computed display column stays without
-			// a header.
-			cbTmp.m_Col		= new string[]	{ "p_priezvisko", "p_meno", DataLoadingRowTools.DisplayTextStlpec };
+			// Four columns but two captions and widths; the computed display column and the type of
+			// employee (LoadingRowUcitel fills it) stay hidden, without a header.
+			cbTmp.m_Col		= new string[]	{ "p_priezvisko", "p_meno", DataLoadingRowTools.DisplayTextStlpec, "TypZamestnancaRod" };
 			cbTmp.SetColumnsCaption( new string[] { "Priezvisko", "Meno" } );
 			cbTmp.m_ColW	= new int[]		{ 100, 100};
 			cbTmp.Filtered  = true;
