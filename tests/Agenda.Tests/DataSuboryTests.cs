@@ -14,7 +14,7 @@ using Xunit;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Úlohy, ktoré čítajú pevné riadky databázy, zoznamy DataDef, pomenované pohľady a súbory inštalácie
+/// Úlohy, ktoré čítajú pevné riadky databázy, zoznamy DataDef, pomenované pohľady a súbory inštalácie:
 /// všetko cez obrazovky ľavého panela, príkazy ribbonu a ich dialógy, na údajoch zadaných v programe.
 /// Registrovaný program (plná verzia) za kontrolou registrácie vlastným volaním testu.
 /// </summary>
