@@ -20,7 +20,17 @@ namespace Agenda.Tests;
 /// </summary>
 public class DataSuboryTests
 {
-	private static AgendaStart Spusti() => AgendaStart.Spusti(true, true);
+	/// <summary>Štart s ukázaným oknom. Po mnohých oknách predchádzajúcich testov libgdiplus pod Xvfb občas zlyhá pri
+	/// kreslení a Mono bez Main-ovej obsluhy výnimiek zavrie hlavné okno (AgendaStart): vtedy sa štart zopakuje.</summary>
+	private static AgendaStart Spusti(bool registrovany = true)
+	{
+		for (int pokus = 1; ; pokus++)
+		{
+			var a = AgendaStart.Spusti(true, registrovany);
+			if (!a.Form.IsDisposed || pokus == 3) return a;
+			a.Dispose();
+		}
+	}
 
 	private static object Pole(object o, string meno)
 	{
@@ -547,7 +557,7 @@ public class DataSuboryTests
 	[Fact]
 	public void ZoznamUcitelovMaTypZamestnancaVRode()
 	{
-		using var a = AgendaStart.Spusti(true, false);
+		using var a = Spusti(false);
 		a.Odpovedz = Raz(f =>
 		{
 			if (!(f is frmUcitel u)) return false;
