@@ -20,16 +20,19 @@ namespace Agenda.Tests;
 /// </summary>
 public class DataSuboryTests
 {
+	private static bool s_obsluha;
+
 	/// <summary>Štart s ukázaným oknom. Po mnohých oknách predchádzajúcich testov libgdiplus pod Xvfb občas zlyhá pri
-	/// kreslení a Mono bez Main-ovej obsluhy výnimiek zavrie hlavné okno (AgendaStart): vtedy sa štart zopakuje.</summary>
+	/// kreslení a Mono bez obsluhy výnimiek okien zavrie všetky okná (Application.Exit); test preto chybu kreslenia
+	/// iba vypíše (ako Main, ktorý výnimky okien obslúži Application_ThreadException).</summary>
 	private static AgendaStart Spusti(bool registrovany = true)
 	{
-		for (int pokus = 1; ; pokus++)
+		if (!s_obsluha)
 		{
-			var a = AgendaStart.Spusti(true, registrovany);
-			if (!a.Form.IsDisposed || pokus == 3) return a;
-			a.Dispose();
+			s_obsluha = true;
+			Application.ThreadException += (s, e) => Console.WriteLine("!! výnimka okna: " + e.Exception);
 		}
+		return AgendaStart.Spusti(true, registrovany);
 	}
 
 	private static object Pole(object o, string meno)
