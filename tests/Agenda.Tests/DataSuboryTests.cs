@@ -20,20 +20,8 @@ namespace Agenda.Tests;
 /// </summary>
 public class DataSuboryTests
 {
-	private static bool s_obsluha;
-
-	/// <summary>Štart s ukázaným oknom. Po mnohých oknách predchádzajúcich testov libgdiplus pod Xvfb občas zlyhá pri
-	/// kreslení a Mono bez obsluhy výnimiek okien zavrie všetky okná (Application.Exit); test preto chybu kreslenia
-	/// iba vypíše (ako Main, ktorý výnimky okien obslúži Application_ThreadException).</summary>
-	private static AgendaStart Spusti(bool registrovany = true)
-	{
-		if (!s_obsluha)
-		{
-			s_obsluha = true;
-			Application.ThreadException += (s, e) => Console.WriteLine("!! výnimka okna: " + e.Exception);
-		}
-		return AgendaStart.Spusti(true, registrovany);
-	}
+	/// <summary>Štart s ukázaným oknom, za kontrolou registrácie vlastným volaním testu.</summary>
+	private static AgendaStart Spusti(bool registrovany = true) => AgendaStart.Spusti(true, registrovany);
 
 	private static object Pole(object o, string meno)
 	{
