@@ -1,6 +1,7 @@
 // Wrapper control of the DBReports report control. There is no COM/ActiveX on Mono: AxDBReports
 // creates the plain stand-in engine of stubs/DBReports (DBReportsStub.ReportEngine), advises its
-// event multicaster on it and shows the engine's text output in the control.
+// event multicaster on it and shows the engine's output in the control (a list, or the form view's
+// page); the mouse wheel scrolls it and a click on a form field starts editing the field.
 namespace AxDBREPORTSLib {
     using System;
     using System.ComponentModel;
@@ -234,8 +235,18 @@ namespace AxDBREPORTSLib {
 
         protected override void OnMouseWheel(MouseEventArgs e) {
             base.OnMouseWheel(e);
+            // the form view moves its page itself
+            if (this.ocx.Posun(e.Delta))
+                return;
             this.firstRow = Math.Max(0, Math.Min(this.ocx.Rows.Count - 1, this.firstRow - e.Delta / 40));
             this.Invalidate();
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e) {
+            base.OnMouseClick(e);
+            this.Focus();
+            // a click on a form field hands it to the host for editing
+            this.ocx.Klik(e.Location);
         }
 
         internal void RaiseOnDBRSave(object sender, _DDBReportsEvents_DBRSaveEvent e) {

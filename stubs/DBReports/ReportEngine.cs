@@ -26,7 +26,7 @@ namespace DBReportsStub
 		public string Style;
 	}
 
-	public class ReportEngine : _DDBReports
+	public partial class ReportEngine : _DDBReports
 	{
 		/// <summary>
 		/// A report never reads more rows than this, so a handler that never answers "end" cannot
@@ -108,7 +108,7 @@ namespace DBReportsStub
 				{
 					ReportItem item = new ReportItem();
 					item.IsAsk = mi.Groups[1].Value == "ask";
-					item.Name = mi.Groups[3].Value;
+					item.Name = Odescapuj(mi.Groups[3].Value);
 					item.Style = item.IsAsk ? "" : style;
 					if (item.Name == "" || !seen.Add((item.IsAsk ? "a:" : "p:") + item.Name + "|" + item.Style))
 						continue;
@@ -227,6 +227,13 @@ namespace DBReportsStub
 		{
 			m_archive = strArchive ?? "";
 			ParseArchive(m_archive);
+			NacitajStrany(m_archive);
+			m_polozka = -1;
+			m_strana = 1;
+			m_editovany = null;
+			m_nastaveniaZistene = false;
+			m_zmeneneHodnoty.Clear();
+			m_neplatneHodnoty.Clear();
 			Run();
 			return m_rows.Count;
 		}
@@ -356,7 +363,8 @@ namespace DBReportsStub
 
 		/// <summary>
 		/// A value starting with "CMD:" is a command for the viewer (&lt;data cmd="..."/&gt;): the
-		/// stand-in acts on ZoomIn, ZoomOut and Print; other text is a zoom value of the list.
+		/// stand-in acts on ZoomIn, ZoomOut, Print (with itemcount: the records of the form view) and
+		/// the form view's commands (Formular.cs); other text is a zoom value of the list.
 		/// </summary>
 		public void ZoomAddValue(string strZoom)
 		{
@@ -369,16 +377,21 @@ namespace DBReportsStub
 			}
 			Match m = Regex.Match(strZoom, "cmd=\"([^\"]*)\"");
 			string cmd = m.Success ? m.Groups[1].Value : "";
+			if (PrikazFormulara(cmd, strZoom))
+				return;
 			switch (cmd)
 			{
 				case "ZoomIn":
-					SetZoom(m_zoom * 1.25);
+					Zoomuj(1.25);
 					break;
 				case "ZoomOut":
-					SetZoom(m_zoom / 1.25);
+					Zoomuj(1 / 1.25);
 					break;
 				case "Print":
-					Print();
+					if (Atribut(strZoom, "itemcount") != null && m_strany.Count > 0)
+						TlacFormular(AtributCislo(strZoom, "itemcount", 1));
+					else
+						Print();
 					break;
 			}
 		}
@@ -440,10 +453,16 @@ namespace DBReportsStub
 		}
 
 		/// <summary>
-		/// Draws the rows as plain text: a header with the item names, then one line per row.
+		/// Draws the rows as plain text: a header with the item names, then one line per row; in the
+		/// form view the current page of the current record.
 		/// </summary>
 		public void Draw(Graphics g, Rectangle bounds, int firstRow)
 		{
+			if (m_polozka >= 0 && m_strany.Count > 0)
+			{
+				KresliFormular(g, bounds);
+				return;
+			}
 			float size = (float)Math.Max(4.0, 9.0 * m_zoom);
 			using (Font font = new Font(FontFamily.GenericSansSerif, size))
 			using (Font bold = new Font(FontFamily.GenericSansSerif, size, FontStyle.Bold))
