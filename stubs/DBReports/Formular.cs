@@ -46,6 +46,14 @@ namespace DBReportsStub
 		/// <summary>Page size of a form in 0.1 mm (A4).</summary>
 		public const float SirkaStrany = 2100, VyskaStrany = 2970;
 		private const float PixelovNaJednotku = 96f / 254f;
+		private static readonly Graphics s_meranie = MeranieVBodoch();
+
+		private static Graphics MeranieVBodoch()
+		{
+			Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+			g.PageUnit = GraphicsUnit.Point;
+			return g;
+		}
 
 		private readonly List<List<PrvokFormulara>> m_strany = new List<List<PrvokFormulara>>();
 		private int m_polozka = -1;
@@ -61,6 +69,7 @@ namespace DBReportsStub
 		private readonly HashSet<string> m_ulozitelne = new HashSet<string>();
 		private readonly HashSet<string> m_povinne = new HashSet<string>();
 		private PrvokFormulara m_editovany;
+		private bool m_otvorene;
 		private string m_tlaciaren;
 		private decimal m_posunTlaceX, m_posunTlaceY;
 
@@ -282,6 +291,7 @@ namespace DBReportsStub
 						m_strana = Math.Max(1, Math.Min(Math.Max(1, m_strany.Count), AtributCislo(prikaz, "strana", m_strana)));
 						m_posun = 0;
 						m_editovany = null;
+						m_otvorene = false;
 						ZistiNastavenia();
 						FireLayer("CMD SET TITLE " + m_polozka);
 						OnChanged();
@@ -318,7 +328,7 @@ namespace DBReportsStub
 					OtvorDalsie(cmd == "FocusNextElement");
 					return true;
 				case "HideElement":
-					m_editovany = null;
+					m_otvorene = false;
 					FireLayer("CMD INLINEPROP HIDE");
 					return true;
 				case "MouseWheel":
@@ -405,23 +415,22 @@ namespace DBReportsStub
 			g.FillRectangle(Brushes.White, o.X, o.Y, SirkaStrany * mierka, VyskaStrany * mierka);
 			if (m_strana > m_strany.Count)
 				return;
-			g.TranslateTransform(o.X, o.Y);
-			g.ScaleTransform(mierka, mierka);
-			KresliStranu(g, false);
-			g.ResetTransform();
+			KresliStranu(g, false, mierka, o, 72f / g.DpiY);
 		}
 
 		/// <summary>
-		/// Draws the current page of the current record in 0.1 mm units; a printed page leaves out
-		/// the elements not to be printed and the colours.
+		/// Draws the current page of the current record: positions in 0.1 mm times the scale, from
+		/// the origin, in the units of the graphics (fonts in points, which print under Mono); a printed
+		/// page leaves out the elements not to be printed and the colours.
 		/// </summary>
-		private void KresliStranu(Graphics g, bool tlac)
+		private void KresliStranu(Graphics g, bool tlac, float mierka, PointF o, float bodovNaJednotku)
 		{
 			foreach (PrvokFormulara p in m_strany[m_strana - 1])
 			{
 				if (tlac && !p.Tlacit)
 					continue;
 				string text = TextPrvku(p);
+				RectangleF r = new RectangleF(o.X + p.Rect.X * mierka, o.Y + p.Rect.Y * mierka, p.Rect.Width * mierka, p.Rect.Height * mierka);
 				if (p.Prop != null && !tlac && m_farebnost)
 				{
 					string kluc = Kluc(m_polozka, p.Prop);
@@ -434,21 +443,32 @@ namespace DBReportsStub
 						farba = Color.FromArgb(207, 255, 239);
 					if (farba != Color.Empty)
 						using (SolidBrush b = new SolidBrush(farba))
-							g.FillRectangle(b, p.Rect);
+							g.FillRectangle(b, r);
 				}
 				FontStyle fs = (p.Tucne ? FontStyle.Bold : FontStyle.Regular) | (p.Kurziva ? FontStyle.Italic : FontStyle.Regular);
-				using (Font font = new Font(p.Pismo, Math.Max(1f, p.VyskaPisma), fs, GraphicsUnit.World))
-				using (StringFormat sf = new StringFormat())
+				using (Font font = new Font(p.Pismo, Math.Max(0.5f, p.VyskaPisma * mierka * bodovNaJednotku), fs, GraphicsUnit.Point))
 				{
-					sf.Alignment = p.HAlign == 1 ? StringAlignment.Far : p.HAlign == 2 ? StringAlignment.Center : StringAlignment.Near;
-					sf.LineAlignment = StringAlignment.Center;
-					if (!p.Zalamovat)
-						sf.FormatFlags = StringFormatFlags.NoWrap;
-					g.DrawString(text, font, Brushes.Black, p.Rect, sf);
+					if (p.Zalamovat)
+						using (StringFormat sf = new StringFormat())
+						{
+							sf.Alignment = p.HAlign == 1 ? StringAlignment.Far : p.HAlign == 2 ? StringAlignment.Center : StringAlignment.Near;
+							g.DrawString(text, font, Brushes.Black, r, sf);
+						}
+					else
+					{
+						// a line is placed from its size in points (Mono measures and lays out text
+						// wrongly on a printer's graphics)
+						SizeF rozmer;
+						lock (s_meranie)
+							rozmer = s_meranie.MeasureString(text, font);
+						float w = rozmer.Width / bodovNaJednotku, h = rozmer.Height / bodovNaJednotku;
+						float x = p.HAlign == 1 ? r.Right - w : p.HAlign == 2 ? r.Left + (r.Width - w) / 2 : r.Left;
+						g.DrawString(text, font, Brushes.Black, x, r.Top + (r.Height - h) / 2);
+					}
 				}
 				if (m_vyskrt && p.Prop != null && text.Trim() == "")
-					using (Pen pero = new Pen(Color.Black, 4))
-						g.DrawLine(pero, p.Rect.Left, p.Rect.Bottom - 10, p.Rect.Right, p.Rect.Top + 10);
+					using (Pen pero = new Pen(Color.Black, 4 * mierka))
+						g.DrawLine(pero, r.Left, r.Bottom - 10 * mierka, r.Right, r.Top + 10 * mierka);
 			}
 		}
 
@@ -487,9 +507,9 @@ namespace DBReportsStub
 					return true;
 				}
 			// a click beside the fields ends the editing of a field
-			if (m_editovany != null)
+			if (m_otvorene)
 			{
-				m_editovany = null;
+				m_otvorene = false;
 				FireLayer("CMD INLINEPROP HIDE");
 			}
 			return false;
@@ -517,6 +537,7 @@ namespace DBReportsStub
 		private void Otvor(PrvokFormulara p)
 		{
 			m_editovany = p;
+			m_otvorene = true;
 			// the page moves so that the field is seen
 			RectangleF r = ObdlznikNaObrazovke(p);
 			if (r.Top < m_poslednePole.Top || r.Bottom > m_poslednePole.Bottom)
@@ -568,12 +589,10 @@ namespace DBReportsStub
 					FireLayer("CMD INLINEPROP NASTAV_TLAC_STRANU;<data><iPage>" + strana + "</iPage></data>");
 					if (m_polozka >= 0 && !vytlacene.Contains(m_polozka.ToString()))
 						vytlacene.Add(m_polozka.ToString());
-					// the page in hundredths of an inch, positions in 0.1 mm, the shift of the settings in mm
-					float mierka = 100f / 254f;
-					e.Graphics.TranslateTransform((float)m_posunTlaceX * 100f / 25.4f, (float)m_posunTlaceY * 100f / 25.4f);
-					e.Graphics.ScaleTransform(mierka, mierka);
+					// the page in points, shifted by the settings (mm)
+					e.Graphics.PageUnit = GraphicsUnit.Point;
 					if (m_strana <= m_strany.Count)
-						KresliStranu(e.Graphics, true);
+						KresliStranu(e.Graphics, true, 72f / 254f, new PointF((float)m_posunTlaceX * 72f / 25.4f, (float)m_posunTlaceY * 72f / 25.4f), 1f);
 					e.HasMorePages = strana < spolu;
 				};
 				try

@@ -231,6 +231,7 @@ namespace DBReportsStub
 			m_polozka = -1;
 			m_strana = 1;
 			m_editovany = null;
+			m_otvorene = false;
 			m_nastaveniaZistene = false;
 			m_zmeneneHodnoty.Clear();
 			m_neplatneHodnoty.Clear();
