@@ -238,6 +238,10 @@ namespace agenda2
                 new CBRokDochadzky("Pätnásty", 15)
             };            
 
+            // A class's own year of attendance: the same ordinal years without "Podľa triedy".
+            CBRokyDochadzkyTriedy = new CBRokDochadzky[CBRokyDochadzky.Length - 1];
+            Array.Copy(CBRokyDochadzky, 1, CBRokyDochadzkyTriedy, 0, CBRokyDochadzkyTriedy.Length);
+
             // Payment method codes. 0, "Nezadaný", marks a value that was never chosen, so stored
             // rows with 0 show as "not entered" rather than as a real method. New methods should
             // take the next free number, not reuse 0 to 3.
