@@ -370,6 +370,9 @@ namespace Janus.Windows.GridEX
 				if (v == null || v is DBNull)
 					return "";
 				string t = Column.ValueList.Text(v);
+				// stĺpec s rozbaľovacím zoznamom ukáže text jeho riadku s touto hodnotou (ako pri kreslení bunky)
+				if (t == null && Column.DropDown != null)
+					t = Column.DropDown.TextHodnoty(v);
 				if (t != null)
 					return t;
 				if (!string.IsNullOrEmpty(Column.FormatString) && v is IFormattable)

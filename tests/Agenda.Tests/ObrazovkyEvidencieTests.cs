@@ -1,0 +1,242 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using agenda2;
+using DevComponents.DotNetBar;
+using Janus.Windows.GridEX;
+using Janus.Windows.GridEX.EditControls;
+using Xunit;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Obrazovky evidencie v ľavom paneli (budovy, číselníky, komisie, inventár, partneri, činnosti, dochádzka, ...):
+/// záznamy zadané ich dialógom (Nový na ribbone a OK) ukáže mriežka a sú v databáze, Edituj ich zmení, Zmaž odstráni,
+/// prázdny povinný údaj dialóg raz odmietne hlásením programu.
+/// </summary>
+public class ObrazovkyEvidencieTests : IDisposable
+{
+	// ako Main (MainForm.2.cs): výnimka v udalosti okna program neukončí
+	private static readonly System.Threading.ThreadExceptionEventHandler s_vynimka = (s, e) => Console.WriteLine(e.Exception);
+
+	public ObrazovkyEvidencieTests() => Application.ThreadException += s_vynimka;
+
+	public void Dispose() => Application.ThreadException -= s_vynimka;
+
+	/// <summary>Za kontrolou registrácie (obrazovky plnej verzie), bez ukázaného hlavného okna.</summary>
+	private static AgendaStart Spusti(bool ukaz = false) => AgendaStart.Spusti(ukaz, true);
+
+	private static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
+
+	private static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka), polozka);
+
+	private static void Prikaz(AgendaStart a, string polozka) => ((BaseItem)a.Form.MC.FindPolozka(polozka).m_control).RaiseClick();
+
+	/// <summary>Ovládací prvok okna s daným menom (inak pole okna s tým menom).</summary>
+	private static T Pole<T>(Control okno, string meno) where T : class
+		=> okno.Controls.Find(meno, true).OfType<T>().FirstOrDefault()
+			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
+
+	/// <summary>Čo urobí používateľ v poli: napíše text (zaškrtne, vyberie riadok zoznamu s textom) a pole opustí.</summary>
+	private static void Nastav(Control okno, string pole, object hodnota)
+	{
+		Control c = Pole<Control>(okno, pole);
+		switch (c)
+		{
+			case CheckBox cb: cb.Checked = (bool)hodnota; break;
+			case NumericUpDown nu: nu.Value = decimal.Parse((string)hodnota); break;
+			case ComboBox co:
+				co.SelectedIndex = Enumerable.Range(0, co.Items.Count).First(i => co.GetItemText(co.Items[i]).Contains((string)hodnota));
+				break;
+			case MultiColumnCombo mc:
+				{
+					int najdeny = Enumerable.Range(0, mc.DropDownList.RowCount).Where(i => { mc.SelectedIndex = i; return mc.Text.Contains((string)hodnota); }).DefaultIfEmpty(-1).First();
+					Assert.True(najdeny >= 0, pole + ": " + hodnota);
+					mc.SelectedIndex = najdeny;
+					break;
+				}
+			default: c.Text = (string)hodnota; break;
+		}
+		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
+		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
+		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
+		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
+		foreach (Binding b in c.DataBindings) b.WriteValue();
+	}
+
+	/// <summary>Klik otvorí dialóg T: vyplní ho raz a klikne jeho tlačidlo; otázky programu (zmazať?) potvrdí, jeho oznamy zavrie
+	/// (dialóg, ktorý po oznamu ostane otvorený, zavrie strážca).</summary>
+	private static void Dialog<T>(AgendaStart a, Action klik, Action<T> vypln, string tlacidlo = "btnOK") where T : Form
+	{
+		bool vyplneny = false;
+		a.Odpovedz = f =>
+		{
+			if (f is agenda2.evberaMessageBox)
+			{
+				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno") ?? f.Controls.OfType<Button>().First();
+				b.PerformClick();
+				return true;
+			}
+			// MessageBox.Show pod Mono svoj text kreslí (nemá ho v ovládacom prvku): do hlásenia sa pripíše z jeho poľa
+			var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (text != null)
+			{
+				a.Hlasenia[a.Hlasenia.Count - 1] += text.GetValue(f);
+				return false;
+			}
+			if (f is T d && !vyplneny)
+			{
+				vyplneny = true;
+				vypln(d);
+				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
+				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
+				return true;
+			}
+			return false;
+		};
+		try
+		{
+			klik();
+		}
+		finally
+		{
+			a.Odpovedz = null;
+		}
+	}
+
+	private static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form => Dialog(a, () => Prikaz(a, prikaz), vypln);
+
+	/// <summary>Riadok hlavnej mriežky, ktorý používateľ vyberie (klik na riadok so zadaným textom v stĺpci).</summary>
+	private static void VyberRiadok(AgendaStart a, string stlpec, string text)
+	{
+		var g = Mriezka(a);
+		int n = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && Convert.ToString(g.GetRow(i).Cells[stlpec].Value) == text);
+		g.Row = n;
+		g.SelectedItems.Clear();
+		g.SelectedItems.Add(n);
+	}
+
+	private static string[] Hodnoty(AgendaStart a, string stlpec)
+	{
+		var g = Mriezka(a);
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).OrderBy(x => x).ToArray();
+	}
+
+	private static void Zmaz(AgendaStart a, string stlpec, string text)
+	{
+		VyberRiadok(a, stlpec, text);
+		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
+	}
+
+	private static string[] Sql(AgendaStart a, string prikaz)
+	{
+		var conn = a.Form.m_db.mainDBConnection;
+		bool otvorene = conn.State == ConnectionState.Open;
+		if (!otvorene) conn.Open();
+		try
+		{
+			using var cmd = conn.CreateCommand();
+			cmd.CommandText = prikaz;
+			using var r = cmd.ExecuteReader();
+			var v = new System.Collections.Generic.List<string>();
+			while (r.Read()) v.Add(Convert.ToString(r.GetValue(0)));
+			return v.OrderBy(x => x).ToArray();
+		}
+		finally
+		{
+			if (!otvorene) conn.Close();
+		}
+	}
+
+	/// <summary>Nový záznam, prázdny povinný údaj (odmietnutý raz), druhý záznam, úprava druhého a zmazanie prvého:
+	/// mriežka a po novom načítaní z databázy aj obrazovka majú iba upravený druhý záznam (popri záznamoch, ktoré tam boli).</summary>
+	private static void NovyEditujZmaz(AgendaStart a, string polozka, string tabulka, string pole, string stlpec, Action<Form> ajTo = null,
+		string prvy = "Prvý záznam", string druhy = "Druhý záznam", string upraveny = "Druhý záznam 2")
+	{
+		string povodne = string.Join("|", Hodnoty(a, stlpec));
+		void Novy(string hodnota) => Dialog<Form>(a, "ItemNew", d => { ajTo?.Invoke(d); Nastav(d, pole, hodnota); });
+		Novy(prvy);
+		Novy("");
+		Novy(druhy);
+		Assert.Single(a.Hlasenia, h => h.Contains("je povinný údaj."));
+		Assert.Equal(Pridane(povodne, prvy, druhy), string.Join("|", Hodnoty(a, stlpec)));
+		VyberRiadok(a, stlpec, druhy);
+		Dialog<Form>(a, "ItemEdit", d => Nastav(d, pole, upraveny));
+		Zmaz(a, stlpec, prvy);
+		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec)));
+		ZDatabazy(a, tabulka, polozka);
+		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec)));
+	}
+
+	private static string Pridane(string povodne, params string[] nove) => string.Join("|", povodne.Split('|').Where(x => x != "").Concat(nove).OrderBy(x => x));
+
+	/// <summary>Obrazovka znova, keď program zabudol svoje riadky tabuľky: načíta ich z databázy (texty, ktoré databáza drží
+	/// zakódované, rozkóduje sám).</summary>
+	private static void ZDatabazy(AgendaStart a, string tabulka, string polozka)
+	{
+		Obrazovka(a, "ItemStaty");
+		a.Form.GetDataSet().Tables[tabulka].Clear();
+		Obrazovka(a, polozka);
+	}
+
+	/// <summary>B3, B29, B22, B32, B13, B16, B11, B12, B20, B18, B19: obrazovky, ktorých dialóg postaví číselník z popisu tabuľky
+	/// (prvý textový údaj povinný); komisie záverečných, absolventských a komisionálnych skúšok ukážu iba komisie svojho druhu.</summary>
+	[Theory]
+	[InlineData("ItemBudova", "Budova", "p_meno", null)]
+	[InlineData("ItemNarodnost", "Narodnost", "p_nazov", null)]
+	[InlineData("ItemKraje", "Kraj", "p_nazov", null)]
+	[InlineData("ItemOkresy", "Okres", "p_nazov", null)]
+	[InlineData("ItemInventarTyp", "InventarTyp", "p_nazov", null)]
+	[InlineData("ItemKniznicaTyp", "KniznicaTyp", "p_nazov", null)]
+	[InlineData("ItemDovodPrerusenia", "DovodPrerusenia", "p_nazov", null)]
+	[InlineData("ItemInventar", "Inventar", "p_cislo", null)]
+	[InlineData("ItemKomisiaZaver", "KomisiaZaverAbsol", "p_nazov", "p_zaverecna")]
+	[InlineData("ItemKomisiaAbsol", "KomisiaZaverAbsol", "p_nazov", "p_absolventska")]
+	[InlineData("ItemKomisiaKomisionalnaSkuska", "KomisiaZaverAbsol", "p_nazov", "p_komisionalna")]
+	public void Ciselniky(string polozka, string tabulka, string stlpec, string druh)
+	{
+		using var a = Spusti();
+		Obrazovka(a, polozka);
+		if (druh != null)
+		{
+			// komisia iného druhu sa na tejto obrazovke neukáže
+			Dialog<Form>(a, "ItemNew", d => Nastav(d, "editp_nazov", "Iná komisia"));
+			Assert.DoesNotContain("Iná komisia", Hodnoty(a, stlpec));
+		}
+		NovyEditujZmaz(a, polozka, tabulka, "edit" + stlpec, stlpec, druh == null ? null : d => Nastav(d, "edit" + druh, "1"));
+	}
+
+	/// <summary>B5, B30, B31, B34: vlastné dialógy obrazoviek s povinným názvom (kódom odboru); činnosť má aj kategóriu.</summary>
+	[Theory]
+	[InlineData("ItemCinnosti", "Cinnost", "editNazov", "p_Meno", "comboKategoria", "II/7")]
+	[InlineData("ItemOdbor", "Odbor", "editKod", "Kod", null, null)]
+	[InlineData("ItemOddelenie", "Oddelenie", "editNazov", "p_nazov", null, null)]
+	[InlineData("ItemPartneri", "Firma", "editNazov", "p_nazov", "comboTyp", "Lekár")]
+	public void VlastneDialogy(string polozka, string tabulka, string pole, string stlpec, string pole2, string hodnota2)
+	{
+		using var a = Spusti();
+		Obrazovka(a, polozka);
+		NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, pole2 == null ? null : d => Nastav(d, pole2, hodnota2));
+	}
+
+	/// <summary>B17, B26: maturitné komisie a skupiny predmetu zadaného na obrazovke predmetov (komisia bez popisu, skupina bez kódu
+	/// sa neuloží).</summary>
+	[Theory]
+	[InlineData("ItemKomisia", "Komisia", "editPopis", "Popis", "MAT")]
+	[InlineData("ItemMaturitnaSkupina", "MaturitnaSkupina", "editKod", "p_kod", "Matematika")]
+	public void MaturitneKomisieASkupiny(string polozka, string tabulka, string pole, string stlpec, string predmet)
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemPredmety");
+		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
+		Obrazovka(a, polozka);
+		if (polozka == "ItemKomisia")
+			NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, d => Nastav(d, "comboPredmet", "MAT"));
+		else
+			NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, d => Nastav(d, "comboPredmet", "MAT"), "01", "02", "03");
+		Assert.Equal(new[] { predmet }, Mriezka(a).GetDataRows().Select(r => r.Cells["PredmetID"].Text));
+	}
+}
