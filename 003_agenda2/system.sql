@@ -2283,6 +2283,7 @@ CREATE TABLE [evbeRaID] (
 
 -- verzia databázy, ktorú DataDef.CheckNewDatabase porovnáva s agenda2.mdb
 INSERT INTO agSettings (ID, Meno, Hodnota) VALUES (1, 'VerziaDB', '273');
-INSERT INTO evbeRaID (evbeRaID) VALUES (1000);
+-- identifikátory pod 30000 majú rámcové (oficiálne) vzdelávacie plány a ich predmety (PlanVzdelavaci.JeOficialny)
+INSERT INTO evbeRaID (evbeRaID) VALUES (30000);
 -- predmet správanie (Const.PREDMET_SPRAVANIE_ID) ostáva v databáze vždy
 INSERT INTO Predmet (PredmetID, p_meno) VALUES (1, 'Správanie');

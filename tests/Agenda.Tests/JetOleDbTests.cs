@@ -167,7 +167,7 @@ public class JetOleDbTests : IDisposable
 		}
 		// DataManag.GetNewID
 		new OleDbCommand("UPDATE evbeRaID SET evbeRaID.evbeRaID = evbeRaID.evbeRaID+1;", m_conn).ExecuteNonQuery();
-		Assert.Equal(1001, (int)new OleDbCommand("Select evbeRaID from evbeRaID", m_conn).ExecuteScalar());
+		Assert.Equal(30001, (int)new OleDbCommand("Select evbeRaID from evbeRaID", m_conn).ExecuteScalar());
 	}
 
 	[Fact]

@@ -43,6 +43,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 	private static void Nastav(Control okno, string pole, object hodnota)
 	{
 		Control c = Pole<Control>(okno, pole);
+		Assert.True(c.Enabled, pole + " sa nedá meniť");
 		switch (c)
 		{
 			case CheckBox cb: cb.Checked = (bool)hodnota; break;
@@ -238,5 +239,25 @@ public class ObrazovkyEvidencieTests : IDisposable
 		else
 			NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, d => Nastav(d, "comboPredmet", "MAT"), "01", "02", "03");
 		Assert.Equal(new[] { predmet }, Mriezka(a).GetDataRows().Select(r => r.Cells["PredmetID"].Text));
+	}
+
+	/// <summary>B35: vzdelávacie plány školy popri rámcových programoch; neštandardný počet rokov štúdia sa uloží až po otázke.</summary>
+	[Fact]
+	public void PlanVzdelavaci()
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemPlanVzdelavaci");
+		string[] ramcove = Hodnoty(a, "p_nazov");
+		Assert.Contains(ramcove, n => n.StartsWith("Rámcový učebný plán pre gymnázium"));
+		Dialog<frmPlanVzdelavaci>(a, "ItemNew", d => Nastav(d, "editNazov", "Plán A"));
+		Dialog<frmPlanVzdelavaci>(a, "ItemNew", d => { Nastav(d, "editNazov", "Plán B"); Nastav(d, "numPocetRokov", "3"); });
+		Assert.Single(a.Hlasenia, h => h.Contains("pre 3-ročné štúdium?"));
+		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A", "Plán B"), string.Join("|", Hodnoty(a, "p_nazov")));
+		VyberRiadok(a, "p_nazov", "Plán A");
+		Dialog<frmPlanVzdelavaci>(a, "ItemEdit", d => Nastav(d, "editNazov", "Plán A2"));
+		Zmaz(a, "p_nazov", "Plán B");
+		ZDatabazy(a, "PlanVzdelavaci", "ItemPlanVzdelavaci");
+		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A2"), string.Join("|", Hodnoty(a, "p_nazov")));
+		Assert.Equal(new[] { "4" }, Sql(a, "SELECT p_pocet_rokov FROM PlanVzdelavaci WHERE PlanVzdelavaciID>=30000"));
 	}
 }
