@@ -1319,7 +1319,7 @@ namespace Janus.Windows.GridEX
 					dc = cc;
 					break;
 				default:
-					dc = new DataGridViewTextBoxColumn();
+					dc = new DataGridViewTextBoxColumn { CellTemplate = new TextovaBunka() };
 					break;
 			}
 			dc.Tag = typ;
@@ -1327,6 +1327,18 @@ namespace Janus.Windows.GridEX
 			dc.SortMode = DataGridViewColumnSortMode.Programmatic;
 			dc.Width = c.Width > 0 ? c.Width : 100;
 			return dc;
+		}
+
+		// Bunka, z ktorej zmazaný text dá prázdnu hodnotu (ako EmptyStringValue mriežky); Mono prázdny text prevádza
+		// na typ doterajšej hodnoty (číslo) a zápis odmietne.
+		private sealed class TextovaBunka : DataGridViewTextBoxCell
+		{
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				if (formattedValue is string && ((string)formattedValue).Trim() == "")
+					return DBNull.Value;
+				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+			}
 		}
 
 		private void SyncRiadky()

@@ -132,6 +132,29 @@ public class ObrazovkyEvidencieTests : IDisposable
 		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
 	}
 
+	/// <summary>Čo urobí používateľ v bunke hlavnej mriežky: klikne na ňu, napíše text a bunku opustí.</summary>
+	private static void Napis(AgendaStart a, int riadok, string stlpec, string text)
+	{
+		var g = Mriezka(a);
+		var dgv = g.Controls.OfType<DataGridView>().Single();
+		dgv.CurrentCell = dgv[stlpec, riadok];
+		Assert.True(dgv.BeginEdit(true), stlpec + " sa nedá meniť");
+		dgv.EditingControl.Text = text;
+		dgv.NotifyCurrentCellDirty(true);
+		Assert.True(dgv.EndEdit(), stlpec + ": " + text);
+	}
+
+	private static int Riadok(AgendaStart a, string stlpec, string text)
+		=> Enumerable.Range(0, Mriezka(a).RowCount).First(i => Mriezka(a).GetRow(i).RowType == RowType.Record && Convert.ToString(Mriezka(a).GetRow(i).Cells[stlpec].Value) == text);
+
+	/// <summary>Tlačidlo Uložiť, ktoré obrazovka s mriežkou na zadávanie ukáže po prvej zmene.</summary>
+	private static void Uloz(AgendaStart a)
+	{
+		var b = Pole<Button>(a.Form.HAO, "buttonSaveZnamky");
+		Assert.True(b.Visible);
+		b.PerformClick();
+	}
+
 	private static string[] Sql(AgendaStart a, string prikaz)
 	{
 		var conn = a.Form.m_db.mainDBConnection;
@@ -259,5 +282,43 @@ public class ObrazovkyEvidencieTests : IDisposable
 		ZDatabazy(a, "PlanVzdelavaci", "ItemPlanVzdelavaci");
 		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A2"), string.Join("|", Hodnoty(a, "p_nazov")));
 		Assert.Equal(new[] { "4" }, Sql(a, "SELECT p_pocet_rokov FROM PlanVzdelavaci WHERE PlanVzdelavaciID>=30000"));
+	}
+
+	/// <summary>B4: činnosti učiteľov: hodiny učiteľa v činnosti (stĺpec jeho skratky) zapísané do mriežky sa uložia, zmenia a prázdne zmažú.</summary>
+	[Fact]
+	public void CinnostUcitel()
+	{
+		using var a = Spusti(true);
+		Obrazovka(a, "ItemOtherUcitelia");
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); });
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+		Obrazovka(a, "ItemCinnosti");
+		Dialog<frmCinnost>(a, "ItemNew", d => { Nastav(d, "editNazov", "Dozor"); Nastav(d, "comboKategoria", "II/5"); });
+		Dialog<frmCinnost>(a, "ItemNew", d => { Nastav(d, "editNazov", "Olympiáda"); Nastav(d, "comboKategoria", "II/4"); });
+		int Id(DataTable t, string stlpec, string hodnota, string id) => (int)t.Select().First(r => (string)r[stlpec] == hodnota)[id];
+		string Hodiny(string ucitel, string cinnost) => string.Join("|", Sql(a, "SELECT p_Hodin FROM Cinnost_ucitel WHERE UcitelID="
+			+ Id(a.Form.GetDataSet().Ucitel, "p_skratka", ucitel, "UcitelID") + " AND CinnostID=" + Id(a.Form.GetDataSet().Cinnost, "p_Meno", cinnost, "CinnostID")));
+
+		Obrazovka(a, "ItemCinnostUcitel");
+		Assert.Equal(new[] { "Dozor", "Olympiáda" }, Hodnoty(a, "CinnostName"));
+		string ho = Id(a.Form.GetDataSet().Ucitel, "p_skratka", "HO", "UcitelID").ToString();
+		string bi = Id(a.Form.GetDataSet().Ucitel, "p_skratka", "BI", "UcitelID").ToString();
+		Assert.Equal("HO", Mriezka(a).RootTable.Columns[ho].Caption);
+		Napis(a, Riadok(a, "CinnostName", "Dozor"), ho, "2");
+		Napis(a, Riadok(a, "CinnostName", "Olympiáda"), bi, "4");
+		Uloz(a);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Pracovné činnosti učiteľov boli uložené."));
+		Assert.Equal("2", Hodiny("HO", "Dozor"));
+		Assert.Equal("4", Hodiny("BI", "Olympiáda"));
+
+		Napis(a, Riadok(a, "CinnostName", "Dozor"), ho, "3");
+		Napis(a, Riadok(a, "CinnostName", "Olympiáda"), bi, "");
+		Uloz(a);
+		Assert.Equal("3", Hodiny("HO", "Dozor"));
+		Assert.Equal("", Hodiny("BI", "Olympiáda"));
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemCinnostUcitel");
+		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Dozor")).Cells[ho].Value);
+		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Olympiáda")).Cells[bi].Value);
 	}
 }
