@@ -137,6 +137,8 @@ public class ObrazovkyEvidencieTests : IDisposable
 	{
 		var g = Mriezka(a);
 		var dgv = g.Controls.OfType<DataGridView>().Single();
+		g.Row = riadok;
+		Application.DoEvents();
 		dgv.CurrentCell = dgv[stlpec, riadok];
 		Assert.True(dgv.BeginEdit(true), stlpec + " sa nedá meniť");
 		dgv.EditingControl.Text = text;
@@ -153,6 +155,15 @@ public class ObrazovkyEvidencieTests : IDisposable
 		var b = Pole<Button>(a.Form.HAO, "buttonSaveZnamky");
 		Assert.True(b.Visible);
 		b.PerformClick();
+	}
+
+	private static void TriedaAZiaci(AgendaStart a)
+	{
+		Obrazovka(a, "ItemTriedyZoznam");
+		Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); });
+		Obrazovka(a, "ItemZoznam");
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); Nastav(s, "comboTrieda", "1.A"); });
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); Nastav(s, "comboTrieda", "1.A"); });
 	}
 
 	private static string[] Sql(AgendaStart a, string prikaz)
@@ -320,5 +331,48 @@ public class ObrazovkyEvidencieTests : IDisposable
 		Obrazovka(a, "ItemCinnostUcitel");
 		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Dozor")).Cells[ho].Value);
 		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Olympiáda")).Cells[bi].Value);
+	}
+
+	/// <summary>B10: dochádzka žiakov triedy za deň zapísaná priamo do mriežky sa uloží, zmení a nulou zmaže; nemožný počet hodín za deň
+	/// mriežka nepríjme.</summary>
+	[Fact]
+	public void Dochadzka()
+	{
+		using var a = Spusti(true);
+		// okno ako na obrazovke počítača: mriežka pod ovládaním dochádzky ukáže riadky (Mono pri mriežke bez ukázaného riadku
+		// pri presune na bunku padne)
+		a.Form.Size = new System.Drawing.Size(1280, 960);
+		TriedaAZiaci(a);
+		Obrazovka(a, "ItemDochadzka");
+		var triedy = a.Form.MC.comboTriedyFilter;
+		triedy.SelectedIndex = Enumerable.Range(0, triedy.Items.Count).First(i => triedy.Items[i].ToString() == "1.A");
+		// skupina triedy je zbalená: používateľ ju rozbalí
+		Assert.Equal("1.A počet: 2", Mriezka(a).GetRow(0).GroupCaption);
+		Mriezka(a).GetRow(0).Expanded = true;
+		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "StudentMeno"));
+		int jana = Riadok(a, "StudentMeno", "Kováčová, Jana"), peter = Riadok(a, "StudentMeno", "Novák, Peter");
+		Napis(a, jana, "Ospr", "2");
+		Napis(a, peter, "Neosp", "1");
+		Napis(a, peter, "Ospr", "100");
+		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(peter).Cells["Ospr"].Value);
+		Uloz(a);
+		string[] Hodiny(string priezvisko, string stlpec) => Sql(a, "SELECT " + stlpec + " FROM Dochadzka WHERE Typ=1 AND StudentID="
+			+ a.Form.GetDataSet().Student.Select().First(r => (string)r["p_priezvisko"] == priezvisko)["StudentID"]);
+		Assert.Equal(new[] { "2" }, Hodiny("Kováčová", "Ospr"));
+		Assert.Equal(new[] { "1" }, Hodiny("Novák", "Neosp"));
+		Assert.Equal(new[] { "" }, Hodiny("Novák", "Ospr"));
+
+		Napis(a, jana, "Ospr", "3");
+		// vymeškané hodiny teórie (po uložení ich mriežka ukáže aj v teórii): nula v teórii dá nulu aj spolu
+		Assert.Equal(1.0, Mriezka(a).GetRow(peter).Cells["TeoriaNeosp"].Value);
+		Napis(a, peter, "TeoriaNeosp", "0");
+		Assert.Equal(0.0, Mriezka(a).GetRow(peter).Cells["Neosp"].Value);
+		Uloz(a);
+		Assert.Equal(new[] { "3" }, Hodiny("Kováčová", "Ospr"));
+		Assert.Empty(Hodiny("Novák", "Neosp"));
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemDochadzka");
+		Mriezka(a).GetRow(0).Expanded = true;
+		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "StudentMeno", "Kováčová, Jana")).Cells["Ospr"].Value);
 	}
 }
