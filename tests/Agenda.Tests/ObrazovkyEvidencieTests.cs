@@ -76,7 +76,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 		{
 			if (f is agenda2.evberaMessageBox)
 			{
-				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno") ?? f.Controls.OfType<Button>().First();
+				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno" || x.Text == "OK") ?? f.Controls.OfType<Button>().First();
 				b.PerformClick();
 				return true;
 			}
@@ -374,5 +374,78 @@ public class ObrazovkyEvidencieTests : IDisposable
 		Obrazovka(a, "ItemDochadzka");
 		Mriezka(a).GetRow(0).Expanded = true;
 		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "StudentMeno", "Kováčová, Jana")).Cells["Ospr"].Value);
+	}
+
+	/// <summary>Čítačka pri termináli: kód terminálu a číslo karty ako klávesy, potom chvíľa ticha.</summary>
+	private static void Citaj(Form terminal, string kod)
+	{
+		foreach (char c in kod)
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(terminal, new object[] { new KeyPressEventArgs(c) });
+		var koniec = DateTime.Now.AddMilliseconds(600);
+		while (DateTime.Now < koniec)
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(20);
+		}
+	}
+
+	/// <summary>B6, B8, B9: dochádzkový systém čiarových čítačiek zvolený v nastaveniach (zrušená zmena sa neuloží); príchody
+	/// učiteľky a žiačky prečítané terminálom ukáže prehľad dochádzky učiteľov a žiakov v dni dnešného týždňa, dvojklik na deň
+	/// ukáže záznamy dňa.</summary>
+	[Fact]
+	public void DochadzkovySystem()
+	{
+		using var a = Spusti(true);
+		a.Form.Size = new System.Drawing.Size(1280, 960);
+		void Nastavenia(string system, string tlacidlo) => Dialog<agenda2.Dochadzka.frmDochNastavenia>(a, () => Obrazovka(a, "ItemDochNastavenia"), d =>
+		{
+			Nastav(d, "comboDochSystem", system);
+			Pole<Button>(d, "btnSetActive").PerformClick();
+		}, tlacidlo);
+		Nastavenia("Čiarové čítačky", "btnClose");
+		Nastavenia("Skúšobný systém", "btnCancel");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Zmeny nastavení sa neuložia."));
+		Assert.Equal("2", a.Form.m_DataManag.GetDBSetting("dochsystem"));
+
+		Obrazovka(a, "ItemDochTerminaly");
+		Dialog<Form>(a, "ItemNew", d => { Nastav(d, "editp_kod", "A"); Nastav(d, "editDochSystemID", "2"); Nastav(d, "editp_typ", "0"); Nastav(d, "editp_nazov", "Vchod"); });
+		Obrazovka(a, "ItemOtherUcitelia");
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); Nastav(d, "editCisloKarty", "12345"); });
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+		TriedaAZiaci(a);
+		VyberRiadok(a, "p_priezvisko", "Kováčová");
+		Dialog<frmStudent>(a, "ItemEdit", d => { d.TrySelectTab("tabEmail"); Nastav(d, "editCisloKarty", "54321"); });
+
+		var precitane = new System.Collections.Generic.List<string>();
+		Dialog<agenda2.Dochadzka.frmDochTerminal>(a, () => Prikaz(a, "DochTerminal"), d =>
+		{
+			foreach (string kod in new[] { "A12345", "A54321" })
+			{
+				Citaj(d, kod);
+				precitane.Add(Pole<Label>(d, "lblPSPriezvisko").Text + " " + Pole<Label>(d, "lblTSNazov").Text);
+			}
+		}, "btnClose");
+		Assert.Equal(new[] { "Horváthová Vchod", "Kováčová Vchod" }, precitane);
+
+		foreach (var (polozka, karta, ina) in new[] { ("ItemDochUcitel", "12345", "Biely"), ("ItemDochZiaci", "54321", "Novák") })
+		{
+			Obrazovka(a, polozka);
+			var g = Mriezka(a);
+			string dnes = "den" + ((DateTime.Today - a.Form.m_controlDochPrehlad.GetDateStart().Date).Days + 1);
+			int riadok = Riadok(a, "cislokarty", karta);
+			Assert.Equal("X", g.GetRow(riadok).Cells[dnes].Value);
+			Assert.Equal(1, g.GetRow(riadok).Cells["pocetpritomny"].Value);
+			GridEXRow iny = g.GetDataRows().Single(r => Convert.ToString(r.Cells["menoosoby"].Value).Contains(ina));
+			Assert.Equal(0, iny.Cells["pocetpritomny"].Value);
+
+			var dgv = g.Controls.OfType<DataGridView>().Single();
+			g.Row = riadok;
+			dgv.CurrentCell = dgv[dnes, riadok];
+			string[] zaznamy = null;
+			// dvojklik na deň (Edituj je na tejto obrazovke vypnuté): controlHlavneAgendoveOkno.OnGridDblClick po zásahu bunky
+			Dialog<agenda2.Dochadzka.frmDochDen>(a, () => a.Form.Edit((DataRowView)g.GetRow().DataRow), d => zaznamy = Pole<ListView>(d, "listZaznamy").Items.Cast<ListViewItem>()
+				.Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(x => x.Text))).ToArray(), "btnClose");
+			Assert.Equal(new[] { "A Vchod Príchod" }, zaznamy);
+		}
 	}
 }
