@@ -1,0 +1,451 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using agenda2;
+using DevComponents.DotNetBar;
+using Janus.Windows.GridEX;
+using Janus.Windows.GridEX.EditControls;
+using Xunit;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Obrazovky evidencie v ľavom paneli (budovy, číselníky, komisie, inventár, partneri, činnosti, dochádzka, ...):
+/// záznamy zadané ich dialógom (Nový na ribbone a OK) ukáže mriežka a sú v databáze, Edituj ich zmení, Zmaž odstráni,
+/// prázdny povinný údaj dialóg raz odmietne hlásením programu.
+/// </summary>
+public class ObrazovkyEvidencieTests : IDisposable
+{
+	// ako Main (MainForm.2.cs): výnimka v udalosti okna program neukončí
+	private static readonly System.Threading.ThreadExceptionEventHandler s_vynimka = (s, e) => Console.WriteLine(e.Exception);
+
+	public ObrazovkyEvidencieTests() => Application.ThreadException += s_vynimka;
+
+	public void Dispose() => Application.ThreadException -= s_vynimka;
+
+	/// <summary>Za kontrolou registrácie (obrazovky plnej verzie), bez ukázaného hlavného okna.</summary>
+	private static AgendaStart Spusti(bool ukaz = false) => AgendaStart.Spusti(ukaz, true);
+
+	private static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
+
+	private static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka), polozka);
+
+	private static void Prikaz(AgendaStart a, string polozka) => ((BaseItem)a.Form.MC.FindPolozka(polozka).m_control).RaiseClick();
+
+	/// <summary>Ovládací prvok okna s daným menom (inak pole okna s tým menom).</summary>
+	private static T Pole<T>(Control okno, string meno) where T : class
+		=> okno.Controls.Find(meno, true).OfType<T>().FirstOrDefault()
+			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
+
+	/// <summary>Čo urobí používateľ v poli: napíše text (zaškrtne, vyberie riadok zoznamu s textom) a pole opustí.</summary>
+	private static void Nastav(Control okno, string pole, object hodnota)
+	{
+		Control c = Pole<Control>(okno, pole);
+		Assert.True(c.Enabled, pole + " sa nedá meniť");
+		switch (c)
+		{
+			case CheckBox cb: cb.Checked = (bool)hodnota; break;
+			case NumericUpDown nu: nu.Value = decimal.Parse((string)hodnota); break;
+			case ComboBox co:
+				co.SelectedIndex = Enumerable.Range(0, co.Items.Count).First(i => co.GetItemText(co.Items[i]).Contains((string)hodnota));
+				break;
+			case MultiColumnCombo mc:
+				{
+					int najdeny = Enumerable.Range(0, mc.DropDownList.RowCount).Where(i => { mc.SelectedIndex = i; return mc.Text.Contains((string)hodnota); }).DefaultIfEmpty(-1).First();
+					Assert.True(najdeny >= 0, pole + ": " + hodnota);
+					mc.SelectedIndex = najdeny;
+					break;
+				}
+			default: c.Text = (string)hodnota; break;
+		}
+		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
+		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
+		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
+		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
+		foreach (Binding b in c.DataBindings) b.WriteValue();
+	}
+
+	/// <summary>Klik otvorí dialóg T: vyplní ho raz a klikne jeho tlačidlo; otázky programu (zmazať?) potvrdí, jeho oznamy zavrie
+	/// (dialóg, ktorý po oznamu ostane otvorený, zavrie strážca).</summary>
+	private static void Dialog<T>(AgendaStart a, Action klik, Action<T> vypln, string tlacidlo = "btnOK") where T : Form
+	{
+		bool vyplneny = false;
+		a.Odpovedz = f =>
+		{
+			if (f is agenda2.evberaMessageBox)
+			{
+				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno" || x.Text == "OK") ?? f.Controls.OfType<Button>().First();
+				b.PerformClick();
+				return true;
+			}
+			// MessageBox.Show pod Mono svoj text kreslí (nemá ho v ovládacom prvku): do hlásenia sa pripíše z jeho poľa
+			var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (text != null)
+			{
+				a.Hlasenia[a.Hlasenia.Count - 1] += text.GetValue(f);
+				return false;
+			}
+			if (f is T d && !vyplneny)
+			{
+				vyplneny = true;
+				vypln(d);
+				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
+				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
+				return true;
+			}
+			return false;
+		};
+		try
+		{
+			klik();
+		}
+		finally
+		{
+			a.Odpovedz = null;
+		}
+	}
+
+	private static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form => Dialog(a, () => Prikaz(a, prikaz), vypln);
+
+	/// <summary>Riadok hlavnej mriežky, ktorý používateľ vyberie (klik na riadok so zadaným textom v stĺpci).</summary>
+	private static void VyberRiadok(AgendaStart a, string stlpec, string text)
+	{
+		var g = Mriezka(a);
+		int n = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && Convert.ToString(g.GetRow(i).Cells[stlpec].Value) == text);
+		g.Row = n;
+		g.SelectedItems.Clear();
+		g.SelectedItems.Add(n);
+	}
+
+	private static string[] Hodnoty(AgendaStart a, string stlpec)
+	{
+		var g = Mriezka(a);
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).OrderBy(x => x).ToArray();
+	}
+
+	private static void Zmaz(AgendaStart a, string stlpec, string text)
+	{
+		VyberRiadok(a, stlpec, text);
+		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
+	}
+
+	/// <summary>Čo urobí používateľ v bunke hlavnej mriežky: klikne na ňu, napíše text a bunku opustí.</summary>
+	private static void Napis(AgendaStart a, int riadok, string stlpec, string text)
+	{
+		var g = Mriezka(a);
+		var dgv = g.Controls.OfType<DataGridView>().Single();
+		g.Row = riadok;
+		Application.DoEvents();
+		dgv.CurrentCell = dgv[stlpec, riadok];
+		Assert.True(dgv.BeginEdit(true), stlpec + " sa nedá meniť");
+		dgv.EditingControl.Text = text;
+		dgv.NotifyCurrentCellDirty(true);
+		Assert.True(dgv.EndEdit(), stlpec + ": " + text);
+	}
+
+	private static int Riadok(AgendaStart a, string stlpec, string text)
+		=> Enumerable.Range(0, Mriezka(a).RowCount).First(i => Mriezka(a).GetRow(i).RowType == RowType.Record && Convert.ToString(Mriezka(a).GetRow(i).Cells[stlpec].Value) == text);
+
+	/// <summary>Tlačidlo Uložiť, ktoré obrazovka s mriežkou na zadávanie ukáže po prvej zmene.</summary>
+	private static void Uloz(AgendaStart a)
+	{
+		var b = Pole<Button>(a.Form.HAO, "buttonSaveZnamky");
+		Assert.True(b.Visible);
+		b.PerformClick();
+	}
+
+	private static void TriedaAZiaci(AgendaStart a)
+	{
+		Obrazovka(a, "ItemTriedyZoznam");
+		Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); });
+		Obrazovka(a, "ItemZoznam");
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); Nastav(s, "comboTrieda", "1.A"); });
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); Nastav(s, "comboTrieda", "1.A"); });
+	}
+
+	private static string[] Sql(AgendaStart a, string prikaz)
+	{
+		var conn = a.Form.m_db.mainDBConnection;
+		bool otvorene = conn.State == ConnectionState.Open;
+		if (!otvorene) conn.Open();
+		try
+		{
+			using var cmd = conn.CreateCommand();
+			cmd.CommandText = prikaz;
+			using var r = cmd.ExecuteReader();
+			var v = new System.Collections.Generic.List<string>();
+			while (r.Read()) v.Add(Convert.ToString(r.GetValue(0)));
+			return v.OrderBy(x => x).ToArray();
+		}
+		finally
+		{
+			if (!otvorene) conn.Close();
+		}
+	}
+
+	/// <summary>Nový záznam, prázdny povinný údaj (odmietnutý raz), druhý záznam, úprava druhého a zmazanie prvého:
+	/// mriežka a po novom načítaní z databázy aj obrazovka majú iba upravený druhý záznam (popri záznamoch, ktoré tam boli).</summary>
+	private static void NovyEditujZmaz(AgendaStart a, string polozka, string tabulka, string pole, string stlpec, Action<Form> ajTo = null,
+		string prvy = "Prvý záznam", string druhy = "Druhý záznam", string upraveny = "Druhý záznam 2")
+	{
+		string povodne = string.Join("|", Hodnoty(a, stlpec));
+		void Novy(string hodnota) => Dialog<Form>(a, "ItemNew", d => { ajTo?.Invoke(d); Nastav(d, pole, hodnota); });
+		Novy(prvy);
+		Novy("");
+		Novy(druhy);
+		Assert.Single(a.Hlasenia, h => h.Contains("je povinný údaj."));
+		Assert.Equal(Pridane(povodne, prvy, druhy), string.Join("|", Hodnoty(a, stlpec)));
+		VyberRiadok(a, stlpec, druhy);
+		Dialog<Form>(a, "ItemEdit", d => Nastav(d, pole, upraveny));
+		Zmaz(a, stlpec, prvy);
+		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec)));
+		ZDatabazy(a, tabulka, polozka);
+		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec)));
+	}
+
+	private static string Pridane(string povodne, params string[] nove) => string.Join("|", povodne.Split('|').Where(x => x != "").Concat(nove).OrderBy(x => x));
+
+	/// <summary>Obrazovka znova, keď program zabudol svoje riadky tabuľky: načíta ich z databázy (texty, ktoré databáza drží
+	/// zakódované, rozkóduje sám).</summary>
+	private static void ZDatabazy(AgendaStart a, string tabulka, string polozka)
+	{
+		Obrazovka(a, "ItemStaty");
+		a.Form.GetDataSet().Tables[tabulka].Clear();
+		Obrazovka(a, polozka);
+	}
+
+	/// <summary>B3, B29, B22, B32, B13, B16, B11, B12, B20, B18, B19: obrazovky, ktorých dialóg postaví číselník z popisu tabuľky
+	/// (prvý textový údaj povinný); komisie záverečných, absolventských a komisionálnych skúšok ukážu iba komisie svojho druhu.</summary>
+	[Theory]
+	[InlineData("ItemBudova", "Budova", "p_meno", null)]
+	[InlineData("ItemNarodnost", "Narodnost", "p_nazov", null)]
+	[InlineData("ItemKraje", "Kraj", "p_nazov", null)]
+	[InlineData("ItemOkresy", "Okres", "p_nazov", null)]
+	[InlineData("ItemInventarTyp", "InventarTyp", "p_nazov", null)]
+	[InlineData("ItemKniznicaTyp", "KniznicaTyp", "p_nazov", null)]
+	[InlineData("ItemDovodPrerusenia", "DovodPrerusenia", "p_nazov", null)]
+	[InlineData("ItemInventar", "Inventar", "p_cislo", null)]
+	[InlineData("ItemKomisiaZaver", "KomisiaZaverAbsol", "p_nazov", "p_zaverecna")]
+	[InlineData("ItemKomisiaAbsol", "KomisiaZaverAbsol", "p_nazov", "p_absolventska")]
+	[InlineData("ItemKomisiaKomisionalnaSkuska", "KomisiaZaverAbsol", "p_nazov", "p_komisionalna")]
+	public void Ciselniky(string polozka, string tabulka, string stlpec, string druh)
+	{
+		using var a = Spusti();
+		Obrazovka(a, polozka);
+		if (druh != null)
+		{
+			// komisia iného druhu sa na tejto obrazovke neukáže
+			Dialog<Form>(a, "ItemNew", d => Nastav(d, "editp_nazov", "Iná komisia"));
+			Assert.DoesNotContain("Iná komisia", Hodnoty(a, stlpec));
+		}
+		NovyEditujZmaz(a, polozka, tabulka, "edit" + stlpec, stlpec, druh == null ? null : d => Nastav(d, "edit" + druh, "1"));
+	}
+
+	/// <summary>B5, B30, B31, B34: vlastné dialógy obrazoviek s povinným názvom (kódom odboru); činnosť má aj kategóriu.</summary>
+	[Theory]
+	[InlineData("ItemCinnosti", "Cinnost", "editNazov", "p_Meno", "comboKategoria", "II/7")]
+	[InlineData("ItemOdbor", "Odbor", "editKod", "Kod", null, null)]
+	[InlineData("ItemOddelenie", "Oddelenie", "editNazov", "p_nazov", null, null)]
+	[InlineData("ItemPartneri", "Firma", "editNazov", "p_nazov", "comboTyp", "Lekár")]
+	public void VlastneDialogy(string polozka, string tabulka, string pole, string stlpec, string pole2, string hodnota2)
+	{
+		using var a = Spusti();
+		Obrazovka(a, polozka);
+		NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, pole2 == null ? null : d => Nastav(d, pole2, hodnota2));
+	}
+
+	/// <summary>B17, B26: maturitné komisie a skupiny predmetu zadaného na obrazovke predmetov (komisia bez popisu, skupina bez kódu
+	/// sa neuloží).</summary>
+	[Theory]
+	[InlineData("ItemKomisia", "Komisia", "editPopis", "Popis", "MAT")]
+	[InlineData("ItemMaturitnaSkupina", "MaturitnaSkupina", "editKod", "p_kod", "Matematika")]
+	public void MaturitneKomisieASkupiny(string polozka, string tabulka, string pole, string stlpec, string predmet)
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemPredmety");
+		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
+		Obrazovka(a, polozka);
+		if (polozka == "ItemKomisia")
+			NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, d => Nastav(d, "comboPredmet", "MAT"));
+		else
+			NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, d => Nastav(d, "comboPredmet", "MAT"), "01", "02", "03");
+		Assert.Equal(new[] { predmet }, Mriezka(a).GetDataRows().Select(r => r.Cells["PredmetID"].Text));
+	}
+
+	/// <summary>B35: vzdelávacie plány školy popri rámcových programoch; neštandardný počet rokov štúdia sa uloží až po otázke.</summary>
+	[Fact]
+	public void PlanVzdelavaci()
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemPlanVzdelavaci");
+		string[] ramcove = Hodnoty(a, "p_nazov");
+		Assert.Contains(ramcove, n => n.StartsWith("Rámcový učebný plán pre gymnázium"));
+		Dialog<frmPlanVzdelavaci>(a, "ItemNew", d => Nastav(d, "editNazov", "Plán A"));
+		Dialog<frmPlanVzdelavaci>(a, "ItemNew", d => { Nastav(d, "editNazov", "Plán B"); Nastav(d, "numPocetRokov", "3"); });
+		Assert.Single(a.Hlasenia, h => h.Contains("pre 3-ročné štúdium?"));
+		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A", "Plán B"), string.Join("|", Hodnoty(a, "p_nazov")));
+		VyberRiadok(a, "p_nazov", "Plán A");
+		Dialog<frmPlanVzdelavaci>(a, "ItemEdit", d => Nastav(d, "editNazov", "Plán A2"));
+		Zmaz(a, "p_nazov", "Plán B");
+		ZDatabazy(a, "PlanVzdelavaci", "ItemPlanVzdelavaci");
+		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A2"), string.Join("|", Hodnoty(a, "p_nazov")));
+		Assert.Equal(new[] { "4" }, Sql(a, "SELECT p_pocet_rokov FROM PlanVzdelavaci WHERE PlanVzdelavaciID>=30000"));
+	}
+
+	/// <summary>B4: činnosti učiteľov: hodiny učiteľa v činnosti (stĺpec jeho skratky) zapísané do mriežky sa uložia, zmenia a prázdne zmažú.</summary>
+	[Fact]
+	public void CinnostUcitel()
+	{
+		using var a = Spusti(true);
+		Obrazovka(a, "ItemOtherUcitelia");
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); });
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+		Obrazovka(a, "ItemCinnosti");
+		Dialog<frmCinnost>(a, "ItemNew", d => { Nastav(d, "editNazov", "Dozor"); Nastav(d, "comboKategoria", "II/5"); });
+		Dialog<frmCinnost>(a, "ItemNew", d => { Nastav(d, "editNazov", "Olympiáda"); Nastav(d, "comboKategoria", "II/4"); });
+		int Id(DataTable t, string stlpec, string hodnota, string id) => (int)t.Select().First(r => (string)r[stlpec] == hodnota)[id];
+		string Hodiny(string ucitel, string cinnost) => string.Join("|", Sql(a, "SELECT p_Hodin FROM Cinnost_ucitel WHERE UcitelID="
+			+ Id(a.Form.GetDataSet().Ucitel, "p_skratka", ucitel, "UcitelID") + " AND CinnostID=" + Id(a.Form.GetDataSet().Cinnost, "p_Meno", cinnost, "CinnostID")));
+
+		Obrazovka(a, "ItemCinnostUcitel");
+		Assert.Equal(new[] { "Dozor", "Olympiáda" }, Hodnoty(a, "CinnostName"));
+		string ho = Id(a.Form.GetDataSet().Ucitel, "p_skratka", "HO", "UcitelID").ToString();
+		string bi = Id(a.Form.GetDataSet().Ucitel, "p_skratka", "BI", "UcitelID").ToString();
+		Assert.Equal("HO", Mriezka(a).RootTable.Columns[ho].Caption);
+		Napis(a, Riadok(a, "CinnostName", "Dozor"), ho, "2");
+		Napis(a, Riadok(a, "CinnostName", "Olympiáda"), bi, "4");
+		Uloz(a);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Pracovné činnosti učiteľov boli uložené."));
+		Assert.Equal("2", Hodiny("HO", "Dozor"));
+		Assert.Equal("4", Hodiny("BI", "Olympiáda"));
+
+		Napis(a, Riadok(a, "CinnostName", "Dozor"), ho, "3");
+		Napis(a, Riadok(a, "CinnostName", "Olympiáda"), bi, "");
+		Uloz(a);
+		Assert.Equal("3", Hodiny("HO", "Dozor"));
+		Assert.Equal("", Hodiny("BI", "Olympiáda"));
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemCinnostUcitel");
+		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Dozor")).Cells[ho].Value);
+		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Olympiáda")).Cells[bi].Value);
+	}
+
+	/// <summary>B10: dochádzka žiakov triedy za deň zapísaná priamo do mriežky sa uloží, zmení a nulou zmaže; nemožný počet hodín za deň
+	/// mriežka nepríjme.</summary>
+	[Fact]
+	public void Dochadzka()
+	{
+		using var a = Spusti(true);
+		// okno ako na obrazovke počítača: mriežka pod ovládaním dochádzky ukáže riadky (Mono pri mriežke bez ukázaného riadku
+		// pri presune na bunku padne)
+		a.Form.Size = new System.Drawing.Size(1280, 960);
+		TriedaAZiaci(a);
+		Obrazovka(a, "ItemDochadzka");
+		var triedy = a.Form.MC.comboTriedyFilter;
+		triedy.SelectedIndex = Enumerable.Range(0, triedy.Items.Count).First(i => triedy.Items[i].ToString() == "1.A");
+		// skupina triedy je zbalená: používateľ ju rozbalí
+		Assert.Equal("1.A počet: 2", Mriezka(a).GetRow(0).GroupCaption);
+		Mriezka(a).GetRow(0).Expanded = true;
+		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "StudentMeno"));
+		int jana = Riadok(a, "StudentMeno", "Kováčová, Jana"), peter = Riadok(a, "StudentMeno", "Novák, Peter");
+		Napis(a, jana, "Ospr", "2");
+		Napis(a, peter, "Neosp", "1");
+		Napis(a, peter, "Ospr", "100");
+		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(peter).Cells["Ospr"].Value);
+		Uloz(a);
+		string[] Hodiny(string priezvisko, string stlpec) => Sql(a, "SELECT " + stlpec + " FROM Dochadzka WHERE Typ=1 AND StudentID="
+			+ a.Form.GetDataSet().Student.Select().First(r => (string)r["p_priezvisko"] == priezvisko)["StudentID"]);
+		Assert.Equal(new[] { "2" }, Hodiny("Kováčová", "Ospr"));
+		Assert.Equal(new[] { "1" }, Hodiny("Novák", "Neosp"));
+		Assert.Equal(new[] { "" }, Hodiny("Novák", "Ospr"));
+
+		Napis(a, jana, "Ospr", "3");
+		// vymeškané hodiny teórie (po uložení ich mriežka ukáže aj v teórii): nula v teórii dá nulu aj spolu
+		Assert.Equal(1.0, Mriezka(a).GetRow(peter).Cells["TeoriaNeosp"].Value);
+		Napis(a, peter, "TeoriaNeosp", "0");
+		Assert.Equal(0.0, Mriezka(a).GetRow(peter).Cells["Neosp"].Value);
+		Uloz(a);
+		Assert.Equal(new[] { "3" }, Hodiny("Kováčová", "Ospr"));
+		Assert.Empty(Hodiny("Novák", "Neosp"));
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemDochadzka");
+		Mriezka(a).GetRow(0).Expanded = true;
+		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "StudentMeno", "Kováčová, Jana")).Cells["Ospr"].Value);
+	}
+
+	/// <summary>Čítačka pri termináli: kód terminálu a číslo karty ako klávesy, potom chvíľa ticha.</summary>
+	private static void Citaj(Form terminal, string kod)
+	{
+		foreach (char c in kod)
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(terminal, new object[] { new KeyPressEventArgs(c) });
+		var koniec = DateTime.Now.AddMilliseconds(600);
+		while (DateTime.Now < koniec)
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(20);
+		}
+	}
+
+	/// <summary>B6, B8, B9: dochádzkový systém čiarových čítačiek zvolený v nastaveniach (zrušená zmena sa neuloží); príchody
+	/// učiteľky a žiačky prečítané terminálom ukáže prehľad dochádzky učiteľov a žiakov v dni dnešného týždňa, dvojklik na deň
+	/// ukáže záznamy dňa.</summary>
+	[Fact]
+	public void DochadzkovySystem()
+	{
+		using var a = Spusti(true);
+		a.Form.Size = new System.Drawing.Size(1280, 960);
+		void Nastavenia(string system, string tlacidlo) => Dialog<agenda2.Dochadzka.frmDochNastavenia>(a, () => Obrazovka(a, "ItemDochNastavenia"), d =>
+		{
+			Nastav(d, "comboDochSystem", system);
+			Pole<Button>(d, "btnSetActive").PerformClick();
+		}, tlacidlo);
+		Nastavenia("Čiarové čítačky", "btnClose");
+		Nastavenia("Skúšobný systém", "btnCancel");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Zmeny nastavení sa neuložia."));
+		Assert.Equal("2", a.Form.m_DataManag.GetDBSetting("dochsystem"));
+
+		Obrazovka(a, "ItemDochTerminaly");
+		Dialog<Form>(a, "ItemNew", d => { Nastav(d, "editp_kod", "A"); Nastav(d, "editDochSystemID", "2"); Nastav(d, "editp_typ", "0"); Nastav(d, "editp_nazov", "Vchod"); });
+		Obrazovka(a, "ItemOtherUcitelia");
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); Nastav(d, "editCisloKarty", "12345"); });
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+		TriedaAZiaci(a);
+		VyberRiadok(a, "p_priezvisko", "Kováčová");
+		Dialog<frmStudent>(a, "ItemEdit", d => { d.TrySelectTab("tabEmail"); Nastav(d, "editCisloKarty", "54321"); });
+
+		var precitane = new System.Collections.Generic.List<string>();
+		Dialog<agenda2.Dochadzka.frmDochTerminal>(a, () => Prikaz(a, "DochTerminal"), d =>
+		{
+			foreach (string kod in new[] { "A12345", "A54321" })
+			{
+				Citaj(d, kod);
+				precitane.Add(Pole<Label>(d, "lblPSPriezvisko").Text + " " + Pole<Label>(d, "lblTSNazov").Text);
+			}
+		}, "btnClose");
+		Assert.Equal(new[] { "Horváthová Vchod", "Kováčová Vchod" }, precitane);
+
+		foreach (var (polozka, karta, ina) in new[] { ("ItemDochUcitel", "12345", "Biely"), ("ItemDochZiaci", "54321", "Novák") })
+		{
+			Obrazovka(a, polozka);
+			var g = Mriezka(a);
+			string dnes = "den" + ((DateTime.Today - a.Form.m_controlDochPrehlad.GetDateStart().Date).Days + 1);
+			int riadok = Riadok(a, "cislokarty", karta);
+			Assert.Equal("X", g.GetRow(riadok).Cells[dnes].Value);
+			Assert.Equal(1, g.GetRow(riadok).Cells["pocetpritomny"].Value);
+			GridEXRow iny = g.GetDataRows().Single(r => Convert.ToString(r.Cells["menoosoby"].Value).Contains(ina));
+			Assert.Equal(0, iny.Cells["pocetpritomny"].Value);
+
+			var dgv = g.Controls.OfType<DataGridView>().Single();
+			g.Row = riadok;
+			dgv.CurrentCell = dgv[dnes, riadok];
+			string[] zaznamy = null;
+			// dvojklik na deň (Edituj je na tejto obrazovke vypnuté): controlHlavneAgendoveOkno.OnGridDblClick po zásahu bunky
+			Dialog<agenda2.Dochadzka.frmDochDen>(a, () => a.Form.Edit((DataRowView)g.GetRow().DataRow), d => zaznamy = Pole<ListView>(d, "listZaznamy").Items.Cast<ListViewItem>()
+				.Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(x => x.Text))).ToArray(), "btnClose");
+			Assert.Equal(new[] { "A Vchod Príchod" }, zaznamy);
+		}
+	}
+}
