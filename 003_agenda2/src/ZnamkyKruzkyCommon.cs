@@ -127,6 +127,14 @@ namespace agenda2
 			if (tab==null)
 				return;
 
+			// While the grid is filled (Mono raises the cell change already on binding) the rows
+			// have no Original version yet: AcceptChanges comes after the binding.
+			if (!tab.Rows[rowNum].HasVersion(DataRowVersion.Original))
+			{
+				m_Form.HAO.cellStatus.SetData("", "");
+				return;
+			}
+
 			// The Original version is the value as last loaded or accepted, so the status shows it
 			// next to the edited text.
 			string old = tab.Rows[rowNum][colName, DataRowVersion.Original].ToString();
