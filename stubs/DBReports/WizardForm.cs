@@ -75,11 +75,14 @@ namespace DBReportsStub
 		{
 			listProps.Items.Clear();
 			m_props.Clear();
+			List<string> names = new List<string>();
 			foreach (KeyValuePair<string, string> p in ParseNames(m_engine.GetPropertyNames(Table)))
 			{
 				m_props.Add(p.Value);
-				listProps.Items.Add(p.Key);
+				names.Add(p.Key);
 			}
+			// Mono's CheckedListBox lays the whole list out anew after each Add: the names go in at once.
+			listProps.Items.AddRange(names.ToArray());
 		}
 
 		public string Table
