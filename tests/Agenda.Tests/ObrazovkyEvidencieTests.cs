@@ -237,11 +237,14 @@ public class ObrazovkyEvidencieTests : IDisposable
 		Obrazovka(a, polozka);
 		if (druh != null)
 		{
-			// komisia iného druhu sa na tejto obrazovke neukáže
+			// komisia dostane druh obrazovky, na ktorej vznikla: na obrazovke iného druhu sa neukáže
 			Dialog<Form>(a, "ItemNew", d => Nastav(d, "editp_nazov", "Iná komisia"));
+			Assert.Contains("Iná komisia", Hodnoty(a, stlpec));
+			Obrazovka(a, polozka == "ItemKomisiaZaver" ? "ItemKomisiaAbsol" : "ItemKomisiaZaver");
 			Assert.DoesNotContain("Iná komisia", Hodnoty(a, stlpec));
+			Obrazovka(a, polozka);
 		}
-		NovyEditujZmaz(a, polozka, tabulka, "edit" + stlpec, stlpec, druh == null ? null : d => Nastav(d, "edit" + druh, "1"));
+		NovyEditujZmaz(a, polozka, tabulka, "edit" + stlpec, stlpec, null);
 	}
 
 	/// <summary>B5, B30, B31, B34: vlastné dialógy obrazoviek s povinným názvom (kódom odboru); činnosť má aj kategóriu.</summary>
