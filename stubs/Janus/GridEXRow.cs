@@ -370,6 +370,9 @@ namespace Janus.Windows.GridEX
 				if (v == null || v is DBNull)
 					return "";
 				string t = Column.ValueList.Text(v);
+				// ako bunka na obrazovke: stĺpec s rozbaľovacím zoznamom ukáže text jeho riadku
+				if (t == null && Column.DropDown != null)
+					t = Column.DropDown.TextHodnoty(v);
 				if (t != null)
 					return t;
 				if (!string.IsNullOrEmpty(Column.FormatString) && v is IFormattable)
