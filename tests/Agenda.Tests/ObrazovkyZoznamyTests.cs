@@ -347,4 +347,150 @@ public class ObrazovkyZoznamyTests : IDisposable
 		Assert.Single(a.Hlasenia, h => h.Contains("Žiakov nie je možné mazať v tomto pohľade."));
 		Assert.Equal(new[] { "Jana", "Pavol" }, ZDatabazy(a, "Student", "p_meno").OrderBy(x => x));
 	}
+
+	/// <summary>Hromadná operácia (Hromadné operácie...) na žiakovi vybranom v hlavnej mriežke: polia jej okna a ich hodnoty.</summary>
+	private static void Hromadne(AgendaStart a, string kategoria, string prikaz, params string[] polaAHodnoty)
+		=> Dialog<frmHromadne>(a, () => Prikaz(a, "HromadneOperacie"), h =>
+		{
+			Pole<ListView>(h, "listViewKategoria").Items.Cast<ListViewItem>().First(x => x.Text == kategoria).Selected = true;
+			Application.DoEvents();
+			Pole<ListView>(h, "listViewPrikazy").Items.Cast<ListViewItem>().First(x => ((HromadnyPrikaz)x.Tag).name == prikaz).Selected = true;
+			Application.DoEvents();
+			for (int i = 0; i < polaAHodnoty.Length; i += 2)
+				Nastav(h, polaAHodnoty[i], polaAHodnoty[i + 1]);
+		}, "btnPrijmi");
+
+	/// <summary>B46: zoznamy prijímačiek ukážu výsledky skúšky, ktoré žiakom priradila hromadná operácia (skúška a výsledok textom, kód uchádzača);
+	/// zoznam je iba na čítanie.</summary>
+	[Fact]
+	public void PrimackyZoznamy()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		Obrazovka(a, "ItemPrimackyVysledok");
+		Dialog<frmPrimackyVysledok>(a, "ItemNew", d => { Nastav(d, "editVysledok", "Prijatý"); Nastav(d, "editbPrijaty", true); });
+		Dialog<frmPrimackyVysledok>(a, "ItemNew", d => Nastav(d, "editVysledok", "Neprijatý"));
+		Obrazovka(a, "ItemPrimacieSkusky");
+		Dialog<frmPrimacieSkusky>(a, "ItemNew", d => Nastav(d, "editNazov", "Matematika"));
+		TriedaAZiaci(a, "9.A", 9);
+		foreach (var (ziak, vysledok) in new[] { ("Kováčová", "Prijatý"), ("Novák", "Neprijatý") })
+		{
+			VyberRiadok(a, "p_priezvisko", ziak);
+			Hromadne(a, "Študenti", "PriradPrijimackyKriteriumVysledok", "comboData", "Matematika", "comboExtraData", vysledok);
+		}
+		Obrazovka(a, "ItemPrimackyZoznamy");
+		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "Student").OrderBy(x => x));
+		foreach (var (ziak, vysledok) in new[] { ("Kováčová, Jana", "Prijatý"), ("Novák, Peter", "Neprijatý") })
+		{
+			VyberRiadok(a, "Student", ziak);
+			GridEXRow r = Mriezka(a).GetRow();
+			Assert.Equal("Matematika", r.Cells["PrimacieSkuskyID"].Text);
+			Assert.Equal(vysledok, r.Cells["p_Vysledok"].Text);
+			Assert.Equal("9.A", r.Cells["TriedaMeno"].Text);
+			Assert.NotEqual("", r.Cells["p_KodZiaka"].Text);
+		}
+		foreach (string prikaz in new[] { "ItemNew", "ItemEdit", "ItemDelete" })
+			Assert.False(((BaseItem)a.Form.MC.FindPolozka(prikaz).m_control).Enabled, prikaz);
+	}
+
+	/// <summary>B44: položka Prijímačky medzi študentmi oznámi, kde prijímačky sú, a otvorí ich skupinu v ľavom paneli.</summary>
+	[Fact]
+	public void PrimackyHelper()
+	{
+		using var a = AgendaStart.Spusti();
+		HLPSkupina skupina = a.Form.HLP.FindSkupina("GroupPrimacky");
+		Assert.False(skupina.Expanded);
+		a.Form.HLP.MainBarSelectItem("ItemPrimackyHelper");
+		Assert.Single(a.Hlasenia, h => h.Contains("Prijímacie skúšky boli presunuté do zvláštnej kategórie."));
+		Assert.True(skupina.Expanded);
+		Assert.True(a.Form.HLP.FindPolozka("ItemPrimackyHelper").Visible);
+	}
+
+	/// <summary>B48: register žiakov ukáže žiakov zadaných v zozname s ich triedou; Nový, Edituj a Zmaž sú tu vypnuté, dvojklik na riadok
+	/// otvorí kartu žiaka a register ukáže zmenu.</summary>
+	[Fact]
+	public void RegisterZiakov()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		TriedaAZiaci(a, "1.A", 1);
+		Obrazovka(a, "ItemRegisterZiakov");
+		Assert.Equal(new[] { "Kováčová", "Novák" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
+		Assert.All(Hodnoty(a, "TriedaMeno"), t => Assert.Equal("1.A", t));
+		Assert.False(((BaseItem)a.Form.MC.FindPolozka("ItemNew").m_control).Enabled);
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		Assert.False(((BaseItem)a.Form.MC.FindPolozka("ItemEdit").m_control).Enabled);
+		// dvojklik na riadok: cesta programu po zásahu bunky (controlHlavneAgendoveOkno.OnGridDblClick)
+		Dialog<frmStudent>(a, () => a.Form.Edit((DataRowView)Mriezka(a).GetRow().DataRow), s => Nastav(s, "editMeno", "Pavol"));
+		Assert.Equal(new[] { "Jana", "Pavol" }, Hodnoty(a, "p_meno").OrderBy(x => x));
+		Assert.Equal(new[] { "Jana", "Pavol" }, ZDatabazy(a, "Student", "p_meno").OrderBy(x => x));
+	}
+
+	/// <summary>B63: pochvaly a poznámky zadáva učiteľ pri známkach; obrazovka ich ukáže a správcovi Nový oznámi, že ich môže iba prehliadať.</summary>
+	[Fact]
+	public void Vcelicky()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		Obrazovka(a, "ItemVcelicky");
+		Assert.Equal("Vcelicka", a.Form.m_CurrentViewTable);
+		Assert.Contains("Text", Mriezka(a).RootTable.Columns.Cast<GridEXColumn>().Where(c => c.Visible).Select(c => c.Caption));
+		Prikaz(a, "ItemNew");
+		Assert.Single(a.Hlasenia, h => h.StartsWith("MsgHelp ") && h.Contains("Pochvaly/poznámky môže zadávať iba prihlásený učiteľ. Administrátor ich môže iba prehliadať."));
+	}
+
+	/// <summary>Napíše známku do bunky mriežky známok (klik na bunku, kláves) a prejde na riadok pod ňou, ako Enter.</summary>
+	private static void NapisZnamku(AgendaStart a, int studentID, string stlpec, char znamka)
+	{
+		KlikniBunku(a, studentID, stlpec);
+		DataGrid dg = a.Form.GetDataGridZnamky();
+		var c = (DataGridTextBoxColumn)dg.TableStyles[0].GridColumnStyles[stlpec];
+		typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c.TextBox, new object[] { new KeyPressEventArgs(znamka) });
+		c.TextBox.Text = znamka.ToString();
+		dg.CurrentCell = new DataGridCell(dg.CurrentCell.RowNumber + 1, dg.CurrentCell.ColumnNumber);
+	}
+
+	/// <summary>B69: predmet triedy (Nastaviť predmety na obrazovke známok), známky dvom žiakom napísané do mriežky a Uložiť:
+	/// známky na vysvedčení 1. polroka sú v databáze a mriežka ich po znovuotvorení ukáže.</summary>
+	[Fact]
+	public void Znamky()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		Obrazovka(a, "ItemPredmety");
+		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
+		TriedaAZiaci(a, "1.A", 1);
+		Obrazovka(a, "ItemZnamky");
+		// Nastaviť predmety: v zozname predmetov triedy Nový, predmet MAT, OK a OK
+		a.Odpovedz = f =>
+		{
+			if (f.Tag != null) return true;
+			if (f is TriedaPredmetEdit e)
+			{
+				Nastav(e, "comboPredmetName", "MAT");
+				e.BeginInvoke((Action)(() => Pole<Button>(e, "btnOK").PerformClick()));
+			}
+			else if (f is TriedaPredmety t)
+				t.BeginInvoke((Action)(() => { Pole<Button>(t, "btnNew").PerformClick(); Pole<Button>(t, "btnOK").PerformClick(); }));
+			else
+				return false;
+			f.Tag = "vyplnene";
+			return true;
+		};
+		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
+		a.Odpovedz = null;
+
+		// stĺpec predmetu na vysvedčení 1. polroka: PredmetID_1
+		string stlpec = Assert.Single(a.Form.GetDataGridZnamky().TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>(), c => c.HeaderText == "MAT").MappingName;
+		int mat = int.Parse(stlpec.Split('_')[0]);
+		DataRowView[] riadky = RiadkyZnamky(a);
+		int jana = (int)riadky[0]["StudentID"], peter = (int)riadky[1]["StudentID"];
+		NapisZnamku(a, jana, stlpec, '1');
+		NapisZnamku(a, peter, stlpec, '3');
+		a.Form.HAO.Controls.Find("buttonSaveZnamky", true).Cast<Button>().First().PerformClick();
+
+		var ds = new MainDataSet();
+		Assert.True(a.Form.m_DataManag.FillSimple("Znamky", ds));
+		Assert.Equal("1", ds.Znamky.Select("StudentID=" + jana + " AND PredmetID=" + mat)[0]["V1"]);
+		Assert.Equal("3", ds.Znamky.Select("StudentID=" + peter + " AND PredmetID=" + mat)[0]["V1"]);
+		Obrazovka(a, "ItemZoznam");
+		Obrazovka(a, "ItemZnamky");
+		Assert.Equal(new[] { "1", "3" }, RiadkyZnamky(a).Where(r => (int)r["StudentID"] > 0).Select(r => r[stlpec].ToString()));
+	}
 }
