@@ -126,6 +126,7 @@ namespace agenda2
 			{ "Druh školy kód", "" },
 			{ "Typ prevádzky", "" },
 			{ "Zriaďovateľ", "" },
+			{ "Zriaďovateľ heslo", "" },
 			{ "Riaditeľ školy", "" },
 		};
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace agenda2
 {
 	/// <summary>
-	/// Všeobecné údaje školy (tabuľka Vseob): názov, adresa, kontakty a kódy školy. Volajúci môže
+	/// Všeobecné údaje školy (tabuľka Vseob): názov, adresa, kontakty a kódy školy, heslo pre zriaďovateľa. Volajúci môže
 	/// zvýrazniť údaje, ktoré treba doplniť; prvý zvýraznený dostane fokus. OK uloží zmenené hodnoty.
 	/// </summary>
 	public class Vseobecne : System.Windows.Forms.Form
@@ -14,10 +14,11 @@ namespace agenda2
 		// nazvy udajov v Vseob a ich popisy v okne
 		private static readonly string[] m_nazvy = new string[] {
 			"Meno školy", "Meno školy krátke", "Meno školyALT", "Adresa školy", "Ulica", "PSC", "Miesto", "Okres",
-			"Telefón", "E-mail školy", "IČO Školy", "Kód školy", "KODSKO", "Druh školy kód", "Typ prevádzky", "Zriaďovateľ" };
+			"Telefón", "E-mail školy", "IČO Školy", "Kód školy", "KODSKO", "Druh školy kód", "Typ prevádzky", "Zriaďovateľ", "Zriaďovateľ heslo" };
 		private static readonly string[] m_popisy = new string[] {
 			"Názov školy:", "Krátky názov školy:", "Názov školy v druhom jazyku:", "Adresa školy:", "Ulica:", "PSČ:", "Obec:", "Okres:",
-			"Telefón:", "E-mail školy:", "IČO školy:", "Kód školy (EDUID):", "Kód školy (KODSKO):", "Druh školy (kód):", "Typ prevádzky:", "Zriaďovateľ:" };
+			"Telefón:", "E-mail školy:", "IČO školy:", "Kód školy (EDUID):", "Kód školy (KODSKO):", "Druh školy (kód):", "Typ prevádzky:", "Zriaďovateľ:",
+			"Heslo pre zriaďovateľa:" };
 
 		private TextBox[] m_edity;
 		private Panel panelUdaje;
@@ -36,7 +37,7 @@ namespace agenda2
 			// zvyraznenie podla poradia v m_nazvy
 			bool[] hilite = new bool[] {
 				hiliteMeno, hiliteMenoKratke, false, hiliteAdresa, hiliteUlica, hilitePSC, hiliteMiesto, hiliteOkres,
-				hiliteTelefon, hiliteEmail, hiliteICO, hiliteKodSVS, hiliteKODSKO, hiliteDruhSkoly, hiliteTypPrevadzky, false };
+				hiliteTelefon, hiliteEmail, hiliteICO, hiliteKodSVS, hiliteKODSKO, hiliteDruhSkoly, hiliteTypPrevadzky, false, false };
 
 			m_Form.m_DataManag.FillSimple("Vseob");
 			m_edity = new TextBox[m_nazvy.Length];
