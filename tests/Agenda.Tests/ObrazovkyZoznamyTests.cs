@@ -493,4 +493,152 @@ public class ObrazovkyZoznamyTests : IDisposable
 		Obrazovka(a, "ItemZnamky");
 		Assert.Equal(new[] { "1", "3" }, RiadkyZnamky(a).Where(r => (int)r["StudentID"] > 0).Select(r => r[stlpec].ToString()));
 	}
+
+	/// <summary>Súborový dialóg (Uložiť, Otvoriť): meno súboru a jeho tlačidlo, ako ich zadá používateľ.</summary>
+	private static bool Subor(Form f, string cesta)
+	{
+		if (f.GetType().Name != "DialogForm") return false;
+		Vsetky(f).OfType<ComboBox>().First(c => c.Text.EndsWith(".azd") || c.Text == "").Text = cesta;
+		Button b = Vsetky(f).OfType<Button>().First(x => x.Text.Replace("&", "") == "Save" || x.Text.Replace("&", "") == "Open");
+		f.BeginInvoke((Action)(() => b.PerformClick()));
+		return true;
+	}
+
+	private static System.Collections.Generic.IEnumerable<Control> Vsetky(Control c)
+	{
+		foreach (Control d in c.Controls) { yield return d; foreach (Control e in Vsetky(d)) yield return e; }
+	}
+
+	/// <summary>Riadky obrazovky ľavého panela: text buniek v daných stĺpcoch, oddelený "|".</summary>
+	private static string[] Riadky(AgendaStart a, string polozka, params string[] stlpce)
+	{
+		Obrazovka(a, polozka);
+		var g = Mriezka(a);
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => string.Join("|", stlpce.Select(c => r.Cells[c].Text))).OrderBy(x => x).ToArray();
+	}
+
+	/// <summary>B71–B76, B81–B85: škola zadá heslo pre zriaďovateľa (Všeobecné údaje školy) a ľavý panel ukáže skupinu Čo vidí zriaďovateľ;
+	/// Registre pre zriaďovateľa (C16) zapíšu súbor a jej obrazovky ukážu údaje vypočítané zo záznamov školy (krúžky, bydlisko, odbory
+	/// po ročníkoch, učebne, zamestnanci, učebné plány, žiaci, registre); Naša škola bez identifikátora školy oznámi, že treba odoslať údaje.
+	/// Zriaďovateľ načíta súbor (Súbor zo školy..., C9) s heslom školy a Naše školy ukážu školu s počtami žiakov, chlapcov a dievčat.</summary>
+	[Fact]
+	public void CoVidiZriadovatel()
+	{
+		string subor = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zriad-" + Guid.NewGuid().ToString("N") + ".azd");
+		try
+		{
+			using (var a = AgendaStart.Spusti(true, registrovany: true))
+			{
+				Obrazovka(a, "ItemOdbor");
+				Dialog<frmOdbor>(a, "ItemNew", d => { Nastav(d, "editNazov", "gymnázium"); Nastav(d, "editKod", "7902J00"); });
+				Obrazovka(a, "ItemTriedyZoznam");
+				string plan = null;
+				Dialog<frmTrieda>(a, "ItemNew", t =>
+				{
+					Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); Nastav(t, "comboOdbor", "7902J00");
+					var c = Pole<ComboBox>(t, "comboUcebnyPlan");
+					c.SelectedItem = c.Items.Cast<UcebnyPlan>().First(u => u.Selectable);
+					plan = c.SelectedItem.ToString();
+				});
+				Obrazovka(a, "ItemZoznam");
+				// rodné číslo dá dátum narodenia a pohlavie, bydlisko je na záložke Kontakt
+				void Ziak(string meno, string priezvisko, string rc, string mesto) => Dialog<frmStudent>(a, "ItemNew", s =>
+				{
+					Nastav(s, "editMeno", meno); Nastav(s, "editPriezvisko", priezvisko); Nastav(s, "comboTrieda", "1.A"); Nastav(s, "editRodneCislo", rc);
+					s.TrySelectTab("tabKontakt");
+					Nastav(s, "editMesto", mesto);
+				});
+				Ziak("Jana", "Kováčová", "0858150106", "Košice");
+				Ziak("Peter", "Novák", "0803100111", "Prešov");
+				Obrazovka(a, "ItemKruzok");
+				Dialog<frmKruzok>(a, "ItemNew", k => Nastav(k, "editMeno", "Futbal"));
+				Dialog<frmKruzok>(a, "ItemNew", k => Nastav(k, "editMeno", "Šach"));
+				Obrazovka(a, "ItemKruzokStudent");
+				var kruzky = ((ComboBoxItem)a.Form.MC.comboKruzkyFilter.m_control).ComboBoxEx;
+				kruzky.SelectedIndex = kruzky.Items.Cast<object>().ToList().FindIndex(o => o.ToString() == "Futbal");
+				Dialog<frmKruzokStudent>(a, "ItemNew", k => Nastav(k, "ComboStudent", "Kováčová"));
+				Obrazovka(a, "ItemUcebna");
+				Dialog<frmUcebna>(a, "ItemNew", d => { Nastav(d, "editNazov", "U1"); Nastav(d, "editKapacita", "30"); Nastav(d, "editVelkostM2", "50"); });
+				Obrazovka(a, "ItemOtherUcitelia");
+				Dialog<frmUcitel>(a, "ItemNew", d =>
+				{
+					Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO");
+					Nastav(d, "comboZamestnanecTyp", "učiteľ"); Nastav(d, "comboPlatovaTrieda", "11");
+				});
+
+				// bez hesla sa program pred zapísaním súboru opýta (odpoveď Nie: súbor sa nezapíše)
+				a.Hlasenia.Clear();
+				Prikaz(a, "ExportZriadovatelData");
+				Assert.Contains(a.Hlasenia, h => h.Contains("Zatiaľ nemáte nastavené heslo pre zriaďovateľa."));
+				Assert.DoesNotContain(a.Hlasenia, h => h.StartsWith("DialogForm "));
+				Dialog<Vseobecne>(a, "VseobecneUdaje", v =>
+				{
+					TextBox[] polia = Vsetky(v).OfType<TextBox>().ToArray();
+					polia[0].Text = "Gymnázium Vzorová";
+					polia[polia.Length - 1].Text = "tajne";
+				});
+				HLPSkupina skupina = a.Form.HLP.FindSkupina("GroupZriadovatel");
+				Assert.True(skupina.Visible);
+				Assert.Equal("Čo vidí zriaďovateľ", skupina.Text);
+				Assert.Equal("Naša škola", a.Form.HLP.FindPolozka("ItemZriadSkola").Text);
+				Assert.All(new[] { "ItemZriadOdbor", "ItemZriadKruzok", "ItemZriadUcebna", "ItemZriadUcitel", "ItemZriadStudent", "ItemZriadObec",
+					"ItemZriadUcebnyPlan", "ItemZriadRegister", "ItemZriadRegisterUcitelov" }, k => Assert.True(a.Form.HLP.FindPolozka(k).Visible, k));
+
+				a.Odpovedz = f => Subor(f, subor);
+				Prikaz(a, "ExportZriadovatelData");
+				a.Odpovedz = null;
+				Assert.True(System.IO.File.Exists(subor));
+				Assert.Contains(a.Hlasenia, h => h.Contains("Súbor s údajmi pre zriaďovateľa bol pripravený a uložený: " + subor));
+
+				Assert.Equal(new[] { "Futbal|1", "Šach|0" }, Riadky(a, "ItemZriadKruzok", "p_meno", "p_pocet"));
+				Assert.Equal(new[] { "Košice|1", "Prešov|1" }, Riadky(a, "ItemZriadObec", "p_obec", "p_pocet_ziakov"));
+				Assert.Equal(new[] { "7902J00|gymnázium|2|2|0" }, Riadky(a, "ItemZriadOdbor", "p_kod", "p_nazov", "p_pocet", "p_rocnik1", "p_rocnik2"));
+				Assert.Equal(new[] { "U1|30|50" }, Riadky(a, "ItemZriadUcebna", "p_nazov", "p_kapacita", "p_velkost_m2"));
+				Assert.Equal(new[] { "učiteľ|11" }, Riadky(a, "ItemZriadUcitel", "p_typ_zamestnanca", "p_platova_trieda"));
+				Assert.Equal(new[] { plan + "|1|2" }, Riadky(a, "ItemZriadUcebnyPlan", "p_ucebny_plan_text", "p_pocet_tried", "p_pocet_ziakov"));
+				Assert.Equal(new[] { "Kováčová|Jana|1", "Novák|Peter|1" }, Riadky(a, "ItemZriadStudent", "p_priezvisko", "p_meno", "p_rocnik"));
+				Assert.Equal(new[] { "Kováčová|Košice|1.A|7902J00 gymnázium", "Novák|Prešov|1.A|7902J00 gymnázium" },
+					Riadky(a, "ItemZriadRegister", "p_priezvisko", "p_domov_mesto", "TriedaMeno", "KompletOdborText"));
+				Assert.Equal(new[] { "Horváthová|11" }, Riadky(a, "ItemZriadRegisterUcitelov", "p_priezvisko", "p_platova_trieda"));
+				a.Hlasenia.Clear();
+				Assert.False(a.Form.HLP.MainBarSelectItem("ItemZriadSkola"));
+				Assert.Single(a.Hlasenia, h => h.Contains("musíte najskôr odoslať údaje"));
+			}
+
+			// zriaďovateľ: prvé spustenie vo verzii pre zriaďovateľa, súbor zo školy s jej heslom
+			using (var z = new AgendaStart())
+			{
+				z.Odpovedz = f =>
+				{
+					if (!(f is frmChooseTyp typ)) return false;
+					((DevComponents.DotNetBar.ButtonX)Pole<Control>(typ, "btnAgendaZriadovatel")).PerformClick();
+					typ.radioButtonZriadovatelStatny.Checked = true;
+					typ.DialogResult = DialogResult.OK;
+					return true;
+				};
+				z.Ukaz(1500);
+				Assert.Equal("8", z.Form.m_DataManag.GetSchoolType());
+				z.Odpovedz = f =>
+				{
+					if (Subor(f, subor)) return true;
+					if (!(f is InputBox heslo) || heslo.Tag != null) return false;
+					heslo.Tag = "zadane";
+					Pole<TextBox>(heslo, "editText").Text = "tajne";
+					heslo.BeginInvoke((Action)(() => Pole<Button>(heslo, "btnOK").PerformClick()));
+					return true;
+				};
+				Prikaz(z, "ImportZriadovatelDataNastroje");
+				z.Odpovedz = null;
+				Assert.Contains(z.Hlasenia, h => h.Contains("Aktualizácia úspešne prebehla."));
+				Assert.Equal("Naše školy", z.Form.HLP.FindPolozka("ItemZriadSkola").Text);
+				Assert.Equal(new[] { "Gymnázium Vzorová|2|1|1" }, Riadky(z, "ItemZriadSkola", "p_nazov", "p_pocet_ziakov", "p_pocet_chlapcov", "p_pocet_dievcat"));
+				Assert.Equal(new[] { "Futbal|1", "Šach|0" }, Riadky(z, "ItemZriadKruzok", "p_meno", "p_pocet"));
+			}
+		}
+		finally
+		{
+			System.IO.File.Delete(subor);
+		}
+	}
 }
