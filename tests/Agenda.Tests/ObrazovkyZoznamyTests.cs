@@ -126,23 +126,6 @@ public class ObrazovkyZoznamyTests : IDisposable
 			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).ToArray();
 	}
 
-	private static object Sql(AgendaStart a, string prikaz)
-	{
-		var conn = a.Form.m_db.mainDBConnection;
-		bool otvorene = conn.State == ConnectionState.Open;
-		if (!otvorene) conn.Open();
-		try
-		{
-			using var cmd = conn.CreateCommand();
-			cmd.CommandText = prikaz;
-			return cmd.ExecuteScalar();
-		}
-		finally
-		{
-			if (!otvorene) conn.Close();
-		}
-	}
-
 	/// <summary>Hodnoty stĺpca tabuľky, ako ich program načíta z databázy (do nového DataSetu, mimo jeho vyrovnávacej pamäte).</summary>
 	private static string[] ZDatabazy(AgendaStart a, string tabulka, string stlpec)
 	{
@@ -483,12 +466,12 @@ public class ObrazovkyZoznamyTests : IDisposable
 		int jana = (int)riadky[0]["StudentID"], peter = (int)riadky[1]["StudentID"];
 		NapisZnamku(a, jana, stlpec, '1');
 		NapisZnamku(a, peter, stlpec, '3');
+		Assert.Equal(new[] { "1", "3" }, RiadkyZnamky(a).Where(r => (int)r["StudentID"] > 0).Select(r => r[stlpec].ToString()));
 		a.Form.HAO.Controls.Find("buttonSaveZnamky", true).Cast<Button>().First().PerformClick();
 
 		var ds = new MainDataSet();
 		Assert.True(a.Form.m_DataManag.FillSimple("Znamky", ds));
-		Assert.Equal("1", ds.Znamky.Select("StudentID=" + jana + " AND PredmetID=" + mat)[0]["V1"]);
-		Assert.Equal("3", ds.Znamky.Select("StudentID=" + peter + " AND PredmetID=" + mat)[0]["V1"]);
+		Assert.Equal(new[] { jana + ":1", peter + ":3" }, ds.Znamky.Select("PredmetID=" + mat, "StudentID").Select(r => r["StudentID"] + ":" + r["V1"]));
 		Obrazovka(a, "ItemZoznam");
 		Obrazovka(a, "ItemZnamky");
 		Assert.Equal(new[] { "1", "3" }, RiadkyZnamky(a).Where(r => (int)r["StudentID"] > 0).Select(r => r[stlpec].ToString()));
