@@ -89,7 +89,16 @@ public class ObrazovkyZoznamyTests : IDisposable
 			if (f is T d && !vyplneny)
 			{
 				vyplneny = true;
-				vypln(d);
+				try
+				{
+					vypln(d);
+				}
+				catch (Exception e)
+				{
+					// okno, ktoré sa nedá vyplniť, zavrie strážca: test zlyhá, nezastaví sa
+					a.Hlasenia.Add("výnimka " + e.Message);
+					return false;
+				}
 				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
 				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
 				return true;
@@ -154,7 +163,7 @@ public class ObrazovkyZoznamyTests : IDisposable
 	[InlineData("ItemZamestnanecTyp", "ZamestnanecTyp", "p_nazov_muz", "editp_nazov_muz", "editp_nazov_zena", "Názov v mužskom rode je povinný údaj.")]
 	public void PomocnyZoznam(string polozka, string tabulka, string stlpec, string pole, string druhePole, string povinny)
 	{
-		using var a = AgendaStart.Spusti();
+		using var a = AgendaStart.Spusti(false);
 		Obrazovka(a, polozka);
 		int povodne = Hodnoty(a, stlpec).Length;
 		void Novy(string nazov, string druhe) => Dialog<Form>(a, "ItemNew", d =>
@@ -186,7 +195,8 @@ public class ObrazovkyZoznamyTests : IDisposable
 		Assert.Contains("Druhý 2", db);
 	}
 
-	/// <summary>Trieda a dvaja žiaci v nej, cez dialógy programu (Triedy, Zoznam: Nový).</summary>
+	/// <summary>Trieda a dvaja žiaci v nej, cez dialógy programu (Triedy, Zoznam: Nový). Karta žiaka potrebuje ukázané hlavné okno
+	/// (jeho načítanie spustí MainStart); testy bez žiakov ho neukazujú.</summary>
 	private static void TriedaAZiaci(AgendaStart a, string trieda, int rocnik)
 	{
 		Obrazovka(a, "ItemTriedyZoznam");
@@ -201,7 +211,7 @@ public class ObrazovkyZoznamyTests : IDisposable
 	[Fact]
 	public void TriedyAZiaci()
 	{
-		using var a = AgendaStart.Spusti();
+		using var a = AgendaStart.Spusti(true);
 		Obrazovka(a, "ItemTriedyZoznam");
 		void Trieda(string meno, string kod, string rocnik) => Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", meno); Nastav(t, "editCislo", kod); Nastav(t, "editRocnik", rocnik); });
 		Trieda("1.A", "1A", "1");
@@ -238,7 +248,7 @@ public class ObrazovkyZoznamyTests : IDisposable
 	[Fact]
 	public void UcebneOsnovy()
 	{
-		using var a = AgendaStart.Spusti(true, registrovany: true);
+		using var a = AgendaStart.Spusti(false, registrovany: true);
 		Obrazovka(a, "ItemPredmety");
 		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
 		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Fyzika"); Nastav(d, "editSkratka", "FYZ"); });
@@ -379,7 +389,7 @@ public class ObrazovkyZoznamyTests : IDisposable
 	[Fact]
 	public void PrimackyHelper()
 	{
-		using var a = AgendaStart.Spusti();
+		using var a = AgendaStart.Spusti(false);
 		HLPSkupina skupina = a.Form.HLP.FindSkupina("GroupPrimacky");
 		Assert.False(skupina.Expanded);
 		a.Form.HLP.MainBarSelectItem("ItemPrimackyHelper");
@@ -411,7 +421,7 @@ public class ObrazovkyZoznamyTests : IDisposable
 	[Fact]
 	public void Vcelicky()
 	{
-		using var a = AgendaStart.Spusti(true, registrovany: true);
+		using var a = AgendaStart.Spusti(false, registrovany: true);
 		Obrazovka(a, "ItemVcelicky");
 		Assert.Equal("Vcelicka", a.Form.m_CurrentViewTable);
 		Assert.Contains("Text", Mriezka(a).RootTable.Columns.Cast<GridEXColumn>().Where(c => c.Visible).Select(c => c.Caption));
