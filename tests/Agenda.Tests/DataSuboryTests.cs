@@ -23,7 +23,7 @@ public class DataSuboryTests
 	/// <summary>Štart s ukázaným oknom, za kontrolou registrácie vlastným volaním testu.</summary>
 	private static AgendaStart Spusti(bool registrovany = true) => AgendaStart.Spusti(true, registrovany);
 
-	private static object Pole(object o, string meno)
+	internal static object Pole(object o, string meno)
 	{
 		for (Type t = o.GetType(); t != null; t = t.BaseType)
 		{
@@ -33,7 +33,7 @@ public class DataSuboryTests
 		throw new ArgumentException(meno);
 	}
 
-	private static IEnumerable<Control> Vsetky(Control c)
+	internal static IEnumerable<Control> Vsetky(Control c)
 	{
 		foreach (Control d in c.Controls)
 		{
@@ -43,20 +43,20 @@ public class DataSuboryTests
 	}
 
 	/// <summary>Ako keď používateľ zapíše text a opustí políčko: väzby zapíšu hodnotu do riadku.</summary>
-	private static void Zapis(Control c, string text)
+	internal static void Zapis(Control c, string text)
 	{
 		c.Text = text;
 		foreach (Binding b in c.DataBindings) b.WriteValue();
 	}
 
-	private static void Zaskrtni(CheckBox c)
+	internal static void Zaskrtni(CheckBox c)
 	{
 		c.Checked = true;
 		foreach (Binding b in c.DataBindings) b.WriteValue();
 	}
 
 	/// <summary>Výber riadku rozbaľovacieho zoznamu podľa jeho textu.</summary>
-	private static void Vyber(MultiColumnCombo mc, string text)
+	internal static void Vyber(MultiColumnCombo mc, string text)
 	{
 		var texty = new List<string>();
 		for (int i = 0; i < mc.DropDownList.RowCount; i++)
@@ -73,13 +73,13 @@ public class DataSuboryTests
 	}
 
 	/// <summary>Klik až po návrate z odpovede strážcu: okno, ktoré klik otvorí, vybaví strážca pri ďalšom tiku.</summary>
-	private static bool Klikni(Form f, string text)
+	internal static bool Klikni(Form f, string text)
 	{
 		f.BeginInvoke((Action)(() => { try { KlikniHned(f, text); } catch (Exception ex) { Console.WriteLine("!! klik " + text + ": " + ex); } }));
 		return true;
 	}
 
-	private static bool KlikniHned(Form f, string text)
+	internal static bool KlikniHned(Form f, string text)
 	{
 		var tlacidla = Vsetky(f).OfType<ButtonBase>().ToList();
 		var b = tlacidla.FirstOrDefault(x => x.Text.Replace("&", "") == text) ?? tlacidla.First(x => x.Text.Replace("&", "").StartsWith(text));
@@ -90,7 +90,7 @@ public class DataSuboryTests
 
 	/// <summary>Každé modálne okno vybaví odpoveď raz; okno, ktoré potom ostane otvorené navrchu, zavrie strážca
 	/// (okno pod hlásením, ktoré jeho klik otvoril, ostáva).</summary>
-	private static Func<Form, bool> Raz(Func<Form, bool> odpoved)
+	internal static Func<Form, bool> Raz(Func<Form, bool> odpoved)
 	{
 		var vybavene = new HashSet<Form>();
 		return f =>
@@ -101,20 +101,20 @@ public class DataSuboryTests
 		};
 	}
 
-	private static void Prikaz(AgendaStart a, string key)
+	internal static void Prikaz(AgendaStart a, string key)
 	{
 		((BaseItem)a.Form.MC.FindPolozka(key).m_control).RaiseClick();
 	}
 
 	/// <summary>Uloženie v dialógu súboru (Mono: DialogForm): meno súboru a tlačidlo Save.</summary>
-	private static bool UlozSubor(Form f, string cesta)
+	internal static bool UlozSubor(Form f, string cesta)
 	{
 		var meno = Vsetky(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
 		meno.Text = cesta;
 		return Klikni(f, "Save");
 	}
 
-	private static void NovaTrieda(AgendaStart a, string meno, string kod, int rocnik)
+	internal static void NovaTrieda(AgendaStart a, string meno, string kod, int rocnik)
 	{
 		a.Odpovedz = Raz(f =>
 		{
@@ -130,7 +130,7 @@ public class DataSuboryTests
 	}
 
 	/// <summary>Nový žiak cez Nový v zozname žiakov; bez rodného čísla (program sa opýta, či uložiť aj tak: Áno).</summary>
-	private static void NovyZiak(AgendaStart a, string priezvisko, string meno, string trieda, int cislo, string pohlavie)
+	internal static void NovyZiak(AgendaStart a, string priezvisko, string meno, string trieda, int cislo, string pohlavie)
 	{
 		a.Odpovedz = Raz(f =>
 		{
@@ -149,7 +149,7 @@ public class DataSuboryTests
 	}
 
 	/// <summary>Nový predmet cez Nový v zozname predmetov (predvolene klasifikovaný a maturitný).</summary>
-	private static void NovyPredmet(AgendaStart a, string nazov, string skratka)
+	internal static void NovyPredmet(AgendaStart a, string nazov, string skratka)
 	{
 		a.Odpovedz = Raz(f =>
 		{
@@ -164,7 +164,7 @@ public class DataSuboryTests
 	}
 
 	/// <summary>Karta žiaka (Edituj v zozname žiakov), záložka Maturita: rok maturity, prípadne prvý predmet.</summary>
-	private static void Maturant(AgendaStart a, string priezvisko, string rok, string predmet)
+	internal static void Maturant(AgendaStart a, string priezvisko, string rok, string predmet)
 	{
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
 		VyberRiadok(a, "p_priezvisko", priezvisko);
@@ -184,7 +184,7 @@ public class DataSuboryTests
 	}
 
 	/// <summary>Hodnota všeobecných údajov školy (B64: riadok, Edituj, Hodnota, OK).</summary>
-	private static void Vseob(AgendaStart a, string nazov, string hodnota)
+	internal static void Vseob(AgendaStart a, string nazov, string hodnota)
 	{
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemVseob"));
 		VyberRiadok(a, "VseobName", nazov);
@@ -198,13 +198,13 @@ public class DataSuboryTests
 		a.Odpovedz = null;
 	}
 
-	private static void VyberTriedu(AgendaStart a, string trieda)
+	internal static void VyberTriedu(AgendaStart a, string trieda)
 	{
 		var c = (ComboBoxItem)a.Form.MC.comboTriedyFilter.m_control;
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.Items[i].ToString() == trieda);
 	}
 
-	private static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
+	internal static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
 	{
 		var g = a.Form.GetMainGrid();
 		for (int i = 0; i < g.RowCount; i++)
@@ -222,7 +222,7 @@ public class DataSuboryTests
 	}
 
 	/// <summary>Čo je v databáze (jej súbor, nie pamäť programu).</summary>
-	private static DataTable Sql(AgendaStart a, string select)
+	internal static DataTable Sql(AgendaStart a, string select)
 	{
 		var conn = a.Form.m_db.mainDBConnection;
 		bool zatvorene = conn.State != ConnectionState.Open;
