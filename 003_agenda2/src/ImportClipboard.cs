@@ -487,6 +487,10 @@ namespace agenda2
 			PripravKodovanie();
 			
 			IDataObject ido=Clipboard.GetDataObject();
+			// Mono vráti pri prázdnej schránke null
+			if (ido == null) {
+				return;
+			}
 			string[] formats = ido.GetFormats(true);
 			
 			string st=null;

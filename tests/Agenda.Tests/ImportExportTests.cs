@@ -228,7 +228,7 @@ public class ImportExportTests
 			if (f is ImportClipboard i) return Klikni(i, "Importuj tieto údaje");
 			if (!(f is frmImportESkola e)) return false;
 			((TextBox)Pole(e, "textZiaci")).Text = subor;
-			e.BeginInvoke((Action)(() => { ((Button)Pole(e, "btnZiaci")).PerformClick(); Klikni(e, "Zavrieť"); }));
+			e.BeginInvoke((Action)(() => { ((Button)Pole(e, "btnZiaci")).PerformClick(); Klikni(e, "OK"); }));
 			return true;
 		});
 		Prikaz(a, "ImportESkola");
@@ -249,7 +249,7 @@ public class ImportExportTests
 		{
 			if (!(f is frmImportProforient p)) return false;
 			((TextBox)Pole(p, "editSubor")).Text = subor;
-			return Klikni(p, "OK");
+			return Klikni(p, "Importovať");
 		});
 		Prikaz(a, "ImportProforient");
 		a.Odpovedz = null;
@@ -275,6 +275,7 @@ public class ImportExportTests
 			f is frmVyberAdresar v && ZapisAKlikni((Control)Pole(v, "editAdresar"), zs, "OK"));
 		Prikaz(a, "ImportDoklady");
 		a.Odpovedz = null;
+		Console.WriteLine("HLASENIA " + string.Join("\n", a.Hlasenia));
 		Assert.Contains(a.Hlasenia, h => h.Contains("Načítanie dát prebehlo úspešne."));
 		var ziaci = Tabulka(a, "Student").OrderBy(r => r["p_cislo_katalogu"])
 			.Select(r => r["p_priezvisko"] + " " + Trieda(a, r) + " " + r["p_cislo_katalogu"] + " " + r["p_pohlavie"]).ToArray();
