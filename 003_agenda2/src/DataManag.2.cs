@@ -278,7 +278,7 @@ namespace agenda2
             object obj = GetRedirectByID(strOkres, "Okres", "p_nazov", "OkresID");
             if (obj == System.DBNull.Value || obj==null)
             {
-                return obj;
+                return System.DBNull.Value;
             }
 
             try

@@ -275,7 +275,6 @@ public class ImportExportTests
 			f is frmVyberAdresar v && ZapisAKlikni((Control)Pole(v, "editAdresar"), zs, "OK"));
 		Prikaz(a, "ImportDoklady");
 		a.Odpovedz = null;
-		Console.WriteLine("HLASENIA " + string.Join("\n", a.Hlasenia));
 		Assert.Contains(a.Hlasenia, h => h.Contains("Načítanie dát prebehlo úspešne."));
 		var ziaci = Tabulka(a, "Student").OrderBy(r => r["p_cislo_katalogu"])
 			.Select(r => r["p_priezvisko"] + " " + Trieda(a, r) + " " + r["p_cislo_katalogu"] + " " + r["p_pohlavie"]).ToArray();
