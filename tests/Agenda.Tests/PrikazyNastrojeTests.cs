@@ -39,22 +39,27 @@ public class PrikazyNastrojeTests
 	private static void Polozka(ComboBox c, string text) =>
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.GetItemText(c.Items[i]).StartsWith(text));
 
-	/// <summary>Najnovšie PDF, ktoré tlačiareň (CUPS PDF) zapísala do $HOME/PDF po danom čase, ako text (pdftotext).</summary>
-	private static string Pdf(AgendaStart a, DateTime po)
+	/// <summary>Text (pdftotext) PDF, ktoré tlačiareň (CUPS PDF) zapísala do $HOME/PDF po danom čase a ktoré má daný text
+	/// (tlačiareň je spoločná: môžu v nej byť aj iné tlače).</summary>
+	private static string Pdf(AgendaStart a, DateTime po, string znacka)
 	{
 		string adresar = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+		var texty = new System.Collections.Generic.Dictionary<string, string>();
 		for (int i = 0; i < 60; i++)
 		{
 			a.Ukaz(500);
-			var pdf = Directory.Exists(adresar) ? new DirectoryInfo(adresar).GetFiles("*.pdf").Where(f => f.LastWriteTime >= po).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
-			if (pdf == null) continue;
-			a.Ukaz(1000);
-			var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-			string text = p.StandardOutput.ReadToEnd();
-			p.WaitForExit();
-			return text;
+			if (!Directory.Exists(adresar)) continue;
+			foreach (var pdf in new DirectoryInfo(adresar).GetFiles("*.pdf").Where(f => f.LastWriteTime >= po && !texty.ContainsKey(f.FullName)))
+			{
+				a.Ukaz(1000);
+				var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+				string text = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				if (text.Contains(znacka)) return text;
+				texty[pdf.FullName] = text;
+			}
 		}
-		throw new Xunit.Sdk.XunitException("tlačiareň nezapísala PDF do " + adresar);
+		throw new Xunit.Sdk.XunitException("tlačiareň nezapísala PDF s textom " + znacka + " do " + adresar + ": " + string.Join(", ", texty.Keys) + "; okná: " + string.Join(" / ", a.Hlasenia.Select(h => h.Substring(0, Math.Min(h.Length, 120)))));
 	}
 
 	/// <summary>C126–C129: stránky pomoci a webu; bez prehliadača program povie, že ju nevie otvoriť, a dá jej adresu.</summary>
@@ -283,5 +288,145 @@ public class PrikazyNastrojeTests
 			return Klikni(f, "Zavrieť");
 		});
 		Assert.Equal(new[] { Environment.MachineName }, klienti);
+	}
+
+	/// <summary>Tlačiť v náhľade tlače: tlačidlo Mono-vho náhľadu nič nerobí (vypíše "do print here") a dokumentu
+	/// nechá ovládač náhľadu, preto test urobí, čo robí tlačidlo náhľadu v .NET: Print() dokumentu na predvolenú tlačiareň.</summary>
+	private static bool TlacZNahladu(Form f)
+	{
+		if (!(f is PrintPreviewDialog n)) return false;
+		f.BeginInvoke((Action)(() =>
+		{
+			n.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
+			n.Document.Print();
+			f.Close();
+		}));
+		return true;
+	}
+
+	/// <summary>Nový učiteľ s úväzkom cez zoznam učiteľov (Nový).</summary>
+	private static void NovyUcitel(AgendaStart a, string priezvisko, string skratka, string uvazok)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmUcitel u)) return false;
+			Zapis((Control)Pole(u, "editMeno"), "Anna");
+			Zapis((Control)Pole(u, "editPriezvisko"), priezvisko);
+			Zapis((Control)Pole(u, "editSkratka"), skratka);
+			Zapis((Control)Pole(u, "editUvazok"), uvazok);
+			return Klikni(u, "OK");
+		});
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = null;
+	}
+
+	/// <summary>C134: graf vyťaženia učiteľov zoradí učiteľov podľa úväzku a jeho tlač (PDF tlačiareň) má nadpis.</summary>
+	[Fact]
+	public void VytazenieUcitelovGrafATlac()
+	{
+		using var a = Spusti();
+		NovyUcitel(a, "Horváthová", "HO", "18");
+		NovyUcitel(a, "Biela", "BI", "22");
+
+		string[] legenda = null;
+		double[] uvazky = null;
+		DateTime pred = DateTime.Now.AddSeconds(-1);
+		a.Odpovedz = Raz(f =>
+		{
+			if (TlacZNahladu(f)) return true;
+			if (!(f is frmUcitelia u)) return false;
+			var graf = (SoftwareFX.ChartFX.Lite.Chart)Pole(u, "chartUcitelia");
+			legenda = new[] { graf.Legend[0], graf.Legend[1] };
+			uvazky = new[] { graf.Value[0, 0], graf.Value[0, 1] };
+			u.BeginInvoke((Action)(() => { ((Button)Pole(u, "btnPrint")).PerformClick(); u.Close(); }));
+			return true;
+		});
+		Prikaz(a, "CmdVytazenieUcitelov");
+		Assert.Equal(new[] { "BI", "HO" }, legenda);
+		Assert.Equal(new[] { 22.0, 18.0 }, uvazky);
+		// strana s nadpisom a grafom (text pod grafom a legendu kladie Mono mimo strany: jeho tlačiareň berie jednotky strany ako body)
+		Pdf(a, pred, "Pracovné vyťaženie učiteľov");
+		a.Odpovedz = null;
+	}
+
+	/// <summary>Hodnota políčka dialógu, ako keď ju používateľ zadá a políčko opustí (overenie, väzba).</summary>
+	private static void Pis(Form f, string meno, object hodnota)
+	{
+		Control c = f.Controls.Find(meno, true).First();
+		if (c is CheckBox cb) cb.Checked = (bool)hodnota;
+		else if (c is Janus.Windows.GridEX.EditControls.MultiColumnCombo mc) mc.Value = hodnota;
+		else c.Text = (string)hodnota;
+		typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
+		foreach (Binding b in c.DataBindings) b.WriteValue();
+	}
+
+	/// <summary>C135: žiak zaplatil poplatok krúžku za september; príjmový doklad jeho sumy sa vytlačí (PDF tlačiareň)
+	/// s menom žiaka a sumou (číslom a slovom); pri bunke bez sumy program tlač odmietne.</summary>
+	[Fact]
+	public void PrijmovyDokladZaPoplatokKruzku()
+	{
+		using var a = Spusti();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzok"));
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmKruzok k)) return false;
+			Pis(k, "editMeno", "Futbal");
+			Pis(k, "checkUsePoplatky", true);
+			Pis(k, "EditPoplatky9", "5");
+			return Klikni(k, "OK");
+		});
+		Prikaz(a, "ItemNew");
+		NovaTrieda(a, "1.A", "1A", 1);
+		NovyZiak(a, "Novák", "Peter", "1.A", 1, "Muž");
+		NovyZiak(a, "Kováčová", "Eva", "1.A", 2, "Žena");
+		// pri zmene pohľadu dostane mriežka známok pohyb myši (tak ho Mono doručí)
+		typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+			.Invoke(a.Form.GetDataGridZnamky(), new object[] { new MouseEventArgs(MouseButtons.None, 0, 40, 40, 0) });
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzokStudent"));
+		var kruzky = ((DevComponents.DotNetBar.ComboBoxItem)a.Form.MC.comboKruzkyFilter.m_control).ComboBoxEx;
+		void Futbal()
+		{
+			int i = kruzky.Items.Cast<object>().ToList().FindIndex(o => o.ToString() == "Futbal");
+			Assert.True(i >= 0, "krúžky: " + string.Join(", ", kruzky.Items.Cast<object>()) + "; " + string.Join(" / ", a.Hlasenia));
+			kruzky.SelectedIndex = i;
+		}
+		foreach (int id in a.Form.GetDataSet().Student.Select("", "StudentID").Select(r => (int)r["StudentID"]).ToArray())
+		{
+			Futbal();
+			a.Odpovedz = Raz(f => f is frmKruzokStudent ks && ((Func<bool>)(() => { Pis(ks, "ComboStudent", id); return Klikni(ks, "OK"); }))());
+			Prikaz(a, "ItemNew");
+		}
+		a.Odpovedz = null;
+		int novak = (int)a.Form.GetDataSet().Student.Select("p_priezvisko = 'Novák'")[0]["StudentID"];
+		int kovacova = (int)a.Form.GetDataSet().Student.Select("p_priezvisko = 'Kováčová'")[0]["StudentID"];
+
+		Futbal();
+		DataGrid dg = a.Form.GetDataGridZnamky();
+		var stlpce = dg.TableStyles[0].GridColumnStyles;
+		void Bunka(int studentID) => dg.CurrentCell = new DataGridCell(Enumerable.Range(0, ((CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""]).Count).First(i => (int)dg[i, 0] == studentID), stlpce.IndexOf(stlpce["mesiac9"]));
+		// 5 € do bunky septembra, Enter na ďalší riadok, Uložiť
+		Bunka(novak);
+		var stlpec = (DataGridTextBoxColumn)stlpce["mesiac9"];
+		typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(stlpec.TextBox, new object[] { new KeyPressEventArgs('5') });
+		stlpec.TextBox.Text = "5";
+		Bunka(kovacova);
+		((Button)a.Form.HAO.Controls.Find("buttonSaveZnamky", true).First()).PerformClick();
+
+		a.Hlasenia.Clear();
+		Prikaz(a, "CmdTlacitPrijmovyDoklad");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Najskôr vyberte z tabuľky sumu"));
+		Futbal();
+		Bunka(novak);
+		// bunka, ktorá ukazuje zaplatenú sumu (stĺpec mriežky, ako ho vidí používateľ)
+		DataGridCell b = dg.CurrentCell;
+		dg.CurrentCell = new DataGridCell(b.RowNumber, Enumerable.Range(0, stlpce.Count).First(c => Equals(dg[b.RowNumber, c], "5,000")));
+		DateTime pred = DateTime.Now.AddSeconds(-1);
+		a.Odpovedz = Raz(TlacZNahladu);
+		Prikaz(a, "CmdTlacitPrijmovyDoklad");
+		string pdf = Pdf(a, pred, "Novák Peter");
+		a.Odpovedz = null;
+		Assert.Contains("5,00 €", pdf);
+		Assert.Contains("päť eur", pdf);
 	}
 }
