@@ -429,4 +429,74 @@ public class PrikazyNastrojeTests
 		Assert.Contains("5,00 €", pdf);
 		Assert.Contains("päť eur", pdf);
 	}
+
+	/// <summary>C105–C107: zákaz meniť známky za 1. a 2. polrok (s dôvodom) a pre vybranú triedu: známku napísanú do mriežky
+	/// potom nemožno uložiť (hlásenie s dôvodom, tlačidlo Uložiť známky sa neukáže); po povolení sa uloží.</summary>
+	[Fact]
+	public void ZnamkyZakazanePolrokomATriedou()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		NovyPredmet(a, "Matematika", "M");
+		NovaTrieda(a, "1.A", "1A", 1);
+		NovyZiak(a, "Novák", "Peter", "1.A", 1, "Muž");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
+		VyberTriedu(a, "1.A");
+		int krok = 0;
+		a.Odpovedz = f =>
+		{
+			if (f is TriedaPredmety t && krok == 0) { krok = 1; return Klikni(t, "Pridaj predmet"); }
+			if (f is TriedaPredmetEdit e && krok == 1) { krok = 2; Vyber((Janus.Windows.GridEX.EditControls.MultiColumnCombo)Pole(e, "comboPredmetName"), "M"); return Klikni(e, "OK"); }
+			if (f is TriedaPredmety t2 && krok == 2) { krok = 3; return Klikni(t2, "OK"); }
+			return f is TriedaPredmety || f is TriedaPredmetEdit;
+		};
+		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
+		a.Odpovedz = null;
+		int predmet = (int)a.Form.GetDataSet().Predmet.Select("p_meno = 'Matematika'")[0]["PredmetID"];
+		var ulozit = (Button)Pole(a.Form.HAO, "buttonSaveZnamky");
+
+		// známka napísaná do bunky žiaka (ako KeyPress stĺpca: SetModifiedFlag); vráti, či sa ukáže Uložiť známky, a ak áno, uloží
+		bool Znamka(string znamka)
+		{
+			a.Hlasenia.Clear();
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
+			VyberTriedu(a, "1.A");
+			var dg = a.Form.GetDataGridZnamky();
+			var r = ((CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""]).List.Cast<DataRowView>().First(x => x["StudentName"].ToString() == "Novák, Peter");
+			r.BeginEdit();
+			r[r.Row.Table.Columns.Cast<DataColumn>().Single(c => c.ColumnName.StartsWith(predmet + "_")).ColumnName] = znamka;
+			r.EndEdit();
+			a.Form.m_ZnamkyDG.SetModifiedFlag();
+			bool moze = ulozit.Visible;
+			if (moze) ulozit.PerformClick();
+			else a.Form.m_ZnamkyDG.ClearModifiedFlag();
+			return moze;
+		}
+		void Polrok(int polrok, bool zakaz)
+		{
+			Dialog<frmZnamkyMoznoMenit>(a, "ZnamkyMoznoMenit" + polrok, d =>
+			{
+				((RadioButton)Pole(d, zakaz ? "radioZakazat" : "radioPovolit")).Checked = true;
+				((TextBox)Pole(d, "textDovod")).Text = "uzávierka " + polrok;
+				return Klikni(d, "OK");
+			});
+		}
+		Polrok(1, true);
+		Polrok(2, true);
+		Assert.Equal(new[] { "nie", "nie" }, new[] { 1, 2 }.Select(p => a.Form.m_DataManag.GetDBSetting("znamkyMenit" + p)));
+		Assert.Contains(a.Hlasenia, h => h.Contains("Dôvod: uzávierka 2"));
+		Assert.False(Znamka("1"));
+		Assert.Contains(a.Hlasenia, h => h.Contains("Momentálne nie je možné meniť ani zadávať nové známky.") && h.Contains("Dôvod: uzávierka"));
+		Assert.Equal(0, Convert.ToInt32(Sql(a, "SELECT COUNT(*) FROM Znamky").Rows[0][0]));
+
+		Polrok(1, false);
+		Polrok(2, false);
+		Assert.True(Znamka("2"));
+		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("Momentálne nie je možné"));
+		Assert.Equal(1, Convert.ToInt32(Sql(a, "SELECT COUNT(*) FROM Znamky").Rows[0][0]));
+
+		Dialog<Form>(a, "ZnamkyMoznoMenitTrieda", d => { ((CheckedListBox)Pole(d, "listTriedy")).SetItemChecked(0, true); return Klikni(d, "OK"); });
+		Assert.False(Znamka("3"));
+		Assert.Contains(a.Hlasenia, h => h.Contains("Momentálne nie je možné meniť ani zadávať nové známky vybranej triede."));
+	}
 }
