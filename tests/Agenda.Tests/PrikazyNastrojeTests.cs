@@ -499,4 +499,36 @@ public class PrikazyNastrojeTests
 		Assert.False(Znamka("3"));
 		Assert.Contains(a.Hlasenia, h => h.Contains("Momentálne nie je možné meniť ani zadávať nové známky vybranej triede."));
 	}
+
+	/// <summary>C130: registrácia (neregistrovaná kópia) so zadaným menom školy ukáže meno a licenčné číslo; prázdne
+	/// a nesprávne registračné číslo odmietne a program ostane neregistrovaný.</summary>
+	[Fact]
+	public void RegistraciaOdmietneNespravneCislo()
+	{
+		using var a = AgendaStart.Spusti(true);
+		Vseob(a, "Meno školy", "Gymnázium Vzorová");
+		string meno = null;
+		Dialog<RegisterDlg>(a, "Registracia", d =>
+		{
+			meno = ((Control)Pole(d, "EditRegMeno")).Text;
+			d.BeginInvoke((Action)(() =>
+			{
+				KlikniRegistruj(d, "");
+				KlikniRegistruj(d, "12345");
+				d.Close();
+			}));
+			return true;
+		});
+		Assert.Equal("Gymnázium Vzorová", meno);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Nezadali ste registračné číslo."));
+		Assert.Contains(a.Hlasenia, h => h.Contains("Nesprávne registračné číslo."));
+		MainForm.InvalidateRegInfo();
+		Assert.False(a.Form.IsRegistered());
+	}
+
+	private static void KlikniRegistruj(Form d, string cislo)
+	{
+		((TextBox)Pole(d, "EditRegCislo")).Text = cislo;
+		KlikniHned(d, "Registrovať");
+	}
 }
