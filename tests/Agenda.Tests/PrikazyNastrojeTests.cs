@@ -128,7 +128,7 @@ public class PrikazyNastrojeTests
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKniznica"));
 		foreach (var (nazov, autor) in new[] { ("Kniha A", "Autor A"), ("Kniha B", "Autor B") })
 		{
-			a.Odpovedz = Raz(f => f is frmKniznica k && Zapis2(k, nazov, autor) && Klikni(k, "OK"));
+			a.Odpovedz = Raz(f => f is frmKniznica k && Zapis(k, ("editNazov", nazov), ("editAutor", autor)));
 			Prikaz(a, "ItemNew");
 		}
 		a.Odpovedz = null;
@@ -174,11 +174,11 @@ public class PrikazyNastrojeTests
 		return ds.Tables[tabulka].Rows.Cast<DataRow>().ToArray();
 	}
 
-	private static bool Zapis2(Form f, string nazov, string autor)
+	/// <summary>Polia dialógu (ako písanie a opustenie poľa) a OK.</summary>
+	private static bool Zapis(Form f, params (string pole, string text)[] polia)
 	{
-		Zapis((Control)Pole(f, "editNazov"), nazov);
-		Zapis((Control)Pole(f, "editAutor"), autor);
-		return true;
+		foreach (var (pole, text) in polia) DataSuboryTests.Zapis((Control)Pole(f, pole), text);
+		return Klikni(f, "OK");
 	}
 
 	/// <summary>C94: trieda so žiakmi prejde do ďalšieho školského roka (nový názov podľa ročníka);
@@ -241,7 +241,7 @@ public class PrikazyNastrojeTests
 		using var a = Spusti();
 		a.Form.ChangeYear(2016);
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPlatba"));
-		a.Odpovedz = Raz(f => f is frmPlatba p && Zapis3(p) && Klikni(p, "OK"));
+		a.Odpovedz = Raz(f => f is frmPlatba p && Zapis(p, ("editMeno", "Školné"), ("editSkratka", "ŠK")));
 		Prikaz(a, "ItemNew");
 		a.Odpovedz = null;
 		Assert.Equal(new object[] { 2016 }, Sql(a, "SELECT YearID FROM Platba").Rows.Cast<DataRow>().Select(r => r[0]));
@@ -259,13 +259,6 @@ public class PrikazyNastrojeTests
 		Assert.Contains(a.Hlasenia, h => h.Contains("Už dávnejšie bolo prevedených 1 predpisov platieb."));
 		Assert.Equal(new object[] { 2016, 2017 }, Sql(a, "SELECT YearID FROM Platba ORDER BY YearID").Rows.Cast<DataRow>().Select(r => r[0]));
 		Assert.Equal("Školné", ZDatabazy(a, "Platba").Single()["p_meno"]);
-	}
-
-	private static bool Zapis3(Form f)
-	{
-		Zapis((Control)Pole(f, "editMeno"), "Školné");
-		Zapis((Control)Pole(f, "editSkratka"), "ŠK");
-		return true;
 	}
 
 	/// <summary>C97 a C98: kto čo kedy robil ukáže prihlásenie tohto štartu; zoznam klientov tento počítač.</summary>
@@ -308,15 +301,7 @@ public class PrikazyNastrojeTests
 	private static void NovyUcitel(AgendaStart a, string priezvisko, string skratka, string uvazok)
 	{
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
-		a.Odpovedz = Raz(f =>
-		{
-			if (!(f is frmUcitel u)) return false;
-			Zapis((Control)Pole(u, "editMeno"), "Anna");
-			Zapis((Control)Pole(u, "editPriezvisko"), priezvisko);
-			Zapis((Control)Pole(u, "editSkratka"), skratka);
-			Zapis((Control)Pole(u, "editUvazok"), uvazok);
-			return Klikni(u, "OK");
-		});
+		a.Odpovedz = Raz(f => f is frmUcitel u && Zapis(u, ("editMeno", "Anna"), ("editPriezvisko", priezvisko), ("editSkratka", skratka), ("editUvazok", uvazok)));
 		Prikaz(a, "ItemNew");
 		a.Odpovedz = null;
 	}
@@ -530,5 +515,17 @@ public class PrikazyNastrojeTests
 	{
 		((TextBox)Pole(d, "EditRegCislo")).Text = cislo;
 		KlikniHned(d, "Registrovať");
+	}
+
+	/// <summary>C103: zmena typu školy v dialógu typu školy (základná škola) sa uloží.</summary>
+	[Fact]
+	public void TypSkolySaZmeni()
+	{
+		using var a = Spusti();
+		Assert.Equal("2", a.Form.m_DataManag.GetSchoolType());
+		Dialog<frmChooseTyp>(a, "TypSkoly", t => { t.radioButtonZakladnaSkola.Checked = true; t.DialogResult = DialogResult.OK; return true; });
+		// nastavenia znovu z databázy
+		Assert.True(a.Form.m_DataManag.LoadDBSettings());
+		Assert.Equal("1", a.Form.m_DataManag.GetSchoolType());
 	}
 }
