@@ -517,15 +517,17 @@ public class PrikazyNastrojeTests
 		KlikniHned(d, "Registrovať");
 	}
 
-	/// <summary>C103: zmena typu školy v dialógu typu školy (základná škola) sa uloží.</summary>
+	/// <summary>C103 a C109: typ školy (základná škola) a preferencia (netlačiť QR kód na vysvedčenie) sa uložia.</summary>
 	[Fact]
-	public void TypSkolySaZmeni()
+	public void TypSkolyAPreferencieSaUlozia()
 	{
 		using var a = Spusti();
 		Assert.Equal("2", a.Form.m_DataManag.GetSchoolType());
 		Dialog<frmChooseTyp>(a, "TypSkoly", t => { t.radioButtonZakladnaSkola.Checked = true; t.DialogResult = DialogResult.OK; return true; });
+		Dialog<frmPreferencie>(a, "Preferencie", d => { ((CheckBox)Pole(d, "checkTlacitQRkod")).Checked = false; return Klikni(d, "OK"); });
 		// nastavenia znovu z databázy
 		Assert.True(a.Form.m_DataManag.LoadDBSettings());
 		Assert.Equal("1", a.Form.m_DataManag.GetSchoolType());
+		Assert.Equal("false", a.Form.m_DataManag.GetDBSetting("pref_vysvedcenie_tlac_qr_kod"));
 	}
 }
