@@ -11,7 +11,7 @@ using static Agenda.Tests.DataSuboryTests;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy ribbonu Nástroje a Pomoc (C86–C144): každý cez svoje okno po výsledok (uložené záznamy, zapísaný súbor,
+/// Príkazy ribbonu (C90–C144: nástroje, pomoc, knižnica, krúžky, známky): každý cez svoje okno po výsledok (uložené záznamy, zapísaný súbor,
 /// tlač na PDF tlačiareň, hlásenie, ktoré kód vypočíta); údaje zadané dialógmi programu,
 /// registrovaný program za kontrolou registrácie vlastným volaním testu.
 /// </summary>
@@ -195,7 +195,7 @@ public class PrikazyNastrojeTests
 		int pokus = 0;
 		a.Odpovedz = f =>
 		{
-			if (f is frmPrechodVyberRok v) { ((RadioButton)Pole(v, "radioTento")).Checked = true; return Klikni(v, "OK"); }
+			if (f is frmPrechodVyberRok v && pokus == 0) { ((RadioButton)Pole(v, "radioTento")).Checked = true; return Klikni(v, "OK"); }
 			if (f is frmPrechod p && pokus == 0)
 			{
 				pokus = 1;
@@ -212,7 +212,8 @@ public class PrikazyNastrojeTests
 				return true;
 			}
 			if (f is evberaMessageBox m && m.Text.Contains("Otázka")) return Klikni(m, "Áno");
-			return f is frmPrechod || f is frmPrechodVyberRok;
+			// okno prechodu, ktoré sa po druhom kliku nezavrie samo, zavrie strážca
+			return f is frmPrechod && (pokus < 2 || Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal) != f);
 		};
 		Prikaz(a, "Prechod");
 		a.Odpovedz = null;
