@@ -404,7 +404,8 @@ public class PrikazyNastrojeTests
 		Assert.Contains(a.Hlasenia, h => h.Contains("Najskôr vyberte z tabuľky sumu"));
 		Futbal();
 		Bunka(novak);
-		// bunka, ktorá ukazuje zaplatenú sumu (stĺpec mriežky, ako ho vidí používateľ)
+		// bunka, z ktorej program (DataGrid[riadok, stĺpec]) prečíta sumu: Mono-vý indexer DataGrid berie stĺpce v inom
+		// poradí ako štýl stĺpcov, ktorý mriežka ukazuje (bunka septembra v štýle sa tu číta ako prázdna)
 		DataGridCell b = dg.CurrentCell;
 		dg.CurrentCell = new DataGridCell(b.RowNumber, Enumerable.Range(0, stlpce.Count).First(c => Equals(dg[b.RowNumber, c], "5,000")));
 		DateTime pred = DateTime.Now.AddSeconds(-1);
