@@ -30,17 +30,15 @@ public class PrikazyNastrojeTests
 	/// <summary>Tlačidlo panela nástrojov (ToolBar) okna, ako klik naň.</summary>
 	private static void Nastroj(Form f, string tag)
 	{
-		var tb = Vsetky(f).OfType<ToolBar>().First(t => t.Buttons.Cast<ToolBarButton>().Any(b => (b.Tag as string) == tag));
-		var b = tb.Buttons.Cast<ToolBarButton>().First(x => (x.Tag as string) == tag);
-		typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tb, new object[] { new ToolBarButtonClickEventArgs(b) });
+		var b = Vsetky(f).OfType<ToolBar>().SelectMany(t => t.Buttons.Cast<ToolBarButton>()).First(x => (x.Tag as string) == tag);
+		typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) });
 	}
 
 	/// <summary>Položka zoznamu (ComboBox), ktorej text sa začína daným textom.</summary>
 	private static void Polozka(ComboBox c, string text) =>
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.GetItemText(c.Items[i]).StartsWith(text));
 
-	/// <summary>Text (pdftotext) PDF, ktoré tlačiareň (CUPS PDF) zapísala do $HOME/PDF po danom čase a ktoré má daný text
-	/// (tlačiareň je spoločná: môžu v nej byť aj iné tlače).</summary>
+	/// <summary>Text (pdftotext) PDF s daným textom, ktoré tlačiareň (CUPS PDF) zapísala do $HOME/PDF po danom čase.</summary>
 	private static string Pdf(AgendaStart a, DateTime po, string znacka)
 	{
 		string adresar = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
@@ -59,7 +57,7 @@ public class PrikazyNastrojeTests
 				texty[pdf.FullName] = text;
 			}
 		}
-		throw new Xunit.Sdk.XunitException("tlačiareň nezapísala PDF s textom " + znacka + " do " + adresar + ": " + string.Join(", ", texty.Keys) + "; okná: " + string.Join(" / ", a.Hlasenia.Select(h => h.Substring(0, Math.Min(h.Length, 120)))));
+		throw new Xunit.Sdk.XunitException("tlačiareň nezapísala PDF s textom " + znacka + "; okná: " + string.Join(" / ", a.Hlasenia));
 	}
 
 	/// <summary>C126–C129: stránky pomoci a webu; bez prehliadača program povie, že ju nevie otvoriť, a dá jej adresu.</summary>
@@ -74,9 +72,7 @@ public class PrikazyNastrojeTests
 		Prikaz(a, key);
 		a.Ukaz(500);
 		string h = Assert.Single(a.Hlasenia);
-		Assert.StartsWith("evberaMessageBox ", h);
-		Assert.Contains("Nepodarilo sa otvoriť stránku v prehliadači. Adresa bola skopírovaná do schránky:", h);
-		Assert.Contains(adresa, h);
+		Assert.Matches("^evberaMessageBox .*Nepodarilo sa otvoriť stránku v prehliadači. Adresa bola skopírovaná do schránky:\\s*" + System.Text.RegularExpressions.Regex.Escape(adresa), h);
 	}
 
 	/// <summary>C91: dve zvonenia zadané v rozpise zvonení sa uložia a export ich zapíše do súboru zvonení všetkých učební.</summary>
