@@ -1,0 +1,330 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using agenda2;
+using Janus.Windows.GridEX;
+using Janus.Windows.GridEX.EditControls;
+using Xunit;
+using static Agenda.Tests.DataSuboryTests;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Príkazy maturít a operácií (C66–C84) v školskom roku 2017/2018 za kontrolou registrácie vlastným volaním testu:
+/// učebňa, predmet a komisia z ich obrazoviek, maturanti z karty žiaka (záložka Maturita), potom príkaz ribbonu
+/// cez jeho okno až po výsledok (databáza, hlásenie, ktoré kód vypočíta, obrazovka).
+/// </summary>
+public class PrikazyMaturitaTests
+{
+	/// <summary>Učebňa U1, predmet M (typ Matematika, skúša v U1, príprava aj odpoveď 15 minút), komisia KM predmetu,
+	/// trieda 4.A a dvaja maturanti z M (Novák, Kováčová).</summary>
+	private static AgendaStart Maturanti(bool sjl = false)
+	{
+		var a = AgendaStart.Spusti(true, true);
+		a.Form.ChangeYear(2017);
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmUcebna u)) return false;
+			Zapis((Control)Pole(u, "editNazov"), "U1");
+			Zapis((Control)Pole(u, "editKapacita"), "30");
+			return Klikni(u, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemUcebna"));
+		Prikaz(a, "ItemNew");
+		Predmet(a, "Matematika", "M", "radioTypMatematika");
+		if (sjl) Predmet(a, "slovenský jazyk a literatúra", "SJL", "radioTypSlovenskyJazyk");
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmKomisia k)) return false;
+			Zapis((Control)Pole(k, "editPopis"), "Komisia M");
+			Zapis((Control)Pole(k, "editNazov"), "KM");
+			Vyber((MultiColumnCombo)Pole(k, "comboPredmet"), "M");
+			return Klikni(k, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKomisia"));
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = null;
+		NovaTrieda(a, "4.A", "4A", 4);
+		NovyZiak(a, "Novák", "Peter", "4.A", 1, "Muž");
+		NovyZiak(a, "Kováčová", "Eva", "4.A", 2, "Žena");
+		Maturant(a, "Novák", "2017/2018", "M");
+		Maturant(a, "Kováčová", "2017/2018", "M");
+		a.Hlasenia.Clear();
+		return a;
+	}
+
+	/// <summary>Nový maturitný predmet s typom (záložka Maturity: učebňa U1, dĺžka prípravy a odpovede).</summary>
+	private static void Predmet(AgendaStart a, string nazov, string skratka, string typ)
+	{
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmPredmet p)) return false;
+			Zapis((Control)Pole(p, "editNazov"), nazov);
+			Zapis((Control)Pole(p, "editSkratka"), skratka);
+			((CheckedListBox)Pole(p, "checkedListUcebne")).SetItemChecked(0, true);
+			((NumericUpDown)Pole(p, "numericPriprava")).Value = 15;
+			((NumericUpDown)Pole(p, "numericOdpoved")).Value = 15;
+			((RadioButton)Pole(p, typ)).Checked = true;
+			return Klikni(p, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPredmety"));
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = null;
+	}
+
+	/// <summary>C66: generovanie rozpisu 1. termínu (Generovať), najlepší nájdený rozpis sa uloží (Uložiť), okná sa zavrú.</summary>
+	private static void Generuj(AgendaStart a)
+	{
+		var vybavene = new HashSet<Form>();
+		a.Odpovedz = f =>
+		{
+			if (f is frmMaturitnyRozpis r) return vybavene.Add(r) && Klikni(r, "Generovať");
+			if (!(f is frmMaturitaProgress p)) return false;
+			if (vybavene.Contains(p)) return false;
+			if (((Button)Pole(p, "buttonSave")).Enabled) { vybavene.Add(p); Klikni(p, "Uložiť"); }
+			return true;
+		};
+		Prikaz(a, "GenerujRozpisMaturit");
+		a.Odpovedz = null;
+	}
+
+	private static DateTime[] Casy(AgendaStart a) => Sql(a, "SELECT p_cas_1 FROM Maturita WHERE YearID=2017 ORDER BY StudentID")
+		.Rows.Cast<DataRow>().Select(r => r[0] is DateTime d ? d : DateTime.MinValue).ToArray();
+
+	private static List<GridEXRow> Riadky(AgendaStart a)
+	{
+		var g = a.Form.GetMainGrid();
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record).ToList();
+	}
+
+	/// <summary>C66, C68, C80: rozpis sa vygeneruje a uloží (obaja maturanti odpovedajú v termíne maturít, v učebni U1),
+	/// kontrola v ňom nenájde chyby a prehľad maturantov ukáže ich časy.</summary>
+	[Fact]
+	public void RozpisSaVygenerujeSkontrolujeAUkaze()
+	{
+		using var a = Maturanti();
+		Generuj(a);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Rozpis maturít sa uložil do databázy."));
+		var casy = Casy(a);
+		Assert.Equal(2, casy.Length);
+		Assert.All(casy, c => Assert.InRange(c, new DateTime(2018, 5, 15, 7, 30, 0), new DateTime(2018, 5, 26, 16, 0, 0)));
+		Assert.NotEqual(casy[0], casy[1]);
+		int u1 = (int)a.Form.GetDataSet().Ucebna.Rows[0]["UcebnaID"];
+		Assert.Equal(new object[] { u1, u1 }, Sql(a, "SELECT p_ucebna_1 FROM Maturita WHERE YearID=2017").Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+
+		a.Hlasenia.Clear();
+		Prikaz(a, "MaturitaKontrola");
+		Assert.Equal(new[] { "V rozpise sa nenašli chyby. Maturitný rozvrh je v poriadku." }, a.Hlasenia.Select(h => h.Substring(h.IndexOf(": ") + 2)));
+
+		Prikaz(a, "MaturitnyRozpisGrid");
+		Assert.Equal(casy.Select(c => c.Date), Riadky(a).Select(r => ((DateTime)r.Cells["datum"].Value).Date));
+	}
+
+	/// <summary>C67: kalendár maturít ukáže uložený rozpis: blok komisie s počtom jej maturantov v deň ich odpovedí.</summary>
+	[Fact]
+	public void KalendarUkazeUlozenyRozpis()
+	{
+		using var a = Maturanti();
+		Generuj(a);
+		var casy = Casy(a);
+		string[] bloky = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmMaturitaKalendar k)) return false;
+			var kal = (Janus.Windows.Schedule.Schedule)Pole(k, "kalendar");
+			bloky = kal.Appointments.Cast<Janus.Windows.Schedule.ScheduleAppointment>().Select(x => x.StartTime.ToString("d.M.yyyy H:mm") + " " + x.Text).ToArray();
+			return false;
+		});
+		Prikaz(a, "MaturitaKalendar");
+		Assert.Equal(new[] { casy.Min().ToString("d.M.yyyy H:mm") + " Matematika  (2)|Eva Kováčová (4.A)|Peter Novák (4.A)" },
+			bloky.Select(b => string.Join("|", b.Replace("\r", "").Split('\n').Take(1).Concat(b.Replace("\r", "").Split('\n').Skip(1).OrderBy(x => x)))));
+	}
+
+	/// <summary>C81: hotový rozpis sa posunie o týždeň do budúcnosti (celý rozpis).</summary>
+	[Fact]
+	public void RozpisSaPosunieOTyzden()
+	{
+		using var a = Maturanti();
+		Generuj(a);
+		var casy = Casy(a);
+		a.Hlasenia.Clear();
+		a.Odpovedz = Raz(f => f is frmMaturitaPosun p && Klikni(p, "Posunúť o 1 týždeň do budúcnosti"));
+		Prikaz(a, "MaturitaPosun");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Počet maturitných odpovedí, ktoré boli presunuté: 2"));
+		Assert.Equal(casy.Select(c => c.AddDays(7)), Casy(a));
+	}
+
+	/// <summary>C75: dátum konca maturitnej skúšky označeného maturanta (zoznam žiakov) sa nastaví podľa jeho poslednej odpovede v rozpise,
+	/// neoznačenému ostane prázdny.</summary>
+	[Fact]
+	public void DatumKoncaMaturityZRozpisu()
+	{
+		using var a = Maturanti();
+		Generuj(a);
+		var casy = Casy(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		a.Hlasenia.Clear();
+		a.Odpovedz = Raz(f => f is frmHromadne h ? Klikni(h, "Nastav dátum konca skúšky z rozpisu") : f is evberaMessageBox m && m.Text.Contains("Otázka") && Klikni(m, "Áno"));
+		Prikaz(a, "GenerMatDatum");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Dáta boli úspešne zmenené pre 1 položku."));
+		Assert.Equal(new object[] { casy[0], DBNull.Value }, Sql(a, "SELECT p_maturita_datum FROM Maturita WHERE YearID=2017 ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => r[0]));
+	}
+
+	/// <summary>C78, C79: rozpis sa po otázke vymaže (v tomto roku, alebo aj v iných rokoch maturantov).</summary>
+	[Theory]
+	[InlineData("OdstranitRozpisMaturit")]
+	[InlineData("OdstranitRozpisMaturitVsetkyRoky")]
+	public void RozpisSaVymaze(string prikaz)
+	{
+		using var a = Maturanti();
+		Generuj(a);
+		Assert.DoesNotContain(DateTime.MinValue, Casy(a));
+		a.Hlasenia.Clear();
+		a.Odpovedz = Raz(f => f is evberaMessageBox m && m.Text.Contains("Oznam") && m.Controls.OfType<Button>().Any(b => b.Text.Contains("Áno")) && Klikni(m, "Áno"));
+		Prikaz(a, prikaz);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Maturitný rozpis sa vymazal (2 odpovedí)."));
+		Assert.Equal(new[] { DateTime.MinValue, DateTime.MinValue }, Casy(a));
+	}
+
+	/// <summary>C69: prehľad podkladov rozpisu: predmet, počet jeho odpovedí, platné komisie a učebne.</summary>
+	[Fact]
+	public void PrehladPodkladovRozpisu()
+	{
+		using var a = Maturanti();
+		string[] podklady = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmMaturitnyRozpis r)) return false;
+			podklady = ((ListView)Pole(r, "listViewPodklady")).Items.Cast<ListViewItem>()
+				.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text))).ToArray();
+			return false;
+		});
+		Prikaz(a, "MaturitaPrehlad");
+		Assert.Equal(new[] { "Matematika|2|KM|U1" }, podklady);
+	}
+
+	private static int Id(AgendaStart a, string priezvisko) => (int)a.Form.GetDataSet().Student.Select("p_priezvisko = '" + priezvisko + "'")[0]["StudentID"];
+
+	/// <summary>C71–C74: čísla protokolov celej školy na tri cifry, označenému maturantovi (obrazovka maturantov) na dve a tri cifry,
+	/// po triedach (len číslo); maturanti v poradí triedy a mena.</summary>
+	[Theory]
+	[InlineData("MaturitaGenerCisloProtokoluCelaSkola001", false, "001/18", "002/18")]
+	[InlineData("MaturitaGenerCisloProtokoluOznaceni", true, "", "01/18")]
+	[InlineData("MaturitaGenerCisloProtokoluOznaceni001", true, "", "001/18")]
+	[InlineData("MaturitaGenerCisloProtokoluPoTriedach", false, "1/18", "2/18")]
+	public void CislaProtokolov(string prikaz, bool oznacNovaka, string kovacova, string novak)
+	{
+		using var a = Maturanti();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemMaturity"));
+		if (oznacNovaka) VyberRiadok(a, "StudentID", Id(a, "Novák"));
+		a.Odpovedz = Raz(f => f is evberaMessageBox m && m.Text.Contains("Otázka") && Klikni(m, "Áno"));
+		Prikaz(a, prikaz);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Čísla protokolov boli vygenerované (" + (oznacNovaka ? 1 : 2) + ")."));
+		Assert.Equal(new[] { novak, kovacova }, Sql(a, "SELECT p_maturita_cprot FROM Maturita WHERE YearID=2017 ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+	}
+
+	/// <summary>C76: poradie maturitných predmetov podľa pokynov pre gymnáziá: slovenský jazyk na 1. miesto, matematika
+	/// (prírodovedný predmet) na 3.</summary>
+	[Fact]
+	public void PoradiePredmetovSaUsporiada()
+	{
+		using var a = Maturanti(true);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmStudent s)) return false;
+			s.TrySelectTab("tabMaturity");
+			var mat = Vsetky(s).OfType<controlTabMaturita>().Single();
+			Vyber(((MultiColumnCombo[])Pole(mat, "m_predmety"))[1], "SJL");
+			return Klikni(s, "OK");
+		});
+		Prikaz(a, "ItemEdit");
+		var ds = a.Form.GetDataSet().Predmet;
+		object m = ds.Select("p_skratka = 'M'")[0]["PredmetID"], sjl = ds.Select("p_skratka = 'SJL'")[0]["PredmetID"];
+		string Predmety() => string.Join("|", Sql(a, "SELECT p_maturita_p1, p_maturita_p2, p_maturita_p3 FROM Maturita WHERE StudentID=" + Id(a, "Novák")).Rows[0].ItemArray);
+		Assert.Equal(m + "|" + sjl + "|", Predmety());
+
+		a.Hlasenia.Clear();
+		a.Odpovedz = Raz(f => f is frmHromadne h ? Klikni(h, "Usporiadaj poradie maturitných predmetov pre gymnáziá") : f is evberaMessageBox o && o.Text.Contains("Otázka") && Klikni(o, "Áno"));
+		Prikaz(a, "MaturityUsporiadaj");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Dáta boli úspešne zmenené pre 1 položku."));
+		Assert.Equal(sjl + "||" + m, Predmety());
+	}
+
+	/// <summary>C77: priradenie predmetov žiakom: maturanti s ich predmetom a počty maturantov predmetu.</summary>
+	[Fact]
+	public void PriradeniePredmetovUkazeMaturantov()
+	{
+		using var a = Maturanti();
+		Prikaz(a, "MaturitaPriradeniePredmetov");
+		Assert.Equal(11, a.Form.m_currentlyShowing);
+		var g = a.Form.GetMainGrid();
+		string m = g.RootTable.Columns.Cast<GridEXColumn>().Single(c => c.Visible && c.Caption == "M").Key;
+		Assert.Equal(new[] { "Kováčová|Eva|4.A|-|1", "Novák|Peter|4.A|-|1", "Úroveň -|Spolu||2|" },
+			Riadky(a).Take(3).Select(r => string.Join("|", new[] { "Priezvisko", "Meno", "Trieda", m, "PocetPredmetov" }.Select(k => r.Cells[k].Text))));
+	}
+
+	/// <summary>C83: synchronizácia so súborom programu na tvorbu rozvrhov: jeho trieda a učiteľ, ktoré v programe nie sú,
+	/// sa pridajú, a súbor potom dostane triedy a učiteľov programu.</summary>
+	[Fact]
+	public void RozvrhySaSynchronizujuSoSuborom()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		a.Form.ChangeYear(2017);
+		NovaTrieda(a, "1.A", "1A", 1);
+		string subor = Path.Combine(a.Dir, "rozvrhy.xml");
+		File.WriteAllText(subor, "<agenda_rozvrhy rok=\"2017\"><triedy><trieda meno=\"2.B\" skratka=\"2B\" rocnik=\"2\" /><trieda meno=\"1.A\" /></triedy>"
+			+ "<ucitelia><ucitel meno=\"Anna\" priezvisko=\"Horváthová\" skratka=\"HO\" /></ucitelia></agenda_rozvrhy>");
+		string vysledok = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmRozvrhyImportExport r)) return false;
+			((TextBox)Pole(r, "editSubor")).Text = subor;
+			KlikniHned(r, "Synchronizovať");
+			vysledok = ((TextBox)Pole(r, "textVysledok")).Text;
+			return false;
+		});
+		Prikaz(a, "Rozvrhy");
+		Assert.Equal("Import: nových tried 1, učiteľov 1, predmetov 0, učební 0.\r\nExport: tried 2, učiteľov 1, predmetov 1, učební 0, úväzkov 0.\r\n"
+			+ "Údaje boli uložené do súboru " + subor + ".\r\n", vysledok);
+		a.Form.m_DataManag.FillTrieda();
+		Assert.Equal(new[] { "1.A", "2.B" }, a.Form.GetDataSet().Trieda.Select("YearID=2017").Select(r => r["Meno"].ToString()).OrderBy(x => x));
+		var xml = new System.Xml.XmlDocument();
+		xml.Load(subor);
+		Assert.Equal(new[] { "1.A", "2.B" }, xml.SelectNodes("agenda_rozvrhy/triedy/trieda").Cast<System.Xml.XmlNode>().Select(n => n.Attributes["meno"].Value).OrderBy(x => x));
+		Assert.Equal("Horváthová", xml.SelectSingleNode("agenda_rozvrhy/ucitelia/ucitel").Attributes["priezvisko"].Value);
+	}
+
+	/// <summary>C84: hromadné operácie: kategória a operácia zo zoznamu (výmena mena a priezviska) na označenom žiakovi zoznamu.</summary>
+	[Fact]
+	public void HromadnaOperaciaVymeniMenoAPriezvisko()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		a.Form.ChangeYear(2017);
+		NovaTrieda(a, "1.A", "1A", 1);
+		NovyZiak(a, "Peter", "Novák", "1.A", 1, "Muž");
+		NovyZiak(a, "Kováčová", "Eva", "1.A", 2, "Žena");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Peter");
+		a.Hlasenia.Clear();
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return m.Text.Contains("Otázka") && Klikni(m, "Áno");
+			if (!(f is frmHromadne h)) return false;
+			var op = ((System.Collections.IList)Pole(h, "hromadnePrikazy")).Cast<object>().Single(x => (string)Pole(x, "name") == "VymenMenoPriezvisko");
+			((ListView)Pole(h, "listViewKategoria")).Items.Cast<ListViewItem>().Single(i => (string)i.Tag == (string)Pole(op, "m_tag")).Selected = true;
+			((ListView)Pole(h, "listViewPrikazy")).Items.Cast<ListViewItem>().Single(i => i.Tag == op).Selected = true;
+			return Klikni(h, "Vymeň meno a priezvisko");
+		});
+		Prikaz(a, "HromadneOperacie");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Dáta boli úspešne zmenené pre 1 položku."));
+		a.Form.m_DataManag.FillStudents();
+		Assert.Equal(new[] { "Eva Kováčová", "Peter Novák" }, a.Form.GetDataSet().Student.Select("YearID=2017")
+			.Select(r => r["p_meno"] + " " + r["p_priezvisko"]).OrderBy(x => x));
+	}
+}
