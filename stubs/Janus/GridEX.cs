@@ -536,9 +536,13 @@ namespace Janus.Windows.GridEX
 			if (dataSource != null)
 			{
 				zoznam = Hodnoty.ZoznamZdroja(dataSource, dataMember);
-				// kluc tabulky mriezky je meno viazanej tabulky
+				// kluc tabulky mriezky je meno viazanej tabulky; filter inej tabulky (jej stlpcov) sa zrusi
 				if (zoznam is DataView && ((DataView)zoznam).Table != null)
+				{
+					if (rootTable.Key != ((DataView)zoznam).Table.TableName)
+						rootTable.FilterCondition = null;
 					rootTable.Key = ((DataView)zoznam).Table.TableName;
+				}
 				sledovany = zoznam as IBindingList;
 				if (sledovany != null)
 					sledovany.ListChanged += Zoznam_ListChanged;

@@ -327,4 +327,60 @@ public class PrikazyMaturitaTests
 		Assert.Equal(new[] { "Eva Kováčová", "Peter Novák" }, a.Form.GetDataSet().Student.Select("YearID=2017")
 			.Select(r => r["p_meno"] + " " + r["p_priezvisko"]).OrderBy(x => x));
 	}
+
+	/// <summary>Trieda 1.A so žiakom a predmetom M (Známky, Nastaviť predmety) a učiteľka HO (zoznam učiteľov).</summary>
+	internal static void TriedaSPredmetomAUcitelka(AgendaStart a)
+	{
+		a.Form.ChangeYear(2017);
+		NovyPredmet(a, "Matematika", "M");
+		NovaTrieda(a, "1.A", "1A", 1);
+		NovyZiak(a, "Novák", "Peter", "1.A", 1, "Muž");
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmUcitel u)) return false;
+			Zapis((Control)Pole(u, "editMeno"), "Anna");
+			Zapis((Control)Pole(u, "editPriezvisko"), "Horváthová");
+			Zapis((Control)Pole(u, "editSkratka"), "HO");
+			return Klikni(u, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
+		Prikaz(a, "ItemNew");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
+		VyberTriedu(a, "1.A");
+		int krok = 0;
+		a.Odpovedz = f =>
+		{
+			if (f is TriedaPredmety t && krok == 0) { krok = 1; return Klikni(t, "Pridaj predmet"); }
+			if (f is TriedaPredmetEdit e && krok == 1) { krok = 2; Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), "M"); return Klikni(e, "OK"); }
+			if (f is TriedaPredmety t2 && krok == 2) { krok = 3; return Klikni(t2, "OK"); }
+			return f is TriedaPredmety || f is TriedaPredmetEdit;
+		};
+		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
+		a.Odpovedz = null;
+	}
+
+	/// <summary>C82: osnova hodín: v políčku triedy a predmetu sa zvolí učiteľka a uloží sa jej právo na známky
+	/// (predmet v triede).</summary>
+	[Fact]
+	public void OsnovaDaUcitelkePravoNaZnamky()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		TriedaSPredmetomAUcitelka(a);
+		var ds = a.Form.GetDataSet();
+		int m = (int)ds.Predmet.Select("p_skratka = 'M'")[0]["PredmetID"], ho = (int)ds.Ucitel.Select("p_skratka = 'HO'")[0]["UcitelID"];
+		int trieda = (int)ds.Trieda.Select("Meno = '1.A'")[0]["TriedaID"];
+
+		Prikaz(a, "Osnova");
+		Assert.Equal(9, a.Form.m_currentlyShowing);
+		var g = a.Form.GetMainGrid();
+		VyberRiadok(a, "TriedaID", trieda);
+		// klik na bunku predmetu M v riadku triedy
+		var dgv = (DataGridView)Pole(g, "dgv");
+		dgv.CurrentCell = dgv[dgv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "M").Index, g.Row];
+		var z = a.Form.m_controlZTPU;
+		Assert.Equal("Trieda: 1.A, predmet: Matematika", ((Label)Pole(z, "labelPopis")).Text);
+		((MultiColumnCombo)Pole(z, "comboUcitel1")).Value = ho;
+		((Button)Pole(z, "btnSaveZmeny")).PerformClick();
+		Assert.Equal(new[] { ho + "|" + trieda + "|" + m }, Sql(a, "SELECT UcitelID, TriedaID, PredmetID FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+	}
 }
