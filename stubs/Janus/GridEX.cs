@@ -536,13 +536,9 @@ namespace Janus.Windows.GridEX
 			if (dataSource != null)
 			{
 				zoznam = Hodnoty.ZoznamZdroja(dataSource, dataMember);
-				// kluc tabulky mriezky je meno viazanej tabulky; filter inej tabulky (jej stlpcov) sa zrusi
+				// kluc tabulky mriezky je meno viazanej tabulky
 				if (zoznam is DataView && ((DataView)zoznam).Table != null)
-				{
-					if (rootTable.Key != ((DataView)zoznam).Table.TableName)
-						rootTable.FilterCondition = null;
 					rootTable.Key = ((DataView)zoznam).Table.TableName;
-				}
 				sledovany = zoznam as IBindingList;
 				if (sledovany != null)
 					sledovany.ListChanged += Zoznam_ListChanged;
@@ -579,7 +575,9 @@ namespace Janus.Windows.GridEX
 		// stlpce podla zdroja dat
 		public void RetrieveStructure()
 		{
+			// stlpce sa vytvoria nanovo z viazanej tabulky; filter sa odvolaval na stlpce, ktore uz v tabulke nie su
 			rootTable.Columns.Clear();
+			rootTable.FilterCondition = null;
 			rootTable.SortKeys.Clear();
 			rootTable.Groups.VycistiTicho();
 			PropertyDescriptorCollection props = null;

@@ -370,7 +370,9 @@ public class PrikazyMaturitaTests
 		int m = (int)ds.Predmet.Select("p_skratka = 'M'")[0]["PredmetID"], ho = (int)ds.Ucitel.Select("p_skratka = 'HO'")[0]["UcitelID"];
 		int trieda = (int)ds.Trieda.Select("Meno = '1.A'")[0]["TriedaID"];
 
+		a.Hlasenia.Clear();
 		Prikaz(a, "Osnova");
+		Assert.Empty(a.Hlasenia);
 		Assert.Equal(9, a.Form.m_currentlyShowing);
 		var g = a.Form.GetMainGrid();
 		VyberRiadok(a, "TriedaID", trieda);
