@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using agenda2;
 using Janus.Windows.GridEX;
@@ -64,7 +67,8 @@ public class PrikazyMaturitaTests
 			if (!(f is frmPredmet p)) return false;
 			Zapis((Control)Pole(p, "editNazov"), nazov);
 			Zapis((Control)Pole(p, "editSkratka"), skratka);
-			((CheckedListBox)Pole(p, "checkedListUcebne")).SetItemChecked(0, true);
+			var ucebne = (CheckedListBox)Pole(p, "checkedListUcebne");
+			if (ucebne.Items.Count > 0) ucebne.SetItemChecked(0, true);
 			((NumericUpDown)Pole(p, "numericPriprava")).Value = 15;
 			((NumericUpDown)Pole(p, "numericOdpoved")).Value = 15;
 			((RadioButton)Pole(p, typ)).Checked = true;
@@ -384,5 +388,111 @@ public class PrikazyMaturitaTests
 		((MultiColumnCombo)Pole(z, "comboUcitel1")).Value = ho;
 		((Button)Pole(z, "btnSaveZmeny")).PerformClick();
 		Assert.Equal(new[] { ho + "|" + trieda + "|" + m }, Sql(a, "SELECT UcitelID, TriedaID, PredmetID FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+	}
+
+	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte s vlastným adresárom údajov a účtom školy;
+	/// program ho nájde cez AGENDA2_WEBSERVICES.</summary>
+	private sealed class Sluzby : IDisposable
+	{
+		private readonly Process m_proces;
+		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
+
+		public Sluzby(string pouzivatel)
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
+			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\" --user " + pouzivatel)
+				{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+			m_proces.BeginOutputReadLine();
+			m_proces.BeginErrorReadLine();
+			for (int i = 0; ; i++)
+			{
+				try { using (new TcpClient("127.0.0.1", port)) break; }
+				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
+			}
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
+			if (!m_proces.HasExited) m_proces.Kill();
+			m_proces.WaitForExit(5000);
+			try { Directory.Delete(Data, true); } catch (IOException) { }
+		}
+	}
+
+	/// <summary>Prihlásenie maturantov na písomnú časť maturity na maturitnom portáli (Odoslať štatistiky, v programe len pre 2013/2014):
+	/// maturant s rodným číslom, triedou dennej formy a odborom; prehľad údajov pred odoslaním, heslo školy, zápis na zástupcu
+	/// portálu a výsledok, ktorý program ukáže.</summary>
+	[Fact]
+	public void PrihlasenieNaMaturitnePredmetyNaPortali()
+	{
+		using var s = new Sluzby("123456:tajne");
+		using var a = AgendaStart.Spusti(true, true);
+		a.Form.ChangeYear(2013);
+		Vseob(a, "Kód školy", "123456");
+		Predmet(a, "slovenský jazyk a literatúra", "SJL", "radioTypSlovenskyJazyk");
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmOdbor o)) return false;
+			Zapis((Control)Pole(o, "editNazov"), "gymnázium");
+			Zapis((Control)Pole(o, "editKod"), "7902J");
+			Zapis((Control)Pole(o, "editZameranieKod"), "00");
+			return Klikni(o, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOdbor"));
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmTrieda t)) return false;
+			Zapis((Control)Pole(t, "editMeno"), "4.A");
+			Zapis((Control)Pole(t, "editCislo"), "4A");
+			Zapis((Control)Pole(t, "editRocnik"), "4");
+			Zapis((Control)Pole(t, "editForma"), "denná");
+			Vyber((MultiColumnCombo)Pole(t, "comboOdbor"), "7902J 00");
+			return Klikni(t, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+		Prikaz(a, "ItemNew");
+		NovyZiak(a, "Novák", "Peter", "4.A", 1, "Muž");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmStudent st)) return false;
+			Zapis((Control)Pole(Vsetky(st).OfType<controlTabStudentZaklad>().Single(), "editRodneCislo"), "9906151002");
+			return Klikni(st, "OK");
+		});
+		Prikaz(a, "ItemEdit");
+		Maturant(a, "Novák", "2013/2014", "SJL");
+		a.Hlasenia.Clear();
+		string potvrdenie = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is MainTools.frmChooseStats c)
+			{
+				var l = (ListBox)Pole(c, "listZbery");
+				l.SelectedIndex = Enumerable.Range(0, l.Items.Count).First(i => l.GetItemText(l.Items[i]).StartsWith("Prihlásenie maturantov na písomnú"));
+				return Klikni(c, "OK");
+			}
+			if (f is evberaMessageBox m && m.Text.Contains("Oznam")) return Klikni(m, "OK");
+			if (f is frmMaturitaRTDialog d) { potvrdenie = ((RichTextBox)Pole(d, "infotext")).Text; return Klikni(d, "OK"); }
+			if (f is InputBox h) { Zapis((Control)Pole(h, "editText"), "tajne"); return Klikni(h, "OK"); }
+			return false;
+		});
+		Prikaz(a, "KulturnePoukazy");
+		a.Odpovedz = null;
+		Assert.Contains("Novák, Peter (4.A) (vyuč.jaz. slovenský, dĺžka štúdia: 4, forma: denná, odbor: 7902J00): slovenský jazyk a literatúra", potvrdenie);
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("ReportConsole Odoslanie údajov sa podarilo: ") && h.Contains("Podarilo sa zapísať údaje pre 1 žiakov."));
+		string prihlasky = File.ReadAllText(Path.Combine(s.Data, "maturita-123456.txt"));
+		Assert.StartsWith("9906151002\t", prihlasky);
+		Assert.Contains("&forma_studia=1&studijny_odbor=7902J00&", prihlasky);
 	}
 }
