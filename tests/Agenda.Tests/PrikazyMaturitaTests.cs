@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using agenda2;
+using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Xunit;
@@ -333,7 +334,7 @@ public class PrikazyMaturitaTests
 	}
 
 	/// <summary>Trieda 1.A so žiakom a predmetom M (Známky, Nastaviť predmety) a učiteľka HO (zoznam učiteľov).</summary>
-	internal static void TriedaSPredmetomAUcitelka(AgendaStart a)
+	internal static void TriedaSPredmetomAUcitelka(AgendaStart a, string heslo = null)
 	{
 		a.Form.ChangeYear(2017);
 		NovyPredmet(a, "Matematika", "M");
@@ -349,6 +350,21 @@ public class PrikazyMaturitaTests
 		});
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
 		Prikaz(a, "ItemNew");
+		if (heslo != null)
+		{
+			// karta učiteľky (Edituj): prístup do programu s heslom
+			VyberRiadok(a, "p_skratka", "HO");
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is frmUcitel u)) return false;
+				((SuperTabControl)Pole(u, "superTab")).SelectedTab = (SuperTabItem)Pole(u, "tabAdministracia");
+				Zaskrtni((CheckBox)Pole(u, "checkCanLogin"));
+				Zapis((Control)Pole(u, "editHeslo"), heslo);
+				Zapis((Control)Pole(u, "editHeslo2"), heslo);
+				return Klikni(u, "OK");
+			});
+			Prikaz(a, "ItemEdit");
+		}
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
 		VyberTriedu(a, "1.A");
 		int krok = 0;
@@ -361,6 +377,21 @@ public class PrikazyMaturitaTests
 		};
 		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
 		a.Odpovedz = null;
+	}
+
+	/// <summary>C82: na obrazovke osnovy hodín klik na políčko triedy a predmetu M, učiteľka do prvého poľa, Uložiť.</summary>
+	private static void PravoNaZnamky(AgendaStart a, int trieda, int ho)
+	{
+		Assert.Equal(9, a.Form.m_currentlyShowing);
+		VyberRiadok(a, "TriedaID", trieda);
+		var g = a.Form.GetMainGrid();
+		// klik na bunku predmetu M v riadku triedy
+		var dgv = (DataGridView)Pole(g, "dgv");
+		dgv.CurrentCell = dgv[dgv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "M").Index, g.Row];
+		var z = a.Form.m_controlZTPU;
+		Assert.Equal("Trieda: 1.A, predmet: Matematika", ((Label)Pole(z, "labelPopis")).Text);
+		((MultiColumnCombo)Pole(z, "comboUcitel1")).Value = ho;
+		((Button)Pole(z, "btnSaveZmeny")).PerformClick();
 	}
 
 	/// <summary>C82: osnova hodín: v políčku triedy a predmetu sa zvolí učiteľka a uloží sa jej právo na známky
@@ -377,16 +408,7 @@ public class PrikazyMaturitaTests
 		a.Hlasenia.Clear();
 		Prikaz(a, "Osnova");
 		Assert.Empty(a.Hlasenia);
-		Assert.Equal(9, a.Form.m_currentlyShowing);
-		var g = a.Form.GetMainGrid();
-		VyberRiadok(a, "TriedaID", trieda);
-		// klik na bunku predmetu M v riadku triedy
-		var dgv = (DataGridView)Pole(g, "dgv");
-		dgv.CurrentCell = dgv[dgv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "M").Index, g.Row];
-		var z = a.Form.m_controlZTPU;
-		Assert.Equal("Trieda: 1.A, predmet: Matematika", ((Label)Pole(z, "labelPopis")).Text);
-		((MultiColumnCombo)Pole(z, "comboUcitel1")).Value = ho;
-		((Button)Pole(z, "btnSaveZmeny")).PerformClick();
+		PravoNaZnamky(a, trieda, ho);
 		Assert.Equal(new[] { ho + "|" + trieda + "|" + m }, Sql(a, "SELECT UcitelID, TriedaID, PredmetID FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 	}
 
@@ -494,5 +516,47 @@ public class PrikazyMaturitaTests
 		string prihlasky = File.ReadAllText(Path.Combine(s.Data, "maturita-123456.txt"));
 		Assert.StartsWith("9906151002\t", prihlasky);
 		Assert.Contains("&forma_studia=1&studijny_odbor=7902J00&", prihlasky);
+	}
+
+	/// <summary>C138: uzatváranie známok ponúkne tabuľku percent len prihlásenému učiteľovi: administrátora odmietne; učiteľka
+	/// s prístupom do programu (karta učiteľa) a právom na známky predmetu v triede (osnova hodín) sa prihlási dialógom
+	/// prihlásenia programu (ako pri štarte, keď majú učitelia prístup) a známky triedy a predmetu sa uzavrú podľa tabuľky.</summary>
+	[Fact]
+	public void UcitelkaUzavrieZnamky()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		TriedaSPredmetomAUcitelka(a, "heslo");
+		var ds = a.Form.GetDataSet();
+		int ho = (int)ds.Ucitel.Select("p_skratka = 'HO'")[0]["UcitelID"], trieda = (int)ds.Trieda.Select("Meno = '1.A'")[0]["TriedaID"];
+		Prikaz(a, "Osnova");
+		PravoNaZnamky(a, trieda, ho);
+		void Uzavri()
+		{
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
+			VyberTriedu(a, "1.A");
+			var pr = (ComboBoxItem)a.Form.MC.comboPredmety.m_control;
+			pr.SelectedIndex = Enumerable.Range(0, pr.Items.Count).First(i => pr.Items[i].ToString() == "Matematika");
+			a.Hlasenia.Clear();
+			a.Odpovedz = Raz(f => f is frmPercenta p && Klikni(p, "OK"));
+			Prikaz(a, "CmdUzatvorenieZnamok");
+		}
+		Uzavri();
+		Assert.Equal(new[] { "Známky môže uzatvárať iba prihlásený učiteľ, nie administrátor." }, a.Hlasenia.Select(h => h.Substring(h.IndexOf(": ") + 2)));
+
+		Assert.True(a.Form.m_UserRights.HasRightsTurnedOn());
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is Login l)) return false;
+			var c = (ComboBox)Pole(l, "ComboUcitelia");
+			c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.GetItemText(c.Items[i]) == "Anna Horváthová");
+			((Control)Pole(l, "EditHeslo")).Text = "heslo";
+			return Klikni(l, "OK");
+		});
+		using (var log = new Login()) Assert.Equal(DialogResult.OK, log.Edit(a.Form));
+		Assert.Equal(ho, a.Form.m_UserRights.GetUserID());
+		Uzavri();
+		Assert.Equal(2, a.Hlasenia.Count);
+		Assert.StartsWith("frmPercenta Prepočet výsledku (percent/priemeru) na známku", a.Hlasenia[0]);
+		Assert.EndsWith(": Nebola vykonaná (ani potrebná) žiadna zmena.", a.Hlasenia[1]);
 	}
 }
