@@ -17,9 +17,9 @@ using static Agenda.Tests.DataSuboryTests;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy maturít a operácií (C66–C84) v školskom roku 2017/2018 za kontrolou registrácie vlastným volaním testu:
-/// učebňa, predmet a komisia z ich obrazoviek, maturanti z karty žiaka (záložka Maturita), potom príkaz ribbonu
-/// cez jeho okno až po výsledok (databáza, hlásenie, ktoré kód vypočíta, obrazovka).
+/// Príkazy maturít a operácií (C66–C84, C138) v školskom roku 2017/2018 a prihlásenie na maturitnom portáli, za kontrolou
+/// registrácie vlastným volaním testu: údaje z obrazoviek programu, maturanti z karty žiaka (záložka Maturita), potom príkaz
+/// ribbonu cez jeho okno až po výsledok (databáza, hlásenie, ktoré kód vypočíta, obrazovka, zástupca webových služieb).
 /// </summary>
 public class PrikazyMaturitaTests
 {
@@ -179,7 +179,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(new object[] { casy[0], DBNull.Value }, Sql(a, "SELECT p_maturita_datum FROM Maturita WHERE YearID=2017 ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => r[0]));
 	}
 
-	/// <summary>C78, C79: rozpis sa po otázke vymaže (v tomto roku, alebo aj v iných rokoch maturantov).</summary>
+	/// <summary>C78, C79: rozpis sa po otázke vymaže (v tomto roku / aj v iných rokoch maturantov).</summary>
 	[Theory]
 	[InlineData("OdstranitRozpisMaturit")]
 	[InlineData("OdstranitRozpisMaturitVsetkyRoky")]
@@ -214,8 +214,7 @@ public class PrikazyMaturitaTests
 
 	private static int Id(AgendaStart a, string priezvisko) => (int)a.Form.GetDataSet().Student.Select("p_priezvisko = '" + priezvisko + "'")[0]["StudentID"];
 
-	/// <summary>C71–C74: čísla protokolov celej školy na tri cifry, označenému maturantovi (obrazovka maturantov) na dve a tri cifry,
-	/// po triedach (len číslo); maturanti v poradí triedy a mena.</summary>
+	/// <summary>C71–C74: čísla protokolov celej školy (tri cifry), označenému maturantovi (dve, tri cifry), po triedach.</summary>
 	[Theory]
 	[InlineData("MaturitaGenerCisloProtokoluCelaSkola001", false, "001/18", "002/18")]
 	[InlineData("MaturitaGenerCisloProtokoluOznaceni", true, "", "01/18")]
@@ -232,8 +231,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(new[] { novak, kovacova }, Sql(a, "SELECT p_maturita_cprot FROM Maturita WHERE YearID=2017 ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 	}
 
-	/// <summary>C76: poradie maturitných predmetov podľa pokynov pre gymnáziá: slovenský jazyk na 1. miesto, matematika
-	/// (prírodovedný predmet) na 3.</summary>
+	/// <summary>C76: poradie maturitných predmetov pre gymnáziá: slovenský jazyk na 1. miesto, matematika na 3.</summary>
 	[Fact]
 	public void PoradiePredmetovSaUsporiada()
 	{
@@ -333,8 +331,8 @@ public class PrikazyMaturitaTests
 			.Select(r => r["p_meno"] + " " + r["p_priezvisko"]).OrderBy(x => x));
 	}
 
-	/// <summary>Trieda 1.A so žiakom a predmetom M (Známky, Nastaviť predmety) a učiteľka HO (zoznam učiteľov).</summary>
-	internal static void TriedaSPredmetomAUcitelka(AgendaStart a, string heslo = null)
+	/// <summary>Trieda 1.A so žiakom a predmetom M (Známky, Nastaviť predmety) a učiteľka HO (zoznam učiteľov) s prístupom do programu.</summary>
+	private static void TriedaSPredmetomAUcitelka(AgendaStart a, string heslo)
 	{
 		a.Form.ChangeYear(2017);
 		NovyPredmet(a, "Matematika", "M");
@@ -350,21 +348,18 @@ public class PrikazyMaturitaTests
 		});
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
 		Prikaz(a, "ItemNew");
-		if (heslo != null)
+		// karta učiteľky (Edituj), záložka Administrácia: prístup do programu s heslom
+		VyberRiadok(a, "p_skratka", "HO");
+		a.Odpovedz = Raz(f =>
 		{
-			// karta učiteľky (Edituj): prístup do programu s heslom
-			VyberRiadok(a, "p_skratka", "HO");
-			a.Odpovedz = Raz(f =>
-			{
-				if (!(f is frmUcitel u)) return false;
-				((SuperTabControl)Pole(u, "superTab")).SelectedTab = (SuperTabItem)Pole(u, "tabAdministracia");
-				Zaskrtni((CheckBox)Pole(u, "checkCanLogin"));
-				Zapis((Control)Pole(u, "editHeslo"), heslo);
-				Zapis((Control)Pole(u, "editHeslo2"), heslo);
-				return Klikni(u, "OK");
-			});
-			Prikaz(a, "ItemEdit");
-		}
+			if (!(f is frmUcitel u)) return false;
+			((SuperTabControl)Pole(u, "superTab")).SelectedTab = (SuperTabItem)Pole(u, "tabAdministracia");
+			Zaskrtni((CheckBox)Pole(u, "checkCanLogin"));
+			Zapis((Control)Pole(u, "editHeslo"), heslo);
+			Zapis((Control)Pole(u, "editHeslo2"), heslo);
+			return Klikni(u, "OK");
+		});
+		Prikaz(a, "ItemEdit");
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
 		VyberTriedu(a, "1.A");
 		int krok = 0;
@@ -394,26 +389,7 @@ public class PrikazyMaturitaTests
 		((Button)Pole(z, "btnSaveZmeny")).PerformClick();
 	}
 
-	/// <summary>C82: osnova hodín: v políčku triedy a predmetu sa zvolí učiteľka a uloží sa jej právo na známky
-	/// (predmet v triede).</summary>
-	[Fact]
-	public void OsnovaDaUcitelkePravoNaZnamky()
-	{
-		using var a = AgendaStart.Spusti(true, true);
-		TriedaSPredmetomAUcitelka(a);
-		var ds = a.Form.GetDataSet();
-		int m = (int)ds.Predmet.Select("p_skratka = 'M'")[0]["PredmetID"], ho = (int)ds.Ucitel.Select("p_skratka = 'HO'")[0]["UcitelID"];
-		int trieda = (int)ds.Trieda.Select("Meno = '1.A'")[0]["TriedaID"];
-
-		a.Hlasenia.Clear();
-		Prikaz(a, "Osnova");
-		Assert.Empty(a.Hlasenia);
-		PravoNaZnamky(a, trieda, ho);
-		Assert.Equal(new[] { ho + "|" + trieda + "|" + m }, Sql(a, "SELECT UcitelID, TriedaID, PredmetID FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-	}
-
-	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte s vlastným adresárom údajov a účtom školy;
-	/// program ho nájde cez AGENDA2_WEBSERVICES.</summary>
+	/// <summary>Zástupca webových služieb na voľnom porte s účtom školy; program ho nájde cez AGENDA2_WEBSERVICES.</summary>
 	private sealed class Sluzby : IDisposable
 	{
 		private readonly Process m_proces;
@@ -429,10 +405,7 @@ public class PrikazyMaturitaTests
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
 			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
-			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\" --user " + pouzivatel)
-				{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-			m_proces.BeginOutputReadLine();
-			m_proces.BeginErrorReadLine();
+			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\" --user " + pouzivatel) { UseShellExecute = false });
 			for (int i = 0; ; i++)
 			{
 				try { using (new TcpClient("127.0.0.1", port)) break; }
@@ -518,18 +491,22 @@ public class PrikazyMaturitaTests
 		Assert.Contains("&forma_studia=1&studijny_odbor=7902J00&", prihlasky);
 	}
 
-	/// <summary>C138: uzatváranie známok ponúkne tabuľku percent len prihlásenému učiteľovi: administrátora odmietne; učiteľka
-	/// s prístupom do programu (karta učiteľa) a právom na známky predmetu v triede (osnova hodín) sa prihlási dialógom
-	/// prihlásenia programu (ako pri štarte, keď majú učitelia prístup) a známky triedy a predmetu sa uzavrú podľa tabuľky.</summary>
+	/// <summary>C82, C138: osnova hodín uloží učiteľke právo na známky predmetu v triede; uzatváranie známok administrátora
+	/// odmietne, učiteľke (prístup do programu na karte učiteľa) prihlásenej dialógom prihlásenia programu (ako pri štarte,
+	/// keď majú učitelia prístup) ponúkne tabuľku percent a známky triedy a predmetu podľa nej uzavrie.</summary>
 	[Fact]
-	public void UcitelkaUzavrieZnamky()
+	public void OsnovaDaPravoAUcitelkaUzavrieZnamky()
 	{
 		using var a = AgendaStart.Spusti(true, true);
 		TriedaSPredmetomAUcitelka(a, "heslo");
 		var ds = a.Form.GetDataSet();
 		int ho = (int)ds.Ucitel.Select("p_skratka = 'HO'")[0]["UcitelID"], trieda = (int)ds.Trieda.Select("Meno = '1.A'")[0]["TriedaID"];
+		int m = (int)ds.Predmet.Select("p_skratka = 'M'")[0]["PredmetID"];
+		a.Hlasenia.Clear();
 		Prikaz(a, "Osnova");
+		Assert.Empty(a.Hlasenia);
 		PravoNaZnamky(a, trieda, ho);
+		Assert.Equal(new[] { ho + "|" + trieda + "|" + m }, Sql(a, "SELECT UcitelID, TriedaID, PredmetID FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 		void Uzavri()
 		{
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
