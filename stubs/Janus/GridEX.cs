@@ -575,7 +575,9 @@ namespace Janus.Windows.GridEX
 		// stlpce podla zdroja dat
 		public void RetrieveStructure()
 		{
+			// stlpce sa vytvoria nanovo z viazanej tabulky; filter sa odvolaval na stlpce, ktore uz v tabulke nie su
 			rootTable.Columns.Clear();
+			rootTable.FilterCondition = null;
 			rootTable.SortKeys.Clear();
 			rootTable.Groups.VycistiTicho();
 			PropertyDescriptorCollection props = null;
