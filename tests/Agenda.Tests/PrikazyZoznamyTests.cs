@@ -115,4 +115,106 @@ public class PrikazyZoznamyTests
 		Assert.Contains(polozka, new[] { a.Form.MainBarLastSelectedItem, a.Form.m_CurrentViewTable });
 		Assert.Equal(hodnoty, string.Join(" ", Stlpec(a, stlpec).OrderBy(x => x)));
 	}
+
+	/// <summary>C38: záloha sa vytvorí (zip v zozname záloh okna Záloha) a obnoví: trieda zadaná po zálohe v obnovenej databáze nie je.</summary>
+	[Fact]
+	public void ZalohaSaVytvoriAObnovi()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		NovaTrieda(a, "1.A", "1A", 1);
+		object[] Triedy() => Sql(a, "select Meno from Trieda").Rows.Cast<DataRow>().Select(r => r[0]).ToArray();
+		var pred = Triedy();
+		Assert.Single(pred);
+		var zalohy = new List<string>();
+		int krok = 0;
+		a.Odpovedz = f =>
+		{
+			if (f is evberaMessageBox m) { krok = 2; return Klikni(m, "Nie"); }
+			if (!(f is frmZaloha z)) return false;
+			if (krok == 0) { krok = 1; return Klikni(z, "Vytvor zálohu"); }
+			if (krok == 1) return true;
+			foreach (ListViewItem i in ((ListView)Pole(z, "listDB")).Items)
+				zalohy.Add(i.SubItems[3].Text + ": " + ((AgendaBackupDatabaza)i.Tag).Subor.FullName);
+			return false;
+		};
+		Prikaz(a, "Zaloha");
+		a.Odpovedz = null;
+		// okrem automatickej zálohy programu
+		string zip = zalohy.Single(z => z.StartsWith("Používateľom vytvorená záloha: "));
+		zip = zip.Substring(zip.IndexOf(": ") + 2);
+		Assert.True(File.Exists(zip), zip);
+
+		NovaTrieda(a, "2.B", "2B", 2);
+		Assert.Equal(2, Triedy().Length);
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, m.Text.Contains("Otázka") ? "Áno" : "OK");
+			if (!(f is frmZaloha z)) return false;
+			((ListView)Pole(z, "listDB")).Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "Používateľom vytvorená záloha").Selected = true;
+			((DevComponents.DotNetBar.TabControl)Pole(z, "tabZaloha")).SelectedTab = (DevComponents.DotNetBar.TabItem)Pole(z, "tabObnova");
+			return Klikni(z, "Obnoviť vybranú zálohu databázy...");
+		});
+		Prikaz(a, "Zaloha");
+		a.Odpovedz = null;
+		Assert.True(a.Hlasenia.Any(h => h.Contains("Databáza bola obnovená zo zálohy.")), string.Join("\n", a.Hlasenia));
+		Assert.Equal(pred, Triedy());
+	}
+
+	/// <summary>C39: Koniec zavrie hlavné okno a zapíše odhlásenie prihláseného (čas odhlásenia v LoginLog).</summary>
+	[Fact]
+	public void KoniecZavrieHlavneOkno()
+	{
+		using var a = Spusti();
+		Assert.True(a.Form.Visible);
+		Assert.Equal(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
+		Prikaz(a, "Koniec");
+		Assert.True(a.Form.IsDisposed);
+		Assert.NotEqual(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
+	}
+
+	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; označený riadok ostane označený aj po návrate na obrazovku.</summary>
+	[Fact]
+	public void PamatatVyberZapamataOznaceneRiadky()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		Ziaci(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		Prikaz(a, "Selektor");
+		var g = a.Form.GetMainGrid();
+		Assert.True(g.RootTable.Columns.Contains("Selektor"));
+		// klik do zaškrtávača riadku Novák
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		var r = g.GetRow();
+		r.BeginEdit();
+		r.Cells["Selektor"].Value = true;
+		r.EndEdit();
+
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		g = a.Form.GetMainGrid();
+		var oznaceni = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
+			.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
+		Assert.Equal(new[] { "Novák" }, oznaceni);
+	}
+
+	/// <summary>C56–C58: Zväčšiť a Zmenšiť menia písmo hlavnej mriežky po 10 %, Štandard ho vráti.</summary>
+	[Fact]
+	public void PismoMriezkySaZvacsiZmensiAVrati()
+	{
+		using var a = Spusti();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		var g = a.Form.GetMainGrid();
+		float p = g.Font.Size;
+		Prikaz(a, "PohladZoomIn");
+		Prikaz(a, "PohladZoomIn");
+		Assert.Equal(p * 1.21, g.Font.Size, 1);
+		Prikaz(a, "PohladZoomOut");
+		Assert.Equal(p * 1.1, g.Font.Size, 1);
+		Prikaz(a, "PohladZoomReset");
+		Assert.Equal(p, g.Font.Size);
+		Prikaz(a, "PohladZoomOut");
+		Assert.Equal(p / 1.1, g.Font.Size, 1);
+	}
 }
