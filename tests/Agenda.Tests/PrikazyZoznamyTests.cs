@@ -217,4 +217,86 @@ public class PrikazyZoznamyTests
 		Prikaz(a, "PohladZoomOut");
 		Assert.Equal(p / 1.1, g.Font.Size, 1);
 	}
+
+	/// <summary>Žiak s rodným číslom (karta žiaka, záložka Základ).</summary>
+	private static void ZiakSRodnymCislom(AgendaStart a, string priezvisko, string meno, int cislo, string pohlavie, string rc)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		Dialog<frmStudent>(a, "ItemNew", s =>
+		{
+			Zapis((Control)Pole(s, "editPriezvisko"), priezvisko);
+			Zapis((Control)Pole(s, "editMeno"), meno);
+			Vyber((MultiColumnCombo)Pole(s, "comboTrieda"), "1.A");
+			Zapis((Control)Pole(s, "editCislo"), cislo.ToString());
+			var zaklad = (controlTabStudentZaklad)Pole(s, "m_controlTabZaklad");
+			Vyber(zaklad.comboPohlavie, pohlavie);
+			Zapis((Control)Pole(zaklad, "editRodneCislo"), rc);
+		});
+	}
+
+	/// <summary>C60: čísla vzdelávacích poukazov sa vygenerujú žiakom triedy (rok, IČO, kód triedy, číslo v katalógu);
+	/// trieda so žiakom bez rodného čísla je v zozname označená chybou a nedostane nič. Školský rok poukazov 2013/2014
+	/// (MainForm.m_vzdelavaciePoukazyRok).</summary>
+	[Fact]
+	public void CislaPoukazovSaVygenerujuZiakomTriedy()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2013);
+		Vseob(a, "IČO Školy", "123456789");
+		NovaTrieda(a, "1.A", "1A", 1);
+		ZiakSRodnymCislom(a, "Novák", "Peter", 1, "Muž", "060115/0011");
+		ZiakSRodnymCislom(a, "Kováčová", "Eva", 2, "Žena", "065520/0007");
+		NovaTrieda(a, "2.B", "2B", 2);
+		NovyZiak(a, "Malý", "Ján", "2.B", 1, "Muž");
+		a.Hlasenia.Clear();
+
+		var chybne = new List<string>();
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, m.Text.Contains("Otázka") ? "Áno" : "OK");
+			if (!(f is GenerPoukazy g)) return false;
+			var zoznam = (ListView)Pole(g, "listTriedy");
+			chybne.AddRange(zoznam.Items.Cast<ListViewItem>().Where(i => (int)i.Tag < 0).Select(i => i.Text));
+			zoznam.Items.Cast<ListViewItem>().Single(i => i.Text == "1.A").Selected = true;
+			return Klikni(g, "Generuj čísla poukazov triedy 1.A");
+		});
+		Prikaz(a, "GenerPoukazy");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "2.B" }, chybne);
+		Assert.Contains(a.Hlasenia, h => h.Contains("boli úspešne vygenerované a priradené žiakom triedy 1.A. Počet: 2"));
+		a.Form.m_DataManag.FillStudents();
+		var cisla = a.Form.GetDataSet().Student.Rows.Cast<DataRow>().Where(r => (int)r["YearID"] == 2013)
+			.Select(r => r["p_priezvisko"] + " " + r["p_cisloVzdPoukazu"]).OrderBy(x => x);
+		Assert.Equal(new[] { "Kováčová 131234567891A02", "Malý ", "Novák 131234567891A01" }, cisla);
+	}
+
+	/// <summary>C63: všeobecné údaje poukazov: počet mimo 0–2000 program odmietne, platný uloží a okno ho znova ukáže.</summary>
+	[Fact]
+	public void VseobecneUdajePoukazovSaUlozia()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2013);
+		var vybavene = new HashSet<Control>();
+		a.Odpovedz = f =>
+		{
+			if (Application.OpenForms.Cast<Form>().Last(x => x.Visible && x.Modal) != f) return true;
+			if (f is evberaMessageBox m) return !vybavene.Add(m) || Klikni(m, "OK");
+			if (!(f is PoukazyVseob p)) return false;
+			var pocet = (Control)Pole(p, "editPocet");
+			if (vybavene.Add(p)) { Zapis(pocet, "2500"); return Klikni(p, "OK"); }
+			if (pocet.Text == "" && vybavene.Add(pocet)) { Zapis(pocet, "7"); return Klikni(p, "OK"); }
+			return true;
+		};
+		Prikaz(a, "PoukazyVseob");
+		Assert.Single(a.Hlasenia, h => h.Contains("Zadajte prosím číslo od 0 - 2000"));
+		string znova = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is PoukazyVseob p) znova = ((Control)Pole(p, "editPocet")).Text;
+			return false;
+		});
+		Prikaz(a, "PoukazyVseob");
+		a.Odpovedz = null;
+		Assert.Equal("7", znova);
+	}
 }
