@@ -299,4 +299,72 @@ public class PrikazyZoznamyTests
 		a.Odpovedz = null;
 		Assert.Equal("7", znova);
 	}
+
+	/// <summary>C46: priemerné známky žiakov: žiak s vysvedčením (známky z dvoch predmetov, Generuj vysvedčenia) má ich priemer.</summary>
+	[Fact]
+	public void PriemeryZiakovMajuPriemerZnamok()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		NovyPredmet(a, "Matematika", "M");
+		NovyPredmet(a, "Fyzika", "F");
+		Ziaci(a);
+		// predmety triedy (Nastaviť predmety) a známky v mriežke známok, Uložiť
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
+		VyberTriedu(a, "1.A");
+		int krok = 0;
+		a.Odpovedz = f =>
+		{
+			if (f is TriedaPredmety t && (krok == 0 || krok == 2)) { krok++; return Klikni(t, "Pridaj predmet"); }
+			if (f is TriedaPredmetEdit e && (krok == 1 || krok == 3)) { krok++; Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), krok == 2 ? "M" : "F"); return Klikni(e, "OK"); }
+			if (f is TriedaPredmety t2 && krok == 4) { krok = 5; return Klikni(t2, "OK"); }
+			return f is TriedaPredmety || f is TriedaPredmetEdit;
+		};
+		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
+		a.Odpovedz = null;
+		var dg = a.Form.GetDataGridZnamky();
+		var cm = (CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""];
+		var stlpce = cm.List.Cast<DataRowView>().First().Row.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList();
+		string Stlpec(string predmet) => stlpce.Single(c => c.StartsWith(a.Form.GetDataSet().Predmet.Select("p_meno = '" + predmet + "'")[0]["PredmetID"] + "_"));
+		var znamky = new Dictionary<string, string[]> { { "Novák, Peter", new[] { "1", "2" } }, { "Kováčová, Eva", new[] { "3", "3" } } };
+		foreach (DataRowView r in cm.List)
+		{
+			if (!znamky.TryGetValue(r["StudentName"].ToString(), out string[] z)) continue;
+			r.BeginEdit();
+			r[Stlpec("Matematika")] = z[0];
+			r[Stlpec("Fyzika")] = z[1];
+			r.EndEdit();
+			a.Form.m_ZnamkyDG.SetModifiedFlag();
+		}
+		((Button)Pole(a.Form.HAO, "buttonSaveZnamky")).PerformClick();
+		// C85: vysvedčenia triedy 1.A
+		int generuj = 0;
+		a.Odpovedz = f =>
+		{
+			if (!(f is VysvedceniaRecalc v)) return false;
+			if (generuj == 0)
+			{
+				generuj = 1;
+				((ListView)Pole(v, "listTriedy")).Items[0].Selected = true;
+				v.BeginInvoke((Action)(() => { KlikniHned(v, "Generuj pre túto triedu"); generuj = 2; }));
+			}
+			else if (generuj == 2)
+			{
+				generuj = 3;
+				Klikni(v, "OK");
+			}
+			return true;
+		};
+		Prikaz(a, "PrepocitajVysvedcenia");
+		a.Odpovedz = null;
+		a.Hlasenia.Clear();
+
+		Prikaz(a, "PriemeryZiakovSub");
+		Assert.Empty(a.Hlasenia);
+		Assert.Equal(23, a.Form.m_currentlyShowing);
+		var g = a.Form.GetMainGrid();
+		var priemery = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => r.Cells["Priezvisko"].Text + " " + r.Cells["2017_2_priemer"].Value).OrderBy(x => x);
+		Assert.Equal(new[] { "Kováčová 3", "Novák 1,5" }, priemery);
+	}
 }
