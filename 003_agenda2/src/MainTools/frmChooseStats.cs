@@ -15,7 +15,7 @@ namespace MainTools
 	{
 		private class PolozkaZber
 		{
-			public ZberInfo m_zber;
+			public ODOSLAT_STAT m_typ;
 			public string m_text;
 			public override string ToString() { return m_text; }
 		}
@@ -35,10 +35,16 @@ namespace MainTools
 				if (!z.PlatiPreTutoAgendu(m_Form))
 					continue;
 				PolozkaZber p = new PolozkaZber();
-				p.m_zber = z;
+				p.m_typ = z.Typ;
 				string info = z.VybavenieInfoString(m_Form);
 				p.m_text = z.Nazov + (string.IsNullOrEmpty(info) ? "" : " (" + info + ")");
 				listZbery.Items.Add(p);
+			}
+			// kultúrne poukazy (príkaz Kultúrne poukazy) nie sú zber s termínom: ponúkajú sa, kým ich program povoľuje
+			if (MainForm.m_povolitKulturnePoukazy)
+			{
+				listZbery.Items.Add(new PolozkaZber { m_typ = ODOSLAT_STAT.KULTURNE_POUKAZY_REGISTRACIA, m_text = "Kultúrne poukazy - prihlásenie školy do projektu" });
+				listZbery.Items.Add(new PolozkaZber { m_typ = ODOSLAT_STAT.KULTURNE_POUKAZY_PRIJATIE_CISEL, m_text = "Kultúrne poukazy - prijatie čísel poukazov" });
 			}
 			if (listZbery.Items.Count > 0)
 				listZbery.SelectedIndex = 0;
@@ -91,7 +97,7 @@ namespace MainTools
 		public ODOSLAT_STAT GetTyp()
 		{
 			PolozkaZber p = listZbery.SelectedItem as PolozkaZber;
-			return p == null ? ODOSLAT_STAT.NIC : p.m_zber.Typ;
+			return p == null ? ODOSLAT_STAT.NIC : p.m_typ;
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
