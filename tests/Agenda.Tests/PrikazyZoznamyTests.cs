@@ -367,4 +367,84 @@ public class PrikazyZoznamyTests
 			.Select(r => r.Cells["Priezvisko"].Text + " " + r.Cells["2017_2_priemer"].Value).OrderBy(x => x);
 		Assert.Equal(new[] { "Kováčová 3", "Novák 1,5" }, priemery);
 	}
+
+	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte, ako vo WebSluzbyTests; program ho nájde cez AGENDA2_WEBSERVICES.</summary>
+	private sealed class Sluzby : IDisposable
+	{
+		private readonly Process m_proces;
+		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
+
+		public Sluzby()
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
+			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			m_proces.BeginOutputReadLine();
+			for (int i = 0; ; i++)
+			{
+				try { using (new TcpClient("127.0.0.1", port)) break; }
+				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
+			}
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
+			if (!m_proces.HasExited) m_proces.Kill();
+			m_proces.WaitForExit(5000);
+			try { Directory.Delete(Data, true); } catch (IOException) { }
+		}
+	}
+
+	/// <summary>C61: údaje o vzdelávacích poukazoch (škola, prijatý poukaz externého žiaka, počet z Všeobecných údajov poukazov)
+	/// sa odošlú zástupcovi služby poukazov, ktorý ich zapíše s číslom protokolu. Pod Mono RichTextBox súhrnu v okne
+	/// registrácie hádže pri prepočte riadkov (Mono Line.RecalculateLine) výnimku; okno sa ukáže a odoslanie prebehne.</summary>
+	[Fact]
+	public void StatistikyPoukazovSaOdoslu()
+	{
+		using var sluzby = new Sluzby();
+		using var a = Spusti();
+		a.Form.ChangeYear(2013);
+		Vseob(a, "IČO Školy", "12345678");
+		Vseob(a, "Meno školy", "Gymnázium Test");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		Dialog<frmStudent>(a, "ItemNew", s =>
+		{
+			Zapis((Control)Pole(s, "editPriezvisko"), "Externý");
+			Zapis((Control)Pole(s, "editMeno"), "Ján");
+			Zaskrtni((CheckBox)Pole(s, "checkExterny"));
+			var zaklad = (controlTabStudentZaklad)Pole(s, "m_controlTabZaklad");
+			Zapis(zaklad.editCisloPoukazuMain, "ABC1234567XY");
+			Zaskrtni((CheckBox)Pole(zaklad, "checkUplatnujePoukazMain"));
+		});
+		Dialog<PoukazyVseob>(a, "PoukazyVseob", p => Zapis((Control)Pole(p, "editPocet"), "3"));
+		a.Hlasenia.Clear();
+
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is MainTools.frmChooseStats c)
+			{
+				var zbery = (ListBox)Pole(c, "listZbery");
+				zbery.SelectedIndex = Enumerable.Range(0, zbery.Items.Count).First(i => zbery.Items[i].ToString().StartsWith("Odoslanie údajov o vzdelávacích poukazoch"));
+				return Klikni(c, "OK");
+			}
+			if (f is frmVzdelavaciePoukazyRegistruj r) return Klikni(r, "OK - chceme odoslať");
+			// protokol zo služby: pri zatvorení (mimo tiku strážcu) sa program pýta, či sa ho podarilo vytlačiť
+			if (f is PrintTELVOTOR t) { t.BeginInvoke((Action)t.Close); return true; }
+			if (f is evberaMessageBox m && m.Text.Contains("Otázka")) return Klikni(m, "Áno");
+			return false;
+		});
+		Prikaz(a, "PoslatStatistiky");
+		a.Odpovedz = null;
+		string protokol = File.ReadAllText(Path.Combine(sluzby.Data, "vp-protokoly.txt")).Trim();
+		Assert.Matches("^VP[0-9]{8};12345678;Gymnázium Test;0;1;", protokol);
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR ") && h.Contains(protokol.Split(';')[0]));
+	}
 }
