@@ -447,4 +447,40 @@ public class PrikazyZoznamyTests
 		Assert.Matches("^VP[0-9]{8};12345678;Gymnázium Test;0;1;", protokol);
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR ") && h.Contains(protokol.Split(';')[0]));
 	}
+
+	/// <summary>C59: Kultúrne poukazy ponúknu prihlásenie školy aj prijatie čísel; stav žiadosti podľa kódu protokolu
+	/// (prázdny kód program odmietne) sa zistí u zástupcu služby a program ukáže jeho odpoveď a kód si zapamätá.
+	/// Školský rok kultúrnych poukazov 2012/2013 (MainForm.m_kulturnePoukazyRok - 1).</summary>
+	[Fact]
+	public void KulturnePoukazyZistiaStavZiadosti()
+	{
+		using var sluzby = new Sluzby();
+		using var a = Spusti();
+		a.Form.ChangeYear(2012);
+		var ponuka = new List<string>();
+		var vybavene = new HashSet<Control>();
+		a.Odpovedz = f =>
+		{
+			if (Application.OpenForms.Cast<Form>().Last(x => x.Visible && x.Modal) != f) return true;
+			if (f is evberaMessageBox m) return !vybavene.Add(m) || Klikni(m, "OK");
+			if (f is MainTools.frmChooseStats c && vybavene.Add(c))
+			{
+				var zbery = (ListBox)Pole(c, "listZbery");
+				ponuka.AddRange(zbery.Items.Cast<object>().Select(i => i.ToString()).Where(i => i.StartsWith("Kultúrne")));
+				zbery.SelectedIndex = Enumerable.Range(0, zbery.Items.Count).First(i => zbery.Items[i].ToString() == "Kultúrne poukazy - prijatie čísel poukazov");
+				return Klikni(c, "OK");
+			}
+			if (!(f is frmKulturnePoukazyStav s)) return false;
+			var kod = (Control)Pole(s, "textKodProtokolu");
+			if (vybavene.Add(s)) return Klikni(s, "Zistiť stav žiadosti");
+			if (vybavene.Add(kod)) { kod.Text = "kp1300007"; return Klikni(s, "Zistiť stav žiadosti"); }
+			return true;
+		};
+		Prikaz(a, "KulturnePoukazy");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "Kultúrne poukazy - prihlásenie školy do projektu", "Kultúrne poukazy - prijatie čísel poukazov" }, ponuka);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Nezadali ste žiaden kód protokolu"));
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR Zobrazenie stavu") && h.Contains("Žiadosť s kódom protokolu KP1300007 nebola nájdená."));
+		Assert.Equal("KP1300007", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
+	}
 }
