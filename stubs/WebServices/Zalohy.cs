@@ -5,6 +5,7 @@
 //   new       subor (file name) and info (the program's info XML) announce a backup: answers the upload id "uf..."
 //   upload    id and the file part "subor": the backup is kept (DataDir/zalohy/SCHOOL/), "OK"; like the program's
 //             default of one allowed backup, a new one replaces the one kept before
+//   check     m (MD5 of the password of the --user account named like the school): "OK", else "FAIL pwd"
 //   download  m (MD5 of the password of the --user account named like the school) and fn: "OK size:ESID", a wrong
 //             password gets "FAIL pwd"; GET SCHOOL.../agenda_backup?akcia=download&ESID=... then gives the file.
 using System;
@@ -80,6 +81,14 @@ namespace WebServices
 						File.WriteAllText(Path.Combine(Dir(skola), o[1] + ".info"), o[2], new UTF8Encoding(false));
 						m_ohlasene.Remove(req.Field("id"));
 						return Response.Text("OK " + data.Length + " B");
+					}
+					case "check":
+					{
+						// the school's identifier and password chosen in the program's Záloha window (VypytajCymeZa)
+						string heslo;
+						if (!m_users.TryGetValue(skola, out heslo) || !String.Equals(Sms.Md5Hex(heslo), req.Field("m"), StringComparison.OrdinalIgnoreCase))
+							return Response.Text("FAIL pwd");
+						return Response.Text("OK");
 					}
 					case "download":
 					{
