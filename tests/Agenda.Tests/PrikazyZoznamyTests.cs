@@ -375,7 +375,7 @@ public class PrikazyZoznamyTests
 		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
 		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
 
-		public Sluzby()
+		public Sluzby(string pouzivatel = null)
 		{
 			var l = new TcpListener(IPAddress.Loopback, 0);
 			l.Start();
@@ -384,7 +384,7 @@ public class PrikazyZoznamyTests
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
 			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
-			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + (pouzivatel == null ? "" : " --user " + pouzivatel)) { UseShellExecute = false, RedirectStandardOutput = true });
 			m_proces.BeginOutputReadLine();
 			for (int i = 0; ; i++)
 			{
@@ -482,5 +482,52 @@ public class PrikazyZoznamyTests
 		Assert.Contains(a.Hlasenia, h => h.Contains("Nezadali ste žiaden kód protokolu"));
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR Zobrazenie stavu") && h.Contains("Žiadosť s kódom protokolu KP1300007 nebola nájdená."));
 		Assert.Equal("KP1300007", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
+	}
+
+	/// <summary>C40: zoznam škôl strednej školy ukáže záznam vlastnej školy (identifikátor CymeZa zvolený v okne Záloha,
+	/// overený u zástupcu služby), ktorý zapísal súbor pre zriaďovateľa (C16), s jej menom a počtom žiakov.</summary>
+	[Fact]
+	public void ZoznamSkolUkazeVlastnuSkolu()
+	{
+		using var sluzby = new Sluzby("gymtest:heslo");
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		Vseob(a, "Meno školy", "Gymnázium Test");
+		Ziaci(a);
+		Prikaz(a, "ZoznamSkoly");
+		Assert.Contains(a.Hlasenia, h => h.Contains("musíte najskôr odoslať údaje"));
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is frmZaloha z)
+			{
+				((DevComponents.DotNetBar.TabControl)Pole(z, "tabZaloha")).SelectedTab = (DevComponents.DotNetBar.TabItem)Pole(z, "tabNastavenia");
+				return Klikni(z, "Zvoliť CymeZa identifikátor...");
+			}
+			if (!(f is frmZalohaCymeZa c)) return false;
+			((Control)Pole(c, "editCymeZa")).Text = "gymtest";
+			((Control)Pole(c, "editHeslo")).Text = "heslo";
+			return Klikni(c, "OK");
+		});
+		Prikaz(a, "Zaloha");
+		Assert.True("gymtest" == a.Form.m_DataManag.GetDBSetting("id_skoly"), string.Join("\n", a.Hlasenia));
+		string subor = Path.Combine(a.Dir, "zriadovatel.azd");
+		a.Odpovedz = Raz(f =>
+			f is MsgHelp m ? Klikni(m, "OK") :
+			f is evberaMessageBox e ? Klikni(e, "Áno") :
+			f.GetType().Name == "DialogForm" && UlozSubor(f, subor));
+		Prikaz(a, "ExportZriadovatelData");
+		a.Hlasenia.Clear();
+		string nazov = null, ziakov = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmZriadSkola z)) return false;
+			nazov = ((Control)Pole(z, "editNazov")).Text;
+			ziakov = ((Control)Pole(z, "editPocetZiakov")).Text;
+			return false;
+		});
+		Prikaz(a, "ZoznamSkoly");
+		a.Odpovedz = null;
+		Assert.True(nazov == "Gymnázium Test", string.Join("\n", a.Hlasenia));
+		Assert.Equal("2", ziakov);
 	}
 }
