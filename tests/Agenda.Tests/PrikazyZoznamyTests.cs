@@ -1,0 +1,533 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using agenda2;
+using Janus.Windows.GridEX;
+using Janus.Windows.GridEX.EditControls;
+using Xunit;
+using static Agenda.Tests.DataSuboryTests;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Príkazy ribbonu zo záložiek Súbor, Zoznamy, Pohľad a Poukazy (C38–C63): záloha a koniec, zoznamy, ktoré príkaz ukáže,
+/// s údajmi zadanými cez dialógy programu, pamätaný výber, veľkosť písma mriežky a vzdelávacie a kultúrne poukazy.
+/// Registrovaný program (plná verzia) za kontrolou registrácie vlastným volaním testu.
+/// </summary>
+public class PrikazyZoznamyTests
+{
+	private static AgendaStart Spusti() => AgendaStart.Spusti(true, true);
+
+	/// <summary>Dialóg, ktorý otvorí príkaz: vyplní sa a potvrdí OK (otázky programu Áno).</summary>
+	private static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form
+	{
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, "Áno");
+			if (!(f is T d)) return false;
+			vypln(d);
+			return Klikni(d, "OK");
+		});
+		Prikaz(a, prikaz);
+		a.Odpovedz = null;
+	}
+
+	private static List<string> Stlpec(AgendaStart a, string stlpec)
+	{
+		var g = a.Form.GetMainGrid();
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => r.Cells[stlpec].Text).ToList();
+	}
+
+	private static void Ziaci(AgendaStart a)
+	{
+		NovaTrieda(a, "1.A", "1A", 1);
+		NovyZiak(a, "Novák", "Peter", "1.A", 1, "Muž");
+		NovyZiak(a, "Kováčová", "Eva", "1.A", 2, "Žena");
+	}
+
+	private static void Ucitel(AgendaStart a, string priezvisko, string meno, string skratka)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
+		Dialog<frmUcitel>(a, "ItemNew", u =>
+		{
+			Zapis((Control)Pole(u, "editPriezvisko"), priezvisko);
+			Zapis((Control)Pole(u, "editMeno"), meno);
+			Zapis((Control)Pole(u, "editSkratka"), skratka);
+		});
+	}
+
+	/// <summary>C41–C45, C47–C51, C54, C55: príkaz ukáže svoju obrazovku (alebo pohľad) so záznamami zadanými cez dialógy programu.</summary>
+	[Theory]
+	[InlineData("ZoznamTriedy", "ItemTriedyZoznam", "ziaci", "Meno", "1.A")]
+	[InlineData("ZoznamStudenti", "ItemZoznam", "ziaci", "p_priezvisko", "Kováčová Novák")]
+	[InlineData("ZoznamStudentiSub", "ItemZoznam", "ziaci", "p_priezvisko", "Kováčová Novák")]
+	[InlineData("RegisterZiakovSub", "ItemRegisterZiakov", "ziaci", "p_priezvisko", "Kováčová Novák")]
+	[InlineData("RegisterZiakov", "ItemRegisterZiakov", "ziaci", "p_priezvisko", "Kováčová Novák")]
+	[InlineData("KartyStudentiSub", "ItemKarty", "ziaci", "p_priezvisko", "Kováčová Novák")]
+	[InlineData("ZoznamUcitelia", "ItemOtherUcitelia", "ucitelia", "p_priezvisko", "Biely Horváthová")]
+	[InlineData("ZoznamUciteliaSub", "ItemOtherUcitelia", "ucitelia", "p_priezvisko", "Biely Horváthová")]
+	[InlineData("RegisterUcitelovSub", "ItemRegisterUcitelov", "ucitelia", "p_priezvisko", "Biely Horváthová")]
+	[InlineData("RegisterUcitelov", "ItemRegisterUcitelov", "ucitelia", "p_priezvisko", "Biely Horváthová")]
+	[InlineData("ZoznamUcebne", "ItemUcebna", "ucebne", "p_nazov", "U1 U2")]
+	[InlineData("ZoznamKredity", "SkolenieUcitel", "kredity", "p_kredit", "5")]
+	public void PrikazUkazeZadaneZaznamy(string prikaz, string polozka, string zaznamy, string stlpec, string hodnoty)
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		if (zaznamy == "ziaci") Ziaci(a);
+		if (zaznamy == "ucitelia" || zaznamy == "kredity")
+		{
+			Ucitel(a, "Horváthová", "Anna", "HO");
+			Ucitel(a, "Biely", "Ján", "BI");
+		}
+		if (zaznamy == "ucebne")
+		{
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemUcebna"));
+			foreach (string u in new[] { "U1", "U2" })
+				Dialog<frmUcebna>(a, "ItemNew", d => Zapis((Control)Pole(d, "editNazov"), u));
+		}
+		if (zaznamy == "kredity")
+		{
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemSkolenie"));
+			Dialog<frmSkolenie>(a, "ItemNew", d => Zapis((Control)Pole(d, "editNazov"), "Kurz IKT"));
+			Prikaz(a, prikaz);
+			Dialog<frmSkolenieUcitel>(a, "ItemNew", d =>
+			{
+				Vyber((MultiColumnCombo)Pole(d, "comboUcitel"), "Horváthová Anna");
+				Vyber((MultiColumnCombo)Pole(d, "comboSkolenie"), "Kurz IKT");
+				Zapis((Control)Pole(d, "editKredit"), "5");
+			});
+		}
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPohlavie"));
+		a.Hlasenia.Clear();
+
+		Prikaz(a, prikaz);
+		Assert.Empty(a.Hlasenia);
+		Assert.Empty(a.Vynimky);
+		// obrazovka ľavého panela, alebo pohľad bez položky panela (MainBar_Select)
+		Assert.Contains(polozka, new[] { a.Form.MainBarLastSelectedItem, a.Form.m_CurrentViewTable });
+		Assert.Equal(hodnoty, string.Join(" ", Stlpec(a, stlpec).OrderBy(x => x)));
+	}
+
+	/// <summary>C38: záloha sa vytvorí (zip v zozname záloh okna Záloha) a obnoví: trieda zadaná po zálohe v obnovenej databáze nie je.</summary>
+	[Fact]
+	public void ZalohaSaVytvoriAObnovi()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		NovaTrieda(a, "1.A", "1A", 1);
+		object[] Triedy() => Sql(a, "select Meno from Trieda").Rows.Cast<DataRow>().Select(r => r[0]).ToArray();
+		var pred = Triedy();
+		Assert.Single(pred);
+		var zalohy = new List<string>();
+		int krok = 0;
+		a.Odpovedz = f =>
+		{
+			if (f is evberaMessageBox m) { krok = 2; return Klikni(m, "Nie"); }
+			if (!(f is frmZaloha z)) return false;
+			if (krok == 0) { krok = 1; return Klikni(z, "Vytvor zálohu"); }
+			if (krok == 1) return true;
+			foreach (ListViewItem i in ((ListView)Pole(z, "listDB")).Items)
+				zalohy.Add(i.SubItems[3].Text + ": " + ((AgendaBackupDatabaza)i.Tag).Subor.FullName);
+			return false;
+		};
+		Prikaz(a, "Zaloha");
+		a.Odpovedz = null;
+		// okrem automatickej zálohy programu
+		string zip = zalohy.Single(z => z.StartsWith("Používateľom vytvorená záloha: "));
+		zip = zip.Substring(zip.IndexOf(": ") + 2);
+		Assert.True(File.Exists(zip), zip);
+
+		NovaTrieda(a, "2.B", "2B", 2);
+		Assert.Equal(2, Triedy().Length);
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, m.Text.Contains("Otázka") ? "Áno" : "OK");
+			if (!(f is frmZaloha z)) return false;
+			((ListView)Pole(z, "listDB")).Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "Používateľom vytvorená záloha").Selected = true;
+			((DevComponents.DotNetBar.TabControl)Pole(z, "tabZaloha")).SelectedTab = (DevComponents.DotNetBar.TabItem)Pole(z, "tabObnova");
+			return Klikni(z, "Obnoviť vybranú zálohu databázy...");
+		});
+		Prikaz(a, "Zaloha");
+		a.Odpovedz = null;
+		Assert.True(a.Hlasenia.Any(h => h.Contains("Databáza bola obnovená zo zálohy.")), string.Join("\n", a.Hlasenia));
+		Assert.Equal(pred, Triedy());
+	}
+
+	/// <summary>C39: Koniec zavrie hlavné okno a zapíše odhlásenie prihláseného (čas odhlásenia v LoginLog).</summary>
+	[Fact]
+	public void KoniecZavrieHlavneOkno()
+	{
+		using var a = Spusti();
+		Assert.True(a.Form.Visible);
+		Assert.Equal(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
+		Prikaz(a, "Koniec");
+		Assert.True(a.Form.IsDisposed);
+		Assert.NotEqual(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
+	}
+
+	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; označený riadok ostane označený aj po návrate na obrazovku.</summary>
+	[Fact]
+	public void PamatatVyberZapamataOznaceneRiadky()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		Ziaci(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		Prikaz(a, "Selektor");
+		var g = a.Form.GetMainGrid();
+		Assert.True(g.RootTable.Columns.Contains("Selektor"));
+		// klik do zaškrtávača riadku Novák
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		var r = g.GetRow();
+		r.BeginEdit();
+		r.Cells["Selektor"].Value = true;
+		r.EndEdit();
+
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		g = a.Form.GetMainGrid();
+		var oznaceni = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
+			.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
+		Assert.Equal(new[] { "Novák" }, oznaceni);
+	}
+
+	/// <summary>C56–C58: Zväčšiť a Zmenšiť menia písmo hlavnej mriežky po 10 %, Štandard ho vráti.</summary>
+	[Fact]
+	public void PismoMriezkySaZvacsiZmensiAVrati()
+	{
+		using var a = Spusti();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		var g = a.Form.GetMainGrid();
+		float p = g.Font.Size;
+		Prikaz(a, "PohladZoomIn");
+		Prikaz(a, "PohladZoomIn");
+		Assert.Equal(p * 1.21, g.Font.Size, 1);
+		Prikaz(a, "PohladZoomOut");
+		Assert.Equal(p * 1.1, g.Font.Size, 1);
+		Prikaz(a, "PohladZoomReset");
+		Assert.Equal(p, g.Font.Size);
+		Prikaz(a, "PohladZoomOut");
+		Assert.Equal(p / 1.1, g.Font.Size, 1);
+	}
+
+	/// <summary>Žiak s rodným číslom (karta žiaka, záložka Základ).</summary>
+	private static void ZiakSRodnymCislom(AgendaStart a, string priezvisko, string meno, int cislo, string pohlavie, string rc)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		Dialog<frmStudent>(a, "ItemNew", s =>
+		{
+			Zapis((Control)Pole(s, "editPriezvisko"), priezvisko);
+			Zapis((Control)Pole(s, "editMeno"), meno);
+			Vyber((MultiColumnCombo)Pole(s, "comboTrieda"), "1.A");
+			Zapis((Control)Pole(s, "editCislo"), cislo.ToString());
+			var zaklad = (controlTabStudentZaklad)Pole(s, "m_controlTabZaklad");
+			Vyber(zaklad.comboPohlavie, pohlavie);
+			Zapis((Control)Pole(zaklad, "editRodneCislo"), rc);
+		});
+	}
+
+	/// <summary>C60: čísla vzdelávacích poukazov sa vygenerujú žiakom triedy (rok, IČO, kód triedy, číslo v katalógu);
+	/// trieda so žiakom bez rodného čísla je v zozname označená chybou a nedostane nič. Školský rok poukazov 2013/2014
+	/// (MainForm.m_vzdelavaciePoukazyRok).</summary>
+	[Fact]
+	public void CislaPoukazovSaVygenerujuZiakomTriedy()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2013);
+		Vseob(a, "IČO Školy", "123456789");
+		NovaTrieda(a, "1.A", "1A", 1);
+		ZiakSRodnymCislom(a, "Novák", "Peter", 1, "Muž", "060115/0011");
+		ZiakSRodnymCislom(a, "Kováčová", "Eva", 2, "Žena", "065520/0007");
+		NovaTrieda(a, "2.B", "2B", 2);
+		NovyZiak(a, "Malý", "Ján", "2.B", 1, "Muž");
+		a.Hlasenia.Clear();
+
+		var chybne = new List<string>();
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, m.Text.Contains("Otázka") ? "Áno" : "OK");
+			if (!(f is GenerPoukazy g)) return false;
+			var zoznam = (ListView)Pole(g, "listTriedy");
+			chybne.AddRange(zoznam.Items.Cast<ListViewItem>().Where(i => (int)i.Tag < 0).Select(i => i.Text));
+			zoznam.Items.Cast<ListViewItem>().Single(i => i.Text == "1.A").Selected = true;
+			return Klikni(g, "Generuj čísla poukazov triedy 1.A");
+		});
+		Prikaz(a, "GenerPoukazy");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "2.B" }, chybne);
+		Assert.Contains(a.Hlasenia, h => h.Contains("boli úspešne vygenerované a priradené žiakom triedy 1.A. Počet: 2"));
+		a.Form.m_DataManag.FillStudents();
+		var cisla = a.Form.GetDataSet().Student.Rows.Cast<DataRow>().Where(r => (int)r["YearID"] == 2013)
+			.Select(r => r["p_priezvisko"] + " " + r["p_cisloVzdPoukazu"]).OrderBy(x => x);
+		Assert.Equal(new[] { "Kováčová 131234567891A02", "Malý ", "Novák 131234567891A01" }, cisla);
+	}
+
+	/// <summary>C63: všeobecné údaje poukazov: počet mimo 0–2000 program odmietne, platný uloží a okno ho znova ukáže.</summary>
+	[Fact]
+	public void VseobecneUdajePoukazovSaUlozia()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2013);
+		var vybavene = new HashSet<Control>();
+		a.Odpovedz = f =>
+		{
+			if (Application.OpenForms.Cast<Form>().Last(x => x.Visible && x.Modal) != f) return true;
+			if (f is evberaMessageBox m) return !vybavene.Add(m) || Klikni(m, "OK");
+			if (!(f is PoukazyVseob p)) return false;
+			var pocet = (Control)Pole(p, "editPocet");
+			if (vybavene.Add(p)) { Zapis(pocet, "2500"); return Klikni(p, "OK"); }
+			if (pocet.Text == "" && vybavene.Add(pocet)) { Zapis(pocet, "7"); return Klikni(p, "OK"); }
+			return true;
+		};
+		Prikaz(a, "PoukazyVseob");
+		Assert.Single(a.Hlasenia, h => h.Contains("Zadajte prosím číslo od 0 - 2000"));
+		string znova = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is PoukazyVseob p) znova = ((Control)Pole(p, "editPocet")).Text;
+			return false;
+		});
+		Prikaz(a, "PoukazyVseob");
+		a.Odpovedz = null;
+		Assert.Equal("7", znova);
+	}
+
+	/// <summary>C46: priemerné známky žiakov: žiak s vysvedčením (známky z dvoch predmetov, Generuj vysvedčenia) má ich priemer.</summary>
+	[Fact]
+	public void PriemeryZiakovMajuPriemerZnamok()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		NovyPredmet(a, "Matematika", "M");
+		NovyPredmet(a, "Fyzika", "F");
+		Ziaci(a);
+		// predmety triedy (Nastaviť predmety) a známky v mriežke známok, Uložiť
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
+		VyberTriedu(a, "1.A");
+		int krok = 0;
+		a.Odpovedz = f =>
+		{
+			if (f is TriedaPredmety t && (krok == 0 || krok == 2)) { krok++; return Klikni(t, "Pridaj predmet"); }
+			if (f is TriedaPredmetEdit e && (krok == 1 || krok == 3)) { krok++; Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), krok == 2 ? "M" : "F"); return Klikni(e, "OK"); }
+			if (f is TriedaPredmety t2 && krok == 4) { krok = 5; return Klikni(t2, "OK"); }
+			return f is TriedaPredmety || f is TriedaPredmetEdit;
+		};
+		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
+		a.Odpovedz = null;
+		var dg = a.Form.GetDataGridZnamky();
+		var cm = (CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""];
+		var stlpce = cm.List.Cast<DataRowView>().First().Row.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList();
+		string Stlpec(string predmet) => stlpce.Single(c => c.StartsWith(a.Form.GetDataSet().Predmet.Select("p_meno = '" + predmet + "'")[0]["PredmetID"] + "_"));
+		var znamky = new Dictionary<string, string[]> { { "Novák, Peter", new[] { "1", "2" } }, { "Kováčová, Eva", new[] { "3", "3" } } };
+		foreach (DataRowView r in cm.List)
+		{
+			if (!znamky.TryGetValue(r["StudentName"].ToString(), out string[] z)) continue;
+			r.BeginEdit();
+			r[Stlpec("Matematika")] = z[0];
+			r[Stlpec("Fyzika")] = z[1];
+			r.EndEdit();
+			a.Form.m_ZnamkyDG.SetModifiedFlag();
+		}
+		((Button)Pole(a.Form.HAO, "buttonSaveZnamky")).PerformClick();
+		// C85: vysvedčenia triedy 1.A
+		int generuj = 0;
+		a.Odpovedz = f =>
+		{
+			if (!(f is VysvedceniaRecalc v)) return false;
+			if (generuj == 0)
+			{
+				generuj = 1;
+				((ListView)Pole(v, "listTriedy")).Items[0].Selected = true;
+				v.BeginInvoke((Action)(() => { KlikniHned(v, "Generuj pre túto triedu"); generuj = 2; }));
+			}
+			else if (generuj == 2)
+			{
+				generuj = 3;
+				Klikni(v, "OK");
+			}
+			return true;
+		};
+		Prikaz(a, "PrepocitajVysvedcenia");
+		a.Odpovedz = null;
+		a.Hlasenia.Clear();
+
+		Prikaz(a, "PriemeryZiakovSub");
+		Assert.Empty(a.Hlasenia);
+		Assert.Equal(23, a.Form.m_currentlyShowing);
+		var g = a.Form.GetMainGrid();
+		var priemery = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => r.Cells["Priezvisko"].Text + " " + r.Cells["2017_2_priemer"].Value).OrderBy(x => x);
+		Assert.Equal(new[] { "Kováčová 3", "Novák 1,5" }, priemery);
+	}
+
+	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte, ako vo WebSluzbyTests; program ho nájde cez AGENDA2_WEBSERVICES.</summary>
+	private sealed class Sluzby : IDisposable
+	{
+		private readonly Process m_proces;
+		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
+
+		public Sluzby(string pouzivatel = null)
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
+			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + (pouzivatel == null ? "" : " --user " + pouzivatel)) { UseShellExecute = false, RedirectStandardOutput = true });
+			m_proces.BeginOutputReadLine();
+			for (int i = 0; ; i++)
+			{
+				try { using (new TcpClient("127.0.0.1", port)) break; }
+				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
+			}
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
+			if (!m_proces.HasExited) m_proces.Kill();
+			m_proces.WaitForExit(5000);
+			try { Directory.Delete(Data, true); } catch (IOException) { }
+		}
+	}
+
+	/// <summary>C61: údaje o vzdelávacích poukazoch (škola, prijatý poukaz externého žiaka, počet z Všeobecných údajov poukazov)
+	/// sa odošlú zástupcovi služby poukazov, ktorý ich zapíše s číslom protokolu. Pod Mono RichTextBox súhrnu v okne
+	/// registrácie hádže pri prepočte riadkov (Mono Line.RecalculateLine) výnimku; okno sa ukáže a odoslanie prebehne.</summary>
+	[Fact]
+	public void StatistikyPoukazovSaOdoslu()
+	{
+		using var sluzby = new Sluzby();
+		using var a = Spusti();
+		a.Form.ChangeYear(2013);
+		Vseob(a, "IČO Školy", "12345678");
+		Vseob(a, "Meno školy", "Gymnázium Test");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		Dialog<frmStudent>(a, "ItemNew", s =>
+		{
+			Zapis((Control)Pole(s, "editPriezvisko"), "Externý");
+			Zapis((Control)Pole(s, "editMeno"), "Ján");
+			Zaskrtni((CheckBox)Pole(s, "checkExterny"));
+			var zaklad = (controlTabStudentZaklad)Pole(s, "m_controlTabZaklad");
+			Zapis(zaklad.editCisloPoukazuMain, "ABC1234567XY");
+			Zaskrtni((CheckBox)Pole(zaklad, "checkUplatnujePoukazMain"));
+		});
+		Dialog<PoukazyVseob>(a, "PoukazyVseob", p => Zapis((Control)Pole(p, "editPocet"), "3"));
+		a.Hlasenia.Clear();
+
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is MainTools.frmChooseStats c)
+			{
+				var zbery = (ListBox)Pole(c, "listZbery");
+				zbery.SelectedIndex = Enumerable.Range(0, zbery.Items.Count).First(i => zbery.Items[i].ToString().StartsWith("Odoslanie údajov o vzdelávacích poukazoch"));
+				return Klikni(c, "OK");
+			}
+			if (f is frmVzdelavaciePoukazyRegistruj r) return Klikni(r, "OK - chceme odoslať");
+			// protokol zo služby: pri zatvorení (mimo tiku strážcu) sa program pýta, či sa ho podarilo vytlačiť
+			if (f is PrintTELVOTOR t) { t.BeginInvoke((Action)t.Close); return true; }
+			if (f is evberaMessageBox m && m.Text.Contains("Otázka")) return Klikni(m, "Áno");
+			return false;
+		});
+		Prikaz(a, "PoslatStatistiky");
+		a.Odpovedz = null;
+		string protokol = File.ReadAllText(Path.Combine(sluzby.Data, "vp-protokoly.txt")).Trim();
+		Assert.Matches("^VP[0-9]{8};12345678;Gymnázium Test;0;1;", protokol);
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR ") && h.Contains(protokol.Split(';')[0]));
+	}
+
+	/// <summary>C59: Kultúrne poukazy ponúknu prihlásenie školy aj prijatie čísel; stav žiadosti podľa kódu protokolu
+	/// (prázdny kód program odmietne) sa zistí u zástupcu služby a program ukáže jeho odpoveď a kód si zapamätá.
+	/// Školský rok kultúrnych poukazov 2012/2013 (MainForm.m_kulturnePoukazyRok - 1).</summary>
+	[Fact]
+	public void KulturnePoukazyZistiaStavZiadosti()
+	{
+		using var sluzby = new Sluzby();
+		using var a = Spusti();
+		a.Form.ChangeYear(2012);
+		var ponuka = new List<string>();
+		var vybavene = new HashSet<Control>();
+		a.Odpovedz = f =>
+		{
+			if (Application.OpenForms.Cast<Form>().Last(x => x.Visible && x.Modal) != f) return true;
+			if (f is evberaMessageBox m) return !vybavene.Add(m) || Klikni(m, "OK");
+			if (f is MainTools.frmChooseStats c && vybavene.Add(c))
+			{
+				var zbery = (ListBox)Pole(c, "listZbery");
+				ponuka.AddRange(zbery.Items.Cast<object>().Select(i => i.ToString()).Where(i => i.StartsWith("Kultúrne")));
+				zbery.SelectedIndex = Enumerable.Range(0, zbery.Items.Count).First(i => zbery.Items[i].ToString() == "Kultúrne poukazy - prijatie čísel poukazov");
+				return Klikni(c, "OK");
+			}
+			if (!(f is frmKulturnePoukazyStav s)) return false;
+			var kod = (Control)Pole(s, "textKodProtokolu");
+			if (vybavene.Add(s)) return Klikni(s, "Zistiť stav žiadosti");
+			if (vybavene.Add(kod)) { kod.Text = "kp1300007"; return Klikni(s, "Zistiť stav žiadosti"); }
+			return true;
+		};
+		Prikaz(a, "KulturnePoukazy");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "Kultúrne poukazy - prihlásenie školy do projektu", "Kultúrne poukazy - prijatie čísel poukazov" }, ponuka);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Nezadali ste žiaden kód protokolu"));
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR Zobrazenie stavu") && h.Contains("Žiadosť s kódom protokolu KP1300007 nebola nájdená."));
+		Assert.Equal("KP1300007", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
+	}
+
+	/// <summary>C40: zoznam škôl strednej školy ukáže záznam vlastnej školy (identifikátor CymeZa zvolený v okne Záloha,
+	/// overený u zástupcu služby), ktorý zapísal súbor pre zriaďovateľa (C16), s jej menom a počtom žiakov.</summary>
+	[Fact]
+	public void ZoznamSkolUkazeVlastnuSkolu()
+	{
+		using var sluzby = new Sluzby("gymtest:heslo");
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		Vseob(a, "Meno školy", "Gymnázium Test");
+		Ziaci(a);
+		Prikaz(a, "ZoznamSkoly");
+		Assert.Contains(a.Hlasenia, h => h.Contains("musíte najskôr odoslať údaje"));
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is frmZaloha z)
+			{
+				((DevComponents.DotNetBar.TabControl)Pole(z, "tabZaloha")).SelectedTab = (DevComponents.DotNetBar.TabItem)Pole(z, "tabNastavenia");
+				return Klikni(z, "Zvoliť CymeZa identifikátor...");
+			}
+			if (!(f is frmZalohaCymeZa c)) return false;
+			((Control)Pole(c, "editCymeZa")).Text = "gymtest";
+			((Control)Pole(c, "editHeslo")).Text = "heslo";
+			return Klikni(c, "OK");
+		});
+		Prikaz(a, "Zaloha");
+		Assert.True("gymtest" == a.Form.m_DataManag.GetDBSetting("id_skoly"), string.Join("\n", a.Hlasenia));
+		string subor = Path.Combine(a.Dir, "zriadovatel.azd");
+		a.Odpovedz = Raz(f =>
+			f is MsgHelp m ? Klikni(m, "OK") :
+			f is evberaMessageBox e ? Klikni(e, "Áno") :
+			f.GetType().Name == "DialogForm" && UlozSubor(f, subor));
+		Prikaz(a, "ExportZriadovatelData");
+		a.Hlasenia.Clear();
+		string nazov = null, ziakov = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmZriadSkola z)) return false;
+			nazov = ((Control)Pole(z, "editNazov")).Text;
+			ziakov = ((Control)Pole(z, "editPocetZiakov")).Text;
+			return false;
+		});
+		Prikaz(a, "ZoznamSkoly");
+		a.Odpovedz = null;
+		Assert.True(nazov == "Gymnázium Test", string.Join("\n", a.Hlasenia));
+		Assert.Equal("2", ziakov);
+	}
+}
