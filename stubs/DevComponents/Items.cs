@@ -472,6 +472,15 @@ namespace DevComponents.DotNetBar
 			m_views.Clear();
 			return new ToolStripControlHost(m_control ?? new Label()) { AutoSize = true };
 		}
+
+		// text polozky nie je text jej ovladaca (prazdny text by napr. vymazal datum v CalendarCombo)
+		internal override void ApplyToView(ToolStripItem view)
+		{
+			view.Visible = Visible;
+			view.Enabled = Enabled;
+			view.ToolTipText = string.IsNullOrEmpty(Tooltip) ? null : Tooltip;
+			view.Name = Name;
+		}
 	}
 
 	/// <summary>Rozbaľovací zoznam v lište; obsahuje ComboBoxEx.</summary>
