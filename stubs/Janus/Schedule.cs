@@ -499,19 +499,64 @@ namespace Janus.Windows.Schedule
 			Invalidate();
 			foreach (object o in list)
 			{
-				object s = Citaj(o, StartTimeMember);
-				object k = Citaj(o, EndTimeMember);
-				if (!(s is DateTime))
+				ScheduleAppointment a = Udalost(o);
+				if (a == null)
 					continue;
-				DateTime start = (DateTime)s;
-				DateTime end = k is DateTime ? (DateTime)k : start.AddMinutes(30);
-				ScheduleAppointment a = new ScheduleAppointment(start, end, Convert.ToString(Citaj(o, TextMember)));
-				a.Description = Convert.ToString(Citaj(o, DescriptionMember));
-				a.DataRow = o;
-				a.owner = this;
-				a.SelectedRaw = vybrane.Contains(o is System.Data.DataRowView ? ((System.Data.DataRowView)o).Row : o);
+				a.SelectedRaw = vybrane.Contains(Riadok(o));
 				Appointments.Zoznam.Add(a);
 			}
+		}
+
+		// udalost datoveho riadku (null, ak nema zaciatok)
+		private ScheduleAppointment Udalost(object o)
+		{
+			object s = Citaj(o, StartTimeMember);
+			object k = Citaj(o, EndTimeMember);
+			if (!(s is DateTime))
+				return null;
+			DateTime start = (DateTime)s;
+			DateTime end = k is DateTime ? (DateTime)k : start.AddMinutes(30);
+			ScheduleAppointment a = new ScheduleAppointment(start, end, Convert.ToString(Citaj(o, TextMember)));
+			a.Description = Convert.ToString(Citaj(o, DescriptionMember));
+			a.DataRow = o;
+			a.owner = this;
+			return a;
+		}
+
+		private static object Riadok(object o)
+		{
+			return o is System.Data.DataRowView ? ((System.Data.DataRowView)o).Row : o;
+		}
+
+		// zmena jedneho riadku zmeni len jeho udalost; popis, kategoria a vyber ostatnych ostanu
+		private void ZmenaRiadku(IList list, ListChangedEventArgs e)
+		{
+			if (StartTimeMember == "")
+				return;
+			HashSet<object> riadky = new HashSet<object>();
+			foreach (object o in list)
+				riadky.Add(Riadok(o));
+			Appointments.Zoznam.RemoveAll(x => x.DataRow != null && !riadky.Contains(Riadok(x.DataRow)));
+			if (e.ListChangedType != ListChangedType.ItemDeleted && e.NewIndex >= 0 && e.NewIndex < list.Count)
+			{
+				object o = list[e.NewIndex];
+				ScheduleAppointment nova = Udalost(o);
+				ScheduleAppointment a = Appointments.Zoznam.Find(x => x.DataRow != null && Riadok(x.DataRow) == Riadok(o));
+				if (a == null && nova != null)
+					Appointments.Zoznam.Add(nova);
+				else if (a != null && nova == null)
+					Appointments.Zoznam.Remove(a);
+				else if (a != null)
+				{
+					a.StartTime = nova.StartTime;
+					a.EndTime = nova.EndTime;
+					a.Text = nova.Text;
+					if (DescriptionMember != "")
+						a.Description = nova.Description;
+					a.DataRow = o;
+				}
+			}
+			Invalidate();
 		}
 
 		private bool nacitavam;
@@ -533,7 +578,11 @@ namespace Janus.Windows.Schedule
 			nacitavam = true;
 			try
 			{
-				NacitajData();
+				if (e.ListChangedType == ListChangedType.ItemAdded || e.ListChangedType == ListChangedType.ItemChanged
+					|| e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.ItemMoved)
+					ZmenaRiadku((IList)sender, e);
+				else
+					NacitajData();
 			}
 			finally
 			{
