@@ -271,7 +271,8 @@ namespace Janus.Windows.GridEX.EditControls
 			int novyIndex = r != null ? r.Position : -1;
 			bool zmena = !Equals(novaHodnota, hodnota) && !(novaHodnota == null && hodnota is DBNull);
 			bool zmenaIndexu = novyIndex != vybrany;
-			hodnota = novaHodnota is DBNull ? null : novaHodnota;
+			// ziaden vyber z naviazaneho riadku ostava DBNull, ako ho program testuje
+			hodnota = novaHodnota;
 			vybrany = novyIndex;
 			tichy++;
 			try
@@ -321,7 +322,7 @@ namespace Janus.Windows.GridEX.EditControls
 				return;
 			if (text.Text == "")
 			{
-				if (hodnota != null)
+				if (hodnota != null && !(hodnota is DBNull))
 					NastavVyber(null, null);
 				return;
 			}
