@@ -222,7 +222,8 @@ namespace Janus.Windows.GridEX
 			set
 			{
 				selectionMode = value;
-				dgv.MultiSelect = value == SelectionMode.MultipleSelection || value == SelectionMode.MultipleSelectionSameTable;
+				// po bunkach sa vybera aj viac riadkov (hlavna mriezka: Označiť všetko, označené riadky)
+				dgv.MultiSelect = value == SelectionMode.MultipleSelection || value == SelectionMode.MultipleSelectionSameTable || value == SelectionMode.SingleCell;
 				dgv.SelectionMode = value == SelectionMode.SingleCell ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
 			}
 		}
@@ -351,6 +352,12 @@ namespace Janus.Windows.GridEX
 		public GridEXFormatStyle CardCaptionFormatStyle { get; set; } = new GridEXFormatStyle();
 		public GridEXFormatStyle LinkFormatStyle { get; set; } = new GridEXFormatStyle();
 		public GridEXFormatStyle FocusCellFormatStyleInactive { get; set; } = new GridEXFormatStyle();
+
+		// mriezka ma fokus aj vtedy, ked ho ma jej vnutorna mriezka alebo editacny ovladac v nej
+		public new bool Focused
+		{
+			get { return ContainsFocus; }
+		}
 
 		public GridEXSelectedItemCollection SelectedItems
 		{
