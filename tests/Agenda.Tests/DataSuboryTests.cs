@@ -505,6 +505,7 @@ public class DataSuboryTests
 			var zaklad = (controlTabStudentZaklad)Pole(s, "m_controlTabZaklad");
 			Zapis(zaklad.editCisloPoukazuMain, "ABC1234567XY");
 			Zaskrtni((CheckBox)Pole(zaklad, "checkUplatnujePoukazMain"));
+			Vyber((MultiColumnCombo)Pole(zaklad, "ComboTypUplatnuje"), "E");
 			return Klikni(s, "OK");
 		});
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
