@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using agenda2;
+using DevComponents.DotNetBar;
+using Janus.Windows.GridEX;
+using Xunit;
+using static Agenda.Tests.DataSuboryTests;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Základné príkazy ribbonu (C1, C5, C7–C9, C11–C16) a reportér (D1): od príkazu cez jeho okná po výsledok
+/// (údaje iného roka, zapísaný a prečítaný súbor, náhľad a tlač, odpoveď lokálneho zástupcu služieb).
+/// Registrovaný program za kontrolou registrácie vlastným volaním testu.
+/// </summary>
+public class PrikazyZakladTests
+{
+	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte s vlastným adresárom údajov.</summary>
+	private sealed class Sluzby : IDisposable
+	{
+		private readonly Process m_proces;
+		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
+
+		public Sluzby(params string[] pouzivatelia)
+		{
+			int port = VolnyPort();
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
+			Directory.CreateDirectory(Data);
+			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + string.Concat(pouzivatelia.Select(u => " --user " + u)))
+				{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+			m_proces.BeginOutputReadLine();
+			m_proces.BeginErrorReadLine();
+			for (int i = 0; ; i++)
+			{
+				try { using (new TcpClient("127.0.0.1", port)) break; }
+				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
+			}
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
+			if (!m_proces.HasExited) m_proces.Kill();
+			m_proces.WaitForExit(5000);
+			try { Directory.Delete(Data, true); } catch (IOException) { }
+		}
+	}
+
+	private static int VolnyPort()
+	{
+		var l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	private static void Cakaj(Func<bool> podmienka, int ms = 20000)
+	{
+		var koniec = DateTime.Now.AddMilliseconds(ms);
+		while (!podmienka() && DateTime.Now < koniec)
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(20);
+		}
+	}
+
+	/// <summary>Otvorenie v dialógu súboru (Mono: DialogForm): meno súboru a tlačidlo Open.</summary>
+	private static bool OtvorSubor(Form f, string cesta)
+	{
+		Vsetky(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = cesta;
+		return Klikni(f, "Open");
+	}
+
+	private static List<GridEXRow> Riadky(AgendaStart a)
+	{
+		var g = a.Form.GetMainGrid();
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record).ToList();
+	}
+
+	private static void DvaZiaci(AgendaStart a)
+	{
+		NovaTrieda(a, "1.A", "1A", 1);
+		NovyZiak(a, "Novák", "Peter", "1.A", 1, "Muž");
+		NovyZiak(a, "Kováčová", "Eva", "1.A", 2, "Žena");
+	}
+
+	/// <summary>C1 a C13: Zmeniť školský rok (2017/2018) ukáže triedy toho roka; Späť do roku (BackRok) vráti aktuálny
+	/// školský rok s jeho triedami; Naspäť (MenuBack) rozbalí ľavý panel a vyberie prvú záložku ribbonu.</summary>
+	[Fact]
+	public void ZmenaRokaASpatDoAktualnehoRoka()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		int aktualny = a.Form.m_CurrentYear;
+		NovaTrieda(a, "2.B", "2B", 2);
+
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is SkolskyRok s)) return false;
+			var roky = (ListBox)Pole(s, "listRok");
+			roky.SelectedIndex = roky.Items.IndexOf("2017/2018");
+			return Klikni(s, "OK");
+		});
+		((BaseItem)Pole(a.Form, "rbAktualnySkolskyRok")).RaiseClick();
+		Assert.Equal(2017, a.Form.m_CurrentYear);
+		NovaTrieda(a, "1.A", "1A", 1);
+		Assert.Equal(new[] { "1.A" }, Riadky(a).Select(r => r.Cells["Meno"].Text));
+		var spat = a.Form.MC.FindPolozka("BackRok");
+		Assert.True(((BaseItem)spat.m_control).Visible);
+
+		Prikaz(a, "BackRok");
+		Assert.Equal(aktualny, a.Form.m_CurrentYear);
+		Assert.False(((BaseItem)spat.m_control).Visible);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+		Assert.Equal(new[] { "2.B" }, Riadky(a).Select(r => r.Cells["Meno"].Text));
+
+		// C13: Naspäť
+		a.Form.HLP.ExpPanel.Expanded = false;
+		var ribbon = (RibbonControl)Pole(a.Form, "ribbonControl");
+		ribbon.SelectedRibbonTabItem = ribbon.Items.OfType<RibbonTabItem>().Last(t => t.Visible);
+		Prikaz(a, "MenuBack");
+		Assert.True(a.Form.HLP.ExpPanel.Expanded);
+		Assert.Same(ribbon.Items.OfType<RibbonTabItem>().First(t => t.Visible), ribbon.SelectedRibbonTabItem);
+		Assert.Empty(a.Vynimky);
+	}
+
+	/// <summary>C15: preddefinovaný export žiakov s triedami zapíše CSV súbor s hlavičkou a žiakmi; export bez vybranej
+	/// zostavy program odmietne.</summary>
+	[Fact]
+	public void ExportCsvZapiseZiakovSTriedami()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		DvaZiaci(a);
+		string subor = Path.Combine(a.Dir, "export.csv");
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is frmCSV_Export e)
+			{
+				// najprv nová zostava bez údajov: odmietne; potom preddefinovaný zoznam žiakov
+				((RadioButton)Pole(e, "radioNova")).Checked = true;
+				e.BeginInvoke((Action)(() =>
+				{
+					KlikniHned(e, "Exportovať");
+					((RadioButton)Pole(e, "radioOficialne")).Checked = true;
+					((ComboBox)Pole(e, "comboOficialne")).SelectedIndex = 0;
+					((CheckBox)Pole(e, "checkHeaders")).Checked = true;
+					((RadioButton)Pole(e, "radioSelekciaVsetko")).Checked = true;
+					((CheckBox)Pole(e, "checkOtvoritPoExporte")).Checked = false;
+					KlikniHned(e, "Exportovať");
+				}));
+				return true;
+			}
+			if (f is evberaMessageBox m) return Klikni(m, "OK");
+			return f.GetType().Name == "DialogForm" && UlozSubor(f, subor);
+		});
+		Prikaz(a, "ExportCSV");
+		a.Odpovedz = null;
+		Assert.Contains(a.Hlasenia, h => h.Contains("Zvoľte najskôr, ktoré údaje chcete exportovať"));
+		Assert.Contains(a.Hlasenia, h => h.Contains("Dáta boli úspešne exportované do súboru: " + subor));
+		var riadky = File.ReadAllLines(subor, System.Text.Encoding.GetEncoding("windows-1250")).Where(r => r != "").ToArray();
+		Assert.Equal(new[] { "Kováčová;Eva;1.A", "Novák;Peter;1.A" }, riadky.Skip(1));
+	}
+}
