@@ -170,4 +170,62 @@ public class PrikazyZakladTests
 		var riadky = File.ReadAllLines(subor, System.Text.Encoding.GetEncoding("windows-1250")).Where(r => r != "").ToArray();
 		Assert.Equal(new[] { "Kováčová;Eva;1.A", "Novák;Peter;1.A" }, riadky.Skip(1));
 	}
+
+	/// <summary>C16 a C9: súbor pre zriaďovateľa zašifrovaný heslom zo Všeobecných údajov načíta agenda zriaďovateľa
+	/// (Súbor zo školy): nesprávne heslo odmietne, so správnym pribudne škola s jej menom a žiakmi.</summary>
+	[Fact]
+	public void SuborPreZriadovatelaNacitaZriadovatel()
+	{
+		string subor = Path.Combine(Path.GetTempPath(), "agenda-zriad-" + Guid.NewGuid().ToString("N") + ".azd");
+		try
+		{
+			using (var a = AgendaStart.Spusti(true, true))
+			{
+				Vseob(a, "Meno školy", "Gymnázium Test");
+				Vseob(a, "Zriaďovateľ heslo", "tajne");
+				DvaZiaci(a);
+				a.Odpovedz = Raz(f =>
+					f is MsgHelp m ? Klikni(m, "OK") :
+					f.GetType().Name == "DialogForm" && UlozSubor(f, subor));
+				Prikaz(a, "ExportZriadovatelData");
+				a.Odpovedz = null;
+				Assert.True(File.Exists(subor));
+			}
+
+			// agenda zriaďovateľa (štátny zriaďovateľ)
+			using var z = new AgendaStart();
+			z.Registruj();
+			z.Odpovedz = f =>
+			{
+				if (!(f is frmChooseTyp typ)) return false;
+				((Button)Pole(typ, "btnAgendaZriadovatel")).PerformClick();
+				typ.radioButtonZriadovatelStatny.Checked = true;
+				typ.DialogResult = DialogResult.OK;
+				return true;
+			};
+			z.Ukaz(1500);
+			z.Hlasenia.Clear();
+			int pokus = 0;
+			z.Odpovedz = Raz(f =>
+			{
+				if (f.GetType().Name == "DialogForm") return OtvorSubor(f, subor);
+				if (f is evberaMessageBox m) return Klikni(m, "OK");
+				if (!(f is InputBox i)) return false;
+				Zapis((Control)Pole(i, "editText"), pokus++ == 0 ? "zle" : "tajne");
+				return Klikni(i, "OK");
+			});
+			Prikaz(z, "ImportZriadovatelDataNastroje");
+			z.Odpovedz = null;
+			Assert.Contains(z.Hlasenia, h => h.Contains("Súbor sa nepodarilo so zadaným heslom odkryptovať"));
+			Assert.Contains(z.Hlasenia, h => h.Contains("Aktualizácia úspešne prebehla."));
+			z.Form.m_DataManag.FillZriadSkolaPlus();
+			var skola = z.Form.GetDataSet().ZriadSkola.Cast<MainDataSet.ZriadSkolaRow>().Single();
+			Assert.Equal("Gymnázium Test", skola.p_nazov);
+			Assert.Equal(2, skola.p_pocet_ziakov);
+			Assert.True(z.Form.m_DataManag.Fill("ZriadStudent"));
+			Assert.Equal(new[] { "Kováčová Eva", "Novák Peter" }, z.Form.GetDataSet().ZriadStudent.Cast<MainDataSet.ZriadStudentRow>()
+				.Where(r => r.ZriadSkolaID == skola.ZriadSkolaID).Select(r => r.p_priezvisko + " " + r.p_meno).OrderBy(m => m));
+		}
+		finally { File.Delete(subor); }
+	}
 }
