@@ -34,6 +34,20 @@ namespace agenda2
 				panel.Controls.Add(btnExport);
 				this.Controls.Add(panel);
 			}
+			// Mono: tlacidlo tlace nahladu (ToolBar, Tag 0) dokument nevytlaci; tu sa vytlaci ako vo Windows
+			foreach (Control c in this.Controls)
+				if (c is ToolBar)
+					((ToolBar)c).ButtonClick += new ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);
+		}
+
+		private void toolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+		{
+			if (e.Button.Tag is int && (int)e.Button.Tag == 0 && Document != null)
+			{
+				// nahlad nechal dokumentu svoj PreviewPrintController
+				Document.PrintController = new System.Drawing.Printing.StandardPrintController();
+				Document.Print();
+			}
 		}
 
 		private void btnExport_Click(object sender, EventArgs e)

@@ -93,7 +93,8 @@ namespace agenda2
 			Font font = new Font("Arial", 8);
 			Font fontBold = new Font("Arial", 8, FontStyle.Bold);
 			Font fontNadpis = new Font("Arial", 11, FontStyle.Bold);
-			StringFormat sf = new StringFormat(StringFormatFlags.NoWrap);
+			// bez orezania: tlaciaren pod Mono oreze text v obdlzniku cely
+			StringFormat sf = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip);
 			sf.Trimming = StringTrimming.EllipsisCharacter;
 
 			// sirky stlpcov pomerne podla gridu
