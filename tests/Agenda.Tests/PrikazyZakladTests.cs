@@ -228,4 +228,82 @@ public class PrikazyZakladTests
 		}
 		finally { File.Delete(subor); }
 	}
+
+	private static IEnumerable<TreeNode> Uzly(TreeNodeCollection uzly) => uzly.Cast<TreeNode>().SelectMany(u => new[] { u }.Concat(Uzly(u.Nodes)));
+
+	/// <summary>C11: vo výbere tlačovej zostavy zoznam žiakov a Ukážka / Tlač: náhľad ukáže zadaných žiakov.</summary>
+	[Fact]
+	public void VyberZostavyUkazeZiakovVNahlade()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		DvaZiaci(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		List<string[]> ukazka = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is frmChooseReport c)
+			{
+				var strom = (TreeView)Pole(c, "treeViewDirs");
+				strom.SelectedNode = Uzly(strom.Nodes).First(u => u.Text == "Zoznamy žiakov");
+				var zoznam = (Control)typeof(frmChooseReport).GetMethod("GetList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, null);
+				var zostavy = (DevComponents.AdvTree.AdvTree)zoznam;
+				zostavy.SelectedNode = zostavy.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "Zoznam žiakov");
+				Klikni(c, "Ukážka / Tlač");
+				return true;
+			}
+			if (!(f is frmPreview p)) return false;
+			var motor = p.m_DBR.GetOcx();
+			ukazka = ((IEnumerable<string[]>)motor.GetType().GetProperty("Rows").GetValue(motor)).ToList();
+			p.BeginInvoke((Action)p.Close);
+			return true;
+		});
+		Prikaz(a, "Tlac");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "Kováčová Eva|1.A", "Novák Peter|1.A" }, ukazka.Select(r => string.Join("|", r.Take(2))).OrderBy(x => x));
+	}
+
+	/// <summary>C12: rýchla tlač zoznamu žiakov: náhľad a jeho tlačidlo tlače pošlú zoznam na predvolenú tlačiareň
+	/// (CUPS PDF do $HOME/PDF); v PDF sú zadaní žiaci.</summary>
+	[Fact]
+	public void RychlaTlacZoznamuZiakovDoPdf()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		DvaZiaci(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		string pdfAdresar = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+		// Výber stĺpcov: iba priezvisko, meno a trieda
+		((Button)Pole(a.Form.HAO, "btnVyberStlpcov")).PerformClick();
+		var vyber = Application.OpenForms.OfType<GridEXFieldChooser>().Single();
+		var stlpce = Vsetky(vyber).OfType<CheckedListBox>().Single();
+		for (int i = 0; i < stlpce.Items.Count; i++)
+			stlpce.SetItemChecked(i, new[] { "Priezvisko", "Meno", "Trieda" }.Contains(stlpce.Items[i].ToString()));
+		vyber.Close();
+		DateTime pred = DateTime.Now.AddSeconds(-1);
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is MyPrintPreviewDialog n)) return false;
+			n.BeginInvoke((Action)(() =>
+			{
+				var tlacidla = Vsetky(n).OfType<ToolBar>().Single();
+				var tlac = tlacidla.Buttons.Cast<ToolBarButton>().Single(b => b.ToolTipText == "Print");
+				typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(tlacidla, new object[] { new ToolBarButtonClickEventArgs(tlac) });
+				n.Close();
+			}));
+			return true;
+		});
+		Prikaz(a, "RychlaTlac");
+		a.Odpovedz = null;
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("MyPrintPreviewDialog "));
+		FileInfo pdf = null;
+		Cakaj(() => (pdf = Directory.Exists(pdfAdresar) ? new DirectoryInfo(pdfAdresar).GetFiles("*.pdf").Where(f => f.LastWriteTime >= pred).OrderBy(f => f.LastWriteTime).LastOrDefault() : null) != null, 30000);
+		Assert.NotNull(pdf);
+		Cakaj(() => false, 1000);
+		var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+		string text = p.StandardOutput.ReadToEnd();
+		p.WaitForExit();
+		Console.WriteLine("PDF " + text);
+		Assert.Matches(@"Kováčová\s+Eva\s+1\.A", text);
+		Assert.Matches(@"Novák\s+Peter\s+1\.A", text);
+	}
 }
