@@ -302,8 +302,77 @@ public class PrikazyZakladTests
 		var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
 		string text = p.StandardOutput.ReadToEnd();
 		p.WaitForExit();
-		Console.WriteLine("PDF " + text);
 		Assert.Matches(@"Kováčová\s+Eva\s+1\.A", text);
 		Assert.Matches(@"Novák\s+Peter\s+1\.A", text);
+	}
+
+	/// <summary>C14 a D1: výkaz (Výkaz ÚIPŠ) cez reportér zo šablóny vykazy/pocty.xls zo všetkých údajov: počty žiakov
+	/// a učiteľov zadaných v programe v uloženom .xls súbore.</summary>
+	[Fact]
+	public void VykazReporteromPoctyZiakovAUcitelov()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		DvaZiaci(a);
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmUcitel u)) return false;
+			Zapis((Control)Pole(u, "editPriezvisko"), "Horák");
+			Zapis((Control)Pole(u, "editMeno"), "Jozef");
+			return Klikni(u, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
+		Prikaz(a, "ItemNew");
+
+		string subor = Path.Combine(a.Dir, "vykaz.xls");
+		int krok = 0;
+		DateTime koniec = DateTime.Now.AddSeconds(60);
+		a.Odpovedz = f =>
+		{
+			if (DateTime.Now > koniec) return false;
+			if (f.GetType().Name == "DialogForm") { krok = 3; return UlozSubor(f, subor); }
+			if (!(f is frmVykaz v)) return false;
+			var r = (reporter.Reporter)Pole(v, "reporter");
+			var zoznam = (ListView)Pole(r, "listView1");
+			if (krok == 0 && zoznam.Items.Count == 0)
+			{
+				// reportér hľadá vykazy/ pri spustiteľnom súbore (Application.ExecutablePath): v teste je ním testhost,
+				// nie agenda2.exe v adresári programu; zoznam výkazov sa načíta z adresára programu testu
+				typeof(reporter.Reporter).GetField("workingDir", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(r, a.Dir);
+				r.nacitajVykazy();
+			}
+			if (krok == 0 && zoznam.Items.Count > 0)
+			{
+				krok = 1;
+				Assert.Equal("Počty žiakov a učiteľov", zoznam.Items[0].Text);
+				zoznam.Items[0].Selected = true;
+				v.BeginInvoke((Action)(() => ((Button)Pole(r, "dalejBtn1")).PerformClick()));
+			}
+			else if (krok == 1 && ((Label)Pole(r, "label2")).Text == "Hotovo")
+			{
+				krok = 2;
+				v.BeginInvoke((Action)(() => ((Button)Pole(r, "button3")).PerformClick()));
+			}
+			else if (krok == 3 && File.Exists(subor))
+			{
+				krok = 4;
+				v.BeginInvoke((Action)(() => ((Button)Pole(r, "button2")).PerformClick()));
+			}
+			return true;
+		};
+		Prikaz(a, "VykazUIPS");
+		a.Odpovedz = null;
+		Assert.Equal(4, krok);
+
+		NPOI.SS.UserModel.IWorkbook Kniha(string cesta)
+		{
+			using (var fs = File.OpenRead(cesta)) return new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+		}
+		var sablona = Kniha(Path.Combine(a.Dir, "vykazy", "pocty.xls")).GetSheetAt(0);
+		var vykaz = Kniha(subor).GetSheetAt(0);
+		var pocty = new Dictionary<string, double>();
+		foreach (NPOI.SS.UserModel.IRow riadok in sablona)
+			foreach (var bunka in riadok.Cells.Where(c => c.CellType == NPOI.SS.UserModel.CellType.String && c.StringCellValue.StartsWith("#select")))
+				pocty[bunka.StringCellValue] = vykaz.GetRow(bunka.RowIndex).GetCell(bunka.ColumnIndex).NumericCellValue;
+		Assert.Equal(new Dictionary<string, double> { { "#select count p_priezvisko from student", 2 }, { "#select count p_priezvisko from ucitel", 1 } }, pocty);
 	}
 }
