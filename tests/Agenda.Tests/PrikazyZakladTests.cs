@@ -82,6 +82,19 @@ public class PrikazyZakladTests
 		return Klikni(f, "Open");
 	}
 
+	/// <summary>Každé okno vybaví odpoveď raz; vybavené okno (práca na pozadí) ostane otvorené najviac 40 kôl strážcu (12 s).</summary>
+	private static Func<Form, bool> Vybav(Func<Form, bool> odpoved)
+	{
+		var vybavene = new Dictionary<Form, int>();
+		return f =>
+		{
+			if (vybavene.TryGetValue(f, out int n)) return (vybavene[f] = n + 1) < 40;
+			if (!odpoved(f)) return false;
+			vybavene[f] = 0;
+			return true;
+		};
+	}
+
 	private static List<GridEXRow> Riadky(AgendaStart a)
 	{
 		var g = a.Form.GetMainGrid();
@@ -374,5 +387,41 @@ public class PrikazyZakladTests
 			foreach (var bunka in riadok.Cells.Where(c => c.CellType == NPOI.SS.UserModel.CellType.String && c.StringCellValue.StartsWith("#select")))
 				pocty[bunka.StringCellValue] = vykaz.GetRow(bunka.RowIndex).GetCell(bunka.ColumnIndex).NumericCellValue;
 		Assert.Equal(new Dictionary<string, double> { { "#select count p_priezvisko from student", 2 }, { "#select count p_priezvisko from ucitel", 1 } }, pocty);
+	}
+
+	/// <summary>C8: WWW (publikovanie na stránku školy) pošle zástupcovi služieb údaje školy so žiakmi; zástupca ich
+	/// uloží ako zverejnené údaje školy za školský rok.</summary>
+	[Fact]
+	public void PublikovanieNaWwwStrankuSkoly()
+	{
+		using var s = new Sluzby("skola1:heslo1");
+		using var a = AgendaStart.Spusti(true, true);
+		Vseob(a, "Meno školy", "Gymnázium Test");
+		DvaZiaci(a);
+		a.Odpovedz = Vybav(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, "OK");
+			if (!(f is frmWWW_Export w)) return false;
+			// najprv identifikátor s diakritikou a medzerou: odmietne; potom správny
+			Zapis((Control)Pole(w, "editCymeZa"), "Škola 1");
+			Zapis((Control)Pole(w, "editHeslo"), "heslo1");
+			((CheckBox)Pole(w, "checkZiaci")).Checked = true;
+			w.BeginInvoke((Action)(() =>
+			{
+				KlikniHned(w, "Publikovať");
+				Zapis((Control)Pole(w, "editCymeZa"), "skola1");
+				KlikniHned(w, "Publikovať");
+			}));
+			return true;
+		});
+		Prikaz(a, "Publikovat");
+		a.Odpovedz = null;
+		Assert.Contains(a.Hlasenia, h => h.Contains("Identifikátor stránky školy nie je správny."));
+		Assert.Equal("skola1", a.Form.m_DataManag.GetDBSetting("id_skoly"));
+		var xml = new System.Xml.XmlDocument();
+		xml.Load(Path.Combine(s.Data, "cymeza", "skola1-" + a.Form.m_CurrentYear + ".xml"));
+		Assert.Equal("Gymnázium Test", xml.SelectSingleNode("//skola/udaj[@nazov='Meno školy']").InnerText);
+		Assert.Equal(new[] { "1.A" }, xml.SelectNodes("//triedy/trieda").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
+		Assert.Equal(new[] { "Kováčová, Eva", "Novák, Peter" }, xml.SelectNodes("//ziaci/ziak").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).OrderBy(x => x));
 	}
 }
