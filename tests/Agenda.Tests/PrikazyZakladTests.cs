@@ -424,4 +424,53 @@ public class PrikazyZakladTests
 		Assert.Equal(new[] { "1.A" }, xml.SelectNodes("//triedy/trieda").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
 		Assert.Equal(new[] { "Kováčová, Eva", "Novák, Peter" }, xml.SelectNodes("//ziaci/ziak").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).OrderBy(x => x));
 	}
+
+	/// <summary>C7: Odoslať štatistiky, odber výsledkov maturity (školský rok 2013/2014, jediný zber, ktorý program ponúka):
+	/// služba výsledkov (zástupca; škola je prihlásená na odber, výsledok PFIČ maturanta je na serveri) vráti výsledky
+	/// podľa rodného čísla, program ich ukáže pri mene maturanta a importuje k jeho predmetu.</summary>
+	[Fact]
+	public void OdoslatStatistikyPrevezmeVysledkyMaturity()
+	{
+		using var s = new Sluzby();
+		File.WriteAllText(Path.Combine(s.Data, "maturita-odber.txt"), "123456\n");
+		File.WriteAllText(Path.Combine(s.Data, "maturita-123456.txt"), "9501011234\ttermin=1\n");
+		File.WriteAllText(Path.Combine(s.Data, "maturita-123456-pfic.txt"), "VJ\tkod_ziaka=9501011234&predmet=1&uspesnost=75\n");
+		using var a = AgendaStart.Spusti(true, true);
+		a.Form.ChangeYear(2013);
+		Vseob(a, "Kód školy", "123456");
+		NovyPredmet(a, "slovenský jazyk a literatúra", "SJL");
+		NovaTrieda(a, "4.A", "4A", 4);
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, "Áno");
+			if (!(f is frmStudent z)) return false;
+			Zapis((Control)Pole(z, "editPriezvisko"), "Novák");
+			Zapis((Control)Pole(z, "editMeno"), "Peter");
+			Vyber((Janus.Windows.GridEX.EditControls.MultiColumnCombo)Pole(z, "comboTrieda"), "4.A");
+			Zapis((Control)Pole((controlTabStudentZaklad)Pole(z, "m_controlTabZaklad"), "editRodneCislo"), "950101/1234");
+			return Klikni(z, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		Prikaz(a, "ItemNew");
+		Maturant(a, "Novák", "2013/2014", "SJL");
+
+		a.Hlasenia.Clear();
+		string[] riadok = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is MainTools.frmChooseStats c) return Klikni(c, "OK");
+			if (f is evberaMessageBox m) return Klikni(m, "OK");
+			if (!(f is ImportMaturita i)) return false;
+			var data = (ListView)Pole(i, "listViewData");
+			riadok = data.Items.Cast<ListViewItem>().Select(x => string.Join("|", x.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(b => b.Text))).ToArray();
+			i.BeginInvoke((Action)(() => { KlikniHned(i, "Importovať"); KlikniHned(i, "Zavrieť"); }));
+			return true;
+		});
+		Prikaz(a, "OdoslatStatistiky");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "Peter Novák|Novák, Peter (4.A)|slovenský jazyk a literatúra: EČ  %, percentil , PFIČ 75 %" }, riadok);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Import skončil, zapísaných údajov: 1."));
+		int novak = a.Form.GetDataSet().Student.Cast<MainDataSet.StudentRow>().Single(z => z.p_priezvisko == "Novák").StudentID;
+		Assert.Equal("75", Convert.ToString(Sql(a, "SELECT p_pisomna_1 FROM Maturita WHERE YearID=2013 AND StudentID=" + novak).Rows[0][0]));
+	}
 }
