@@ -127,6 +127,12 @@ namespace agenda2
 			{ "Typ prevádzky", "" },
 			{ "Zriaďovateľ", "" },
 			{ "Zriaďovateľ heslo", "" },
+			{ "Meno školy pre E-mail", "" },
+			{ "Mail server", "" },
+			{ "Mail port", "" },
+			{ "Mail užívateľ(názov konta)", "" },
+			{ "Mail heslo", "" },
+			{ "Mail autentifikácia", "" },
 			{ "Riaditeľ školy", "" },
 		};
 

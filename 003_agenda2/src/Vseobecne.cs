@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace agenda2
 {
 	/// <summary>
-	/// Všeobecné údaje školy (tabuľka Vseob): názov, adresa, kontakty a kódy školy, heslo pre zriaďovateľa. Volajúci môže
+	/// Všeobecné údaje školy (tabuľka Vseob): názov, adresa, kontakty a kódy školy, heslo pre zriaďovateľa, server pre e-maily. Volajúci môže
 	/// zvýrazniť údaje, ktoré treba doplniť; prvý zvýraznený dostane fokus. OK uloží zmenené hodnoty.
 	/// </summary>
 	public class Vseobecne : System.Windows.Forms.Form
@@ -14,11 +14,13 @@ namespace agenda2
 		// nazvy udajov v Vseob a ich popisy v okne
 		private static readonly string[] m_nazvy = new string[] {
 			"Meno školy", "Meno školy krátke", "Meno školyALT", "Adresa školy", "Ulica", "PSC", "Miesto", "Okres",
-			"Telefón", "E-mail školy", "IČO Školy", "Kód školy", "KODSKO", "Druh školy kód", "Typ prevádzky", "Zriaďovateľ", "Zriaďovateľ heslo" };
+			"Telefón", "E-mail školy", "IČO Školy", "Kód školy", "KODSKO", "Druh školy kód", "Typ prevádzky", "Zriaďovateľ", "Zriaďovateľ heslo",
+			"Meno školy pre E-mail", "Mail server", "Mail port", "Mail užívateľ(názov konta)", "Mail heslo", "Mail autentifikácia" };
 		private static readonly string[] m_popisy = new string[] {
 			"Názov školy:", "Krátky názov školy:", "Názov školy v druhom jazyku:", "Adresa školy:", "Ulica:", "PSČ:", "Obec:", "Okres:",
 			"Telefón:", "E-mail školy:", "IČO školy:", "Kód školy (EDUID):", "Kód školy (KODSKO):", "Druh školy (kód):", "Typ prevádzky:", "Zriaďovateľ:",
-			"Heslo pre zriaďovateľa:" };
+			"Heslo pre zriaďovateľa:", "Odosielateľ e-mailov (meno):", "Mail server (SMTP):", "Mail port:", "Mail užívateľ (názov konta):", "Mail heslo:",
+			"Mail autentifikácia (žiadna, Auth, SASL, MD5, SSL):" };
 
 		private TextBox[] m_edity;
 		private Panel panelUdaje;
@@ -37,7 +39,8 @@ namespace agenda2
 			// zvyraznenie podla poradia v m_nazvy
 			bool[] hilite = new bool[] {
 				hiliteMeno, hiliteMenoKratke, false, hiliteAdresa, hiliteUlica, hilitePSC, hiliteMiesto, hiliteOkres,
-				hiliteTelefon, hiliteEmail, hiliteICO, hiliteKodSVS, hiliteKODSKO, hiliteDruhSkoly, hiliteTypPrevadzky, false, false };
+				hiliteTelefon, hiliteEmail, hiliteICO, hiliteKodSVS, hiliteKODSKO, hiliteDruhSkoly, hiliteTypPrevadzky, false, false,
+				false, false, false, false, false, false };
 
 			m_Form.m_DataManag.FillSimple("Vseob");
 			m_edity = new TextBox[m_nazvy.Length];
