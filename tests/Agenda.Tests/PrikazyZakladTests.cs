@@ -473,4 +473,144 @@ public class PrikazyZakladTests
 		int novak = a.Form.GetDataSet().Student.Cast<MainDataSet.StudentRow>().Single(z => z.p_priezvisko == "Novák").StudentID;
 		Assert.Equal("75", Convert.ToString(Sql(a, "SELECT p_pisomna_1 FROM Maturita WHERE YearID=2013 AND StudentID=" + novak).Rows[0][0]));
 	}
+
+	/// <summary>Lokálny SMTP server so STARTTLS (certifikát vyrobí openssl): prijme jednu správu.</summary>
+	private sealed class SmtpServer : IDisposable
+	{
+		private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
+		private readonly string m_adresar = Path.Combine(Path.GetTempPath(), "agenda-smtp-" + Guid.NewGuid().ToString("N"));
+		public readonly List<string> Prijemcovia = new List<string>();
+		public string Sprava;
+		public int Port => ((IPEndPoint)m_listener.LocalEndpoint).Port;
+
+		public SmtpServer()
+		{
+			Directory.CreateDirectory(m_adresar);
+			foreach (string prikaz in new[] { "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -subj /CN=127.0.0.1 -days 2",
+				"pkcs12 -export -out c.pfx -inkey k.pem -in c.pem -passout pass:heslo -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1" })
+				Process.Start(new ProcessStartInfo("openssl", prikaz) { WorkingDirectory = m_adresar, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+			var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(m_adresar, "c.pfx"), "heslo");
+			m_listener.Start();
+			new System.Threading.Thread(() => Obsluz(cert)) { IsBackground = true }.Start();
+		}
+
+		private void Obsluz(System.Security.Cryptography.X509Certificates.X509Certificate2 cert)
+		{
+			try
+			{
+				using (var klient = m_listener.AcceptTcpClient())
+				{
+					Stream s = klient.GetStream();
+					var r = new StreamReader(s);
+					var w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" };
+					w.WriteLine("220 localhost SMTP");
+					bool tls = false;
+					for (string riadok; (riadok = r.ReadLine()) != null;)
+					{
+						string p = riadok.ToUpperInvariant();
+						if (p.StartsWith("EHLO")) w.WriteLine(tls ? "250 localhost" : "250-localhost\r\n250 STARTTLS");
+						else if (p == "STARTTLS")
+						{
+							w.WriteLine("220 Ready to start TLS");
+							var ssl = new System.Net.Security.SslStream(s);
+							ssl.AuthenticateAsServer(cert);
+							s = ssl;
+							r = new StreamReader(s);
+							w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" };
+							tls = true;
+						}
+						else if (p.StartsWith("RCPT TO:")) { Prijemcovia.Add(riadok.Substring(8).Trim('<', '>', ' ')); w.WriteLine("250 OK"); }
+						else if (p == "DATA")
+						{
+							w.WriteLine("354 End data with <CR><LF>.<CR><LF>");
+							var sb = new System.Text.StringBuilder();
+							for (string d; (d = r.ReadLine()) != null && d != ".";) sb.AppendLine(d);
+							Sprava = sb.ToString();
+							w.WriteLine("250 OK");
+						}
+						else if (p == "QUIT") { w.WriteLine("221 Bye"); break; }
+						else w.WriteLine(tls ? "250 OK" : "530 Must issue a STARTTLS command first");
+					}
+				}
+			}
+			catch (Exception ex) { Console.WriteLine("!! smtp " + ex); }
+		}
+
+		public void Dispose()
+		{
+			m_listener.Stop();
+			try { Directory.Delete(m_adresar, true); } catch (IOException) { }
+		}
+	}
+
+	/// <summary>C5: e-mail označenému žiakovi (E-mail kontakt) s autentifikáciou SSL cez System.Net.Mail na server
+	/// zo Všeobecných údajov; server dostane správu so žiakovou adresou a napísaným textom.</summary>
+	[Fact]
+	public void EmailZiakoviCezSmtpServerSoSsl()
+	{
+		using var smtp = new SmtpServer();
+		var overenie = ServicePointManager.ServerCertificateValidationCallback;
+		ServicePointManager.ServerCertificateValidationCallback = (o, c, ch, e) => true;
+		try
+		{
+			using var a = AgendaStart.Spusti(true, true);
+			// Všeobecné údaje školy: e-mail školy a server pre e-maily
+			var udaje = new Dictionary<string, string> { { "E-mail školy", "skola@gymnazium.example" },
+				{ "Meno školy pre E-mail", "Gymnazium Test" }, { "Mail server", "127.0.0.1" },
+				{ "Mail port", smtp.Port.ToString() }, { "Mail autentifikácia", "SSL" } };
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is Vseobecne v)) return false;
+				var nazvy = (string[])typeof(Vseobecne).GetField("m_nazvy", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+				foreach (var u in udaje) ((TextBox[])Pole(v, "m_edity"))[Array.IndexOf(nazvy, u.Key)].Text = u.Value;
+				return Klikni(v, "OK");
+			});
+			Prikaz(a, "VseobecneUdaje");
+			NovaTrieda(a, "1.A", "1A", 1);
+			foreach (var (priezvisko, meno, mail) in new[] { ("Novák", "Peter", "peter@ziak.example"), ("Kováčová", "Eva", "eva@ziak.example") })
+			{
+				a.Odpovedz = Raz(f =>
+				{
+					if (f is evberaMessageBox m) return Klikni(m, "Áno");
+					if (!(f is frmStudent z)) return false;
+					Zapis((Control)Pole(z, "editPriezvisko"), priezvisko);
+					Zapis((Control)Pole(z, "editMeno"), meno);
+					Vyber((Janus.Windows.GridEX.EditControls.MultiColumnCombo)Pole(z, "comboTrieda"), "1.A");
+					z.TrySelectTab("tabEmail");
+					Zapis(Vsetky(z).First(c => c.Name == "editMail"), mail);
+					return Klikni(z, "OK");
+				});
+				Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+				Prikaz(a, "ItemNew");
+			}
+			VyberRiadok(a, "p_priezvisko", "Kováčová");
+			a.Hlasenia.Clear();
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is agenda2.Maily.MailDetails d)) return false;
+				((controlRichTextEdit)Pole(d, "editText")).HTML = "Zajtra je rodičovské združenie.";
+				// bez zvoleného adresáta odmietne; potom žiakovi
+				d.BeginInvoke((Action)(() =>
+				{
+					KlikniHned(d, "Poslať");
+					((CheckBox)Pole(d, "checkZiakovi")).Checked = true;
+					KlikniHned(d, "Poslať");
+				}));
+				return true;
+			});
+			Prikaz(a, "PoslatMail");
+			a.Odpovedz = null;
+			Cakaj(() => smtp.Sprava != null, 10000);
+			Assert.Contains(a.Hlasenia, h => h.Contains("Zvoľte prosím odoslanie žiakovi a/alebo rodičovi"));
+			Assert.Contains(a.Hlasenia, h => h.Contains("E-maily boli úspešne odoslané."));
+			Assert.Equal("eva@ziak.example", smtp.Prijemcovia.First());
+			var hlavicky = smtp.Sprava.Substring(0, smtp.Sprava.IndexOf("\n\n"));
+			Assert.Contains("From: \"Gymnazium Test\" <skola@gymnazium.example>", hlavicky);
+			Assert.Contains("To: eva@ziak.example", hlavicky);
+			string telo = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(smtp.Sprava.Substring(hlavicky.Length).Trim()));
+			Assert.Contains("Kováčová (1.A)", telo);
+			Assert.Contains("Zajtra je rodičovské združenie.", telo);
+		}
+		finally { ServicePointManager.ServerCertificateValidationCallback = overenie; }
+	}
 }
