@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace agenda2
 {
 	/// <summary>
-	/// Všeobecné údaje školy (tabuľka Vseob): názov, adresa, kontakty a kódy školy, heslo pre zriaďovateľa, server pre e-maily. Volajúci môže
+	/// Všeobecné údaje školy (tabuľka Vseob): názov, adresa, kontakty a kódy školy, server pre e-maily, heslo pre zriaďovateľa. Volajúci môže
 	/// zvýrazniť údaje, ktoré treba doplniť; prvý zvýraznený dostane fokus. OK uloží zmenené hodnoty.
 	/// </summary>
 	public class Vseobecne : System.Windows.Forms.Form
@@ -14,13 +14,14 @@ namespace agenda2
 		// nazvy udajov v Vseob a ich popisy v okne
 		private static readonly string[] m_nazvy = new string[] {
 			"Meno školy", "Meno školy krátke", "Meno školyALT", "Adresa školy", "Ulica", "PSC", "Miesto", "Okres",
-			"Telefón", "E-mail školy", "IČO Školy", "Kód školy", "KODSKO", "Druh školy kód", "Typ prevádzky", "Zriaďovateľ", "Zriaďovateľ heslo",
-			"Meno školy pre E-mail", "Mail server", "Mail port", "Mail užívateľ(názov konta)", "Mail heslo", "Mail autentifikácia" };
+			"Telefón", "E-mail školy", "Meno školy pre E-mail", "Mail server", "Mail port", "Mail užívateľ(názov konta)", "Mail heslo",
+			"Mail autentifikácia", "IČO Školy", "Kód školy", "KODSKO", "Druh školy kód", "Typ prevádzky", "Zriaďovateľ", "Zriaďovateľ heslo" };
 		private static readonly string[] m_popisy = new string[] {
 			"Názov školy:", "Krátky názov školy:", "Názov školy v druhom jazyku:", "Adresa školy:", "Ulica:", "PSČ:", "Obec:", "Okres:",
-			"Telefón:", "E-mail školy:", "IČO školy:", "Kód školy (EDUID):", "Kód školy (KODSKO):", "Druh školy (kód):", "Typ prevádzky:", "Zriaďovateľ:",
-			"Heslo pre zriaďovateľa:", "Odosielateľ e-mailov (meno):", "Mail server (SMTP):", "Mail port:", "Mail užívateľ (názov konta):", "Mail heslo:",
-			"Mail autentifikácia (žiadna, Auth, SASL, MD5, SSL):" };
+			"Telefón:", "E-mail školy:", "Odosielateľ e-mailov (meno):", "Mail server (SMTP):", "Mail port:",
+			"Mail užívateľ (názov konta):", "Mail heslo:", "Mail autentifikácia (žiadna, Auth, SASL, MD5, SSL):",
+			"IČO školy:", "Kód školy (EDUID):", "Kód školy (KODSKO):", "Druh školy (kód):", "Typ prevádzky:", "Zriaďovateľ:",
+			"Heslo pre zriaďovateľa:" };
 
 		private TextBox[] m_edity;
 		private Panel panelUdaje;
@@ -39,8 +40,8 @@ namespace agenda2
 			// zvyraznenie podla poradia v m_nazvy
 			bool[] hilite = new bool[] {
 				hiliteMeno, hiliteMenoKratke, false, hiliteAdresa, hiliteUlica, hilitePSC, hiliteMiesto, hiliteOkres,
-				hiliteTelefon, hiliteEmail, hiliteICO, hiliteKodSVS, hiliteKODSKO, hiliteDruhSkoly, hiliteTypPrevadzky, false, false,
-				false, false, false, false, false, false };
+				hiliteTelefon, hiliteEmail, false, false, false, false, false, false,
+				hiliteICO, hiliteKodSVS, hiliteKODSKO, hiliteDruhSkoly, hiliteTypPrevadzky, false, false };
 
 			m_Form.m_DataManag.FillSimple("Vseob");
 			m_edity = new TextBox[m_nazvy.Length];
