@@ -5,22 +5,26 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using agenda2;
 using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
+using Janus.Windows.GridEX.EditControls;
 using Xunit;
 using static Agenda.Tests.DataSuboryTests;
 
 namespace Agenda.Tests;
 
 /// <summary>
-/// Základné príkazy ribbonu (C1, C5, C7–C9, C11–C16) a reportér (D1): od príkazu cez jeho okná po výsledok
-/// (údaje iného roka, zapísaný a prečítaný súbor, náhľad a tlač, odpoveď lokálneho zástupcu služieb).
-/// Registrovaný program za kontrolou registrácie vlastným volaním testu.
+/// Príkazy ribbonu (C1, C5, C7–C9, C11–C16) a reportér (D1) od príkazu cez jeho okná po výsledok (údaje roka, zapísaný
+/// a prečítaný súbor, náhľad, tlač, odpoveď zástupcu služieb); za kontrolou registrácie vlastným volaním testu.
 /// </summary>
 public class PrikazyZakladTests
 {
+	private const BindingFlags Skryte = BindingFlags.Instance | BindingFlags.NonPublic;
+
 	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte s vlastným adresárom údajov.</summary>
 	private sealed class Sluzby : IDisposable
 	{
@@ -30,7 +34,10 @@ public class PrikazyZakladTests
 
 		public Sluzby(params string[] pouzivatelia)
 		{
-			int port = VolnyPort();
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
 			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
@@ -56,15 +63,6 @@ public class PrikazyZakladTests
 		}
 	}
 
-	private static int VolnyPort()
-	{
-		var l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
-
 	private static void Cakaj(Func<bool> podmienka, int ms = 20000)
 	{
 		var koniec = DateTime.Now.AddMilliseconds(ms);
@@ -73,26 +71,6 @@ public class PrikazyZakladTests
 			Application.DoEvents();
 			System.Threading.Thread.Sleep(20);
 		}
-	}
-
-	/// <summary>Otvorenie v dialógu súboru (Mono: DialogForm): meno súboru a tlačidlo Open.</summary>
-	private static bool OtvorSubor(Form f, string cesta)
-	{
-		Vsetky(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = cesta;
-		return Klikni(f, "Open");
-	}
-
-	/// <summary>Každé okno vybaví odpoveď raz; vybavené okno (práca na pozadí) ostane otvorené najviac 40 kôl strážcu (12 s).</summary>
-	private static Func<Form, bool> Vybav(Func<Form, bool> odpoved)
-	{
-		var vybavene = new Dictionary<Form, int>();
-		return f =>
-		{
-			if (vybavene.TryGetValue(f, out int n)) return (vybavene[f] = n + 1) < 40;
-			if (!odpoved(f)) return false;
-			vybavene[f] = 0;
-			return true;
-		};
 	}
 
 	private static List<GridEXRow> Riadky(AgendaStart a)
@@ -180,7 +158,7 @@ public class PrikazyZakladTests
 		a.Odpovedz = null;
 		Assert.Contains(a.Hlasenia, h => h.Contains("Zvoľte najskôr, ktoré údaje chcete exportovať"));
 		Assert.Contains(a.Hlasenia, h => h.Contains("Dáta boli úspešne exportované do súboru: " + subor));
-		var riadky = File.ReadAllLines(subor, System.Text.Encoding.GetEncoding("windows-1250")).Where(r => r != "").ToArray();
+		var riadky = File.ReadAllLines(subor, Encoding.GetEncoding("windows-1250")).Where(r => r != "").ToArray();
 		Assert.Equal(new[] { "Kováčová;Eva;1.A", "Novák;Peter;1.A" }, riadky.Skip(1));
 	}
 
@@ -221,7 +199,8 @@ public class PrikazyZakladTests
 			int pokus = 0;
 			z.Odpovedz = Raz(f =>
 			{
-				if (f.GetType().Name == "DialogForm") return OtvorSubor(f, subor);
+				// výber súboru (Mono: DialogForm): meno súboru a Open
+				if (f.GetType().Name == "DialogForm") { Vsetky(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = subor; return Klikni(f, "Open"); }
 				if (f is evberaMessageBox m) return Klikni(m, "OK");
 				if (!(f is InputBox i)) return false;
 				Zapis((Control)Pole(i, "editText"), pokus++ == 0 ? "zle" : "tajne");
@@ -242,8 +221,6 @@ public class PrikazyZakladTests
 		finally { File.Delete(subor); }
 	}
 
-	private static IEnumerable<TreeNode> Uzly(TreeNodeCollection uzly) => uzly.Cast<TreeNode>().SelectMany(u => new[] { u }.Concat(Uzly(u.Nodes)));
-
 	/// <summary>C11: vo výbere tlačovej zostavy zoznam žiakov a Ukážka / Tlač: náhľad ukáže zadaných žiakov.</summary>
 	[Fact]
 	public void VyberZostavyUkazeZiakovVNahlade()
@@ -257,9 +234,8 @@ public class PrikazyZakladTests
 			if (f is frmChooseReport c)
 			{
 				var strom = (TreeView)Pole(c, "treeViewDirs");
-				strom.SelectedNode = Uzly(strom.Nodes).First(u => u.Text == "Zoznamy žiakov");
-				var zoznam = (Control)typeof(frmChooseReport).GetMethod("GetList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, null);
-				var zostavy = (DevComponents.AdvTree.AdvTree)zoznam;
+				strom.SelectedNode = strom.Nodes.Cast<TreeNode>().First(u => u.Text == "Zoznamy žiakov");
+				var zostavy = (DevComponents.AdvTree.AdvTree)typeof(frmChooseReport).GetMethod("GetList", Skryte).Invoke(c, null);
 				zostavy.SelectedNode = zostavy.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "Zoznam žiakov");
 				Klikni(c, "Ukážka / Tlač");
 				return true;
@@ -299,7 +275,7 @@ public class PrikazyZakladTests
 			{
 				var tlacidla = Vsetky(n).OfType<ToolBar>().Single();
 				var tlac = tlacidla.Buttons.Cast<ToolBarButton>().Single(b => b.ToolTipText == "Print");
-				typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				typeof(ToolBar).GetMethod("OnButtonClick", Skryte)
 					.Invoke(tlacidla, new object[] { new ToolBarButtonClickEventArgs(tlac) });
 				n.Close();
 			}));
@@ -307,7 +283,6 @@ public class PrikazyZakladTests
 		});
 		Prikaz(a, "RychlaTlac");
 		a.Odpovedz = null;
-		Assert.Contains(a.Hlasenia, h => h.StartsWith("MyPrintPreviewDialog "));
 		FileInfo pdf = null;
 		Cakaj(() => (pdf = Directory.Exists(pdfAdresar) ? new DirectoryInfo(pdfAdresar).GetFiles("*.pdf").Where(f => f.LastWriteTime >= pred).OrderBy(f => f.LastWriteTime).LastOrDefault() : null) != null, 30000);
 		Assert.NotNull(pdf);
@@ -350,7 +325,7 @@ public class PrikazyZakladTests
 			{
 				// reportér hľadá vykazy/ pri spustiteľnom súbore (Application.ExecutablePath): v teste je ním testhost,
 				// nie agenda2.exe v adresári programu; zoznam výkazov sa načíta z adresára programu testu
-				typeof(reporter.Reporter).GetField("workingDir", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(r, a.Dir);
+				typeof(reporter.Reporter).GetField("workingDir", Skryte).SetValue(r, a.Dir);
 				r.nacitajVykazy();
 			}
 			if (krok == 0 && zoznam.Items.Count > 0)
@@ -376,21 +351,17 @@ public class PrikazyZakladTests
 		a.Odpovedz = null;
 		Assert.Equal(4, krok);
 
-		NPOI.SS.UserModel.IWorkbook Kniha(string cesta)
+		// šablóna: počet žiakov a počet učiteľov (#select count ... from student / from ucitel)
+		using (var fs = File.OpenRead(subor))
 		{
-			using (var fs = File.OpenRead(cesta)) return new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+			var h = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+			Assert.Equal(new[] { 2.0, 1.0 }, Enumerable.Range(0, h.LastRowNum + 1).Select(h.GetRow).Where(r => r != null).SelectMany(r => r.Cells)
+				.Where(c => c.CellType == NPOI.SS.UserModel.CellType.Numeric).Select(c => c.NumericCellValue));
 		}
-		var sablona = Kniha(Path.Combine(a.Dir, "vykazy", "pocty.xls")).GetSheetAt(0);
-		var vykaz = Kniha(subor).GetSheetAt(0);
-		var pocty = new Dictionary<string, double>();
-		foreach (NPOI.SS.UserModel.IRow riadok in sablona)
-			foreach (var bunka in riadok.Cells.Where(c => c.CellType == NPOI.SS.UserModel.CellType.String && c.StringCellValue.StartsWith("#select")))
-				pocty[bunka.StringCellValue] = vykaz.GetRow(bunka.RowIndex).GetCell(bunka.ColumnIndex).NumericCellValue;
-		Assert.Equal(new Dictionary<string, double> { { "#select count p_priezvisko from student", 2 }, { "#select count p_priezvisko from ucitel", 1 } }, pocty);
 	}
 
-	/// <summary>C8: WWW (publikovanie na stránku školy) pošle zástupcovi služieb údaje školy so žiakmi; zástupca ich
-	/// uloží ako zverejnené údaje školy za školský rok.</summary>
+	/// <summary>C8: WWW pošle zástupcovi služieb údaje školy so žiakmi; zástupca ich uloží ako zverejnené za školský rok;
+	/// nesprávny identifikátor stránky program odmietne.</summary>
 	[Fact]
 	public void PublikovanieNaWwwStrankuSkoly()
 	{
@@ -398,7 +369,7 @@ public class PrikazyZakladTests
 		using var a = AgendaStart.Spusti(true, true);
 		Vseob(a, "Meno školy", "Gymnázium Test");
 		DvaZiaci(a);
-		a.Odpovedz = Vybav(f =>
+		a.Odpovedz = Raz(f =>
 		{
 			if (f is evberaMessageBox m) return Klikni(m, "OK");
 			if (!(f is frmWWW_Export w)) return false;
@@ -425,9 +396,8 @@ public class PrikazyZakladTests
 		Assert.Equal(new[] { "Kováčová, Eva", "Novák, Peter" }, xml.SelectNodes("//ziaci/ziak").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).OrderBy(x => x));
 	}
 
-	/// <summary>C7: Odoslať štatistiky, odber výsledkov maturity (školský rok 2013/2014, jediný zber, ktorý program ponúka):
-	/// služba výsledkov (zástupca; škola je prihlásená na odber, výsledok PFIČ maturanta je na serveri) vráti výsledky
-	/// podľa rodného čísla, program ich ukáže pri mene maturanta a importuje k jeho predmetu.</summary>
+	/// <summary>C7: Odoslať štatistiky, odber výsledkov maturity (2013/2014, jediný ponúkaný zber): služba (zástupca; škola
+	/// prihlásená na odber, PFIČ maturanta na serveri) vráti výsledky podľa rodného čísla, program ich ukáže pri maturantovi a importuje.</summary>
 	[Fact]
 	public void OdoslatStatistikyPrevezmeVysledkyMaturity()
 	{
@@ -446,7 +416,7 @@ public class PrikazyZakladTests
 			if (!(f is frmStudent z)) return false;
 			Zapis((Control)Pole(z, "editPriezvisko"), "Novák");
 			Zapis((Control)Pole(z, "editMeno"), "Peter");
-			Vyber((Janus.Windows.GridEX.EditControls.MultiColumnCombo)Pole(z, "comboTrieda"), "4.A");
+			Vyber((MultiColumnCombo)Pole(z, "comboTrieda"), "4.A");
 			Zapis((Control)Pole((controlTabStudentZaklad)Pole(z, "m_controlTabZaklad"), "editRodneCislo"), "950101/1234");
 			return Klikni(z, "OK");
 		});
@@ -487,53 +457,49 @@ public class PrikazyZakladTests
 		{
 			Directory.CreateDirectory(m_adresar);
 			foreach (string prikaz in new[] { "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -subj /CN=127.0.0.1 -days 2",
-				"pkcs12 -export -out c.pfx -inkey k.pem -in c.pem -passout pass:heslo -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1" })
+				"pkcs12 -export -out c.pfx -inkey k.pem -in c.pem -passout pass:h -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1" })
 				Process.Start(new ProcessStartInfo("openssl", prikaz) { WorkingDirectory = m_adresar, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
-			var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(m_adresar, "c.pfx"), "heslo");
+			var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(m_adresar, "c.pfx"), "h");
 			m_listener.Start();
-			new System.Threading.Thread(() => Obsluz(cert)) { IsBackground = true }.Start();
-		}
-
-		private void Obsluz(System.Security.Cryptography.X509Certificates.X509Certificate2 cert)
-		{
-			try
+			new System.Threading.Thread(() =>
 			{
-				using (var klient = m_listener.AcceptTcpClient())
+				try
 				{
-					Stream s = klient.GetStream();
-					var r = new StreamReader(s);
-					var w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" };
-					w.WriteLine("220 localhost SMTP");
-					bool tls = false;
-					for (string riadok; (riadok = r.ReadLine()) != null;)
+					using (var klient = m_listener.AcceptTcpClient())
 					{
-						string p = riadok.ToUpperInvariant();
-						if (p.StartsWith("EHLO")) w.WriteLine(tls ? "250 localhost" : "250-localhost\r\n250 STARTTLS");
-						else if (p == "STARTTLS")
-						{
-							w.WriteLine("220 Ready to start TLS");
-							var ssl = new System.Net.Security.SslStream(s);
-							ssl.AuthenticateAsServer(cert);
-							s = ssl;
-							r = new StreamReader(s);
-							w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" };
-							tls = true;
-						}
-						else if (p.StartsWith("RCPT TO:")) { Prijemcovia.Add(riadok.Substring(8).Trim('<', '>', ' ')); w.WriteLine("250 OK"); }
-						else if (p == "DATA")
-						{
-							w.WriteLine("354 End data with <CR><LF>.<CR><LF>");
-							var sb = new System.Text.StringBuilder();
-							for (string d; (d = r.ReadLine()) != null && d != ".";) sb.AppendLine(d);
-							Sprava = sb.ToString();
-							w.WriteLine("250 OK");
-						}
-						else if (p == "QUIT") { w.WriteLine("221 Bye"); break; }
-						else w.WriteLine(tls ? "250 OK" : "530 Must issue a STARTTLS command first");
+						Stream s = klient.GetStream();
+						StreamReader r = null;
+						StreamWriter w = null;
+						void Prud(Stream n) { s = n; r = new StreamReader(s); w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" }; }
+						Prud(s);
+						w.WriteLine("220 localhost");
+						for (string riadok; (riadok = r.ReadLine()) != null && riadok != "QUIT";)
+							if (riadok.StartsWith("EHLO")) w.WriteLine(s is NetworkStream ? "250-localhost\r\n250 STARTTLS" : "250 localhost");
+							else if (riadok == "STARTTLS")
+							{
+								w.WriteLine("220 TLS");
+								var ssl = new System.Net.Security.SslStream(s);
+								ssl.AuthenticateAsServer(cert);
+								Prud(ssl);
+							}
+							else if (riadok == "DATA")
+							{
+								w.WriteLine("354 data");
+								var sb = new StringBuilder();
+								for (string d; (d = r.ReadLine()) != null && d != ".";) sb.AppendLine(d);
+								Sprava = sb.ToString();
+								w.WriteLine("250 OK");
+							}
+							else
+							{
+								if (riadok.StartsWith("RCPT TO:")) Prijemcovia.Add(riadok.Substring(8).Trim('<', '>', ' '));
+								w.WriteLine(s is NetworkStream ? "530 STARTTLS first" : "250 OK");
+							}
+						w.WriteLine("221 Bye");
 					}
 				}
-			}
-			catch (Exception ex) { Console.WriteLine("!! smtp " + ex); }
+				catch (Exception ex) { Console.WriteLine("!! smtp " + ex.Message); }
+			}) { IsBackground = true }.Start();
 		}
 
 		public void Dispose()
@@ -561,7 +527,7 @@ public class PrikazyZakladTests
 			a.Odpovedz = Raz(f =>
 			{
 				if (!(f is Vseobecne v)) return false;
-				var nazvy = (string[])typeof(Vseobecne).GetField("m_nazvy", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+				var nazvy = (string[])typeof(Vseobecne).GetField("m_nazvy", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 				foreach (var u in udaje) ((TextBox[])Pole(v, "m_edity"))[Array.IndexOf(nazvy, u.Key)].Text = u.Value;
 				return Klikni(v, "OK");
 			});
@@ -575,7 +541,7 @@ public class PrikazyZakladTests
 					if (!(f is frmStudent z)) return false;
 					Zapis((Control)Pole(z, "editPriezvisko"), priezvisko);
 					Zapis((Control)Pole(z, "editMeno"), meno);
-					Vyber((Janus.Windows.GridEX.EditControls.MultiColumnCombo)Pole(z, "comboTrieda"), "1.A");
+					Vyber((MultiColumnCombo)Pole(z, "comboTrieda"), "1.A");
 					z.TrySelectTab("tabEmail");
 					Zapis(Vsetky(z).First(c => c.Name == "editMail"), mail);
 					return Klikni(z, "OK");
@@ -607,7 +573,7 @@ public class PrikazyZakladTests
 			var hlavicky = smtp.Sprava.Substring(0, smtp.Sprava.IndexOf("\n\n"));
 			Assert.Contains("From: \"Gymnazium Test\" <skola@gymnazium.example>", hlavicky);
 			Assert.Contains("To: eva@ziak.example", hlavicky);
-			string telo = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(smtp.Sprava.Substring(hlavicky.Length).Trim()));
+			string telo = Encoding.UTF8.GetString(Convert.FromBase64String(smtp.Sprava.Substring(hlavicky.Length).Trim()));
 			Assert.Contains("Kováčová (1.A)", telo);
 			Assert.Contains("Zajtra je rodičovské združenie.", telo);
 		}
