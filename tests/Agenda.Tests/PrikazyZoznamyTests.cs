@@ -182,21 +182,26 @@ public class PrikazyZoznamyTests
 		Ziaci(a);
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
 		Prikaz(a, "Selektor");
-		var g = a.Form.GetMainGrid();
-		Assert.True(g.RootTable.Columns.Contains("Selektor"));
-		// klik do zaškrtávača riadku Novák
-		VyberRiadok(a, "p_priezvisko", "Novák");
-		var r = g.GetRow();
-		r.BeginEdit();
-		r.Cells["Selektor"].Value = true;
-		r.EndEdit();
+		// stĺpec označenia si program pamätá v statickom poli: ďalšie testy ho nemajú zdediť
+		try
+		{
+			var g = a.Form.GetMainGrid();
+			Assert.True(g.RootTable.Columns.Contains("Selektor"));
+			// klik do zaškrtávača riadku Novák
+			VyberRiadok(a, "p_priezvisko", "Novák");
+			var r = g.GetRow();
+			r.BeginEdit();
+			r.Cells["Selektor"].Value = true;
+			r.EndEdit();
 
-		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
-		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
-		g = a.Form.GetMainGrid();
-		var oznaceni = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
-			.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
-		Assert.Equal(new[] { "Novák" }, oznaceni);
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+			g = a.Form.GetMainGrid();
+			var oznaceni = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
+				.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
+			Assert.Equal(new[] { "Novák" }, oznaceni);
+		}
+		finally { controlHlavneAgendoveOkno.m_bMainGridShowSelektor = false; }
 	}
 
 	/// <summary>C56–C58: Zväčšiť a Zmenšiť menia písmo hlavnej mriežky po 10 %, Štandard ho vráti.</summary>
@@ -423,6 +428,7 @@ public class PrikazyZoznamyTests
 			var zaklad = (controlTabStudentZaklad)Pole(s, "m_controlTabZaklad");
 			Zapis(zaklad.editCisloPoukazuMain, "ABC1234567XY");
 			Zaskrtni((CheckBox)Pole(zaklad, "checkUplatnujePoukazMain"));
+			Vyber((MultiColumnCombo)Pole(zaklad, "ComboTypUplatnuje"), "E");
 		});
 		Dialog<PoukazyVseob>(a, "PoukazyVseob", p => Zapis((Control)Pole(p, "editPocet"), "3"));
 		a.Hlasenia.Clear();
