@@ -1,0 +1,134 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using agenda2;
+using Xunit;
+using static Agenda.Tests.DataSuboryTests;
+
+namespace Agenda.Tests;
+
+/// <summary>
+/// Príkazy, ktoré vypočítajú a uložia výsledok: automatické vyhodnotenie prijímačiek (C141) na údajoch zadaných
+/// v programe (výsledky, časť skúšky s minimom, uchádzači a ich body), až po to, kto je v databáze prijatý.
+/// Registrovaný program (plná verzia) za kontrolou registrácie vlastným volaním testu.
+/// </summary>
+public class PrikazyVysledkyTests
+{
+	/// <summary>Riadky mriežky prijímačiek (prehľad alebo časť skúšky), ako ich mriežka ukazuje.</summary>
+	private static DataRowView[] Riadky(AgendaStart a)
+	{
+		DataGrid dg = a.Form.GetDataGridZnamky();
+		return ((CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""]).List.Cast<DataRowView>().ToArray();
+	}
+
+	/// <summary>Klik na bunku uchádzača v stĺpci: stĺpec začne úpravu (jeho pole sa ukáže).</summary>
+	private static DataGridColumnStyle Bunka(AgendaStart a, int studentID, string stlpec)
+	{
+		DataGrid dg = a.Form.GetDataGridZnamky();
+		var stlpce = dg.TableStyles[0].GridColumnStyles;
+		dg.CurrentCell = new DataGridCell(Array.FindIndex(Riadky(a), r => (int)r["StudentID"] == studentID), stlpce.IndexOf(stlpce[stlpec]));
+		return stlpce[stlpec];
+	}
+
+	/// <summary>Presun na bunku meno: stĺpec, ktorý sa upravoval, zapíše hodnotu (Commit).</summary>
+	private static void Opust(AgendaStart a, int studentID) => Bunka(a, studentID, "StudentName");
+
+	private static void Uloz(AgendaStart a) => ((Button)Pole(a.Form.HAO, "buttonSaveZnamky")).PerformClick();
+
+	/// <summary>Výber v rozbaľovacom zozname prijímačiek na páse (Prehľad alebo časť skúšky).</summary>
+	private static void Cast(AgendaStart a, string text)
+	{
+		var c = (DevComponents.DotNetBar.ComboBoxItem)a.Form.MC.comboKruzkyFilter.m_control;
+		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.Items[i].ToString() == text);
+	}
+
+	/// <summary>C141: výsledky (B45) Prijatý, Neprijatý a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43),
+	/// v prehľade prihlásení na Matematiku; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
+	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze.</summary>
+	[Fact]
+	public void PrijimackyAutomatickeVyhodnotenie()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPrimackyVysledok"));
+		foreach (var (vysledok, prijaty) in new[] { ("Prijatý", true), ("Neprijatý", false), ("Prihlásený", false) })
+		{
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is frmPrimackyVysledok d)) return false;
+				Zapis(Vsetky(d).Single(c => c.Name == "editVysledok"), vysledok);
+				if (prijaty) Zaskrtni((CheckBox)Vsetky(d).Single(c => c.Name == "editbPrijaty"));
+				return Klikni(d, "OK");
+			});
+			Prikaz(a, "ItemNew");
+		}
+		var id = a.Form.GetDataSet().PrimackyVysledok.Cast<MainDataSet.PrimackyVysledokRow>().ToDictionary(r => r["Vysledok"].ToString(), r => r.VysledokID);
+
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPrimacieSkusky"));
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmPrimacieSkusky d)) return false;
+			Zapis((Control)Pole(d, "editNazov"), "Matematika");
+			Zapis(Vsetky(d).Single(c => c.Name == "editPrimacky1"), "Test");
+			Zaskrtni((CheckBox)Pole(d, "checkMinimaUvazovat"));
+			((NumericUpDown)Pole(d, "numMinimumGlobalne")).Value = 50;
+			return Klikni(d, "OK");
+		});
+		Prikaz(a, "ItemNew");
+
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPrimacky"));
+		foreach (var (priezvisko, meno) in new[] { ("Kováčová", "Jana"), ("Novák", "Peter") })
+		{
+			a.Odpovedz = Raz(f =>
+			{
+				if (f is evberaMessageBox m) return Klikni(m, "Áno");
+				if (!(f is frmStudent s)) return false;
+				Zapis((Control)Pole(s, "editPriezvisko"), priezvisko);
+				Zapis((Control)Pole(s, "editMeno"), meno);
+				return Klikni(s, "OK");
+			});
+			Prikaz(a, "ItemNew");
+		}
+		a.Odpovedz = null;
+		int jana = (int)Riadky(a)[0]["StudentID"], peter = (int)Riadky(a)[1]["StudentID"];
+		string mat = a.Form.GetDataSet().PrimacieSkusky[0].PrimacieSkuskyID.ToString();
+
+		// prehľad: v stĺpci Matematika výsledok Prihlásený (ako výber v poli bunky: hodnota do riadku, zmena), Uložiť
+		foreach (DataRowView r in Riadky(a))
+		{
+			r.BeginEdit();
+			r[mat] = id["Prihlásený"];
+			r.EndEdit();
+		}
+		a.Form.m_PrimackyDG.SetModifiedFlag();
+		Uloz(a);
+
+		// časť Matematika: body kritéria Test, Automatické vyhodnotenie, Uložiť
+		Cast(a, "Matematika");
+		foreach (var (ziak, body) in new[] { (jana, "70"), (peter, "30") })
+		{
+			var stlpec = (DataGridTextBoxColumn)Bunka(a, ziak, "Kriterium1");
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(stlpec.TextBox, new object[] { new KeyPressEventArgs(body[0]) });
+			stlpec.TextBox.Text = body;
+			Opust(a, ziak);
+		}
+		Assert.Equal(new[] { "Áno", "Nie" }, Riadky(a).Select(r => r["Splna"]));
+		Prikaz(a, "CmdPrijimackyVyhodnot");
+		Uloz(a);
+		var casti = Sql(a, "SELECT StudentID, p_Vysledok, p_CelkoveHodnotenie FROM Primacky ORDER BY p_CelkoveHodnotenie DESC").Rows;
+		Assert.Equal(new object[] { jana, id["Prijatý"], 70.0 }, casti[0].ItemArray.Select(v => v is double ? v : (object)Convert.ToInt32(v)));
+		Assert.Equal(new object[] { peter, id["Neprijatý"], 30.0 }, casti[1].ItemArray.Select(v => v is double ? v : (object)Convert.ToInt32(v)));
+
+		// prehľad: celkový výsledok z výsledkov častí, Uložiť
+		Cast(a, "Prehľad");
+		Prikaz(a, "CmdPrijimackyVyhodnot");
+		Uloz(a);
+		var ziaci = Sql(a, "SELECT StudentID, PrimackyVysledok FROM Student").Rows.Cast<DataRow>().ToDictionary(r => Convert.ToInt32(r[0]), r => Convert.ToInt32(r[1]));
+		Assert.Equal(id["Prijatý"], ziaci[jana]);
+		Assert.Equal(id["Neprijatý"], ziaci[peter]);
+		Assert.Equal(3, a.Hlasenia.Count(h => h.Contains("Údaje o príjimačkách boli uložené.")));
+		Assert.Empty(a.Vynimky);
+	}
+}
