@@ -1,7 +1,10 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using agenda2;
@@ -12,11 +15,52 @@ namespace Agenda.Tests;
 
 /// <summary>
 /// Príkazy, ktoré vypočítajú a uložia výsledok: automatické vyhodnotenie prijímačiek (C141) na údajoch zadaných
-/// v programe (výsledky, časť skúšky s minimom, uchádzači a ich body), až po to, kto je v databáze prijatý.
+/// v programe (výsledky, časť skúšky s minimom, uchádzači a ich body), až po to, kto je v databáze prijatý;
+/// webové služby (D4) RIS (prihlásenie, zoznam zamestnancov cez ESB) a hlásenie o chybe až po lokálneho zástupcu
+/// služieb (stubs/WebServices, spustený testom na voľnom porte ako vo WebSluzbyTests).
 /// Registrovaný program (plná verzia) za kontrolou registrácie vlastným volaním testu.
 /// </summary>
 public class PrikazyVysledkyTests
 {
+	/// <summary>Zástupca webových služieb na voľnom porte (ako vo WebSluzbyTests); register RIS vopred zapísaný v jeho údajoch.</summary>
+	private sealed class Sluzby : IDisposable
+	{
+		private readonly Process m_proces;
+		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
+		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
+
+		public Sluzby(string register, params string[] pouzivatelia)
+		{
+			Directory.CreateDirectory(Data);
+			if (register != null) File.WriteAllText(Path.Combine(Data, "ris-register.txt"), register);
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
+			string args = "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + string.Concat(pouzivatelia.Select(u => " --user " + u));
+			m_proces = Process.Start(new ProcessStartInfo("mono", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+			m_proces.BeginOutputReadLine();
+			m_proces.BeginErrorReadLine();
+			for (int i = 0; ; i++)
+			{
+				try { using (new TcpClient("127.0.0.1", port)) break; }
+				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
+			}
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
+			if (!m_proces.HasExited) m_proces.Kill();
+			m_proces.WaitForExit(5000);
+			try { Directory.Delete(Data, true); } catch (IOException) { }
+		}
+	}
+
 	/// <summary>Riadky mriežky prijímačiek (prehľad alebo časť skúšky), ako ich mriežka ukazuje.</summary>
 	private static DataRowView[] Riadky(AgendaStart a)
 	{
@@ -130,5 +174,26 @@ public class PrikazyVysledkyTests
 		Assert.Equal(id["Neprijatý"], ziaci[peter]);
 		Assert.Equal(3, a.Hlasenia.Count(h => h.Contains("Údaje o príjimačkách boli uložené.")));
 		Assert.Empty(a.Vynimky);
+	}
+
+	/// <summary>D4: hlásenie o chybe, ako ho posiela obsluha neodchytenej výnimky, ktorú Main zaregistruje (Application.ThreadException):
+	/// program ukáže, kam hlásenie uložil, a zástupca služieb si uloží hlásenie s výnimkou a verziou.</summary>
+	[Fact]
+	public void HlasenieOChybeDojdeNaServer()
+	{
+		using var s = new Sluzby(null);
+		using var a = AgendaStart.Spusti(false);
+		var obsluha = typeof(MainForm).GetMethod("Application_ThreadException", BindingFlags.Static | BindingFlags.NonPublic);
+		obsluha.Invoke(null, new object[] { null, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException("Skúšobná chyba v okne")) });
+		string hlasenie = Assert.Single(a.Hlasenia);
+		Assert.Contains("V programe nastala chyba: Skúšobná chyba v okne", hlasenie);
+		string subor = System.Text.RegularExpressions.Regex.Match(hlasenie, @"do súboru (\S+\.txt)").Groups[1].Value;
+		Assert.Contains("InvalidOperationException: Skúšobná chyba v okne", File.ReadAllText(subor));
+		string dir = Path.Combine(s.Data, "crash");
+		for (int i = 0; i < 100 && !(Directory.Exists(dir) && Directory.GetFiles(dir).Length > 0); i++) System.Threading.Thread.Sleep(100);
+		string ulozene = File.ReadAllText(Directory.GetFiles(dir).Single());
+		Assert.Contains("crash=Čas: ", ulozene);
+		Assert.Contains("InvalidOperationException: Skúšobná chyba v okne", ulozene);
+		Assert.Contains("verzia=" + MainTools.Tools.GetVersionNum() + "\n", ulozene);
 	}
 }
