@@ -196,4 +196,70 @@ public class PrikazyVysledkyTests
 		Assert.Contains("InvalidOperationException: Skúšobná chyba v okne", ulozene);
 		Assert.Contains("verzia=" + MainTools.Tools.GetVersionNum() + "\n", ulozene);
 	}
+
+	/// <summary>Texty uzlov stromu (výstup okna RIS) aj s vnorenými.</summary>
+	private static System.Collections.Generic.IEnumerable<string> Uzly(DevComponents.AdvTree.NodeCollection uzly)
+	{
+		foreach (DevComponents.AdvTree.Node n in uzly)
+		{
+			yield return n.Cells[n.Cells.Count - 1].Text;
+			foreach (string t in Uzly(n.Nodes)) yield return t;
+		}
+	}
+
+	/// <summary>D4: okno RIS (frmRis.RisStart) s adresami služieb z agenda2.exe.config: prihlásenie so zlým heslom RIS odmietne,
+	/// so správnym Spustiť komunikáciu prihlási (LogInService) a cez ESB (UC-RegZam-B2B-011, asynchrónne) prevezme zamestnancov školy
+	/// z registra zástupcu; program ich zapíše ako učiteľov s ich EduId.</summary>
+	[Fact]
+	public void RisPrihlasenieAZoznamZamestnancov()
+	{
+		using var s = new Sluzby("12345;EDU-1;Horváthová;Eva;;;;\n12345;EDU-2;Molnár;Juraj;;;;\n99999;EDU-3;Iná;Škola;;;;\n", "riaditel:heslo1");
+		using var a = AgendaStart.Spusti(true, true);
+		// nastavenia programu (agenda2.exe.config), ako ich má agenda2.exe: hostiteľ testov má vlastný konfiguračný súbor, nastavenia
+		// programu sa pridajú do konfigurácie hostiteľa; prvé použitie
+		// webových služieb pod Mono ju vymení za konfiguráciu System.Web (bez nich), preto sa po ňom vráti tá s nimi
+		var pole = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+		object klient = pole.GetValue(null);
+		var nastavenia = ((System.Configuration.Configuration)klient.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(klient)).AppSettings.Settings;
+		try { Activator.CreateInstance(typeof(MainForm).Assembly.GetType("LogInService.LogInService")); } catch (TargetInvocationException) { }
+		object web = pole.GetValue(null);
+		pole.SetValue(null, klient);
+		var programu = System.Configuration.ConfigurationManager.OpenExeConfiguration(typeof(MainForm).Assembly.Location).AppSettings.Settings;
+		string[] kluce = programu.AllKeys;
+		foreach (string k in kluce) nastavenia.Add(k, programu[k].Value);
+		string[] vystup = null;
+		try
+		{
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is frmRis r)) return false;
+				
+				r.BeginInvoke((Action)(() =>
+				{
+					Zapis((Control)Pole(r, "editLogin"), "riaditel");
+					Zapis((Control)Pole(r, "editHeslo"), "zle");
+					((Button)Pole(r, "btnLogin")).PerformClick();
+					Zapis((Control)Pole(r, "editHeslo"), "heslo1");
+					Zapis((Control)Pole(r, "editKodSkoly"), "12345");
+					((Button)Pole(r, "btnCall")).PerformClick();
+					vystup = Uzly(((DevComponents.AdvTree.AdvTree)Pole(r, "vystupStrom")).Nodes).ToArray();
+					r.Close();
+				}));
+				return true;
+			});
+			frmRis.RisStart(a.Form);
+		}
+		finally
+		{
+			foreach (string k in kluce) nastavenia.Remove(k);
+			pole.SetValue(null, web);
+		}
+		Assert.Single(a.Hlasenia, h => h.StartsWith("evberaMessageBox evbeRa Agenda - Chybové hlásenie"));
+		Assert.Equal(new[] { "Nepodarilo sa prihlásiť", "Úspešné prihlásenie", "Zoznam prevzatý, počet: 2", "Zmeny sú zapísané." },
+			vystup.Where(t => t.StartsWith("Nepodarilo") || t.StartsWith("Úspešné") || t.StartsWith("Zoznam") || t.StartsWith("Zmeny")));
+		var ds = new MainDataSet();
+		Assert.True(a.Form.m_DataManag.FillSimple("Ucitel", ds));
+		Assert.Equal(new[] { "Horváthová Eva EDU-1", "Molnár Juraj EDU-2" },
+			ds.Ucitel.Rows.Cast<DataRow>().Select(u => u["p_priezvisko"] + " " + u["p_meno"] + " " + u["p_eduid"]).OrderBy(x => x));
+	}
 }
