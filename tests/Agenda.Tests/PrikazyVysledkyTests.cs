@@ -262,4 +262,30 @@ public class PrikazyVysledkyTests
 		Assert.Equal(new[] { "Horváthová Eva EDU-1", "Molnár Juraj EDU-2" },
 			ds.Ucitel.Rows.Cast<DataRow>().Select(u => u["p_priezvisko"] + " " + u["p_meno"] + " " + u["p_eduid"]).OrderBy(x => x));
 	}
+
+	/// <summary>C86, C87: plán práce a záverečná správa (rok správy v okne výberu roka): text prvej časti (Základné identifikačné údaje)
+	/// napísaný v okne a OK: v databáze je dokument plánu práce a časť správy s týmto textom.</summary>
+	[Fact]
+	public void PlanPraceAZaverecnaSpravaUlozia()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		Func<Form, bool> Napis(string text) => f =>
+		{
+			if (f is SkolskyRok r) { r.DialogResult = DialogResult.OK; return true; }
+			// potvrdenie typu školy pred správou (stredná škola)
+			if (f is frmChooseTyp t) { t.radioButtonStrednaSkola.Checked = true; t.DialogResult = DialogResult.OK; return true; }
+			if (!(f is frmPlanPrace) && !(f is frmZaverecnaSprava)) return false;
+			Assert.Equal("Základné identifikačné údaje", ((Control)Pole(f, "labelNadpis")).Text);
+			Zapis(Vsetky(f).Single(c => c.Name == "rtbEdit"), text);
+			f.BeginInvoke((Action)(() => ((Button)Pole(f, "btnOK")).PerformClick()));
+			return true;
+		};
+		a.Odpovedz = Raz(Napis("Zraz žiakov o 8:00 na nádvorí."));
+		Prikaz(a, "PlanPrace");
+		a.Odpovedz = Raz(Napis("Škola mala 120 žiakov."));
+		Prikaz(a, "ZaverecnaSprava");
+		Assert.Contains("Zraz &#382;iakov o 8:00", Sql(a, "SELECT p_text FROM Dokument").Rows.Cast<DataRow>().Single(r => r[0] != DBNull.Value)[0].ToString());
+		Assert.Contains("&#352;kola mala 120 &#382;iakov.", Sql(a, "SELECT p_text FROM ZaverecnaSprava").Rows.Cast<DataRow>().Single(r => r[0] != DBNull.Value)[0].ToString());
+		Assert.Empty(a.Vynimky);
+	}
 }
