@@ -17,7 +17,8 @@ namespace Agenda.Tests;
 /// Príkazy, ktoré vypočítajú a uložia výsledok: automatické vyhodnotenie prijímačiek (C141) na údajoch zadaných
 /// v programe (výsledky, časť skúšky s minimom, uchádzači a ich body), až po to, kto je v databáze prijatý;
 /// webové služby (D4) RIS (prihlásenie, zoznam zamestnancov cez ESB) a hlásenie o chybe až po lokálneho zástupcu
-/// služieb (stubs/WebServices, spustený testom na voľnom porte ako vo WebSluzbyTests).
+/// služieb (stubs/WebServices, spustený testom na voľnom porte ako vo WebSluzbyTests); plán práce a záverečná správa
+/// uložené (C86, C87); okná, ktoré ukážu vypočítané údaje (C92, C99, C100, C132).
 /// Registrovaný program (plná verzia) za kontrolou registrácie vlastným volaním testu.
 /// </summary>
 public class PrikazyVysledkyTests
@@ -287,5 +288,68 @@ public class PrikazyVysledkyTests
 		Assert.Contains("Zraz &#382;iakov o 8:00", Sql(a, "SELECT p_text FROM Dokument").Rows.Cast<DataRow>().Single(r => r[0] != DBNull.Value)[0].ToString());
 		Assert.Contains("&#352;kola mala 120 &#382;iakov.", Sql(a, "SELECT p_text FROM ZaverecnaSprava").Rows.Cast<DataRow>().Single(r => r[0] != DBNull.Value)[0].ToString());
 		Assert.Empty(a.Vynimky);
+	}
+
+	/// <summary>C99, C92, C100, C132: okná, ktoré ukážu vypočítané údaje školy zadanej v programe (trieda, učiteľ):
+	/// Test výkonu (Spustiť test) počty riadkov tabuliek a čas spolu; Momentálna prítomnosť učiteľov učiteľa s kartou
+	/// bez príchodu medzi ostatnými neprítomnými; Databáza po zlom hesle nič, po správnom nástroje a pohľady databázy; Info verziu a adresár.</summary>
+	[Fact]
+	public void OknaUkazuVypocitaneUdaje()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		NovaTrieda(a, "1.A", "1A", 1);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmUcitel u)) return false;
+			Zapis((Control)Pole(u, "editPriezvisko"), "Molnár");
+			Zapis((Control)Pole(u, "editMeno"), "Juraj");
+			Zapis((Control)Pole(u, "editCisloKarty"), "1234567");
+			return Klikni(u, "OK");
+		});
+		Prikaz(a, "ItemNew");
+
+		string[] test = null, nepritomni = null;
+		string spolu = null, verzia = null, adresar = null;
+		bool zleHeslo = true, pohlady = false;
+		a.Odpovedz = Raz(f =>
+		{
+			switch (f)
+			{
+				case frmTestVykonu t:
+					KlikniHned(t, "Spustiť test");
+					test = ((ListView)Pole(t, "listVysledky")).Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
+					spolu = ((Control)Pole(t, "labelSpolu")).Text;
+					return false;
+				case agenda2.Dochadzka.FormStavUcitelov d:
+					nepritomni = ((ListView)Pole(d, "listChybaNevieme")).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+					return false;
+				case AdminPage p:
+					var heslo = (Control)Pole(p, "textHeslo");
+					var kontrola = (Control)Pole(p, "btnCheckViews");
+					Zapis(heslo, "zle");
+					KlikniHned(p, "OK");
+					zleHeslo = kontrola.Visible;
+					Zapis(heslo, "heslo");
+					KlikniHned(p, "OK");
+					var combo = (ComboBox)Pole(p, "comboPohlady");
+					pohlady = kontrola.Visible && combo.Items.Count > 1 && combo.Text == "Všetky pohľady";
+					return false;
+				case About o:
+					verzia = ((Control)Pole(o, "lblVerzia")).Text;
+					adresar = ((Control)Pole(o, "labelAdresar")).Text;
+					return false;
+			}
+			return false;
+		});
+		foreach (string prikaz in new[] { "TestVykonu", "PritomnostUcitelov", "Databaza", "Info" }) Prikaz(a, prikaz);
+		Assert.Contains("Trieda=1", test);
+		Assert.Contains("Ucitel=1", test);
+		Assert.Matches(@"^Spolu: \d+ ms$", spolu);
+		Assert.Contains(nepritomni, n => n.Contains("Molnár") && n.Contains("Juraj"));
+		Assert.False(zleHeslo);
+		Assert.True(pohlady);
+		Assert.StartsWith("evbeRaAgenda: " + MainTools.Tools.GetVersionNum(), verzia);
+		Assert.Equal("Hlavný adresár: " + Path.GetDirectoryName(Application.ExecutablePath), adresar);
 	}
 }
