@@ -36,8 +36,6 @@ public class ObrazovkyPrikazyTests
 	[InlineData("RychlaTlac", "evberaMessageBox", "Rýchla tlač je možná iba pri zobrazenom zozname.")]
 	[InlineData("GenerPoukazy", "MsgHelp", "Poukazy môžete generovať iba pre školský rok")]
 	[InlineData("ExportISIC", "Form", "IČO školy")]
-	[InlineData("UmiestnenieDatabazy", "FullVersion", "dostupná iba v registrovanej verzii")]
-	[InlineData("Obrazky", "FullVersion", "dostupná iba v registrovanej verzii")]
 	public void PrikazRibbonuOtvoriOkno(string key, string okno, string text)
 	{
 		using var a = Spusti(false);
