@@ -13,6 +13,7 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Xunit;
 using static Agenda.Tests.DataSuboryTests;
+using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 
 namespace Agenda.Tests;
 
@@ -387,40 +388,6 @@ public class PrikazyMaturitaTests
 		Assert.Equal("Trieda: 1.A, predmet: Matematika", ((Label)Pole(z, "labelPopis")).Text);
 		((MultiColumnCombo)Pole(z, "comboUcitel1")).Value = ho;
 		((Button)Pole(z, "btnSaveZmeny")).PerformClick();
-	}
-
-	/// <summary>Zástupca webových služieb na voľnom porte s účtom školy; program ho nájde cez AGENDA2_WEBSERVICES.</summary>
-	private sealed class Sluzby : IDisposable
-	{
-		private readonly Process m_proces;
-		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
-		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
-
-		public Sluzby(string pouzivatel)
-		{
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
-			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
-			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\" --user " + pouzivatel) { UseShellExecute = false });
-			for (int i = 0; ; i++)
-			{
-				try { using (new TcpClient("127.0.0.1", port)) break; }
-				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
-			}
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
-			if (!m_proces.HasExited) m_proces.Kill();
-			m_proces.WaitForExit(5000);
-			try { Directory.Delete(Data, true); } catch (IOException) { }
-		}
 	}
 
 	/// <summary>Prihlásenie maturantov na písomnú časť maturity na maturitnom portáli (Odoslať štatistiky, v programe len pre 2013/2014):

@@ -133,60 +133,6 @@ public class PrikazyOknaTests
 		Assert.Equal(new[] { "lokálna ", "lokálna ", "klient " + server.Replace('/', '\\') + "\\" }, ukazane);
 	}
 
-	/// <summary>Lokálny SMTP server so STARTTLS (ako v PrikazyZakladTests): prijme jedno spojenie, zapíše adresátov a správu.</summary>
-	private static (int port, List<string> prijemcovia, Func<string> sprava) SmtpServer(string adresar)
-	{
-		foreach (string prikaz in new[] { "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -subj /CN=127.0.0.1 -days 2",
-			"pkcs12 -export -out c.pfx -inkey k.pem -in c.pem -passout pass:h -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1" })
-			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", prikaz) { WorkingDirectory = adresar, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
-		var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(adresar, "c.pfx"), "h");
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		var prijemcovia = new List<string>();
-		string sprava = null;
-		new System.Threading.Thread(() =>
-		{
-			try
-			{
-				using (var klient = listener.AcceptTcpClient())
-				{
-					Stream s = klient.GetStream();
-					StreamReader r = null;
-					StreamWriter w = null;
-					void Prud(Stream n) { s = n; r = new StreamReader(s); w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" }; }
-					Prud(s);
-					w.WriteLine("220 localhost");
-					for (string riadok; (riadok = r.ReadLine()) != null && riadok != "QUIT";)
-						if (riadok.StartsWith("EHLO")) w.WriteLine(s is NetworkStream ? "250-localhost\r\n250 STARTTLS" : "250 localhost");
-						else if (riadok == "STARTTLS")
-						{
-							w.WriteLine("220 TLS");
-							var ssl = new System.Net.Security.SslStream(s);
-							ssl.AuthenticateAsServer(cert);
-							Prud(ssl);
-						}
-						else if (riadok == "DATA")
-						{
-							w.WriteLine("354 data");
-							var sb = new System.Text.StringBuilder();
-							for (string d; (d = r.ReadLine()) != null && d != ".";) sb.AppendLine(d);
-							sprava = sb.ToString();
-							w.WriteLine("250 OK");
-						}
-						else
-						{
-							if (riadok.StartsWith("RCPT TO:")) prijemcovia.Add(riadok.Substring(8).Trim('<', '>', ' '));
-							w.WriteLine(s is NetworkStream ? "530 STARTTLS first" : "250 OK");
-						}
-					w.WriteLine("221 Bye");
-				}
-			}
-			catch (Exception ex) { Console.WriteLine("!! smtp " + ex.Message); }
-			finally { listener.Stop(); }
-		}) { IsBackground = true }.Start();
-		return (((IPEndPoint)listener.LocalEndpoint).Port, prijemcovia, () => sprava);
-	}
-
 	/// <summary>C88: e-maily žiakom triedy (server zo Všeobecných údajov, SSL): bez zvolenej triedy odmietne; potom
 	/// server dostane správu žiaka s adresou, hlásenie (MessageBox Mona, zavrie ho strážca) spočíta odoslané a žiakov
 	/// bez adresy a trieda má dátum posledného poslania.</summary>
@@ -194,14 +140,14 @@ public class PrikazyOknaTests
 	public void EmailyTriedeSaPoslu()
 	{
 		using var a = AgendaStart.Spusti(true, true);
-		var smtp = SmtpServer(a.Dir);
+		using var smtp = new PrikazyZakladTests.SmtpServer();
 		var overenie = ServicePointManager.ServerCertificateValidationCallback;
 		ServicePointManager.ServerCertificateValidationCallback = (o, c, ch, e) => true;
 		try
 		{
 			var udaje = new Dictionary<string, string> { { "E-mail školy", "skola@gymnazium.example" },
 				{ "Meno školy pre E-mail", "Gymnazium Test" }, { "Mail server", "127.0.0.1" },
-				{ "Mail port", smtp.port.ToString() }, { "Mail autentifikácia", "SSL" } };
+				{ "Mail port", smtp.Port.ToString() }, { "Mail autentifikácia", "SSL" } };
 			a.Odpovedz = Raz(f =>
 			{
 				if (!(f is Vseobecne v)) return false;
@@ -262,8 +208,8 @@ public class PrikazyOknaTests
 
 			Assert.Contains(a.Hlasenia, h => h.Contains("Zvoľte prosím triedu(triedy)"));
 			// žiakovi s adresou a kópia škole (predvolená voľba okna)
-			Assert.Equal(new[] { "peter@ziak.example", "skola@gymnazium.example" }, smtp.prijemcovia);
-			Assert.Contains("To: peter@ziak.example", smtp.sprava());
+			Assert.Equal(new[] { "peter@ziak.example", "skola@gymnazium.example" }, smtp.Prijemcovia);
+			Assert.Contains("To: peter@ziak.example", smtp.Sprava);
 			Assert.Equal(new[] { "Úspešne bolo odoslaných 1 e-mailov.\nZvyšných 1 žiakov nemá zadané e-mailové adresy rodičov.\n" }, hlasenia);
 			Assert.Equal(DateTime.Today.Day + "." + DateTime.Today.Month + " " + DateTime.Today.Year, posledne);
 		}

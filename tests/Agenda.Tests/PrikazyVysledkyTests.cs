@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using agenda2;
 using Xunit;
 using static Agenda.Tests.DataSuboryTests;
+using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 
 namespace Agenda.Tests;
 
@@ -23,45 +24,6 @@ namespace Agenda.Tests;
 /// </summary>
 public class PrikazyVysledkyTests
 {
-	/// <summary>Zástupca webových služieb na voľnom porte (ako vo WebSluzbyTests); register RIS vopred zapísaný v jeho údajoch.</summary>
-	private sealed class Sluzby : IDisposable
-	{
-		private readonly Process m_proces;
-		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
-		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
-
-		public Sluzby(string register, params string[] pouzivatelia)
-		{
-			Directory.CreateDirectory(Data);
-			if (register != null) File.WriteAllText(Path.Combine(Data, "ris-register.txt"), register);
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
-			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
-			string args = "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + string.Concat(pouzivatelia.Select(u => " --user " + u));
-			m_proces = Process.Start(new ProcessStartInfo("mono", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-			m_proces.BeginOutputReadLine();
-			m_proces.BeginErrorReadLine();
-			for (int i = 0; ; i++)
-			{
-				try { using (new TcpClient("127.0.0.1", port)) break; }
-				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
-			}
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
-			if (!m_proces.HasExited) m_proces.Kill();
-			m_proces.WaitForExit(5000);
-			try { Directory.Delete(Data, true); } catch (IOException) { }
-		}
-	}
-
 	/// <summary>Riadky mriežky prijímačiek (prehľad alebo časť skúšky), ako ich mriežka ukazuje.</summary>
 	private static DataRowView[] Riadky(AgendaStart a)
 	{
@@ -182,7 +144,7 @@ public class PrikazyVysledkyTests
 	[Fact]
 	public void HlasenieOChybeDojdeNaServer()
 	{
-		using var s = new Sluzby(null);
+		using var s = new Sluzby();
 		using var a = AgendaStart.Spusti(false);
 		var obsluha = typeof(MainForm).GetMethod("Application_ThreadException", BindingFlags.Static | BindingFlags.NonPublic);
 		obsluha.Invoke(null, new object[] { null, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException("Skúšobná chyba v okne")) });
@@ -214,7 +176,7 @@ public class PrikazyVysledkyTests
 	[Fact]
 	public void RisPrihlasenieAZoznamZamestnancov()
 	{
-		using var s = new Sluzby("12345;EDU-1;Horváthová;Eva;;;;\n12345;EDU-2;Molnár;Juraj;;;;\n99999;EDU-3;Iná;Škola;;;;\n", "riaditel:heslo1");
+		using var s = Sluzby.SRegistrom("12345;EDU-1;Horváthová;Eva;;;;\n12345;EDU-2;Molnár;Juraj;;;;\n99999;EDU-3;Iná;Škola;;;;\n", "riaditel:heslo1");
 		using var a = AgendaStart.Spusti(true, true);
 		// nastavenia programu (agenda2.exe.config), ako ich má agenda2.exe: hostiteľ testov má vlastný konfiguračný súbor, nastavenia
 		// programu sa pridajú do konfigurácie hostiteľa; prvé použitie

@@ -14,6 +14,7 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Xunit;
 using static Agenda.Tests.DataSuboryTests;
+using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 
 namespace Agenda.Tests;
 
@@ -24,44 +25,6 @@ namespace Agenda.Tests;
 public class PrikazyZakladTests
 {
 	private const BindingFlags Skryte = BindingFlags.Instance | BindingFlags.NonPublic;
-
-	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte s vlastným adresárom údajov.</summary>
-	private sealed class Sluzby : IDisposable
-	{
-		private readonly Process m_proces;
-		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
-		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
-
-		public Sluzby(params string[] pouzivatelia)
-		{
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
-			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
-			Directory.CreateDirectory(Data);
-			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + string.Concat(pouzivatelia.Select(u => " --user " + u)))
-				{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-			m_proces.BeginOutputReadLine();
-			m_proces.BeginErrorReadLine();
-			for (int i = 0; ; i++)
-			{
-				try { using (new TcpClient("127.0.0.1", port)) break; }
-				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
-			}
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
-			if (!m_proces.HasExited) m_proces.Kill();
-			m_proces.WaitForExit(5000);
-			try { Directory.Delete(Data, true); } catch (IOException) { }
-		}
-	}
 
 	private static void Cakaj(Func<bool> podmienka, int ms = 20000)
 	{
@@ -445,7 +408,7 @@ public class PrikazyZakladTests
 	}
 
 	/// <summary>Lokálny SMTP server so STARTTLS (certifikát vyrobí openssl): prijme jednu správu.</summary>
-	private sealed class SmtpServer : IDisposable
+	internal sealed class SmtpServer : IDisposable
 	{
 		private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
 		private readonly string m_adresar = Path.Combine(Path.GetTempPath(), "agenda-smtp-" + Guid.NewGuid().ToString("N"));

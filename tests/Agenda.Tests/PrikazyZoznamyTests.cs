@@ -12,6 +12,7 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Xunit;
 using static Agenda.Tests.DataSuboryTests;
+using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 
 namespace Agenda.Tests;
 
@@ -371,41 +372,6 @@ public class PrikazyZoznamyTests
 		var priemery = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
 			.Select(r => r.Cells["Priezvisko"].Text + " " + r.Cells["2017_2_priemer"].Value).OrderBy(x => x);
 		Assert.Equal(new[] { "Kováčová 3", "Novák 1,5" }, priemery);
-	}
-
-	/// <summary>Zástupca webových služieb (stubs/WebServices) na voľnom porte, ako vo WebSluzbyTests; program ho nájde cez AGENDA2_WEBSERVICES.</summary>
-	private sealed class Sluzby : IDisposable
-	{
-		private readonly Process m_proces;
-		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
-		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
-
-		public Sluzby(string pouzivatel = null)
-		{
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
-			string exe = Path.Combine(dir, "stubs", "WebServices", "bin", "Debug", "net48", "WebServices.exe");
-			m_proces = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " --data \"" + Data + "\"" + (pouzivatel == null ? "" : " --user " + pouzivatel)) { UseShellExecute = false, RedirectStandardOutput = true });
-			m_proces.BeginOutputReadLine();
-			for (int i = 0; ; i++)
-			{
-				try { using (new TcpClient("127.0.0.1", port)) break; }
-				catch (SocketException) when (i < 100) { System.Threading.Thread.Sleep(100); }
-			}
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", "http://127.0.0.1:" + port + "/");
-		}
-
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("AGENDA2_WEBSERVICES", m_predtym);
-			if (!m_proces.HasExited) m_proces.Kill();
-			m_proces.WaitForExit(5000);
-			try { Directory.Delete(Data, true); } catch (IOException) { }
-		}
 	}
 
 	/// <summary>C61: údaje o vzdelávacích poukazoch (škola, prijatý poukaz externého žiaka, počet z Všeobecných údajov poukazov)

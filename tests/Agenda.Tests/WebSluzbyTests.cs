@@ -21,14 +21,21 @@ namespace Agenda.Tests;
 public class WebSluzbyTests
 {
 	/// <summary>Zástupca webových služieb na voľnom porte s vlastným adresárom údajov; program ho nájde cez AGENDA2_WEBSERVICES.</summary>
-	private sealed class Sluzby : IDisposable
+	internal sealed class Sluzby : IDisposable
 	{
 		private readonly Process m_proces;
 		private readonly string m_predtym = Environment.GetEnvironmentVariable("AGENDA2_WEBSERVICES");
 		public readonly string Data = Path.Combine(Path.GetTempPath(), "agenda-ws-" + Guid.NewGuid().ToString("N"));
 
-		public Sluzby(params string[] pouzivatelia)
+		public Sluzby(params string[] pouzivatelia) : this(null, pouzivatelia) { }
+
+		/// <summary>Zástupca s registrom zamestnancov RIS (ris-register.txt), ktorý číta pri štarte.</summary>
+		public static Sluzby SRegistrom(string register, params string[] pouzivatelia) => new Sluzby(register, pouzivatelia);
+
+		private Sluzby(string register, string[] pouzivatelia)
 		{
+			Directory.CreateDirectory(Data);
+			if (register != null) File.WriteAllText(Path.Combine(Data, "ris-register.txt"), register);
 			var l = new TcpListener(IPAddress.Loopback, 0);
 			l.Start();
 			int port = ((IPEndPoint)l.LocalEndpoint).Port;
@@ -399,7 +406,6 @@ public class WebSluzbyTests
 		using var s = new Sluzby();
 		using var a = AgendaStart.Spusti(true, true);
 		string foto = Path.Combine(s.Data, "foto.jpg");
-		Directory.CreateDirectory(s.Data);
 		using (var bmp = new System.Drawing.Bitmap(120, 160))
 		{
 			using (var g = System.Drawing.Graphics.FromImage(bmp)) g.Clear(System.Drawing.Color.SteelBlue);
