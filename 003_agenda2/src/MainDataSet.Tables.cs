@@ -7879,7 +7879,7 @@ namespace agenda2 {
                 base.Columns.Add(this.columnp_typ_zamestnanca);
                 this.columnYearID = new global::System.Data.DataColumn("YearID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnYearID);
-                this.columnZriadSkolaID = new global::System.Data.DataColumn("ZriadSkolaID", typeof(decimal), null, global::System.Data.MappingType.Element);
+                this.columnZriadSkolaID = new global::System.Data.DataColumn("ZriadSkolaID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZriadSkolaID);
                 this.columnZriadUcitelID = new global::System.Data.DataColumn("ZriadUcitelID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnZriadUcitelID);
@@ -7958,10 +7958,10 @@ namespace agenda2 {
                 }
             }
             
-            public decimal ZriadSkolaID {
+            public int ZriadSkolaID {
                 get {
                     try {
-                        return ((decimal)(this[this.tableZriadUcitel.ZriadSkolaIDColumn]));
+                        return ((int)(this[this.tableZriadUcitel.ZriadSkolaIDColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'ZriadSkolaID\' in table \'ZriadUcitel\' is DBNull.", e);

@@ -430,6 +430,23 @@ public class WebSluzbyTests
 	public void AktualizujVsetkySkolyZoZverejnenychUdajov()
 	{
 		using var s = new Sluzby("skola1:heslo1", "skola2:heslo2");
+		using var a = ZriadovatelAktualizuje();
+		Assert.Contains(a.Hlasenia, h => h.Contains("Podarilo sa aktualizovať údaje iba z niektorých škôl. Počet: 1") && h.Contains("Nepodarilo sa prevziať údaje z niektorých škôl. Počet: 1"));
+		a.Form.m_DataManag.FillZriadSkolaPlus();
+		var skoly = a.Form.GetDataSet().ZriadSkola.Cast<MainDataSet.ZriadSkolaRow>().ToDictionary(r => r.p_cymeza);
+		Assert.Equal("Gymnázium Horná", skoly["skola1"].p_nazov);
+		Assert.Equal("gym@horna.example", skoly["skola1"].p_email);
+		Assert.Equal(2, skoly["skola1"].p_pocet_ziakov);
+		Assert.Equal("Škola skola2", skoly["skola2"].p_nazov);
+		Assert.True(a.Form.m_DataManag.Fill("ZriadStudent"));
+		Assert.Equal(new[] { "Kováč Peter", "Nováková Jana" }, a.Form.GetDataSet().ZriadStudent.Cast<MainDataSet.ZriadStudentRow>()
+			.Where(z => z.ZriadSkolaID == skoly["skola1"].ZriadSkolaID).Select(z => z.p_priezvisko + " " + z.p_meno).OrderBy(m => m));
+	}
+
+	/// <summary>Škola (so žiakmi a učiteľom) zverejní údaje ako skola1; agenda štátneho zriaďovateľa so školami skola1 a skola2
+	/// ich potom aktualizuje (C65).</summary>
+	private static AgendaStart ZriadovatelAktualizuje()
+	{
 		using (var skola = AgendaStart.Spusti(true, true))
 		{
 			skola.Odpovedz = Odpovede(f =>
@@ -445,11 +462,12 @@ public class WebSluzbyTests
 			NovyZiak(skola, "Nováková", "Jana", null, trieda: trieda);
 			NovyZiak(skola, "Kováč", "Peter", null, trieda: trieda);
 			NovyZiak(skola, "Bez", "Triedy", null);
+			NovyUcitel(skola, "Malý", "Ján", null);
 			Zverejni(skola, "skola1", "heslo1");
 		}
 
 		// agenda zriaďovateľa (štátny zriaďovateľ) so svojimi dvoma školami
-		using var a = new AgendaStart();
+		var a = new AgendaStart();
 		a.Registruj();
 		a.Odpovedz = f =>
 		{
@@ -479,16 +497,7 @@ public class WebSluzbyTests
 		a.Hlasenia.Clear();
 
 		Prikaz(a, "AktualizujVsetkySkoly");
-		Assert.Contains(a.Hlasenia, h => h.Contains("Podarilo sa aktualizovať údaje iba z niektorých škôl. Počet: 1") && h.Contains("Nepodarilo sa prevziať údaje z niektorých škôl. Počet: 1"));
-		a.Form.m_DataManag.FillZriadSkolaPlus();
-		var skoly = a.Form.GetDataSet().ZriadSkola.Cast<MainDataSet.ZriadSkolaRow>().ToDictionary(r => r.p_cymeza);
-		Assert.Equal("Gymnázium Horná", skoly["skola1"].p_nazov);
-		Assert.Equal("gym@horna.example", skoly["skola1"].p_email);
-		Assert.Equal(2, skoly["skola1"].p_pocet_ziakov);
-		Assert.Equal("Škola skola2", skoly["skola2"].p_nazov);
-		Assert.True(a.Form.m_DataManag.Fill("ZriadStudent"));
-		Assert.Equal(new[] { "Kováč Peter", "Nováková Jana" }, a.Form.GetDataSet().ZriadStudent.Cast<MainDataSet.ZriadStudentRow>()
-			.Where(z => z.ZriadSkolaID == skoly["skola1"].ZriadSkolaID).Select(z => z.p_priezvisko + " " + z.p_meno).OrderBy(m => m));
+		return a;
 	}
 
 	/// <summary>Spojenia na ten istý server sa po prečítaní odpovede uvoľnia (TELVOTORTools.UploadDataSimple, ktorým ide aj
@@ -502,5 +511,16 @@ public class WebSluzbyTests
 			Prikaz(a, "VersionCheck");
 		Assert.Equal(3, a.Hlasenia.Count(h => h.Contains("Používate najnovšiu verziu programu")));
 		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("Nepodarilo sa spojiť so serverom"));
+	}
+
+	/// <summary>B85: učitelia škôl zriaďovateľa (prevzatí aktualizáciou, C65) ukazujú v stĺpci CymeZa stránku svojej školy.</summary>
+	[Fact]
+	public void ZriadUcitelUkazujeCymeZaSkoly()
+	{
+		using var s = new Sluzby("skola1:heslo1", "skola2:heslo2");
+		using var a = ZriadovatelAktualizuje();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZriadUcitel"));
+		var g = a.Form.GetMainGrid();
+		Assert.Equal(new object[] { "skola1" }, Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i).Cells["p_cymeza"].Value));
 	}
 }
