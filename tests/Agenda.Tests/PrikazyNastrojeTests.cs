@@ -113,7 +113,7 @@ public class PrikazyNastrojeTests
 		Assert.EndsWith(";0;Druhá hodina;", riadky[1]);
 	}
 
-	/// <summary>C90 a C133: kniha z knižnice sa požičia žiakovi (Knižnica - požičiavanie) a vráti (Požičiavanie na obrazovke knižnice);
+	/// <summary>C90 a C133: kniha s cenou z knižnice sa požičia žiakovi (Knižnica - požičiavanie) a vráti (Požičiavanie na obrazovke knižnice);
 	/// nepožičanú knihu vrátiť neponúkne.</summary>
 	[Fact]
 	public void KnihaSaPoziciaZiakoviAVrati()
@@ -124,7 +124,7 @@ public class PrikazyNastrojeTests
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKniznica"));
 		foreach (var (nazov, autor) in new[] { ("Kniha A", "Autor A"), ("Kniha B", "Autor B") })
 		{
-			a.Odpovedz = Raz(f => f is frmKniznica k && Zapis(k, ("editNazov", nazov), ("editAutor", autor)));
+			a.Odpovedz = Raz(f => f is frmKniznica k && Zapis(k, ("editNazov", nazov), ("editAutor", autor), ("editCena", "12,5")));
 			Prikaz(a, "ItemNew");
 		}
 		a.Odpovedz = null;
@@ -151,7 +151,7 @@ public class PrikazyNastrojeTests
 		Assert.True(Poziciavanie("KniznicaPoziciavanie", "Kniha A", "btnPoziciavanie", "Novák Peter, 1.A"));
 		int novak = (int)a.Form.GetDataSet().Student.Rows[0]["StudentID"];
 		DataRow kniha = ZDatabazy(a, "Kniznica").Single(r => (string)r["p_nazov"] == "Kniha A");
-		Assert.Equal(new object[] { true, novak }, new[] { kniha["p_pozicane"], kniha["StudentID"] });
+		Assert.Equal(new object[] { true, novak, "376,57500" }, new[] { kniha["p_pozicane"], kniha["StudentID"], kniha["p_cena"] });
 		DataRow pozicka = ZDatabazy(a, "KnihaPozicka").Single();
 		Assert.Equal(new object[] { kniha["KniznicaID"], novak, "Student", DBNull.Value }, new[] { "KniznicaID", "p_id", "p_table", "p_cas_vratenie" }.Select(c => pozicka[c]));
 
