@@ -837,6 +837,7 @@ namespace agenda2
 
         public override object Validate(MainForm m_Form, DataRow row, string val, string style)
         {
+            if (val == "") return DBNull.Value;
             object val2 = ParseDoubleValue(val);
             return val2;
         }

@@ -252,8 +252,8 @@ public class TlacivaTests
 	}
 
 	/// <summary>
-	/// Povely tlačiva: políčko upravené v náhľade sa uloží (Uložiť zmeny), iná úprava sa zahodí (Zahodiť zmeny), strana a
-	/// zväčšenie menia zobrazené, Tlačiť 1 list pošle dve strany vysvedčenia na tlačiareň (CUPS PDF).
+	/// Povely tlačiva: Pôvodná hodnota vráti prázdne aj uložené políčko, políčko upravené v náhľade sa uloží (Uložiť zmeny), iná
+	/// úprava sa zahodí (Zahodiť zmeny), strana a zväčšenie menia zobrazené, Tlačiť 1 list pošle dve strany vysvedčenia na tlačiareň (CUPS PDF).
 	/// </summary>
 	[Fact]
 	public void PovelyTlacivaUlozenieZahodenieStranaZoomTlac()
@@ -272,19 +272,27 @@ public class TlacivaTests
 			typeof(Control).GetMethod("OnMouseClick", Vsetky).Invoke(editor.m_DBR,
 				new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
 			var pole = Pole<Control>(editor, "m_inlineEditControl");
-			pole.Text = hodnota;
+			if (hodnota == null) Povel(a, "TlacivoPolickoPovodne");
+			else pole.Text = hodnota;
 			typeof(Control).GetMethod("OnKeyPress", Vsetky).Invoke(pole, new object[] { new KeyPressEventArgs('\r') });
 		}
 
-		// zmeškané hodiny: uložiť
+		// zmeškané hodiny: 3 v prázdnom políčku vráti Pôvodná hodnota (Uprav s null) na prázdne, potom uložiť
 		Povel(a, "TlacivoStrana2");
+		Uprav("Vysvedcenie->p_ospravedlnene_2", "3");
+		Assert.Contains("3", stroj.TextyStrany());
+		Uprav("Vysvedcenie->p_ospravedlnene_2", null);
+		Assert.DoesNotContain("3", stroj.TextyStrany());
 		Uprav("Vysvedcenie->p_ospravedlnene_2", "12");
 		Assert.True(((BaseItem)a.Form.MC.FindPolozka("TlacivoPovelSave").m_control).Enabled);
 		Povel(a, "TlacivoPovelSave");
 		Assert.Equal("12", Convert.ToString(Sql(a, "SELECT p_ospravedlnene_2 FROM Vysvedcenie WHERE YearID=2017 AND StudentID=" + eva)));
 		Assert.Contains("12", stroj.TextyStrany());
 
-		// iná hodnota: zahodiť, ukáže sa opäť uložená
+		// iná hodnota: Pôvodná hodnota ukáže uloženú, ďalšiu zahodiť
+		Uprav("Vysvedcenie->p_ospravedlnene_2", "5");
+		Uprav("Vysvedcenie->p_ospravedlnene_2", null);
+		Assert.Contains("12", stroj.TextyStrany());
 		Uprav("Vysvedcenie->p_ospravedlnene_2", "30");
 		Assert.Contains("30", stroj.TextyStrany());
 		Povel(a, "TlacivoPovelDiscard");
