@@ -193,7 +193,11 @@ namespace Janus.Windows.GridEX
 		public LogicalOperator LogicalOperator { get; set; }
 		public bool Enabled { get; set; } = true;
 		public string Key { get; set; } = "";
-		public GridEXFilterCondition FilterCondition { get; set; }
+		// podmienka aj so svojimi podmienkami (MainForm.UpdateLayoutData ju klonuje a pridava k nej podmienku skoly)
+		public GridEXFilterCondition FilterCondition
+		{
+			get { return this; }
+		}
 		public ArrayList Conditions
 		{
 			get { return conditions; }
@@ -229,8 +233,6 @@ namespace Janus.Windows.GridEX
 			typeof(GridEXFilterCondition).GetField("conditions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(c, new ArrayList());
 			foreach (GridEXFilterCondition sub in conditions)
 				c.conditions.Add(sub.Clone());
-			if (FilterCondition != null)
-				c.FilterCondition = FilterCondition.Clone();
 			return c;
 		}
 
@@ -243,11 +245,6 @@ namespace Janus.Windows.GridEX
 			if (Column != null)
 			{
 				result = Porovnanie.Vyhodnot(row.Cells[Column].Value, ConditionOperator, Value1, Value2);
-				first = false;
-			}
-			else if (FilterCondition != null)
-			{
-				result = FilterCondition.Evaluate(row);
 				first = false;
 			}
 			foreach (GridEXFilterCondition sub in conditions)
@@ -273,8 +270,6 @@ namespace Janus.Windows.GridEX
 				if (Column == null)
 					return false;
 			}
-			if (FilterCondition != null && !FilterCondition.PrevezmiStlpce(table))
-				return false;
 			foreach (GridEXFilterCondition sub in conditions)
 				if (!sub.PrevezmiStlpce(table))
 					return false;

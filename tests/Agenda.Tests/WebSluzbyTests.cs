@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using agenda2;
 using DevComponents.DotNetBar;
 using Xunit;
+using static Agenda.Tests.DataSuboryTests;
 
 namespace Agenda.Tests;
 
@@ -489,6 +490,44 @@ public class WebSluzbyTests
 		Assert.True(a.Form.m_DataManag.Fill("ZriadStudent"));
 		Assert.Equal(new[] { "Kováč Peter", "Nováková Jana" }, a.Form.GetDataSet().ZriadStudent.Cast<MainDataSet.ZriadStudentRow>()
 			.Where(z => z.ZriadSkolaID == skoly["skola1"].ZriadSkolaID).Select(z => z.p_priezvisko + " " + z.p_meno).OrderBy(m => m));
+	}
+
+	/// <summary>B72–B85 v škole: s identifikátorom CymeZa (zverejnenie) ukážu pohľady "Čo vidí zriaďovateľ" iba riadky
+	/// tejto školy, aj keď mriežka už má filter (súbor pre zriaďovateľa zo skola1, potom s ďalším žiakom zo skola2).</summary>
+	[Fact]
+	public void PohladyZriadovatelaIbaZaSvojuSkolu()
+	{
+		using var s = new Sluzby("skola1:heslo1", "skola2:heslo2");
+		using var a = AgendaStart.Spusti(true, true);
+		Vseob(a, "Zriaďovateľ heslo", "tajne");
+		int trieda = NovaTrieda(a, "I.A", "1A");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzok"));
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmKruzok k)) return false;
+			Zapis((Control)DataSuboryTests.Pole(k, "editMeno"), "Šach");
+			return DataSuboryTests.Klikni(k, "OK");
+		});
+		Prikaz(a, "ItemNew");
+		foreach (string skola in new[] { "skola1", "skola2" })
+		{
+			NovyZiak(a, "Žiak", skola, null, trieda: trieda);
+			Zverejni(a, skola, skola == "skola1" ? "heslo1" : "heslo2");
+			a.Odpovedz = Raz(f => f.GetType().Name == "DialogForm" && UlozSubor(f, Path.Combine(a.Dir, skola + ".azd")));
+			Prikaz(a, "ExportZriadovatelData");
+		}
+		Assert.True(a.Form.HLP.FindSkupina("GroupZriadovatel").Visible);
+		foreach (string pohlad in new[] { "Kruzok", "Odbor", "RocnikStatistikaDochadzka", "RocnikStatistikaKlasifikacia",
+			"RocnikStatistikaProspech", "RocnikStatistikaSpravanie", "UcebnyPlan", "Ucitel", "Student" })
+		{
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZriad" + pohlad), pohlad);
+			var g = a.Form.GetMainGrid();
+			var skoly = Enumerable.Range(0, g.RowCount).Select(r => g.GetRow(r).Cells["p_cymeza"].Value).ToList();
+			Assert.All(skoly, v => Assert.Equal("skola2", v));
+			if (pohlad == "Student") Assert.Equal(2, skoly.Count);
+			else if (pohlad == "Kruzok" || pohlad.StartsWith("Rocnik")) Assert.Single(skoly);
+		}
+		Assert.Empty(a.Vynimky);
 	}
 
 	/// <summary>Spojenia na ten istý server sa po prečítaní odpovede uvoľnia (TELVOTORTools.UploadDataSimple, ktorým ide aj
