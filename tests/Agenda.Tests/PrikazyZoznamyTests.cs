@@ -422,7 +422,8 @@ public class PrikazyZoznamyTests
 
 	/// <summary>C59: Kultúrne poukazy ponúknu prihlásenie školy aj prijatie čísel; stav žiadosti podľa kódu protokolu
 	/// (prázdny kód program odmietne) sa zistí u zástupcu služby a program ukáže jeho odpoveď a kód si zapamätá.
-	/// Školský rok kultúrnych poukazov 2012/2013 (MainForm.m_kulturnePoukazyRok - 1).</summary>
+	/// Školský rok kultúrnych poukazov 2012/2013 (MainForm.m_kulturnePoukazyRok - 1). Prihlásenie školy: povinné údaje školy
+	/// (druh školy z číselníka DRUHSK) doplnené v ponúknutom okne, bez telefónu ho program ponúkne znova; protokol s číslom.</summary>
 	[Fact]
 	public void KulturnePoukazyZistiaStavZiadosti()
 	{
@@ -454,6 +455,59 @@ public class PrikazyZoznamyTests
 		Assert.Contains(a.Hlasenia, h => h.Contains("Nezadali ste žiaden kód protokolu"));
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR Zobrazenie stavu") && h.Contains("Žiadosť s kódom protokolu KP1300007 nebola nájdená."));
 		Assert.Equal("KP1300007", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
+
+		// prihlásenie školy: údaje školy (druh školy z číselníka DRUHSK) doplnené v okne, ktoré program ponúkne;
+		// prvý raz bez telefónu, tak ho program ponúkne znova; zástupca služby vráti protokol s číslom
+		Ziaci(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOkresy"));
+		a.Odpovedz = Raz(f =>
+		{
+			var nazov = Vsetky(f).SingleOrDefault(c => c.Name == "editp_nazov");
+			if (nazov == null) return false;
+			Zapis(nazov, "Trnava");
+			return Klikni(f, "OK");
+		});
+		Prikaz(a, "ItemNew");
+		string okres = a.Form.GetDataSet().Okres.Cast<MainDataSet.OkresRow>().Single().OkresID.ToString();
+		int okien = 0;
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, Vsetky(m).Any(b => b is Button && b.Text.Replace("&", "") == "Áno") ? "Áno" : "OK");
+			if (f is MainTools.frmChooseStats c)
+			{
+				var zbery = (ListBox)Pole(c, "listZbery");
+				zbery.SelectedIndex = Enumerable.Range(0, zbery.Items.Count).First(i => zbery.Items[i].ToString() == "Kultúrne poukazy - prihlásenie školy do projektu");
+				return Klikni(c, "OK");
+			}
+			if (f is Vseobecne v)
+			{
+				if (okien > 1) return false;
+				var e = (TextBox[])Pole(v, "m_edity");
+				foreach (var (i, t) in new[] { (0, "Gymnázium Test"), (1, "Gym Test"), (4, "Hlavná 1"), (5, "81101"), (6, "Trnava"), (7, okres), (9, "gym@test.example"), (16, "12345678"), (19, "300") })
+					e[i].Text = t;
+				if (okien++ > 0) e[8].Text = "0331234567";
+				return Klikni(v, "OK");
+			}
+			if (f is frmKulturnePoukazyKontakt k)
+			{
+				foreach (var t in (TextBox[])Pole(k, "m_texty")) t.Text = "kp@test.example";
+				return Klikni(k, "OK");
+			}
+			if (f is frmKulturnePoukazyRegistruj r)
+			{
+				r.BeginInvoke((Action)(() => { KlikniHned(r, "Nastaviť kontaktné"); KlikniHned(r, "OK"); }));
+				return true;
+			}
+			// protokol: zatvorenie sa pýta, či sa podarilo vytlačiť (Áno)
+			if (f is PrintTELVOTOR p) { p.BeginInvoke((Action)p.Close); return true; }
+			return f is frmKulturnePoukazyMensiny && Klikni(f, "OK");
+		});
+		Prikaz(a, "KulturnePoukazy");
+		a.Odpovedz = null;
+		Assert.Equal(2, okien);
+		Assert.StartsWith("KP1300001;12345678;Gymnázium Test;2;0;", File.ReadAllText(Path.Combine(sluzby.Data, "kp-registracie.txt")));
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR ") && h.Contains("KP1300001"));
+		Assert.Equal("KP1300007,KP1300001", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
 	}
 
 	/// <summary>C40: zoznam škôl strednej školy ukáže záznam vlastnej školy (identifikátor CymeZa zvolený v okne Záloha,
