@@ -13,8 +13,9 @@
 //   .../reg_request.php            registration request: always refused (no registration number is given)
 //   .../tip_dna.php                tip of the day: answered empty, so its status part (which can carry a
 //                                  registration) is never sent and no registration is granted
-//   .../connect_agenda.php         www publishing: the upload is stored, the answer says what arrived; the
-//                                  published XML is kept as the school's data (CymeZa.cs)
+//   .../connect_agenda.php         www publishing: heslo must be the MD5 of the password of the --user account
+//                                  named like id_skoly, else it is refused; the upload is stored, the answer says
+//                                  what arrived; the published XML is kept as the school's data (CymeZa.cs)
 //   karty.cymeza.org/connect_agenda.php   ISIC/ITIC card service, see Karty.cs
 //   .../agenda/sms                 the school's SRS messages, see Sms.cs
 //   .../sprava/data, .../sprava/adb       the school's data for its founder and the admin page, see CymeZa.cs
@@ -37,6 +38,7 @@ namespace WebServices
 		Karty m_karty = new Karty();
 		CymeZa m_cymeza;
 		Zalohy m_zalohy;
+		Dictionary<string, string> m_users;
 
 		public HttpServices(Dictionary<string, string> users)
 		{
@@ -44,6 +46,7 @@ namespace WebServices
 			m_sms = new Sms(users);
 			m_cymeza = new CymeZa(users);
 			m_zalohy = new Zalohy(users);
+			m_users = users;
 		}
 
 		public Response Handle(Request req)
@@ -137,13 +140,24 @@ namespace WebServices
 		Response WwwPublikovanie(Request req)
 		{
 			if (req.Raw.Count == 0 && req.Fields.Count == 0)
-				return Response.Text("CHYBA: neprišli žiadne údaje na publikovanie.");
+				return Text1250("CHYBA: neprišli žiadne údaje na publikovanie.");
+			string skola = req.Field("id_skoly") ?? "", heslo;
+			if (!m_users.TryGetValue(skola, out heslo) || !String.Equals(Sms.Md5Hex(heslo), req.Field("heslo"), StringComparison.OrdinalIgnoreCase))
+				return Text1250("CHYBA: nesprávne heslo pre stránku školy " + skola + ", údaje neboli zverejnené.");
 			string subor = Uloz("www", req.Field("id_skoly") ?? req.Host, req);
 			CymeZa.Zverejni(req);
 			long bajtov = 0;
 			foreach (byte[] b in req.Raw.Values)
 				bajtov += b.Length;
-			return Response.Text("OK Prijatých položiek: " + Math.Max(req.Raw.Count, req.Fields.Count) + ", " + bajtov + " B (" + Path.GetFileName(subor) + ")");
+			return Text1250("OK Prijatých položiek: " + Math.Max(req.Raw.Count, req.Fields.Count) + ", " + bajtov + " B (" + Path.GetFileName(subor) + ")");
+		}
+
+		// the program reads the answer of www publishing as windows-1250
+		static Response Text1250(string text)
+		{
+			Response r = new Response();
+			r.Body = Encoding.GetEncoding(1250).GetBytes(text);
+			return r;
 		}
 
 		/// <summary>

@@ -324,7 +324,7 @@ public class PrikazyZakladTests
 	}
 
 	/// <summary>C8: WWW pošle zástupcovi služieb údaje školy so žiakmi; zástupca ich uloží ako zverejnené za školský rok;
-	/// nesprávny identifikátor stránky program odmietne.</summary>
+	/// nesprávny identifikátor stránky program odmietne, nesprávne heslo odmietne zástupca a program ukáže jeho odpoveď.</summary>
 	[Fact]
 	public void PublikovanieNaWwwStrankuSkoly()
 	{
@@ -332,18 +332,22 @@ public class PrikazyZakladTests
 		using var a = AgendaStart.Spusti(true, true);
 		Vseob(a, "Meno školy", "Gymnázium Test");
 		DvaZiaci(a);
+		string odmietnutie = null;
 		a.Odpovedz = Raz(f =>
 		{
 			if (f is evberaMessageBox m) return Klikni(m, "OK");
 			if (!(f is frmWWW_Export w)) return false;
 			// najprv identifikátor s diakritikou a medzerou: odmietne; potom správny
 			Zapis((Control)Pole(w, "editCymeZa"), "Škola 1");
-			Zapis((Control)Pole(w, "editHeslo"), "heslo1");
+			Zapis((Control)Pole(w, "editHeslo"), "zle");
 			((CheckBox)Pole(w, "checkZiaci")).Checked = true;
 			w.BeginInvoke((Action)(() =>
 			{
 				KlikniHned(w, "Publikovať");
 				Zapis((Control)Pole(w, "editCymeZa"), "skola1");
+				KlikniHned(w, "Publikovať");
+				odmietnutie = ((Control)Pole(w, "textVysledok")).Text;
+				Zapis((Control)Pole(w, "editHeslo"), "heslo1");
 				KlikniHned(w, "Publikovať");
 			}));
 			return true;
@@ -351,6 +355,8 @@ public class PrikazyZakladTests
 		Prikaz(a, "Publikovat");
 		a.Odpovedz = null;
 		Assert.Contains(a.Hlasenia, h => h.Contains("Identifikátor stránky školy nie je správny."));
+		Assert.Equal("CHYBA: nesprávne heslo pre stránku školy skola1, údaje neboli zverejnené.", odmietnutie);
+		Assert.Single(Directory.GetFiles(Path.Combine(s.Data, "www")));
 		Assert.Equal("skola1", a.Form.m_DataManag.GetDBSetting("id_skoly"));
 		var xml = new System.Xml.XmlDocument();
 		xml.Load(Path.Combine(s.Data, "cymeza", "skola1-" + a.Form.m_CurrentYear + ".xml"));

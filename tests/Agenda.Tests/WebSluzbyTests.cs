@@ -360,7 +360,7 @@ public class WebSluzbyTests
 	[Fact]
 	public void ExportISICZiakov()
 	{
-		using var s = new Sluzby();
+		using var s = new Sluzby("skola1:heslo1");
 		using var a = AgendaStart.Spusti(true, true);
 		NovyZiak(a, "Nováková", "Jana", null);
 		NovyZiak(a, "Kováč", "Peter", null);
@@ -382,7 +382,7 @@ public class WebSluzbyTests
 	[Fact]
 	public void ExportITICOznacenehoUcitela()
 	{
-		using var s = new Sluzby();
+		using var s = new Sluzby("skola1:heslo1");
 		using var a = AgendaStart.Spusti(true, true);
 		NovyUcitel(a, "Horváthová", "Eva", null);
 		NovyUcitel(a, "Molnár", "Juraj", null);
@@ -403,7 +403,7 @@ public class WebSluzbyTests
 	[Fact]
 	public void FotografieISICITIC()
 	{
-		using var s = new Sluzby();
+		using var s = new Sluzby("skola1:heslo1");
 		using var a = AgendaStart.Spusti(true, true);
 		string foto = Path.Combine(s.Data, "foto.jpg");
 		using (var bmp = new System.Drawing.Bitmap(120, 160))
