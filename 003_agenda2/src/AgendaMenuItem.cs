@@ -378,7 +378,7 @@ namespace agenda2
 		public object SelectedItem
 		{
 			get { return Combo.SelectedItem; }
-			set { Combo.SelectedItem = value; }
+			set { ((ComboBoxItem)m_control).SelectedItem = value; }
 		}
 
 		public int ComboWidth

@@ -521,7 +521,8 @@ namespace DevComponents.DotNetBar
 		public string DisplayMember { get { return m_combo.DisplayMember; } set { m_combo.DisplayMember = value; } }
 		public string ValueMember { get { return m_combo.ValueMember; } set { m_combo.ValueMember = value; } }
 		public int SelectedIndex { get { return m_combo.SelectedIndex; } set { m_combo.SelectedIndex = value; } }
-		public object SelectedItem { get { return m_combo.SelectedItem; } set { m_combo.SelectedItem = value; } }
+		// ako ComboBox vo WinForms: položka, ktorá nie je v zozname, výber nemení (ComboBox v Mono ho zruší)
+		public object SelectedItem { get { return m_combo.SelectedItem; } set { if (value == null || m_combo.Items.Contains(value)) m_combo.SelectedItem = value; } }
 		public object SelectedValue { get { return m_combo.SelectedValue; } set { m_combo.SelectedValue = value; } }
 		public string Caption { get; set; }
 

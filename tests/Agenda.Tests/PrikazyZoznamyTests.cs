@@ -502,4 +502,34 @@ public class PrikazyZoznamyTests
 		Assert.True(nazov == "Gymnázium Test", string.Join("\n", a.Hlasenia));
 		Assert.Equal("2", ziakov);
 	}
+
+	/// <summary>B24: po Novom v krúžku ostane vo filtri zvolený krúžok (meno krúžku, ktoré program do filtra nastaví, v jeho
+	/// zozname nie je) a Edituj a Zmaž pracujú na ňom.</summary>
+	[Fact]
+	public void ZiakKruzkuPoNovomEditujeAZmazeVZvolenomKruzku()
+	{
+		using var a = Spusti();
+		Ziaci(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzok"));
+		foreach (string k in new[] { "Futbal", "Šach" })
+			Dialog<frmKruzok>(a, "ItemNew", d => Zapis((Control)Pole(d, "editMeno"), k));
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzokStudent"));
+		var filter = (DevComponents.DotNetBar.ComboBoxItem)a.Form.MC.comboKruzkyFilter.m_control;
+		filter.SelectedIndex = Enumerable.Range(0, filter.Items.Count).First(i => filter.Items[i].ToString() == "Šach");
+		foreach (string z in new[] { "Novák Peter (1.A)", "Kováčová Eva (1.A)" })
+			Dialog<frmKruzokStudent>(a, "ItemNew", d => Vyber((MultiColumnCombo)Pole(d, "ComboStudent"), z));
+		Assert.Equal("Šach", filter.SelectedItem?.ToString());
+
+		DataGrid dg = a.Form.GetDataGridZnamky();
+		void Riadok(string meno) => dg.CurrentRowIndex = ((CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""]).List
+			.Cast<DataRowView>().ToList().FindIndex(r => Equals(r["StudentName"], meno));
+		Riadok("Novák, Peter");
+		Dialog<frmKruzokStudent>(a, "ItemEdit", d => Zaskrtni((CheckBox)Pole(d, "checkOslobodenyPoplatky")));
+		Riadok("Kováčová, Eva");
+		Dialog<evberaMessageBox>(a, "ItemDelete", m => { });
+		var clen = Sql(a, "select k.KruzokID, s.p_cislo_katalogu, k.p_oslobodeny_poplatky from KruzokStudent k, Student s where k.StudentID = s.StudentID").Rows.Cast<DataRow>().Single();
+		Assert.Equal(((MainTools.ComboItem)filter.SelectedItem).m_Value, Convert.ToInt32(clen[0]));
+		Assert.Equal("1|1", clen[1] + "|" + clen[2]);
+	}
+
 }
