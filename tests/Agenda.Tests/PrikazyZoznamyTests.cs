@@ -532,4 +532,18 @@ public class PrikazyZoznamyTests
 		Assert.Equal("1|1", clen[1] + "|" + clen[2]);
 	}
 
+	/// <summary>B14, C45: karty žiakov ukážu polia karty (meno, trieda, adresa, dátum narodenia) s hodnotami žiakov, ostatné stĺpce sú skryté.</summary>
+	[Fact]
+	public void KartyZiakovUkazuPoliaKarty()
+	{
+		using var a = Spusti();
+		Ziaci(a);
+		Prikaz(a, "KartyStudentiSub");
+		Assert.Equal("ItemKarty", a.Form.MainBarLastSelectedItem);
+		var g = a.Form.GetMainGrid();
+		Assert.Equal(new[] { "Icon", "p_priezvisko", "p_meno", "TriedaMeno", "p_domov_ulica", "p_domov_mesto", "p_domov_okres", "p_datumNarodenia" },
+			g.RootTable.Columns.Cast<GridEXColumn>().Where(c => c.Visible).OrderBy(c => c.Position).Select(c => c.Key));
+		Assert.Equal(new[] { "Kováčová Eva 1.A", "Novák Peter 1.A" },
+			Stlpec(a, "p_priezvisko").Zip(Stlpec(a, "p_meno"), (p, m) => p + " " + m).Zip(Stlpec(a, "TriedaMeno"), (pm, t) => pm + " " + t).OrderBy(x => x));
+	}
 }
