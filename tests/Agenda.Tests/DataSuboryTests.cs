@@ -21,7 +21,7 @@ namespace Agenda.Tests;
 public class DataSuboryTests
 {
 	/// <summary>Štart s ukázaným oknom, za kontrolou registrácie vlastným volaním testu.</summary>
-	private static AgendaStart Spusti(bool registrovany = true) => AgendaStart.Spusti(true, registrovany);
+	internal static AgendaStart Spusti(bool registrovany = true) => AgendaStart.Spusti(true, registrovany);
 
 	internal static object Pole(object o, string meno)
 	{
@@ -210,7 +210,7 @@ public class DataSuboryTests
 		for (int i = 0; i < g.RowCount; i++)
 		{
 			var r = g.GetRow(i);
-			if (r.RowType == RowType.Record && Equals(r.Cells[stlpec].Value, hodnota))
+			if (r.RowType == RowType.Record && (Equals(r.Cells[stlpec].Value, hodnota) || hodnota is string text && Convert.ToString(r.Cells[stlpec].Value) == text))
 			{
 				g.Row = i;
 				g.SelectedItems.Clear();
@@ -220,6 +220,163 @@ public class DataSuboryTests
 		}
 		throw new ArgumentException("v mriežke nie je " + hodnota);
 	}
+
+	internal static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
+
+	internal static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka), polozka);
+
+	/// <summary>Ovládací prvok okna s daným menom, prednostne ukázaný (inak pole okna s tým menom).</summary>
+	internal static T Pole<T>(Control okno, string meno) where T : class
+		=> okno.Controls.Find(meno, true).Where(c => c.Visible).OfType<T>().FirstOrDefault()
+			?? okno.Controls.Find(meno, true).OfType<T>().FirstOrDefault()
+			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
+
+	/// <summary>Čo urobí používateľ v poli: napíše text (zaškrtne, vyberie riadok rozbaľovacieho zoznamu s textom, dátum) a pole opustí.</summary>
+	internal static void Nastav(Control okno, string pole, object hodnota)
+	{
+		Control c = Pole<Control>(okno, pole);
+		Assert.True(c.Enabled, pole + " sa nedá meniť");
+		switch (c)
+		{
+			case CheckBox cb: cb.Checked = (bool)hodnota; break;
+			case RadioButton rb: rb.Checked = (bool)hodnota; break;
+			case NumericUpDown nu: nu.Value = decimal.Parse((string)hodnota); break;
+			case DateTimePicker dt: dt.Value = (DateTime)hodnota; break;
+			case ComboBox co:
+				co.SelectedIndex = Enumerable.Range(0, co.Items.Count).First(i => co.GetItemText(co.Items[i]).Contains((string)hodnota));
+				break;
+			case MultiColumnCombo mc:
+				{
+					int n = mc.DropDownList.RowCount, najdeny = -1;
+					for (int i = 0; i < n && najdeny < 0; i++)
+					{
+						mc.SelectedIndex = i;
+						if (mc.Text.Contains((string)hodnota)) najdeny = i;
+					}
+					Assert.True(najdeny >= 0, pole + ": " + hodnota);
+					mc.SelectedIndex = najdeny;
+					break;
+				}
+			default: c.Text = (string)hodnota; break;
+		}
+		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
+		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
+		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
+		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
+		foreach (Binding b in c.DataBindings) b.WriteValue();
+	}
+
+	/// <summary>Klik otvorí dialóg T: vyplní ho raz a klikne jeho tlačidlo; otázky programu (uložiť bez rodného čísla, zmazať?) potvrdí,
+	/// jeho oznamy zavrie (dialóg, ktorý po oznamu ostane otvorený, zavrie strážca).</summary>
+	internal static void Dialog<T>(AgendaStart a, Action klik, Action<T> vypln, string tlacidlo = "btnOK") where T : Form
+	{
+		bool vyplneny = false;
+		OdpovedajPocas(a, klik, f =>
+		{
+			if (Potvrd(f)) return true;
+			// MessageBox.Show pod Mono svoj text kreslí (nemá ho v ovládacom prvku): do hlásenia sa pripíše z jeho poľa
+			var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (text != null)
+			{
+				a.Hlasenia[a.Hlasenia.Count - 1] += text.GetValue(f);
+				return false;
+			}
+			if (f is T d && !vyplneny)
+			{
+				vyplneny = true;
+				try
+				{
+					vypln(d);
+				}
+				catch (Exception e)
+				{
+					// okno, ktoré sa nedá vyplniť, zavrie strážca: test zlyhá, nezastaví sa
+					a.Hlasenia.Add("výnimka " + e.Message);
+					return false;
+				}
+				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
+				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
+				return true;
+			}
+			return false;
+		});
+	}
+
+	/// <summary>Otázku programu (evberaMessageBox) potvrdí tlačidlom Áno (OK, inak jej prvým).</summary>
+	internal static bool Potvrd(Form f)
+	{
+		if (!(f is agenda2.evberaMessageBox)) return false;
+		var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno" || x.Text == "OK") ?? f.Controls.OfType<Button>().First();
+		b.PerformClick();
+		return true;
+	}
+
+	/// <summary>Klik, počas ktorého okná programu vybaví odpoveď (okno, ktoré nevybaví, zavrie strážca).</summary>
+	internal static void OdpovedajPocas(AgendaStart a, Action klik, Func<Form, bool> odpoved)
+	{
+		a.Odpovedz = odpoved;
+		try
+		{
+			klik();
+		}
+		finally
+		{
+			a.Odpovedz = null;
+		}
+	}
+
+	/// <summary>Príkaz ribbonu (Nový, Edituj, ...) otvorí dialóg T, ktorý sa vyplní a potvrdí.</summary>
+	internal static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form
+		=> Dialog(a, () => Prikaz(a, prikaz), vypln);
+
+	/// <summary>Texty stĺpca v riadkoch hlavnej mriežky, v jej poradí.</summary>
+	internal static string[] Hodnoty(AgendaStart a, string stlpec)
+	{
+		var g = Mriezka(a);
+		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
+			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).ToArray();
+	}
+
+	internal static void Zmaz(AgendaStart a, string stlpec, string text)
+	{
+		VyberRiadok(a, stlpec, text);
+		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
+	}
+
+	/// <summary>Trieda a dvaja žiaci v nej, cez dialógy programu (Triedy, Zoznam: Nový). Karta žiaka potrebuje ukázané hlavné okno
+	/// (jeho načítanie spustí MainStart).</summary>
+	internal static void TriedaAZiaci(AgendaStart a, string trieda, int rocnik)
+	{
+		Obrazovka(a, "ItemTriedyZoznam");
+		Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", trieda); Nastav(t, "editCislo", trieda.Replace(".", "")); Nastav(t, "editRocnik", rocnik.ToString()); });
+		Obrazovka(a, "ItemZoznam");
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); Nastav(s, "comboTrieda", trieda); });
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); Nastav(s, "comboTrieda", trieda); });
+	}
+
+	/// <summary>Učitelia Anna Horváthová (HO) a Ján Biely (BI) cez Nový na obrazovke učiteľov.</summary>
+	internal static void DvajaUcitelia(AgendaStart a)
+	{
+		Obrazovka(a, "ItemOtherUcitelia");
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); });
+		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+	}
+
+	/// <summary>Hromadná operácia (Hromadné operácie...) na žiakovi vybranom v hlavnej mriežke: polia jej okna a ich hodnoty
+	/// (pole univerzálnej zmeny universalStlpec pred jej hodnotou).</summary>
+	internal static void Hromadne(AgendaStart a, string kategoria, string prikaz, params string[] polaAHodnoty)
+		=> Dialog<frmHromadne>(a, () => Prikaz(a, "HromadneOperacie"), h =>
+		{
+			Pole<ListView>(h, "listViewKategoria").Items.Cast<ListViewItem>().First(x => x.Text == kategoria).Selected = true;
+			Application.DoEvents();
+			Pole<ListView>(h, "listViewPrikazy").Items.Cast<ListViewItem>().First(x => ((HromadnyPrikaz)x.Tag).name == prikaz).Selected = true;
+			Application.DoEvents();
+			for (int i = 0; i < polaAHodnoty.Length; i += 2)
+			{
+				if (i > 0) Application.DoEvents();
+				Nastav(h, polaAHodnoty[i], polaAHodnoty[i + 1]);
+			}
+		}, "btnPrijmi");
 
 	/// <summary>Čo je v databáze (jej súbor, nie pamäť programu).</summary>
 	internal static DataTable Sql(AgendaStart a, string select)

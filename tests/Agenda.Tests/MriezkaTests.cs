@@ -1,13 +1,12 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using agenda2;
 using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
-using Janus.Windows.GridEX.EditControls;
 using Xunit;
+using static Agenda.Tests.DataSuboryTests;
 
 namespace Agenda.Tests;
 
@@ -17,117 +16,6 @@ namespace Agenda.Tests;
 /// </summary>
 public class MriezkaTests
 {
-	/// <summary>Za kontrolou registrácie, bez ukázaného hlavného okna: Mono po zrušení ukázaného okna predchádzajúceho testu
-	/// niekedy nájde jeho handle ako vlastníka dialógu (ObjectDisposedException v ShowDialog).</summary>
-	private static AgendaStart Spusti() => AgendaStart.Spusti(true, true);
-
-	private static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
-
-	private static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka));
-
-	private static void Prikaz(AgendaStart a, string polozka) => ((BaseItem)a.Form.MC.FindPolozka(polozka).m_control).RaiseClick();
-
-	/// <summary>Ukázaný ovládací prvok okna s daným menom (inak pole okna s tým menom).</summary>
-	private static T Pole<T>(Control okno, string meno) where T : class
-		=> okno.Controls.Find(meno, true).Where(c => c.Visible).OfType<T>().FirstOrDefault()
-			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
-
-	/// <summary>Čo urobí používateľ v poli: napíše text (zaškrtne, vyberie riadok rozbaľovacieho zoznamu s textom) a pole opustí.</summary>
-	private static void Nastav(Control okno, string pole, object hodnota)
-	{
-		Control c = Pole<Control>(okno, pole);
-		switch (c)
-		{
-			case CheckBox cb: cb.Checked = (bool)hodnota; break;
-			case RadioButton rb: rb.Checked = (bool)hodnota; break;
-			case NumericUpDown nu: nu.Value = decimal.Parse((string)hodnota); break;
-			case ComboBox co:
-				co.SelectedIndex = Enumerable.Range(0, co.Items.Count).First(i => co.GetItemText(co.Items[i]).Contains((string)hodnota));
-				break;
-			case MultiColumnCombo mc:
-				{
-					int n = mc.DropDownList.RowCount, najdeny = -1;
-					for (int i = 0; i < n && najdeny < 0; i++)
-					{
-						mc.SelectedIndex = i;
-						if (mc.Text.Contains((string)hodnota)) najdeny = i;
-					}
-					Assert.True(najdeny >= 0, pole + ": " + hodnota);
-					mc.SelectedIndex = najdeny;
-					break;
-				}
-			default: c.Text = (string)hodnota; break;
-		}
-		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
-		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
-		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
-		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
-		foreach (Binding b in c.DataBindings) b.WriteValue();
-	}
-
-	/// <summary>Klik otvorí dialóg T: vyplní ho raz a klikne jeho tlačidlo; otázky programu (uložiť bez rodného čísla, zmazať?) potvrdí,
-	/// jeho oznamy zavrie.</summary>
-	private static void Dialog<T>(AgendaStart a, Action klik, Action<T> vypln, string tlacidlo = "btnOK") where T : Form
-	{
-		bool vyplneny = false;
-		a.Odpovedz = f =>
-		{
-			if (f is agenda2.evberaMessageBox)
-			{
-				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno") ?? f.Controls.OfType<Button>().First();
-				b.PerformClick();
-				return true;
-			}
-			if (f is T d && !vyplneny)
-			{
-				vyplneny = true;
-				vypln(d);
-				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
-				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
-				return true;
-			}
-			return false;
-		};
-		try
-		{
-			klik();
-		}
-		finally
-		{
-			a.Odpovedz = null;
-		}
-	}
-
-	/// <summary>Príkaz ribbonu (Nový, Edituj, ...) otvorí dialóg T, ktorý sa vyplní a potvrdí.</summary>
-	private static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form
-		=> Dialog(a, () => Prikaz(a, prikaz), vypln);
-
-	/// <summary>Riadok hlavnej mriežky, ktorý používateľ vyberie (klik na riadok so zadaným textom v stĺpci).</summary>
-	private static void VyberRiadok(AgendaStart a, string stlpec, string text)
-	{
-		var g = Mriezka(a);
-		int n = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && Convert.ToString(g.GetRow(i).Cells[stlpec].Value) == text);
-		g.Row = n;
-		g.SelectedItems.Clear();
-		g.SelectedItems.Add(n);
-	}
-
-	private static string[] Hodnoty(AgendaStart a, string stlpec)
-	{
-		var g = Mriezka(a);
-		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
-			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).ToArray();
-	}
-
-	private static void TriedaAZiaci(AgendaStart a, string trieda, int rocnik)
-	{
-		Obrazovka(a, "ItemTriedyZoznam");
-		Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", trieda); Nastav(t, "editCislo", trieda.Replace(".", "")); Nastav(t, "editRocnik", rocnik.ToString()); });
-		Obrazovka(a, "ItemZoznam");
-		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); Nastav(s, "comboTrieda", trieda); });
-		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); Nastav(s, "comboTrieda", trieda); });
-	}
-
 	/// <summary>Školský rok z ponuky programu (Zmeniť školský rok...): jeho zoznamy rokov končia rokom 2017/2018.</summary>
 	private static void SkolskyRok(AgendaStart a, string rok)
 		=> Dialog<SkolskyRok>(a, () => Pole<ButtonItem>(a.Form, "rbAktualnySkolskyRok").RaiseClick(), d =>
@@ -136,44 +24,9 @@ public class MriezkaTests
 			l.SelectedIndex = Enumerable.Range(0, l.Items.Count).First(i => l.GetItemText(l.Items[i]).Contains(rok));
 		});
 
-	/// <summary>Hromadná operácia (Hromadné operácie...) na študentovi vybranom v hlavnej mriežke; univerzalna: vlastnosť univerzálnej zmeny.</summary>
-	private static void Hromadne(AgendaStart a, string kategoria, string prikaz, string univerzalna, string pole, string hodnota)
-		=> Dialog<frmHromadne>(a, () => Prikaz(a, "HromadneOperacie"), h =>
-		{
-			Pole<ListView>(h, "listViewKategoria").Items.Cast<ListViewItem>().First(x => x.Text == kategoria).Selected = true;
-			Application.DoEvents();
-			Pole<ListView>(h, "listViewPrikazy").Items.Cast<ListViewItem>().First(x => ((HromadnyPrikaz)x.Tag).name == prikaz).Selected = true;
-			Application.DoEvents();
-			if (univerzalna != null)
-			{
-				Nastav(h, "universalStlpec", univerzalna);
-				Application.DoEvents();
-			}
-			Nastav(h, pole, hodnota);
-		}, "btnPrijmi");
-
-	private static void Zmaz(AgendaStart a, string stlpec, string text)
-	{
-		VyberRiadok(a, stlpec, text);
-		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
-	}
-
+	/// <summary>Prvá hodnota výsledku dopytu (null bez riadkov).</summary>
 	private static object Sql(AgendaStart a, string prikaz)
-	{
-		var conn = a.Form.m_db.mainDBConnection;
-		bool otvorene = conn.State == ConnectionState.Open;
-		if (!otvorene) conn.Open();
-		try
-		{
-			using var cmd = conn.CreateCommand();
-			cmd.CommandText = prikaz;
-			return cmd.ExecuteScalar();
-		}
-		finally
-		{
-			if (!otvorene) conn.Close();
-		}
-	}
+		=> DataSuboryTests.Sql(a, prikaz).Rows.Cast<DataRow>().Select(r => r[0]).FirstOrDefault();
 
 	/// <summary>Stĺpce mriežky, ktoré používateľ vidí: viazané na dáta a s popisom.</summary>
 	private static string[] Popisy(AgendaStart a)
@@ -267,7 +120,7 @@ public class MriezkaTests
 		foreach (string ziak in new[] { "Kováčová", "Novák" })
 		{
 			VyberRiadok(a, "p_priezvisko", ziak);
-			Hromadne(a, "Študenti", "PridajPlatbu", null, "comboData", "Školné");
+			Hromadne(a, "Študenti", "PridajPlatbu", "comboData", "Školné");
 		}
 		Obrazovka(a, "ItemPlatbyStudentov");
 		var k = a.Form.MC.comboKruzkyFilter;
@@ -289,7 +142,7 @@ public class MriezkaTests
 		foreach (string ziak in new[] { "Kováčová", "Novák" })
 		{
 			VyberRiadok(a, "p_priezvisko", ziak);
-			Hromadne(a, "Maturita", "PriradRokMaturity", null, "comboData2", "2017/2018");
+			Hromadne(a, "Maturita", "PriradRokMaturity", "comboData2", "2017/2018");
 		}
 		Obrazovka(a, "ItemMaturity");
 		Assert.Equal(new[] { "Kováčová, Jana - 4.A", "Novák, Peter - 4.A" }, Hodnoty(a, "Student"));
@@ -380,9 +233,7 @@ public class MriezkaTests
 	public void RegisterUcitelov()
 	{
 		using var a = Spusti();
-		Obrazovka(a, "ItemOtherUcitelia");
-		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); });
-		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+		DvajaUcitelia(a);
 		Obrazovka(a, "ItemRegisterUcitelov");
 		Assert.Equal(new[] { "Biely", "Horváthová" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
 		Assert.Contains("Priezvisko", Popisy(a));
@@ -444,7 +295,7 @@ public class MriezkaTests
 		foreach (string ziak in new[] { "Kováčová", "Novák" })
 		{
 			VyberRiadok(a, "p_priezvisko", ziak);
-			Hromadne(a, "Univerzálne zmeny", "UniversalStudent", "Absolventská skúška->Rok", "comboData2", "2017/2018");
+			Hromadne(a, "Univerzálne zmeny", "UniversalStudent", "universalStlpec", "Absolventská skúška->Rok", "comboData2", "2017/2018");
 		}
 		Obrazovka(a, "ItemAbsolventskaSkuska");
 		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "Student"));

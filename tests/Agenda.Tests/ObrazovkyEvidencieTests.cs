@@ -4,10 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using agenda2;
-using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
-using Janus.Windows.GridEX.EditControls;
 using Xunit;
+using static Agenda.Tests.DataSuboryTests;
 
 namespace Agenda.Tests;
 
@@ -16,122 +15,8 @@ namespace Agenda.Tests;
 /// záznamy zadané ich dialógom (Nový na ribbone a OK) ukáže mriežka a sú v databáze, Edituj ich zmení, Zmaž odstráni,
 /// prázdny povinný údaj dialóg raz odmietne hlásením programu.
 /// </summary>
-public class ObrazovkyEvidencieTests : IDisposable
+public class ObrazovkyEvidencieTests
 {
-	// ako Main (MainForm.2.cs): výnimka v udalosti okna program neukončí
-	private static readonly System.Threading.ThreadExceptionEventHandler s_vynimka = (s, e) => Console.WriteLine(e.Exception);
-
-	public ObrazovkyEvidencieTests() => Application.ThreadException += s_vynimka;
-
-	public void Dispose() => Application.ThreadException -= s_vynimka;
-
-	/// <summary>Za kontrolou registrácie (obrazovky plnej verzie), bez ukázaného hlavného okna.</summary>
-	private static AgendaStart Spusti(bool ukaz = false) => AgendaStart.Spusti(ukaz, true);
-
-	private static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
-
-	private static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka), polozka);
-
-	private static void Prikaz(AgendaStart a, string polozka) => ((BaseItem)a.Form.MC.FindPolozka(polozka).m_control).RaiseClick();
-
-	/// <summary>Ovládací prvok okna s daným menom (inak pole okna s tým menom).</summary>
-	private static T Pole<T>(Control okno, string meno) where T : class
-		=> okno.Controls.Find(meno, true).OfType<T>().FirstOrDefault()
-			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
-
-	/// <summary>Čo urobí používateľ v poli: napíše text (zaškrtne, vyberie riadok zoznamu s textom) a pole opustí.</summary>
-	private static void Nastav(Control okno, string pole, object hodnota)
-	{
-		Control c = Pole<Control>(okno, pole);
-		Assert.True(c.Enabled, pole + " sa nedá meniť");
-		switch (c)
-		{
-			case CheckBox cb: cb.Checked = (bool)hodnota; break;
-			case NumericUpDown nu: nu.Value = decimal.Parse((string)hodnota); break;
-			case ComboBox co:
-				co.SelectedIndex = Enumerable.Range(0, co.Items.Count).First(i => co.GetItemText(co.Items[i]).Contains((string)hodnota));
-				break;
-			case MultiColumnCombo mc:
-				{
-					int najdeny = Enumerable.Range(0, mc.DropDownList.RowCount).Where(i => { mc.SelectedIndex = i; return mc.Text.Contains((string)hodnota); }).DefaultIfEmpty(-1).First();
-					Assert.True(najdeny >= 0, pole + ": " + hodnota);
-					mc.SelectedIndex = najdeny;
-					break;
-				}
-			default: c.Text = (string)hodnota; break;
-		}
-		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
-		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
-		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
-		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
-		foreach (Binding b in c.DataBindings) b.WriteValue();
-	}
-
-	/// <summary>Klik otvorí dialóg T: vyplní ho raz a klikne jeho tlačidlo; otázky programu (zmazať?) potvrdí, jeho oznamy zavrie
-	/// (dialóg, ktorý po oznamu ostane otvorený, zavrie strážca).</summary>
-	private static void Dialog<T>(AgendaStart a, Action klik, Action<T> vypln, string tlacidlo = "btnOK") where T : Form
-	{
-		bool vyplneny = false;
-		a.Odpovedz = f =>
-		{
-			if (f is agenda2.evberaMessageBox)
-			{
-				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno" || x.Text == "OK") ?? f.Controls.OfType<Button>().First();
-				b.PerformClick();
-				return true;
-			}
-			// MessageBox.Show pod Mono svoj text kreslí (nemá ho v ovládacom prvku): do hlásenia sa pripíše z jeho poľa
-			var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-			if (text != null)
-			{
-				a.Hlasenia[a.Hlasenia.Count - 1] += text.GetValue(f);
-				return false;
-			}
-			if (f is T d && !vyplneny)
-			{
-				vyplneny = true;
-				vypln(d);
-				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
-				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
-				return true;
-			}
-			return false;
-		};
-		try
-		{
-			klik();
-		}
-		finally
-		{
-			a.Odpovedz = null;
-		}
-	}
-
-	private static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form => Dialog(a, () => Prikaz(a, prikaz), vypln);
-
-	/// <summary>Riadok hlavnej mriežky, ktorý používateľ vyberie (klik na riadok so zadaným textom v stĺpci).</summary>
-	private static void VyberRiadok(AgendaStart a, string stlpec, string text)
-	{
-		var g = Mriezka(a);
-		int n = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && Convert.ToString(g.GetRow(i).Cells[stlpec].Value) == text);
-		g.Row = n;
-		g.SelectedItems.Clear();
-		g.SelectedItems.Add(n);
-	}
-
-	private static string[] Hodnoty(AgendaStart a, string stlpec)
-	{
-		var g = Mriezka(a);
-		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
-			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).OrderBy(x => x).ToArray();
-	}
-
-	private static void Zmaz(AgendaStart a, string stlpec, string text)
-	{
-		VyberRiadok(a, stlpec, text);
-		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
-	}
-
 	/// <summary>Čo urobí používateľ v bunke hlavnej mriežky: klikne na ňu, napíše text a bunku opustí.</summary>
 	private static void Napis(AgendaStart a, int riadok, string stlpec, string text)
 	{
@@ -157,34 +42,9 @@ public class ObrazovkyEvidencieTests : IDisposable
 		b.PerformClick();
 	}
 
-	private static void TriedaAZiaci(AgendaStart a)
-	{
-		Obrazovka(a, "ItemTriedyZoznam");
-		Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); });
-		Obrazovka(a, "ItemZoznam");
-		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); Nastav(s, "comboTrieda", "1.A"); });
-		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); Nastav(s, "comboTrieda", "1.A"); });
-	}
-
+	/// <summary>Hodnoty prvého stĺpca výsledku dopytu ako text, zoradené.</summary>
 	private static string[] Sql(AgendaStart a, string prikaz)
-	{
-		var conn = a.Form.m_db.mainDBConnection;
-		bool otvorene = conn.State == ConnectionState.Open;
-		if (!otvorene) conn.Open();
-		try
-		{
-			using var cmd = conn.CreateCommand();
-			cmd.CommandText = prikaz;
-			using var r = cmd.ExecuteReader();
-			var v = new System.Collections.Generic.List<string>();
-			while (r.Read()) v.Add(Convert.ToString(r.GetValue(0)));
-			return v.OrderBy(x => x).ToArray();
-		}
-		finally
-		{
-			if (!otvorene) conn.Close();
-		}
-	}
+		=> DataSuboryTests.Sql(a, prikaz).Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).OrderBy(x => x).ToArray();
 
 	/// <summary>Nový záznam, prázdny povinný údaj (odmietnutý raz), druhý záznam, úprava druhého a zmazanie prvého:
 	/// mriežka a po novom načítaní z databázy aj obrazovka majú iba upravený druhý záznam (popri záznamoch, ktoré tam boli).</summary>
@@ -197,13 +57,13 @@ public class ObrazovkyEvidencieTests : IDisposable
 		Novy("");
 		Novy(druhy);
 		Assert.Single(a.Hlasenia, h => h.Contains("je povinný údaj."));
-		Assert.Equal(Pridane(povodne, prvy, druhy), string.Join("|", Hodnoty(a, stlpec)));
+		Assert.Equal(Pridane(povodne, prvy, druhy), string.Join("|", Hodnoty(a, stlpec).OrderBy(x => x)));
 		VyberRiadok(a, stlpec, druhy);
 		Dialog<Form>(a, "ItemEdit", d => Nastav(d, pole, upraveny));
 		Zmaz(a, stlpec, prvy);
-		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec)));
+		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec).OrderBy(x => x)));
 		ZDatabazy(a, tabulka, polozka);
-		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec)));
+		Assert.Equal(Pridane(povodne, upraveny), string.Join("|", Hodnoty(a, stlpec).OrderBy(x => x)));
 	}
 
 	private static string Pridane(string povodne, params string[] nove) => string.Join("|", povodne.Split('|').Where(x => x != "").Concat(nove).OrderBy(x => x));
@@ -233,7 +93,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 	[InlineData("ItemKomisiaKomisionalnaSkuska", "KomisiaZaverAbsol", "p_nazov", "p_komisionalna")]
 	public void Ciselniky(string polozka, string tabulka, string stlpec, string druh)
 	{
-		using var a = Spusti();
+		using var a = AgendaStart.Spusti(false, registrovany: true);
 		Obrazovka(a, polozka);
 		if (druh != null)
 		{
@@ -255,7 +115,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 	[InlineData("ItemPartneri", "Firma", "editNazov", "p_nazov", "comboTyp", "Lekár")]
 	public void VlastneDialogy(string polozka, string tabulka, string pole, string stlpec, string pole2, string hodnota2)
 	{
-		using var a = Spusti();
+		using var a = AgendaStart.Spusti(false, registrovany: true);
 		Obrazovka(a, polozka);
 		NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, pole2 == null ? null : d => Nastav(d, pole2, hodnota2));
 	}
@@ -267,7 +127,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 	[InlineData("ItemMaturitnaSkupina", "MaturitnaSkupina", "editKod", "p_kod", "Matematika")]
 	public void MaturitneKomisieASkupiny(string polozka, string tabulka, string pole, string stlpec, string predmet)
 	{
-		using var a = Spusti();
+		using var a = AgendaStart.Spusti(false, registrovany: true);
 		Obrazovka(a, "ItemPredmety");
 		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
 		Obrazovka(a, polozka);
@@ -282,19 +142,19 @@ public class ObrazovkyEvidencieTests : IDisposable
 	[Fact]
 	public void PlanVzdelavaci()
 	{
-		using var a = Spusti();
+		using var a = AgendaStart.Spusti(false, registrovany: true);
 		Obrazovka(a, "ItemPlanVzdelavaci");
 		string[] ramcove = Hodnoty(a, "p_nazov");
 		Assert.Contains(ramcove, n => n.StartsWith("Rámcový učebný plán pre gymnázium"));
 		Dialog<frmPlanVzdelavaci>(a, "ItemNew", d => Nastav(d, "editNazov", "Plán A"));
 		Dialog<frmPlanVzdelavaci>(a, "ItemNew", d => { Nastav(d, "editNazov", "Plán B"); Nastav(d, "numPocetRokov", "3"); });
 		Assert.Single(a.Hlasenia, h => h.Contains("pre 3-ročné štúdium?"));
-		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A", "Plán B"), string.Join("|", Hodnoty(a, "p_nazov")));
+		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A", "Plán B"), string.Join("|", Hodnoty(a, "p_nazov").OrderBy(x => x)));
 		VyberRiadok(a, "p_nazov", "Plán A");
 		Dialog<frmPlanVzdelavaci>(a, "ItemEdit", d => Nastav(d, "editNazov", "Plán A2"));
 		Zmaz(a, "p_nazov", "Plán B");
 		ZDatabazy(a, "PlanVzdelavaci", "ItemPlanVzdelavaci");
-		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A2"), string.Join("|", Hodnoty(a, "p_nazov")));
+		Assert.Equal(Pridane(string.Join("|", ramcove), "Plán A2"), string.Join("|", Hodnoty(a, "p_nazov").OrderBy(x => x)));
 		Assert.Equal(new[] { "4" }, Sql(a, "SELECT p_pocet_rokov FROM PlanVzdelavaci WHERE PlanVzdelavaciID>=30000"));
 	}
 
@@ -302,10 +162,8 @@ public class ObrazovkyEvidencieTests : IDisposable
 	[Fact]
 	public void CinnostUcitel()
 	{
-		using var a = Spusti(true);
-		Obrazovka(a, "ItemOtherUcitelia");
-		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); });
-		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
+		using var a = Spusti();
+		DvajaUcitelia(a);
 		Obrazovka(a, "ItemCinnosti");
 		Dialog<frmCinnost>(a, "ItemNew", d => { Nastav(d, "editNazov", "Dozor"); Nastav(d, "comboKategoria", "II/5"); });
 		Dialog<frmCinnost>(a, "ItemNew", d => { Nastav(d, "editNazov", "Olympiáda"); Nastav(d, "comboKategoria", "II/4"); });
@@ -314,7 +172,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 			+ Id(a.Form.GetDataSet().Ucitel, "p_skratka", ucitel, "UcitelID") + " AND CinnostID=" + Id(a.Form.GetDataSet().Cinnost, "p_Meno", cinnost, "CinnostID")));
 
 		Obrazovka(a, "ItemCinnostUcitel");
-		Assert.Equal(new[] { "Dozor", "Olympiáda" }, Hodnoty(a, "CinnostName"));
+		Assert.Equal(new[] { "Dozor", "Olympiáda" }, Hodnoty(a, "CinnostName").OrderBy(x => x));
 		string ho = Id(a.Form.GetDataSet().Ucitel, "p_skratka", "HO", "UcitelID").ToString();
 		string bi = Id(a.Form.GetDataSet().Ucitel, "p_skratka", "BI", "UcitelID").ToString();
 		Assert.Equal("HO", Mriezka(a).RootTable.Columns[ho].Caption);
@@ -341,18 +199,18 @@ public class ObrazovkyEvidencieTests : IDisposable
 	[Fact]
 	public void Dochadzka()
 	{
-		using var a = Spusti(true);
+		using var a = Spusti();
 		// okno ako na obrazovke počítača: mriežka pod ovládaním dochádzky ukáže riadky (Mono pri mriežke bez ukázaného riadku
 		// pri presune na bunku padne)
 		a.Form.Size = new System.Drawing.Size(1280, 960);
-		TriedaAZiaci(a);
+		TriedaAZiaci(a, "1.A", 1);
 		Obrazovka(a, "ItemDochadzka");
 		var triedy = a.Form.MC.comboTriedyFilter;
 		triedy.SelectedIndex = Enumerable.Range(0, triedy.Items.Count).First(i => triedy.Items[i].ToString() == "1.A");
 		// skupina triedy je zbalená: používateľ ju rozbalí
 		Assert.Equal("1.A počet: 2", Mriezka(a).GetRow(0).GroupCaption);
 		Mriezka(a).GetRow(0).Expanded = true;
-		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "StudentMeno"));
+		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Hodnoty(a, "StudentMeno").OrderBy(x => x));
 		int jana = Riadok(a, "StudentMeno", "Kováčová, Jana"), peter = Riadok(a, "StudentMeno", "Novák, Peter");
 		Napis(a, jana, "Ospr", "2");
 		Napis(a, peter, "Neosp", "1");
@@ -398,7 +256,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 	[Fact]
 	public void DochadzkovySystem()
 	{
-		using var a = Spusti(true);
+		using var a = Spusti();
 		a.Form.Size = new System.Drawing.Size(1280, 960);
 		void Nastavenia(string system, string tlacidlo) => Dialog<agenda2.Dochadzka.frmDochNastavenia>(a, () => Obrazovka(a, "ItemDochNastavenia"), d =>
 		{
@@ -415,7 +273,7 @@ public class ObrazovkyEvidencieTests : IDisposable
 		Obrazovka(a, "ItemOtherUcitelia");
 		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Anna"); Nastav(d, "editPriezvisko", "Horváthová"); Nastav(d, "editSkratka", "HO"); Nastav(d, "editCisloKarty", "12345"); });
 		Dialog<frmUcitel>(a, "ItemNew", d => { Nastav(d, "editMeno", "Ján"); Nastav(d, "editPriezvisko", "Biely"); Nastav(d, "editSkratka", "BI"); });
-		TriedaAZiaci(a);
+		TriedaAZiaci(a, "1.A", 1);
 		VyberRiadok(a, "p_priezvisko", "Kováčová");
 		Dialog<frmStudent>(a, "ItemEdit", d => { d.TrySelectTab("tabEmail"); Nastav(d, "editCisloKarty", "54321"); });
 

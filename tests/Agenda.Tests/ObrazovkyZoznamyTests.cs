@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using agenda2;
 using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
-using Janus.Windows.GridEX.EditControls;
 using Xunit;
+using static Agenda.Tests.DataSuboryTests;
 
 namespace Agenda.Tests;
 
@@ -15,138 +15,14 @@ namespace Agenda.Tests;
 /// Obrazovky ľavého panela B42–B85 (prijímačky, pomocné zoznamy, triedy, žiaci, známky, čo vidí zriaďovateľ):
 /// záznamy zadané dialógmi programu (Nový, Edituj, Zmaž na ribbone) ukáže hlavná mriežka a sú v databáze.
 /// </summary>
-public class ObrazovkyZoznamyTests : IDisposable
+public class ObrazovkyZoznamyTests
 {
-	// ako Main (MainForm.2.cs): výnimka v udalosti okna program neukončí
-	private static readonly System.Threading.ThreadExceptionEventHandler s_vynimka = (s, e) => Console.WriteLine(e.Exception);
-
-	public ObrazovkyZoznamyTests() => Application.ThreadException += s_vynimka;
-
-	public void Dispose() => Application.ThreadException -= s_vynimka;
-
-	private static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
-
-	private static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka), polozka);
-
-	private static void Prikaz(AgendaStart a, string polozka) => ((BaseItem)a.Form.MC.FindPolozka(polozka).m_control).RaiseClick();
-
-	/// <summary>Ukázaný ovládací prvok okna s daným menom (inak pole okna s tým menom).</summary>
-	private static T Pole<T>(Control okno, string meno) where T : class
-		=> okno.Controls.Find(meno, true).Where(c => c.Visible).OfType<T>().FirstOrDefault()
-			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
-
-	/// <summary>Čo urobí používateľ v poli: napíše text (zaškrtne, vyberie riadok rozbaľovacieho zoznamu s textom) a pole opustí.</summary>
-	private static void Nastav(Control okno, string pole, object hodnota)
-	{
-		Control c = Pole<Control>(okno, pole);
-		switch (c)
-		{
-			case CheckBox cb: cb.Checked = (bool)hodnota; break;
-			case RadioButton rb: rb.Checked = (bool)hodnota; break;
-			case NumericUpDown nu: nu.Value = decimal.Parse((string)hodnota); break;
-			case ComboBox co:
-				co.SelectedIndex = Enumerable.Range(0, co.Items.Count).First(i => co.GetItemText(co.Items[i]).Contains((string)hodnota));
-				break;
-			case MultiColumnCombo mc:
-				{
-					int n = mc.DropDownList.RowCount, najdeny = -1;
-					for (int i = 0; i < n && najdeny < 0; i++)
-					{
-						mc.SelectedIndex = i;
-						if (mc.Text.Contains((string)hodnota)) najdeny = i;
-					}
-					Assert.True(najdeny >= 0, pole + ": " + hodnota);
-					mc.SelectedIndex = najdeny;
-					break;
-				}
-			default: c.Text = (string)hodnota; break;
-		}
-		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
-		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
-		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
-		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
-		foreach (Binding b in c.DataBindings) b.WriteValue();
-	}
-
-	/// <summary>Klik otvorí dialóg T: vyplní ho raz a klikne jeho tlačidlo; otázky programu potvrdí (Áno), jeho oznamy zavrie.</summary>
-	private static void Dialog<T>(AgendaStart a, Action klik, Action<T> vypln, string tlacidlo = "btnOK") where T : Form
-	{
-		bool vyplneny = false;
-		a.Odpovedz = f =>
-		{
-			if (f.GetType().Name == "MessageBoxForm")
-			{
-				// MessageBox pod Mono kreslí text sám: hlásenie sa zapíše s ním
-				a.Hlasenia.Add("MessageBox " + f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-				return false;
-			}
-			if (f is agenda2.evberaMessageBox)
-			{
-				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno") ?? f.Controls.OfType<Button>().First();
-				b.PerformClick();
-				return true;
-			}
-			if (f is T d && !vyplneny)
-			{
-				vyplneny = true;
-				try
-				{
-					vypln(d);
-				}
-				catch (Exception e)
-				{
-					// okno, ktoré sa nedá vyplniť, zavrie strážca: test zlyhá, nezastaví sa
-					a.Hlasenia.Add("výnimka " + e.Message);
-					return false;
-				}
-				// klik až po návrate strážcu: otázky, ktoré tlačidlo otvorí, vybaví jeho ďalší tik
-				d.BeginInvoke((Action)(() => Pole<Button>(d, tlacidlo).PerformClick()));
-				return true;
-			}
-			return false;
-		};
-		try
-		{
-			klik();
-		}
-		finally
-		{
-			a.Odpovedz = null;
-		}
-	}
-
-	private static void Dialog<T>(AgendaStart a, string prikaz, Action<T> vypln) where T : Form
-		=> Dialog(a, () => Prikaz(a, prikaz), vypln);
-
-	/// <summary>Riadok hlavnej mriežky, ktorý používateľ vyberie (klik na riadok so zadaným textom v stĺpci).</summary>
-	private static void VyberRiadok(AgendaStart a, string stlpec, string text)
-	{
-		var g = Mriezka(a);
-		int n = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && Convert.ToString(g.GetRow(i).Cells[stlpec].Value) == text);
-		g.Row = n;
-		g.SelectedItems.Clear();
-		g.SelectedItems.Add(n);
-	}
-
-	private static string[] Hodnoty(AgendaStart a, string stlpec)
-	{
-		var g = Mriezka(a);
-		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
-			.Select(r => Convert.ToString(r.Cells[stlpec].Value)).ToArray();
-	}
-
 	/// <summary>Hodnoty stĺpca tabuľky, ako ich program načíta z databázy (do nového DataSetu, mimo jeho vyrovnávacej pamäte).</summary>
 	private static string[] ZDatabazy(AgendaStart a, string tabulka, string stlpec)
 	{
 		var ds = new MainDataSet();
 		Assert.True(a.Form.m_DataManag.FillSimple(tabulka, ds));
 		return ds.Tables[tabulka].Rows.Cast<DataRow>().Select(r => Convert.ToString(r[stlpec])).ToArray();
-	}
-
-	private static void Zmaz(AgendaStart a, string stlpec, string text)
-	{
-		VyberRiadok(a, stlpec, text);
-		Dialog<agenda2.evberaMessageBox>(a, "ItemDelete", d => { });
 	}
 
 	/// <summary>B42, B45, B51, B54, B56, B58, B60, B64, B67: dva záznamy dialógom Nový (a raz s prázdnym povinným poľom, ktoré dialóg
@@ -193,17 +69,6 @@ public class ObrazovkyZoznamyTests : IDisposable
 		string[] db = ZDatabazy(a, tabulka, stlpec);
 		Assert.Equal(povodne + 1, db.Length);
 		Assert.Contains("Druhý 2", db);
-	}
-
-	/// <summary>Trieda a dvaja žiaci v nej, cez dialógy programu (Triedy, Zoznam: Nový). Karta žiaka potrebuje ukázané hlavné okno
-	/// (jeho načítanie spustí MainStart); testy bez žiakov ho neukazujú.</summary>
-	private static void TriedaAZiaci(AgendaStart a, string trieda, int rocnik)
-	{
-		Obrazovka(a, "ItemTriedyZoznam");
-		Dialog<frmTrieda>(a, "ItemNew", t => { Nastav(t, "editMeno", trieda); Nastav(t, "editCislo", trieda.Replace(".", "")); Nastav(t, "editRocnik", rocnik.ToString()); });
-		Obrazovka(a, "ItemZoznam");
-		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); Nastav(s, "comboTrieda", trieda); });
-		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); Nastav(s, "comboTrieda", trieda); });
 	}
 
 	/// <summary>B57, B70: triedy a žiaci v nich dialógmi Nový (bez názvu triedy, bez mena žiaka dialóg odmietne), Edituj a Zmaž;
@@ -340,18 +205,6 @@ public class ObrazovkyZoznamyTests : IDisposable
 		Assert.Single(a.Hlasenia, h => h.Contains("Žiakov nie je možné mazať v tomto pohľade."));
 		Assert.Equal(new[] { "Jana", "Pavol" }, ZDatabazy(a, "Student", "p_meno").OrderBy(x => x));
 	}
-
-	/// <summary>Hromadná operácia (Hromadné operácie...) na žiakovi vybranom v hlavnej mriežke: polia jej okna a ich hodnoty.</summary>
-	private static void Hromadne(AgendaStart a, string kategoria, string prikaz, params string[] polaAHodnoty)
-		=> Dialog<frmHromadne>(a, () => Prikaz(a, "HromadneOperacie"), h =>
-		{
-			Pole<ListView>(h, "listViewKategoria").Items.Cast<ListViewItem>().First(x => x.Text == kategoria).Selected = true;
-			Application.DoEvents();
-			Pole<ListView>(h, "listViewPrikazy").Items.Cast<ListViewItem>().First(x => ((HromadnyPrikaz)x.Tag).name == prikaz).Selected = true;
-			Application.DoEvents();
-			for (int i = 0; i < polaAHodnoty.Length; i += 2)
-				Nastav(h, polaAHodnoty[i], polaAHodnoty[i + 1]);
-		}, "btnPrijmi");
 
 	/// <summary>B46: zoznamy prijímačiek ukážu výsledky skúšky, ktoré žiakom priradila hromadná operácia (skúška a výsledok textom, kód uchádzača);
 	/// zoznam je iba na čítanie.</summary>
@@ -495,11 +348,6 @@ public class ObrazovkyZoznamyTests : IDisposable
 		Button b = Vsetky(f).OfType<Button>().First(x => x.Text.Replace("&", "") == "Save" || x.Text.Replace("&", "") == "Open");
 		f.BeginInvoke((Action)(() => b.PerformClick()));
 		return true;
-	}
-
-	private static System.Collections.Generic.IEnumerable<Control> Vsetky(Control c)
-	{
-		foreach (Control d in c.Controls) { yield return d; foreach (Control e in Vsetky(d)) yield return e; }
 	}
 
 	/// <summary>Riadky obrazovky ľavého panela: text buniek v daných stĺpcoch, oddelený "|".</summary>

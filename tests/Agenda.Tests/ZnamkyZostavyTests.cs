@@ -7,97 +7,35 @@ using System.Reflection;
 using System.Windows.Forms;
 using agenda2;
 using DevComponents.DotNetBar;
-using Janus.Windows.GridEX.EditControls;
 using Xunit;
+using static Agenda.Tests.DataSuboryTests;
 
 namespace Agenda.Tests;
 
 /// <summary>
 /// Známky (B69) a ich príkazy na bunke, ktorú používateľ zvolí (C139, C140, C142, C143), a nová zostava sprievodcom
 /// s ukážkou jej údajov (D2). Trieda, žiaci, predmet a predmety triedy sú zadané cez dialógy programu.
+/// Štart za kontrolou registrácie (príkazy známok a zostavy sú plnej verzie) s ukázaným oknom: mriežka známok mení aktuálnu
+/// bunku, len keď má handle.
 /// </summary>
-public class ZnamkyZostavyTests : IDisposable
+public class ZnamkyZostavyTests
 {
-	// ako Main (MainForm.2.cs): výnimka v udalosti okna program neukončí
-	private static readonly System.Threading.ThreadExceptionEventHandler s_vynimka = (s, e) => Console.WriteLine(e.Exception);
-
-	public ZnamkyZostavyTests() => Application.ThreadException += s_vynimka;
-
-	public void Dispose() => Application.ThreadException -= s_vynimka;
-
-	/// <summary>Za kontrolou registrácie (príkazy známok a zostavy sú plnej verzie), s ukázaným oknom: mriežka známok
-	/// mení aktuálnu bunku, len keď má handle.</summary>
-	private static AgendaStart Spusti() => AgendaStart.Spusti(true, true);
-
-	private static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka));
-
-	private static void Prikaz(AgendaStart a, string polozka) => ((BaseItem)a.Form.MC.FindPolozka(polozka).m_control).RaiseClick();
-
-	private static T Pole<T>(Control okno, string meno) where T : class
-		=> okno.Controls.Find(meno, true).OfType<T>().FirstOrDefault()
-			?? (T)okno.GetType().GetField(meno, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(okno);
-
-	/// <summary>Čo urobí používateľ v poli: napíše text (vyberie riadok zoznamu s textom, dátum) a pole opustí.</summary>
-	private static void Nastav(Control okno, string pole, object hodnota)
-	{
-		Control c = Pole<Control>(okno, pole);
-		switch (c)
-		{
-			case DateTimePicker dt: dt.Value = (DateTime)hodnota; break;
-			case MultiColumnCombo mc:
-				{
-					int n = mc.DropDownList.RowCount, najdeny = -1;
-					for (int i = 0; i < n && najdeny < 0; i++)
-					{
-						mc.SelectedIndex = i;
-						if (mc.Text.Contains((string)hodnota)) najdeny = i;
-					}
-					Assert.True(najdeny >= 0, pole + ": " + hodnota);
-					mc.SelectedIndex = najdeny;
-					break;
-				}
-			default: c.Text = (string)hodnota; break;
-		}
-		var bf = BindingFlags.Instance | BindingFlags.NonPublic;
-		typeof(Control).GetMethod("OnLeave", bf).Invoke(c, new object[] { EventArgs.Empty });
-		typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { new System.ComponentModel.CancelEventArgs() });
-		typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
-		foreach (Binding b in c.DataBindings) b.WriteValue();
-	}
-
-	/// <summary>Klik tlačidla okna až po návrate strážcu (okná, ktoré tlačidlo otvorí, vybaví jeho ďalší tik).</summary>
-	private static void Klikni(Form okno, string tlacidlo)
-		=> okno.BeginInvoke((Action)(() => Pole<Button>(okno, tlacidlo).PerformClick()));
-
 	/// <summary>Klik, ktorý otvorí okná programu: každé okno kroku (typ, vyplnenie) sa vybaví raz, keď je navrchu;
 	/// otázky programu (evberaMessageBox) potvrdí, jeho oznamy zavrie. Okno navrchu po všetkých krokoch strážca zavrie.</summary>
 	private static void Okna(AgendaStart a, Action klik, params (Type typ, Action<Form> vybav)[] kroky)
 	{
 		int krok = 0;
-		a.Odpovedz = f =>
+		OdpovedajPocas(a, klik, f =>
 		{
 			if (f != Application.OpenForms.Cast<Form>().Last(x => x.Visible)) return true;
-			if (f is agenda2.evberaMessageBox)
-			{
-				var b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Áno") ?? f.Controls.OfType<Button>().First();
-				b.PerformClick();
-				return true;
-			}
+			if (Potvrd(f)) return true;
 			if (krok < kroky.Length && kroky[krok].typ.IsInstanceOfType(f))
 			{
 				kroky[krok++].vybav(f);
 				return true;
 			}
 			return false;
-		};
-		try
-		{
-			klik();
-		}
-		finally
-		{
-			a.Odpovedz = null;
-		}
+		});
 		Assert.Equal(kroky.Length, krok);
 	}
 
@@ -108,21 +46,21 @@ public class ZnamkyZostavyTests : IDisposable
 	private static void TriedaZiaciPredmet(AgendaStart a)
 	{
 		Obrazovka(a, "ItemTriedyZoznam");
-		Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmTrieda>(t => { Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); Klikni(t, "btnOK"); }));
+		Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmTrieda>(t => { Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); Klikni(t, "OK"); }));
 		Obrazovka(a, "ItemPredmety");
-		Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmPredmet>(p => { Nastav(p, "editNazov", "Matematika"); Nastav(p, "editSkratka", "MAT"); Klikni(p, "btnOK"); }));
+		Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmPredmet>(p => { Nastav(p, "editNazov", "Matematika"); Nastav(p, "editSkratka", "MAT"); Klikni(p, "OK"); }));
 		Obrazovka(a, "ItemZoznam");
 		foreach (var (meno, priezvisko, cislo) in new[] { ("Jana", "Kováčová", "1"), ("Peter", "Novák", "2") })
 			Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmStudent>(s =>
 			{
 				Nastav(s, "editMeno", meno); Nastav(s, "editPriezvisko", priezvisko); Nastav(s, "editCislo", cislo); Nastav(s, "comboTrieda", "1.A");
-				Klikni(s, "btnOK");
+				Klikni(s, "OK");
 			}));
 		Obrazovka(a, "ItemZnamky");
 		Okna(a, () => Pole<Button>(a.Form, "btnZnamkyNastavitPredmety").PerformClick(),
-			Krok<TriedaPredmety>(t => Klikni(t, "btnNew")),
-			Krok<TriedaPredmetEdit>(e => { Nastav(e, "comboPredmetName", "MAT"); Klikni(e, "btnOK"); }),
-			Krok<TriedaPredmety>(t => Klikni(t, "btnOK")));
+			Krok<TriedaPredmety>(t => Klikni(t, "Pridaj predmet")),
+			Krok<TriedaPredmetEdit>(e => { Nastav(e, "comboPredmetName", "MAT"); Klikni(e, "OK"); }),
+			Krok<TriedaPredmety>(t => Klikni(t, "OK")));
 		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, Riadky(a).Where(r => (int)r["StudentID"] > 0).Select(r => r["StudentName"].ToString()));
 	}
 
@@ -169,25 +107,7 @@ public class ZnamkyZostavyTests : IDisposable
 
 	/// <summary>Riadky tabuľky databázy (SELECT bez parametrov), hodnoty stĺpcov oddelené '|'.</summary>
 	private static List<string> Sql(AgendaStart a, string prikaz)
-	{
-		var conn = a.Form.m_db.mainDBConnection;
-		bool otvorene = conn.State == ConnectionState.Open;
-		if (!otvorene) conn.Open();
-		try
-		{
-			using var cmd = conn.CreateCommand();
-			cmd.CommandText = prikaz;
-			using var r = cmd.ExecuteReader();
-			var riadky = new List<string>();
-			while (r.Read())
-				riadky.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r.GetValue(i)))));
-			return riadky;
-		}
-		finally
-		{
-			if (!otvorene) conn.Close();
-		}
-	}
+		=> DataSuboryTests.Sql(a, prikaz).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => Convert.ToString(v)))).ToList();
 
 	private static int StudentID(AgendaStart a, string ziak) => (int)Riadky(a).First(x => x["StudentName"].ToString() == ziak)["StudentID"];
 
@@ -221,7 +141,7 @@ public class ZnamkyZostavyTests : IDisposable
 		Okna(a, () => Prikaz(a, "CmdZnamkyKomisionalnaSkuska"), Krok<frmKomisionalnaSkuska>(k =>
 		{
 			Nastav(k, "editDovod", "opravná skúška"); Nastav(k, "editPisomna", "2"); Nastav(k, "editUstna", "3"); Nastav(k, "editCelkoveHodnotenie", "3");
-			Klikni(k, "btnOK");
+			Klikni(k, "OK");
 		}));
 		Assert.Equal(new[] { StudentID(a, "Novák, Peter") + "|" + Matematika(a) + "|1|opravná skúška|2|3|3" },
 			Sql(a, "SELECT StudentID, PredmetID, polrok, p_dovod, p_pisomna, p_ustna, p_hodnotenie FROM KomisionalnaSkuska"));
@@ -240,7 +160,7 @@ public class ZnamkyZostavyTests : IDisposable
 		{
 			Assert.Contains("Novák", Pole<Label>(d, "labelPopis").Text);
 			Nastav(d, "datumSkusky", new DateTime(2027, 1, 20));
-			Klikni(d, "btnOK");
+			Klikni(d, "OK");
 		}));
 		Assert.Equal(new[] { StudentID(a, "Novák, Peter") + "|JednotlivyPredmet|" + Matematika(a) + ";1;2027-01-20" },
 			Sql(a, "SELECT StudentID, Property, data FROM StudentProperty"));
@@ -273,13 +193,13 @@ public class ZnamkyZostavyTests : IDisposable
 	{
 		using var a = Spusti();
 		Obrazovka(a, "ItemTriedyZoznam");
-		Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmTrieda>(t => { Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); Klikni(t, "btnOK"); }));
+		Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmTrieda>(t => { Nastav(t, "editMeno", "1.A"); Nastav(t, "editCislo", "1A"); Nastav(t, "editRocnik", "1"); Klikni(t, "OK"); }));
 		Obrazovka(a, "ItemZoznam");
 		foreach (var (meno, priezvisko) in new[] { ("Jana", "Kováčová"), ("Peter", "Novák") })
 			Okna(a, () => Prikaz(a, "ItemNew"), Krok<frmStudent>(s =>
 			{
 				Nastav(s, "editMeno", meno); Nastav(s, "editPriezvisko", priezvisko); Nastav(s, "comboTrieda", "1.A");
-				Klikni(s, "btnOK");
+				Klikni(s, "OK");
 			}));
 		string adresarZostav = Path.Combine(a.Dir, "reports");
 		var zostavy = Directory.GetFiles(adresarZostav, "*", SearchOption.AllDirectories).ToList();
@@ -287,8 +207,8 @@ public class ZnamkyZostavyTests : IDisposable
 		TimeSpan sprievodca = TimeSpan.Zero;
 		List<string[]> ukazka = null;
 		Okna(a, () => Prikaz(a, "Tlac"),
-			Krok<frmChooseReport>(c => Klikni(c, "btnNova")),
-			Krok<frmEditReport>(e => { Nastav(e, "editNazov", "Zoznam žiakov"); otvorena = DateTime.Now; Klikni(e, "btnOK"); }),
+			Krok<frmChooseReport>(c => Klikni(c, "Nová zostava")),
+			Krok<frmEditReport>(e => { Nastav(e, "editNazov", "Zoznam žiakov"); otvorena = DateTime.Now; Klikni(e, "OK"); }),
 			(typeof(DBReportsStub.ReportEngine).Assembly.GetType("DBReportsStub.WizardForm"), f =>
 			{
 				sprievodca = DateTime.Now - otvorena;
