@@ -204,6 +204,47 @@ public class DataSuboryTests
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.Items[i].ToString() == trieda);
 	}
 
+	/// <summary>Predmety (skratky) medzi predmetmi triedy: Známky, trieda, Nastaviť predmety a pre každý Pridaj predmet, potom OK.</summary>
+	internal static void PredmetyTriedy(AgendaStart a, string trieda, params string[] skratky)
+	{
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
+		VyberTriedu(a, trieda);
+		int krok = 0;
+		a.Odpovedz = f =>
+		{
+			if (f is TriedaPredmety t && krok % 2 == 0 && krok < 2 * skratky.Length) { krok++; return Klikni(t, "Pridaj predmet"); }
+			if (f is TriedaPredmetEdit e && krok % 2 == 1) { Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), skratky[krok++ / 2]); return Klikni(e, "OK"); }
+			if (f is TriedaPredmety t2 && krok == 2 * skratky.Length) { krok++; return Klikni(t2, "OK"); }
+			return f is TriedaPredmety || f is TriedaPredmetEdit;
+		};
+		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
+		a.Odpovedz = null;
+	}
+
+	/// <summary>C85: vysvedčenia prvej triedy zoznamu (dialóg vysvedčení: Generuj pre túto triedu, potom OK).</summary>
+	internal static void GenerujVysvedcenia(AgendaStart a)
+	{
+		int generuj = 0;
+		a.Odpovedz = f =>
+		{
+			if (!(f is VysvedceniaRecalc v)) return false;
+			if (generuj == 0)
+			{
+				generuj = 1;
+				((ListView)Pole(v, "listTriedy")).Items[0].Selected = true;
+				v.BeginInvoke((Action)(() => { KlikniHned(v, "Generuj pre túto triedu"); generuj = 2; }));
+			}
+			else if (generuj == 2)
+			{
+				generuj = 3;
+				Klikni(v, "OK");
+			}
+			return true;
+		};
+		Prikaz(a, "PrepocitajVysvedcenia");
+		a.Odpovedz = null;
+	}
+
 	internal static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
 	{
 		var g = a.Form.GetMainGrid();
@@ -475,18 +516,7 @@ public class DataSuboryTests
 		NovyZiak(a, "Kováčová", "Eva", "1.A", 2, "Žena");
 
 		// známky: predmety triedy (Nastaviť predmety) a známky v mriežke
-		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
-		VyberTriedu(a, "1.A");
-		int krok = 0;
-		a.Odpovedz = f =>
-		{
-			if (f is TriedaPredmety t && krok == 0) { krok = 1; return Klikni(t, "Pridaj predmet"); }
-			if (f is TriedaPredmetEdit e && krok == 1) { krok = 2; Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), "M"); return Klikni(e, "OK"); }
-			if (f is TriedaPredmety t2 && krok == 2) { krok = 3; return Klikni(t2, "OK"); }
-			return f is TriedaPredmety || f is TriedaPredmetEdit;
-		};
-		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
-		a.Odpovedz = null;
+		PredmetyTriedy(a, "1.A", "M");
 		// známky ako ich zapíše písanie do bunky (stĺpec mriežky a jeho KeyPress: SetModifiedFlag), potom Uložiť
 		var dg = a.Form.GetDataGridZnamky();
 		var cm = (CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""];
@@ -505,25 +535,7 @@ public class DataSuboryTests
 
 		// C85: dialóg vysvedčení, trieda 1.A, Generuj pre túto triedu
 		a.Hlasenia.Clear();
-		int generuj = 0;
-		a.Odpovedz = f =>
-		{
-			if (!(f is VysvedceniaRecalc v)) return false;
-			if (generuj == 0)
-			{
-				generuj = 1;
-				((ListView)Pole(v, "listTriedy")).Items[0].Selected = true;
-				v.BeginInvoke((Action)(() => { KlikniHned(v, "Generuj pre túto triedu"); generuj = 2; }));
-			}
-			else if (generuj == 2)
-			{
-				generuj = 3;
-				Klikni(v, "OK");
-			}
-			return true;
-		};
-		Prikaz(a, "PrepocitajVysvedcenia");
-		a.Odpovedz = null;
+		GenerujVysvedcenia(a);
 		// žiadne hlásenie "Žiak nemá zadané pohlavie"; vysvedčenie má predmet, známku, priemer a prospech v rode žiaka
 		Assert.Equal(0, a.Form.m_UserConsole.Count());
 		var priezviska = a.Form.GetDataSet().Student.Rows.Cast<DataRow>().ToDictionary(r => r["StudentID"], r => r["p_priezvisko"]);

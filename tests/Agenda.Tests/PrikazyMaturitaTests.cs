@@ -361,18 +361,7 @@ public class PrikazyMaturitaTests
 			return Klikni(u, "OK");
 		});
 		Prikaz(a, "ItemEdit");
-		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
-		VyberTriedu(a, "1.A");
-		int krok = 0;
-		a.Odpovedz = f =>
-		{
-			if (f is TriedaPredmety t && krok == 0) { krok = 1; return Klikni(t, "Pridaj predmet"); }
-			if (f is TriedaPredmetEdit e && krok == 1) { krok = 2; Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), "M"); return Klikni(e, "OK"); }
-			if (f is TriedaPredmety t2 && krok == 2) { krok = 3; return Klikni(t2, "OK"); }
-			return f is TriedaPredmety || f is TriedaPredmetEdit;
-		};
-		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
-		a.Odpovedz = null;
+		PredmetyTriedy(a, "1.A", "M");
 	}
 
 	/// <summary>C82: na obrazovke osnovy hodín klik na políčko triedy a predmetu M, učiteľka do prvého poľa, Uložiť.</summary>

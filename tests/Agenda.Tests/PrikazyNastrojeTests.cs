@@ -423,18 +423,7 @@ public class PrikazyNastrojeTests
 		NovyPredmet(a, "Matematika", "M");
 		NovaTrieda(a, "1.A", "1A", 1);
 		NovyZiak(a, "Novák", "Peter", "1.A", 1, "Muž");
-		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
-		VyberTriedu(a, "1.A");
-		int krok = 0;
-		a.Odpovedz = f =>
-		{
-			if (f is TriedaPredmety t && krok == 0) { krok = 1; return Klikni(t, "Pridaj predmet"); }
-			if (f is TriedaPredmetEdit e && krok == 1) { krok = 2; Vyber((Janus.Windows.GridEX.EditControls.MultiColumnCombo)Pole(e, "comboPredmetName"), "M"); return Klikni(e, "OK"); }
-			if (f is TriedaPredmety t2 && krok == 2) { krok = 3; return Klikni(t2, "OK"); }
-			return f is TriedaPredmety || f is TriedaPredmetEdit;
-		};
-		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
-		a.Odpovedz = null;
+		PredmetyTriedy(a, "1.A", "M");
 		int predmet = (int)a.Form.GetDataSet().Predmet.Select("p_meno = 'Matematika'")[0]["PredmetID"];
 		var ulozit = (Button)Pole(a.Form.HAO, "buttonSaveZnamky");
 

@@ -316,18 +316,7 @@ public class PrikazyZoznamyTests
 		NovyPredmet(a, "Fyzika", "F");
 		Ziaci(a);
 		// predmety triedy (Nastaviť predmety) a známky v mriežke známok, Uložiť
-		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
-		VyberTriedu(a, "1.A");
-		int krok = 0;
-		a.Odpovedz = f =>
-		{
-			if (f is TriedaPredmety t && (krok == 0 || krok == 2)) { krok++; return Klikni(t, "Pridaj predmet"); }
-			if (f is TriedaPredmetEdit e && (krok == 1 || krok == 3)) { krok++; Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), krok == 2 ? "M" : "F"); return Klikni(e, "OK"); }
-			if (f is TriedaPredmety t2 && krok == 4) { krok = 5; return Klikni(t2, "OK"); }
-			return f is TriedaPredmety || f is TriedaPredmetEdit;
-		};
-		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
-		a.Odpovedz = null;
+		PredmetyTriedy(a, "1.A", "M", "F");
 		var dg = a.Form.GetDataGridZnamky();
 		var cm = (CurrencyManager)dg.BindingContext[dg.DataSource, dg.DataMember ?? ""];
 		var stlpce = cm.List.Cast<DataRowView>().First().Row.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList();
@@ -344,25 +333,7 @@ public class PrikazyZoznamyTests
 		}
 		((Button)Pole(a.Form.HAO, "buttonSaveZnamky")).PerformClick();
 		// C85: vysvedčenia triedy 1.A
-		int generuj = 0;
-		a.Odpovedz = f =>
-		{
-			if (!(f is VysvedceniaRecalc v)) return false;
-			if (generuj == 0)
-			{
-				generuj = 1;
-				((ListView)Pole(v, "listTriedy")).Items[0].Selected = true;
-				v.BeginInvoke((Action)(() => { KlikniHned(v, "Generuj pre túto triedu"); generuj = 2; }));
-			}
-			else if (generuj == 2)
-			{
-				generuj = 3;
-				Klikni(v, "OK");
-			}
-			return true;
-		};
-		Prikaz(a, "PrepocitajVysvedcenia");
-		a.Odpovedz = null;
+		GenerujVysvedcenia(a);
 		a.Hlasenia.Clear();
 
 		Prikaz(a, "PriemeryZiakovSub");

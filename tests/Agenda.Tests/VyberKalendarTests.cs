@@ -100,17 +100,7 @@ public class VyberKalendarTests
 		NovyZiak(a, "Novák", "Peter", "1.A", 1, "Muž");
 		NovyZiak(a, "Kováčová", "Eva", "1.A", 2, "Žena");
 		// Matematika medzi predmetmi triedy (Známky, Nastaviť predmety)
-		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
-		VyberTriedu(a, "1.A");
-		int krok = 0;
-		a.Odpovedz = f =>
-		{
-			if (f is TriedaPredmety t && krok == 0) { krok = 1; return Klikni(t, "Pridaj predmet"); }
-			if (f is TriedaPredmetEdit e && krok == 1) { krok = 2; Vyber((MultiColumnCombo)Pole(e, "comboPredmetName"), "M"); return Klikni(e, "OK"); }
-			if (f is TriedaPredmety t2 && krok == 2) { krok = 3; return Klikni(t2, "OK"); }
-			return f is TriedaPredmety || f is TriedaPredmetEdit;
-		};
-		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
+		PredmetyTriedy(a, "1.A", "M");
 		Assert.Equal(0, Convert.ToInt32(Sql(a, "SELECT COUNT(*) FROM Znamky").Rows[0][0]));
 
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
