@@ -145,34 +145,7 @@ public class PrikazyOknaTests
 		ServicePointManager.ServerCertificateValidationCallback = (o, c, ch, e) => true;
 		try
 		{
-			var udaje = new Dictionary<string, string> { { "E-mail školy", "skola@gymnazium.example" },
-				{ "Meno školy pre E-mail", "Gymnazium Test" }, { "Mail server", "127.0.0.1" },
-				{ "Mail port", smtp.Port.ToString() }, { "Mail autentifikácia", "SSL" } };
-			a.Odpovedz = Raz(f =>
-			{
-				if (!(f is Vseobecne v)) return false;
-				var nazvy = (string[])typeof(Vseobecne).GetField("m_nazvy", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-				foreach (var u in udaje) ((TextBox[])Pole(v, "m_edity"))[Array.IndexOf(nazvy, u.Key)].Text = u.Value;
-				return Klikni(v, "OK");
-			});
-			Prikaz(a, "VseobecneUdaje");
-			NovaTrieda(a, "1.A", "1A", 1);
-			foreach (var (priezvisko, mail) in new[] { ("Novák", "peter@ziak.example"), ("Kováčová", "") })
-			{
-				a.Odpovedz = Raz(f =>
-				{
-					if (f is evberaMessageBox m) return Klikni(m, "Áno");
-					if (!(f is frmStudent z)) return false;
-					Zapis((Control)Pole(z, "editPriezvisko"), priezvisko);
-					Zapis((Control)Pole(z, "editMeno"), "Ján");
-					Vyber((MultiColumnCombo)Pole(z, "comboTrieda"), "1.A");
-					z.TrySelectTab("tabEmail");
-					Zapis(Vsetky(z).First(c => c.Name == "editMail"), mail);
-					return Klikni(z, "OK");
-				});
-				Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
-				Prikaz(a, "ItemNew");
-			}
+			PrikazyZakladTests.MailSkolyATriedaSoZiakmi(a, smtp.Port, ("Novák", "Ján", "peter@ziak.example"), ("Kováčová", "Ján", ""));
 
 			var hlasenia = new List<string>();
 			string posledne = null;

@@ -472,6 +472,40 @@ public class PrikazyZakladTests
 		}
 	}
 
+	/// <summary>Všeobecné údaje školy: e-mail školy a server pre e-maily (127.0.0.1 na porte, SSL); trieda 1.A a v nej žiaci
+	/// s e-mailom (karta žiaka, záložka E-mail).</summary>
+	internal static void MailSkolyATriedaSoZiakmi(AgendaStart a, int port, params (string priezvisko, string meno, string mail)[] ziaci)
+	{
+		var udaje = new Dictionary<string, string> { { "E-mail školy", "skola@gymnazium.example" },
+			{ "Meno školy pre E-mail", "Gymnazium Test" }, { "Mail server", "127.0.0.1" },
+			{ "Mail port", port.ToString() }, { "Mail autentifikácia", "SSL" } };
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is Vseobecne v)) return false;
+			var nazvy = (string[])typeof(Vseobecne).GetField("m_nazvy", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			foreach (var u in udaje) ((TextBox[])Pole(v, "m_edity"))[Array.IndexOf(nazvy, u.Key)].Text = u.Value;
+			return Klikni(v, "OK");
+		});
+		Prikaz(a, "VseobecneUdaje");
+		NovaTrieda(a, "1.A", "1A", 1);
+		foreach (var (priezvisko, meno, mail) in ziaci)
+		{
+			a.Odpovedz = Raz(f =>
+			{
+				if (f is evberaMessageBox m) return Klikni(m, "Áno");
+				if (!(f is frmStudent z)) return false;
+				Zapis((Control)Pole(z, "editPriezvisko"), priezvisko);
+				Zapis((Control)Pole(z, "editMeno"), meno);
+				Vyber((MultiColumnCombo)Pole(z, "comboTrieda"), "1.A");
+				z.TrySelectTab("tabEmail");
+				Zapis(Vsetky(z).First(c => c.Name == "editMail"), mail);
+				return Klikni(z, "OK");
+			});
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+			Prikaz(a, "ItemNew");
+		}
+	}
+
 	/// <summary>C5: e-mail označenému žiakovi (E-mail kontakt) s autentifikáciou SSL cez System.Net.Mail na server
 	/// zo Všeobecných údajov; server dostane správu so žiakovou adresou a napísaným textom.</summary>
 	[Fact]
@@ -483,35 +517,7 @@ public class PrikazyZakladTests
 		try
 		{
 			using var a = AgendaStart.Spusti(true, true);
-			// Všeobecné údaje školy: e-mail školy a server pre e-maily
-			var udaje = new Dictionary<string, string> { { "E-mail školy", "skola@gymnazium.example" },
-				{ "Meno školy pre E-mail", "Gymnazium Test" }, { "Mail server", "127.0.0.1" },
-				{ "Mail port", smtp.Port.ToString() }, { "Mail autentifikácia", "SSL" } };
-			a.Odpovedz = Raz(f =>
-			{
-				if (!(f is Vseobecne v)) return false;
-				var nazvy = (string[])typeof(Vseobecne).GetField("m_nazvy", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-				foreach (var u in udaje) ((TextBox[])Pole(v, "m_edity"))[Array.IndexOf(nazvy, u.Key)].Text = u.Value;
-				return Klikni(v, "OK");
-			});
-			Prikaz(a, "VseobecneUdaje");
-			NovaTrieda(a, "1.A", "1A", 1);
-			foreach (var (priezvisko, meno, mail) in new[] { ("Novák", "Peter", "peter@ziak.example"), ("Kováčová", "Eva", "eva@ziak.example") })
-			{
-				a.Odpovedz = Raz(f =>
-				{
-					if (f is evberaMessageBox m) return Klikni(m, "Áno");
-					if (!(f is frmStudent z)) return false;
-					Zapis((Control)Pole(z, "editPriezvisko"), priezvisko);
-					Zapis((Control)Pole(z, "editMeno"), meno);
-					Vyber((MultiColumnCombo)Pole(z, "comboTrieda"), "1.A");
-					z.TrySelectTab("tabEmail");
-					Zapis(Vsetky(z).First(c => c.Name == "editMail"), mail);
-					return Klikni(z, "OK");
-				});
-				Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
-				Prikaz(a, "ItemNew");
-			}
+			MailSkolyATriedaSoZiakmi(a, smtp.Port, ("Novák", "Peter", "peter@ziak.example"), ("Kováčová", "Eva", "eva@ziak.example"));
 			VyberRiadok(a, "p_priezvisko", "Kováčová");
 			a.Hlasenia.Clear();
 			a.Odpovedz = Raz(f =>
