@@ -502,4 +502,51 @@ public class PrikazyZoznamyTests
 		Assert.True(nazov == "Gymnázium Test", string.Join("\n", a.Hlasenia));
 		Assert.Equal("2", ziakov);
 	}
+
+	/// <summary>B4 v kultúre programu (sk-SK z LANG=sk_SK.UTF-8): hodiny činnosti učiteľa 2,5 napísané do mriežky sú po uložení
+	/// v databáze 2.5; text, ktorý nie je číslo, mriežka odmietne.</summary>
+	[Fact]
+	public void CinnostUcitelHodinySCiarkou()
+	{
+		using var a = Spusti();
+		Ucitel(a, "Horváthová", "Anna", "HO");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemCinnosti"));
+		Dialog<frmCinnost>(a, "ItemNew", d => { Zapis((Control)Pole(d, "editNazov"), "Dozor"); ((ComboBox)Pole(d, "comboKategoria")).SelectedIndex = 0; });
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemCinnostUcitel"));
+		var g = a.Form.GetMainGrid();
+		var dgv = g.Controls.OfType<DataGridView>().Single();
+		string ho = a.Form.GetDataSet().Ucitel.Select("p_skratka='HO'")[0]["UcitelID"].ToString();
+		bool Napis(string text)
+		{
+			VyberRiadok(a, "CinnostName", "Dozor");
+			dgv.CurrentCell = dgv[ho, g.Row];
+			Assert.True(dgv.BeginEdit(true));
+			dgv.EditingControl.Text = text;
+			dgv.NotifyCurrentCellDirty(true);
+			return dgv.EndEdit();
+		}
+		Napis("abc");
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("MessageBoxForm"));
+		Assert.True(Napis("2,5"));
+		((Button)Pole(a.Form.HAO, "buttonSaveZnamky")).PerformClick();
+		Assert.Equal(new object[] { 2.5 }, Sql(a, "SELECT p_Hodin FROM Cinnost_ucitel").Rows.Cast<DataRow>().Select(r => r[0]));
+	}
+
+	/// <summary>B60 v kultúre programu (sk-SK z LANG=sk_SK.UTF-8): cena učebnice 7,50 v dialógu typu učebnice je v databáze 7.5;
+	/// cenu s bodkou dialóg odmietne.</summary>
+	[Fact]
+	public void UcebnicaTypCenaSCiarkou()
+	{
+		using var a = Spusti();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemUcebnicaTyp"));
+		var odmietnute = new List<string>();
+		Dialog<frmUcebnicaTyp>(a, "ItemNew", d =>
+		{
+			Zapis(Vsetky(d).Single(c => c.Name == "editp_nazov"), "Matematika 1");
+			foreach (string cena in new[] { "7.50", "7,50" })
+				try { Zapis(Vsetky(d).Single(c => c.Name == "editp_cena"), cena); } catch (ArgumentException) { odmietnute.Add(cena); }
+		});
+		Assert.Equal(new[] { "7.50" }, odmietnute);
+		Assert.Equal(new object[] { 7.5 }, Sql(a, "SELECT p_cena FROM UcebnicaTyp").Rows.Cast<DataRow>().Select(r => r[0]));
+	}
 }
