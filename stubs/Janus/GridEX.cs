@@ -82,7 +82,6 @@ namespace Janus.Windows.GridEX
 		private int frozen;
 		private bool noveStlpce;
 		private GridEXRow celkom;
-		private bool celkomNacitany;
 		private int pozastavene;
 
 		public GridEX()
@@ -284,17 +283,7 @@ namespace Janus.Windows.GridEX
 		public GridEXRow GetTotalRow()
 		{
 			Sync();
-			NacitajCelkom();
 			return celkom;
-		}
-
-		// suctovy riadok sa nacita (LoadingRow), az ked ho mriezka kresli alebo si ho program vyziada
-		private void NacitajCelkom()
-		{
-			if (celkom == null || celkomNacitany)
-				return;
-			celkomNacitany = true;
-			LoadingRow?.Invoke(this, new RowLoadEventArgs(celkom));
 		}
 		public GroupTotals GroupTotals { get; set; }
 		public GroupMode DefaultGroupMode { get; set; }
@@ -1468,7 +1457,7 @@ namespace Janus.Windows.GridEX
 			}
 		}
 
-		// suctovy riadok: hodnoty podla AggregateFunction stlpcov nad zobrazenymi zaznamami
+		// suctovy riadok: hodnoty podla AggregateFunction stlpcov nad zobrazenymi zaznamami; nepatri ziadnej skupine, LoadingRow ho nedostava
 		private void PrepocitajSucty()
 		{
 			if (totalRow != InheritableBoolean.True)
@@ -1480,7 +1469,6 @@ namespace Janus.Windows.GridEX
 			foreach (GridEXColumn c in rootTable.Columns)
 				if (c.AggregateFunction != AggregateFunction.None)
 					celkom.SetUnbound(c, Agreguj(c));
-			celkomNacitany = false;
 		}
 
 		private object Agreguj(GridEXColumn c)
@@ -1713,7 +1701,6 @@ namespace Janus.Windows.GridEX
 				return;
 			if (r.RowType == RowType.TotalRow)
 			{
-				NacitajCelkom();
 				e.Value = c.AggregateFunction != AggregateFunction.None || r.bunky.ContainsKey(c) ? r.Cells[c].Value : null;
 				if (e.Value is bool || (dgv.Columns[e.ColumnIndex].Tag as string) != "text")
 					e.Value = null;

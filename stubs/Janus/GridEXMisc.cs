@@ -236,6 +236,9 @@ namespace Janus.Windows.GridEX
 			{
 				return;
 			}
+			// rozlozenie urcuje aj zoskupenie a suctovy riadok; zapisane rozlozenie ich neuvadza, teda nie su
+			grid.RootTable.Groups.VycistiTicho();
+			grid.TotalRow = InheritableBoolean.False;
 			XmlNode cap = doc.SelectSingleNode("/GridEXLayoutData/RootTable/Caption");
 			if (cap != null)
 				grid.RootTable.Caption = cap.InnerText;

@@ -618,4 +618,64 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new[] { "7.50" }, odmietnute);
 		Assert.Equal(new object[] { 7.5 }, Sql(a, "SELECT p_cena FROM UcebnicaTyp").Rows.Cast<DataRow>().Select(r => r[0]));
 	}
+
+	/// <summary>B36: vlastný plán bez predmetov ukáže prázdnu mriežku (jeho súčtový riadok nepatrí skupine, ktorú číta LoadingRow plánu),
+	/// po dvoch pridaných predmetoch ich riadky.</summary>
+	[Fact]
+	public void PlanBezPredmetov()
+	{
+		using var a = Spusti();
+		NovyPredmet(a, "Matematika", "M");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPlanVzdelavaci"));
+		Dialog<frmPlanVzdelavaci>(a, "ItemNew", d => Zapis((Control)Pole(d, "editNazov"), "Plán A"));
+		VyberRiadok(a, "p_nazov", "Plán A");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPlanVzdelavaciDetail"));
+		a.Ukaz(300);
+		Assert.Empty(a.Vynimky);
+		foreach (string nazov in new[] { "Matematika", "Seminár" })
+		{
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is frmPlanPredmet d)) return false;
+				if (nazov == "Matematika") Vyber((MultiColumnCombo)Pole(d, "comboPredmet"), nazov);
+				else { ((RadioButton)Pole(d, "radioPredmetSkupina")).Checked = true; Zapis((Control)Pole(d, "editNazov"), nazov); }
+				return Klikni(d, "OK");
+			});
+			a.Form.m_controlPlanVzdelavaciDetail.btnPridaj.PerformClick();
+		}
+		a.Ukaz(300);
+		Assert.Empty(a.Vynimky);
+		Assert.Equal(new[] { "Matematika", "Seminár" }, Stlpec(a, "p_nazov"));
+	}
+
+	/// <summary>B39 po B36: Pohlavie ukáže svoje riadky (nie skupinu a súčtový riadok plánu) a Edituj otvorí záznam.</summary>
+	[Fact]
+	public void PohlaviePoPlane()
+	{
+		using var a = Spusti();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPlanVzdelavaciDetail"));
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPohlavie"));
+		Assert.Equal(new[] { "Muž", "Žena" }, Stlpec(a, "p_nazov"));
+		VyberRiadok(a, "p_nazov", "Žena");
+		Dialog<frmPohlavie>(a, "ItemEdit", d => Zapis(Vsetky(d).First(c => c.Name == "editp_kod"), "Z"));
+		Assert.Equal(new[] { "", "Z" }, Stlpec(a, "p_kod"));
+	}
+
+	/// <summary>B8, B9 po Knižnici a Inventári, ktoré zapli súčtový riadok: dochádzka ukáže učiteľov a žiakov bez výnimky.</summary>
+	[Fact]
+	public void DochadzkaPoKniznici()
+	{
+		using var a = Spusti();
+		Ucitel(a, "Biely", "Ján", "BJ");
+		Ucitel(a, "Horváthová", "Anna", "HA");
+		Ziaci(a);
+		foreach (var (zoznam, dochadzka, ludia) in new[] { ("ItemKniznica", "ItemDochUcitel", "Ján Biely Anna Horváthová"), ("ItemInventar", "ItemDochZiaci", "Novák, Peter Kováčová, Eva") })
+		{
+			Assert.True(a.Form.HLP.MainBarSelectItem(zoznam));
+			Assert.True(a.Form.HLP.MainBarSelectItem(dochadzka));
+			a.Ukaz(300);
+			Assert.Empty(a.Vynimky);
+			Assert.Equal(ludia, string.Join(" ", Stlpec(a, "menoosoby")));
+		}
+	}
 }
