@@ -140,24 +140,16 @@ namespace WebServices
 		Response WwwPublikovanie(Request req)
 		{
 			if (req.Raw.Count == 0 && req.Fields.Count == 0)
-				return Text1250("CHYBA: neprišli žiadne údaje na publikovanie.");
-			string skola = req.Field("id_skoly") ?? "", heslo;
-			if (!m_users.TryGetValue(skola, out heslo) || !String.Equals(Sms.Md5Hex(heslo), req.Field("heslo"), StringComparison.OrdinalIgnoreCase))
-				return Text1250("CHYBA: nesprávne heslo pre stránku školy " + skola + ", údaje neboli zverejnené.");
+				return Response.Text("CHYBA: neprišli žiadne údaje na publikovanie.", 1250);
+			string skola = req.Field("id_skoly") ?? "";
+			if (!Sms.HesloSedi(m_users, skola, req.Field("heslo")))
+				return Response.Text("CHYBA: nesprávne heslo pre stránku školy " + skola + ", údaje neboli zverejnené.", 1250);
 			string subor = Uloz("www", req.Field("id_skoly") ?? req.Host, req);
 			CymeZa.Zverejni(req);
 			long bajtov = 0;
 			foreach (byte[] b in req.Raw.Values)
 				bajtov += b.Length;
-			return Text1250("OK Prijatých položiek: " + Math.Max(req.Raw.Count, req.Fields.Count) + ", " + bajtov + " B (" + Path.GetFileName(subor) + ")");
-		}
-
-		// the program reads the answer of www publishing as windows-1250
-		static Response Text1250(string text)
-		{
-			Response r = new Response();
-			r.Body = Encoding.GetEncoding(1250).GetBytes(text);
-			return r;
+			return Response.Text("OK Prijatých položiek: " + Math.Max(req.Raw.Count, req.Fields.Count) + ", " + bajtov + " B (" + Path.GetFileName(subor) + ")", 1250);
 		}
 
 		/// <summary>

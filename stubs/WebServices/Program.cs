@@ -103,10 +103,13 @@ namespace WebServices
 		public byte[] Body = new byte[0];
 		public Dictionary<string, string> Headers = new Dictionary<string, string>();
 
-		public static Response Text(string text)
+		// codepage: the program reads the answer of www publishing as windows-1250
+		public static Response Text(string text, int codepage = 65001)
 		{
 			Response r = new Response();
-			r.Body = Encoding.UTF8.GetBytes(text);
+			Encoding kodovanie = Encoding.GetEncoding(codepage);
+			r.ContentType = "text/plain; charset=" + kodovanie.WebName;
+			r.Body = kodovanie.GetBytes(text);
 			return r;
 		}
 

@@ -125,6 +125,13 @@ namespace WebServices
 			return Md5Hex(Encoding.UTF8.GetBytes(text));
 		}
 
+		/// <summary>Whether md5 is the MD5 of the password of the --user account named login.</summary>
+		public static bool HesloSedi(Dictionary<string, string> users, string login, string md5)
+		{
+			string heslo;
+			return users.TryGetValue(login, out heslo) && String.Equals(Md5Hex(heslo), md5, StringComparison.OrdinalIgnoreCase);
+		}
+
 		public static string Md5Hex(byte[] data)
 		{
 			StringBuilder sb = new StringBuilder();

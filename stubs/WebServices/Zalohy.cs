@@ -85,15 +85,13 @@ namespace WebServices
 					case "check":
 					{
 						// the school's identifier and password chosen in the program's Záloha window (VypytajCymeZa)
-						string heslo;
-						if (!m_users.TryGetValue(skola, out heslo) || !String.Equals(Sms.Md5Hex(heslo), req.Field("m"), StringComparison.OrdinalIgnoreCase))
+						if (!Sms.HesloSedi(m_users, skola, req.Field("m")))
 							return Response.Text("FAIL pwd");
 						return Response.Text("OK");
 					}
 					case "download":
 					{
-						string heslo;
-						if (!m_users.TryGetValue(skola, out heslo) || !String.Equals(Sms.Md5Hex(heslo), req.Field("m"), StringComparison.OrdinalIgnoreCase))
+						if (!Sms.HesloSedi(m_users, skola, req.Field("m")))
 							return Response.Text("FAIL pwd");
 						string subor = Path.Combine(Dir(skola), Path.GetFileName(req.Field("fn") ?? ""));
 						if (!File.Exists(subor) || subor.EndsWith(".info"))
