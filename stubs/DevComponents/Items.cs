@@ -405,7 +405,7 @@ namespace DevComponents.DotNetBar
 			strip.BackColor = Color.Transparent;
 			strip.RenderMode = ToolStripRenderMode.System;
 			strip.Renderer = new ItemViews.FlatRenderer();
-			ToolStripControlHost host = new ToolStripControlHost(strip);
+			ToolStripControlHost host = ItemViews.Hostitel(new ToolStripControlHost(strip));
 			host.AutoSize = false;
 			host.Margin = new Padding(0);
 			return host;
@@ -470,7 +470,7 @@ namespace DevComponents.DotNetBar
 			foreach (ToolStripItem old in m_views.ToArray())
 				if (old.Owner != null) old.Owner.Items.Remove(old);
 			m_views.Clear();
-			return new ToolStripControlHost(m_control ?? new Label()) { AutoSize = true };
+			return ItemViews.Hostitel(new ToolStripControlHost(m_control ?? new Label()) { AutoSize = true });
 		}
 
 		// text polozky nie je text jej ovladaca (prazdny text by napr. vymazal datum v CalendarCombo)
@@ -547,7 +547,7 @@ namespace DevComponents.DotNetBar
 			foreach (ToolStripItem old in m_views.ToArray())
 				if (old.Owner != null) old.Owner.Items.Remove(old);
 			m_views.Clear();
-			return new ToolStripControlHost(m_combo) { AutoSize = false, Size = new Size(m_comboWidth, m_combo.Height) };
+			return ItemViews.Hostitel(new ToolStripControlHost(m_combo) { AutoSize = false, Size = new Size(m_comboWidth, m_combo.Height) });
 		}
 
 		internal override void ApplyToView(ToolStripItem view)
@@ -587,6 +587,14 @@ namespace DevComponents.DotNetBar
 					target.Add(v);
 				}
 			}
+		}
+
+		/// <summary>Hostiteľ prvku v lište: Mono vo finalizéri hostiteľa zničí hostený prvok (vo vlákne finalizéra, aj prvok,
+		/// ktorý už ukazuje nový hostiteľ), preto hostiteľa ničí len Dispose.</summary>
+		internal static ToolStripControlHost Hostitel(ToolStripControlHost host)
+		{
+			GC.SuppressFinalize(host);
+			return host;
 		}
 
 		/// <summary>Odoberie zobrazenia položiek zo zoznamu bez zničenia hostených ovládacích prvkov.</summary>
