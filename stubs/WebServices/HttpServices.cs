@@ -144,7 +144,7 @@ namespace WebServices
 			string skola = req.Field("id_skoly") ?? "";
 			if (!Sms.HesloSedi(m_users, skola, req.Field("heslo")))
 				return Response.Text("CHYBA: nesprávne heslo pre stránku školy " + skola + ", údaje neboli zverejnené.", 1250);
-			string subor = Uloz("www", req.Field("id_skoly") ?? req.Host, req);
+			string subor = Uloz("www", skola, req);
 			CymeZa.Zverejni(req);
 			long bajtov = 0;
 			foreach (byte[] b in req.Raw.Values)
