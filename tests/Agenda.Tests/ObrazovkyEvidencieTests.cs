@@ -194,8 +194,8 @@ public class ObrazovkyEvidencieTests
 		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Olympiáda")).Cells[bi].Value);
 	}
 
-	/// <summary>B10: dochádzka žiakov triedy za deň zapísaná priamo do mriežky sa uloží, zmení a nulou zmaže; nemožný počet hodín za deň
-	/// mriežka nepríjme.</summary>
+	/// <summary>B10 (po nastaveniach dochádzky B6): dochádzka žiakov triedy za deň zapísaná priamo do mriežky sa uloží, zmení a nulou
+	/// zmaže; nemožný počet hodín za deň mriežka nepríjme.</summary>
 	[Fact]
 	public void Dochadzka()
 	{
@@ -204,6 +204,9 @@ public class ObrazovkyEvidencieTests
 		// pri presune na bunku padne)
 		a.Form.Size = new System.Drawing.Size(1280, 960);
 		TriedaAZiaci(a, "1.A", 1);
+		// B6: po nastaveniach dochádzky (Zatvoriť so zmenou, Zrušiť) hlavné okno znova prijíma vstup (inak Uložiť nič neurobí)
+		foreach (string tlacidlo in new[] { "btnClose", "btnCancel" })
+			Dialog<agenda2.Dochadzka.frmDochNastavenia>(a, () => Obrazovka(a, "ItemDochNastavenia"), d => Nastav(d, "timeDayFrom", new DateTime(2000, 1, 1, 6, 30, 0)), tlacidlo);
 		Obrazovka(a, "ItemDochadzka");
 		var triedy = a.Form.MC.comboTriedyFilter;
 		triedy.SelectedIndex = Enumerable.Range(0, triedy.Items.Count).First(i => triedy.Items[i].ToString() == "1.A");

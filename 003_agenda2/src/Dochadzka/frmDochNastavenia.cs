@@ -427,8 +427,9 @@ namespace agenda2.Dochadzka
                 // The active system is applied last, after its settings have been saved.
                 m_DochManag.SetActualDochSystem(m_ActualSystem);
             }
-			// Disposing closes the form; returning without it on Cancel keeps the dialog open.
-			base.Dispose();
+			// Closing ends the modal dialog and enables the main window again (disposing leaves it
+			// disabled under Mono); returning without it on Cancel keeps the dialog open.
+			Close();
 		}
 
         private void btnCancel_Click(object sender, System.EventArgs e)
@@ -441,7 +442,7 @@ namespace agenda2.Dochadzka
                                                          System.Windows.Forms.MessageBoxIcon.Question);
                 if (result == DialogResult.Cancel) return;
             }
-            base.Dispose();
+            Close();
         }
 
 		private void btnSetActive_Click(object sender, System.EventArgs e)
