@@ -53,7 +53,7 @@ public class PrikazyVysledkyTests
 	}
 
 	/// <summary>C141: výsledky (B45) Prijatý, Neprijatý a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43),
-	/// v prehľade prihlásení na Matematiku; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
+	/// v prehľade prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
 	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze.</summary>
 	[Fact]
 	public void PrijimackyAutomatickeVyhodnotenie()
@@ -102,15 +102,16 @@ public class PrikazyVysledkyTests
 		int jana = (int)Riadky(a)[0]["StudentID"], peter = (int)Riadky(a)[1]["StudentID"];
 		string mat = a.Form.GetDataSet().PrimacieSkusky[0].PrimacieSkuskyID.ToString();
 
-		// prehľad: v stĺpci Matematika výsledok Prihlásený (ako výber v poli bunky: hodnota do riadku, zmena), Uložiť
-		foreach (DataRowView r in Riadky(a))
+		// prehľad: v bunke Matematika výber Prihlásený v jej rozbaľovacom poli (B43), Uložiť
+		foreach (int ziak in new[] { jana, peter })
 		{
-			r.BeginEdit();
-			r[mat] = id["Prihlásený"];
-			r.EndEdit();
+			Bunka(a, ziak, mat);
+			ComboBox pole = a.Form.GetDataGridZnamky().Controls.OfType<ComboBox>().Single(c => c.Visible);
+			pole.SelectedIndex = pole.FindStringExact("Prihlásený");
+			Opust(a, ziak);
 		}
-		a.Form.m_PrimackyDG.SetModifiedFlag();
 		Uloz(a);
+		Assert.Equal(new[] { id["Prihlásený"], id["Prihlásený"] }, Sql(a, "SELECT p_Vysledok FROM Primacky").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 
 		// časť Matematika: body kritéria Test, Automatické vyhodnotenie, Uložiť
 		Cast(a, "Matematika");

@@ -36,7 +36,6 @@ namespace agenda2.Primacky
 			m_Form = aForm;
 			_comboBox					= new System.Windows.Forms.ComboBox();
 			_comboBox.Visible			= false;
-			_comboBox.DataSource		= dataSource;
 			_dataTable					= dataSource;
 			_comboBox.DisplayMember		= displayMember;
 			_displayMember				= displayMember;
@@ -63,6 +62,8 @@ namespace agenda2.Primacky
 			MappingName					= colName;
 			HeaderText					= colName;
 			dataGrid.Controls.Add(_comboBox);
+			// The list is bound once the combo box is on the grid; bound before, it stays empty.
+			_comboBox.DataSource		= dataSource;
 		}  
 
 		/// <summary>
