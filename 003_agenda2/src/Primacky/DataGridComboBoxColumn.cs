@@ -274,6 +274,12 @@ namespace agenda2.Primacky
 			Paint(g, bounds, source, rowNum, false); 
 		} 
 
+		// Mono's grid paints the cell through this overload, whose base draws nothing.
+		protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight) 
+		{ 
+			Paint(g, bounds, source, rowNum, alignToRight); 
+		} 
+
 		protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, bool alignToRight) 
 		{ 
 			string s						= GetText(GetColumnValueAtRow(source, rowNum));
