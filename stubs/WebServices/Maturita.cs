@@ -2,7 +2,8 @@
 // sign-in of the school (the --user accounts; anyone else gets the login page back, without the
 // redirect the program waits for), the pupils registered for the exam (check, edit form, delete, write,
 // list as grid data and as a PDF protocol), the school's data page and sign-out. Results of the
-// internal part (PFIC) are stored by ulozDataVJ/CJ and listed by nacitajDataVJ/CJ. The registrations
+// internal part (PFIC) are stored by ulozDataVJ/CJ (for registered pupils) and nacitajDataVJ/CJ list every
+// registered pupil's subjects of that part with them. The registrations
 // of each school are kept in DataDir/maturita-LOGIN.txt, one pupil a line (rc, then url-encoded fields).
 // Results service (no session, form field kod_skoly): odber/prihlasenie signs the school up (codes kept in
 // DataDir/maturita-odber.txt); odber/vysledky with termin 1 (spring) or 2 (autumn) answers a signed-up school
@@ -320,24 +321,42 @@ namespace WebServices
 			return zaznamy;
 		}
 
+		/// <summary>
+		/// Every registered pupil with each registered subject of the part (VJ: subjects 1-4, CJ: 6-11), with the
+		/// record stored for it; without one the result cells stay empty.
+		/// </summary>
 		List<string[]> Pfic(string login, string cast)
 		{
-			List<string[]> riadky = new List<string[]>();
+			Dictionary<string, Dictionary<string, string>> ulozene = new Dictionary<string, Dictionary<string, string>>();
 			foreach (KeyValuePair<string, Dictionary<string, string>> z in PficZaznamy(login))
+				if (z.Key == cast)
+					ulozene[Pole(z.Value, "kod_ziaka") + "|" + Pole(z.Value, "predmet")] = z.Value;
+			List<string[]> riadky = new List<string[]>();
+			foreach (KeyValuePair<string, Dictionary<string, string>> z in Nacitaj(login))
 			{
-				if (z.Key != cast)
-					continue;
-				Dictionary<string, string> f = z.Value;
-				List<string> cell = new List<string>();
-				cell.Add(Pole(f, "kod_ziaka"));
-				string predmet = Pole(f, "predmet");
-				cell.Add(Predmety.ContainsKey(predmet) ? Predmety[predmet] : predmet);
-				cell.Add(Pole(f, "vykonal_ms") == "0" ? "nie" : "áno");
-				cell.Add(Pole(f, "uroven") == "2" ? "B1" : Pole(f, "uroven") == "1" ? "B2" : "");
-				foreach (KeyValuePair<string, string> kv in f)
-					if (kv.Key != "kod_ziaka" && kv.Key != "predmet" && kv.Key != "vykonal_ms" && kv.Key != "uroven" && kv.Key != "id" && kv.Key != "oper")
-						cell.Add(kv.Value);
-				riadky.Add(cell.ToArray());
+				string[] predmety = Pole(z.Value, "predmety").Split('|');
+				string[] urovne = Pole(z.Value, "urovne").Split('|');
+				for (int i = 0; i < predmety.Length; i++)
+				{
+					if (!Predmety.ContainsKey(predmety[i]) || (int.Parse(predmety[i]) < 5) != (cast == "VJ"))
+						continue;
+					Dictionary<string, string> f;
+					if (!ulozene.TryGetValue(z.Key + "|" + predmety[i], out f))
+						f = new Dictionary<string, string>();
+					List<string> cell = new List<string>();
+					cell.Add(z.Key);
+					cell.Add(Predmety[predmety[i]]);
+					cell.Add(f.Count == 0 ? "" : Pole(f, "vykonal_ms") == "0" ? "nie" : "áno");
+					string uroven = f.ContainsKey("uroven") ? f["uroven"] : urovne[i];
+					cell.Add(uroven == "2" ? "B1" : uroven == "1" ? "B2" : "");
+					foreach (KeyValuePair<string, string> kv in f)
+						if (kv.Key != "kod_ziaka" && kv.Key != "predmet" && kv.Key != "vykonal_ms" && kv.Key != "uroven" && kv.Key != "id" && kv.Key != "oper")
+							cell.Add(kv.Value);
+					// the program takes only rows of five cells at least
+					if (cell.Count < 5)
+						cell.Add("");
+					riadky.Add(cell.ToArray());
+				}
 			}
 			return riadky;
 		}

@@ -381,9 +381,11 @@ public class PrikazyMaturitaTests
 
 	/// <summary>Prihlásenie maturantov na písomnú časť maturity na maturitnom portáli (Odoslať štatistiky, v programe len pre 2013/2014):
 	/// maturant s rodným číslom, triedou dennej formy a odborom; prehľad údajov pred odoslaním, heslo školy, zápis na zástupcu
-	/// portálu a výsledok, ktorý program ukáže.</summary>
+	/// portálu a výsledok, ktorý program ukáže. Potom výsledky PFIČ (C7, D4; hodnotenie písomnej práce zo záložky Maturita, 75 %):
+	/// zoznam PFIČ portálu má riadok prihláseného žiaka a predmetu, program naň pošle výsledok a zástupca ho uloží pod kódom
+	/// žiaka a predmetom. (Prihlásenie program zapamätá v statickom zozname zberov, druhé v tom istom procese by už neponúkol.)</summary>
 	[Fact]
-	public void PrihlasenieNaMaturitnePredmetyNaPortali()
+	public void PrihlasenieNaPortaliAVysledkyPFIC()
 	{
 		using var s = new Sluzby("123456:tajne");
 		using var a = AgendaStart.Spusti(true, true);
@@ -445,6 +447,45 @@ public class PrikazyMaturitaTests
 		string prihlasky = File.ReadAllText(Path.Combine(s.Data, "maturita-123456.txt"));
 		Assert.StartsWith("9906151002\t", prihlasky);
 		Assert.Contains("&forma_studia=1&studijny_odbor=7902J00&", prihlasky);
+
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is frmMaturitaKalkulackaSJ k)
+			{
+				foreach (var (pole, body) in new[] { ("editCisloTemy", "2"), ("editObsah", "4"), ("editKompozicia", "3"), ("editJazyk", "4"),
+					("editPravopis", "3"), ("editStyl", "3"), ("editVonkajsiaForma", "2"), ("editCelkovyDojem", "2") })
+					Zapis((Control)Pole(k, pole), body);
+				return Klikni(k, "OK");
+			}
+			if (!(f is frmStudent st)) return false;
+			st.TrySelectTab("tabMaturity");
+			var mat = Vsetky(st).OfType<controlTabMaturita>().Single();
+			((SuperTabControl)Pole(mat, "superTabCasti")).SelectedTab = (SuperTabItem)Pole(mat, "superTabHodnotenie");
+			var tlacidlo = ((Button[])Pole(mat, "m_btns"))[0];
+			st.BeginInvoke((Action)(() => { tlacidlo.PerformClick(); KlikniHned(st, "OK"); }));
+			return true;
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		Prikaz(a, "ItemEdit");
+		a.Hlasenia.Clear();
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is MainTools.frmChooseStats c)
+			{
+				var l = (ListBox)Pole(c, "listZbery");
+				l.SelectedIndex = Enumerable.Range(0, l.Items.Count).First(i => l.GetItemText(l.Items[i]).StartsWith("Odosielanie čiastkových výsledkov PFIČ"));
+				return Klikni(c, "OK");
+			}
+			if (f is evberaMessageBox m && m.Text.Contains("Oznam")) return Klikni(m, "OK");
+			if (f is InputBox h) { Zapis((Control)Pole(h, "editText"), "tajne"); return Klikni(h, "OK"); }
+			return false;
+		});
+		Prikaz(a, "OdoslatStatistiky");
+		a.Odpovedz = null;
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("ReportConsole Odoslanie údajov sa podarilo: ")
+			&& h.Contains("Prevzali ste 1 záznamov (žiak-predmet) pre 1 žiakov") && h.Contains("Podarilo sa zapísať údaje pre 1 záznamov (žiak-predmet)."));
+		Assert.Matches("^VJ\tkod_ziaka=9906151002&predmet=1&.*&cislo_temy=2&.*&uspesnost=75\\.00\\+%25&", File.ReadAllText(Path.Combine(s.Data, "maturita-123456-pfic.txt")));
 	}
 
 	/// <summary>C82, C138: osnova hodín uloží učiteľke právo na známky predmetu v triede; uzatváranie známok administrátora
