@@ -24,6 +24,7 @@ namespace agenda2
 			"Heslo pre zriaďovateľa:" };
 
 		private TextBox[] m_edity;
+		private ComboBox comboOkres;
 		private Panel panelUdaje;
 		private Label labelPopis;
 		private Button btnOK;
@@ -45,7 +46,7 @@ namespace agenda2
 
 			m_Form.m_DataManag.FillSimple("Vseob");
 			m_edity = new TextBox[m_nazvy.Length];
-			TextBox prvy = null;
+			Control prvy = null;
 			int y = 6;
 			for (int i = 0; i < m_nazvy.Length; i++)
 			{
@@ -53,7 +54,18 @@ namespace agenda2
 				l.Location = new Point(6, y + 3);
 				l.Size = new Size(190, 18);
 				l.Text = m_popisy[i];
-				TextBox tb = new TextBox();
+				Control tb;
+				if (m_nazvy[i] == "Okres")
+				{
+					// okres sa vyberie podla nazvu zo zoznamu Okresy, v Vseob sa ulozi jeho ID
+					tb = comboOkres = new ComboBox();
+					comboOkres.DropDownStyle = ComboBoxStyle.DropDownList;
+					comboOkres.Sorted = true;
+					foreach (MainDataSet.OkresRow r in m_Form.GetNonPrintDataSet().Okres)
+						comboOkres.Items.Add(r["p_nazov"].ToString());
+				}
+				else
+					tb = m_edity[i] = new TextBox();
 				tb.Location = new Point(200, y);
 				tb.Size = new Size(300, 20);
 				tb.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
@@ -69,7 +81,6 @@ namespace agenda2
 				}
 				panelUdaje.Controls.Add(l);
 				panelUdaje.Controls.Add(tb);
-				m_edity[i] = tb;
 				y += 26;
 			}
 			if (prvy != null)
@@ -123,13 +134,13 @@ namespace agenda2
 		{
 			for (int i = 0; i < m_nazvy.Length; i++)
 			{
-				string nova = m_edity[i].Text.Trim();
+				string nova = (m_edity[i] == null ? comboOkres.Text : m_edity[i].Text).Trim();
 				string stara = m_Form.m_DataManag.GetAskValue(m_nazvy[i], true);
 				// prazdny udaj, ktory este nie je ulozeny, sa nezaklada
 				if (stara == null && nova == "")
 					continue;
 				if (stara != nova)
-					m_Form.m_DataManag.SetAskValue(m_nazvy[i], nova);
+					m_Form.m_DataManag.SetAskValue(m_nazvy[i], m_edity[i] == null ? m_Form.m_DataManag.GetOkresID(nova).ToString() : nova);
 			}
 			this.DialogResult = DialogResult.OK;
 			Close();

@@ -394,7 +394,7 @@ public class PrikazyZoznamyTests
 	/// <summary>C59: Kultúrne poukazy ponúknu prihlásenie školy aj prijatie čísel; stav žiadosti podľa kódu protokolu
 	/// (prázdny kód program odmietne) sa zistí u zástupcu služby a program ukáže jeho odpoveď a kód si zapamätá.
 	/// Školský rok kultúrnych poukazov 2012/2013 (MainForm.m_kulturnePoukazyRok - 1). Prihlásenie školy: povinné údaje školy
-	/// (druh školy z číselníka DRUHSK) doplnené v ponúknutom okne, bez telefónu ho program ponúkne znova; protokol s číslom.</summary>
+	/// (druh školy z číselníka DRUHSK, okres podľa názvu zo zoznamu Okresy) doplnené v ponúknutom okne, bez telefónu ho program ponúkne znova; protokol s číslom.</summary>
 	[Fact]
 	public void KulturnePoukazyZistiaStavZiadosti()
 	{
@@ -427,19 +427,21 @@ public class PrikazyZoznamyTests
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR Zobrazenie stavu") && h.Contains("Žiadosť s kódom protokolu KP1300007 nebola nájdená."));
 		Assert.Equal("KP1300007", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
 
-		// prihlásenie školy: údaje školy (druh školy z číselníka DRUHSK) doplnené v okne, ktoré program ponúkne;
+		// prihlásenie školy: údaje školy (druh školy z číselníka DRUHSK, okres podľa názvu) doplnené v okne, ktoré program ponúkne;
 		// prvý raz bez telefónu, tak ho program ponúkne znova; zástupca služby vráti protokol s číslom
 		Ziaci(a);
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOkresy"));
-		a.Odpovedz = Raz(f =>
+		foreach (string okres in new[] { "Trnava", "Bratislava I" })
 		{
-			var nazov = Vsetky(f).SingleOrDefault(c => c.Name == "editp_nazov");
-			if (nazov == null) return false;
-			Zapis(nazov, "Trnava");
-			return Klikni(f, "OK");
-		});
-		Prikaz(a, "ItemNew");
-		string okres = a.Form.GetDataSet().Okres.Cast<MainDataSet.OkresRow>().Single().OkresID.ToString();
+			a.Odpovedz = Raz(f =>
+			{
+				var nazov = Vsetky(f).SingleOrDefault(c => c.Name == "editp_nazov");
+				if (nazov == null) return false;
+				Zapis(nazov, okres);
+				return Klikni(f, "OK");
+			});
+			Prikaz(a, "ItemNew");
+		}
 		int okien = 0;
 		a.Odpovedz = Raz(f =>
 		{
@@ -454,8 +456,9 @@ public class PrikazyZoznamyTests
 			{
 				if (okien > 1) return false;
 				var e = (TextBox[])Pole(v, "m_edity");
-				foreach (var (i, t) in new[] { (0, "Gymnázium Test"), (1, "Gym Test"), (4, "Hlavná 1"), (5, "81101"), (6, "Trnava"), (7, okres), (9, "gym@test.example"), (16, "12345678"), (19, "300") })
+				foreach (var (i, t) in new[] { (0, "Gymnázium Test"), (1, "Gym Test"), (4, "Hlavná 1"), (5, "81101"), (6, "Trnava"), (9, "gym@test.example"), (16, "12345678"), (19, "300") })
 					e[i].Text = t;
+				((ComboBox)Pole(v, "comboOkres")).SelectedItem = "Trnava";
 				if (okien++ > 0) e[8].Text = "0331234567";
 				return Klikni(v, "OK");
 			}
@@ -476,6 +479,7 @@ public class PrikazyZoznamyTests
 		Prikaz(a, "KulturnePoukazy");
 		a.Odpovedz = null;
 		Assert.Equal(2, okien);
+		Assert.Equal("Trnava", a.Form.m_DataManag.GetAskValue("Okres"));
 		Assert.StartsWith("KP1300001;12345678;Gymnázium Test;2;0;", File.ReadAllText(Path.Combine(sluzby.Data, "kp-registracie.txt")));
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR ") && h.Contains("KP1300001"));
 		Assert.Equal("KP1300007,KP1300001", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
