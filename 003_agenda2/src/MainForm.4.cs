@@ -237,8 +237,8 @@ namespace agenda2
             m_CurrentViewTable = strTable;
             m_DataManag.Fill(strTable);
             LoadLayout(strTable + ".gxl");
-            HT.FillComboPohlady();
             HT.HideTriedyFilter();
+            HT.FillComboPohlady();
 			ribbonControl.SelectFirstVisibleRibbonTab();
 		}
 

@@ -502,7 +502,8 @@ public class WebSluzbyTests
 	}
 
 	/// <summary>B72–B85 v škole: s identifikátorom CymeZa (zverejnenie) ukážu pohľady "Čo vidí zriaďovateľ" iba riadky
-	/// tejto školy, aj keď mriežka už má filter (súbor pre zriaďovateľa zo skola1, potom s ďalším žiakom zo skola2).</summary>
+	/// tejto školy, aj keď mriežka už má filter a v Zozname bola predtým vybraná trieda (súbor pre zriaďovateľa zo skola1,
+	/// potom s ďalším žiakom zo skola2).</summary>
 	[Fact]
 	public void PohladyZriadovatelaIbaZaSvojuSkolu()
 	{
@@ -526,15 +527,17 @@ public class WebSluzbyTests
 			Prikaz(a, "ExportZriadovatelData");
 		}
 		Assert.True(a.Form.HLP.FindSkupina("GroupZriadovatel").Visible);
-		foreach (string pohlad in new[] { "Kruzok", "Odbor", "RocnikStatistikaDochadzka", "RocnikStatistikaKlasifikacia",
+		foreach (string pohlad in new[] { "Kruzok", "Obec", "Odbor", "RocnikStatistikaDochadzka", "RocnikStatistikaKlasifikacia",
 			"RocnikStatistikaProspech", "RocnikStatistikaSpravanie", "UcebnyPlan", "Ucitel", "Student" })
 		{
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+			VyberTriedu(a, "I.A");
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZriad" + pohlad), pohlad);
 			var g = a.Form.GetMainGrid();
 			var skoly = Enumerable.Range(0, g.RowCount).Select(r => g.GetRow(r).Cells["p_cymeza"].Value).ToList();
 			Assert.All(skoly, v => Assert.Equal("skola2", v));
 			if (pohlad == "Student") Assert.Equal(2, skoly.Count);
-			else if (pohlad == "Kruzok" || pohlad.StartsWith("Rocnik")) Assert.Single(skoly);
+			else if (pohlad == "Kruzok" || pohlad == "Obec" || pohlad.StartsWith("Rocnik")) Assert.Single(skoly);
 		}
 		Assert.Empty(a.Vynimky);
 	}
