@@ -708,7 +708,7 @@ namespace agenda2
 			{
 				// The bindings of the saved row are removed before AddNew replaces m_DataRow, so
 				// no control stays bound to the old row.
-				ClearBindings();
+				ClearBindingsStarehoRiadku();
 				AddNew();
 				m_bNew = true;
 
@@ -727,6 +727,40 @@ namespace agenda2
 
             return true;
 		}
+
+        /// <summary>
+        /// ClearBindings before m_DataRow is replaced. Under Mono, DataBindings.Clear only drops a
+        /// Binding from the list: it stays hooked on the control's Validating and would go on
+        /// writing the control's value into the old row. The bindings ClearBindings removed are
+        /// therefore told never to write back (under .NET they are already detached).
+        /// </summary>
+        private void ClearBindingsStarehoRiadku()
+        {
+            ArrayList stare = new ArrayList();
+            ZoberVazby(this, stare);
+            ClearBindings();
+            ArrayList ostali = new ArrayList();
+            ZoberVazby(this, ostali);
+            foreach (Binding b in stare)
+            {
+                if (!ostali.Contains(b))
+                {
+                    b.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                }
+            }
+        }
+
+        private static void ZoberVazby(Control c, ArrayList vazby)
+        {
+            foreach (Binding b in c.DataBindings)
+            {
+                vazby.Add(b);
+            }
+            foreach (Control child in c.Controls)
+            {
+                ZoberVazby(child, vazby);
+            }
+        }
 
         public void OnCancel(bool tlacidlom)
         {
@@ -1027,7 +1061,7 @@ namespace agenda2
 
                     if (row != null && row.RowType == RowType.Record)
                     {
-                        ClearBindings();
+                        ClearBindingsStarehoRiadku();
                         // Bindings are cleared before m_DataRow changes and rebuilt afterwards, so
                         // the controls never write into the wrong row.
                         m_DataRow = (DataRowView)row.DataRow;

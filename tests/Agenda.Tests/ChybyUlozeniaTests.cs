@@ -203,6 +203,27 @@ public class ChybyUlozeniaTests
 		Assert.Equal(celky["Čísla"].TematickyCelokID, celky["Prirodzené čísla"].ParentID);
 	}
 
+	/// <summary>Ok a Nový: štát Trnava sa uloží, do toho istého dialógu sa zadá Bratislava I; každý riadok (v DataSete aj v databáze) má svoj názov.</summary>
+	[Fact]
+	public void OkANovy_UlozenyRiadokSiNechaSvojeHodnoty()
+	{
+		using var a = AgendaStart.Spusti();
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemStaty"));
+		Odpovedaj(a, f =>
+		{
+			if (!(f is frmStat s)) return false;
+			Pis(s, "editNazov", "Trnava");
+			((Button)s.Controls.Find("btnOKAndNew", true).First()).PerformClick();
+			Pis(s, "editNazov", "Bratislava I");
+			OK(a, s);
+			return true;
+		});
+		Klik(a, "ItemNew");
+		var nazvy = new[] { "Trnava", "Bratislava I" };
+		Assert.Equal(nazvy, a.Form.GetDataSet().Tables["Stat"].Select("", "StatID").Select(r => (string)r["p_nazov"]));
+		Assert.Equal(nazvy, ZDatabazy(a, "Stat", "StatID").Select(r => (string)r["p_nazov"]));
+	}
+
 	private static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
 	{
 		var g = a.Form.GetMainGrid();
