@@ -734,7 +734,7 @@ namespace agenda2
         /// writing the control's value into the old row. The bindings ClearBindings removed are
         /// therefore told never to write back (under .NET they are already detached).
         /// </summary>
-        private void ClearBindingsStarehoRiadku()
+        protected void ClearBindingsStarehoRiadku()
         {
             ArrayList stare = new ArrayList();
             ZoberVazby(this, stare);

@@ -1219,7 +1219,7 @@ namespace agenda2
 				{
 					DataRowView odbor = odbory[0];
 
-					ClearBindings();
+					ClearBindingsStarehoRiadku();
 					// The dialog switches to the counterpart's row in place, so bindings are
 					// removed from the old row and rebuilt against the new one.
 					m_DataRow = odbor;

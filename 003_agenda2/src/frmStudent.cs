@@ -1978,7 +1978,7 @@ namespace agenda2
             } else {
                 if (dlgRes != DialogResult.Cancel && newKopia != -1 && newKopia != (int)m_DataRow["Kopia"]) {
                     m_bAllowsPrevNext = false;
-                    this.ClearBindings();
+                    this.ClearBindingsStarehoRiadku();
                     m_DataRow = null;
                     m_DataRow = m_Form.m_DataManag.FindStudentDataRowView(studentID, newKopia);
                     m_DataRow.BeginEdit();
