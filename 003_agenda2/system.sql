@@ -2290,3 +2290,6 @@ INSERT INTO Predmet (PredmetID, p_meno) VALUES (1, 'Správanie');
 -- pohlavia sú pevne dané (Tools: položky nemožno pridávať ani mazať): 1 muž, 2 žena (Const.POHLAVIE, DataManag.GetPohlavieID)
 INSERT INTO Pohlavie (PohlavieID, p_nazov) VALUES (1, 'Muž');
 INSERT INTO Pohlavie (PohlavieID, p_nazov) VALUES (2, 'Žena');
+-- výsledky prijímačiek 0 a 1 sú pevne dané (MainForm: nemožno ich zmazať): 0 nie je prijímačkový žiak, 1 je (controlHlavnyToolbar, frmStudent, PrimackyDataGrid)
+INSERT INTO PrimackyVysledok (VysledokID, Vysledok, bPrijaty) VALUES (0, 'Nezúčastňuje sa', False);
+INSERT INTO PrimackyVysledok (VysledokID, Vysledok, bPrijaty) VALUES (1, 'Zúčastňuje sa', False);
