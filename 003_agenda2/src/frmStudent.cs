@@ -817,7 +817,10 @@ namespace agenda2
                 }
                 TrySelectTab("tabZakladne");
                 if (m_Form.m_currentlyShowing == 7) {
+                    // OnOKAndNew bound the new row with 0; bound again, so the Prijímačky combo shows 1 and writes no 0 back
+                    ClearBindingsStarehoRiadku();
                     m_DataRow["PrimackyVysledok"] = 1;
+                    SetBindings();
                 }
                 editPriezvisko.Focus();
             }
