@@ -244,7 +244,8 @@ namespace Janus.Windows.GridEX
 			bool first = true;
 			if (Column != null)
 			{
-				result = Porovnanie.Vyhodnot(row.Cells[Column].Value, ConditionOperator, Value1, Value2);
+				// stĺpec, ktorý sa porovnáva podľa zobrazeného textu (rozbaľovací zoznam), sa tak aj filtruje
+				result = Porovnanie.Vyhodnot(Column.CompareTarget == ColumnCompareTarget.DisplayText ? row.Cells[Column].Text : row.Cells[Column].Value, ConditionOperator, Value1, Value2);
 				first = false;
 			}
 			foreach (GridEXFilterCondition sub in conditions)
