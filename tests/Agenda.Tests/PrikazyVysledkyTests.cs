@@ -52,9 +52,9 @@ public class PrikazyVysledkyTests
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.Items[i].ToString() == text);
 	}
 
-	/// <summary>C141: výsledky (B45) Prijatý, Neprijatý a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43),
-	/// v prehľade prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
-	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze.</summary>
+	/// <summary>C141: výsledky (B45) Prijatý, Neprijatý a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43) cez Nový, Ok a Nový a OK,
+	/// v prehľade so Zúčastňuje sa, prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
+	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze; v Zozname Prijímačkoví žiaci bez žiaka, ktorý nie je uchádzač.</summary>
 	[Fact]
 	public void PrijimackyAutomatickeVyhodnotenie()
 	{
@@ -86,19 +86,27 @@ public class PrikazyVysledkyTests
 		Prikaz(a, "ItemNew");
 
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPrimacky"));
-		foreach (var (priezvisko, meno) in new[] { ("Kováčová", "Jana"), ("Novák", "Peter") })
+		a.Odpovedz = Raz(f =>
 		{
-			a.Odpovedz = Raz(f =>
+			if (f is evberaMessageBox m) return Klikni(m, "Áno");
+			if (!(f is frmStudent s)) return false;
+			s.BeginInvoke((Action)(() =>
 			{
-				if (f is evberaMessageBox m) return Klikni(m, "Áno");
-				if (!(f is frmStudent s)) return false;
-				Zapis((Control)Pole(s, "editPriezvisko"), priezvisko);
-				Zapis((Control)Pole(s, "editMeno"), meno);
-				return Klikni(s, "OK");
-			});
-			Prikaz(a, "ItemNew");
-		}
+				foreach (var (priezvisko, meno, tlacidlo) in new[] { ("Kováčová", "Jana", "Ok a Nový"), ("Novák", "Peter", "OK") })
+				{
+					Zapis((Control)Pole(s, "editPriezvisko"), priezvisko);
+					Zapis((Control)Pole(s, "editMeno"), meno);
+					KlikniHned(s, tlacidlo);
+				}
+			}));
+			return true;
+		});
+		Prikaz(a, "ItemNew");
 		a.Odpovedz = null;
+		// obaja uchádzači (aj zadaný po Ok a Nový) sú v prehľade s výsledkom Zúčastňuje sa
+		var stlpce = a.Form.GetDataGridZnamky().TableStyles[0].GridColumnStyles;
+		var celkovy = (agenda2.Primacky.DataGridComboBoxColumn)stlpce["CelkovyVysledok"];
+		Assert.Equal(new[] { "Zúčastňuje sa", "Zúčastňuje sa" }, Riadky(a).Select((r, i) => celkovy.GetDisplayValue(i, stlpce.IndexOf(celkovy))));
 		int jana = (int)Riadky(a)[0]["StudentID"], peter = (int)Riadky(a)[1]["StudentID"];
 		string mat = a.Form.GetDataSet().PrimacieSkusky[0].PrimacieSkuskyID.ToString();
 
@@ -136,6 +144,12 @@ public class PrikazyVysledkyTests
 		var ziaci = Sql(a, "SELECT StudentID, PrimackyVysledok FROM Student").Rows.Cast<DataRow>().ToDictionary(r => Convert.ToInt32(r[0]), r => Convert.ToInt32(r[1]));
 		Assert.Equal(id["Prijatý"], ziaci[jana]);
 		Assert.Equal(id["Neprijatý"], ziaci[peter]);
+
+		// Zoznam: žiak, ktorý nie je uchádzač; Prijímačkoví žiaci sú iba uchádzači
+		Obrazovka(a, "ItemZoznam");
+		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "checkExterny", true); Nastav(s, "editMeno", "Milan"); Nastav(s, "editPriezvisko", "Horváth"); });
+		a.Form.MC.comboTypZiaka.SelectedItem = "Prijímačkoví žiaci";
+		Assert.Equal(new[] { "Kováčová", "Novák" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
 		Assert.Equal(3, a.Hlasenia.Count(h => h.Contains("Údaje o príjimačkách boli uložené.")));
 		Assert.Empty(a.Vynimky);
 	}
