@@ -236,9 +236,10 @@ namespace Janus.Windows.GridEX
 			{
 				return;
 			}
-			// rozlozenie urcuje aj zoskupenie a suctovy riadok; zapisane rozlozenie ich neuvadza, teda nie su
+			// rozlozenie urcuje aj zoskupenie, suctovy riadok a upravy tabulky; zapisane rozlozenie ich neuvadza, teda nie su
 			grid.RootTable.Groups.VycistiTicho();
 			grid.TotalRow = InheritableBoolean.False;
+			grid.RootTable.AllowEdit = InheritableBoolean.Default;
 			XmlNode cap = doc.SelectSingleNode("/GridEXLayoutData/RootTable/Caption");
 			if (cap != null)
 				grid.RootTable.Caption = cap.InnerText;
