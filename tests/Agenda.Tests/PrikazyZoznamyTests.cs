@@ -174,7 +174,7 @@ public class PrikazyZoznamyTests
 		Assert.NotEqual(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
 	}
 
-	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; označený riadok ostane označený aj po návrate na obrazovku.</summary>
+	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; označený riadok ostane označený aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená.</summary>
 	[Fact]
 	public void PamatatVyberZapamataOznaceneRiadky()
 	{
@@ -201,6 +201,10 @@ public class PrikazyZoznamyTests
 			var oznaceni = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
 				.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
 			Assert.Equal(new[] { "Novák" }, oznaceni);
+			// stĺpec s číselníkom ukáže v mriežke meno ako bez označovania, nie kód
+			var dgv = g.Controls.OfType<DataGridView>().Single();
+			int novak = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && g.GetRow(i).Cells["p_priezvisko"].Text == "Novák");
+			Assert.Equal("Muž", dgv["p_pohlavie", novak].FormattedValue);
 		}
 		finally { controlHlavneAgendoveOkno.m_bMainGridShowSelektor = false; }
 	}
