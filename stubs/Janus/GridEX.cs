@@ -2026,6 +2026,9 @@ namespace Janus.Windows.GridEX
 
 		private void Dgv_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
+			// Mono po kliknuti do zaskrtavacieho pola zmenu bunky nehlasi (CurrentCellDirtyStateChanged): zapise sa tu
+			if (dgv.IsCurrentCellInEditMode && dgv.CurrentCell is DataGridViewCheckBoxCell)
+				dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
 			if (c == null || e.RowIndex < 0)
 				return;

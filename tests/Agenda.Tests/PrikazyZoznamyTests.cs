@@ -174,7 +174,7 @@ public class PrikazyZoznamyTests
 		Assert.NotEqual(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
 	}
 
-	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; označený riadok ostane označený aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená.</summary>
+	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; riadok označený kliknutím ostane označený aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená.</summary>
 	[Fact]
 	public void PamatatVyberZapamataOznaceneRiadky()
 	{
@@ -188,12 +188,13 @@ public class PrikazyZoznamyTests
 		{
 			var g = a.Form.GetMainGrid();
 			Assert.True(g.RootTable.Columns.Contains("Selektor"));
-			// klik do zaškrtávača riadku Novák
+			// klik do zaškrtávača riadku Novák a hneď na inú obrazovku
 			VyberRiadok(a, "p_priezvisko", "Novák");
-			var r = g.GetRow();
-			r.BeginEdit();
-			r.Cells["Selektor"].Value = true;
-			r.EndEdit();
+			var dgv = g.Controls.OfType<DataGridView>().Single();
+			var bunka = dgv.GetCellDisplayRectangle(dgv.Columns["Selektor"].Index, g.Row, false);
+			var mys = new MouseEventArgs(MouseButtons.Left, 1, bunka.X + bunka.Width / 2, bunka.Y + bunka.Height / 2, 0);
+			foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+				typeof(DataGridView).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dgv, new object[] { mys });
 
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
@@ -202,7 +203,7 @@ public class PrikazyZoznamyTests
 				.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
 			Assert.Equal(new[] { "Novák" }, oznaceni);
 			// stĺpec s číselníkom ukáže v mriežke meno ako bez označovania, nie kód
-			var dgv = g.Controls.OfType<DataGridView>().Single();
+			dgv = g.Controls.OfType<DataGridView>().Single();
 			int novak = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && g.GetRow(i).Cells["p_priezvisko"].Text == "Novák");
 			Assert.Equal("Muž", dgv["p_pohlavie", novak].FormattedValue);
 		}
