@@ -1510,7 +1510,8 @@ namespace Janus.Windows.GridEX
 			return null;
 		}
 
-		private static object HodnotaTriedenia(GridEXRow r, GridEXColumn c)
+		// hodnota, podla ktorej sa riadky triedia a filtruju
+		internal static object HodnotaTriedenia(GridEXRow r, GridEXColumn c)
 		{
 			if (c.CompareTarget == ColumnCompareTarget.DisplayText)
 				return r.Cells[c].Text;

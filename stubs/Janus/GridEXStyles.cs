@@ -245,7 +245,7 @@ namespace Janus.Windows.GridEX
 			if (Column != null)
 			{
 				// stĺpec, ktorý sa porovnáva podľa zobrazeného textu (rozbaľovací zoznam), sa tak aj filtruje
-				result = Porovnanie.Vyhodnot(Column.CompareTarget == ColumnCompareTarget.DisplayText ? row.Cells[Column].Text : row.Cells[Column].Value, ConditionOperator, Value1, Value2);
+				result = Porovnanie.Vyhodnot(GridEX.HodnotaTriedenia(row, Column), ConditionOperator, Value1, Value2);
 				first = false;
 			}
 			foreach (GridEXFilterCondition sub in conditions)
