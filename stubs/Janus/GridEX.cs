@@ -1229,6 +1229,9 @@ namespace Janus.Windows.GridEX
 				dgv.RowTemplate.Height = rootTable.RowHeight;
 			else
 				dgv.RowTemplate.Height = Math.Max(18, Font.Height + 7);
+			// uz zobrazene riadky maju vysku z predchadzajucej sablony (lupa)
+			foreach (DataGridViewRow r in dgv.Rows)
+				r.Height = dgv.RowTemplate.Height;
 			dgv.ColumnHeadersHeight = Math.Max(20, (Font.Height + 2) * rootTable.HeaderLines + 6);
 			dgv.ColumnHeadersDefaultCellStyle.WrapMode = rootTable.HeaderLines > 1 ? DataGridViewTriState.True : DataGridViewTriState.False;
 			dgv.ReadOnly = !edit;
@@ -2321,6 +2324,8 @@ namespace Janus.Windows.GridEX
 		{
 			base.OnFontChanged(e);
 			dgv.Font = Font;
+			// Mono: pismo buniek zmena pisma mriezky neprenesie
+			dgv.DefaultCellStyle.Font = Font;
 			ZmenaStlpcov();
 		}
 

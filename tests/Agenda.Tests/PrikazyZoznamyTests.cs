@@ -210,23 +210,79 @@ public class PrikazyZoznamyTests
 		finally { controlHlavneAgendoveOkno.m_bMainGridShowSelektor = false; }
 	}
 
-	/// <summary>C56–C58: Zväčšiť a Zmenšiť menia písmo hlavnej mriežky po 10 %, Štandard ho vráti.</summary>
+	/// <summary>C56–C58: Zväčšiť a Zmenšiť menia písmo hlavnej mriežky po 10 %, Štandard ho vráti; na obrazovke ho nasleduje
+	/// písmo a výška riadkov zoznamu.</summary>
 	[Fact]
 	public void PismoMriezkySaZvacsiZmensiAVrati()
 	{
 		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		Ziaci(a);
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
 		var g = a.Form.GetMainGrid();
 		float p = g.Font.Size;
+		int v = Riadok(g).Height;
 		Prikaz(a, "PohladZoomIn");
 		Prikaz(a, "PohladZoomIn");
 		Assert.Equal(p * 1.21, g.Font.Size, 1);
+		Assert.Equal(p * 1.21, Riadok(g).Cells["p_priezvisko"].InheritedStyle.Font.Size, 1);
+		Assert.True(Riadok(g).Height > v);
 		Prikaz(a, "PohladZoomOut");
 		Assert.Equal(p * 1.1, g.Font.Size, 1);
 		Prikaz(a, "PohladZoomReset");
 		Assert.Equal(p, g.Font.Size);
+		Assert.Equal(p, Riadok(g).Cells["p_priezvisko"].InheritedStyle.Font.Size);
+		Assert.Equal(v, Riadok(g).Height);
 		Prikaz(a, "PohladZoomOut");
 		Assert.Equal(p / 1.1, g.Font.Size, 1);
+	}
+
+	/// <summary>Prvý riadok zoznamu, ako ho ukazuje obrazovka (po odložených zmenách mriežky).</summary>
+	private static DataGridViewRow Riadok(GridEX g)
+	{
+		Application.DoEvents();
+		return g.Controls.OfType<DataGridView>().Single().Rows[0];
+	}
+
+	/// <summary>E3: Ctrl+plus, Ctrl+mínus (numerická klávesnica), Ctrl+0 a Ctrl+koliesko myši v zozname zväčšia, zmenšia
+	/// a vrátia jeho písmo.</summary>
+	[Fact]
+	public void KlavesyLupyZvacsiaAVratiaPismoZoznamu()
+	{
+		using var a = Spusti();
+		a.Form.ChangeYear(2017);
+		Ziaci(a);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		var g = a.Form.GetMainGrid();
+		var dgv = g.Controls.OfType<DataGridView>().Single();
+		float Pismo() => Riadok(g).Cells["p_priezvisko"].InheritedStyle.Font.Size;
+		float p = Pismo();
+		const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		void Posli(string m, EventArgs e) => typeof(DataGridView).GetMethod(m, bf).Invoke(dgv, new object[] { e });
+		void Stlac(Keys k)
+		{
+			Posli("OnKeyDown", new KeyEventArgs(Keys.Control | k));
+			Posli("OnKeyUp", new KeyEventArgs(Keys.Control | k));
+		}
+		Stlac(Keys.Add);
+		Stlac(Keys.Add);
+		Assert.Equal(p * 1.21, Pismo(), 1);
+		Stlac(Keys.Subtract);
+		Assert.Equal(p * 1.1, Pismo(), 1);
+		Stlac(Keys.D0);
+		Assert.Equal(p, Pismo());
+		// koliesko s držaným Ctrl: stav Ctrl program číta z klávesnice (Mono pod X11: jej tabuľka stavu kláves)
+		var klavesnica = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+		var stav = (byte[])klavesnica.GetType().GetField("key_state_table", bf).GetValue(klavesnica);
+		stav[(int)Keys.ControlKey] = 0x80;
+		try
+		{
+			Posli("OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 30, 120));
+			Assert.Equal(p * 1.1, Pismo(), 1);
+			Posli("OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 30, -120));
+			Assert.Equal(p, Pismo());
+		}
+		finally { stav[(int)Keys.ControlKey] = 0; }
 	}
 
 	/// <summary>Žiak s rodným číslom (karta žiaka, záložka Základ).</summary>
