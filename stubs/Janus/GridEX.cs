@@ -1773,7 +1773,8 @@ namespace Janus.Windows.GridEX
 		{
 			GridEXRow r = RiadokMriezky(e.RowIndex);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
-			if (r == null || c == null)
+			// Mono zapise aj do bunky len na citanie (Ctrl+0 ju vymaze); pouzivatel ju menit nemoze
+			if (r == null || c == null || dgv[e.ColumnIndex, e.RowIndex].ReadOnly)
 				return;
 			GridEXCell cell = r.Cells[c];
 			object stara = cell.Value;

@@ -269,8 +269,12 @@ public class PrikazyZoznamyTests
 		Assert.Equal(p * 1.21, Pismo(), 1);
 		Stlac(Keys.Subtract);
 		Assert.Equal(p * 1.1, Pismo(), 1);
+		dgv.CurrentCell = Riadok(g).Cells["p_priezvisko"];
+		object bunka = dgv.CurrentCell.FormattedValue;
 		Stlac(Keys.D0);
 		Assert.Equal(p, Pismo());
+		// Ctrl+0 bunku, ktorú zoznam nedovolí meniť, nevymaže
+		Assert.Equal(bunka, dgv.CurrentCell.FormattedValue);
 		// koliesko s držaným Ctrl: stav Ctrl program číta z klávesnice (Mono pod X11: jej tabuľka stavu kláves)
 		var klavesnica = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
 		var stav = (byte[])klavesnica.GetType().GetField("key_state_table", bf).GetValue(klavesnica);
