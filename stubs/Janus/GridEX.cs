@@ -1671,6 +1671,11 @@ namespace Janus.Windows.GridEX
 			foreach (DataGridViewRow r in dgv.SelectedRows)
 				if (r.Index >= 0 && r.Index < riadky.Count)
 					l.Add(riadky[r.Index]);
+			// vyber po bunkach (SingleCell): SelectedRows je prazdne, riadky su vo vybranych bunkach ako vo VybraneRiadky
+			if (dgv.SelectionMode != DataGridViewSelectionMode.FullRowSelect)
+				foreach (DataGridViewCell c in dgv.SelectedCells)
+					if (c.RowIndex >= 0 && c.RowIndex < riadky.Count)
+						l.Add(riadky[c.RowIndex]);
 			return l;
 		}
 

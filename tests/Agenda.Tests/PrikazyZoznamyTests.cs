@@ -174,7 +174,7 @@ public class PrikazyZoznamyTests
 		Assert.NotEqual(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
 	}
 
-	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; riadok označený kliknutím ostane označený aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená.</summary>
+	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; riadky označené kliknutím ostanú označené a vybrané (SRS, C6/C89, ich vezme) aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená.</summary>
 	[Fact]
 	public void PamatatVyberZapamataOznaceneRiadky()
 	{
@@ -188,20 +188,26 @@ public class PrikazyZoznamyTests
 		{
 			var g = a.Form.GetMainGrid();
 			Assert.True(g.RootTable.Columns.Contains("Selektor"));
-			// klik do zaškrtávača riadku Novák a hneď na inú obrazovku
-			VyberRiadok(a, "p_priezvisko", "Novák");
+			// klik do zaškrtávača riadkov Novák a Kováčová a hneď na inú obrazovku
 			var dgv = g.Controls.OfType<DataGridView>().Single();
-			var bunka = dgv.GetCellDisplayRectangle(dgv.Columns["Selektor"].Index, g.Row, false);
-			var mys = new MouseEventArgs(MouseButtons.Left, 1, bunka.X + bunka.Width / 2, bunka.Y + bunka.Height / 2, 0);
-			foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-				typeof(DataGridView).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dgv, new object[] { mys });
+			foreach (string ziak in new[] { "Novák", "Kováčová" })
+			{
+				int r = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && g.GetRow(i).Cells["p_priezvisko"].Text == ziak);
+				var bunka = dgv.GetCellDisplayRectangle(dgv.Columns["Selektor"].Index, r, false);
+				var mys = new MouseEventArgs(MouseButtons.Left, 1, bunka.X + bunka.Width / 2, bunka.Y + bunka.Height / 2, 0);
+				foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+					typeof(DataGridView).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dgv, new object[] { mys });
+			}
 
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+			a.Ukaz(300);
 			g = a.Form.GetMainGrid();
 			var oznaceni = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
 				.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
-			Assert.Equal(new[] { "Novák" }, oznaceni);
+			Assert.Equal(new[] { "Kováčová", "Novák" }, oznaceni.OrderBy(x => x));
+			// C6/C89: SRS berie žiakov z výberu hlavnej mriežky; vybraní sú obaja označení
+			Assert.Equal(2, frmHromadne.GetSelectedRows(a.Form, "Student", null).Count);
 			// stĺpec s číselníkom ukáže v mriežke meno ako bez označovania, nie kód
 			dgv = g.Controls.OfType<DataGridView>().Single();
 			int novak = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && g.GetRow(i).Cells["p_priezvisko"].Text == "Novák");
