@@ -817,10 +817,7 @@ namespace agenda2
                 }
                 TrySelectTab("tabZakladne");
                 if (m_Form.m_currentlyShowing == 7) {
-                    // OnOKAndNew bound the new row with 0; bound again, so the Prijímačky combo shows 1 and writes no 0 back
-                    ClearBindingsStarehoRiadku();
                     m_DataRow["PrimackyVysledok"] = 1;
-                    SetBindings();
                 }
                 editPriezvisko.Focus();
             }
@@ -883,7 +880,8 @@ namespace agenda2
             m_DataRow["bExterny"] = false;
             m_DataRow["bUplatnujePoukaz"] = false;
             m_DataRow["bChodiNaKruzok"] = false;
-            m_DataRow["PrimackyVysledok"] = (int)0;
+            // On the Prijímačky screen the new pupil is an applicant before any control is bound to the row
+            m_DataRow["PrimackyVysledok"] = (int)(m_Form.m_currentlyShowing == 7 ? 1 : 0);
 
             dataview = new DataView(m_Form.m_DataManag.GetDataTable("Vysvedcenie"));
             m_DataRowVysved = dataview.AddNew();

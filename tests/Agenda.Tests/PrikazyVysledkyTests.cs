@@ -108,6 +108,12 @@ public class PrikazyVysledkyTests
 		var celkovy = (agenda2.Primacky.DataGridComboBoxColumn)stlpce["CelkovyVysledok"];
 		Assert.Equal(new[] { "Zúčastňuje sa", "Zúčastňuje sa" }, Riadky(a).Select((r, i) => celkovy.GetDisplayValue(i, stlpce.IndexOf(celkovy))));
 		int jana = (int)Riadky(a)[0]["StudentID"], peter = (int)Riadky(a)[1]["StudentID"];
+		// aj zadaný po Ok a Nový má riadok maturity a vysvedčenia: jeho záložka Maturita sa otvorí bez hlásenia (B43)
+		foreach (string tabulka in new[] { "Maturita", "Vysvedcenie" })
+			Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT StudentID FROM " + tabulka + " ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+		Bunka(a, peter, "StudentName");
+		Dialog<frmStudent>(a, "ItemEdit", s => s.BeginInvoke((Action)(() => s.TrySelectTab("tabMaturity"))));
+		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("Chyba v databáze"));
 		string mat = a.Form.GetDataSet().PrimacieSkusky[0].PrimacieSkuskyID.ToString();
 
 		// prehľad: v bunke Matematika výber Prihlásený v jej rozbaľovacom poli (B43), Uložiť
