@@ -127,10 +127,11 @@ namespace agenda2
             m_iNeprijatyID = -1;
             // Any result row flagged as passed can serve as the pass ID, but a row named exactly
             // "Prijatý" wins; the same rule picks the fail ID with "Neprijatý". Rows with bPrijaty
-            // null are ignored.
+            // null are ignored, and so are the built-in results 0 and 1 (not an applicant, an applicant),
+            // which the database keeps with bPrijaty False, as a Yes/No field is never null.
             foreach (MainDataSet.PrimackyVysledokRow r in m_Form.GetDataSet().PrimackyVysledok)
             {
-                if (!r.IsbPrijatyNull())
+                if (!r.IsbPrijatyNull() && r.VysledokID > 1)
                 {
                     if (r.bPrijaty)
                     {

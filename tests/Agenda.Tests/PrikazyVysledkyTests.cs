@@ -52,15 +52,15 @@ public class PrikazyVysledkyTests
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.Items[i].ToString() == text);
 	}
 
-	/// <summary>C141: výsledky (B45) Prijatý, Neprijatý a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43) cez Nový, Ok a Nový a OK,
-	/// v prehľade so Zúčastňuje sa, prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
-	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze; v Zozname Prijímačkoví žiaci bez žiaka, ktorý nie je uchádzač.</summary>
+	/// <summary>C141: výsledky (B45) Prijatý, Nevyhovel a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43) cez Nový, Ok a Nový a OK,
+	/// v prehľade so Zúčastňuje sa, aj zadaný po Ok a Nový s riadkom maturity a vysvedčenia; prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
+	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze, neprijatý ostane v prehľade; v Zozname Prijímačkoví žiaci bez žiaka, ktorý nie je uchádzač.</summary>
 	[Fact]
 	public void PrijimackyAutomatickeVyhodnotenie()
 	{
 		using var a = AgendaStart.Spusti(true, true);
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPrimackyVysledok"));
-		foreach (var (vysledok, prijaty) in new[] { ("Prijatý", true), ("Neprijatý", false), ("Prihlásený", false) })
+		foreach (var (vysledok, prijaty) in new[] { ("Prijatý", true), ("Nevyhovel", false), ("Prihlásený", false) })
 		{
 			a.Odpovedz = Raz(f =>
 			{
@@ -141,7 +141,7 @@ public class PrikazyVysledkyTests
 		Uloz(a);
 		var casti = Sql(a, "SELECT StudentID, p_Vysledok, p_CelkoveHodnotenie FROM Primacky ORDER BY p_CelkoveHodnotenie DESC").Rows;
 		Assert.Equal(new object[] { jana, id["Prijatý"], 70.0 }, casti[0].ItemArray.Select(v => v is double ? v : (object)Convert.ToInt32(v)));
-		Assert.Equal(new object[] { peter, id["Neprijatý"], 30.0 }, casti[1].ItemArray.Select(v => v is double ? v : (object)Convert.ToInt32(v)));
+		Assert.Equal(new object[] { peter, id["Nevyhovel"], 30.0 }, casti[1].ItemArray.Select(v => v is double ? v : (object)Convert.ToInt32(v)));
 
 		// prehľad: celkový výsledok z výsledkov častí, Uložiť
 		Cast(a, "Prehľad");
@@ -149,7 +149,8 @@ public class PrikazyVysledkyTests
 		Uloz(a);
 		var ziaci = Sql(a, "SELECT StudentID, PrimackyVysledok FROM Student").Rows.Cast<DataRow>().ToDictionary(r => Convert.ToInt32(r[0]), r => Convert.ToInt32(r[1]));
 		Assert.Equal(id["Prijatý"], ziaci[jana]);
-		Assert.Equal(id["Neprijatý"], ziaci[peter]);
+		Assert.Equal(id["Nevyhovel"], ziaci[peter]);
+		Assert.Equal(new[] { jana, peter }, Riadky(a).Select(r => (int)r["StudentID"]));
 
 		// Zoznam: žiak, ktorý nie je uchádzač; Prijímačkoví žiaci sú iba uchádzači
 		Obrazovka(a, "ItemZoznam");
