@@ -86,7 +86,7 @@ namespace Janus.Windows.GridEX
 
 		public GridEX()
 		{
-			dgv = new DataGridView();
+			dgv = new Mriezka();
 			dgv.Dock = DockStyle.Fill;
 			dgv.VirtualMode = true;
 			dgv.AutoGenerateColumns = false;
@@ -1327,6 +1327,13 @@ namespace Janus.Windows.GridEX
 			dc.SortMode = DataGridViewColumnSortMode.Programmatic;
 			dc.Width = c.Width > 0 ? c.Width : 100;
 			return dc;
+		}
+
+		// Ctrl+Enter patrí programu (otvorí aktuálny záznam); DataGridView pod Mono by ním ešte pri stlačení skočil
+		// na posledný riadok (ako Ctrl+šípkou dole), takže by sa otvoril iný záznam.
+		private sealed class Mriezka : DataGridView
+		{
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData != (Keys.Control | Keys.Enter) && base.ProcessDataGridViewKey(e);
 		}
 
 		// Bunka, z ktorej zmazaný text dá prázdnu hodnotu (ako EmptyStringValue mriežky); Mono prázdny text prevádza
