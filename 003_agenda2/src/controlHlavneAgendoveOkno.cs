@@ -1780,10 +1780,9 @@ public class controlHlavneAgendoveOkno : UserControl
         {
             if (e.KeyCode == Keys.Return)
             {
-                // Ctrl+Enter does not open the edit form when at least three key-ups are logged,
-                // the key released just before it was a letter, digit or Enter, and the time check
-                // on those two entries passes.
-                if (m_lastKeyUps.Count > 2 && (m_lastKeyUps[m_lastKeyUps.Count - 2].IsAlphaNumeric() || m_lastKeyUps[m_lastKeyUps.Count - 2].m_keys == Keys.Return) && m_lastKeyUps[m_lastKeyUps.Count - 2].m_cas.Subtract(m_lastKeyUps[m_lastKeyUps.Count - 1].m_cas).TotalSeconds <= 0.2)
+                // Ctrl+Enter does not open the edit form when at least three key-ups are logged and
+                // the key released just before it was a letter, digit or Enter at most 0.2 s earlier.
+                if (m_lastKeyUps.Count > 2 && (m_lastKeyUps[m_lastKeyUps.Count - 2].IsAlphaNumeric() || m_lastKeyUps[m_lastKeyUps.Count - 2].m_keys == Keys.Return) && m_lastKeyUps[m_lastKeyUps.Count - 1].m_cas.Subtract(m_lastKeyUps[m_lastKeyUps.Count - 2].m_cas).TotalSeconds <= 0.2)
                 {
                     return;
                 }
