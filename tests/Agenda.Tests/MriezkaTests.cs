@@ -331,4 +331,86 @@ public class MriezkaTests
 		Assert.Equal(new[] { "Kováčová", "Novák" }, Hodnoty(a, "p_priezvisko"));
 		Assert.Contains(Mriezka(a).RootTable.Columns.Cast<GridEXColumn>(), c => c.Visible && c.Key == "p_meno");
 	}
+
+	// Klávesy v zozname (E1, E2, E5, E6)
+
+	/// <summary>Kláves v hlavnom zozname, ako ho program dostane: stlačenie, znak a pustenie na vnútornej mriežke GridEX-u
+	/// (jej OnKeyDown, OnKeyPress, OnKeyUp, ktoré volá správa klávesu), ktorá ich posiela udalostiam GridEX-u.</summary>
+	private static void Klaves(AgendaStart a, Keys kluc, char znak = '\0')
+	{
+		var dgv = Vsetky(Mriezka(a)).OfType<DataGridView>().First();
+		void Posli(string metoda, EventArgs e) => typeof(Control).GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dgv, new object[] { e });
+		var dole = new KeyEventArgs(kluc);
+		Posli("OnKeyDown", dole);
+		if (znak != '\0' && !dole.SuppressKeyPress) Posli("OnKeyPress", new KeyPressEventArgs(znak));
+		Posli("OnKeyUp", new KeyEventArgs(kluc));
+	}
+
+	/// <summary>Písmená napísané do zoznamu.</summary>
+	private static void Pis(AgendaStart a, string text)
+	{
+		foreach (char c in text) Klaves(a, (Keys)char.ToUpper(c), c);
+	}
+
+	/// <summary>E1: Ctrl+Enter otvorí dialóg aktuálneho žiaka (ako Edituj), aj keď ho používateľ predtým našiel písmenami.</summary>
+	[Fact]
+	public void CtrlEnterOtvoriZaznam()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		string Otvoreny()
+		{
+			string priezvisko = null;
+			OdpovedajPocas(a, () => Klaves(a, Keys.Control | Keys.Enter, '\r'), f => { if (f is frmStudent s) priezvisko = Pole<TextBox>(s, "editPriezvisko").Text; return false; });
+			return priezvisko;
+		}
+		VyberRiadok(a, "p_priezvisko", "Kováčová");
+		Assert.Equal("Kováčová", Otvoreny());
+		Pis(a, "nov");
+		// pauza používateľa: Ctrl+Enter do 0,2 s po písmene program neotvorí
+		System.Threading.Thread.Sleep(300);
+		Assert.Equal("Novák", Otvoreny());
+	}
+
+	/// <summary>E2: Ctrl+R načíta zoznam znova a oznámi to.</summary>
+	[Fact]
+	public void CtrlRNacitaZoznam()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		Klaves(a, Keys.Control | Keys.R, '\x12');
+		Assert.Contains(a.Hlasenia, h => h.Contains("Údaje sa opätovne načítali."));
+		Assert.Equal(new[] { "Kováčová", "Novák" }, Hodnoty(a, "p_priezvisko"));
+	}
+
+	/// <summary>E5: Ctrl+Shift+Alt+W vykoná riadky vybraného súboru ako príkazy SQL (chybu ohlási), oznámi ich počet a program skončí.</summary>
+	[Fact]
+	public void CtrlShiftAltWVykonaSubor()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		string subor = System.IO.Path.Combine(a.Dir, "zmeny.sql");
+		System.IO.File.WriteAllText(subor, "UPDATE Trieda SET p_order=7\r\n\r\nUPDATE Neexistuje SET x=1\r\nUPDATE Trieda SET p_pocet_hodin1=30\r\n");
+		OdpovedajPocas(a, () => Klaves(a, Keys.Control | Keys.Shift | Keys.Alt | Keys.W), f =>
+		{
+			if (f.GetType().Name != "DialogForm") return Potvrd(f);
+			Vsetky(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = subor;
+			return Klikni(f, "Open");
+		});
+		Assert.Contains(a.Hlasenia, h => h.Contains("no such table: Neexistuje"));
+		Assert.Contains(a.Hlasenia, h => h.Contains("Podarilo sa vykonať 5 zmien. OK:2 - EX:1"));
+		Assert.Equal("7 30", Sql(a, "SELECT p_order || ' ' || p_pocet_hodin1 FROM Trieda"));
+		Assert.True(a.Form.IsDisposed);
+	}
+
+	/// <summary>E6: písmená napísané v zozname presunú na riadok, ktorého text im najlepšie zodpovedá.</summary>
+	[Fact]
+	public void PismenaNajduRiadok()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		VyberRiadok(a, "p_priezvisko", "Kováčová");
+		Pis(a, "nov");
+		Assert.Equal("Novák", Mriezka(a).GetRow().Cells["p_priezvisko"].Value);
+	}
 }
