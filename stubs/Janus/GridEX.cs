@@ -1303,10 +1303,8 @@ namespace Janus.Windows.GridEX
 					dc = bc;
 					break;
 				case "combo":
-					DataGridViewComboBoxColumn cc = new DataGridViewComboBoxColumn();
+					DataGridViewComboBoxColumn cc = new DataGridViewComboBoxColumn { CellTemplate = new ZoznamovaBunka() };
 					cc.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
-					cc.DisplayMember = "Text";
-					cc.ValueMember = "Value";
 					List<GridEXValueListItem> polozky = new List<GridEXValueListItem>();
 					if (c.HasValueList)
 					{
@@ -1315,7 +1313,7 @@ namespace Janus.Windows.GridEX
 					}
 					else
 						polozky.AddRange(c.DropDown.Polozky());
-					cc.DataSource = polozky;
+					cc.Items.AddRange(polozky.ToArray());
 					dc = cc;
 					break;
 				default:
@@ -1337,6 +1335,28 @@ namespace Janus.Windows.GridEX
 			{
 				if (formattedValue is string && ((string)formattedValue).Trim() == "")
 					return DBNull.Value;
+				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+			}
+		}
+
+		// Bunka so zoznamom: Mono ju neprekladá cez DisplayMember/ValueMember ako .NET (ukázala by id a vybraný text by prevádzala
+		// na typ doterajšej hodnoty, číslo: zápis odmietne a bunka ostane v úprave). Text hodnoty jej dá Dgv_CellFormatting, zoznam
+		// úpravy začne na ňom a vybraný text sa zapíše ako hodnota jeho položky; položky nie sú DataSource, lebo viazaný zoznam
+		// Mono nenechá bez výberu (prázdna bunka by dostala prvú položku).
+		private sealed class ZoznamovaBunka : DataGridViewComboBoxCell
+		{
+			public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+			{
+				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+				ComboBox cb = (ComboBox)DataGridView.EditingControl;
+				cb.SelectedIndex = cb.FindStringExact(Convert.ToString(initialFormattedValue));
+			}
+
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				foreach (GridEXValueListItem i in Items)
+					if (i.Text == (string)formattedValue)
+						return i.Value;
 				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
 			}
 		}
@@ -1915,7 +1935,7 @@ namespace Janus.Windows.GridEX
 				e.Value = cell.zobrazenyText;
 				e.FormattingApplied = true;
 			}
-			else if (typ == "text" && e.Value != null && !(e.Value is DBNull))
+			else if ((typ == "text" || typ == "combo") && e.Value != null && !(e.Value is DBNull))
 			{
 				string t = c.ValueList.Text(e.Value);
 				if (t == null && c.DropDown != null)

@@ -285,6 +285,48 @@ public class MriezkaTests
 		Assert.Equal(new[] { "1" }, Hodnoty(a, "p_ustna"));
 	}
 
+	/// <summary>E4: Ctrl+Shift+E na zozname záverečných skúšok zapne priame editovanie; komisia vybraná v bunke sa zapíše ako jej id
+	/// aj pri odchode na inú obrazovku hneď po výbere, zoznam ostane funkčný; bunka ukazuje skratku komisie; znova Ctrl+Shift+E ho vypne.</summary>
+	[Fact]
+	public void PriameEditovanieZaverecnychSkusok()
+	{
+		using var a = Spusti();
+		SkolskyRok(a, "2017/2018");
+		TriedaAZiaci(a, "3.A", 3);
+		Obrazovka(a, "ItemKomisiaZaver");
+		Dialog<Form>(a, "ItemNew", d => { Nastav(d, "editp_nazov", "Komisia 1"); Nastav(d, "editp_skratka", "KZ1"); });
+		Dialog<Form>(a, "ItemNew", d => { Nastav(d, "editp_nazov", "Komisia 2"); Nastav(d, "editp_skratka", "KZ2"); });
+		Obrazovka(a, "ItemZoznam");
+		foreach (string ziak in new[] { "Kováčová", "Novák" })
+		{
+			VyberRiadok(a, "p_priezvisko", ziak);
+			Hromadne(a, "Univerzálne zmeny", "UniversalStudent", "universalStlpec", "Záverečná skúška->Rok", "comboData2", "2017/2018");
+		}
+		Obrazovka(a, "ItemZaverecnaSkuska");
+		// kláves, ako ho mriežka programu dostane od svojho zoznamu (MainGrid_KeyUp)
+		DataGridView Zoznam() => Mriezka(a).Controls.OfType<DataGridView>().Single();
+		void CtrlShiftE()
+		{
+			typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(Zoznam(), new object[] { new KeyEventArgs(Keys.Control | Keys.Shift | Keys.E) });
+			Application.DoEvents();
+		}
+		CtrlShiftE();
+		Assert.Contains(a.Hlasenia, h => h.Contains("Priame editovanie povolené."));
+		Zoznam().CurrentCell = Zoznam().Rows[0].Cells["KomisiaID"];
+		Zoznam().BeginEdit(true);
+		var vyber = (ComboBox)Zoznam().EditingControl;
+		vyber.SelectedIndex = vyber.FindStringExact("KZ2");
+		Obrazovka(a, "ItemZoznam");
+		Obrazovka(a, "ItemZaverecnaSkuska");
+		Assert.Empty(a.Vynimky);
+		Assert.Equal(new[] { Convert.ToString(a.Form.GetDataSet().Tables["KomisiaZaverAbsol"].Select("p_skratka='KZ2'").Single()["KomisiaID"]), "" }, Hodnoty(a, "KomisiaID"));
+		CtrlShiftE();
+		Assert.Equal("KZ2", Zoznam().Rows[0].Cells["KomisiaID"].FormattedValue);
+		CtrlShiftE();
+		Assert.Equal(InheritableBoolean.False, Mriezka(a).AllowEdit);
+	}
+
 	/// <summary>B1: absolventi roku 2017/2018 (rok skúšky hromadnou operáciou) so stĺpcami a popismi.</summary>
 	[Fact]
 	public void AbsolventskaSkuska()
