@@ -987,6 +987,11 @@ namespace Janus.Windows.GridEX
 		internal List<GridEXRow> VybraneRiadky()
 		{
 			Sync();
+			return VybraneRiadkyBezSync();
+		}
+
+		private List<GridEXRow> VybraneRiadkyBezSync()
+		{
 			List<GridEXRow> l = new List<GridEXRow>();
 			if (dgv.ColumnCount == 0)
 			{
@@ -1693,20 +1698,6 @@ namespace Janus.Windows.GridEX
 				}
 			object akt = aktualny >= 0 && aktualny < riadky.Count ? KlucRiadku(riadky[aktualny]) : null;
 			Zobraz(akt, null);
-		}
-
-		private List<GridEXRow> VybraneRiadkyBezSync()
-		{
-			List<GridEXRow> l = new List<GridEXRow>();
-			foreach (DataGridViewRow r in dgv.SelectedRows)
-				if (r.Index >= 0 && r.Index < riadky.Count)
-					l.Add(riadky[r.Index]);
-			// vyber po bunkach (SingleCell): SelectedRows je prazdne, riadky su vo vybranych bunkach ako vo VybraneRiadky
-			if (dgv.SelectionMode != DataGridViewSelectionMode.FullRowSelect)
-				foreach (DataGridViewCell c in dgv.SelectedCells)
-					if (c.RowIndex >= 0 && c.RowIndex < riadky.Count)
-						l.Add(riadky[c.RowIndex]);
-			return l;
 		}
 
 		#endregion
