@@ -264,6 +264,18 @@ public class DataSuboryTests
 
 	internal static GridEX Mriezka(AgendaStart a) => a.Form.GetMainGrid();
 
+	/// <summary>Kláves v hlavnom zozname, ako ho program dostane: stlačenie, znak a pustenie na vnútornej mriežke GridEX-u
+	/// (jej OnKeyDown, OnKeyPress, OnKeyUp, ktoré volá správa klávesu), ktorá ich posiela udalostiam GridEX-u.</summary>
+	internal static void Klaves(AgendaStart a, Keys kluc, char znak = '\0')
+	{
+		var dgv = Vsetky(Mriezka(a)).OfType<DataGridView>().First();
+		void Posli(string metoda, EventArgs e) => typeof(Control).GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dgv, new object[] { e });
+		var dole = new KeyEventArgs(kluc);
+		Posli("OnKeyDown", dole);
+		if (znak != '\0' && !dole.SuppressKeyPress) Posli("OnKeyPress", new KeyPressEventArgs(znak));
+		Posli("OnKeyUp", new KeyEventArgs(kluc));
+	}
+
 	internal static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka), polozka);
 
 	/// <summary>Ovládací prvok okna s daným menom, prednostne ukázaný (inak pole okna s tým menom).</summary>

@@ -303,12 +303,10 @@ public class MriezkaTests
 			Hromadne(a, "Univerzálne zmeny", "UniversalStudent", "universalStlpec", "Záverečná skúška->Rok", "comboData2", "2017/2018");
 		}
 		Obrazovka(a, "ItemZaverecnaSkuska");
-		// kláves, ako ho mriežka programu dostane od svojho zoznamu (MainGrid_KeyUp)
 		DataGridView Zoznam() => Mriezka(a).Controls.OfType<DataGridView>().Single();
 		void CtrlShiftE()
 		{
-			typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(Zoznam(), new object[] { new KeyEventArgs(Keys.Control | Keys.Shift | Keys.E) });
+			Klaves(a, Keys.Control | Keys.Shift | Keys.E);
 			Application.DoEvents();
 		}
 		CtrlShiftE();
@@ -375,18 +373,6 @@ public class MriezkaTests
 	}
 
 	// Klávesy v zozname (E1, E2, E5, E6)
-
-	/// <summary>Kláves v hlavnom zozname, ako ho program dostane: stlačenie, znak a pustenie na vnútornej mriežke GridEX-u
-	/// (jej OnKeyDown, OnKeyPress, OnKeyUp, ktoré volá správa klávesu), ktorá ich posiela udalostiam GridEX-u.</summary>
-	private static void Klaves(AgendaStart a, Keys kluc, char znak = '\0')
-	{
-		var dgv = Vsetky(Mriezka(a)).OfType<DataGridView>().First();
-		void Posli(string metoda, EventArgs e) => typeof(Control).GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dgv, new object[] { e });
-		var dole = new KeyEventArgs(kluc);
-		Posli("OnKeyDown", dole);
-		if (znak != '\0' && !dole.SuppressKeyPress) Posli("OnKeyPress", new KeyPressEventArgs(znak));
-		Posli("OnKeyUp", new KeyEventArgs(kluc));
-	}
 
 	/// <summary>Písmená napísané do zoznamu.</summary>
 	private static void Pis(AgendaStart a, string text)

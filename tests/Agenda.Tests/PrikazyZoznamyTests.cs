@@ -265,11 +265,7 @@ public class PrikazyZoznamyTests
 		float p = Pismo();
 		const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 		void Posli(string m, EventArgs e) => typeof(DataGridView).GetMethod(m, bf).Invoke(dgv, new object[] { e });
-		void Stlac(Keys k)
-		{
-			Posli("OnKeyDown", new KeyEventArgs(Keys.Control | k));
-			Posli("OnKeyUp", new KeyEventArgs(Keys.Control | k));
-		}
+		void Stlac(Keys k) => Klaves(a, Keys.Control | k);
 		Stlac(Keys.Add);
 		Stlac(Keys.Add);
 		Assert.Equal(p * 1.21, Pismo(), 1);
