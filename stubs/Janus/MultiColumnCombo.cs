@@ -416,6 +416,8 @@ namespace Janus.Windows.GridEX.EditControls
 				popup.Items.Add(host);
 				popup.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
 			}
+			// zoznam pise pismom comboboxu, nie vacsim pismom ToolStripDropDown; z neho ma vysku riadkov, podla ktorej sa meria popup
+			list.Font = Font;
 			int sirka = 0;
 			foreach (GridEXColumn c in list.RootTable.Columns)
 				if (c.Visible)

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using agenda2;
 using DevComponents.DotNetBar;
 using Janus.Windows.GridEX;
+using Janus.Windows.GridEX.EditControls;
 using Xunit;
 using static Agenda.Tests.DataSuboryTests;
 
@@ -303,12 +304,21 @@ public class ObrazovkyZoznamyTests
 		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
 		TriedaAZiaci(a, "1.A", 1);
 		Obrazovka(a, "ItemZnamky");
-		// Nastaviť predmety: v zozname predmetov triedy Nový, predmet MAT, OK a OK
+		// Nastaviť predmety: v zozname predmetov triedy Nový, rozbaliť zoznam predmetov, predmet MAT, OK a OK
+		System.Drawing.Font pismo = null, pismoZoznamu = null;
+		int vyska = 0, miesto = 0;
 		a.Odpovedz = f =>
 		{
 			if (f.Tag != null) return true;
 			if (f is TriedaPredmetEdit e)
 			{
+				var mc = Pole<MultiColumnCombo>(e, "comboPredmetName");
+				mc.DroppedDown = true;
+				Application.DoEvents();
+				var zoznam = mc.DropDownList.Controls.OfType<DataGridView>().Single();
+				(pismo, pismoZoznamu, miesto) = (mc.Font, zoznam.Font, zoznam.ClientSize.Height);
+				vyska = zoznam.ColumnHeadersHeight + zoznam.Rows.Cast<DataGridViewRow>().Sum(r => r.Height);
+				mc.DroppedDown = false;
 				Nastav(e, "comboPredmetName", "MAT");
 				e.BeginInvoke((Action)(() => Pole<Button>(e, "btnOK").PerformClick()));
 			}
@@ -321,6 +331,9 @@ public class ObrazovkyZoznamyTests
 		};
 		a.Form.HAO.m_controlZnamkyVysvedcenieDetail.btnZnamkyNastavitPredmety.PerformClick();
 		a.Odpovedz = null;
+		// rozbalený zoznam píše písmom dialógu a jeho hlavička aj riadky sa zmestia do neho
+		Assert.Equal(pismo, pismoZoznamu);
+		Assert.True(vyska <= miesto, vyska + " > " + miesto);
 
 		// stĺpec predmetu na vysvedčení 1. polroka: PredmetID_1
 		string stlpec = Assert.Single(a.Form.GetDataGridZnamky().TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>(), c => c.HeaderText == "MAT").MappingName;
