@@ -1346,6 +1346,10 @@ namespace Janus.Windows.GridEX
 		// na typ doterajšej hodnoty (číslo) a zápis odmietne.
 		private sealed class TextovaBunka : DataGridViewTextBoxCell
 		{
+			// Kláves s Ctrl je povel programu (Ctrl+Shift+E, Ctrl+R ...), úpravu bunky nezačne; Mono ju začne pri každom písmene
+			// či číslici, aj s Ctrl, a pustenie klávesu by potom dostalo pole úpravy, nie program.
+			public override bool KeyEntersEditMode(KeyEventArgs e) => !e.Control && base.KeyEntersEditMode(e);
+
 			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
 			{
 				if (formattedValue is string && ((string)formattedValue).Trim() == "")
@@ -1360,6 +1364,9 @@ namespace Janus.Windows.GridEX
 		// Mono nenechá bez výberu (prázdna bunka by dostala prvú položku).
 		private sealed class ZoznamovaBunka : DataGridViewComboBoxCell
 		{
+			// kláves s Ctrl úpravu nezačne (ako v TextovaBunka)
+			public override bool KeyEntersEditMode(KeyEventArgs e) => !e.Control && base.KeyEntersEditMode(e);
+
 			public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
 			{
 				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);

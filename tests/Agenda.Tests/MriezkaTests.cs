@@ -306,7 +306,7 @@ public class MriezkaTests
 		DataGridView Zoznam() => Mriezka(a).Controls.OfType<DataGridView>().Single();
 		void CtrlShiftE()
 		{
-			Klaves(a, Keys.Control | Keys.Shift | Keys.E);
+			KlavesAkoSprava(a, Keys.Control | Keys.Shift | Keys.E);
 			Application.DoEvents();
 		}
 		CtrlShiftE();
@@ -321,8 +321,14 @@ public class MriezkaTests
 		Assert.Equal(new[] { Convert.ToString(a.Form.GetDataSet().Tables["KomisiaZaverAbsol"].Select("p_skratka='KZ2'").Single()["KomisiaID"]), "" }, Hodnoty(a, "KomisiaID"));
 		CtrlShiftE();
 		Assert.Equal("KZ2", Zoznam().Rows[0].Cells["KomisiaID"].FormattedValue);
+		// vypne ho aj s textovou bunkou, ktorú možno meniť; napísané číslo potom bunka neprevezme
+		Zoznam().CurrentCell = Zoznam().Rows[1].Cells["p_cislo_protokolu"];
 		CtrlShiftE();
 		Assert.Equal(InheritableBoolean.False, Mriezka(a).AllowEdit);
+		Zoznam().CurrentCell = Zoznam().Rows[1].Cells["p_cislo_protokolu"];
+		KlavesAkoSprava(a, Keys.D9, '9');
+		KlavesAkoSprava(a, Keys.Enter, '\r');
+		Assert.Equal(new[] { "", "" }, Hodnoty(a, "p_cislo_protokolu"));
 	}
 
 	/// <summary>B1: absolventi roku 2017/2018 (rok skúšky hromadnou operáciou) so stĺpcami a popismi.</summary>
@@ -373,6 +379,32 @@ public class MriezkaTests
 	}
 
 	// Klávesy v zozname (E1, E2, E5, E6)
+
+	/// <summary>Kláves, ako ho dostane program pod Mono: správy stlačenia, znaku a pustenia (predspracovanie a WndProc) prvku s fokusom,
+	/// teda poľa úpravy bunky, ak je, inak vnútornej mriežky; Ctrl, Shift a Alt sú v tabuľke stavu klávesnice, odkiaľ ich Mono k správe pridá.</summary>
+	private static void KlavesAkoSprava(AgendaStart a, Keys kluc, char znak = '\0')
+	{
+		const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		var dgv = Mriezka(a).Controls.OfType<DataGridView>().Single();
+		var klavesnica = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+		var stav = (byte[])klavesnica.GetType().GetField("key_state_table", bf).GetValue(klavesnica);
+		Keys[] drzane = new[] { Keys.Control, Keys.Shift, Keys.Alt }.Where(m => (kluc & m) != 0).Select(m => m == Keys.Control ? Keys.ControlKey : m == Keys.Shift ? Keys.ShiftKey : Keys.Menu).ToArray();
+		void Posli(int sprava, int w)
+		{
+			Control fokus = dgv.EditingControl ?? dgv;
+			Message m = Message.Create(fokus.Handle, sprava, (IntPtr)w, IntPtr.Zero);
+			if (fokus.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+				typeof(Control).GetMethod("WndProc", bf).Invoke(fokus, new object[] { m });
+		}
+		foreach (Keys k in drzane) stav[(int)k] = 0x80;
+		try
+		{
+			Posli(0x100, (int)(kluc & Keys.KeyCode));
+			if (znak != '\0') Posli(0x102, znak);
+			Posli(0x101, (int)(kluc & Keys.KeyCode));
+		}
+		finally { foreach (Keys k in drzane) stav[(int)k] = 0; }
+	}
 
 	/// <summary>Písmená napísané do zoznamu.</summary>
 	private static void Pis(AgendaStart a, string text)
