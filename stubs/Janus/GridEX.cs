@@ -1962,9 +1962,16 @@ namespace Janus.Windows.GridEX
 
 		private void Dgv_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			// suctovy riadok nema zaznam na zaskrtnutie ani obrazok: bunka bez obsahu (Mono by kreslil prazdny zaskrtavac a cerveny krizik)
+			if (r != null && r.RowType == RowType.TotalRow && e.ColumnIndex >= 0 && (dgv.Columns[e.ColumnIndex].Tag as string) != "text")
+			{
+				e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+				e.Handled = true;
+				return;
+			}
 			if (DrawGridArea == null)
 				return;
-			GridEXRow r = RiadokMriezky(e.RowIndex);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
 			if (r == null || c == null || c.OwnerDrawnMode == ColumnOwnerDrawnMode.None)
 				return;

@@ -174,7 +174,7 @@ public class PrikazyZoznamyTests
 		Assert.NotEqual(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
 	}
 
-	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; riadky označené kliknutím ostanú označené a vybrané (SRS, C6/C89, ich vezme) aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená.</summary>
+	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; riadky označené kliknutím ostanú označené a vybrané (SRS, C6/C89, ich vezme) aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená; súčtový riadok nemá zaškrtávač ani obrázok.</summary>
 	[Fact]
 	public void PamatatVyberZapamataOznaceneRiadky()
 	{
@@ -212,6 +212,21 @@ public class PrikazyZoznamyTests
 			dgv = g.Controls.OfType<DataGridView>().Single();
 			int novak = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && g.GetRow(i).Cells["p_priezvisko"].Text == "Novák");
 			Assert.Equal("Muž", dgv["p_pohlavie", novak].FormattedValue);
+			// Inventár so súčtovým riadkom: riadok položky má zaškrtávač, súčtový riadok v stĺpcoch ☑ a Icon nič (ani krížik)
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemInventar"));
+			Dialog<frmInventar>(a, "ItemNew", d => Nastav(d, "editp_cislo", "1"));
+			a.Ukaz(300);
+			dgv = a.Form.GetMainGrid().Controls.OfType<DataGridView>().Single();
+			Assert.Equal(new object[] { 1, RowType.TotalRow }, new object[] { a.Form.GetMainGrid().RowCount, a.Form.GetMainGrid().GetTotalRow().RowType });
+			using var obraz = new System.Drawing.Bitmap(dgv.Width, dgv.Height);
+			dgv.DrawToBitmap(obraz, new System.Drawing.Rectangle(0, 0, dgv.Width, dgv.Height));
+			int Farieb(string stlpec, int riadok)
+			{
+				var b = dgv.GetCellDisplayRectangle(dgv.Columns[stlpec].Index, riadok, false);
+				return Enumerable.Range(b.Left + 2, b.Width - 4).SelectMany(x => Enumerable.Range(b.Top + 2, b.Height - 4).Select(y => obraz.GetPixel(x, y))).Distinct().Count();
+			}
+			Assert.True(Farieb("Selektor", 0) > 1);
+			Assert.Equal(new[] { 1, 1 }, new[] { Farieb("Selektor", 1), Farieb("Icon", 1) });
 		}
 		finally { controlHlavneAgendoveOkno.m_bMainGridShowSelektor = false; }
 	}
