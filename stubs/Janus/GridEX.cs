@@ -1346,6 +1346,10 @@ namespace Janus.Windows.GridEX
 		// na typ doterajšej hodnoty (číslo) a zápis odmietne.
 		private sealed class TextovaBunka : DataGridViewTextBoxCell
 		{
+			// Kláves s Ctrl je povel programu (Ctrl+Shift+E, Ctrl+R ...), úpravu bunky nezačne; Mono ju začne pri každom písmene
+			// či číslici, aj s Ctrl, a pustenie klávesu by potom dostalo pole úpravy, nie program.
+			public override bool KeyEntersEditMode(KeyEventArgs e) => !e.Control && base.KeyEntersEditMode(e);
+
 			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
 			{
 				if (formattedValue is string && ((string)formattedValue).Trim() == "")
@@ -1360,6 +1364,9 @@ namespace Janus.Windows.GridEX
 		// Mono nenechá bez výberu (prázdna bunka by dostala prvú položku).
 		private sealed class ZoznamovaBunka : DataGridViewComboBoxCell
 		{
+			// kláves s Ctrl úpravu nezačne (ako v TextovaBunka)
+			public override bool KeyEntersEditMode(KeyEventArgs e) => !e.Control && base.KeyEntersEditMode(e);
+
 			public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
 			{
 				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
@@ -1962,9 +1969,16 @@ namespace Janus.Windows.GridEX
 
 		private void Dgv_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
+			GridEXRow r = RiadokMriezky(e.RowIndex);
+			// suctovy riadok nema zaznam na zaskrtnutie ani obrazok: bunka bez obsahu (Mono by kreslil prazdny zaskrtavac a cerveny krizik)
+			if (r != null && r.RowType == RowType.TotalRow && e.ColumnIndex >= 0 && (dgv.Columns[e.ColumnIndex].Tag as string) != "text")
+			{
+				e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+				e.Handled = true;
+				return;
+			}
 			if (DrawGridArea == null)
 				return;
-			GridEXRow r = RiadokMriezky(e.RowIndex);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
 			if (r == null || c == null || c.OwnerDrawnMode == ColumnOwnerDrawnMode.None)
 				return;
