@@ -127,7 +127,7 @@ namespace Janus.Windows.GridEX
 			dgv.MouseMove += (s, e) => OnMouseMove(e);
 			dgv.MouseClick += (s, e) => OnMouseClick(e);
 			dgv.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
-			dgv.MouseWheel += (s, e) => OnMouseWheel(e);
+			// koliesko sa nepreposiela: Mono ho dá vnútornej mriežke s fokusom a jej DefWndProc ho pošle aj rodičovi, GridEX
 			dgv.MouseHover += (s, e) => OnMouseHover(e);
 			dgv.Click += (s, e) => OnClick(e);
 			dgv.DoubleClick += (s, e) => OnDoubleClick(e);

@@ -264,7 +264,8 @@ public class PrikazyZoznamyTests
 		float Pismo() => Riadok(g).Cells["p_priezvisko"].InheritedStyle.Font.Size;
 		float p = Pismo();
 		const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-		void Posli(string m, EventArgs e) => typeof(DataGridView).GetMethod(m, bf).Invoke(dgv, new object[] { e });
+		// zúbok kolieska: Mono ho pošle ako WM_MOUSEWHEEL oknu s fokusom, vnútornej mriežke zoznamu
+		void Koliesko(int zubok) => typeof(Control).GetMethod("WndProc", bf).Invoke(dgv, new object[] { Message.Create(dgv.Handle, 0x020A, (IntPtr)(zubok << 16), (IntPtr)(30 << 16 | 10)) });
 		void Stlac(Keys k) => Klaves(a, Keys.Control | k);
 		Stlac(Keys.Add);
 		Stlac(Keys.Add);
@@ -283,9 +284,10 @@ public class PrikazyZoznamyTests
 		stav[(int)Keys.ControlKey] = 0x80;
 		try
 		{
-			Posli("OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 30, 120));
+			// jeden zúbok je jeden krok lupy
+			Koliesko(120);
 			Assert.Equal(p * 1.1, Pismo(), 1);
-			Posli("OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 30, -120));
+			Koliesko(-120);
 			Assert.Equal(p, Pismo());
 		}
 		finally { stav[(int)Keys.ControlKey] = 0; }
