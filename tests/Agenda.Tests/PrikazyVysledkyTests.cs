@@ -52,7 +52,7 @@ public class PrikazyVysledkyTests
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.Items[i].ToString() == text);
 	}
 
-	/// <summary>C141: výsledky (B45) Prijatý, Nevyhovel a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43) cez Nový, Ok a Nový a OK,
+	/// <summary>C141: výsledky (B45) Prijatý, Nevyhovel a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43) cez Nový, Ok a Nový a OK, obaja externí aj po úprave a uložení,
 	/// v prehľade so Zúčastňuje sa, aj zadaný po Ok a Nový s riadkom maturity a vysvedčenia; prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
 	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze, neprijatý ostane v prehľade; v Zozname Prijímačkoví žiaci bez žiaka, ktorý nie je uchádzač.</summary>
 	[Fact]
@@ -86,6 +86,7 @@ public class PrikazyVysledkyTests
 		Prikaz(a, "ItemNew");
 
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPrimacky"));
+		var externy = new System.Collections.Generic.List<bool>();
 		a.Odpovedz = Raz(f =>
 		{
 			if (f is evberaMessageBox m) return Klikni(m, "Áno");
@@ -96,6 +97,7 @@ public class PrikazyVysledkyTests
 				{
 					Zapis((Control)Pole(s, "editPriezvisko"), priezvisko);
 					Zapis((Control)Pole(s, "editMeno"), meno);
+					externy.Add(((CheckBox)Pole(s, "checkExterny")).Checked);
 					KlikniHned(s, tlacidlo);
 				}
 			}));
@@ -108,6 +110,9 @@ public class PrikazyVysledkyTests
 		var celkovy = (agenda2.Primacky.DataGridComboBoxColumn)stlpce["CelkovyVysledok"];
 		Assert.Equal(new[] { "Zúčastňuje sa", "Zúčastňuje sa" }, Riadky(a).Select((r, i) => celkovy.GetDisplayValue(i, stlpce.IndexOf(celkovy))));
 		int jana = (int)Riadky(a)[0]["StudentID"], peter = (int)Riadky(a)[1]["StudentID"];
+		// aj zadaný po Ok a Nový je v okne aj po OK externý (B43)
+		Assert.Equal(new[] { true, true }, externy);
+		Assert.All(a.Form.GetDataSet().Student.Cast<DataRow>(), r => Assert.True((bool)r["bExterny"]));
 		// aj zadaný po Ok a Nový má riadok maturity a vysvedčenia: jeho záložka Maturita sa otvorí bez hlásenia (B43)
 		foreach (string tabulka in new[] { "Maturita", "Vysvedcenie" })
 			Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT StudentID FROM " + tabulka + " ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
@@ -151,6 +156,8 @@ public class PrikazyVysledkyTests
 		Assert.Equal(id["Prijatý"], ziaci[jana]);
 		Assert.Equal(id["Nevyhovel"], ziaci[peter]);
 		Assert.Equal(new[] { jana, peter }, Riadky(a).Select(r => (int)r["StudentID"]));
+		// aj po úprave v okne žiaka a uložení prijímačiek sú obaja externí (B43)
+		Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT StudentID FROM Student WHERE bExterny ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 
 		// Zoznam: žiak, ktorý nie je uchádzač; Prijímačkoví žiaci sú iba uchádzači
 		Obrazovka(a, "ItemZoznam");
