@@ -276,6 +276,13 @@ public class DataSuboryTests
 		Posli("OnKeyUp", new KeyEventArgs(kluc));
 	}
 
+	/// <summary>Tabuľka stavu kláves Mono pod X11: z nej berie Ctrl, Shift a Alt držané pri klávese či kolieske (0x80 = držaný).</summary>
+	internal static byte[] StavKlaves()
+	{
+		var klavesnica = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+		return (byte[])klavesnica.GetType().GetField("key_state_table", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(klavesnica);
+	}
+
 	internal static void Obrazovka(AgendaStart a, string polozka) => Assert.True(a.Form.HLP.MainBarSelectItem(polozka), polozka);
 
 	/// <summary>Ovládací prvok okna s daným menom, prednostne ukázaný (inak pole okna s tým menom).</summary>

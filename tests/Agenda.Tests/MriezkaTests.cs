@@ -386,8 +386,7 @@ public class MriezkaTests
 	{
 		const System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 		var dgv = Mriezka(a).Controls.OfType<DataGridView>().Single();
-		var klavesnica = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-		var stav = (byte[])klavesnica.GetType().GetField("key_state_table", bf).GetValue(klavesnica);
+		var stav = StavKlaves();
 		Keys[] drzane = new[] { Keys.Control, Keys.Shift, Keys.Alt }.Where(m => (kluc & m) != 0).Select(m => m == Keys.Control ? Keys.ControlKey : m == Keys.Shift ? Keys.ShiftKey : Keys.Menu).ToArray();
 		void Posli(int sprava, int w)
 		{

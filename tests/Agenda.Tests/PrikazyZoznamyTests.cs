@@ -294,8 +294,7 @@ public class PrikazyZoznamyTests
 		// Ctrl+0 bunku, ktorú zoznam nedovolí meniť, nevymaže
 		Assert.Equal(bunka, dgv.CurrentCell.FormattedValue);
 		// koliesko s držaným Ctrl: stav Ctrl program číta z klávesnice (Mono pod X11: jej tabuľka stavu kláves)
-		var klavesnica = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-		var stav = (byte[])klavesnica.GetType().GetField("key_state_table", bf).GetValue(klavesnica);
+		var stav = StavKlaves();
 		stav[(int)Keys.ControlKey] = 0x80;
 		try
 		{
