@@ -713,6 +713,14 @@ namespace agenda2
 				m_bNew = true;
 
 				SetBindings();
+                // Under Mono a value SetBindings sets on the row after binding a control does not reach
+                // the control of the shown dialog, so every binding reads the new row again.
+                ArrayList vazby = new ArrayList();
+                ZoberVazby(this, vazby);
+                foreach (Binding b in vazby)
+                {
+                    b.ReadValue();
+                }
 
                 // Validate pushes the new empty values through the bindings before focus moves to
                 // the first field.

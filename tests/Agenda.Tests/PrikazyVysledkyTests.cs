@@ -53,6 +53,7 @@ public class PrikazyVysledkyTests
 	}
 
 	/// <summary>C141: výsledky (B45) Prijatý, Nevyhovel a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43) cez Nový, Ok a Nový a OK, obaja externí aj po úprave a uložení,
+	/// na každej karte štát, národnosť a Podľa triedy (aj po Ok a Nový, keď prvá karta ukázala Základné údaje), ktoré ostanú aj po úprave a uložení;
 	/// v prehľade so Zúčastňuje sa, aj zadaný po Ok a Nový s riadkom maturity a vysvedčenia; prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
 	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze, neprijatý ostane v prehľade; v Zozname Prijímačkoví žiaci bez žiaka, ktorý nie je uchádzač.</summary>
 	[Fact]
@@ -85,19 +86,27 @@ public class PrikazyVysledkyTests
 		});
 		Prikaz(a, "ItemNew");
 
+		Obrazovka(a, "ItemStaty");
+		Dialog<frmStat>(a, "ItemNew", d => { Nastav(d, "editNazov", "Slovenská republika"); Nastav(d, "editSkratka", "SR"); });
+		Obrazovka(a, "ItemNarodnost");
+		Dialog<Form>(a, "ItemNew", d => Nastav(d, "editp_nazov", "slovenská"));
+
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPrimacky"));
 		var externy = new System.Collections.Generic.List<bool>();
+		var zakladne = new System.Collections.Generic.List<string>();
 		a.Odpovedz = Raz(f =>
 		{
 			if (f is evberaMessageBox m) return Klikni(m, "Áno");
 			if (!(f is frmStudent s)) return false;
 			s.BeginInvoke((Action)(() =>
 			{
+				s.TrySelectTab("tabZakladne");
 				foreach (var (priezvisko, meno, tlacidlo) in new[] { ("Kováčová", "Jana", "Ok a Nový"), ("Novák", "Peter", "OK") })
 				{
 					Zapis((Control)Pole(s, "editPriezvisko"), priezvisko);
 					Zapis((Control)Pole(s, "editMeno"), meno);
 					externy.Add(((CheckBox)Pole(s, "checkExterny")).Checked);
+					zakladne.Add(string.Join("|", new[] { "comboObcianstvo", "comboNarodnost", "comboRokDochadzky", "comboRocnik" }.Select(n => ((Control)Pole(s.m_controlTabZaklad, n)).Text)));
 					KlikniHned(s, tlacidlo);
 				}
 			}));
@@ -112,6 +121,8 @@ public class PrikazyVysledkyTests
 		int jana = (int)Riadky(a)[0]["StudentID"], peter = (int)Riadky(a)[1]["StudentID"];
 		// aj zadaný po Ok a Nový je v okne aj po OK externý (B43)
 		Assert.Equal(new[] { true, true }, externy);
+		// aj karta po Ok a Nový ukáže štát, národnosť a Podľa triedy, ktoré SetBindings dá novému riadku
+		Assert.Equal(Enumerable.Repeat("Slovenská republika|slovenská|Podľa triedy|Podľa triedy", 2), zakladne);
 		Assert.All(a.Form.GetDataSet().Student.Cast<DataRow>(), r => Assert.True((bool)r["bExterny"]));
 		// aj zadaný po Ok a Nový má riadok maturity a vysvedčenia: jeho záložka Maturita sa otvorí bez hlásenia (B43)
 		foreach (string tabulka in new[] { "Maturita", "Vysvedcenie" })
@@ -158,6 +169,8 @@ public class PrikazyVysledkyTests
 		Assert.Equal(new[] { jana, peter }, Riadky(a).Select(r => (int)r["StudentID"]));
 		// aj po úprave v okne žiaka a uložení prijímačiek sú obaja externí (B43)
 		Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT StudentID FROM Student WHERE bExterny ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+		// aj ich štát a národnosť
+		Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT s.StudentID FROM Student s, Stat t, Narodnost n WHERE s.p_obcianstvo = t.StatID AND s.p_narodnost = n.NarodnostID ORDER BY s.StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 
 		// Zoznam: žiak, ktorý nie je uchádzač; Prijímačkoví žiaci sú iba uchádzači
 		Obrazovka(a, "ItemZoznam");
