@@ -1340,6 +1340,18 @@ namespace Janus.Windows.GridEX
 		private sealed class Mriezka : DataGridView
 		{
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData != (Keys.Control | Keys.Enter) && base.ProcessDataGridViewKey(e);
+
+			// Escape v úprave bunky ju zruší (CancelEdit), no Mono pritom zahodí pole úpravy s fokusom a fokus mriežke nevráti
+			// (ako po Enter): ďalšie klávesy, aj pustenie Escape, by išli zrušenému oknu, nie mriežke a programu.
+			protected override bool ProcessDialogKey(Keys keyData)
+			{
+				bool zrus = keyData == Keys.Escape && IsCurrentCellInEditMode;
+				if (!base.ProcessDialogKey(keyData))
+					return false;
+				if (zrus)
+					Focus();
+				return true;
+			}
 		}
 
 		// Bunka, z ktorej zmazaný text dá prázdnu hodnotu (ako EmptyStringValue mriežky); Mono prázdny text prevádza

@@ -321,6 +321,15 @@ public class MriezkaTests
 		Assert.Equal(new[] { Convert.ToString(a.Form.GetDataSet().Tables["KomisiaZaverAbsol"].Select("p_skratka='KZ2'").Single()["KomisiaID"]), "" }, Hodnoty(a, "KomisiaID"));
 		CtrlShiftE();
 		Assert.Equal("KZ2", Zoznam().Rows[0].Cells["KomisiaID"].FormattedValue);
+		// Escape v otvorenej úprave bunky ju zruší a klávesy ostanú mriežke; napísané číslo sa nezapíše ani po odchode z bunky
+		Zoznam().CurrentCell = Zoznam().Rows[1].Cells["p_cislo_protokolu"];
+		KlavesAkoSprava(a, Keys.D7, '7');
+		Assert.Equal("7", Zoznam().EditingControl?.Text);
+		KlavesAkoSprava(a, Keys.Escape, '\x1b');
+		Assert.False(Zoznam().IsCurrentCellInEditMode);
+		Assert.True(Zoznam().Focused);
+		Zoznam().CurrentCell = Zoznam().Rows[0].Cells["p_cislo_protokolu"];
+		Assert.Equal(new[] { "", "" }, Hodnoty(a, "p_cislo_protokolu"));
 		// vypne ho aj s textovou bunkou, ktorú možno meniť; napísané číslo potom bunka neprevezme
 		Zoznam().CurrentCell = Zoznam().Rows[1].Cells["p_cislo_protokolu"];
 		CtrlShiftE();
