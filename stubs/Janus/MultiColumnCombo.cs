@@ -414,6 +414,10 @@ namespace Janus.Windows.GridEX.EditControls
 				host.Margin = Padding.Empty;
 				host.AutoSize = false;
 				popup.Items.Add(host);
+				// pod Mono je ukazany popup klavesovym zachytom aplikacie (Application.KeyboardCapture): klavesy (Dole, Enter) patria
+				// zoznamu, nie navigacii popupu; Close zachyt neuvolni, dialog by klavesy nedostal a po Dispose popupu by klik zhodil program
+				popup.PreviewKeyDown += (s, e) => e.IsInputKey = true;
+				popup.Closed += (s, e) => typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(popup, false);
 				popup.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
 			}
 			// zoznam pise pismom comboboxu, nie vacsim pismom ToolStripDropDown; z neho ma vysku riadkov, podla ktorej sa meria popup
@@ -446,6 +450,8 @@ namespace Janus.Windows.GridEX.EditControls
 		{
 			if (disposing)
 			{
+				// otvoreny zoznam sa pred zrusenim zavrie, aby neostal zachytom klavesnice
+				DroppedDown = false;
 				if (popup != null)
 					popup.Dispose();
 				list.Dispose();

@@ -101,10 +101,20 @@ public class PrikazyZoznamyTests
 			Prikaz(a, prikaz);
 			Dialog<frmSkolenieUcitel>(a, "ItemNew", d =>
 			{
-				Vyber((MultiColumnCombo)Pole(d, "comboUcitel"), "Horváthová Anna");
+				// učiteľ šípkou dole a Enterom v rozbalenom zozname, kredit napísaný po výbere: klávesy ako správy, ktoré idú slučkou dialógu
+				// (cez zachytenie klávesnice Mono), pred klikom na OK
+				var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Single(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
+				void Posli(Control c, int sprava, int w) => post.Invoke(null, new object[] { c.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, sprava), (IntPtr)w, IntPtr.Zero });
+				var ucitel = (MultiColumnCombo)Pole(d, "comboUcitel");
+				ucitel.DroppedDown = true;
+				var zoznam = ucitel.DropDownList.Controls.OfType<DataGridView>().Single();
+				Posli(zoznam, 0x100, (int)Keys.Down);
+				Posli(zoznam, 0x100, (int)Keys.Enter);
 				Vyber((MultiColumnCombo)Pole(d, "comboSkolenie"), "Kurz IKT");
-				Zapis((Control)Pole(d, "editKredit"), "5");
+				Posli((Control)Pole(d, "editKredit"), 0x102, '5');
 			});
+			Assert.Equal(new[] { Convert.ToString(a.Form.GetDataSet().Tables["Ucitel"].Select("p_priezvisko='Horváthová'").Single()["UcitelID"]) },
+				Sql(a, "select UcitelID from SkolenieUcitel").Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])));
 		}
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPohlavie"));
 		a.Hlasenia.Clear();
