@@ -629,7 +629,6 @@ namespace Janus.Windows.GridEX
 				string dm = dataMember;
 				SetDataBinding(ds, dm);
 			}
-			cache.Clear();
 			ZmenaRiadkov();
 			Sync();
 		}

@@ -190,22 +190,24 @@ public class PrikazyZoznamyTests
 			Assert.True(g.RootTable.Columns.Contains("Selektor"));
 			// klik do zaškrtávača riadkov Novák a Kováčová a hneď na inú obrazovku
 			var dgv = g.Controls.OfType<DataGridView>().Single();
-			foreach (string ziak in new[] { "Novák", "Kováčová" })
+			void Oznac(string stlpec, string text)
 			{
-				int r = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && g.GetRow(i).Cells["p_priezvisko"].Text == ziak);
+				int r = Enumerable.Range(0, g.RowCount).First(i => g.GetRow(i).RowType == RowType.Record && g.GetRow(i).Cells[stlpec].Text == text);
 				var bunka = dgv.GetCellDisplayRectangle(dgv.Columns["Selektor"].Index, r, false);
 				var mys = new MouseEventArgs(MouseButtons.Left, 1, bunka.X + bunka.Width / 2, bunka.Y + bunka.Height / 2, 0);
 				foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
 					typeof(DataGridView).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dgv, new object[] { mys });
 			}
+			IEnumerable<string> Oznaceni(string stlpec) => Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
+				.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells[stlpec].Text).OrderBy(x => x);
+			foreach (string ziak in new[] { "Novák", "Kováčová" })
+				Oznac("p_priezvisko", ziak);
 
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
 			a.Ukaz(300);
 			g = a.Form.GetMainGrid();
-			var oznaceni = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i))
-				.Where(x => x.RowType == RowType.Record && Equals(x.Cells["Selektor"].Value, true)).Select(x => x.Cells["p_priezvisko"].Text);
-			Assert.Equal(new[] { "Kováčová", "Novák" }, oznaceni.OrderBy(x => x));
+			Assert.Equal(new[] { "Kováčová", "Novák" }, Oznaceni("p_priezvisko"));
 			// C6/C89: SRS berie žiakov z výberu hlavnej mriežky; vybraní sú obaja označení
 			Assert.Equal(2, frmHromadne.GetSelectedRows(a.Form, "Student", null).Count);
 			// stĺpec s číselníkom ukáže v mriežke meno ako bez označovania, nie kód
@@ -227,6 +229,17 @@ public class PrikazyZoznamyTests
 			}
 			Assert.True(Farieb("Selektor", 0) > 1);
 			Assert.Equal(new[] { 1, 1 }, new[] { Farieb("Selektor", 1), Farieb("Icon", 1) });
+			// označené položky Inventára ostanú označené aj po návrate na obrazovku (Inventár po výbere riadkov robí Refetch)
+			Dialog<frmInventar>(a, "ItemNew", d => Nastav(d, "editp_cislo", "2"));
+			a.Ukaz(300);
+			g = a.Form.GetMainGrid();
+			foreach (string cislo in new[] { "1", "2" })
+				Oznac("p_cislo", cislo);
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemInventar"));
+			a.Ukaz(300);
+			g = a.Form.GetMainGrid();
+			Assert.Equal(new[] { "1", "2" }, Oznaceni("p_cislo"));
 		}
 		finally { controlHlavneAgendoveOkno.m_bMainGridShowSelektor = false; }
 	}
