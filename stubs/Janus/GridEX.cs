@@ -1336,10 +1336,11 @@ namespace Janus.Windows.GridEX
 		}
 
 		// Ctrl+Enter patrí programu (otvorí aktuálny záznam); DataGridView pod Mono by ním ešte pri stlačení skočil
-		// na posledný riadok (ako Ctrl+šípkou dole), takže by sa otvoril iný záznam.
+		// na posledný riadok (ako Ctrl+šípkou dole), takže by sa otvoril iný záznam. Aj Ctrl+0 patrí programu (vráti
+		// veľkosť písma); DataGridView by ním vymazal aktuálnu bunku (ProcessZeroKey).
 		private sealed class Mriezka : DataGridView
 		{
-			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData != (Keys.Control | Keys.Enter) && base.ProcessDataGridViewKey(e);
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData != (Keys.Control | Keys.Enter) && e.KeyData != (Keys.Control | Keys.D0) && base.ProcessDataGridViewKey(e);
 		}
 
 		// Bunka, z ktorej zmazaný text dá prázdnu hodnotu (ako EmptyStringValue mriežky); Mono prázdny text prevádza
@@ -1803,7 +1804,7 @@ namespace Janus.Windows.GridEX
 		{
 			GridEXRow r = RiadokMriezky(e.RowIndex);
 			GridEXColumn c = StlpecMriezky(e.ColumnIndex);
-			// Mono zapise aj do bunky len na citanie (Ctrl+0 ju vymaze); pouzivatel ju menit nemoze
+			// Mono zapise aj do bunky len na citanie (ProcessZeroKey; Ctrl+0 vsak Mriezka necha programu); pouzivatel ju menit nemoze
 			if (r == null || c == null || dgv[e.ColumnIndex, e.RowIndex].ReadOnly)
 				return;
 			GridEXCell cell = r.Cells[c];

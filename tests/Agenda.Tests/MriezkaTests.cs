@@ -321,6 +321,12 @@ public class MriezkaTests
 		Assert.Equal(new[] { Convert.ToString(a.Form.GetDataSet().Tables["KomisiaZaverAbsol"].Select("p_skratka='KZ2'").Single()["KomisiaID"]), "" }, Hodnoty(a, "KomisiaID"));
 		CtrlShiftE();
 		Assert.Equal("KZ2", Zoznam().Rows[0].Cells["KomisiaID"].FormattedValue);
+		// Ctrl+0 (veľkosť písma zoznamu) patrí programu: bunku s komisiou nezmaže, hodnota v riadku ostane
+		string[] komisie = Hodnoty(a, "KomisiaID");
+		Zoznam().CurrentCell = Zoznam().Rows[0].Cells["KomisiaID"];
+		KlavesAkoSprava(a, Keys.Control | Keys.D0);
+		Assert.Equal("KZ2", Zoznam().Rows[0].Cells["KomisiaID"].FormattedValue);
+		Assert.Equal(komisie, Hodnoty(a, "KomisiaID"));
 		// vypne ho aj s textovou bunkou, ktorú možno meniť; napísané číslo potom bunka neprevezme
 		Zoznam().CurrentCell = Zoznam().Rows[1].Cells["p_cislo_protokolu"];
 		CtrlShiftE();
