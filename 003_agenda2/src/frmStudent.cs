@@ -595,11 +595,6 @@ namespace agenda2
             if (m_DataRow["bExterny"] == DBNull.Value) { // compatibility fix for new externists added before december 2006
                 m_DataRow["bExterny"] = false;
             }
-            // A new applicant is external before the check box is bound, so the box shows it also after
-            // Ok a Nový, when the dialog is already shown and a value set on the row would not reach it.
-            if (m_bVytvaramExternych) {
-                m_DataRow["bExterny"] = true;
-            }
 			BindCheckBox(checkExterny, m_DataRow, "bExterny", m_strTable);
 
             // buttonMenoZmen
@@ -627,6 +622,12 @@ namespace agenda2
 
 			editCislo.ReadOnly = !bEnableEdit;
 			editCislo.BackColor = (bEnableEdit ? AgendaDialog.PovinnePolickoFarba : AgendaDialog.PovinnePolickoDisabledFarba);
+
+            // This is set after the controls are bound, so the check box shows the forced external
+            // state.
+            if (m_bVytvaramExternych) {
+                m_DataRow["bExterny"] = true;
+            }
 
             // External students have no class or catalogue number, so these stay disabled even
             // while editing is allowed.
