@@ -32,6 +32,8 @@ namespace Janus.Windows.GridEX.EditControls
 			text.Dock = DockStyle.Fill;
 			text.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			text.KeyDown += Text_KeyDown;
+			// Alt+Dole je klavesa textu (otvori zoznam), nie sipka dialogu, ktora by pod Mono posunula fokus dalej
+			text.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyData == (Keys.Alt | Keys.Down);
 			text.TextChanged += Text_TextChanged;
 			text.Leave += (s, e) => PotvrdText();
 			text.Click += (s, e) => { if (comboStyle == ComboStyle.DropDownList && !readOnly) DroppedDown = !DroppedDown; };
@@ -418,7 +420,9 @@ namespace Janus.Windows.GridEX.EditControls
 				// zoznamu, nie navigacii popupu; Close zachyt neuvolni, dialog by klavesy nedostal a po Dispose popupu by klik zhodil program
 				popup.PreviewKeyDown += (s, e) => e.IsInputKey = true;
 				popup.Closed += (s, e) => typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(popup, false);
-				popup.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+				// zavrety zoznam (Escape, Alt) vrati fokus textu: klavesy a Alt+pismeno potom patria dialogu, nie skrytemu zoznamu,
+				// ktoreho vrchnym oknom je popup, nie Form (ToolStripManager.ProcessMenuKey pod Mono inak hodi InvalidCastException)
+				popup.Closed += (s, e) => { if (list.ContainsFocus) text.Focus(); CloseUp?.Invoke(this, EventArgs.Empty); };
 			}
 			// zoznam pise pismom comboboxu, nie vacsim pismom ToolStripDropDown; z neho ma vysku riadkov, podla ktorej sa meria popup
 			list.Font = Font;
@@ -437,7 +441,9 @@ namespace Janus.Windows.GridEX.EditControls
 			popup.Size = h.Size;
 			popup.Show(this, new Point(0, Height));
 			list.Location = Point.Empty;
-			list.Focus();
+			// zoznam otvoreny pri nacitani dialogu (pred jeho ukazanim) fokus nedostane: dostane ho, az ked je dialog ukazany
+			if (!list.Focus())
+				BeginInvoke((Action)(() => { if (DroppedDown) list.Focus(); }));
 			// aktualny riadok zoznamu sa nastavi az ked je zoznam zobrazeny
 			if (vybrany >= 0)
 			{

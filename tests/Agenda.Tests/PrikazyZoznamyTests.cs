@@ -99,20 +99,30 @@ public class PrikazyZoznamyTests
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemSkolenie"));
 			Dialog<frmSkolenie>(a, "ItemNew", d => Zapis((Control)Pole(d, "editNazov"), "Kurz IKT"));
 			Prikaz(a, prikaz);
-			Dialog<frmSkolenieUcitel>(a, "ItemNew", d =>
+			// učiteľ šípkou dole a Enterom v rozbalenom zozname, Escape v znova otvorenom zozname, dva razy Tab a kredit tomu, čo má fokus,
+			// a Alt+O v otvorenom zozname (stlačí OK dialógu): klávesy ako správy, ktoré idú slučkou dialógu (cez zachytenie klávesnice Mono),
+			// každá až po spracovaní predošlej
+			Queue<Action> kroky = null;
+			a.Odpovedz = f =>
 			{
-				// učiteľ šípkou dole a Enterom v rozbalenom zozname, kredit napísaný po výbere: klávesy ako správy, ktoré idú slučkou dialógu
-				// (cez zachytenie klávesnice Mono), pred klikom na OK
+				if (!(f is frmSkolenieUcitel d)) return false;
+				if (kroky != null) return kroky.Count > 0;
 				var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Single(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
 				void Posli(Control c, int sprava, int w) => post.Invoke(null, new object[] { c.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, sprava), (IntPtr)w, IntPtr.Zero });
 				var ucitel = (MultiColumnCombo)Pole(d, "comboUcitel");
-				ucitel.DroppedDown = true;
 				var zoznam = ucitel.DropDownList.Controls.OfType<DataGridView>().Single();
-				Posli(zoznam, 0x100, (int)Keys.Down);
-				Posli(zoznam, 0x100, (int)Keys.Enter);
+				Control Fokus() => Vsetky(d).Prepend(zoznam).First(c => c.Focused);
 				Vyber((MultiColumnCombo)Pole(d, "comboSkolenie"), "Kurz IKT");
-				Posli((Control)Pole(d, "editKredit"), 0x102, '5');
-			});
+				kroky = new Queue<Action>(new Action[] { () => ucitel.DroppedDown = true, () => Posli(zoznam, 0x100, (int)Keys.Down), () => Posli(zoznam, 0x100, (int)Keys.Enter),
+					() => ucitel.DroppedDown = true, () => Posli(zoznam, 0x100, (int)Keys.Escape), () => Posli(Fokus(), 0x100, (int)Keys.Tab), () => Posli(Fokus(), 0x100, (int)Keys.Tab),
+					() => Posli(Fokus(), 0x102, '5'),
+					() => ucitel.DroppedDown = true, () => Posli(zoznam, 0x104, (int)Keys.Menu), () => Posli(Fokus(), 0x106, 'o') });
+				void Krok() { kroky.Dequeue()(); if (kroky.Count > 0) d.BeginInvoke((Action)Krok); }
+				Krok();
+				return true;
+			};
+			Prikaz(a, "ItemNew");
+			a.Odpovedz = null;
 			Assert.Equal(new[] { Convert.ToString(a.Form.GetDataSet().Tables["Ucitel"].Select("p_priezvisko='Horváthová'").Single()["UcitelID"]) },
 				Sql(a, "select UcitelID from SkolenieUcitel").Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])));
 		}
