@@ -1461,6 +1461,25 @@ namespace agenda2
 
         public bool ValidateControls()
         {
+            // Under Mono a button pressed by its mnemonic (PerformClick) does not validate the focused
+            // field as a click or .NET does, and Validate() is not implemented there: the field and the
+            // controls holding it are validated here, so their bindings write it before the checks.
+            Control c = ActiveControl;
+            while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null)
+            {
+                c = ((ContainerControl)c).ActiveControl;
+            }
+            System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            for (; c != null && c != this; c = c.Parent)
+            {
+                CancelEventArgs ce = new CancelEventArgs();
+                typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { ce });
+                if (!ce.Cancel)
+                {
+                    typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
+                }
+            }
+
             for (int i = 0; i < Controls.Count; i++)
             {
                 if (!ValidateControls(Controls[i]))

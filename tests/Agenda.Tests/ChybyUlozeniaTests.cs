@@ -33,11 +33,19 @@ public class ChybyUlozeniaTests
 		foreach (Binding b in c.DataBindings) b.WriteValue();
 	}
 
+	/// <summary>Hodnota napísaná do políčka naposledy: políčko má fokus a neopustí sa, ako keď hneď nasleduje Alt+O (pod Mono PerformClick).</summary>
+	private static void Napis(Form f, string meno, string hodnota)
+	{
+		Control c = f.Controls.Find(meno, true).First();
+		c.Focus();
+		c.Text = hodnota;
+	}
+
 	/// <summary>OK dialógu až po návrate zo strážcu, aby strážca vybavil aj otázky, ktoré OK otvorí;
-	/// výnimku, ktorú by v programe zachytil Main, zapíše medzi hlásenia.</summary>
+	/// výnimku, ktorú by v programe zachytil Main, zapíše medzi hlásenia; dialóg, ktorý OK nezavrie, zavrie.</summary>
 	private static void OK(AgendaStart a, Form f) => f.BeginInvoke((Action)(() =>
 	{
-		try { ((Button)f.Controls.Find("btnOK", true).First()).PerformClick(); }
+		try { ((Button)f.Controls.Find("btnOK", true).First()).PerformClick(); if (f.DialogResult == DialogResult.None) f.Close(); }
 		catch (Exception e) { a.Hlasenia.Add("výnimka " + e.Message); f.Close(); }
 	}));
 
@@ -59,19 +67,20 @@ public class ChybyUlozeniaTests
 		return true;
 	}
 
-	/// <summary>Trieda 1.A, žiaci Mala Jana a Velky Peter v nej a krúžok Futbal (s poplatkom 5 € mesačne), cez dialógy programu.</summary>
+	/// <summary>Trieda 1.A (ročník napísaný naposledy, OK bez opustenia políčka), žiaci Mala Jana a Velky Peter v nej a krúžok Futbal (s poplatkom 5 € mesačne), cez dialógy programu.</summary>
 	private static void ZadajKruzokAZiakov(AgendaStart a)
 	{
 		Odpovedaj(a, f =>
 		{
 			if (f is frmKruzok k) { Pis(k, "editMeno", "Futbal"); Pis(k, "checkUsePoplatky", true); Pis(k, "EditPoplatky9", "5"); OK(a, k); return true; }
-			if (f is frmTrieda t) { Pis(t, "editMeno", "1.A"); Pis(t, "editCislo", "1A"); Pis(t, "editRocnik", "1"); OK(a, t); return true; }
+			if (f is frmTrieda t) { Pis(t, "editMeno", "1.A"); Pis(t, "editCislo", "1A"); Napis(t, "editRocnik", "1"); OK(a, t); return true; }
 			return Ano(f, "rodné číslo");
 		});
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzok"));
 		Klik(a, "ItemNew");
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
 		Klik(a, "ItemNew");
+		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("povinný údaj"));
 		int triedaID = (int)a.Form.GetDataSet().Trieda.Rows[0]["TriedaID"];
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
 		foreach (string[] ziak in new[] { new[] { "Jana", "Mala", "1" }, new[] { "Peter", "Velky", "2" } })
