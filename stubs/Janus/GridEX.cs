@@ -1336,10 +1336,10 @@ namespace Janus.Windows.GridEX
 
 		// Ctrl+Enter patrí programu (otvorí aktuálny záznam); DataGridView pod Mono by ním ešte pri stlačení skočil
 		// na posledný riadok (ako Ctrl+šípkou dole), takže by sa otvoril iný záznam. Aj Ctrl+0 patrí programu (vráti
-		// veľkosť písma); DataGridView by ním vymazal aktuálnu bunku (ProcessZeroKey).
+		// veľkosť písma); DataGridView by ním, aj Ctrl+0 na numerickej klávesnici, vymazal aktuálnu bunku (ProcessZeroKey).
 		private sealed class Mriezka : DataGridView
 		{
-			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData != (Keys.Control | Keys.Enter) && e.KeyData != (Keys.Control | Keys.D0) && base.ProcessDataGridViewKey(e);
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData != (Keys.Control | Keys.Enter) && e.KeyData != (Keys.Control | Keys.D0) && e.KeyData != (Keys.Control | Keys.NumPad0) && base.ProcessDataGridViewKey(e);
 
 			// Escape v úprave bunky ju zruší (CancelEdit), no Mono pritom zahodí pole úpravy s fokusom a fokus mriežke nevráti
 			// (ako po Enter): ďalšie klávesy, aj pustenie Escape, by išli zrušenému oknu, nie mriežke a programu.

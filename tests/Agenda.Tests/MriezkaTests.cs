@@ -327,6 +327,10 @@ public class MriezkaTests
 		KlavesAkoSprava(a, Keys.Control | Keys.D0);
 		Assert.Equal("KZ2", Zoznam().Rows[0].Cells["KomisiaID"].FormattedValue);
 		Assert.Equal(komisie, Hodnoty(a, "KomisiaID"));
+		// ani Ctrl+0 na numerickej klávesnici (program ho nepozná)
+		KlavesAkoSprava(a, Keys.Control | Keys.NumPad0);
+		Assert.Equal("KZ2", Zoznam().Rows[0].Cells["KomisiaID"].FormattedValue);
+		Assert.Equal(komisie, Hodnoty(a, "KomisiaID"));
 		// Escape v otvorenej úprave bunky ju zruší a klávesy ostanú mriežke; napísané číslo sa nezapíše ani po odchode z bunky
 		Zoznam().CurrentCell = Zoznam().Rows[1].Cells["p_cislo_protokolu"];
 		KlavesAkoSprava(a, Keys.D7, '7');
