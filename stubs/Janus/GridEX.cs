@@ -81,6 +81,8 @@ namespace Janus.Windows.GridEX
 		private GridEXLayout currentLayout;
 		private int frozen;
 		private bool noveStlpce;
+		// stlpec aktualnej bunky pred novym zobrazenim riadkov (aj s vymenou stlpcov): bunka v nom ostane, ak ho mriezka este ma
+		private GridEXColumn stlpecAktualnej;
 		private GridEXRow celkom;
 		private int pozastavene;
 
@@ -1069,7 +1071,9 @@ namespace Janus.Windows.GridEX
 					dgv.CurrentCell = null;
 				else if (dgv.ColumnCount > 0)
 				{
-					int col = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : PrvyViditelny();
+					int col = zobrazene.IndexOf(stlpecAktualnej);
+					if (col < 0)
+						col = dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : PrvyViditelny();
 					if (col >= 0)
 					{
 						dgv.CurrentCell = dgv[col, position];
@@ -1244,6 +1248,11 @@ namespace Janus.Windows.GridEX
 				rovnake = nove[i] == zobrazene[i] && dgv.Columns[i].Tag is string && (string)dgv.Columns[i].Tag == TypStlpca(nove[i], edit);
 			if (!rovnake)
 			{
+				if (dgv.CurrentCell != null)
+					stlpecAktualnej = zobrazene[dgv.CurrentCell.ColumnIndex];
+				// Mono si necha prvy zobrazeny stlpec aj po vymene stlpcov: posun sa vrati na prvy stlpec bunkou v nom
+				if (dgv.RowCount > 0)
+					dgv.CurrentCell = dgv[0, 0];
 				// Mono pri mazani riadkov presuva aktualnu bunku, mimo zobrazenych riadkov na neplatny index
 				dgv.CurrentCell = null;
 				dgv.RowCount = 0;
@@ -1669,6 +1678,8 @@ namespace Janus.Windows.GridEX
 			tichy++;
 			try
 			{
+				if (dgv.CurrentCell != null)
+					stlpecAktualnej = zobrazene[dgv.CurrentCell.ColumnIndex];
 				dgv.CurrentCell = null;
 				dgv.RowCount = 0;
 				if (dgv.ColumnCount > 0)
@@ -1680,6 +1691,7 @@ namespace Janus.Windows.GridEX
 					novyAktualny = Math.Min(Math.Max(aktualny, 0), riadky.Count - 1);
 				aktualny = -1;
 				NastavAktualny(novyAktualny, false);
+				stlpecAktualnej = null;
 				if (dgv.MultiSelect && vybrane != null && vybrane.Count > 1)
 				{
 					foreach (GridEXRow r in riadky)

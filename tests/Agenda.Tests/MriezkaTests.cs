@@ -132,7 +132,8 @@ public class MriezkaTests
 		Assert.Equal("25,000", riadky.Single(r => (string)r["KruzokName"] == "Nedoplatky:")["mesiac9"]);
 	}
 
-	/// <summary>B28: maturanti roku 2017/2018 (rok maturity hromadnou operáciou); školský rok ukázaný textom, v riadku ostáva číslo.</summary>
+	/// <summary>B28: maturanti roku 2017/2018 (rok maturity hromadnou operáciou); školský rok ukázaný textom, v riadku ostáva číslo;
+	/// zoznam posunutý doprava ukáže po zmene obrazovky aj ďalší zoznam.</summary>
 	[Fact]
 	public void Maturity()
 	{
@@ -152,6 +153,11 @@ public class MriezkaTests
 		Assert.Contains("Študent", Popisy(a));
 		Obrazovka(a, "ItemZoznam");
 		Assert.Equal(2, Hodnoty(a, "p_priezvisko").Length);
+		DataGridView Zoznam() => Mriezka(a).Controls.OfType<DataGridView>().Single();
+		// zoznam posunutý doprava (aktuálna bunka v Poznámke) nepokazí zoznam tried po prechode
+		Zoznam().CurrentCell = Zoznam().Rows[0].Cells["p_poznamka"];
+		Obrazovka(a, "ItemTriedyZoznam");
+		Assert.Equal(new[] { "4.A" }, Hodnoty(a, "Meno"));
 	}
 
 	/// <summary>B2: záznamy archívu ukážu meno študenta, v zázname ostane jeho číslo.</summary>
@@ -309,8 +315,10 @@ public class MriezkaTests
 			KlavesAkoSprava(a, Keys.Control | Keys.Shift | Keys.E);
 			Application.DoEvents();
 		}
+		Zoznam().CurrentCell = Zoznam().Rows[1].Cells["KomisiaID"];
 		CtrlShiftE();
 		Assert.Contains(a.Hlasenia, h => h.Contains("Priame editovanie povolené."));
+		Assert.Equal((1, "KomisiaID"), (Zoznam().CurrentCell.RowIndex, Zoznam().CurrentCell.OwningColumn.Name));
 		Zoznam().CurrentCell = Zoznam().Rows[0].Cells["KomisiaID"];
 		Zoznam().BeginEdit(true);
 		var vyber = (ComboBox)Zoznam().EditingControl;
