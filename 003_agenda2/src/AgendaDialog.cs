@@ -517,6 +517,8 @@ namespace agenda2
             else
             {
                 m_DataRow = row;
+                // úprava sa začne tu (väzba pod Mono ju sama nezačne), aby Zrušiť a Nie vrátili riadok
+                m_DataRow.BeginEdit();
                 m_bNew = false;
                 m_bAllowsPrevNext = true;
                 InitAllowsPrevNext();
@@ -783,7 +785,10 @@ namespace agenda2
             if (tlacidlom)
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                // Close pod Mono ešte zapíše políčka do riadku (ValidateChildren), aj to sa zruší
+                m_DataRow.BeginEdit();
                 Close();
+                m_DataRow.CancelEdit();
             }
             MainTools.Tools.EvidujDebugLog("OnCancel - End " + m_strTable);
         }
@@ -1027,13 +1032,13 @@ namespace agenda2
 					}
 					else if (r == DialogResult.No)
 					{
-						m_DataRow.Row.CancelEdit();
+						m_DataRow.CancelEdit();
 					}
 				}
                 else
                 {
                     // Read-only dialogs never save and always drop any edit.
-                    m_DataRow.Row.CancelEdit();
+                    m_DataRow.CancelEdit();
                 }
 			}
 
@@ -1073,6 +1078,7 @@ namespace agenda2
                         // Bindings are cleared before m_DataRow changes and rebuilt afterwards, so
                         // the controls never write into the wrong row.
                         m_DataRow = (DataRowView)row.DataRow;
+                        m_DataRow.BeginEdit();
 
                         SetBindings();
                         Validate();

@@ -231,6 +231,26 @@ public class ChybyUlozeniaTests
 		var nazvy = new[] { "Trnava", "Bratislava I" };
 		Assert.Equal(nazvy, a.Form.GetDataSet().Tables["Stat"].Select("", "StatID").Select(r => (string)r["p_nazov"]));
 		Assert.Equal(nazvy, ZDatabazy(a, "Stat", "StatID").Select(r => (string)r["p_nazov"]));
+
+		// zmenený názov vráti odpoveď Nie na otázku Ďalšej aj Zrušiť: riadok zoznamu je taký ako pred úpravou
+		VyberRiadok(a, "p_nazov", ((DataRowView)a.Form.GetMainGrid().GetRow(0).DataRow)["p_nazov"]);
+		Odpovedaj(a, f =>
+		{
+			if (f is agenda2.evberaMessageBox m) { m.DialogResult = DialogResult.No; return true; }
+			if (!(f is frmStat s)) return false;
+			s.BeginInvoke((Action)(() =>
+			{
+				Pis(s, "editNazov", "Nitra");
+				((Button)s.Controls.Find("btnNext", true).First()).PerformClick();
+				Pis(s, "editNazov", "Nitra");
+				((Button)s.Controls.Find("btnCancel", true).First()).PerformClick();
+			}));
+			return true;
+		});
+		Klik(a, "ItemEdit");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Chcete uložiť zmeny"));
+		Assert.Equal(nazvy, a.Form.GetDataSet().Tables["Stat"].Select("", "StatID").Select(r => (string)r["p_nazov"]));
+		Assert.Equal(nazvy, ZDatabazy(a, "Stat", "StatID").Select(r => (string)r["p_nazov"]));
 	}
 
 	private static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
