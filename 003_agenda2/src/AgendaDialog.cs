@@ -1463,7 +1463,8 @@ namespace agenda2
         {
             // Under Mono a button pressed by its mnemonic (PerformClick) does not validate the focused
             // field as a click or .NET does, and Validate() is not implemented there: the field and the
-            // controls holding it are validated here, so their bindings write it before the checks.
+            // controls holding it are validated here, so their bindings write it before the checks;
+            // a refused field stops here as a click does (nothing saved, the focus stays in it).
             Control c = ActiveControl;
             while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null)
             {
@@ -1474,10 +1475,11 @@ namespace agenda2
             {
                 CancelEventArgs ce = new CancelEventArgs();
                 typeof(Control).GetMethod("OnValidating", bf).Invoke(c, new object[] { ce });
-                if (!ce.Cancel)
+                if (ce.Cancel)
                 {
-                    typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
+                    return false;
                 }
+                typeof(Control).GetMethod("OnValidated", bf).Invoke(c, new object[] { EventArgs.Empty });
             }
 
             for (int i = 0; i < Controls.Count; i++)

@@ -67,19 +67,33 @@ public class ChybyUlozeniaTests
 		return true;
 	}
 
-	/// <summary>Trieda 1.A (ročník napísaný naposledy, OK bez opustenia políčka), žiaci Mala Jana a Velky Peter v nej a krúžok Futbal (s poplatkom 5 € mesačne), cez dialógy programu.</summary>
+	/// <summary>Trieda 1.A (ročník napísaný naposledy, OK bez opustenia políčka, najprv s ročníkom, ktorý väzba odmietne), žiaci Mala Jana a Velky Peter v nej a krúžok Futbal (s poplatkom 5 € mesačne), cez dialógy programu.</summary>
 	private static void ZadajKruzokAZiakov(AgendaStart a)
 	{
+		bool odmietnuty = false;
 		Odpovedaj(a, f =>
 		{
 			if (f is frmKruzok k) { Pis(k, "editMeno", "Futbal"); Pis(k, "checkUsePoplatky", true); Pis(k, "EditPoplatky9", "5"); OK(a, k); return true; }
-			if (f is frmTrieda t) { Pis(t, "editMeno", "1.A"); Pis(t, "editCislo", "1A"); Napis(t, "editRocnik", "1"); OK(a, t); return true; }
+			if (f is frmTrieda t)
+			{
+				Pis(t, "editMeno", "1.A"); Pis(t, "editCislo", "1A"); Pis(t, "editRocnik", "1");
+				// ročník prepísaný na "x5", ktorý väzba odmietne, a Alt+O: nič sa neuloží, dialóg ostane otvorený
+				Napis(t, "editRocnik", "x5");
+				t.BeginInvoke((Action)(() =>
+				{
+					((Button)t.Controls.Find("btnOK", true).First()).PerformClick();
+					odmietnuty = t.DialogResult == DialogResult.None && t.Visible && ZDatabazy(a, "Trieda", "").Length == 0;
+					Napis(t, "editRocnik", "1"); OK(a, t);
+				}));
+				return true;
+			}
 			return Ano(f, "rodné číslo");
 		});
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemKruzok"));
 		Klik(a, "ItemNew");
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
 		Klik(a, "ItemNew");
+		Assert.True(odmietnuty);
 		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("povinný údaj"));
 		int triedaID = (int)a.Form.GetDataSet().Trieda.Rows[0]["TriedaID"];
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
