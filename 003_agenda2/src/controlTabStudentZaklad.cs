@@ -844,8 +844,8 @@ namespace agenda2
                         // DateTime constructor throw. The catch then marks the number as wrong,
                         // and the date and gender in the row stay as they were.
                         DateTime dtDatumNarodenia = new DateTime(nRok, nMesiac, nDen);
-                        frm.m_DataRow["p_datumNarodenia"] = dtDatumNarodenia;
-                        frm.m_DataRow["p_pohlavie"] = nPohlavie;
+                        frm.m_DataRow["p_datumNarodenia"] = comboDatumNarodenia.Value = dtDatumNarodenia;
+                        frm.m_DataRow["p_pohlavie"] = comboPohlavie.Value = nPohlavie;
                     }
                     catch
                     {

@@ -510,7 +510,7 @@ namespace agenda2
 			// example, "7" is stored as "07".
 			if(strKod.Length == 1)
 			{
-				m_DataRow["p_kod"] = "0" + strKod;
+				m_DataRow["p_kod"] = editKod.Text = "0" + strKod;
 			}
 			// The assessor and administrator values are written back only after the code has
 			// passed validation. If validation fails, they are not saved.

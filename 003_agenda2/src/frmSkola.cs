@@ -622,7 +622,7 @@ namespace agenda2
             }
             // Writes back the normalized identifier, so the stored value can differ from what was
             // typed; an empty result clears the field.
-            m_DataRow["p_cymeza"] = cymezaID;
+            m_DataRow["p_cymeza"] = editCymeza.Text = cymezaID;
 
             return true;
         }

@@ -1909,6 +1909,7 @@ namespace agenda2
                     if (priez.EndsWith("ný") || priez.EndsWith("ský") || priez.EndsWith("tý")) {
                         m_DataRow["p_pohlavie"] = 1; // muz
                     }
+                    m_controlTabZaklad.comboPohlavie.Value = m_DataRow["p_pohlavie"];
                 }
             } catch {
             }

@@ -476,17 +476,17 @@ namespace agenda2
           // DateTime.MinValue means the number could not be turned into a date, and in that case
           // nothing is changed.
           if (dt != DateTime.MinValue) {
-              m_DataRow["p_narodeny_datum"] = dt;
+              m_DataRow["p_narodeny_datum"] = comboDatNarodenia.Value = dt;
               string rc = editRodneCislo.Text.Trim();
               // The sex is taken from the third character. 0 or 1 gives 1, and 5 or 6 gives 2. Any
               // other digit, or a number of three or fewer characters, leaves p_pohlavie as it
               // was.
               if (rc.Length > 3) {
                   if (rc[2] == '0' || rc[2] == '1')
-                      m_DataRow["p_pohlavie"] = 1;    // chlapec
+                      m_DataRow["p_pohlavie"] = comboPohlavie.Value = 1;    // chlapec
                   else
                   if (rc[2] == '5' || rc[2] == '6')
-                      m_DataRow["p_pohlavie"] = 2;    // dievca
+                      m_DataRow["p_pohlavie"] = comboPohlavie.Value = 2;    // dievca
               }
           }
       }

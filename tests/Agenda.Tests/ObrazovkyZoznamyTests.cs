@@ -73,7 +73,7 @@ public class ObrazovkyZoznamyTests
 	}
 
 	/// <summary>B57, B70: triedy a žiaci v nich dialógmi Nový (bez názvu triedy, bez mena žiaka dialóg odmietne), Edituj a Zmaž;
-	/// zoznam žiakov ukáže triedu žiaka jej menom.</summary>
+	/// zoznam žiakov ukáže triedu žiaka jej menom a pohlavie, ktoré karta odhadla z priezviska (-ný), ako ho uloží.</summary>
 	[Fact]
 	public void TriedyAZiaci()
 	{
@@ -94,8 +94,12 @@ public class ObrazovkyZoznamyTests
 		Ziak("Jana", "Kováčová", "1.A");
 		Ziak("Eva", "", "1.A");
 		Ziak("Peter", "Novák", "2.C");
+		Ziak("Tomas", "Bežný", "2.C");
 		Assert.Single(a.Hlasenia, h => h.Contains("Meno a priezvisko sú povinné údaje."));
-		Assert.Equal(new[] { "Kováčová", "Novák" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
+		Assert.Equal(new[] { "Bežný", "Kováčová", "Novák" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
+		VyberRiadok(a, "p_priezvisko", "Bežný");
+		Assert.Equal("1", Convert.ToString(Mriezka(a).GetRow().Cells["p_pohlavie"].Value));
+		Assert.Contains("Bežný 1", ZDatabazy(a, "Student", "p_priezvisko").Zip(ZDatabazy(a, "Student", "p_pohlavie"), (p, s) => p + " " + s));
 		VyberRiadok(a, "p_priezvisko", "Novák");
 		Assert.Equal("2.C", Convert.ToString(Mriezka(a).GetRow().Cells["TriedaMeno"].Value));
 		Dialog<frmStudent>(a, "ItemEdit", s => Nastav(s, "editMeno", "Pavol"));
@@ -106,8 +110,8 @@ public class ObrazovkyZoznamyTests
 		Assert.Equal(new[] { "2.C" }, Hodnoty(a, "Meno"));
 		Assert.Equal(new[] { "2.C" }, ZDatabazy(a, "Trieda", "Meno"));
 		Obrazovka(a, "ItemZoznam");
-		Assert.Equal(new[] { "Novák" }, Hodnoty(a, "p_priezvisko"));
-		Assert.Equal(new[] { "Pavol" }, ZDatabazy(a, "Student", "p_meno"));
+		Assert.Equal(new[] { "Bežný", "Novák" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
+		Assert.Equal(new[] { "Pavol", "Tomas" }, ZDatabazy(a, "Student", "p_meno").OrderBy(x => x));
 	}
 
 	/// <summary>B59: učebné osnovy dvoch predmetov (bez predmetu dialóg odmietne), ročník zmenený dialógom Edituj, jedny zmazané.</summary>
