@@ -1251,6 +1251,9 @@ namespace Janus.Windows.GridEX
 				if (dgv.CurrentCell != null)
 					stlpecAktualnej = zobrazene[dgv.CurrentCell.ColumnIndex];
 				// Mono si necha prvy zobrazeny stlpec aj po vymene stlpcov: posun sa vrati na prvy stlpec bunkou v nom
+				// (zoznam bez riadkov na to dostane na chvilu jeden riadok)
+				if (dgv.RowCount == 0 && dgv.ColumnCount > 0)
+					dgv.RowCount = 1;
 				if (dgv.RowCount > 0)
 					dgv.CurrentCell = dgv[0, 0];
 				// Mono pri mazani riadkov presuva aktualnu bunku, mimo zobrazenych riadkov na neplatny index

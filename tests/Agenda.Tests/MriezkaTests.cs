@@ -158,6 +158,14 @@ public class MriezkaTests
 		Zoznam().CurrentCell = Zoznam().Rows[0].Cells["p_poznamka"];
 		Obrazovka(a, "ItemTriedyZoznam");
 		Assert.Equal(new[] { "4.A" }, Hodnoty(a, "Meno"));
+		// ani prázdny zoznam posunutý doprava (výber bez žiakov) nie
+		Obrazovka(a, "ItemZoznam");
+		Zoznam().CurrentCell = Zoznam().Rows[0].Cells["p_poznamka"];
+		a.Form.MC.comboTypZiaka.SelectedItem = "Externí žiaci";
+		Assert.Empty(Hodnoty(a, "p_priezvisko"));
+		Obrazovka(a, "ItemTriedyZoznam");
+		Assert.Equal(new[] { "4.A" }, Hodnoty(a, "Meno"));
+		Assert.Empty(a.Vynimky);
 	}
 
 	/// <summary>B2: záznamy archívu ukážu meno študenta, v zázname ostane jeho číslo.</summary>
