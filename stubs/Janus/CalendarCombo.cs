@@ -266,6 +266,9 @@ namespace Janus.Windows.CalendarCombo
 				TodayButtonClick?.Invoke(this, EventArgs.Empty);
 				e.Handled = true;
 			}
+			// zmena formatu (Zobraz) pod Mono znovu vytvori okno vyberu, ktore tak strati klavesnicu: vrati sa mu aj s prvou castou datumu
+			if (e.Handled && !picker.Focused && picker.Focus())
+				typeof(DateTimePicker).GetMethod("SelectNextPart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(picker, null);
 		}
 
 		protected override void OnEnabledChanged(EventArgs e)

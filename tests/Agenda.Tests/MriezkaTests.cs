@@ -268,7 +268,7 @@ public class MriezkaTests
 		Assert.Equal(new[] { "Druhé 2" }, Hodnoty(a, stlpec));
 	}
 
-	/// <summary>B21: komisionálne skúšky dvoch žiakov so stĺpcami a popismi; skúška bez žiaka sa neuloží.</summary>
+	/// <summary>B21: komisionálne skúšky dvoch žiakov so stĺpcami a popismi; skúška bez žiaka sa neuloží; prázdny dátum po F2 berie ďalšie klávesy.</summary>
 	[Fact]
 	public void KomisionalnaSkuska()
 	{
@@ -277,7 +277,20 @@ public class MriezkaTests
 		Obrazovka(a, "ItemPredmety");
 		Dialog<frmPredmet>(a, "ItemNew", d => { Nastav(d, "editNazov", "Matematika"); Nastav(d, "editSkratka", "MAT"); });
 		Obrazovka(a, "ItemKomisionalnaSkuska");
-		Dialog<frmKomisionalnaSkuska>(a, "ItemNew", d => { Nastav(d, "comboStudent", "Kováčová"); Nastav(d, "comboPredmet", "Matematika"); Nastav(d, "editPisomna", "2"); });
+		// kláves, ako ho pod Mono dostane prvok s fokusom (XplatUI.GetFocus): správy stlačenia a pustenia; bez neho sa kláves stratí
+		void Stlac(Keys k)
+		{
+			var fokus = Control.FromHandle((IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetFocus", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null));
+			if (fokus == null) return;
+			foreach (int sprava in new[] { 0x100, 0x101 })
+			{
+				Message m = Message.Create(fokus.Handle, sprava, (IntPtr)k, IntPtr.Zero);
+				if (fokus.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+					typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(fokus, new object[] { m });
+			}
+		}
+		// prázdny dátum: klik doň, F2 (dnešok) a šípka hore ho ešte zmení
+		Dialog<frmKomisionalnaSkuska>(a, "ItemNew", d => { Nastav(d, "comboStudent", "Kováčová"); Nastav(d, "comboPredmet", "Matematika"); Nastav(d, "editPisomna", "2"); Pole<Control>(d, "editDatum").Focus(); Stlac(Keys.F2); Stlac(Keys.Up); });
 		Dialog<frmKomisionalnaSkuska>(a, "ItemNew", d => Nastav(d, "editPisomna", "3"));
 		Dialog<frmKomisionalnaSkuska>(a, "ItemNew", d => { Nastav(d, "comboStudent", "Novák"); Nastav(d, "comboPredmet", "Matematika"); Nastav(d, "editPisomna", "4"); });
 		Assert.Contains(a.Hlasenia, h => h.Contains("Vyberte študenta"));
@@ -289,6 +302,7 @@ public class MriezkaTests
 		Obrazovka(a, "ItemBudova");
 		Obrazovka(a, "ItemKomisionalnaSkuska");
 		Assert.Equal(new[] { "1" }, Hodnoty(a, "p_ustna"));
+		Assert.Equal(DateTime.Today.AddDays(1).Day, Convert.ToDateTime(Sql(a, "SELECT p_datum FROM KomisionalnaSkuska")).Day);
 	}
 
 	/// <summary>E4: Ctrl+Shift+E na zozname záverečných skúšok zapne priame editovanie; komisia vybraná v bunke sa zapíše ako jej id
