@@ -785,10 +785,7 @@ namespace agenda2
             if (tlacidlom)
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-                // Close pod Mono ešte zapíše políčka do riadku (ValidateChildren), aj to sa zruší
-                m_DataRow.BeginEdit();
                 Close();
-                m_DataRow.CancelEdit();
             }
             MainTools.Tools.EvidujDebugLog("OnCancel - End " + m_strTable);
         }
@@ -1512,6 +1509,15 @@ namespace agenda2
 		{
 			this.OnCancel(false);
 			return;
+		}
+
+		/// <summary>
+		/// Close pod Mono overí všetky políčka (ValidateChildren) a väzby ich zapíšu do riadku;
+		/// po zrušení, keď je úprava riadku už zrušená, sa nič neoveruje.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return bIsCancel || base.ValidateChildren();
 		}
 
         public void BindZnamka(System.Windows.Forms.TextBox edit, DataRowView row, string column, string strTable)
