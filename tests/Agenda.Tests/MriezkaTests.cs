@@ -242,12 +242,15 @@ public class MriezkaTests
 		Assert.Contains(Hodnoty(a, stlpec), h => h.EndsWith("1") || h == "10");
 	}
 
-	/// <summary>B47: učitelia zadaní na obrazovke učiteľov sú v registri zamestnancov.</summary>
+	/// <summary>B47: učitelia zadaní na obrazovke učiteľov sú v registri zamestnancov; Zrušiť na novom učiteľovi s menom nič neuloží a nehodí výnimku.</summary>
 	[Fact]
 	public void RegisterUcitelov()
 	{
 		using var a = Spusti();
 		DvajaUcitelia(a);
+		Dialog<frmUcitel>(a, () => Prikaz(a, "ItemNew"), d => { Nastav(d, "editMeno", "Eva"); Nastav(d, "editPriezvisko", "Malá"); }, "btnCancel");
+		Assert.Empty(a.Vynimky);
+		Assert.Equal(2L, Convert.ToInt64(Sql(a, "SELECT COUNT(*) FROM Ucitel")));
 		Obrazovka(a, "ItemRegisterUcitelov");
 		Assert.Equal(new[] { "Biely", "Horváthová" }, Hodnoty(a, "p_priezvisko").OrderBy(x => x));
 		Assert.Contains("Priezvisko", Popisy(a));

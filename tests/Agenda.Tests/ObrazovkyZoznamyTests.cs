@@ -184,8 +184,8 @@ public class ObrazovkyZoznamyTests
 		dg.CurrentCell = new DataGridCell(riadok, stlpce.IndexOf(stlpce[stlpec]));
 	}
 
-	/// <summary>B43: uchádzači zadaní dialógom Nový (externí žiaci, ktorí sa zúčastňujú prijímačiek) v prehľade prijímačiek a v databáze,
-	/// úprava dialógom Edituj na riadku uchádzača; zmazanie tu program odmietne.</summary>
+	/// <summary>B43: uchádzači zadaní dialógom Nový (externí žiaci, ktorí sa zúčastňujú prijímačiek) v prehľade prijímačiek a v databáze
+	/// (Zrušiť na novom s menom nič neuloží a nehodí výnimku), úprava dialógom Edituj na riadku uchádzača; zmazanie tu program odmietne.</summary>
 	[Fact]
 	public void Primacky()
 	{
@@ -195,6 +195,8 @@ public class ObrazovkyZoznamyTests
 		Obrazovka(a, "ItemPrimacky");
 		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Jana"); Nastav(s, "editPriezvisko", "Kováčová"); });
 		Dialog<frmStudent>(a, "ItemNew", s => { Nastav(s, "editMeno", "Peter"); Nastav(s, "editPriezvisko", "Novák"); });
+		Dialog<frmStudent>(a, () => Prikaz(a, "ItemNew"), s => { Nastav(s, "editMeno", "Eva"); Nastav(s, "editPriezvisko", "Malá"); }, "btnCancel");
+		Assert.Empty(a.Vynimky);
 		Assert.Equal(new[] { "Kováčová, Jana", "Novák, Peter" }, RiadkyZnamky(a).Select(r => (string)r["StudentName"]));
 		Assert.Contains(a.Form.GetDataGridZnamky().TableStyles[0].GridColumnStyles.Cast<DataGridColumnStyle>(), c => c.HeaderText == "Matematika");
 		var ds = new MainDataSet();
