@@ -73,7 +73,8 @@ public class ObrazovkyZoznamyTests
 	}
 
 	/// <summary>B57, B70: triedy a žiaci v nich dialógmi Nový (bez názvu triedy, bez mena žiaka dialóg odmietne), Edituj a Zmaž;
-	/// zoznam žiakov ukáže triedu žiaka jej menom a pohlavie, ktoré karta odhadla z priezviska (-ný), ako ho uloží.</summary>
+	/// zoznam žiakov ukáže triedu žiaka jej menom a pohlavie, ktoré karta odhadla z priezviska (-ný), ako ho uloží; Zrušiť na karte
+	/// žiaka nenechá napísané miesto narodenia v zozname, DataSete ani databáze a ďalšie OK bez zmeny ho neuloží.</summary>
 	[Fact]
 	public void TriedyAZiaci()
 	{
@@ -103,6 +104,12 @@ public class ObrazovkyZoznamyTests
 		VyberRiadok(a, "p_priezvisko", "Novák");
 		Assert.Equal("2.C", Convert.ToString(Mriezka(a).GetRow().Cells["TriedaMeno"].Value));
 		Dialog<frmStudent>(a, "ItemEdit", s => Nastav(s, "editMeno", "Pavol"));
+		Dialog<frmStudent>(a, () => Prikaz(a, "ItemEdit"), s => Nastav(s, "editMiestoNarodenia", "Nitra"), "btnCancel");
+		Assert.Equal(new[] { "", "", "" }, Hodnoty(a, "p_narodeny_miesto"));
+		Assert.Equal(new[] { "", "", "" }, a.Form.GetDataSet().Student.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["p_narodeny_miesto"])));
+		Assert.Equal(new[] { "", "", "" }, ZDatabazy(a, "Student", "p_narodeny_miesto"));
+		Dialog<frmStudent>(a, "ItemEdit", s => { });
+		Assert.Equal(new[] { "", "", "" }, ZDatabazy(a, "Student", "p_narodeny_miesto"));
 		Zmaz(a, "p_priezvisko", "Kováčová");
 
 		Obrazovka(a, "ItemTriedyZoznam");
