@@ -1513,7 +1513,8 @@ namespace agenda2
 
 		/// <summary>
 		/// Close pod Mono overí všetky políčka (ValidateChildren) a väzby ich zapíšu do riadku;
-		/// po zrušení, keď je úprava riadku už zrušená, sa nič neoveruje.
+		/// keď Closing už spustil OnCancel (po zrušení aj po uložení), úprava riadku je ukončená
+		/// a nič sa neoveruje.
 		/// </summary>
 		public override bool ValidateChildren()
 		{
