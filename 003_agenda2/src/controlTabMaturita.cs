@@ -1934,6 +1934,8 @@ namespace agenda2
                 {
                     m_frmStudent.m_DataRowMaturita = mraDV[0];
                 }
+                // The card begins the edit of the row it takes, so Zrušiť and "Nie" give it back.
+                m_frmStudent.m_DataRowMaturita.BeginEdit();
 			}
 
 			int[] roky = new int[m_urovne.Length];

@@ -794,6 +794,12 @@ namespace agenda2
             }
 
             m_controlTabZaklad.ClearBindings();
+            // A row the card lets go keeps no edit: after "Nie" on Ďalší/Predch. it gives back what was typed into it.
+            foreach (DataRowView riadok in new DataRowView[] { m_DataRowMaturita, m_DataRowStudentExtra, m_DataRowStudentGlobal, m_DataRowVysved }) {
+                if (riadok != null) {
+                    riadok.CancelEdit();
+                }
+            }
             m_DataRowMaturita = null;
             m_DataRowStudentExtra = null;
             m_DataRowStudentGlobal = null;
@@ -1411,6 +1417,12 @@ namespace agenda2
             }
             if (m_DataRowStudentGlobal == null) {
                 m_DataRowStudentGlobal = m_Form.m_DataManag.FindStudentGlobalDataRowView(StudentID, Kopia);
+            }
+            // Every row the card shows begins its edit, so Zrušiť and "Nie" give back what was typed into it.
+            foreach (DataRowView riadok in new DataRowView[] { m_DataRow, m_DataRowMaturita, m_DataRowVysved, m_DataRowStudentExtra, m_DataRowStudentGlobal }) {
+                if (riadok != null) {
+                    riadok.BeginEdit();
+                }
             }
             return true;
         }
