@@ -474,7 +474,7 @@ public class DataSuboryTests
 	}
 
 	/// <summary>B28 a C70: žiak, ktorý je na záložke Maturita karty maturantom, je v zozname maturantov
-	/// a príkaz maturity (čísla protokolov) mu dá číslo.</summary>
+	/// a príkaz maturity (čísla protokolov) mu dá číslo; Zrušiť a Nie na Ďalší na karte vrátia aj jej ďalšie riadky (issue 53).</summary>
 	[Fact]
 	public void MaturantZKartyJeVZoznameAPrikazMuDaCisloProtokolu()
 	{
@@ -499,6 +499,43 @@ public class DataSuboryTests
 		Assert.Contains(a.Hlasenia, h => h.Contains("Čísla protokolov boli vygenerované (1)."));
 		a.Form.m_DataManag.FillMaturita();
 		Assert.Equal("01/18", a.Form.GetDataSet().Maturita.Cast<MainDataSet.MaturitaRow>().Single(r => r.StudentID == novak && r.YearID == 2017)["p_maturita_cprot"]);
+
+		// Zrušiť (zoznam žiakov) a Nie na Ďalší (zoznam maturantov) vrátia riadky Maturita, StudentExtra a StudentGlobal Nováka,
+		// Zrušiť po Ďalší riadok Student Kováčovej: DataSet aj databáza ako predtým, ďalšie OK nič neuloží
+		Maturant(a, "Kováčová", "2017/2018", null);
+		var ds = a.Form.GetDataSet();
+		int kovacova = (int)ds.Student.Select("p_priezvisko = 'Kováčová'")[0]["StudentID"];
+		string Stav() => string.Join("|", new[] { ("Maturita", "p_maturita_cprot", novak), ("StudentExtra", "p_skolsky_obvod", novak), ("StudentGlobal", "p_predch_vzdelanie", novak), ("Student", "p_narodeny_miesto", kovacova) }
+			.SelectMany(t => new[] { ds.Tables[t.Item1].Select("StudentID = " + t.Item3)[0][t.Item2], Sql(a, $"SELECT {t.Item2} FROM {t.Item1} WHERE StudentID = {t.Item3}").Rows[0][0] }));
+		void Pis(frmStudent s, string x)
+		{
+			s.TrySelectTab("tabMaturity");
+			if (x != null) Nastav(s, "editMatCisloProtokolu", "P1" + x);
+			s.TrySelectTab("tabKontakt");
+			if (x != null) { Nastav(s, "editSkolskyObvod", "Nitra" + x); Nastav(s, "editPredchadzajuceVzdelanie", "ZŠ" + x); }
+		}
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		Dialog<frmStudent>(a, "ItemEdit", s => Pis(s, ""));
+		string pred = Stav();
+		Dialog<frmStudent>(a, () => Prikaz(a, "ItemEdit"), s => Pis(s, "X"), "btnCancel");
+		Assert.Equal(pred, Stav());
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemMaturity"));
+		VyberRiadok(a, "StudentID", novak);
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, "Nie");
+			if (!(f is frmStudent s)) return false;
+			s.BeginInvoke((Action)(() => { Pis(s, "X"); Pole<Button>(s, "btnNext").PerformClick(); Nastav(s, "editMiestoNarodenia", "Nitra"); Pole<Button>(s, "btnCancel").PerformClick(); }));
+			return true;
+		});
+		Prikaz(a, "ItemEdit");
+		a.Odpovedz = null;
+		Assert.Contains(a.Hlasenia, h => h.Contains("Chcete uložiť zmeny"));
+		Assert.Equal(pred, Stav());
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		Dialog<frmStudent>(a, "ItemEdit", s => Pis(s, null));
+		Assert.Equal(pred, Stav());
 	}
 
 	/// <summary>B41: prehľad počtu žiakov strednej školy ukáže pohľad, ktorý kód vyberie ("SŠ - chlapci a dievčatá"),
