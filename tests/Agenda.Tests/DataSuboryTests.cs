@@ -506,7 +506,7 @@ public class DataSuboryTests
 		var ds = a.Form.GetDataSet();
 		int kovacova = (int)ds.Student.Select("p_priezvisko = 'Kováčová'")[0]["StudentID"];
 		string Stav() => string.Join("|", new[] { ("Maturita", "p_maturita_cprot", novak), ("StudentExtra", "p_skolsky_obvod", novak), ("StudentGlobal", "p_predch_vzdelanie", novak), ("Student", "p_narodeny_miesto", kovacova) }
-			.SelectMany(t => new[] { ds.Tables[t.Item1].Select("StudentID = " + t.Item3)[0][t.Item2], Sql(a, $"SELECT {t.Item2} FROM {t.Item1} WHERE StudentID = {t.Item3}").Rows[0][0] }));
+			.SelectMany(t => new[] { ds.Tables[t.Item1].Select("StudentID = " + t.Item3)[0][t.Item2], Sql(a, $"SELECT StudentID, {t.Item2} FROM {t.Item1}").Select("StudentID = " + t.Item3)[0][1] }));
 		void Pis(frmStudent s, string x)
 		{
 			s.TrySelectTab("tabMaturity");
