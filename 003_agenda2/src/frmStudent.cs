@@ -1418,13 +1418,19 @@ namespace agenda2
             if (m_DataRowStudentGlobal == null) {
                 m_DataRowStudentGlobal = m_Form.m_DataManag.FindStudentGlobalDataRowView(StudentID, Kopia);
             }
-            // Every row the card shows begins its edit, so Zrušiť and "Nie" give back what was typed into it.
+            ZacniUpravuRiadkov();
+            return true;
+        }
+
+        /// <summary>
+        /// Every row the card shows begins its edit, so Zrušiť and "Nie" give back what was typed into it.
+        /// </summary>
+        private void ZacniUpravuRiadkov() {
             foreach (DataRowView riadok in new DataRowView[] { m_DataRow, m_DataRowMaturita, m_DataRowVysved, m_DataRowStudentExtra, m_DataRowStudentGlobal }) {
                 if (riadok != null) {
                     riadok.BeginEdit();
                 }
             }
-            return true;
         }
 
         /// <summary>
@@ -2000,9 +2006,9 @@ namespace agenda2
                     this.Validate();
                     this.FocusOnFirst();
                 } else {
-                    // OnOK ended the edit, so it is started again to let further changes be
-                    // cancelled.
-                    m_DataRow.BeginEdit();
+                    // OnOK ended the edits of every row the card shows, so they are started again to let
+                    // further changes be cancelled.
+                    ZacniUpravuRiadkov();
                 }
             }
         }
