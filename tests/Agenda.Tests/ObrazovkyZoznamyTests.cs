@@ -74,7 +74,7 @@ public class ObrazovkyZoznamyTests
 
 	/// <summary>B57, B70: triedy a žiaci v nich dialógmi Nový (bez názvu triedy, bez mena žiaka dialóg odmietne), Edituj a Zmaž;
 	/// zoznam žiakov ukáže triedu žiaka jej menom a pohlavie, ktoré karta odhadla z priezviska (-ný), ako ho uloží; Zrušiť na karte
-	/// žiaka nenechá napísané miesto narodenia v zozname, DataSete ani databáze a ďalšie OK bez zmeny ho neuloží.</summary>
+	/// žiaka nenechá napísané miesto narodenia v zozname, DataSete ani databáze a ďalšie OK bez zmeny ho neuloží; v ZUŠ ani školský obvod po Viac tried.</summary>
 	[Fact]
 	public void TriedyAZiaci()
 	{
@@ -110,6 +110,24 @@ public class ObrazovkyZoznamyTests
 		Assert.Equal(new[] { "", "", "" }, ZDatabazy(a, "Student", "p_narodeny_miesto"));
 		Dialog<frmStudent>(a, "ItemEdit", s => { });
 		Assert.Equal(new[] { "", "", "" }, ZDatabazy(a, "Student", "p_narodeny_miesto"));
+		// ZUŠ: Viac tried uloží napísaný školský obvod, Zrušiť (aj v okne tried) vráti, čo sa napísalo po ňom; ďalšie OK nič neuloží (issue 53)
+		OdpovedajPocas(a, () => Prikaz(a, "TypSkoly"), f => { if (!(f is frmChooseTyp t)) return false; t.radioButtonZakladnaUmelecka.Checked = true; t.DialogResult = DialogResult.OK; return true; });
+		Obrazovka(a, "ItemZoznam");
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		string[] Obvod() => a.Form.GetDataSet().StudentExtra.Select().Select(r => Convert.ToString(r["p_skolsky_obvod"])).Concat(ZDatabazy(a, "StudentExtra", "p_skolsky_obvod")).ToArray();
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is frmStudentTriedy t) return Klikni(t, "Zrušiť");
+			if (!(f is frmStudent s)) return false;
+			s.BeginInvoke((Action)(() => { s.TrySelectTab("tabKontakt"); Nastav(s, "editSkolskyObvod", "Nitra"); Pole<Button>(s, "btnViacTried").PerformClick(); Nastav(s, "editSkolskyObvod", "Trnava"); Pole<Button>(s, "btnCancel").PerformClick(); }));
+			return true;
+		});
+		Prikaz(a, "ItemEdit");
+		a.Odpovedz = null;
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("frmStudentTriedy "));
+		Assert.Equal(new[] { "Nitra", "Nitra" }, Obvod());
+		Dialog<frmStudent>(a, "ItemEdit", s => { });
+		Assert.Equal(new[] { "Nitra", "Nitra" }, Obvod());
 		Zmaz(a, "p_priezvisko", "Kováčová");
 
 		Obrazovka(a, "ItemTriedyZoznam");
