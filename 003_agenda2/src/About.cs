@@ -318,8 +318,8 @@ namespace agenda2
 		private void btnSplash_Click(object sender, System.EventArgs e)
 		{
 			// Shows the splash picture as a modal dialog on top of this one.
-			splash f = new splash();
-			f.ShowDialog();
+			using (splash f = new splash())
+				f.ShowDialog();
 		}
 }
 }
