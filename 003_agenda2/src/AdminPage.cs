@@ -918,6 +918,7 @@ namespace agenda2
 			// nahraj si aktualny stav databazy ... mozno su tam duplikaty, teraz sa im budem snazit zabranit
 			if (!m_Form.m_DataManag.FillStudentsAllYears())
 			{
+				m_Form.EndWaitCursor();
 				KontrolaChyboveHlasenie();
 				return;
 			}
@@ -935,6 +936,7 @@ namespace agenda2
 			// (extra riadky sa aj tak nenacitaju lebo databaza je zviazana kaskadovo, ale pre istotu)
 			if (!m_Form.m_DataManag.FillStudents())
 			{
+				m_Form.EndWaitCursor();
 				KontrolaChyboveHlasenie();
 				return;
 			}
@@ -973,6 +975,7 @@ namespace agenda2
 				|| !m_Form.m_DataManag.FillSimple("SkolenieUcitel")
 				|| !m_Form.m_DataManag.FillSimple("Kniznica"))
 			{
+				m_Form.EndWaitCursor();
 				KontrolaChyboveHlasenie();
 				return;
 			}
@@ -2073,7 +2076,8 @@ namespace agenda2
 							orig += bublna.Length;
 
 							ZnamkaMesiac zm = ZnamkaMesiac.ZiskajZnamkuAjExtra(m_Form, row, kategoriaSQL);
-							zm.UlozZnamkuAjExtra(m_Form, row, kategoriaSQL);
+							if (zm != null)
+								zm.UlozZnamkuAjExtra(m_Form, row, kategoriaSQL);
 
 							make = true;
 							kompr += row[kategoriaSQL].ToString().Length;
@@ -2563,14 +2567,14 @@ namespace agenda2
 		// skontroluje pamat aplikacie a vyda hlasenie - velke pole vsetkych objektov, pocet jednotlivych objektov
 		private static void KontrolujPamatObjekt(object obj, int hlbka)
 		{
-			if (hlbka > 50) return;
-
 			try
 			{
 				Type t = obj.GetType();
 				FieldInfo[] fis = t.GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 				if (!g_kp_typ2velkost.ContainsKey(t.ToString()))
 					g_kp_typ2velkost.Add(t.ToString(), fis.Length + 1);
+
+				if (hlbka > 50) return;
 
 				for (int i = 0; i < fis.Length; i++)
 				{
@@ -3251,6 +3255,8 @@ namespace agenda2
 
 					OleDbConnection MyConnection2 = new OleDbConnection();
 					MyConnection2.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileFound + @";Jet OLEDB:System database=""" + db2_dbn + @""";";
+					try
+					{
 					MyConnection2.Open();
 					OleDbDataAdapter DBDataAdapter = new OleDbDataAdapter("select * from "+ppzm, MyConnection2);
 					DBDataAdapter.FillSchema(d, SchemaType.Mapped);
@@ -3327,11 +3333,15 @@ namespace agenda2
 						}
 					}
 
+					}
+					finally
+					{
 					MyConnection2.Close();
 
 					// zmaz docasne subory
 					foreach (string s in toDelete)
 						System.IO.File.Delete(s);
+					}
 
 					m_Form.ShowStartPage();
 				}
