@@ -295,7 +295,7 @@ namespace agenda2
 
             // Enumerating while disposing children can change the collection, because
             // Control.Dispose removes the control from its parent.
-            foreach (System.Windows.Forms.Control c in controls)
+            foreach (System.Windows.Forms.Control c in new System.Collections.ArrayList(controls))
             {
                 if (c == null)
                 {
@@ -688,8 +688,7 @@ namespace agenda2
 
 		/// <summary>
 		/// Unlike OnOK, this does not check m_bReadOnly; UpdateNextPrevButtons only disables its
-		/// button. It returns true even when saving fails, in which case the dialog has already
-		/// been closed.
+		/// button. When saving fails, the dialog is closed and it returns false.
 		/// </summary>
 		public bool OnOKAndNew()
 		{
@@ -732,6 +731,7 @@ namespace agenda2
 			else
 			{
 				NepodariloSaUlozit();
+				return false;
 			}			
             UpdateNextPrevButtons();
 
