@@ -39,19 +39,23 @@ namespace agenda2
 
         public RegistryKey GetAgendaRegistryMachine( bool readOnly )
         {
+            RegistryKey regSoftware = null;
+            RegistryKey regSubSoftware = null;
+            RegistryKey reg = null;
+            RegistryKey oldReg = null;
             try
             {
                 bool regOK = true;
                 RegistryKey localMachine = Registry.LocalMachine;
                 // SOFTWARE is opened writable only when a writable key is requested, so
                 // CreateSubKey below can succeed.
-                RegistryKey regSoftware = localMachine.OpenSubKey("SOFTWARE", !readOnly);
+                regSoftware = localMachine.OpenSubKey("SOFTWARE", !readOnly);
                 if( regSoftware != null )
                 {
-                    RegistryKey regSubSoftware = regSoftware.OpenSubKey( "aSc s.r.o.", false );
+                    regSubSoftware = regSoftware.OpenSubKey( "aSc s.r.o.", !readOnly );
                     if( regSubSoftware == null )
                     {
-                        regSubSoftware = regSoftware.OpenSubKey("SOFTWARE");
+                        regSubSoftware = regSoftware.OpenSubKey("SOFTWARE", !readOnly);
                         if( regSubSoftware == null && !readOnly )
                         {
                             regSubSoftware = regSoftware.CreateSubKey("SOFTWARE");
@@ -67,13 +71,13 @@ namespace agenda2
                         // When the machine-wide key does not exist yet and writing is allowed, it
                         // is created and every per-user value is copied into it once; later calls
                         // find the key and skip the copy.
-                        RegistryKey reg = regSubSoftware.OpenSubKey( "welnoZo", !readOnly );
+                        reg = regSubSoftware.OpenSubKey( "welnoZo", !readOnly );
                         if( reg == null && !readOnly )
                         {
                             reg = regSubSoftware.CreateSubKey( "welnoZo" );
                             if( reg != null )
                             {
-                                RegistryKey oldReg = GetAgendaRegistry();
+                                oldReg = GetAgendaRegistry();
                                 string[] opts = oldReg.GetValueNames();
                                 for(int i = 0; i < opts.Length; i++)
                                 {
@@ -95,6 +99,10 @@ namespace agenda2
             }
             catch
             {
+                if( oldReg != null ) oldReg.Close();
+                if( reg != null ) reg.Close();
+                if( regSubSoftware != null ) regSubSoftware.Close();
+                if( regSoftware != null ) regSoftware.Close();
             }
             return null;
         }
