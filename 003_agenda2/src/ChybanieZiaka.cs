@@ -502,7 +502,7 @@ namespace agenda2
 			}
 			set {
 				// Setting theory changes only the total; practice stays as it is.
-				double diff = value - TeoriaOspr;
+				double diff = value - (data[0] - data[2]);
 				if (diff != 0) data[0] += diff;
 			}
 		}
@@ -511,7 +511,7 @@ namespace agenda2
 				return Math.Max(data[1] - data[3], 0);
 			}
 			set {
-				double diff = value - TeoriaNeosp;
+				double diff = value - (data[1] - data[3]);
 				if (diff != 0) data[1] += diff;
 			}
 		}
