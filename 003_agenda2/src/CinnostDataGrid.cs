@@ -25,9 +25,8 @@ namespace agenda2
         }
 
         /// <summary>
-        /// Exactly one matching link row gives its hours, or an empty string when p_Hodin is null;
-        /// no link row gives DBNull. Save treats DBNull as a delete, so the two cases must stay
-        /// apart.
+        /// Exactly one matching link row gives its hours, or DBNull when p_Hodin is null;
+        /// no link row gives DBNull. Save treats a change to DBNull as a delete.
         /// </summary>
         private void LoadHodinUcitel(int CinnostID, int UcitelID, DataRow newRow1)
         {
@@ -37,7 +36,7 @@ namespace agenda2
                 if(rowCU[0]["p_Hodin"] != DBNull.Value)
                     newRow1[UcitelID.ToString()] = rowCU[0]["p_Hodin"];
                 else
-                    newRow1[UcitelID.ToString()] = "";
+                    newRow1[UcitelID.ToString()] = DBNull.Value;
             }
             else
                 newRow1[UcitelID.ToString()] = DBNull.Value;
