@@ -126,6 +126,7 @@ namespace agenda2
         public void Fill(ComboItem[] comboItems)
         {
             comboBoxAC.Items.AddRange(comboItems);
+            comboBoxAC.Sorted = false;
             comboBoxAC.DataSource = comboItems;
             comboBoxAC.DisplayMember = "mText";
             comboBoxAC.ValueMember = "mValue";
