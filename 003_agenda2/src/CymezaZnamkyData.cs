@@ -287,8 +287,8 @@ namespace agenda2
       if (ibaTabulka == null || ibaTabulka == "Znamky")
       {
 
-        // The indexer throws if the loaded data has no "znamky" table.
-        var tab = m_data["znamky"];
+        // An empty table is used if the loaded data has no "znamky" table.
+        var tab = m_data.ContainsKey("znamky") ? m_data["znamky"] : new Dictionary<string, Dictionary<string, Object>>();
 
         bool zmenene = false;
         foreach (Dictionary<string, Object> row in tab.Values)
@@ -439,8 +439,8 @@ namespace agenda2
       if (ibaTabulka == null || ibaTabulka == "ZnamkyUdalost")
       {
 
-        // The indexer throws if the loaded data has no "udalosti" table.
-        var tab = m_data["udalosti"];
+        // An empty table is used if the loaded data has no "udalosti" table.
+        var tab = m_data.ContainsKey("udalosti") ? m_data["udalosti"] : new Dictionary<string, Dictionary<string, Object>>();
         bool zmenene = false;
 
         foreach (Dictionary<string, Object> row in tab.Values)
