@@ -482,7 +482,7 @@ namespace agenda2 {
 		public static bool OverPSC(string psc, bool focus) {
 			psc = psc.Trim();	 //neviem, preco som to zacinal pisat, ale dalo by sa, je to vlastne ako OverICO
 
-			if(psc.Length<5 || psc.Length>6) {
+			if(psc.Replace(" ", "").Length!=5 || psc.Length>6) {
 				if(focus) MainTools.evberaMessageBox.Show("PSČ by malo mať 5 cifier.", "aSc Agenda - Oznam");
 				return false;
 			}
@@ -811,8 +811,8 @@ namespace agenda2 {
 					ofd.Filter = "CSV súbor (*.csv)|*.csv";
 					if(ofd.ShowDialog()==DialogResult.Cancel) return false;
 
-                    System.IO.StreamReader sr =
-                        new System.IO.StreamReader(ofd.OpenFile());
+                    using(System.IO.StreamReader sr =
+                        new System.IO.StreamReader(ofd.OpenFile())) {
 
                     while (true) {
                         string linka = sr.ReadLine();
@@ -822,6 +822,7 @@ namespace agenda2 {
                     }
 
 					sr.Close();
+                    }
 				} catch(Exception ex) {
 					MainTools.Tools.EvidujCrash(ex);
 					
