@@ -414,7 +414,7 @@ namespace agenda2
 				}
 			}
 
-			Console.WriteLine("CheckAktPohlad Trvanie ms: " + DateTime.Now.Subtract(pred).Milliseconds);
+			Console.WriteLine("CheckAktPohlad Trvanie ms: " + DateTime.Now.Subtract(pred).TotalMilliseconds);
 
 			return res;
 		} // CheckAktPohlad(...)
