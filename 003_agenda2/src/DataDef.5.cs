@@ -34,10 +34,13 @@ namespace agenda2
 			strOrigDb + ";Jet OLEDB:System database=\"" + strFileWork + "\";");
 
 			myConnection.Open();
+			try
+			{
 			System.Data.DataTable tbTable = m_Form.GetDataSet().Tables[strTable];
 
 			int origCount = -1;
 			List<Object[]> origData = null;
+			List<string> listKeys = new List<string>();
 
 
 			try
@@ -58,7 +61,6 @@ namespace agenda2
 				if (tbAdapter != null && tbTable != null)
 				{
 					string sSelectKeys = "";
-					List<string> listKeys = new List<string>();
 					foreach (System.Data.DataColumn dc in tbTable.PrimaryKey)
 					{
 						// For sources below version 255, the KomisionalnaSkuska key column
@@ -181,6 +183,7 @@ namespace agenda2
 									int column = 0;
 									foreach (System.Data.DataColumn dc in tbTable.PrimaryKey)
 									{
+										if (!listKeys.Contains(dc.ColumnName)) continue;
 										if (column > 0)
 										{
 											selectWhere += " and ";
@@ -239,7 +242,11 @@ namespace agenda2
 				}
 			}
 
-			myConnection.Close();
+			}
+			finally
+			{
+				myConnection.Close();
+			}
 			return res;
 		}
 		public void ExportAllTablesToTXT(System.Data.DataSet ds)
