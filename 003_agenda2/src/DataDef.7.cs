@@ -30,6 +30,8 @@ namespace agenda2
             "AbsolventskaSkuska", "ZaverecnaSkuska", "Uraz", "Platba", "KomisionalnaSkuska", "Skolenie", "SkolenieUcitel",
             "Vysetrenie", "Oddelenie", "ZakonnyZastupca", "UcitelRIS"};
 
+            try
+            {
             foreach (string s in strTables)
             {
                 // A table listed in the dictionary is cleared only when it was introduced at or
@@ -48,6 +50,13 @@ namespace agenda2
             // step after the main list, while the connection opened above is still held; that
             // connection is released only after this returns.
             ClearOkreslikeTables(ver);
+            }
+            catch
+            {
+                m_Form.EndWaitCursor();
+                m_Form.m_DataManag.SafeCloseConnection(OpenedConn);
+                throw;
+            }
             // Closes the connection only if SafeOpenConnection reported opening it here, so a
             // connection the caller already had open stays open.
             m_Form.m_DataManag.SafeCloseConnection(OpenedConn);
