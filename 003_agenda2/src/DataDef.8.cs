@@ -246,8 +246,7 @@ namespace agenda2
 				} // end if (not) is Okay (meaning, we proceed with conversion)
 				// Marks this client as converting, so other clients starting up see it through
 				// KonvertujeSaDatabazaNiekymInym and exit. Every failure path after this point
-				// calls UzSomDokonvertoval to clear the mark, except the backup failure and the
-				// FixOdborZameranie failure.
+				// calls UzSomDokonvertoval to clear the mark.
 				MultiUser.ChcemKonvertovatDatabazu();
 
 				// A backup is taken before anything is touched. The literal "Fail" is the failure
@@ -260,6 +259,7 @@ namespace agenda2
 					} else {
 						evberaMessageBox.Show("Nepodarilo sa skonvertovať databázu. Skontrolujte, či je dosť voľného miesta na disku, prípadne reštartnite Vás počítač. Ak problém pretrváva, skontaktujte prosím svojho systémového administrátora.", "evbeRa Agenda - Oznam", MessageBoxIcon.Error, true);
 					}
+					MultiUser.UzSomDokonvertoval();
 					this.MyApplicationExit();
 					return false;
 				}
@@ -267,7 +267,12 @@ namespace agenda2
 				// Conversion runs against a fresh copy of system.mdb in work.mdb. The connection
 				// is pointed at it, and agenda2.mdb is only overwritten after the conversion
 				// succeeds, so a failed run leaves the user file as it was.
-				System.IO.File.Copy(fiSystem.FullName, fiWork.FullName, true);
+				try {
+					System.IO.File.Copy(fiSystem.FullName, fiWork.FullName, true);
+				} catch {
+					MultiUser.UzSomDokonvertoval();
+					throw;
+				}
 				m_Form.ResetConnectionString(fiWork.FullName);
 
 				MainForm.HideSplashScreen();
@@ -311,6 +316,7 @@ namespace agenda2
 						m_Form.m_DataDef.FixOdborZameranie();
 					} catch (Exception e) {
 						MainTools.Tools.EvidujCrash(e, "Konverzia databazy - FixOdborZameranie");
+						MultiUser.UzSomDokonvertoval();
 						System.Console.WriteLine("Message: " + e.Message);
 						evberaMessageBox.Show("Nepodarilo sa skonvertovať databázu. Kontaktujte prosím support: support@agenda.example.", "evbeRa Agenda - Chybové hlásenie", MessageBoxIcon.Error, true);
 						this.MyApplicationExit();
@@ -388,28 +394,39 @@ namespace agenda2
 			OleDbCommand cmd = new OleDbCommand(query, conn);
 
 			conn.Open();
-			OleDbDataReader reader = cmd.ExecuteReader();
+			OleDbDataReader reader = null;
 
 			object rValue = 0;
-			while(reader.Read())
+			try
 			{
-				if(reader.IsDBNull(0))
+				reader = cmd.ExecuteReader();
+				while(reader.Read())
 				{
-					rValue = 0;
-				}
-				else
-				{
-					if (stlpecJeString)
+					if(reader.IsDBNull(0))
 					{
-						rValue = reader.GetString(0);
+						rValue = 0;
 					}
 					else
 					{
-						rValue = reader.GetInt32(0);
+						if (stlpecJeString)
+						{
+							rValue = reader.GetString(0);
+						}
+						else
+						{
+							rValue = reader.GetInt32(0);
+						}
 					}
 				}
 			}
-			conn.Close();
+			finally
+			{
+				if (reader != null)
+				{
+					reader.Close();
+				}
+				conn.Close();
+			}
 
 			if(rValue is System.Int32)
 			{
@@ -438,8 +455,15 @@ namespace agenda2
 			OleDbCommand cmd = new OleDbCommand(query, conn);
 
 			conn.Open();
-			int n = cmd.ExecuteNonQuery();
-			conn.Close();
+			int n;
+			try
+			{
+				n = cmd.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();
+			}
 			
 			return n;
 		}
