@@ -535,7 +535,7 @@ namespace agenda2
             sf.LineAlignment = System.Drawing.StringAlignment.Far;
             System.Drawing.Font font = e.Font;
             // A one-character category code marks a main group, which is drawn in bold. The new
-            // Font is not disposed here.
+            // Font is disposed after drawing.
             if (ut.Kategoria.Length == 1) {
                 font = new System.Drawing.Font(font.FontFamily, font.Size, System.Drawing.FontStyle.Bold);
             }
@@ -551,6 +551,10 @@ namespace agenda2
             // with its bottom anchored at the lower edge of the row.
             e.Graphics.DrawString(ut.Kategoria, font, System.Drawing.Brushes.Black, r, sf);
             e.Graphics.DrawString(ut.Popis, font, System.Drawing.Brushes.Black, r.Left + 30, r.Top + r.Height, sf);
+            sf.Dispose();
+            if (font != e.Font) {
+                font.Dispose();
+            }
         }
 
 
