@@ -1063,7 +1063,7 @@ namespace agenda2
 							return "unbefriedigend";
 					}
 				}
-				if (property.EndsWith("ANG"))
+				if (property.EndsWith("ANGLICKY") || property.EndsWith("ANG"))
 				{
 					switch (sZnamka)
 					{
@@ -2197,9 +2197,9 @@ namespace agenda2
 				case 18:
 					return new string[] {"PV", "P", "N"};
 				case 8:
-					return new string[] {"VD","D"};
+					return new string[] {"V","D"};
 				case 6:
-					return new string[] {"VD","D", "S"};
+					return new string[] {"V","D", "S"};
 				case 4: // nerozhoduje
 				case 19: // nerozhoduje
 					return new string[] {};
@@ -3871,12 +3871,12 @@ namespace agenda2
             if (hodnota < 0) return Math.Round(hodnota, desatinneMiesta);
             double na = 1;
             for (int i = 0; i < desatinneMiesta; i++) na *= 10;
-            // Rounds half down for positive values: lDelta exactly 0.5 keeps the lower value. For
-            // example 2.345 at 2 places gives 234.5, l = 234 and 2.34, subject to floating-point
+            // Rounds half up for positive values: lDelta exactly 0.5 takes the higher value. For
+            // example 2.345 at 2 places gives 234.5, l = 234 and 2.35, subject to floating-point
             // error in hodnota*na. Negative values go through Math.Round instead.
             long l = (long)(hodnota * na);
             double lDelta = hodnota * na - l;
-            if (lDelta <= 0.5) return l / na;
+            if (lDelta < 0.5) return l / na;
             return ((l + 1) / na);
         }
 
