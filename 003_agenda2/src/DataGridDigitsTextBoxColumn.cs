@@ -35,6 +35,8 @@ namespace agenda2
         {
             int studentIDTemp = 0;
             ZnamkyDataGrid.TypZakazu zakazaneP = ZnamkyDataGrid.TypZakazu.POVOLENE;
+            Brush origBackBrush = backBrush;
+            Brush origForeBrush = foreBrush;
             // Any failure while choosing colours is ignored; finally still paints the cell with
             // the brushes chosen so far.
             try
@@ -106,6 +108,8 @@ namespace agenda2
                                     // it overrides the colour set just above.
                                     if ((valueInGrid == null) || (valueInGrid.ToString() == ""))
                                     {
+                                        if (backBrush != origBackBrush)
+                                            backBrush.Dispose();
                                         backBrush = new SolidBrush((rowNum % 2 == 0) ? m_Form.m_ZnamkyDG.m_ColorAlertBackground : m_Form.m_ZnamkyDG.m_ColorAlertAlternateBackground);
                                         bPred10 = true;
                                     }
@@ -136,7 +140,11 @@ namespace agenda2
                         {
                             string sFarba = m_udalost.Farba.Trim();
                             if (sFarba != "")
+                            {
+                                if (foreBrush != origForeBrush)
+                                    foreBrush.Dispose();
                                 foreBrush = new SolidBrush(Tools.ColorFromString(sFarba, Color.Black));
+                            }
                         }
                 }
             }
@@ -146,6 +154,10 @@ namespace agenda2
             finally
             {
                 base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+                if (backBrush != origBackBrush)
+                    backBrush.Dispose();
+                if (foreBrush != origForeBrush && foreBrush != backBrush)
+                    foreBrush.Dispose();
             }
 
             // The small extra value is drawn after the base paint so it sits on top of the cell
@@ -190,10 +202,12 @@ namespace agenda2
                                     if (m_Form.m_ZnamkyDG.m_znamkyDoplnokFont == null)
                                         m_Form.m_ZnamkyDG.m_znamkyDoplnokFont = new Font(m_Form.GetDataGridZnamky().Font.FontFamily, 7.0f);
                                     // Drawn at the top right corner of the cell.
-                                    StringFormat strFormat = new StringFormat();
-                                    strFormat.Alignment = StringAlignment.Far;
-                                    strFormat.LineAlignment = StringAlignment.Near;
-                                    g.DrawString(appPredVal, m_Form.m_ZnamkyDG.m_znamkyDoplnokFont, brushDoplnok, bounds, strFormat);
+                                    using (StringFormat strFormat = new StringFormat())
+                                    {
+                                        strFormat.Alignment = StringAlignment.Far;
+                                        strFormat.LineAlignment = StringAlignment.Near;
+                                        g.DrawString(appPredVal, m_Form.m_ZnamkyDG.m_znamkyDoplnokFont, brushDoplnok, bounds, strFormat);
+                                    }
                                 }
                         }
                     }
