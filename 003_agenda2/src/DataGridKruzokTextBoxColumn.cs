@@ -12,6 +12,7 @@ namespace agenda2
 	public class DataGridKruzokTextBoxColumn : DataGridTextBoxColumn
 	{
 		private MainForm m_Form;
+		private bool m_bPoukazErrorShown;
 
 		public DataGridKruzokTextBoxColumn(MainForm aForm, System.ComponentModel.PropertyDescriptor pd, string format)
 			: base(pd, format)
@@ -81,9 +82,8 @@ namespace agenda2
 			}
 			catch
 			{
-				// A failed recalculation still reports success, because the value is already
-				// committed.
-				return true;
+				// A failed recalculation reports the result of the commit itself.
+				return bRet;
 			}
 
 			return bRet;
@@ -140,6 +140,7 @@ namespace agenda2
 		protected override void Paint(System.Drawing.Graphics g, System.Drawing.Rectangle bounds, System.Windows.Forms.CurrencyManager source, int rowNum, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush, bool alignToRight)
 		{
 			int nStudentID = -1;
+			System.Drawing.Brush origBackBrush = backBrush, origForeBrush = foreBrush;
             try
             {
 				nStudentID = (int)(m_Form.GetDataGridZnamky()[rowNum, 0]);
@@ -196,6 +197,10 @@ namespace agenda2
             finally
             {
 				base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+				if (backBrush != origBackBrush)
+					backBrush.Dispose();
+				if (foreBrush != origForeBrush)
+					foreBrush.Dispose();
             }
 
 			#region poukazy
@@ -227,9 +232,12 @@ namespace agenda2
 				}
 				catch(Exception ex)
 				{
-					// This is called during painting, so a repeated error shows a message box on
-					// every repaint.
-					MessageBox.Show(ex.ToString(), "evbeRa Agenda - Chybové hlásenie");
+					// This is called during painting, so the message box is shown only once.
+					if (!m_bPoukazErrorShown)
+					{
+						m_bPoukazErrorShown = true;
+						MessageBox.Show(ex.ToString(), "evbeRa Agenda - Chybové hlásenie");
+					}
 				}
 				if (!bPouka)
 				{
