@@ -78,6 +78,8 @@ namespace agenda2
 		{
 			// Any failure while choosing colours is swallowed, and the finally block still paints
 			// the cell with whatever brushes are set by then.
+			System.Drawing.Brush origBackBrush = backBrush;
+			System.Drawing.Brush origForeBrush = foreBrush;
 			try
 			{
                 if (this.MappingName == "Priemer" || this.MappingName == "Suma" || this.MappingName == "Pocet")
@@ -123,6 +125,10 @@ namespace agenda2
 			finally
 			{
                 base.Paint (g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+                if (backBrush != origBackBrush)
+                    backBrush.Dispose();
+                if (foreBrush != origForeBrush && foreBrush != backBrush)
+                    foreBrush.Dispose();
 			}
 		}
 	}
