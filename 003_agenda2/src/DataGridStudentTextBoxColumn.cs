@@ -187,6 +187,7 @@ namespace agenda2
             Brush backBrush, Brush foreBrush, bool alignToRight)
         {
             int studentID = 0;
+            Brush origBack = backBrush, origFore = foreBrush, ownBack = null;
             try
             {
                 // Odd rows get m_BackColor and even rows m_BackColorAlt. Later branches may
@@ -197,6 +198,7 @@ namespace agenda2
                         backBrush = new System.Drawing.SolidBrush(this.m_BackColor);
                     else
                         backBrush = new System.Drawing.SolidBrush(this.m_BackColorAlt);
+                    ownBack = backBrush;
                 }
                 // studentID is kept outside the try so the overlay after painting can use it; it
                 // stays 0 if the cast fails, and the overlay is skipped.
@@ -273,7 +275,11 @@ namespace agenda2
                                     }
                                 }
                                 if (lisVysvedcenie)
+                                {
+                                    Brush oldFore = foreBrush;
                                     foreBrush = new System.Drawing.SolidBrush(Color.Red);
+                                    oldFore.Dispose();
+                                }
                             }
                         }
                       } catch(Exception e)
@@ -353,6 +359,12 @@ namespace agenda2
             {
                 // In finally, so the cell is drawn even when a cast or rule lookup above throws.
                 base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+                if (ownBack != null && ownBack != backBrush)
+                    ownBack.Dispose();
+                if (backBrush != origBack)
+                    backBrush.Dispose();
+                if (foreBrush != origFore && foreBrush != backBrush)
+                    foreBrush.Dispose();
             }
 
             try
@@ -381,13 +393,15 @@ namespace agenda2
                                 m_Form.m_ZnamkyDG.m_znamkyDoplnokFont = new Font
                                     (m_Form.GetDataGridZnamky().Font.FontFamily, 7);
                             }
-                            StringFormat stringFormat = new StringFormat();
-                            stringFormat.Alignment = StringAlignment.Far;
-                            stringFormat.LineAlignment = StringAlignment.Near;
-                            g.DrawString(hodnotaZPohladuNaPolrok,
-                                m_Form.m_ZnamkyDG.m_znamkyDoplnokFont,
-                                Brushes.BlueViolet,
-                                bounds, stringFormat);
+                            using (StringFormat stringFormat = new StringFormat())
+                            {
+                                stringFormat.Alignment = StringAlignment.Far;
+                                stringFormat.LineAlignment = StringAlignment.Near;
+                                g.DrawString(hodnotaZPohladuNaPolrok,
+                                    m_Form.m_ZnamkyDG.m_znamkyDoplnokFont,
+                                    Brushes.BlueViolet,
+                                    bounds, stringFormat);
+                            }
                         }
                     }
                 }
