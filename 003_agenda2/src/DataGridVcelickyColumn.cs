@@ -45,6 +45,7 @@ namespace agenda2
 
 
                 base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+                backBrush.Dispose();
 
                 // vykreslenie maliciek
                 if (studentID > 0)
