@@ -24,6 +24,8 @@ namespace agenda2
             CurrencyManager source, int rowNum, 
             Brush backBrush, Brush foreBrush, bool alignToRight)
         {
+            Brush origBackBrush = backBrush;
+            Brush origForeBrush = foreBrush;
             try
             {
                 // Student rows take their colours from the same rule as the editable column; other
@@ -86,7 +88,17 @@ namespace agenda2
             finally
             {
                 // Runs even when a lookup throws, so the cell is never left unpainted.
-                base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+                try
+                {
+                    base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+                }
+                finally
+                {
+                    if (backBrush != origBackBrush)
+                        backBrush.Dispose();
+                    if (foreBrush != origForeBrush && foreBrush != backBrush)
+                        foreBrush.Dispose();
+                }
             }
         }
 
