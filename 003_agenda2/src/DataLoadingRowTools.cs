@@ -623,7 +623,7 @@ namespace agenda2
             {
                 filter = 1; // externista, ktoremu sa znamky nevypisuju ako skolske vysledky
             }
-            else if (m_Form.FiltrujOdidenehoZiakaStudentIDYearIDKopia(sr.StudentID, m_Form.m_CurrentYear, sr.Kopia, PrerusenieParameter.VYSVEDCENIE))
+            else if (m_Form.FiltrujOdidenehoZiakaStudentIDYearIDKopia(sr.StudentID, (int)e.Row.Cells["YearID"].Value, sr.Kopia, PrerusenieParameter.VYSVEDCENIE))
             {
                 filter = 1; // student odidui zo skoly pred zaciatkom skolskeho roka
             }
