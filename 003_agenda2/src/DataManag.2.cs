@@ -432,6 +432,8 @@ namespace agenda2
 
                     m_newIDsPointer = 20;
                     bool bOp = m_Form.m_DataManag.SafeOpenConnection();
+                    try
+                    {
                     OleDbCommand selOleDbCommand = new OleDbCommand();
                     selOleDbCommand.Connection = m_Form.m_db.mainDBConnection;
 
@@ -521,6 +523,16 @@ namespace agenda2
                             m_newIDsNachystane[y] = x;
                         }
                     }
+                    }
+                    catch (AgendaDBException)
+                    {
+                        throw;
+                    }
+                    catch
+                    {
+                        m_Form.m_DataManag.SafeCloseConnection(bOp);
+                        throw;
+                    }
                     m_Form.m_DataManag.SafeCloseConnection(bOp);
 
                     m_newIDsPointer = 1;
@@ -535,6 +547,8 @@ namespace agenda2
                 
                 int x = 0;
                 
+                try
+                {
                 for (int i = 0; i < 10; i++)
                 {
                     selOleDbCommand.CommandText = "Select evbeRaID from evbeRaID";
@@ -564,7 +578,11 @@ namespace agenda2
                         System.Threading.Thread.Sleep(nMil);
                     }
                 }
+                }
+                finally
+                {
                 m_Form.m_DataManag.SafeCloseConnection(bOp);
+                }
                 if (x == 0)
                 {
                     throw (new AgendaDBException("Neviem vygenerovať unikátne ID do databázy. \n(Dôvod môže byť napríklad zamedzenie prístupu k databázovému súboru)."));
