@@ -240,7 +240,7 @@ namespace agenda2
                 // da is used without a null check; GetDA returns null for an unknown table name
                 // after showing a message.
                 bool potrebuje = m_tablesFillInfo.PotrebujeFill(strTable, da.SelectCommand.CommandText);
-                if (!potrebuje) return true;
+                return potrebuje ? FillSimple(strTable) : true;
             }
             // A lookup table that already has rows is not reloaded, so calling this repeatedly
             // costs nothing after the first load.
@@ -545,9 +545,11 @@ namespace agenda2
                     }
                 }
 
-                // Handlers are added on every call and never removed, so each repeat call for the
-                // same combo adds another handler.
+                // Handlers are removed before being added, so a repeat call for the same combo
+                // keeps a single handler.
+                combo.Resize -= new EventHandler(this.combo_Resize);
                 combo.Resize += new EventHandler(this.combo_Resize);
+                combo.DropDown -= new EventHandler(this.combo_DropDown);
                 combo.DropDown += new EventHandler(this.combo_DropDown);
 
                 
@@ -566,7 +568,9 @@ namespace agenda2
                 // display-text column, since both depend on values set per row.
                 if (useFilter || DataDef.GetColumnDef(strTable, DataLoadingRowTools.DisplayTextStlpec) != null)
                 {
+                    combo.DropDownList.LoadingRow -= new Janus.Windows.GridEX.RowLoadEventHandler(this.m_Form.m_DataLoadingRowTools.MultiColumnCombo_LoadingRow);
                     combo.DropDownList.LoadingRow += new Janus.Windows.GridEX.RowLoadEventHandler(this.m_Form.m_DataLoadingRowTools.MultiColumnCombo_LoadingRow);
+                    combo.Enter -= new EventHandler(this.m_Form.m_DataLoadingRowTools.MultiColumnCombo_Enter);
                     combo.Enter += new EventHandler(this.m_Form.m_DataLoadingRowTools.MultiColumnCombo_Enter);
                     ComboReloadFilter(combo);
                     
@@ -634,6 +638,9 @@ namespace agenda2
         {
             combo.DropDownList.RemoveFilters();
             combo.DropDownList.Refetch();
+            // A combo that only shows the display-text column has no filter column to filter by.
+            if (!combo.DropDownList.RootTable.Columns.Contains("combofilter"))
+                return;
             Janus.Windows.GridEX.GridEXFilterCondition condition = new Janus.Windows.GridEX.GridEXFilterCondition(combo.DropDownList.RootTable.Columns["combofilter"], Janus.Windows.GridEX.ConditionOperator.Equal, true);
             combo.DropDownList.ApplyFilter(condition);
         }
