@@ -40,7 +40,7 @@ namespace agenda2 {
 						intDouble = MainTools.Tools.ParseDouble(strValue);
 					} else {
 						if (Value==null) goto KoniecDouble;
-						intDouble = (int) Value;
+						intDouble = Convert.ToDouble(Value);
 					}
 				} catch (Exception ee)
 					{
@@ -663,6 +663,7 @@ KoniecDouble:;
 					for (i = 0 ; i < cntRows ; i++) 
 					{
 						DataRow dr = dt.Rows[i];
+						if (dr.RowState == DataRowState.Deleted || dr.RowState == DataRowState.Detached) continue;
 						int iID = (IDColumnName != "" && dr[IDColumnName] is int ? (int) dr[IDColumnName] : 0);
 
 						for (j = 0 ; j < cntStringCols ; j++)
