@@ -173,7 +173,7 @@ namespace agenda2
 						object nval = pi.GetValue(ob, null);
 						// Values are compared by their ToString() text, so an int 5 matches the
 						// string "5". A null value matches only an item whose value is also null.
-						if ((val == null && nval == null) || (val != null && ((String)val.ToString()).Equals(nval.ToString())))
+						if ((val == null && nval == null) || (val != null && nval != null && ((String)val.ToString()).Equals(nval.ToString())))
 						{
 							sel = i;
 							break;
