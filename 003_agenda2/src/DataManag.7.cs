@@ -216,7 +216,7 @@ namespace agenda2
                 // falls through to the Vseob settings lookup below.
                 if (forPrint)
                 {
-                    MainDataSet.UcitelDataTable ut = null;
+                    MainDataSet.UcitelDataTable ut = m_Form.GetDataSet().Ucitel;
                     // The teacher list is taken from the non-print set when it has rows, but if
                     // the print set is empty it is filled and used instead.
                     if (m_Form.GetNonPrintDataSet().Ucitel.Count > 0)
