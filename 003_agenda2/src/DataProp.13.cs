@@ -634,9 +634,8 @@ namespace agenda2
                             else if (!student.IsTriedaIDNull())
                             {
                                 MainDataSet.TriedaRow tr = m_Form.m_DataManag.FindTriedaReport(student.TriedaID, student.YearID);
-                                // The class row is dereferenced without a null check, so a class
-                                // missing for the year throws here.
-                                if (!tr.IsOdborIDNull())
+                                // A class missing for the year leaves the field of study unset.
+                                if (tr != null && !tr.IsOdborIDNull())
                                 {
                                     orow = m_Form.m_DataManag.FindOdbor(tr.OdborID);
                                 }
@@ -1682,14 +1681,13 @@ namespace agenda2
                                 case "žiak s intelektovým nadaním":
                                     skratka = "IND";
                                     break;
-                                // An unrecognised entry abbreviates the whole lower-cased text by
-                                // initials. It returns immediately and discards earlier
-                                // abbreviations, keeping commas after words. For example, "žiak s
+                                // An unrecognised entry is abbreviated by the initials of its own
+                                // text, keeping commas after words. For example, "žiak s
                                 // iným postihnutím" gives "IP".
                                 default:
                                     {
                                         // naparsuj z toho pismena
-                                        string xx = s.ToLower();
+                                        string xx = c.Trim();
                                         string[] pismenka = xx.Split(' ');
                                         foreach (string p in pismenka)
                                         {
@@ -1712,7 +1710,8 @@ namespace agenda2
                                                 skratka += ',';
                                             }
                                         }
-                                        return skratka.ToUpper();
+                                        skratka = skratka.ToUpper();
+                                        break;
                                     }
                             }
                             if (skratka != "")
@@ -2290,6 +2289,7 @@ namespace agenda2
                         for (int i = 1; i <= 6; i++)
                         {
                             if (rowRokyStudenta["RokYearID" + i] != System.DBNull.Value 
+                                && !r.IsYearIDNull()
                                 && (int)rowRokyStudenta["RokYearID" + i] == r.YearID)
                             {
                                 je = true;
