@@ -61,7 +61,7 @@ namespace agenda2
                     case 6: return "sixth";
                     case 7: return "seventh";
                     case 8: return "eighth";
-                    case 9: return "nineth";
+                    case 9: return "ninth";
                     case 10: return "tenth";
                     case 11: return "eleventh";
                     case 12: return "twelfth";
@@ -108,14 +108,14 @@ namespace agenda2
                 switch (rok)
                 {
                     case 1: s = "первый"; break;
-                    case 2: s = "другой"; break;
+                    case 2: s = "второй"; break;
                     case 3: s = "третий"; break;
                     case 4: s = "четвертий"; break;
                     case 5: s = "п'ятий"; break;
                     case 6: s = "шостий"; break;
                     case 7: s = "сьомий"; break;
                     case 8: s = "восьмий"; break;
-                    case 9: s = "дев'ятій"; break;
+                    case 9: s = "дев'ятий"; break;
                     case 10: s = "десятий"; break;
                 }
                 if (s != null)
@@ -345,7 +345,7 @@ namespace agenda2
                 }
             }
 
-            MainDataSet.VysvedcenieRow vyr = m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia((int)mfr.GetProp("StudentID"), (int)mfr.GetProp("YearID"), 0);
+            MainDataSet.VysvedcenieRow vyr = mfr.MaturitaRow.IsYearIDNull() ? null : m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia((int)mfr.GetProp("StudentID"), (int)mfr.GetProp("YearID"), 0);
             if (vyr != null)
             {
                 if (!vyr.Isp_prospech_2Null())
@@ -357,15 +357,16 @@ namespace agenda2
                     if ((neklasifikovany || vyr.p_prospech_2.ToLower().Contains("neprospel")) && (!neklasifikovany || vyr["PredmetID1"] != DBNull.Value || vyr["PVolitID1"] != DBNull.Value || vyr["VolitID1"] != DBNull.Value))
                     {
                         uspesne = false;
-                        // The separator is added whenever the builder already exists, even outside
-                        // tooltip mode. The list modes rely on this to get comma-separated subject
-                        // names, because only the explanatory prefix depends on bude_tooltip.
-                        if (tooltip == null)
-                            tooltip = new System.Text.StringBuilder();
-                        else
-                            tooltip.Append(", ");
+                        // This reason is recorded only in tooltip mode, so the list modes collect
+                        // comma-separated subject names alone.
                         if (bude_tooltip)
+                        {
+                            if (tooltip == null)
+                                tooltip = new System.Text.StringBuilder();
+                            else
+                                tooltip.Append(", ");
                             tooltip.Append(vyr.p_prospech_2 + " v 2. polroku");
+                        }
                     }
                 }
             }
