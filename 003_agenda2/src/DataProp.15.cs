@@ -1492,7 +1492,7 @@ namespace agenda2
                                                 if (hlaseniePredmetu != null && hlaseniePredmetu.Contains("{nazov}") && hlaseniePredmetu.Contains("{datum}"))
                                                 {
                                                     string aha = hlaseniePredmetu;
-                                                    aha = aha.Replace("{nazov}", testName).Replace("{jazyk}", skratkaJazyka.NazovSPA).Replace("{datum}", datumSlovom).Replace("{cislo}", cisloListu);
+                                                    aha = aha.Replace("{nazov}", testName).Replace("{jazyk}", skratkaJazyka != null ? skratkaJazyka.NazovSPA : "").Replace("{datum}", datumSlovom).Replace("{cislo}", cisloListu);
                                                     res.Append(aha);
                                                 }
                                                 else
