@@ -287,7 +287,7 @@ namespace agenda2
                         return GetKomisiaZaverAbsolPropertyValue(m_Form.m_DataManag.FindKomisiaZaverAbsol(ToInt(row["KomisiaID"])), strViacProp);
                 }
             }
-            if (prop.EndsWith("_prospech"))
+            if (prop.EndsWith("_prospech") || prop.EndsWith("_prospechMAD"))
             {
                 string dovLang = MainTools.Tools.StripLangGetLang(prop);
                 // Unless the preference asks for the genitive grade, the genitive style is changed
