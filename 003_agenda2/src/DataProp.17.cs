@@ -317,7 +317,7 @@ public partial class DataProp
             if (casSpravne != null)
             { //uroven je typu "A1A+10%,-5%" t.j. zadane aj s upravou na cas (ak student potrebuje viac a menej casu)
                 //aj tu - viac alebo menej casu
-              odpoved = (int)(casSpravne[1] * odpoved + 0.5);
+              odpoved = (int)(casSpravne[casSpravne.Length > 1 ? 1 : 0] * odpoved + 0.5);
 			        for (; odpoved % 5 != 0; odpoved++) ;
             }
 
@@ -791,7 +791,7 @@ public partial class DataProp
           else if (m_SelectedID == "TriedaID")
           { //docasny test, ci je student v triede
             MainDataSet.StudentRow student = m_Form.m_DataManag.FindStudentFromIDs(znamkyRow.StudentID, znamkyRow.YearID);
-            if (student != null && !student.IsTriedaIDNull() && !m_SelectedIDs.Contains(student.TriedaID))
+            if (student == null || student.IsTriedaIDNull() || !m_SelectedIDs.Contains(student.TriedaID))
               continue;
           }
         }
