@@ -324,9 +324,9 @@ namespace agenda2 {
             }
           }
 
-          // Unlike PredmetStudentRokVysvedcenie, the key has no year and no Kopia, so all years of
-          // one student and subject share one row; the first Kopia seen is the one stored.
-          string uniq = vysvRow.StudentID.ToString() + "#" + predmetID;
+          // Unlike PredmetStudentRokVysvedcenie, the key has no year, so all years of one student,
+          // Kopia and subject share one row.
+          string uniq = vysvRow.StudentID.ToString() + "#" + vysvRow.Kopia + "#" + predmetID;
           DataRow currRow = (DataRow)ht[uniq];
 
           for (int p = 1; p <= 2; p++) {
