@@ -662,8 +662,8 @@ namespace agenda2
 					{ // aj zmiena na 8 rocnu 
 						if (!tr.Isp_osemrocnaNull() && tr.p_osemrocna != 0)
 							bVypniVsetko = true;
-						// m_lastReport is not null-checked here, unlike the other uses.
-						if (m_lastReport.OriginalFile == "asc_Sevt_49_231_2_A_309.xml") //specialny pripad
+						// m_lastReport is null-checked here, like the other uses.
+						if (m_lastReport != null && m_lastReport.OriginalFile == "asc_Sevt_49_231_2_A_309.xml") //specialny pripad
 							bVypniVsetko = true;
 					}
 					if (bVypniVsetko)
