@@ -387,7 +387,7 @@ namespace agenda2
                             // beyond six were skipped earlier.
                             katalogPredmetyRow["YearID" + poradieRoku] = vysvedRow.YearID;
                             // aktualny rok neukladam do tabulky
-                            if (vysvedRow.YearID < DateTime.Now.Year)
+                            if (vysvedRow.YearID < m_Form.m_CurrentYear)
                             {
                                 katalogPredmetyRow["Znamka" + poradieRoku + "_" + semester] = znamkaSt;
                             }
