@@ -483,6 +483,8 @@ namespace agenda2
             if (prop == "poradie3")
             {
                 UserRight ur = UserRights.GetUserRight(row.RightTypeID);
+                if (ur == null)
+                    return "";
                 // Three digits with leading zeros so the order sorts as text, for example 5
                 // becomes "005".
                 return ur.PoradoveCislo.ToString().PadLeft(3, '0');
@@ -574,7 +576,7 @@ namespace agenda2
                 String ret = GetTriedaPropertyValue(trToShow, "Meno", "");
                 // The school year is appended as "(YearID/YearID+1)" whenever the class shown is
                 // not this year's copy.
-                if (trOrig.YearID != m_Form.m_CurrentYear || trThisYear != trOrig)
+                if (trThisYear == null)
                     ret += " (" + trToShow.YearID + "/" + (trToShow.YearID + 1) + ")";
                 return ret;
             }
