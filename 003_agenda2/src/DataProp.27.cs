@@ -20,11 +20,11 @@ namespace agenda2
             if (prop.StartsWith("KoncovkaO"))
             {
                 // Without a school row the base name is the variable Mieste, with a row it is the
-                // column p_mieste; the _1 or _2 suffix is carried over and later cut off in the
-                // Mieste branch.
+                // column p_mieste; for the variable the _1 or _2 suffix is carried over and later
+                // cut off in the Mieste branch.
                 string meno_mesta = "Mieste";
                 if (row != null) meno_mesta = "p_mieste";
-                if (prop.EndsWith("_1")) meno_mesta += "_1";
+                else if (prop.EndsWith("_1")) meno_mesta += "_1";
                 else if (prop.EndsWith("_2")) meno_mesta += "_2";
                 // Returns "o" only when the place needs the preposition "v" and not "vo", so a
                 // template can write "v" plus this ending.
