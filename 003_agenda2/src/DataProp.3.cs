@@ -306,9 +306,8 @@ namespace agenda2
             AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka sk a špan.", prefix, "plan_vzdelavaci_studentSK_SPA", required);
             AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka sk a franc.", prefix, "plan_vzdelavaci_studentSK_FRA", required);
             AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka sk a ukr.", prefix, "plan_vzdelavaci_studentSK_UKR", required);
-            // This line repeats the caption and key of the "sk a maď." table entry above it, so
-            // that pair is added twice.
-            AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka sk a maď.", prefix, "plan_vzdelavaci_studentSK_MAD", required);
+            // This line adds the Hungarian-only table entry.
+            AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka maď.", prefix, "plan_vzdelavaci_studentMAD", required);
             AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka špan.", prefix, "plan_vzdelavaci_studentSPA", required);
             AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka franc.", prefix, "plan_vzdelavaci_studentFRA", required);
             AddPropertyNames(sb, prefixUser, "Predmety (hodiny a vyučovací jazyk) tabuľka angl.", prefix, "plan_vzdelavaci_studentANG", required);
