@@ -119,12 +119,11 @@ namespace agenda2
 				AddPlatbaPropertyNames(sb, prefix + "Platba->", prefixUser + "Platba->", required);
 			else
 				AddKruzokPropertyNames(sb, prefix + "Platba->", prefixUser + "Krúžok->", required);
-			// Here the argument order is user prefix, property, prefix, caption, which is the
-			// reverse of the standard calls. The entries in this method still list the property
-			// before the caption.
+			// Here the argument order is user prefix, caption, prefix, property, as in the
+			// standard calls.
 			AddPropertyNames(sb, prefixUser, "Suma", prefix, "Suma", required);
-			AddPropertyNames(sb, prefixUser, "SumaEur", prefix, "Suma euro", required);
-			AddPropertyNames(sb, prefixUser, "SumaSk", prefix, "Suma Sk", required);
+			AddPropertyNames(sb, prefixUser, "Suma euro", prefix, "SumaEur", required);
+			AddPropertyNames(sb, prefixUser, "Suma Sk", prefix, "SumaSk", required);
 			// Per-month rows have a month, a date and a payment method. Totals rows instead have
 			// the paid-until date and the balances due. The "(0 alebo 1)" fields are flags that
 			// say whether the amount is positive.
@@ -336,9 +335,8 @@ namespace agenda2
 				return "";
 			}
 
-			// This cast throws if druhStudia is a boxed DruhStudia or any other non-int, even
-			// though the header says "may be int or DruhStudia".
-			DruhStudia ds = DruhStudia.Najdi((int)druhStudia);
+			// A DruhStudia is used as it is. The int cast throws for any other non-int type.
+			DruhStudia ds = druhStudia is DruhStudia ? (DruhStudia)druhStudia : DruhStudia.Najdi((int)druhStudia);
 			if (ds == null)
 			{
 				if (prop == "uips7a")
