@@ -580,8 +580,8 @@ namespace agenda2
                     thePredmet = row2;
                 }
             }
-            // When creation is allowed, a new subject row is added, but predmetID stays 0. The
-            // return value is then 0, and the subject is not added to the class in this call.
+            // When creation is allowed, a new subject row is added and its ID is returned. The
+            // new subject is then added to the class in this call.
             if (predmetID == 0)
             {
                 if (mozeSaVytvoritPredmet)
@@ -612,6 +612,7 @@ namespace agenda2
                         thePredmet.p_vzdelavacia_oblast = pj.VzdelavaciaOblast.ID;
 
                     m_Form.GetDataSet().Predmet.AddPredmetRow(thePredmet);
+                    predmetID = thePredmet.PredmetID;
                     ZaznamenajZmenuTabulky(saveZmenaTabulka, "Predmet");
                 }
             }
@@ -814,8 +815,9 @@ namespace agenda2
         {
             MainDataSet.VysvedcenieRow vr = (MainDataSet.VysvedcenieRow)GetRedirectStudentRow(
                 m_Form, (MainDataSet.StudentRow)row, "Vysvedcenie");
+            if (vr == null) return false;
             // This assumes the property starts with "Vysvedcenie->". A missing report-card row
-            // causes a failure here, because GetRedirectStudentRow does not create one.
+            // is not saved, because GetRedirectStudentRow does not create one.
             string prop = Property.Substring("Vysvedcenie->".Length);
             string tableName = vr.Table.TableName;
             object val2 = Validate(m_Form, row, val, style);
