@@ -333,7 +333,7 @@ namespace agenda2
                 }
                 else if (row.RowState == DataRowState.Deleted)
                 {
-                    row.SetModified();
+                    row.RejectChanges();
                 }
                 row.data = json;
             }
