@@ -12,8 +12,8 @@ namespace agenda2 {
 
 		public override bool Save(MainForm m_Form, DataRow row, string val, string style, Dictionary<string, bool> saveZmenaTabulka) {
 			object o = Validate(m_Form, row, val, style);
-			// Null means the input was rejected and the row is left untouched, yet Save still
-			// reports success.
+			// Null means the input was rejected and the row is left untouched, and Save
+			// reports failure.
 			if (o != null) {
 				if (o != DBNull.Value) {
 					string s = o.ToString();
@@ -51,7 +51,7 @@ namespace agenda2 {
 				row[propertyname] = o;
 				ZaznamenajZmenuTabulky(saveZmenaTabulka, row.Table.TableName);
 			}
-			return true;
+			return o != null;
 		}
 
 		public override object Validate(MainForm m_Form, DataRow row, string val, string style) {
