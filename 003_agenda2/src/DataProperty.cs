@@ -74,6 +74,7 @@ namespace agenda2
             // An overall grade entered in StudentProperty (CelkoveHodnotenie1 or 2) takes
             // precedence over the missing or "neklasif" column value, so the report is not struck
             // out.
+            FillReportTable("StudentProperty", false);
             MainDataSet.StudentPropertyRow spr = m_Form.GetDataSet().StudentProperty.FindByKopiaPropertyStudentIDYearID(vr.Kopia, (polrok == 1) ? "CelkoveHodnotenie1" : "CelkoveHodnotenie2", vr.StudentID, vr.YearID);
             if ((spr != null) && (!spr.IsdataNull()) && (spr.data != ""))
               return false;  // prospech je udaný v StudentProperty, CelkoveHodnotenie
@@ -436,9 +437,8 @@ namespace agenda2
             sr = m_Form.GetDataSet().Skoly.FindBySKOLAID((int)m_SelectedIDs[i]);
             if (sr != null)
             {
-              // The separator depends on the index, so if the first school is not found, the text
-              // starts with ", ".
-              if (i != 0)
+              // The separator is written only after a name that was already added.
+              if (sb.Length > 0)
                 sb.Append(", ");
               sb.Append(sr["Nazov"].ToString());
             }
