@@ -25,11 +25,11 @@ namespace agenda2
 			string lf = "\r\n";
 
 			sb.Append(@"<welnoZoKlient>"); sb.Append(lf);
-			sb.Append(@"<pocitac>"); sb.Append(m_pocitac); sb.Append(@"</pocitac>"); sb.Append(lf);
-			if (m_ip != "") { sb.Append(@"<ip>"); sb.Append(m_ip); sb.Append(@"</ip>"); sb.Append(lf); }
+			sb.Append(@"<pocitac>"); sb.Append(System.Security.SecurityElement.Escape(m_pocitac)); sb.Append(@"</pocitac>"); sb.Append(lf);
+			if (m_ip != "") { sb.Append(@"<ip>"); sb.Append(System.Security.SecurityElement.Escape(m_ip)); sb.Append(@"</ip>"); sb.Append(lf); }
 			sb.Append(@"<cas>"); sb.Append(DataProp.GetDatumPropertyValue(m_cas, "datum_db")); sb.Append(@"</cas>"); sb.Append(lf);
 			sb.Append(@"<pouzivatel>"); sb.Append(m_pouzivatel); sb.Append(@"</pouzivatel>"); sb.Append(lf);
-			if (m_pouzivatelMeno != "") { sb.Append(@"<pouzivatel_meno>"); sb.Append(m_pouzivatelMeno); sb.Append(@"</pouzivatel_meno>"); sb.Append(lf); }
+			if (m_pouzivatelMeno != "") { sb.Append(@"<pouzivatel_meno>"); sb.Append(System.Security.SecurityElement.Escape(m_pouzivatelMeno)); sb.Append(@"</pouzivatel_meno>"); sb.Append(lf); }
 			sb.Append("</welnoZoKlient>");
 
 			return sb.ToString();
