@@ -691,10 +691,12 @@ namespace agenda2 {
                     ciaraGrafika.addPristup(item.time);
                 }
             }
-            // The person ID is used as a teacher ID for the timetable, also when students are
+            // The person ID is used as a teacher ID for the timetable, only when teachers are
             // shown.
-            int idUcitel = (int)row[this.COL_OSOBA_ID];
-            ciaraGrafika.setRozvrh(m_Form.GetRozvrhManagement().GetRozvrhUcitel(idUcitel,dActual));
+            if (this.IsUcitel()) {
+                int idUcitel = (int)row[this.COL_OSOBA_ID];
+                ciaraGrafika.setRozvrh(m_Form.GetRozvrhManagement().GetRozvrhUcitel(idUcitel,dActual));
+            }
             ciaraGrafika.CasCiary = m_Form.m_controlDochPrehlad.GetTimeCiara();
             int typVypocetuPritomnosti = m_Form.GetDochManagement().m_TypVyhodnoteniaPritomnosti;
             row[this.COL_POCETPRITOMNY] = ciaraGrafika.GetPritomnost(ciaraGrafika.CasCiary, typVypocetuPritomnosti);
