@@ -405,7 +405,7 @@ namespace agenda2 {
 				for(int i = 0; i < 7; i++) {
 					DateTime dt = actual.AddDays(-i);
 					if(dt.DayOfWeek == DayOfWeek.Monday) {
-						return dt;
+						return dt.Date;
 					}
 				}
 			}
