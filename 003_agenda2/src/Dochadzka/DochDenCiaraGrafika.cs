@@ -225,6 +225,8 @@ namespace agenda2.Dochadzka {
                         }
                     }
                 }
+                font.Dispose();
+                brush.Dispose();
             }
             // Vykresli ciaru
             if( m_Ciara != DateTime.MinValue ) {
@@ -249,6 +251,7 @@ namespace agenda2.Dochadzka {
             Graphics graph = Graphics.FromImage( bmp );
             PaintEventArgs e = new PaintEventArgs( graph, r );
             OnPaint( e );
+            graph.Dispose();
             return bmp;
         }
 
