@@ -248,9 +248,10 @@ namespace agenda2.Dochadzka
 
             //nacitat subor
             System.Collections.Hashtable ht = new Hashtable();
+            System.IO.StreamReader sr = null;
             try
 			{
-                System.IO.StreamReader sr = new System.IO.StreamReader(fd.FileName);
+                sr = new System.IO.StreamReader(fd.FileName);
                 String sLine;
                 while ((sLine = sr.ReadLine()) != null)
                 {
@@ -279,14 +280,18 @@ namespace agenda2.Dochadzka
                     }
                     ht.Add(isic, snr);
                 }
-                // On an exception or duplicate the reader is left unclosed; only a full read
-                // reaches Close.
+                // The reader is also closed in the finally block on every other path.
                 sr.Close();
             }
             catch (Exception ex)
             {
                 evberaMessageBox.Show(ex.ToString());
                 return;
+            }
+            finally
+            {
+                if (sr != null)
+                    sr.Close();
             }
 
             //naplnit vsetky ISIC/ITIC a porovnat
