@@ -437,7 +437,12 @@ namespace agenda2.Dochadzka {
             double h = (double) box.ClientSize.Height/i.Height;
             double mi = Math.Min(w, h);
             Image ii = new Bitmap(i, new Size((int) (i.Width*mi), (int) (i.Height*mi)));
+            Image old = box.Image;
             box.Image = ii;
+            i.Dispose();
+            if ((old != null) && (old != i)) {
+                old.Dispose();
+            }
         }
 
 
@@ -460,8 +465,11 @@ namespace agenda2.Dochadzka {
                 // time;card;terminal;action.
                 logname = directory + "\\log" + cas.ToString("yyyyMMdd") + ".log";
                 soubor = new StreamWriter(logname, true);
-                soubor.WriteLine(cas.ToString("yyyy-MM-dd HH:mm:ss") + ";" + uzivatel + ";" + zariadenie + ";" + akcia);
-                soubor.Close();
+                try {
+                    soubor.WriteLine(cas.ToString("yyyy-MM-dd HH:mm:ss") + ";" + uzivatel + ";" + zariadenie + ";" + akcia);
+                } finally {
+                    soubor.Close();
+                }
                 return true;
             } catch {
                 return false;
