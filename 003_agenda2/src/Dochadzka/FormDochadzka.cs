@@ -117,7 +117,8 @@ namespace agenda2.Dochadzka
 					MessageBox.Show( "Neexistuje log " + lofLogFileName ) ; 
 					return ; 
 				}
-				StreamReader logFile = new StreamReader(lofLogFileName );
+				using ( StreamReader logFile = new StreamReader(lofLogFileName ) )
+				{
 				string line ; 
 
 				while ( ( line = logFile.ReadLine ()  ) != null)
@@ -127,6 +128,7 @@ namespace agenda2.Dochadzka
 				}
 
 				logFile.Close();
+				}
 				lstBoxMain.Refresh();
 			}
 			catch ( System.Exception er )
