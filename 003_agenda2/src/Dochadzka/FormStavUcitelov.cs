@@ -615,6 +615,7 @@ namespace agenda2.Dochadzka {
 			listChybaNevieme.BeginUpdate();
 			listChybaNevieme.Items.Clear();
 			PridajDoListu(listChybaNevieme, zoznamUcitelovNeviemeOd);
+			PridajDoListu(listChybaNevieme, zoznamUcitelovMozno2);
 			listChybaNevieme.EndUpdate();
 			listChybaBude.BeginUpdate();
 			listChybaBude.Items.Clear();
