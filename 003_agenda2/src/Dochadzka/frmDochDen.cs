@@ -234,12 +234,14 @@ namespace agenda2.Dochadzka
 			
 		public static void ShowDialog(MainForm mForm, string cislo_karty, DateTime den)
 		{
-			frmDochDen frm = new frmDochDen(mForm);
+			using(frmDochDen frm = new frmDochDen(mForm))
+			{
 			frm.ShowOsobaInfo(cislo_karty);
 			frm.ShowZaznamy(cislo_karty, den);
 			// The picker is disabled and only displays the day.
 			frm.datumPicker.Value = den;
 			frm.ShowDialog();
+			}
 		}
 
 		protected void ShowOsobaInfo(string cislo_karty)
