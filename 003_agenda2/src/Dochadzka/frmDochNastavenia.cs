@@ -341,7 +341,8 @@ namespace agenda2.Dochadzka
             comboDochSystem.Items.AddRange(m_DochManag.CBDochSystems);
             comboDochSystem.EndUpdate();
             // If the stored system id matches no combo item, nothing is selected and
-            // m_ActualSystem stays 0.
+            // m_ActualSystem stays ZIADNY_SYSTEM.
+            m_ActualSystem = ZIADNY_SYSTEM;
             int actual = m_DochManag.GetActualDochSystem();
             for (int i = 0; i < comboDochSystem.Items.Count; i++)
             {
