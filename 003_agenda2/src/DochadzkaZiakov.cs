@@ -277,6 +277,7 @@ namespace agenda2
 				// At least two boundaries are needed to form a single column. Otherwise the grid
 				// falls back to the normal, non-overview layout.
 				if (intervaly == null || intervaly.Count <= 1) jePrehled = false;
+				if (!jePrehled) m_prehladChyby = null;
 				// Positions of the theory and practice column pairs within a split period, taken
 				// from the order of "t" and "p" in the preference. Example: "tp" gives theory 0
 				// and practice 2, so the order is TeoriaOspr, TeoriaNeosp, PraxOspr, PraxNeosp,
