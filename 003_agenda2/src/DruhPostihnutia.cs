@@ -120,7 +120,7 @@ namespace agenda2
 				"VPU",
 				0x10,
 				new string[] { "vývinové poruchy učenia", 
-					"žiak s vývin. poruchami učenia alebo správania (ADD, ADHD syndróm)" });
+					"žiak s vývin. poruchami učenia alebo správania (add, adhd syndróm)" });
 			
 			new SubDruhPostihnutia("žiak s poruchami aktivity a pozornosti",
 				"PA a P",
@@ -174,7 +174,7 @@ namespace agenda2
 				if (j == "")
 					continue;
 				SubDruhPostihnutia k = SubDruhPostihnutia.Match(j);
-				if (k != null)
+				if (k != null && !m_postihnutia.ContainsKey(k))
 				{
 					indexer++;
 					// Each value is the 1-based position among the recognised tokens, with unknown
