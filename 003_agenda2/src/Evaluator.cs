@@ -158,7 +158,7 @@ namespace agenda2
             // Addition and subtraction run left to right, so "5-2-1" becomes "3-1" and then 2.
             while (true)
             {
-                indx = expression.IndexOfAny(znakOperatorPlus);
+                indx = expression.IndexOfAny(znakOperatorPlus, 1);
                 if (indx < 0)
                 {
                     break;
@@ -174,6 +174,10 @@ namespace agenda2
                         }
                     }
                     i++;
+                    if (i == 1 && expression[0] == '-')
+                    {
+                        i = 0;
+                    }
                     if (i >= indx)
                     {
                         return null;
