@@ -53,11 +53,13 @@ namespace agenda2 {
 				// elsewhere stays open.
 				Boolean connIsOpen = m_Form.m_DataManag.SafeOpenConnection();
 
-				m_Form.m_DataManag.FillStudentWithExtra();
-				m_Form.m_DataManag.FillTrieda();
-				m_Form.m_DataManag.FillSimple("Odbor");
-
-				m_Form.m_DataManag.SafeCloseConnection(connIsOpen);
+				try {
+					m_Form.m_DataManag.FillStudentWithExtra();
+					m_Form.m_DataManag.FillTrieda();
+					m_Form.m_DataManag.FillSimple("Odbor");
+				} finally {
+					m_Form.m_DataManag.SafeCloseConnection(connIsOpen);
+				}
 
 
 				string eIco       = m_Form.m_DataManag.GetAskValue("IČO Školy");
@@ -279,8 +281,14 @@ namespace agenda2 {
 
 				byte[] bytes = System.Text.Encoding.UTF8.GetBytes(xmlExport);
 				System.IO.Stream fs = saveFileDialog.OpenFile();
-				fs.Write(bytes, 0, bytes.Length);
-				fs.Close();
+				try {
+					fs.Write(bytes, 0, bytes.Length);
+				} catch {
+					saveFileDialog.Dispose();
+					throw;
+				} finally {
+					fs.Close();
+				}
 
 				evberaMessageBox.Show( m_Form ,"Súbor " + saveFileDialog.FileName + " bol úspešne vytvorený." , "evbeRa Agenda - Oznam" , MessageBoxButtons.OK);
 			}
