@@ -441,7 +441,7 @@ namespace agenda2
             else if (m_ExportTyp == ExportTypEnum.XML)
             {
                 sb.Append("<text>");
-                sb.Append(riadok);
+                sb.Append(System.Security.SecurityElement.Escape(riadok));
                 sb.Append("</text>");
             }
             else if (m_ExportTyp == ExportTypEnum.SYLK)
@@ -449,7 +449,7 @@ namespace agenda2
                 // zapíšem reťazcovú hodnotu do bunky
                 sb.Append("C;Y" + this.m_cisloRiadku + ";X1;K");
                 sb.Append('\"');
-                sb.Append(riadok.Replace("\"", "'"));
+                sb.Append(riadok.Replace("\"", "'").Replace(';', ','));
                 sb.Append('"');
                 sb.Append("\r\n");
             }
@@ -490,7 +490,7 @@ namespace agenda2
             else if (m_ExportTyp == ExportTypEnum.XML)
             {
                 sb.Append("<bunka>");
-                sb.Append(bunka);
+                sb.Append(System.Security.SecurityElement.Escape(bunka == null ? "" : bunka.ToString()));
                 sb.Append("</bunka>");
             }
             else if (m_ExportTyp == ExportTypEnum.SYLK)
@@ -504,7 +504,7 @@ namespace agenda2
                 else if(bunka is int)
                     sb.Append(bunka.ToString());
                 else if(bunka is double)
-                    sb.Append(bunka.ToString());
+                    sb.Append(((double)bunka).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 else if(bunka is DateTime)
                 {
                     // Dates are written as quoted text, and a midnight time is cut off, so "…
