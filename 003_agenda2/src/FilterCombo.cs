@@ -488,6 +488,7 @@ namespace agenda2
 					listBox.Parent.Controls.Remove(listBox);
 				}
 				DisposeListBox();
+				listBox.Dispose();
 				listBox = null;
 			}
 		}
@@ -943,6 +944,11 @@ namespace agenda2
 			e.Graphics.FillRectangle(bCol, iR);
 
 			Brush textBrush = Brushes.Black; 
+			if (e.Index < 0)
+			{
+				e.DrawFocusRectangle();
+				return;
+			}
 			FCItem item = (FCItem) listBox.Items[e.Index];
 			if (item.Gray)
 			{
