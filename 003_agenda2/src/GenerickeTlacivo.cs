@@ -345,14 +345,14 @@ namespace agenda2
 
 				// ak redirektuje na predpis s rovnakym nazvom ako doteraz nastaveny
 				// tak len nastavim, aby to nerobilo
-				if (XML_FILE_FROM_YEAR == report.OriginalFile)
+				if (report != null && XML_FILE_FROM_YEAR == report.OriginalFile)
 				{
 					return null;
 				}
 				else
 				{
 					// ak tlacim podklady a v nastaveniach mam zapnute aby to tlacilo na cisty papier, tak nepouzijem generickeho predpisu
-					if (report.Tab != null && report.Tab.ToLower() == "vysved" && gts.LangALT == "MAD" && DataFormat.pref_tlacit_cisty_papier == true)
+					if (report != null && report.Tab != null && report.Tab.ToLower() == "vysved" && gts.LangALT == "MAD" && DataFormat.pref_tlacit_cisty_papier == true)
 					{
 						return null;
 					}
@@ -462,7 +462,7 @@ namespace agenda2
 				{
 					foreach (PrintElement pre in pres.m_elementy)
 					{
-						if (pre.val.Contains("AP:Maturitné predmety") == true)
+						if (pre.val != null && pre.val.Contains("AP:Maturitné predmety") == true)
 						{
 							Dictionary<string, string> parametre = pre.GetParametre();
 							if (parametre.ContainsKey("STLPEC_PRAKTICKA_CAST") == true)
@@ -492,7 +492,7 @@ namespace agenda2
 							}
 						}
 
-						if (pre.val.Contains("AP:Predmety") == true)
+						if (pre.val != null && pre.val.Contains("AP:Predmety") == true)
 						{
 							Dictionary<string, string> parametre = pre.GetParametre();
 
@@ -1641,6 +1641,11 @@ namespace agenda2
 					{
 						index = langIndexSK;
 					}
+				}
+
+				if (index <= 0)
+				{
+					continue;
 				}
 
 				if (definicie.Length > index)
