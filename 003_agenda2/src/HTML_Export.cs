@@ -540,9 +540,8 @@ namespace agenda2
 								{
 									if (m_Form.mainProgress != null) m_Form.mainProgress.Close();
 									evberaMessageBox.Show(InputFile + ": Príliš veľa {prop:} vo {for:}");
-									// This only leaves the search for the end of the loop. The
-									// body tokens then render once, outside the loop, after the
-									// message.
+									// The loop and its body are skipped after the message.
+									i = j;
 									break; // continue FIND_FOR_END;
 								}
 								
@@ -860,7 +859,9 @@ namespace agenda2
 							c.SetBounds(0, 0, x, y);
 							c.Paint(graph, new Rectangle(0, 0, x, y), default(SoftwareFX.ChartFX.Lite.Base.PaintFlags));
 							b.Save(OutputDirectory + img_file, ImageFormat.Jpeg);
+							graph.Dispose();
 							b.Dispose(); b = null;
+							c.Dispose();
 
 							FileNames.Add(img_file, 1);
 						}
