@@ -53,6 +53,11 @@ namespace agenda2
 					timerCas.Stop();
 				if (components != null)
 					components.Dispose();
+				if (m_offscr != null)
+				{
+					m_offscr.Dispose();
+					m_offscr = null;
+				}
 			}
 			base.Dispose(disposing);
 		}
