@@ -112,8 +112,8 @@ namespace agenda2
         }
       }
 
-      // The primary school wording is the default. A secondary school replaces only some of the
-      // word forms; zaci, zak and zakmi keep the primary wording in both cases.
+      // The primary school wording is the default. A secondary school replaces the word forms
+      // with the secondary school wording.
       string zaci = "žiaci";
       string zak = "žiak";
       string zaka = "žiaka";
@@ -127,6 +127,9 @@ namespace agenda2
       // Only the case forms used in the texts below are switched to the secondary school word.
       if (frm.m_Form.m_DataManag.SchoolTypeJeStredna())
       {
+        zaci = "študenti";
+        zak = "študent";
+        zakmi = "študentmi";
         zaka = "študenta";
         zakom = "študentom";
         zakov = "študentov";
