@@ -266,7 +266,7 @@ namespace agenda2
             {
                 Control c = frm.Controls[i];
                 string name = c.Name;
-                if (name == "comboData2" || name == "comboData" || name == "dateCombo" || name == "comboExtraData2" || name == "listViewData" || name == "comboExtraData" || name == "txtExtraData" || name == "buttonData")
+                if (name == "comboData2" || name == "comboData" || name == "dateCombo" || name == "comboExtraData2" || name == "listViewData" || name == "comboExtraData" || name == "txtExtraData" || name == "buttonData" || name == "checkBoxData")
                 {
                     frm.Controls.Remove(c);
                     // Removing shifts later controls down one index, so the index steps back to
