@@ -1091,7 +1091,7 @@ namespace agenda2
                                 // Prices are parsed leniently, and -1 marks a value that could not
                                 // be parsed. In that case the raw text is shown.
                                 double cena = Tools.StrToDouble(ext_row[this.stlpec], -1);
-                                if (!DataFormat.pref_radsej_koruny_ako_euro)
+                                if (cena != -1 && !DataFormat.pref_radsej_koruny_ako_euro)
                                 {
                                     cena /= 30.126;
                                 }
