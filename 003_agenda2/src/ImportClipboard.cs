@@ -135,6 +135,7 @@ namespace agenda2
             if (m_prvyRiadokHlavicka)
             {
                 checkPrvyRiadok.Checked = true;
+                if (m_lastSuperData != null) NacitajData(m_lastSuperData);
             }
 
 
@@ -557,6 +558,7 @@ namespace agenda2
 			}
 			else
 				data = kodovanie.GetString(bytes);
+			kodovanie = null;
 			
 			List<string> lData = new List<string>();
 			int dataLength = data.Length;
@@ -749,7 +751,7 @@ namespace agenda2
                 // column, that column takes this column's previous field, so the two swap.
                 for (int i = 0; i < m_visStlpce.Count; i++) {
                     if ((object)m_visStlpce[i] == (object)novy && novy != null) {
-                        if (zaloha == null) break;
+                        if (zaloha == null) { m_visStlpce[i] = null; if (listData.Columns.Count > i) listData.Columns[i].Text = ""; break; }
 
                         m_visStlpce[i] = zaloha;
                         if (listData.Columns.Count <= i) break;
@@ -1019,7 +1021,7 @@ namespace agenda2
 							    }
 							    if(viacNajdenych.Count == 0){
 								    bZapisat = true;
-                                    bPouziRodneCislo = false;
+                                    bPouziRodneCislo = true;
 							    }else if(viacNajdenych.Count == 1){
 								    aRow = (DataRow)viacNajdenych[0];
 								    bZapisat = false;
@@ -1064,6 +1066,7 @@ namespace agenda2
                                         // For students, the card number lives in StudentGlobal, so
                                         // the lookup goes through StudentID and Kopia.
                                         if(drRow is MainDataSet.StudentRow) drSource = m_Form.GetDataSet().StudentGlobal.FindByStudentIDKopia((int)drRow["StudentID"], (int)drRow["Kopia"]);
+                                        if(drSource == null) continue;
                                         string KPrP = drSource["p_cislo_karty"].ToString().Trim().ToUpper();
                                         if(KPrP == Kkarta){
 									        viacNajdenych.Add(drRow);
@@ -1592,6 +1595,7 @@ namespace agenda2
 
         private void comboKodovanie_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            PripravKodovanie();
             if(m_lastWasBytes){
             	NacitajData(m_lastBytes, m_lastSeparator);
             }else{
@@ -1615,7 +1619,7 @@ namespace agenda2
 				
 				bool nasiel = false;
 				foreach(string ttt in povoleneTabulky.Keys){
-					if((string)povoleneTabulky[ttt]==((CBTypStr)cbTabulky.SelectedItem).ID){
+					if(ttt==((CBTypStr)cbTabulky.SelectedItem).ID){
 						nasiel=true;
 						ss.WriteLine(ttt);
 						break;
@@ -1654,10 +1658,11 @@ namespace agenda2
         {
             string path = Tools.GetTempDir() + "\\importClipboard.txt";
 
+            StreamReader sr = null;
             try{
 	            if (File.Exists(path)) {
 	                FileStream fsOut = new FileStream(path, FileMode.Open);
-	                StreamReader sr = new StreamReader(fsOut);
+	                sr = new StreamReader(fsOut);
 	                
 	                int index = 0;
 	                string tt = sr.ReadLine().Trim();
@@ -1700,6 +1705,8 @@ namespace agenda2
 	            }
             }catch(Exception ex){
             	MainTools.Tools.EvidujCrash(ex);
+            }finally{
+            	if(sr != null) sr.Close();
             }
         }
         
