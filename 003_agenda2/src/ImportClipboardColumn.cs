@@ -34,7 +34,7 @@ namespace agenda2
             caption = "Trieda";
           this.listStlpec.Items.Add((object) caption);
           if ((object) this.m_importClipboard.m_typyStlpcov[index] == (object) this.m_importClipboard.m_visStlpce[selected])
-            this.listStlpec.SelectedIndex = index;
+            this.listStlpec.SelectedIndex = this.listStlpec.Items.Count - 1;
         }
       }
       this.listStlpec.EndUpdate();
@@ -73,7 +73,7 @@ namespace agenda2
       this.labelVyber.TabIndex = 1;
       this.labelVyber.Text = "Výber stĺpca:";
       this.buttonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-      this.buttonOK.DialogResult = DialogResult.OK;
+      this.buttonOK.DialogResult = DialogResult.None;
       this.buttonOK.Location = new System.Drawing.Point(116, 256);
       this.buttonOK.Name = "buttonOK";
       this.buttonOK.Size = new Size(80, 24);
