@@ -259,6 +259,10 @@ namespace agenda2
                     m_total.Nedoplatky[i] += nezapl;
                     m_total.NedoplatkySuma += nezapl;
 
+                    double popl = m_KruzokPlatbaSumar[j].Poplatky[i];
+                    m_total.Poplatky[i] += popl;
+                    m_total.PoplatkySuma += popl;
+
 				}
 			}
 		}
