@@ -509,6 +509,7 @@ namespace agenda2
 					preview.Document = kalendarPrintDocument;
 					preview.UseAntiAlias = true;
 					preview.ShowDialog();	
+					preview.Dispose();
 
 				}catch ( System.Exception er )
 				{
@@ -556,8 +557,8 @@ namespace agenda2
                     }
                 }
 
-                if ( udalostrow.IsDescriptionNull() ||
-                    udalostrow.Description !=  app.Description)
+                if ( ( udalostrow.IsDescriptionNull() && !String.IsNullOrEmpty(app.Description) ) ||
+                    ( !udalostrow.IsDescriptionNull() && udalostrow.Description !=  app.Description ) )
                 {
                     udalostrow.Description  =  app.Description ; 
                 }
