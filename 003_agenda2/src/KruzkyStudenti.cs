@@ -197,7 +197,6 @@ namespace agenda2
 			m_bFillInProgress = true;
 			if (!m_bPrint)
 			{
-				SetSelectedKruzokOrPlatba( m_Form.GetSelectedKruzokOrPlatba(), m_Form.m_currentlyShowing == (int)MainForm.TYPE_GRID.KRUZKY_PLATBY_GRID );
 				m_Form.GetDataGridZnamky().DataBindings.Clear();
 			}
 
@@ -211,6 +210,8 @@ namespace agenda2
 			{
 				m_SelectedTrieda = m_Form.GetSelectedTrieda();
 			}
+			if (!m_bPrint)
+				SetSelectedKruzokOrPlatba( m_Form.GetSelectedKruzokOrPlatba(), m_Form.m_currentlyShowing == (int)MainForm.TYPE_GRID.KRUZKY_PLATBY_GRID );
 
 			MainTools.Tools.EvidujRunLog("KruzkyStudenti-Fill "+(m_bPlatba ? "platba" : "kruzok")+", trieda="+m_SelectedTrieda+", kr="+m_SelectedKruzokOrPlatba);
 
@@ -1094,11 +1095,13 @@ namespace agenda2
 					else
 					{
 						// najdi riadok a skontroluj hodnoty
+						System.Windows.Forms.CurrencyManager cm = (System.Windows.Forms.CurrencyManager)m_Form.BindingContext[m_Form.GetDataGridZnamky().DataSource, m_Form.GetDataGridZnamky().DataMember];
+						DataRow clickedRow = ((DataRowView)cm.List[dataGridCell.RowNumber]).Row;
 						foreach (DataRow row in GetDataTable().Rows)
 						{
-							// The last row with this StudentID wins; with several copies of the
-							// same student this may not be the clicked row.
-							if ((int) row["StudentID"] == studentIDToUpdate)
+							// Only the clicked row is taken, so the right copy of the student is
+							// used.
+							if ((int) row["StudentID"] == studentIDToUpdate && row == clickedRow)
 								updateRow = row;
 						}
 					}
