@@ -208,7 +208,7 @@ namespace agenda2
 			chart.Gallery = SoftwareFX.ChartFX.Lite.Gallery.Bar;
             // The second and third arguments are the series and point counts. Values go into 3
             // series, one per amount type, in the order named in SerLeg below.
-            chart.OpenData((SoftwareFX.ChartFX.Lite.COD)2049, 3, 11);
+            chart.OpenData((SoftwareFX.ChartFX.Lite.COD)2049, 3, 12);
             for(int i=1; i<=12; i++)
             {
                 // Maps the display position to a month index. The bars can then start at a month
