@@ -132,13 +132,13 @@ namespace agenda2
 
 		public bool IsPoplatkyRovnake()
         {
-            double nPopl = m_Poplatky[1];
+            double nPopl = m_Poplatky[Tools.ShiftMesiac(1)];
 
-            // Only the school-year months are compared, unless holidays are included; index 1 is
-            // not reset by the walk order so all slots 1..m_pocetMesiacov must match.
+            // Only the school-year months are compared, unless holidays are included; months are
+            // taken in walk order so every walked month must match.
             for (int i = 2; i <= m_pocetMesiacov; i++)
             {
-                if (nPopl != m_Poplatky[i])
+                if (nPopl != m_Poplatky[Tools.ShiftMesiac(i)])
                     return false;
             }
 
