@@ -417,6 +417,8 @@ namespace agenda2
                     {
                         e.Graphics.DrawString(p3, e.Font, brush, new RectangleF(e.Bounds.X + size1.Width + size2.Width, e.Bounds.Y, e.Bounds.Width - size1.Width - size2.Width, e.Bounds.Height));
                     }
+
+                    font.Dispose();
                 }
                 else
                 {
