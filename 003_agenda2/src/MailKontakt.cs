@@ -100,7 +100,7 @@ namespace agenda2
 			int pocetStudentKorektnaAdresa = 0;
 			for (int i = 0; i < studenti.GetLength(0); i++)
 			{
-				if (CheckKorektneAdresyRodicia(studenti[i]))
+				if ((!settings.m_bOdoslatRodicom || CheckKorektneAdresyRodicia(studenti[i])) && (!settings.m_bOdoslatZiakovi || CheckKorektneAdresyZiak(studenti[i])))
 					pocetStudentKorektnaAdresa++;
 			}
 			prGen.Show();
@@ -310,7 +310,7 @@ namespace agenda2
 							}
 							else if (typ_znamkovania == DataFormat.TYP_UDALOSTI_BODOVANIA || typ_znamkovania == DataFormat.TYP_UDALOSTI_PERCENTA)
 							{
-								double bd = MainTools.Tools.StrToDouble(zandw[j], -1);
+								double bd = MainTools.Tools.StrToDouble(MainTools.Tools.ZrusZatvorky(zandw[j]), -1);
 								if (bd != -1)
 								{
 									prumer += bd;
@@ -955,6 +955,7 @@ namespace agenda2
 											else if (dlr == DialogResult.Cancel)
 											{
 												// toto znamena, ze odosielanie je tym prerusene ... treba vratit false
+												posta.Dispose();
 												return false; // navrat z funkcie, pretoze je chcene prerusit odosielanie mailov
 											}
 										}
@@ -1001,7 +1002,9 @@ namespace agenda2
 							// Counted whether the send succeeded or not, so the delay also applies
 							// after a failed attempt.
 							settings.m_uzSaPokusiloPoslatKusov++;
+							m_mail.Dispose();
 						}
+						posta.Dispose();
 					}
 					else
 					{
