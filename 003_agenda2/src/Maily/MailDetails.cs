@@ -763,6 +763,7 @@ namespace agenda2.Maily
 			// The list is taken back after the dialog closes whatever its result; null means no
 			// attachments.
 			this.m_prilohy = frm.m_prilohy;
+			frm.Dispose();
 			this.UpdateTextPrilohy();
 		}
 		/// <summary>
