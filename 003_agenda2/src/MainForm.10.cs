@@ -62,6 +62,7 @@ namespace agenda2 {
 			m_DataDeleteTools.FillPredmetRefTables();
 
 			int pocet = 0;
+			ArrayList zmenene = new ArrayList();
             foreach (GridEXSelectedItem i in m_Form.GetMainGrid().SelectedItems) {
                 GridEXRow row = i.GetRow();
                 if (row == null || row.RowType != RowType.Record) continue;
@@ -81,7 +82,11 @@ namespace agenda2 {
 						"evbeRa Agenda - Oznam"
 						);
 					// The first referenced subject stops the whole loop without calling Update.
-					// Rows already changed earlier in this loop keep their in-memory value.
+					// Rows already changed earlier in this loop are reverted.
+					foreach (object[] zr in zmenene) {
+						((System.Data.DataRow)zr[0])["p_vyprsal_v_roku"] = zr[1];
+					}
+					HAO.UpdatePredmetFilter();
 					return;
 				}
 
@@ -90,6 +95,7 @@ namespace agenda2 {
 					// The subject is stored as expired in the year before m_CurrentYear. For
 					// example, a current year of 10 stores 9. A row that already holds that value
 					// is neither rewritten nor counted.
+					zmenene.Add(new object[] { dv.Row, dv.Row["p_vyprsal_v_roku"] });
 					dv.Row["p_vyprsal_v_roku"] = m_CurrentYear - 1;
 					++ pocet;
 				}
@@ -155,9 +161,10 @@ namespace agenda2 {
 								}
 							}
 
-							// This loop runs even when the exact chip or card lookup above already
-							// found a pupil, and the first row whose chip number matches through
-							// KartyCisla.Piplo replaces that result.
+							// This loop runs only when the exact chip or card lookup above found
+							// no pupil, and the first row whose chip number matches through
+							// KartyCisla.Piplo is taken.
+							if (student == null)
 							foreach (MainDataSet.StudentGlobalRow sg in m_Form.GetDataSet().StudentGlobal) {
 								if (!sg.Isp_cislo_cipuNull() && sg.p_cislo_cipu != "" &&
 									new KartyCisla(sg.p_cislo_cipu, false).Piplo(cc)
