@@ -732,7 +732,7 @@ namespace agenda2
 									for (int spusti=0;spusti<1000;spusti++)
 									{
 										int regenerID=m_Form.m_DataManag.GetNewID();
-										if (regenerID>llRowID)
+										if (regenerID>=maxID)
 										{
 											//vytvor novy
 											llRowID=regenerID;
