@@ -1411,6 +1411,7 @@ namespace agenda2
 						// closes.
 						agenda2.Dochadzka.frmDochNastavenia f2 = new agenda2.Dochadzka.frmDochNastavenia(this);
 						f2.ShowDialog();
+						f2.Dispose();
 					}
 					else
 						rv = false;
