@@ -253,7 +253,15 @@ namespace agenda2
 					{
 						// ak doslo k chybe tak skus nacitat defaultne nastavenia
 						fs = new System.IO.FileStream(defFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-						GetMainGrid().LoadLayoutFile(fs);
+						try
+						{
+							GetMainGrid().LoadLayoutFile(fs);
+						}
+						catch
+						{
+							fs.Close();
+							throw;
+						}
 					}
 					else
 					{
@@ -356,7 +364,7 @@ namespace agenda2
 
 			
 			string nazovSuboru = MainTools.Tools.GetLayoutDir()+@"\"+str;			
-			System.IO.FileStream file;
+			System.IO.FileStream file = null;
 			try
 			{
 				// Truncate is used for an existing file and CreateNew otherwise, so an old layout
@@ -368,6 +376,10 @@ namespace agenda2
 			catch (Exception ex)
 			{
 				MainTools.Tools.EvidujCrash(ex);
+				if (file != null)
+				{
+					try { file.Close(); } catch (Exception) { }
+				}
 				evberaMessageBox.Show(this, "Nepodarilo sa zapísať údaje do súboru "+nazovSuboru+".\r\n\r\n"+ex.Message, "evbeRa Agenda - Chybové hlásenie", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 
