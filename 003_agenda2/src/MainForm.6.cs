@@ -31,9 +31,10 @@ namespace agenda2
 				int cnt = GetDataSet().Student.Select("StudentID=" + studentID + " and YearID=" + m_CurrentYear).Length;
 				if (cnt > 1) studentjeVjednejRoku = false;
 				// Delete marks the row and UpdateDataRowSimple writes it; the dependent deletes
-				// that follow run even when that write fails, and only its result is returned.
+				// that follow run only when that write succeeds, and only its result is returned.
 				r.Delete();
 				bool deleteOK =  m_DataManag.UpdateDataRowSimple(r, m_CurrentViewTable);
+				if (!deleteOK) return false;
 				// Extra, RIS and report-card data are keyed by student and copy number, so they go
 				// for this copy alone.
 				m_DataManag.DeleteStudentExtra(studentID, kopia);
@@ -270,9 +271,9 @@ namespace agenda2
 					}
 
 					form.StartKruzokStudent(k_ID, platby, s_ID, suma, koruny, TlacimBumazku, r_kruzok_name, d);
-					// The slip path leaves here, so the chooser is not edited or disposed in this
-					// case.
-					if (TlacimBumazku) return;
+					// The slip path leaves here, so the chooser is disposed without being edited in
+					// this case.
+					if (TlacimBumazku) { form.Dispose(); return; }
 					} catch (Exception ex) {Tools.EvidujCrash(ex);}
 			} else if (m_currentlyShowing == 7) {
 				if (m_PrimackyDG.m_SelectedPrimaciaSkuska != -1) {
@@ -634,7 +635,7 @@ namespace agenda2
 			bool done = false;
 			while (!done) {
 				formName.Edit("Zadajte nový názov pohľadu.", "Meno pohľadu");
-				if (formName.DialogResult != DialogResult.OK) return;
+				if (formName.DialogResult != DialogResult.OK) { formName.Dispose(); return; }
 				string s = "";
 				// A lookup that throws means the name is free ("OK"); any found layout asks for
 				// another name.
