@@ -20,6 +20,7 @@ public partial class MainForm : System.Windows.Forms.Form {
 			frmChooseTyp theDialog = new frmChooseTyp( this ) ;
 			DialogResult result = theDialog.ShowDialog() ;
 			string schoolType = theDialog.SchoolType ;
+			theDialog.Dispose() ;
 			// The school type is stored only when the dialog is confirmed with a non-empty type; a
 			// cancelled first run keeps whatever type the database already holds.
 			if ( result == DialogResult.OK && schoolType != "" ){
@@ -322,6 +323,7 @@ public partial class MainForm : System.Windows.Forms.Form {
 			}
 			ShowStart(false);
 		}
+		theDialog.Dispose();
 	}
   
 	#endregion
@@ -512,6 +514,7 @@ public partial class MainForm : System.Windows.Forms.Form {
 		{
 			PoslatMaily theDialog = new PoslatMaily( this ) ;
 			theDialog.ShowDialog();
+			theDialog.Dispose();
 		}
 	}
 	
