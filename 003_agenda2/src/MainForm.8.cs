@@ -345,6 +345,7 @@ namespace agenda2
             if (m_UserConsole.Count() > 0)
             {
                 m_UserConsole.ShowModally("Zavrieť", false);
+                dialog.Dispose();
                 return;
             }
             dialog.ShowDialog(this);
@@ -636,10 +637,14 @@ namespace agenda2
             String tabulkaPercentS = ucitelRow["p_tabulka_uzatvaranie"].ToString();
             frmPercenta thickForm = new frmPercenta(tabulkaPercentS);
             if (thickForm.ShowDialog(this) == DialogResult.Cancel)
+            {
+                thickForm.Dispose();
                 return;
+            }
             // nezrusil, zapisem tabulku - clear pokial ste zvolili, ze chcete clear
             String tabulkaOrigString = tabulkaPercentS;
             tabulkaPercentS = thickForm.getTabulkaString();
+            thickForm.Dispose();
             // The teacher row is written to the database only when the table text changed, and
             // this happens before grades are closed. The table is therefore kept even if closing
             // makes no changes.
@@ -881,18 +886,18 @@ namespace agenda2
         {
             if (!CheckRegistrationAndAdmin(this))
                 return;
-            // Switches the static export target between Default and LocalDisk, and from LocalDisk
-            // to CymeZa. The setting is static, so it applies to every later export dialog.
+            // Switches the static export target between Default and LocalDisk. The setting is
+            // static, so it applies to every later export dialog.
             if (frmWWW_Export.m_exportTarget == frmWWW_Export.ExportTarget.Default)
             {
                 frmWWW_Export.m_exportTarget = frmWWW_Export.ExportTarget.LocalDisk;
             }
             else if (frmWWW_Export.m_exportTarget == frmWWW_Export.ExportTarget.LocalDisk)
             {
-                frmWWW_Export.m_exportTarget = frmWWW_Export.ExportTarget.CymeZa;
+                frmWWW_Export.m_exportTarget = frmWWW_Export.ExportTarget.Default;
             }
             evberaMessageBox.Show(this, "Spôsob exportovania údajov sa zmenil na: " +
-                (frmWWW_Export.m_exportTarget == frmWWW_Export.ExportTarget.CymeZa ?
+                (frmWWW_Export.m_exportTarget == frmWWW_Export.ExportTarget.Default ?
                 "CymeZa" :
                 ("Lokálny disk")),
                 "Zeta Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, 1500);
