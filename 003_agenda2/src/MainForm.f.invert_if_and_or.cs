@@ -155,6 +155,7 @@ namespace agenda2
 
 			GenerPoukazy genP = new GenerPoukazy(this);
 			genP.ShowDialog(this);
+			genP.Dispose();
 			MainBarSelectLastItem();
 		}
 
@@ -1065,7 +1066,10 @@ namespace agenda2
 			frmPrechodVyberRok fPVR = new frmPrechodVyberRok(this);
 			DialogResult dr = fPVR.ShowDialog();
 			if (dr != DialogResult.OK)
+			{
+				fPVR.Dispose();
 				return;
+			}
 
 			// For a transition from the previous year, the program steps back one year, runs the
 			// dialog, and steps forward again. The bracketing order must be kept.
@@ -1089,6 +1093,7 @@ namespace agenda2
 
 			if (!fPVR.m_bTento)
 				ChangeYear(m_CurrentYear + 1);
+			fPVR.Dispose();
 
 			// Shown again because the year may have changed back and forth above.
 			ShowStartPage();
