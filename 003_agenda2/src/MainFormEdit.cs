@@ -278,6 +278,7 @@ namespace agenda2
 									evberaMessageBox.Show(this,
 										"Predmet správanie nie je možné zmazať ani editovať.",
 										"evbeRa Agenda - Oznam");
+									dlg.Dispose();
 									return;
 								}
 
@@ -818,14 +819,18 @@ namespace agenda2
 					int stID = (int)row["StudentID"];
 					if(stID > 0)
 					{
-						// When no pupil row is found, dlg stays as it was and the pupil dialog
-						// does not open.
+						// When no pupil row is found, no dialog opens.
 						row = m_DataManag.FindStudentDataRowView(stID, -1);
 						
 						if(row != null)
 						{
 							strTableAlias = "Student";
 							dlg = new frmStudent(this);
+						}
+						else if(dlg != null)
+						{
+							dlg.Dispose();
+							dlg = null;
 						}
 					}
 				}
