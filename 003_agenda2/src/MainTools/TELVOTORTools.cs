@@ -373,6 +373,7 @@ namespace MainTools
 
 		public static byte[] UploadDataSimple(String url, ArrayList values)
 		{
+			InitSlovenskyEncoding();
 			return UploadDataSimple(url, values, slovenskyEncoding);
 		}
 
@@ -382,7 +383,11 @@ namespace MainTools
 
 			byte[] postData = null;
 			if (values != null)
+			{
 				postData = encodeFormDataSimple(values, uploadEncoding);
+				if (postData == null)
+					throw new IOException("Údaje formulára sa nepodarilo zakódovať.");
+			}
 
 			// Without this setting the request would first wait for a 100-Continue reply before
 			// sending the body.
