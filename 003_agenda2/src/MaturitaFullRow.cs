@@ -205,6 +205,7 @@ namespace agenda2 {
             if (s.Length == 0) {
                 if (m_pr != null) {
                     m_pr.Delete();
+                    m_pr = null;
                 }
             } else {
                 if (m_pr == null) {
