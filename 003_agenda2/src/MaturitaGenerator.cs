@@ -424,7 +424,7 @@ public class MaturitaGenerator {
                                 break;
                             }
                             bool wasComputed = false;
-                            Odpoved Vymen = Odpovede[rnd.Next(Odpovede.Count - 1)];
+                            Odpoved Vymen = Odpovede[rnd.Next(Odpovede.Count)];
                             // Asi v 25% prípadoch vyberie odpoveď žiaka, ktorý maturuje aspoň 3 dni.
                             if (rnd.Next(100) <= 25)
                             {
@@ -531,10 +531,13 @@ public class MaturitaGenerator {
         int tmp = zaco.ucebnaID;
         zaco.ucebnaID = vymen.ucebnaID;
         vymen.ucebnaID = tmp;
+        int tmpCislo = zaco.UcebnaCislo;
+        zaco.UcebnaCislo = vymen.UcebnaCislo;
+        vymen.UcebnaCislo = tmpCislo;
 
-        System.Collections.Generic.List<Odpoved> Vymen_ucebna = Ucebne[UcebneID2Por[vymen.ucebnaID]];
+        System.Collections.Generic.List<Odpoved> Vymen_ucebna = Ucebne[UcebneID2Por[zaco.ucebnaID]];
         int Vymen_index = -1;
-        System.Collections.Generic.List<Odpoved> Zaco_ucebna = Ucebne[UcebneID2Por[zaco.ucebnaID]];
+        System.Collections.Generic.List<Odpoved> Zaco_ucebna = Ucebne[UcebneID2Por[vymen.ucebnaID]];
         int Zaco_index= -1;
         for (int i = 0; i < Vymen_ucebna.Count; i++)
         {
@@ -2768,11 +2771,11 @@ public class MaturitaGenerator {
                 {
                     if (oi.ucebnaID != oj.ucebnaID)
                     {
-                        if (TimeInterval.Intersect(new TimeInterval(oi.Start, (oi.DlzkaPripravy + oi.DlzkaPripravy + this.KomisiePauza)),
-                                                    new TimeInterval(oj.Start, (oj.DlzkaPripravy + oj.DlzkaPripravy + this.KomisiePauza))))
+                        if (TimeInterval.Intersect(new TimeInterval(oi.Start, (oi.DlzkaPripravy + oi.DlzkaOdpovede + this.KomisiePauza)),
+                                                    new TimeInterval(oj.Start, (oj.DlzkaPripravy + oj.DlzkaOdpovede + this.KomisiePauza))))
                         {
-                            if (TimeInterval.Intersect(new TimeInterval(oi.Start, (oi.DlzkaPripravy + oi.DlzkaPripravy)),
-                                                        new TimeInterval(oj.Start, (oj.DlzkaPripravy + oj.DlzkaPripravy))))
+                            if (TimeInterval.Intersect(new TimeInterval(oi.Start, (oi.DlzkaPripravy + oi.DlzkaOdpovede)),
+                                                        new TimeInterval(oj.Start, (oj.DlzkaPripravy + oj.DlzkaOdpovede))))
                             {
                                 // Error... sucasne skusanie v dvoch miestnostiach
                                 Error("Komisia " + oi.KomisiaFullName + " (" + oi.StudentFullName + ", " + oj.StudentFullName + ") skúša v dvoch miestnostiach naraz.");
@@ -2789,11 +2792,11 @@ public class MaturitaGenerator {
                 }
                 else if (oi.ucebnaID == oj.ucebnaID)
                 {
-                    if (TimeInterval.Intersect(new TimeInterval(oi.Start, (oi.DlzkaPripravy + oi.DlzkaPripravy + this.KomisiePauza)),
-                                                new TimeInterval(oj.Start, oj.DlzkaPripravy + oj.DlzkaPripravy + this.KomisiePauza)))
+                    if (TimeInterval.Intersect(new TimeInterval(oi.Start, (oi.DlzkaPripravy + oi.DlzkaOdpovede + this.KomisiePauza)),
+                                                new TimeInterval(oj.Start, oj.DlzkaPripravy + oj.DlzkaOdpovede + this.KomisiePauza)))
                     {
-                        if (TimeInterval.Intersect(new TimeInterval(oi.Start, oi.DlzkaPripravy + oi.DlzkaPripravy),
-                        new TimeInterval(oj.Start, oj.DlzkaPripravy + oj.DlzkaPripravy)))
+                        if (TimeInterval.Intersect(new TimeInterval(oi.Start, oi.DlzkaPripravy + oi.DlzkaOdpovede),
+                        new TimeInterval(oj.Start, oj.DlzkaPripravy + oj.DlzkaOdpovede)))
                         {
                             Error("Komisie " + oi.KomisiaFullName + " (" + oi.StudentFullName + ") a komisia " + oj.KomisiaFullName + " (" + oj.StudentFullName + ") skúšajú naraz v tej istej učebni.");
                         }
