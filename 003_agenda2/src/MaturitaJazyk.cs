@@ -176,6 +176,7 @@ namespace agenda2
             {            
                 int vnFor = BodyVnutornaForma();  
                 int voFor = int.Parse(p_vonkajsia_forma);
+                if (vnFor < 0) return "-1";
                 int cel_dojem = int.Parse(p_celkovy_dojem);
                 // From 2006 the result is a percentage of the maximum: 28 points without a
                 // disorder, 20 with one, where outer form is not counted. Example: a sum of 21
@@ -201,13 +202,14 @@ namespace agenda2
                 if (m_hodnotenieRoku == 2005)
                 {
                     double hodPer = 0;
+                    int vnZnamka = ZnamkaVnutornaForma(m_poruchyUcenia, vnFor);
                     if (m_poruchyUcenia)
                     {
-                        hodPer = (4.0 * vnFor + cel_dojem) / 5.0;
+                        hodPer = (4.0 * vnZnamka + cel_dojem) / 5.0;
                     }
                     else
                     {
-                        hodPer = (voFor + 5.0 * vnFor + cel_dojem) / 7.0;
+                        hodPer = (voFor + 5.0 * vnZnamka + cel_dojem) / 7.0;
                     }
                     int hodnotenie = (int)(hodPer + 0.5);
                     return "" + hodnotenie;
