@@ -48,12 +48,11 @@ namespace agenda2
         }
 
         /// <summary>
-        /// Still the reference hash while Equals compares values, so two equal columns can land in
-        /// different hash buckets.
+        /// Built from the same fields that Equals compares, so two equal columns share a hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ((Name == null ? 0 : Name.GetHashCode()) * 31 + PredmetID) * 31 + KomisiaID;
         }
 
         public MaturitaStlpecType Typ
