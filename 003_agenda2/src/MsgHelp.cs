@@ -47,6 +47,7 @@ namespace agenda2
 				// the wrapped text at the label's fixed width; only the label's own height is
 				// compared, not the link or button below it.
 				SizeF sz = a.MeasureString(m_strPopis.Replace("<br />", "\n"), lblPopis.Font, nSirkaLabel, sf);
+				sf.Dispose();
 				int nHeightLabel = (int)sz.Height+5;
 				int nChangeHeight = nHeightLabel - lblPopis.Height;
 				// The dialog only grows, never shrinks, so its minimum size stays at least the
