@@ -930,9 +930,10 @@ namespace agenda2
                             stream.Write(data, 0, data.Length);
                             stream.Close();
 
+                            System.IO.FileStream stream2 = null;
                             try
                             {
-                                System.IO.FileStream stream2 = fi.OpenRead();
+                                stream2 = fi.OpenRead();
                                 byte[] b2 = new byte[100];
                                 // The 100-byte buffer must stay at least as long as the test data,
                                 // which is 9 bytes for "test\ntest".
@@ -979,6 +980,8 @@ namespace agenda2
                             catch (Exception ex)
                             {
                                 Tools.EvidujCrash(ex);
+                                if (stream2 != null) stream2.Close();
+                                try { fi.Delete(); } catch { }
                                 string fileTxt = "Chyba: Neviem čítať zo súboru: " + fileName + " napriek tomu, že sa do súboru podarilo zapisovať.";
                                 m_Form.m_UserConsole.Add(fileTxt);
                                 Tools.EvidujRunLog(fileTxt);
@@ -988,6 +991,7 @@ namespace agenda2
                         catch (Exception ex)
                         {
                             Tools.EvidujCrash(ex);
+                            try { stream.Close(); } catch { }
                             string fileTxt = "Chyba: Neviem zapisovať do súboru: " + fileName + " napriek tomu, že sa ho podarilo vytvoriť.";
                             m_Form.m_UserConsole.Add(fileTxt);
                             Tools.EvidujRunLog(fileTxt);
