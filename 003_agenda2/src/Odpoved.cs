@@ -549,7 +549,7 @@ namespace agenda2
 		public static TimeInterval Union(TimeInterval a, TimeInterval b){
 			// Starts from a copy of a, so neither argument changes.
 			TimeInterval ret = new TimeInterval(a.Begin, a.End);
-			if (ret.Begin > b.Begin) ret.Begin = b.Begin;
+			if (ret.Begin > b.Begin) { ret.Span = ret.End - b.Begin; ret.Begin = b.Begin; }
 			// Span is measured from the possibly earlier Begin. Example: a 10:00-11:00 and b
 			// 9:00-12:00 give 9:00-12:00.
 			if (ret.End < b.End) ret.Span = b.End - ret.Begin;
