@@ -173,7 +173,7 @@ namespace agenda2
 							}
 						}
 						else
-						if ( uzivatel == 1 )
+						if ( uzivatel == -1 )
 						{
 							autor = "Administrátor" ;
 						}
@@ -243,6 +243,10 @@ namespace agenda2
 						if ( m_scale2on1 )
 						{
 							m_scale =  1.0 / Math.Sqrt( 2.0 ) ;
+						}
+						else
+						{
+							m_scale = 1.0 ;
 						}
 
 						m_currentPage = m_document.AddPage() ;
