@@ -848,8 +848,11 @@ namespace agenda2
 		private void ChangeTextBox(TextBox textBox, Font font)
 		{
 			textBox.Text=font.Size+" pt. "+font.FontFamily.Name;
+			Font oldFont=textBox.Font;
 			Font newFont=new Font(font.FontFamily,textBox.Font.Size,font.Style);
 			textBox.Font=newFont;
+			if(oldFont!=Font)
+				oldFont.Dispose();
 		}
 
 		private void btnFooter_Click(object sender, System.EventArgs e)
