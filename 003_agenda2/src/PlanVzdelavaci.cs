@@ -29,7 +29,7 @@ namespace agenda2 {
                 if (mpp != null) {
                     // kontrola cyklickosti
                     MainDataSet.PlanVzdelavaciRow aktRow = mpp;                    
-                    bool cyklicky = false;
+                    bool cyklicky = mpp.PlanVzdelavaciID == pvr.PlanVzdelavaciID;
                     ArrayList jeVPlane = new ArrayList();
                     jeVPlane.Add(pvr.PlanVzdelavaciID);                    
                     while (aktRow != null && aktRow.PlanVzdelavaciID != pvr.PlanVzdelavaciID) {
@@ -210,8 +210,7 @@ namespace agenda2 {
         }
 
         /// <summary>
-        /// Removes only the entry from the change list; its flag stays in m_zmena, so adding the
-        /// same row again throws until the plan is reloaded.
+        /// Removes the entry from the change list together with its flag in m_zmena.
         /// </summary>
         public bool PredmetOdober(int PlanPredmetID) {
             if (p_predmety_zmeny == null) {
@@ -221,6 +220,7 @@ namespace agenda2 {
                 PlanPredmet pp = (PlanPredmet)p_predmety_zmeny[i];
                 if (pp.PlanPredmetID == PlanPredmetID) {
                     p_predmety_zmeny.RemoveAt(i);
+                    m_zmena.Remove(PlanPredmetID);
                     return true;
                 }
             }           
