@@ -378,7 +378,7 @@ namespace agenda2
 				
 				// Disponibilne rows are colored first. Other subjects that are not in this plan's
 				// own changes are colored as inherited.
-				if (m_Form.m_controlPlanVzdelavaciDetail.AjFarebneZdedene)
+				if (m_Form.m_controlPlanVzdelavaciDetail != null && m_Form.m_controlPlanVzdelavaciDetail.AjFarebneZdedene)
 				{
 					if (pp != null && pp.Typ == PlanPredmet.TypPredmetov.DISPONIBILNE_HODINY)
 					{
