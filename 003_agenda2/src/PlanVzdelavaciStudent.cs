@@ -596,10 +596,10 @@ namespace agenda2
 
             Hashtable htRocnikyPlanPredmetu = new Hashtable();
             Dictionary<string, int> htCasoveRozoberatelnePredmetyPoradie = new Dictionary<string, int>();
-            // Walks the plan backwards so that, for each subject and year key, the entry kept is
+            // Walks the plan forwards so that, for each subject and year key, the entry kept is
             // the lowest plan index that gives the subject hours in that year. A grade is later
             // credited only to that plan item.
-            for (int j = pv.PlanPredmety.Count - 1; j >= 0; j--)
+            for (int j = 0; j < pv.PlanPredmety.Count; j++)
             {
                 PlanPredmet pp = (PlanPredmet)pv.PlanPredmety[j];
                 if ((pp.Typ != PlanPredmet.TypPredmetov.JEDEN_PREDMET) && (pp.Typ != PlanPredmet.TypPredmetov.SKUPINA_PREDMETOV)) continue;
