@@ -225,11 +225,17 @@ namespace agenda2
 			agenda2.Maily.MailDetails md = new Maily.MailDetails(m_Form, sTrieda, true);
 			DialogResult dr = md.ShowDialog();
 			if (dr != DialogResult.OK)
+			{
+				md.Dispose();
 				return;
+			}
 
 			DialogResult dr1 = evberaMessageBox.Show(this,"Naozaj chcete poslať alebo vytlačiť e-maily týmto triedam?","evbeRa Agenda - Otázka",MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 			if (dr1 != DialogResult.Yes)
+			{
+				md.Dispose();
 				return;
+			}
 
 			int iTotalYesMails = 0;
 			int iTotalNoMails = 0;
@@ -245,6 +251,7 @@ namespace agenda2
 			{
 				m_Form.EndWaitCursor();
 				evberaMessageBox.Show(this,"Nepodarilo sa žiaľ prečítať všetky údaje z databázy. Nemožno pokračovať v odosielaní e-mailov.","evbeRa Agenda - Chybové hlásenie",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				md.Dispose();
 				return;
 			}
 
@@ -289,6 +296,7 @@ namespace agenda2
 				sMessage = sMessage + "Zvyšných " + iTotalNoEmails + " žiakov nemá zadané e-mailové adresy rodičov." + "\n";
 
 			MessageBox.Show(this,sMessage,"evbeRa Agenda - Oznam",MessageBoxButtons.OK,MessageBoxIcon.Information);
+			md.Dispose();
 
 			FillListTriedy();
 		}
