@@ -276,7 +276,14 @@ namespace agenda2
 
             // Capture the ticked subjects before Items.Clear below. The ticks are restored by
             // subject ID after the rebuild.
-            Dictionary<int, bool> currentSelectedPredmet = GetCheckedPredmety();
+            Dictionary<int, bool> currentSelectedPredmet = new Dictionary<int, bool>();
+            foreach ( ListViewItem checkedItem in listPredmety.Items )
+            {
+                if ( checkedItem.Checked )
+                {
+                    currentSelectedPredmet[ ( int )checkedItem.Tag ] = true;
+                }
+            }
 
             listPredmety.BeginUpdate();
             listPredmety.Items.Clear();
