@@ -41,9 +41,18 @@ namespace agenda2.Primacky {
 
 				// Even rows get white, odd rows the grid's alternate back colour, so the column
 				// matches the zebra striping of the other columns.
-				g.FillRectangle(rowNum % 2 == 0 ? System.Drawing.Brushes.White : new System.Drawing.SolidBrush(m_Form.m_PrimackyDG.m_ColorAlternateBack ), rectangle1);
+				Brush fillBrush = rowNum % 2 == 0 ? System.Drawing.Brushes.White : new System.Drawing.SolidBrush(m_Form.m_PrimackyDG.m_ColorAlternateBack );
+				try {
+					g.FillRectangle(fillBrush, rectangle1);
+				} finally {
+					if (rowNum % 2 != 0) fillBrush.Dispose();
+				}
 					
-				g.DrawString((rowNum+1).ToString()+".",m_Form.GetDataGridZnamky().Font,foreBrush,rectangle1,format);
+				try {
+					g.DrawString((rowNum+1).ToString()+".",m_Form.GetDataGridZnamky().Font,foreBrush,rectangle1,format);
+				} finally {
+					format.Dispose();
+				}
 
 			} catch {
 				// If any of the form lookups throw, the cell still draws with the default
