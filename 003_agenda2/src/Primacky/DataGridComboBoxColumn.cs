@@ -54,6 +54,7 @@ namespace agenda2.Primacky
 				if (textSize.Width > width)
 					width				= textSize.Width;
 			}
+			g.Dispose();
 			if (width < 10)
 				width					= 10;
 
@@ -326,7 +327,7 @@ namespace agenda2.Primacky
 					break; 
 			} 
 			
-			format.FormatFlags				= StringFormatFlags.NoWrap; 
+			format.FormatFlags				|= StringFormatFlags.NoWrap; 
 
 			// Erase Background 
 			g.FillRectangle(backBrush, bounds); 
@@ -336,6 +337,8 @@ namespace agenda2.Primacky
 			bounds.Height -= _yMargin; 
 			g.DrawString(text, DataGridTableStyle.DataGrid.Font, foreBrush, r, format); 
 			format.Dispose(); 
+			backBrush.Dispose(); 
+			foreBrush.Dispose(); 
 		}
 
 		private string GetText(object val) 
