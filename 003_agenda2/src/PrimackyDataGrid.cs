@@ -186,11 +186,12 @@ namespace agenda2
 			dtSkuska.Columns.Add(dc_StudentKod);
             dtSkuska.Columns.Add(dc_rodnecislo);
 
-			// A missing part row ends the fill early and the wait cursor started in FillDataGrid
-			// stays on.
+			// A missing part row ends the fill early and ends the wait cursor started in
+			// FillDataGrid.
 			MainDataSet.PrimacieSkuskyRow rPrimSkusky = m_Form.GetDataSet().PrimacieSkusky.FindByPrimacieSkuskyID(m_SelectedPrimaciaSkuska);
 			if (rPrimSkusky == null)
 			{
+				m_Form.EndWaitCursor();
 				evberaMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "evbeRa Agenda - Chybové hlásenie", MessageBoxIcon.Warning);
 				return;
 			}
@@ -973,6 +974,8 @@ namespace agenda2
 				if (rPrim == null)
 				{
 					rPrim = m_Form.GetDataSet().Primacky.NewPrimackyRow();
+					rPrim["StudentID"] = nStudentID;
+					rPrim["PrimacieSkuskyID"] = SkuskaID;
 					bNew = true;
 				}
 
