@@ -666,7 +666,7 @@ namespace agenda2
                 {
                   if (Object.ReferenceEquals(el.m_sekcia, frst.m_sekcia) && el.val != null && el.val.Contains("I. polrok"))
                   {
-                    el.val = el.val.Replace("I", "II");
+                    el.val = el.val.Replace("II. polrok", "I. polrok").Replace("I. polrok", "II. polrok");
                   }
                 }
               }
@@ -1045,6 +1045,7 @@ namespace agenda2
         // The rect is split into one row per language. Each row holds a dotted label element,
         // orig2, and a value element, orig22, guided by orig2.
         float rowHeightMedzi = rect.Height / nJazykov;
+        bool bRozsirenyOdbor = false;
         for (int i = 0; i < nJazykov; i++)
         {
           string hodnota = sHodnota;
@@ -1096,8 +1097,9 @@ namespace agenda2
                   if (hodnota.Length > 70)
                   {
                     // ak je to prilis dlhe, tak to daj na dva riadky, ale nie ak je to new type uvero
-                    if(gt.Settings.m_predpisYearID == null || gt.Settings.m_predpisYearID.CompareTo("2011") < 0)
+                    if(!bRozsirenyOdbor && (gt.Settings.m_predpisYearID == null || gt.Settings.m_predpisYearID.CompareTo("2011") < 0))
                     {
+                      bRozsirenyOdbor = true;
                       pocetDotRiadkov = 2;
                       rect.Y = rect.Y + rowHeightMedzi * 0.2F;
                       rowHeightMedzi = (float)(rowHeightMedzi * 1.2F);
@@ -1289,7 +1291,7 @@ namespace agenda2
               {
                 skol = "Student->" + skol;
               }
-              if ((sHodn == "V") ||
+              if ((sHodn == "?#V") ||
                   (sHodn.EndsWith(" v") && !sHodn.EndsWith("Prax v")))
               {
                 sHodn = sHodn + "<prop>" + skol + "KoncovkaO</prop>";
