@@ -153,13 +153,12 @@ namespace agenda2
 					// For each term, the first empty club slot among slots 1 to 3 sets the count
 					// to the slots filled before it. The larger count across terms is kept. For
 					// example, clubs 1 and 2 filled in term 1 and only club 1 in term 2 gives 2.
-					// If all three slots are filled, no empty slot is found and the count is not
-					// raised for that term.
+					// If all three slots are filled, the count for that term is 3.
 					for (int clubPolrok = firstPolrok; clubPolrok <= lastPolrok; clubPolrok++)
 					{
-						for (int club = 1; club <= 3; club++)
+						for (int club = 1; club <= 4; club++)
 						{
-							string clubValue = m_Form.m_DataProp.GetVysvedceniePropertyValue(vysvedcenieRow, "p_kruzok_c" + club + "_" + clubPolrok, null);
+							string clubValue = (club <= 3) ? m_Form.m_DataProp.GetVysvedceniePropertyValue(vysvedcenieRow, "p_kruzok_c" + club + "_" + clubPolrok, null) : null;
 							if (clubValue == null || clubValue == "")
 							{
 								if (clubCount >= club - 1)
