@@ -184,7 +184,7 @@ namespace agenda2 {
             else if (gt.Settings.m_predpisYearID != null && String.Compare(gt.Settings.m_predpisYearID, "2012") >= 0) {
                 verziaPredpisu = 3;
             }
-            else if (m_Form.m_DataProp.m_lastReport.VerziaRegistrovana == 2011) {
+            else if (m_Form.m_DataProp.m_lastReport != null && m_Form.m_DataProp.m_lastReport.VerziaRegistrovana == 2011) {
                 checkVerzia = false;
             } 
 
@@ -260,7 +260,7 @@ namespace agenda2 {
             }
             else {
                 m_Form.m_DataProp.FillReportTable("Vysvedcenie", false);
-                if (gt.Settings.m_TlacitVzorHlavickaKomplet != GenerickeTlacivoSettings.VzorHlavickaKomplet.VZOR) {
+                if (gt.Settings.m_TlacitVzorHlavickaKomplet != GenerickeTlacivoSettings.VzorHlavickaKomplet.VZOR && student != null) {
                     vysvedcenie = m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia(
                         student.StudentID, student.YearID, student.Kopia);
 
@@ -681,7 +681,6 @@ namespace agenda2 {
                         string strZanam = DataFormat.GetProspechStringLongFromShort(mozne[rIndex - 1], 0, 16);
                         foreach (string jazyk in gt.Settings.m_langs) {
                             string prelozene = DataFormat.TranslateProspechJazyk(strZanam, jazyk, 1);
-                            prelozene = prelozene.Replace("(a)", "<prop>rod->zatvorka_a</prop>");
                             
                             if (verziaPredpisu >= 3) {
                                 int nPos = prelozene.IndexOf("(a)");
@@ -692,6 +691,7 @@ namespace agenda2 {
                                 }
                             }
 
+                            prelozene = prelozene.Replace("(a)", "<prop>rod->zatvorka_a</prop>");
                             if (s1 == "") {
                                 s1 = prelozene;
                             }
