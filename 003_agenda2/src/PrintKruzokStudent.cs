@@ -736,6 +736,11 @@ namespace agenda2
                  }
 
 				 posY += deltaRow;
+				 if (lastStrana && ev != null)
+				 {
+					 m_tlacimStranu = 0;
+					 this.m_iStrana = 0;
+				 }
                  return true;
 			 }
              else if (m_tlacim.m_typ == 5)//potvrdenie o prijme
@@ -1264,13 +1269,15 @@ namespace agenda2
 
 			 try
 			 {
-                    System.Drawing.Image printImage = new System.Drawing.Bitmap(MainTools.Tools.GetLogoImageFile());
+                    using (System.Drawing.Image printImage = new System.Drawing.Bitmap(MainTools.Tools.GetLogoImageFile()))
+                    {
 				 int phorzres = 30; 
 				 // The scale factor makes the logo width equal to the gap between x=30 and the
 				 // band's left edge at 120, which is 90 units, while keeping its aspect ratio.
 				 float fmax = printImage.Width / (rect.Left - phorzres);
 
 				 gp.DrawImage(printImage, phorzres, 30 , printImage.Width / fmax, printImage.Height / fmax);
+                    }
 			 }
 			 catch { }
 		 }
