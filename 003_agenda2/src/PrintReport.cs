@@ -478,10 +478,10 @@ namespace agenda2
 				string line, control2;
 
 				Encoding enc=Encoding.GetEncoding(1250);
-				FileStream fos=fi.Open(FileMode.Open, FileAccess.Read);
-				StreamReader sr=new StreamReader(fos,enc);
-				sr.BaseStream.Seek(0,SeekOrigin.Begin);
+				using (FileStream fos=fi.Open(FileMode.Open, FileAccess.Read))
+				using (StreamReader sr=new StreamReader(fos,enc))
 				{
+					sr.BaseStream.Seek(0,SeekOrigin.Begin);
 					line=sr.ReadLine();
 					// Files whose first line does not start with '!' use the old layout: line one
 					// is the name and the tab comes from the folder name, or from its parent when
@@ -722,10 +722,10 @@ namespace agenda2
                     }
                 }
                 Encoding enc = Encoding.GetEncoding(1250);
-                FileStream fos = fi.Open(FileMode.Create, FileAccess.Write);
-                System.IO.StreamWriter sw = new StreamWriter(fos, enc);
-                sw.BaseStream.Seek(0, SeekOrigin.Begin);
+                using (FileStream fos = fi.Open(FileMode.Create, FileAccess.Write))
+                using (System.IO.StreamWriter sw = new StreamWriter(fos, enc))
                 {
+                    sw.BaseStream.Seek(0, SeekOrigin.Begin);
                     string controlkey = ComputeHash(Tab, Nazov, Popis, BaseTable, Filter, Check, m_archive);
                     sw.WriteLine(controlkey);
                     sw.WriteLine(Tab);
@@ -1247,8 +1247,8 @@ namespace agenda2
                                                             string txt = value2.InnerText.Trim();
                                                             if (txt != "" && txt.ToLower().IndexOf("školský vzdelávací program") >= 0)
                                                             {
-                                                                double od2;
-                                                                GetPrintElementY(ch2, out od2, out height);
+                                                                double od2, height2;
+                                                                GetPrintElementY(ch2, out od2, out height2);
                                                                 if (od2 > 0)
                                                                 {
                                                                     if (vzdel_oblasti_y <= 0 || vzdel_oblasti_y > od2)
@@ -1333,9 +1333,8 @@ namespace agenda2
             }
         }
         /// <summary>
-        /// Runs the scan once and caches all its results; InvalidujKpjp clears the cache. It does
-        /// not reset poznaVysvedcenieVzdelavacieOblasti_cached, which therefore keeps its earlier
-        /// value.
+        /// Runs the scan once and caches all its results; InvalidujKpjp clears the cache,
+        /// poznaVysvedcenieVzdelavacieOblasti_cached included.
         /// </summary>
         public int KolkoPredmetovJePredtlacenych()
         {
@@ -1370,6 +1369,7 @@ namespace agenda2
             kpjp_cached_predmet2vzdOblast = null;
             existujeSekciaVolitelnePredmety_cached = -1;
             existujeSekciaNepovinnePredmety_cached = -1;
+            poznaVysvedcenieVzdelavacieOblasti_cached = -1;
             kpjp_najmensie_cislo_vzd_oblasti = 0;
             kpjp_najmensie_cislo_skolsky_vzd_prog = 0;
         }
