@@ -71,11 +71,17 @@ namespace agenda2
 				if (styl == PrintReport2DStyl.stylNadpis) tag = "h1";
 				if (styl == PrintReport2DStyl.stylPodnadpis) tag = "h2";
                 if (tag != null) sb.Append("<" + tag + ">");
-                sb.Append(text);
+                sb.Append(HtmlText(text));
                 if (tag != null) sb.Append("</" + tag + ">"); else sb.Append("<br>");
 					
 
 			} else exportInfo.AppendRiadok(sb,text);
+		}
+
+		private static string HtmlText(string s)
+		{
+			if (s == null) return s;
+			return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
 		}
 
 	}
