@@ -136,7 +136,7 @@ namespace agenda2
         /// <summary>
         /// Draws text into rect, shrinking the font by 10% per step (up to 20 steps) until its
         /// measured width fits. If it still does not fit after 20 steps, the last, smallest font is
-        /// used anyway. Each step creates a new Font that is never disposed.
+        /// used anyway. Each step creates a new Font that is disposed once it is no longer needed.
         /// </summary>
         static public void FitTextToRectangle( Graphics g, string text, Font font, Brush brush, RectangleF rect, StringFormat format ) {
             FitTextToRectangle(g, text, font, brush, rect, format, false);
@@ -150,20 +150,25 @@ namespace agenda2
             SizeF sizeLimit = new SizeF(rectSize.Width * 10, rectSize.Height);
             SizeF size = g.MeasureString(text, font, sizeLimit, format);
             if( debug ) Tools.WriteLog("FitTextToRectangle: " + text + " " + size.Width + " rect: " + rectSize.Width + " f: " + font.Size);
+            Font povodny = font;
             if (size.Width > rectSize.Width) {
                 for (int i = 0; i < 20; ++i) {
                     // After n steps the size is 0.9^n of the original, so a 9 pt font reaches
                     // about 5.3 pt after 5 steps and about 1.1 pt after 20.
+                    Font predchadzajuci = font;
                     font = new Font(font.Name, font.Size * 0.9f, font.Style);
+                    if (predchadzajuci != povodny) predchadzajuci.Dispose();
                     size = g.MeasureString(text, font, sizeLimit, format);
                     if (size.Width <= rectSize.Width) {
                         if (debug )Tools.WriteLog("Fit i: " + i + " w: " + size.Width + " f: " + font.Size);
                         g.DrawString(text, font, brush, rect, format);
+                        font.Dispose();
                         return;
                     }
                 }
             }
             g.DrawString(text, font, brush, rect, format);
+            if (font != povodny) font.Dispose();
         }
 
     }
@@ -201,8 +206,13 @@ namespace agenda2
                 exportInfo.AppendBunka(sb, text);
                 return;
             }
-            sb.Append(text);
+            sb.Append(exportInfo.ExportTyp == ExportInfo.ExportTypEnum.HTML ? HtmlText(text) : text);
             if (exportInfo.ExportTyp == ExportInfo.ExportTypEnum.HTML && obal != null) sb.Append("</" + obal + ">");
+        }
+
+        private static string HtmlText(string s) {
+            if (s == null) return s;
+            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
         }
 
         public override void Print(Graphics g) {
