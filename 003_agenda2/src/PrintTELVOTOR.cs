@@ -60,8 +60,9 @@ namespace agenda2
         {
         // The page is re-encoded with TELVOTORTools.slovenskyEncoding before writing, so a UTF-8
         // charset declaration in the markup is rewritten to windows-1250 to match the bytes
-        // actually on disk. The match is case-sensitive, so "UTF-8" is left as it is.
-        data = data.Replace("utf-8", "windows-1250");
+        // actually on disk. The match ignores case, so "UTF-8" is rewritten as well.
+        data = System.Text.RegularExpressions.Regex.Replace(data, "utf-8", "windows-1250",
+          System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
 
       byte[] bytes = TELVOTORTools.slovenskyEncoding.GetBytes(data);
@@ -116,12 +117,12 @@ namespace agenda2
         ret = true;
         endIndex = odpovedStr.IndexOf("-->", startIndex);
         // The '#' is searched from the marker onward and is not limited to the comment. A '#' that
-        // appears only after "-->" can make the substring length negative and throw.
+        // appears only after "-->" is treated as missing.
         int starthashIndex = odpovedStr.IndexOf("#", startIndex);
 
         // A marker with no closing "-->" ends the scan. A marker with no '#' is reported as an
         // unknown error, and the scan resumes after its "-->".
-        if (endIndex < 0 || starthashIndex < 0)
+        if (endIndex < 0 || starthashIndex < 0 || starthashIndex > endIndex)
           {
           m_Form.m_UserConsole.Add("Neznáma chyba");
           if (endIndex >= 0)
