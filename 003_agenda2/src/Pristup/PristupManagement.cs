@@ -208,7 +208,7 @@ namespace agenda2.Pristup
 			MainDataSet.PristupRow rowPristup = m_Form.GetDataSet ().Pristup.FindByPristupID (pristupID);
 			if (rowPristup == null)
 				return;
-			m_Form.GetDataSet ().Pristup.RemovePristupRow (rowPristup);
+			rowPristup.Delete ();
 			
 			m_Form.m_DataManag.Update ("Pristup");
 			
@@ -218,7 +218,7 @@ namespace agenda2.Pristup
 				m_Form.GetDataSet ().PristupCasy.Select ("PristupID=" + pristupID);
 			for (int i = 0; i < rowPristupCasy.Length; i++)
 			{
-				m_Form.GetDataSet().PristupCasy.RemovePristupCasyRow (rowPristupCasy[i]);
+				rowPristupCasy[i].Delete ();
 			}
 			
 			m_Form.m_DataManag.Update ("PristupCasy");
@@ -400,9 +400,8 @@ namespace agenda2.Pristup
 				condPristupTerminal += " " + "TerminalID" + "=" + terminalRows[i].TerminalID + "";
 			}
 			
-			// With no matching terminals this yields "()", leaving the filter with no terminal
-			// terms.
-			condPristupTerminal = "(" + condPristupTerminal + ")";
+			// With no matching terminals this yields "(false)", so no access rows match.
+			condPristupTerminal = terminalRows.Length == 0 ? "(false)" : "(" + condPristupTerminal + ")";
 			
 			
 			// create array with zero profiles
