@@ -67,9 +67,9 @@ namespace agenda2.Pristup
 
 		public override int GetHashCode () 
 		{
-			// Identity hash, so levels equal under Equals can hash differently; only linear
-			// comparison groups them.
-			return base.GetHashCode ();
+			// Equals matches pairs regardless of order and repeats, so only the pair count
+			// is certain to agree between equal levels.
+			return m_Terminal.Count;
 		}
 	}
 }
