@@ -589,14 +589,16 @@ namespace agenda2.Pristup
 
       where="("+where+")";
 
-      // The same profile object is passed for every student of the chosen classes.
+      // Each student of the chosen classes gets its own unsaved copy of this profile.
       ComboItem selTerminal=(ComboItem)cmdDevices.SelectedItem;
       PristupProfil pristup=(PristupProfil)m_PristupTerminalNew[selTerminal];
 
       MainDataSet.StudentRow[] rows_student=(MainDataSet.StudentRow[])m_Form.GetDataSet().Student.Select(where);
       for(int loop=0;loop<rows_student.Length;loop++)
       {
-        this.m_Form.GetPristupManagement().SetPristupProfil(rows_student[loop].StudentID,selTerminal.mValue,pristup);
+        PristupProfil kopia=(PristupProfil)pristup.Clone();
+        kopia.m_Id=-1;
+        this.m_Form.GetPristupManagement().SetPristupProfil(rows_student[loop].StudentID,selTerminal.mValue,kopia);
       }
 
 
@@ -625,7 +627,9 @@ namespace agenda2.Pristup
       int[] sel=fChoose.GetChecked();
       for(int loop=0;loop<sel.Length;loop++)
       {
-        this.m_Form.GetPristupManagement().SetPristupProfil(rows_ucitel[sel[loop]].UcitelID,selTerminal.mValue,pristup);
+        PristupProfil kopia=(PristupProfil)pristup.Clone();
+        kopia.m_Id=-1;
+        this.m_Form.GetPristupManagement().SetPristupProfil(rows_ucitel[sel[loop]].UcitelID,selTerminal.mValue,kopia);
       }
 
 
