@@ -95,7 +95,7 @@ namespace agenda2
                 pocetPredmetovRamcovo = pocetVPapieri;
 
 
-            List<string> listUsedPredmety = new List<string>(listPredmetPodRamec);
+            List<string> listUsedPredmety = listPredmetPodRamec != null ? new List<string>(listPredmetPodRamec) : new List<string>();
             for (int i = 1; i < 100; i++)
             {
                 var nadRamec =  vysvedceniePredtlaceneZiak.GetPredmetNadRamec(i);
@@ -339,6 +339,7 @@ namespace agenda2
                         {
                             MainTools.Tools.EvidujRunLog(ex.ToString());
                         }
+                        image.Dispose();
                         // Stops after the first encoded image even if saving it failed, so a save
                         // error never leads to a weaker encoding.
                         break;
