@@ -76,9 +76,9 @@ namespace agenda2
             string cd = DataProp.GetUlicaCast(ulica, 1); // cislo domu
 
             List<RajonUlica> ulice = m_ulice;
-            // The index is built lazily and only with more than one street; with one street the
-            // fuzzy search over m_ulice below is used instead.
-            if (m_searchUlica == null && m_ulice.Count > 1)
+            // The index is built lazily once the town has at least one street; names missing from it
+            // fall back to the fuzzy search over m_ulice below.
+            if (m_searchUlica == null && m_ulice.Count > 0)
             {
                 m_searchUlica = new Dictionary<string, object>();
                 foreach (RajonUlica uc in m_ulice)
