@@ -331,12 +331,13 @@ namespace agenda2
         }
 
         /// <summary>
-        /// Left as reference hashing while Equals compares names, so equal results can land in
-        /// different hash buckets.
+        /// Hashes the school names, the same text Equals compares, so equal results share a hash
+        /// code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            string nazvy = SkolaAleboSkoly;
+            return nazvy == null ? 0 : nazvy.GetHashCode();
         }
     }
 }
