@@ -295,9 +295,14 @@ namespace agenda2
                                 // Seeing a town again in the same district picks the existing
                                 // entry back up. The same name under another district creates a
                                 // new town, and m_searchMesto keeps the first one registered.
+                                RajonMesto najdeneMesto = null;
                                 if (m_searchMesto.ContainsKey(content) && m_searchMesto[content].Okres == ckraj)
+                                    najdeneMesto = m_searchMesto[content];
+                                else if (ckraj != null && m_searchOkres.ContainsKey(ckraj) && m_searchOkres[ckraj].ContainsKey(content))
+                                    najdeneMesto = m_searchOkres[ckraj][content];
+                                if (najdeneMesto != null)
                                 {
-                                    cmesto = m_searchMesto[content];
+                                    cmesto = najdeneMesto;
                                     ccast = null;
                                     line_last = 0;
                                     cskola = null;
@@ -325,8 +330,7 @@ namespace agenda2
                                         m_searchOkres.Add(ckraj, krajSearch);
                                     }
                                     // Dictionary.Add throws if the same name is added twice within
-                                    // one district. The check above prevents that for repeats that
-                                    // follow each other.
+                                    // one district. The check above prevents that.
                                     krajSearch.Add(content, cmesto);
                                 }
                                 ccast = null;
@@ -368,10 +372,13 @@ namespace agenda2
                                 {
                                     content = "ZŠ s MŠ" + content.Substring("zš s materskou školou".Length);
                                 }
-                                // The school is still built when there is no town. The RajonSkola
-                                // constructor then dereferences a null town.
+                                // Without a town the school is reported and skipped, because the
+                                // RajonSkola constructor needs a town.
                                 if (cmesto == null)
+                                {
                                     DebugMsg("Riadok " + line_no + ": škola " + content + " nie je v meste");
+                                    break;
+                                }
                                 string id = null;
                                 PartnerSystemSkola pss=null;
                                 if (fields.Length > 1)
@@ -541,6 +548,8 @@ namespace agenda2
         public static RajonMesto Najdi(string okres, string mesto)
         {
             Init();
+            if (m_mesta == null)
+                return null;
 
             {
                 if (mesto == null)
@@ -858,13 +867,13 @@ namespace agenda2
         }
 
         /// <summary>
-        /// Throws if no school with an id was ever created, because m_id2skola is still null then.
+        /// Returns null if no school with an id was ever created, because m_id2skola is still null then.
         /// The id must already be lower-case.
         /// </summary>
         public static RajonSkola NajdiSkolu(string id)
         {
             Rajony.Init();
-            if (m_id2skola.ContainsKey(id))
+            if (m_id2skola != null && m_id2skola.ContainsKey(id))
                 return m_id2skola[id];
             return null;
         }
