@@ -1218,8 +1218,8 @@ namespace agenda2
                         // v xml nemozem pouzit tieto znaky: vo val &, "... id: [._ a aj - a pritom nesmie zacinat cislom
                         s.Append("<c" + (i + 1));
                         s.Append(" val=\"");
-                        // Only & and " are escaped in the attribute value.
-                        s.Append(val.ToString().Replace(@"&", "&amp;").Replace("\"", "&quot;"));
+                        // Only &, " and < are escaped in the attribute value.
+                        s.Append(val.ToString().Replace(@"&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;"));
                         s.Append("\"");
                         if (id != null)
                         {
@@ -1959,6 +1959,10 @@ namespace agenda2
                         }
                     }
                     i = ((i + 1) % rowCount);
+                    if (startRow < 0 && i == 0)
+                    {
+                        break;
+                    }
                 }
             }
         }
