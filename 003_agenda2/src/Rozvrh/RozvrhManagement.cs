@@ -41,6 +41,8 @@ namespace agenda2.Rozvrh
 
                 StreamReader r;
                 r = new StreamReader(subor);
+                try
+                {
 
                 string line;
 
@@ -69,8 +71,11 @@ namespace agenda2.Rozvrh
                     // the file.
                     this.m_Rozvrhy.Add(pd[0], poleIdPlanov);
                 }
-
-                r.Close();
+                }
+                finally
+                {
+                    r.Close();
+                }
             }
             catch (Exception e)
             {
