@@ -1049,10 +1049,10 @@ namespace agenda2
                 DateTime dtStart = ur.StartDate;
                 TimeSpan rozdiel = dtStart - dnes;
                 // This keeps events whose start lies between today's midnight and seven whole days
-                // later. A start earlier today gives Days 0 but a negative Hours value, so the
-                // Hours check drops it. Because Days is at most 7, Hours can never exceed 168, so
+                // later. A start before today's midnight gives a negative span, so the Ticks
+                // check drops it. Because Days is at most 7, Hours can never exceed 168, so
                 // the upper Hours bound never rejects anything.
-                if (rozdiel.Days >= 0 && rozdiel.Days <= 7 && rozdiel.Hours >= 0 && rozdiel.Hours <= 168)
+                if (rozdiel.Ticks >= 0 && rozdiel.Days <= 7 && rozdiel.Hours >= 0 && rozdiel.Hours <= 168)
                 {
                     bool bVlozene = false;
                     // This is an insertion sort by start time. An event is placed before the first
