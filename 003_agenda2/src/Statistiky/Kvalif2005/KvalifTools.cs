@@ -127,7 +127,7 @@ namespace agenda2.Statistiky.Kvalif2005
                     string st = s.Text.ToString();
 
                     if (st == "")
-                        break;
+                        continue;
 
                     if (field.m_Format.StartsWith("int") || field.m_Format.StartsWith("flo"))
                     {
@@ -482,7 +482,7 @@ namespace agenda2.Statistiky.Kvalif2005
 
                         for (int i = 0; i < kljuce.Length - 1; i++)
                         {
-                            for (int j = 0; j < kljuce.Length; j++)
+                            for (int j = i + 1; j < kljuce.Length; j++)
                             {
                                 int val1 = (int)ht[kljuce[i]];
                                 int val2 = (int)ht[kljuce[j]];
@@ -702,8 +702,12 @@ namespace agenda2.Statistiky.Kvalif2005
             {
                 InputComboBox dialog = new InputComboBox("Vyberte školu pre odoslanie údajov");
                 if (dialog.Edit("Zo zoznamu vyberte kód školy, pre ktorú chcete odoslať údaje:", skoly, poslednyKodSkoly) != DialogResult.OK)
+                {
+                    dialog.Dispose();
                     return false;
+                }
                 skola = ((ComboItem)dialog.m_Input).m_Data;
+                dialog.Dispose();
             }
 
             poslednyKodSkoly = skola;
