@@ -280,6 +280,8 @@ namespace agenda2
 				}
 
 				// data
+				for (int i=num_values; i<stlpcov; i++)
+					values[i] = "";
 				bool prazdna = true;
 				for(int i=0; i<num_values; i++)
 				{
@@ -391,7 +393,7 @@ namespace agenda2
 				// row is a new chapter under the MAIN row of the same subject and grade.
 				if (latestTCRow!=null && tc==pred_values[tc_pos] && latest2TCRows[1]!=null)
 				{
-					if (tcp_pos>0 && tcp!=null && tcp==pred_values[tcp_pos] && latest2TCRows[2]!=null)
+					if (tcp_pos>=0 && tcp!=null && tcp==pred_values[tcp_pos] && latest2TCRows[2]!=null)
 						pos_tcp = 2;
 					else
 					{
