@@ -246,7 +246,8 @@ namespace agenda2
                                 }
                             }
 
-                            UkazTip(cele.Trim());
+                            string tipText = cele.Trim();
+                            m_Form.Invoke((System.Windows.Forms.MethodInvoker)delegate { UkazTip(tipText); });
                         }
                 }
                 
@@ -442,7 +443,7 @@ namespace agenda2
                         string[] polozky = logzdelegovan.Split(new char[] {'\n'});
                         foreach (string kolizia in polozky)
                         {
-                            if (kolizia.IndexOf("#" + tipdnaID) > 0)
+                            if (kolizia.TrimEnd().EndsWith("#" + tipdnaID, StringComparison.Ordinal))
                             {
                                 // sme uz to zobrazili
                                 mamohou = true;
