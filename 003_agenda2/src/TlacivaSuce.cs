@@ -241,7 +241,8 @@ namespace agenda2
 					lst.Add("183");
 					lst.Add("171");
 					lst.Add("176");
-					lst.Add("183");
+					if (!lst.Contains("183"))
+						lst.Add("183");
 					lst.Add("184");
 					lst.Add("177");
 					lst.Add("172");
