@@ -94,7 +94,7 @@ namespace agenda2
 				// Positions stay within 1..24; a 0 (first free position) is left unchanged.
 				if(tmp.PoradieNaVysvedOd!=0 && tmp.PoradieNaVysvedOd<24)
 					tmp.PoradieNaVysvedOd++;
-				if(tmp.PoradieNaVysvedDo!=0 && tmp.PoradieNaVysvedOd<24)
+				if(tmp.PoradieNaVysvedDo!=0 && tmp.PoradieNaVysvedDo<24)
 					tmp.PoradieNaVysvedDo++;
 				m_list[nSel]=tmp;
 				if(nSel==m_list.Count-1)
@@ -389,7 +389,7 @@ namespace agenda2
 				for(int i=0;i<kolko;i++)
 				{
 					xTrPr predmet=retVal.Get(i);
-					MainDataSet.StudentPredmetRow sprow=m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(predmet.PredmetID,StudentID,Const.STUDENT_PREDMET_NEMA,m_Form.m_CurrentYear);
+					MainDataSet.StudentPredmetRow sprow=m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(predmet.PredmetID,StudentID,Const.STUDENT_PREDMET_NEMA,YearID);
 					if(sprow!=null && ((sprow.Isp_uci_saNull() || sprow.p_uci_sa==0)))
 					{
 						// predmet ktory sa neuci
