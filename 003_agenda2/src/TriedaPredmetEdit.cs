@@ -173,7 +173,7 @@ namespace agenda2
             {
                 // Positions above the spinner maximum cannot be shown and would make setting Value
                 // throw, so they fall back to the first free position.
-                if (m_TrPr.NaPrvejVolnejPozicii || m_TrPr.PoradieNaVysvedOd > poziciaMaximum)
+                if (m_TrPr.NaPrvejVolnejPozicii || m_TrPr.PoradieNaVysvedOd > poziciaMaximum || m_TrPr.PoradieNaVysvedDo > poziciaMaximum)
                 {
                     radioPoziciaPrvaVolna.Checked = true;
                     numPozicia.Value = 1;
