@@ -520,8 +520,9 @@ namespace agenda2
 			do
 			{
 				edit = new TriedaPredmetEdit(m_Form, this);
-				// The window title is adjusted for groups in every case, the same way for a class.
-				edit.Text = edit.Text.Replace("tried", "skupin");
+				// The window title is adjusted for groups only.
+				if (!m_TriedaCiSkupina)
+					edit.Text = edit.Text.Replace("tried", "skupin");
 				if (m_row != null) edit.Text = edit.Text + " " + m_row["Meno"].ToString();
 				xTrPr trnew = new xTrPr();
 				trnew.TypID = xTrPr.PredmetTyp.TypPovinny;
@@ -889,10 +890,10 @@ namespace agenda2
 
 			int CurrentYear = m_Form.m_CurrentYear;
 			// Source years run from CurrentYear-3 to CurrentYear+1. When the computed school year
-			// is behind CurrentYear the upper end widens to CurrentYear+10; for CurrentYear 10
+			// is ahead of CurrentYear the upper end widens to CurrentYear+10; for CurrentYear 10
 			// that gives 7..11, or 7..20.
 			int MaxYear = CurrentYear + 1;
-			if (sysYear < CurrentYear)
+			if (sysYear > CurrentYear)
 				MaxYear = CurrentYear + 10;
 
 			DataTable table = m_Form.GetDataSet().Tables["Trieda"];
