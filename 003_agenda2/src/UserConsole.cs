@@ -142,11 +142,12 @@ namespace agenda2
 
             try {
                 // Any exception from opening or writing the file is turned into a single message
-                // telling the user the file may be in use. Because the Close call is inside the
-                // try, the stream is not closed if Write throws.
-                System.IO.Stream p = sfd.OpenFile();
-                p.Write(fileBytes, 0, fileBytes.Length);
-                p.Close();
+                // telling the user the file may be in use. The stream is disposed even if Write
+                // throws.
+                using (System.IO.Stream p = sfd.OpenFile()) {
+                    p.Write(fileBytes, 0, fileBytes.Length);
+                    p.Close();
+                }
             } catch (Exception) {
                 evberaMessageBox.Show("Nepodarilo sa otvoriť súbor. Skontrolujte, či ho práve nepoužíva iná aplikácia.", "evbeRa Agenda - Oznam");
             }
