@@ -372,6 +372,7 @@ namespace agenda2
       m_PredmetFilled = false;
       m_TriedaFilled2 = false;
       m_VzdelavaciPlanFilled = false;
+      m_UcebnaFilled = false;
 
       // All the fills below run between this open and the matching close, which gets back the
       // value the open returned.
@@ -553,8 +554,6 @@ namespace agenda2
               comboPredmet.Focus();
               return;
             }
-            m_Row["PredmetID"] = comboPredmet.Value;
-
             // Depending on PouzivajuSaSkupiny, comboTrieda2 lists classes or class groups; either
             // one goes into TriedaID.
             if (comboTrieda2.Value == null)
@@ -568,7 +567,12 @@ namespace agenda2
               comboTrieda2.Focus();
               return;
             }
+            m_Row["PredmetID"] = comboPredmet.Value;
             m_Row["TriedaID"] = comboTrieda2.Value;
+            break;
+
+          case UserRights.RightTypes.VZDELAVACI_PLAN:
+            m_Row["IneID"] = comboVzdelavaciPlan.Value ?? DBNull.Value;
             break;
 
           case UserRights.RightTypes.VZDELAVACI_PLAN_PREDMET:
@@ -578,14 +582,13 @@ namespace agenda2
               comboPredmet.Focus();
               return;
             }
-            m_Row["PredmetID"] = comboPredmet.Value;
-
             if (comboVzdelavaciPlan.Value == null)
             {
               MainTools.evberaMessageBox.Show(this, "Zadajte vzdelávací program.", "aSc Agenda - Oznam");
               comboVzdelavaciPlan.Focus();
               return;
             }
+            m_Row["PredmetID"] = comboPredmet.Value;
             m_Row["IneID"] = comboVzdelavaciPlan.Value;
             break;
         }
