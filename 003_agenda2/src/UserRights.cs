@@ -1126,7 +1126,7 @@ namespace agenda2
 					else
 					{
 						ReadEditFlag newFlag = UnionFlags((ReadEditFlag)basicRightsCache[rightIntforBasic], flag);
-						if (newFlag != flag)
+						if (newFlag != (ReadEditFlag)basicRightsCache[rightIntforBasic])
 							basicRightsCache[rightIntforBasic] = newFlag;
 					}
 
@@ -1171,7 +1171,7 @@ namespace agenda2
 						else
 						{
 							ReadEditFlag newFlag = UnionFlags((ReadEditFlag)basicRightsCache[newKeyS], flag);
-							if (newFlag != flag)
+							if (newFlag != (ReadEditFlag)basicRightsCache[newKeyS])
 								basicRightsCache[newKeyS] = newFlag;
 						}
 					}
@@ -1187,7 +1187,7 @@ namespace agenda2
 						else
 						{
 							ReadEditFlag newFlag = UnionFlags((ReadEditFlag)basicRightsCache[newKeyS], flag);
-							if (newFlag != flag)
+							if (newFlag != (ReadEditFlag)basicRightsCache[newKeyS])
 								basicRightsCache[newKeyS] = newFlag;
 						}
 					}
