@@ -86,6 +86,7 @@ namespace agenda2
 			#region Predmety_nad_Ramec
 			Hashtable zmazaneMedziPredmetyNadRamec = new Hashtable();
 			// Pripravim zoznam PredmetID predtlacenych predmetov pod ramcom, aby sa predmety nedvojili
+			if (predmety != null)
 			foreach (string key in predmety.Keys)
 			{
 				// The form stores the ID of each pre-printed subject under "name->PredmetID". An
@@ -298,7 +299,7 @@ namespace agenda2
 						{
 							if (dvp == null)
 								prednesitVpred = true;
-							else if (prFr.Isp_vzdelavacia_oblastNull() || prFr.p_vzdelavacia_oblast == "")
+							else if (prFr == null || prFr.Isp_vzdelavacia_oblastNull() || prFr.p_vzdelavacia_oblast == "")
 								prednesitVpred = true;
 							else
 							{
