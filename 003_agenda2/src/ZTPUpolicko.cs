@@ -211,7 +211,7 @@ namespace agenda2
                     m_Form.GetDataSet().Rights.AddRightsRow(rowR);
                     zmena = true;
                 }
-                else if (!UserRights.IsWrite((UserRights.ReadEditFlag)rowsR[0].p_read_edit_flag))
+                else if (rowsR[0].Isp_read_edit_flagNull() || !UserRights.IsWrite((UserRights.ReadEditFlag)rowsR[0].p_read_edit_flag))
                 {
                     rowsR[0].p_read_edit_flag = 0;
                     zmena = true;
