@@ -513,6 +513,10 @@ namespace agenda2
             {
                 geCell.FormatStyle = GetCellPredmetPrechodFormatStyle(str);
             }
+            else
+            {
+                geCell.FormatStyle = null;
+            }
 
             // The style was chosen from Value before this line, so the type stays visible as
             // colour. The displayed text shows every marker as ●.
