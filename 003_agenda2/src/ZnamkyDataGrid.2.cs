@@ -62,7 +62,11 @@ namespace agenda2
                 if (m_bPrint)
                 {
                     if (m_SelectedTrieda == -1)
+                    {
+                        m_Form.EndWaitCursor();
+                        m_bFillInProgress = false;
                         return;
+                    }
                 }
                 else
                 {
@@ -1117,11 +1121,20 @@ namespace agenda2
                             return;
                         }
 
-                        // A period that maps to no half-year only shows an error. The column
-                        // lookups below then use the "_-1" suffix.
+                        // A period that maps to no half-year shows an error and stops the
+                        // fill.
                         int nPolrok = GetPolrok();
                         if (nPolrok == -1)
+                        {
                             evberaMessageBox.Show("Chyba", "evbeRa Agenda - Chybové hlásenie");
+                            if (!m_bPrint)
+                            {
+                                m_Form.GetDataGridZnamky().Visible = false;
+                            }
+                            m_Form.EndWaitCursor();
+                            m_bFillInProgress = false;
+                            return;
+                        }
 
                         foreach (string sCol in arrCol)
                         {
