@@ -79,9 +79,8 @@ namespace agenda2
                             if (!kompletnyZoznamTriedSkupin.ContainsKey(ss.SkupinaID))
                             {
                                 // The starting ID itself is never put in this set, so when a
-                                // linked node leads back to it, it lands here and its events are
-                                // read again below; the dictionary check stops them from being
-                                // listed twice.
+                                // linked node leads back to it, it lands here; the loop below
+                                // skips it, so its events are not listed twice.
                                 kompletnyZoznamTriedSkupin[ss.SkupinaID] = true;
                                 qtriedySkupiny[ss.SkupinaID] = false;
                             }
@@ -111,6 +110,9 @@ namespace agenda2
             // earlier mark for the same event exists.
             foreach (int ts in kompletnyZoznamTriedSkupin.Keys)
             {
+                if (ts == TriedaSkupinaID)
+                    continue;
+
                 MainDataSet.ZnamkyUdalostRow[] ZURA2 = (MainDataSet.ZnamkyUdalostRow[])ZUDT.Select("PredmetID=" + PredmetID + " AND TriedaID=" + ts);
 
                 if (ZURA2 != null && ZURA2.Length > 0)
