@@ -593,9 +593,9 @@ public partial class ZnamkyDataGrid : ZnamkyKruzkyCommon
                                 String riadok_s_bodmi = sb.ToString();
                                 if(!(existujeUdalostBezUvedenejVahy || existujeUdalostNultehoStupna))
                                 {
-                                    // Removes the "(" and "*20)" wrappers so the tooltip shows
+                                    // Removes the "(" and the formatted "*20" weight ")" wrappers so the tooltip shows
                                     // "1.0+2.0" with the same all-20 weights.
-                                    riadok_s_bodmi = riadok_s_bodmi.Replace("(", "").Replace("*20)", "");
+                                    riadok_s_bodmi = riadok_s_bodmi.Replace("(", "").Replace("*" + MainTools.Tools.DoubleToStr(20.0, 1) + ")", "");
                                 }
                                 priemerRiadokString = priemerRiadokString + "\n" + sucetBodovStr + '=' + riadok_s_bodmi;
                             }
