@@ -195,10 +195,9 @@ namespace agenda2
             {
                 if (nPredmetID > 0)
                 {
-                    // The right is looked up by the selected subject field, not by the subject
-                    // parsed from the column above. The parsed value only decides which branch is
-                    // taken.
-                    if (!UserRights.IsWrite(m_Form.m_UserRights.GetRightZnamkyPredmet(m_selectedPredmetID)))
+                    // The right is looked up by the subject parsed from the column above, or by
+                    // the selected subject when one is chosen.
+                    if (!UserRights.IsWrite(m_Form.m_UserRights.GetRightZnamkyPredmet(nPredmetID)))
                         return;
                 }
                 else
@@ -211,7 +210,7 @@ namespace agenda2
             {
                 if (nPredmetID > 0)
                 {
-                    if (!UserRights.IsWrite(m_Form.m_UserRights.GetRightZnamkyTriedaPredmet(m_SelectedTrieda, m_selectedPredmetID)))
+                    if (!UserRights.IsWrite(m_Form.m_UserRights.GetRightZnamkyTriedaPredmet(m_SelectedTrieda, nPredmetID)))
                         return;
                 }
                 else
@@ -371,12 +370,12 @@ namespace agenda2
         public void Save()
         {
             // Nothing is saved unless marks may be changed. The checks that return early below
-            // also skip ending the wait cursor.
+            // end the wait cursor first.
             if (!MoznoZnamkyMenitMessage()) return;
             DateTime before = DateTime.Now;
             m_Form.BeginWaitCursor();
-            if (!m_Form.m_DataManag.FillZnamky()) return;
-            if (!m_Form.m_DataManag.FillZnamkyUdalost()) return;
+            if (!m_Form.m_DataManag.FillZnamky()) { m_Form.EndWaitCursor(); return; }
+            if (!m_Form.m_DataManag.FillZnamkyUdalost()) { m_Form.EndWaitCursor(); return; }
             bool bModifiedUdalost = false;
 
             // Starts by treating every editable event as empty. Rows -3 and -4 clear that status
@@ -679,8 +678,8 @@ namespace agenda2
                                     {
                                         MainTools.evberaMessageBox.Show("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.", "Vexor Agenda - Chybové hlásenie");
                                         // A missing report-card row stops the whole save here,
-                                        // before the wait cursor ends and before the saved message
-                                        // is shown.
+                                        // ending the wait cursor before the saved message is shown.
+                                        m_Form.EndWaitCursor();
                                         return;
                                     }
                                     string[] puravatori = null;
