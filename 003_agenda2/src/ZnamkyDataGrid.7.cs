@@ -544,9 +544,10 @@ namespace agenda2
 
                     bNewRecord = true;
                 }
-                // The dialog edits through a DataRowView, located by half-year, subject and
-                // student.
+                // The dialog edits through a DataRowView, located by order, year, half-year,
+                // subject and student.
                 DataView myview = new DataView(m_Form.m_DataManag.GetDataTable("KomisionalnaSkuska"));
+                myview.RowFilter = "poradie = 1 AND YearID = " + m_Form.m_CurrentYear;
                 DataRowView drowview = null;
                 myview.Sort = "polrok,PredmetID,StudentID";
                 int iin = myview.Find(new object[] { GetPolrok(), PredmetID, StudentID });
@@ -659,6 +660,7 @@ namespace agenda2
                 row.data = objs.SaveString();
                 m_Form.m_DataManag.UpdateDataRowSimple(row);
             }
+            dlg.Dispose();
         }
 
         #endregion
