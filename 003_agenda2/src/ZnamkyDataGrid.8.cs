@@ -428,7 +428,7 @@ namespace agenda2
 													}
 													if (sPomocne == "PriebeznyUzaver" && sVal.Length > 0)
 													{
-														strInfo = sMenoStudenta + "\nZnámka, ktorá by bola teraz uzatvorená: ";
+														strInfo = sMenoStudenta + "\nZnámka, ktorá by bola teraz uzatvorená: " + sVal;
 													}
 
 													// nájdi si predmetové informácie
