@@ -158,11 +158,11 @@ namespace agenda2
             if (iUdalostID != 0)
             {
                 MainDataSet.ZnamkyUdalostRow z = m_Form.GetDataSet().ZnamkyUdalost.FindByUdalostID(iUdalostID);
-                // Event cells made by another teacher are read-only. z is used again below, so an
-                // event id missing from the table throws at the next check.
+                // Event cells made by another teacher are read-only. An event id missing from the
+                // table skips both checks.
                 if (z != null && !z.IsUcitelIDNull() && z.UcitelID > 0 && m_Form.m_UserRights.GetUserID() != z.UcitelID)
                     return TypZakazu.READONLY;
-                if (m_ezd != null && m_ezd.ExistujeZnamkyUdalost(z.UdalostID))
+                if (z != null && m_ezd != null && m_ezd.ExistujeZnamkyUdalost(z.UdalostID))
                     return TypZakazu.READONLY;
             }
 
@@ -190,8 +190,8 @@ namespace agenda2
                     return TypZakazu.HLAVNY_PREDMET;
             }
 
-            // The student's main subject is cached per "StudentID#Kopia". The first call only
-            // fills the cache and returns allowed, so the colour shows from the next call on.
+            // The student's main subject is cached per "StudentID#Kopia". The first call fills the
+            // cache and compares the value at once, like every later call.
             if (m_studentHlavnyPredmet != null)
             {
                 string key = StudentID + "#" + Kopia;
@@ -202,6 +202,8 @@ namespace agenda2
                     if (extraRow != null && !extraRow.Isp_hlavny_predmetNull())
                         hP = extraRow.p_hlavny_predmet;
                     m_studentHlavnyPredmet[key] = hP;
+                    if (hP == predmetID)
+                        return TypZakazu.HLAVNY_PREDMET;
                 }
                 else
                 {
