@@ -619,10 +619,10 @@ namespace agenda2
                     {
                         cisty_sucet_body_v2_vaha += cisty_sucet_body_v3_vaha;
                         // Average-points events (v3) are merged into the plain points totals
-                        // before the average is taken. Their weighted sum is scaled by 100 here,
-                        // and the formula below multiplies by 100 again. Once merged they share
+                        // before the average is taken. Their weighted sum is divided by 100 here,
+                        // because the formula below multiplies by 100. Once merged they share
                         // one weight total with the plain points.
-                        cisty_sucet_body_v2_body += cisty_sucet_body_v3_body*100;
+                        cisty_sucet_body_v2_body += cisty_sucet_body_v3_body/100;
                     }
 
                     if (cisty_sucet_vah > 0)
