@@ -49,6 +49,8 @@ namespace agenda2
             {
                 listObdobia.Items.Add(new MainTools.ComboItem(ZnamkyDataGrid.m_Kategorie[i, 1], ZnamkyDataGrid.m_Kategorie[i, 0]), true);
             }
+            // Wired after the periods are added, which raise ItemCheck before the control has a handle.
+            listObdobia.ItemCheck += new ItemCheckEventHandler(listObdobia_ItemCheck);
         }
 
         /// <summary> 
@@ -150,6 +152,7 @@ namespace agenda2
             this.checkBodyNeciselne.TabIndex = 9;
             this.checkBodyNeciselne.Text = "Body - nečíselná hodnota";
             this.checkBodyNeciselne.Enter += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
+            this.checkBodyNeciselne.CheckedChanged += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
             // 
             // checkZnamkyNeciselne
             // 
@@ -173,6 +176,7 @@ namespace agenda2
             this.checkZnamkyHviezdicka.TabIndex = 7;
             this.checkZnamkyHviezdicka.Text = "Známky - plus, mínus, hviezdička (napr. 2-, 1*)";
             this.checkZnamkyHviezdicka.Enter += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
+            this.checkZnamkyHviezdicka.CheckedChanged += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
             // 
             // checkBodyZaporne
             // 
@@ -184,6 +188,7 @@ namespace agenda2
             this.checkBodyZaporne.TabIndex = 6;
             this.checkBodyZaporne.Text = "Body - menej než nula";
             this.checkBodyZaporne.Enter += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
+            this.checkBodyZaporne.CheckedChanged += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
             // 
             // checkZnamkyLomka
             // 
@@ -195,6 +200,7 @@ namespace agenda2
             this.checkZnamkyLomka.TabIndex = 5;
             this.checkZnamkyLomka.Text = "Známky - lomka (napr. 1/2)";
             this.checkZnamkyLomka.Enter += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
+            this.checkZnamkyLomka.CheckedChanged += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
             // 
             // checkBodyDesatinne
             // 
@@ -206,6 +212,7 @@ namespace agenda2
             this.checkBodyDesatinne.TabIndex = 4;
             this.checkBodyDesatinne.Text = "Body - desatinné";
             this.checkBodyDesatinne.Enter += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
+            this.checkBodyDesatinne.CheckedChanged += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
             // 
             // checkBodyNadMaximum
             // 
@@ -217,6 +224,7 @@ namespace agenda2
             this.checkBodyNadMaximum.TabIndex = 3;
             this.checkBodyNadMaximum.Text = "Body - viac než maximum";
             this.checkBodyNadMaximum.Enter += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
+            this.checkBodyNadMaximum.CheckedChanged += new System.EventHandler(this.checkZobrazovat_CheckedChanged);
             // 
             // listObdobia
             // 
@@ -257,8 +265,8 @@ namespace agenda2
         }
 
         /// <summary>
-        /// Shared refresh handler; sender and e are unused. It is wired to Enter on every checkbox,
-        /// but to CheckedChanged on only two of them.
+        /// Shared refresh handler; sender and e are unused. It is wired to Enter and CheckedChanged
+        /// on every checkbox.
         /// </summary>
         private void checkZobrazovat_CheckedChanged(object sender, System.EventArgs e)
         {
@@ -271,6 +279,17 @@ namespace agenda2
         {
             // With CheckOnClick, one click changes both the selection and the check. The refresh
             // then reads the updated check states.
+            checkZobrazovat_CheckedChanged(null, null);
+        }
+
+        private void listObdobia_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            // ItemCheck is raised before the new state is stored, so refresh afterwards.
+            this.BeginInvoke(new MethodInvoker(ObnovitPoZmeneObdobia));
+        }
+
+        private void ObnovitPoZmeneObdobia()
+        {
             checkZobrazovat_CheckedChanged(null, null);
         }
 
