@@ -490,6 +490,7 @@ namespace agenda2
                 if (m_pr != null)
                 {
                     m_pr.Delete();
+                    m_pr = null;
                 }
             }
             else
