@@ -399,6 +399,8 @@ namespace agenda2
 					{
 						// citaj
 						FileStream fs = File.OpenRead(m_fileInfo.FullName);
+						try
+						{
 						ICSharpCode.SharpZipLib.Zip.ZipInputStream zipStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fs);
 
 						ICSharpCode.SharpZipLib.Zip.ZipEntry zipEntry;
@@ -419,8 +421,12 @@ namespace agenda2
 								m_zippedInfo = xr;
 							}
 						}
-						fs.Close();
 						zipStream.Close();
+						}
+						finally
+						{
+							fs.Close();
+						}
 
 						// A null is cached too when the archive has no db_info.xml, so later
 						// lookups for that hash skip the archive.
