@@ -40,6 +40,7 @@ namespace agenda2
             // Columns are cleared first so that calling FillList again does not add the two
             // columns a second time.
             listDB.Columns.Clear();
+            listDB.Items.Clear();
             listDB.View = System.Windows.Forms.View.Details;
 			listDB.Columns.Add("Súbor", 200, System.Windows.Forms.HorizontalAlignment.Left);
 			listDB.Columns.Add("Dátum", 200, System.Windows.Forms.HorizontalAlignment.Left);
