@@ -160,8 +160,8 @@ namespace agenda2
 
 		private void btnObnov_Click(object sender, System.EventArgs e)
 		{
-			backupChooseDB diag = new backupChooseDB(m_Form);			
-			diag.ShowDialog();
+			using (backupChooseDB diag = new backupChooseDB(m_Form))
+				diag.ShowDialog();
 		}
 
 		private void btnClose_Click(object sender, System.EventArgs e)
