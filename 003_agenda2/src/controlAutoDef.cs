@@ -359,6 +359,14 @@ namespace agenda2
             }
           }
         }
+        else if(adc.m_ctrl is Janus.Windows.CalendarCombo.CalendarCombo)
+        {
+          Janus.Windows.CalendarCombo.CalendarCombo dte = (Janus.Windows.CalendarCombo.CalendarCombo)adc.m_ctrl;
+          if(ajSave)
+          {
+            m_dr[cd.Stlpec] = dte.IsNullDate ? (object)System.DBNull.Value : (object)dte.Value;
+          }
+        }
       }
       return true;
     }
