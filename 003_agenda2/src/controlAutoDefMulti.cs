@@ -210,7 +210,10 @@ namespace agenda2
 				for (int i = 0; i < m_tabulka.Count; i++)
 				{
 					ColumnDef def = m_tabulka.Get(i);
-					item.SubItems.Add(row[def.Stlpec].ToString());
+					if (i == 0)
+						item.Text = row[def.Stlpec].ToString();
+					else
+						item.SubItems.Add(row[def.Stlpec].ToString());
 				}
 				listView.Items.Add(item);
 			}
@@ -232,7 +235,7 @@ namespace agenda2
 			foreach (DataColumn column in row.Table.Columns)
 			{
 				if (column.DataType == typeof(string))
-					row[column] = "test"+column.ColumnName;
+					row[column] = string.Empty;
 			}
 			dialogAutoDef dlg = new dialogAutoDef(m_Form, m_tabulka.Tabulka);
 			dlg.SetDataRow(row);
