@@ -192,6 +192,13 @@ public class ObrazovkyEvidencieTests
 		Obrazovka(a, "ItemCinnostUcitel");
 		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Dozor")).Cells[ho].Value);
 		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Olympiáda")).Cells[bi].Value);
+
+		// riadok učiteľa v činnosti bez hodín (zo starších údajov): obrazovka sa otvorí a bunka je prázdna
+		a.Form.GetDataSet().Cinnost_ucitel.Select("UcitelID = " + ho).Single()["p_Hodin"] = DBNull.Value;
+		a.Form.m_DataManag.Update("Cinnost_ucitel");
+		Obrazovka(a, "ItemBudova");
+		Obrazovka(a, "ItemCinnostUcitel");
+		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Dozor")).Cells[ho].Value);
 	}
 
 	/// <summary>B10 (po nastaveniach dochádzky B6): dochádzka žiakov triedy za deň zapísaná priamo do mriežky sa uloží, zmení a nulou
@@ -238,6 +245,17 @@ public class ObrazovkyEvidencieTests
 		Obrazovka(a, "ItemDochadzka");
 		Mriezka(a).GetRow(0).Expanded = true;
 		Assert.Equal(3.0, Mriezka(a).GetRow(Riadok(a, "StudentMeno", "Kováčová, Jana")).Cells["Ospr"].Value);
+	}
+
+	/// <summary>Týždenný záznam s 5 hodinami teórie a denné záznamy toho týždňa so 7 hodinami praxe: spolu sa ráta teória aj prax.</summary>
+	[Fact]
+	public void DochadzkaTyzdenSTeoriouADniSPraxou()
+	{
+		var tyzden = new DochadzkaSpolu(5, 0, 0, 0, 0);
+		tyzden.VezmiMaximum(new DochadzkaSpolu(7, 0, 7, 0, 0));
+		Assert.Equal(5.0, tyzden.TeoriaOspr);
+		Assert.Equal(7.0, tyzden.PraxOspr);
+		Assert.Equal(12.0, tyzden.Ospr);
 	}
 
 	/// <summary>Čítačka pri termináli: kód terminálu a číslo karty ako klávesy, potom chvíľa ticha.</summary>
