@@ -45,4 +45,13 @@ public class DataPropTests
 		Assert.Equal("3.5.2010", DataProp.GetDatumPropertyValue("3.5.2010", "datum"));
 		Assert.Equal("1.9.2010", DataProp.GetDatumPropertyValue((object)d, "datum"));
 	}
+
+	[Fact]
+	public void RokDochadzkySlovomPodlaJazyka()
+	{
+		Assert.Equal("ninth", DataProp.GetRokDochadzkyString(9, "ang", null));
+		Assert.Equal("второй", DataProp.GetRokDochadzkyString(2, "rus", null));
+		Assert.Equal("второго", DataProp.GetRokDochadzkyString(2, "rus", "o"));
+		Assert.Equal("дев'ятого", DataProp.GetRokDochadzkyString(9, "rus", "o"));
+	}
 }
