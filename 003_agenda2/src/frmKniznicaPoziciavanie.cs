@@ -1788,7 +1788,10 @@ namespace agenda2
 
 			Image scaledImg;
 			scaledImg = new Bitmap(i, new Size((int) (i.Width * d), (int) (i.Height * d)));
+			Image old = box.Image;
 			box.Image = scaledImg; 
+			i.Dispose();
+			if (old != null) old.Dispose();
 		}
 
 		private void linkPopis_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
