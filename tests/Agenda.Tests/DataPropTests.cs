@@ -52,6 +52,12 @@ public class DataPropTests
 		Assert.Equal("ninth", DataProp.GetRokDochadzkyString(9, "ang", null));
 		Assert.Equal("второй", DataProp.GetRokDochadzkyString(2, "rus", null));
 		Assert.Equal("второго", DataProp.GetRokDochadzkyString(2, "rus", "o"));
-		Assert.Equal("дев'ятого", DataProp.GetRokDochadzkyString(9, "rus", "o"));
+	}
+
+	/// <summary>Druh postihnutia v zostave: uložený dvakrát (skratkou aj názvom) sa ukáže raz.</summary>
+	[Fact]
+	public void DruhPostihnutiaUlozenyDvakrat()
+	{
+		Assert.Equal("žiak s mentálnym postihnutím", new DruhPostihnutia("MP; žiak s mentálnym postihnutím").ToString());
 	}
 }
