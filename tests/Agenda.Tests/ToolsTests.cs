@@ -121,4 +121,11 @@ public class ToolsTests
 		Assert.Equal(new[] { "x", "y,z" }, Tools.SplitCSVLine("x,\"y,z\"", ',', true));
 		Assert.Empty(Tools.SplitCSVLine(null));
 	}
+
+	/// <summary>Výraz v poli veľkosti učebne: záporný medzivýsledok odčítania nezruší výpočet.</summary>
+	[Fact]
+	public void VyrazSoZapornymMedzivysledkom()
+	{
+		Assert.Equal(10.0, agenda2.Evaluator.Evaluate("50-60+20"));
+	}
 }
