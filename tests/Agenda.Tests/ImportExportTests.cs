@@ -216,6 +216,32 @@ public class ImportExportTests
 		Assert.Equal("0556021234", a.Form.GetDataSet().Student.Select("p_meno = 'Eva'")[0]["p_rodne_cislo"]);
 	}
 
+	/// <summary>C24: CSV v UTF-8 s kódovaním UTF-8 zvoleným v okne importu: mená žiakov ostanú s diakritikou.</summary>
+	[Fact]
+	public void ImportCsvUtf8ZachovaDiakritiku()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		string subor = Path.Combine(a.Dir, "ziaci.csv");
+		File.WriteAllText(subor, "priezvisko;meno\r\nNovák;Peter\r\nKováčová;Eva\r\n", new UTF8Encoding(false));
+		a.Odpovedz = Raz(f =>
+		{
+			if (JeDialogSuboru(f)) return OtvorSubor(f, subor);
+			if (!(f is ImportClipboard i)) return false;
+			((CheckBox)Pole(i, "checkPrvyRiadok")).Checked = true;
+			i.BeginInvoke((Action)(() =>
+			{
+				KlikniHned(i, "Načítať CSV súbor...");
+				((ComboBox)Pole(i, "comboKodovanie")).SelectedItem = "UTF-8";
+				((RadioButton)Pole(i, "radioSposobVsetkoNove")).Checked = true;
+				KlikniHned(i, "Importuj tieto údaje");
+			}));
+			return true;
+		});
+		Prikaz(a, "ImportClipboard");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "Kováčová Eva", "Novák Peter" }, Ziaci(a));
+	}
+
 	/// <summary>C26: import z eŠkoly: súbor žiakov (.xls s hlavičkou) cez okno importu zo schránky, žiaci sú potom v databáze.</summary>
 	[Fact]
 	public void ImportESkolyPridaZiakov()
