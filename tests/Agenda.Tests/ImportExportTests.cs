@@ -242,6 +242,35 @@ public class ImportExportTests
 		Assert.Equal(new[] { "Kováčová Eva", "Novák Peter" }, Ziaci(a));
 	}
 
+	/// <summary>C24: import CSV s doplnením (Dovtip sa): žiak s novým rodným číslom, ktorého meno má už iný žiak,
+	/// sa pridá; údaje toho druhého (jeho rodné číslo) ostanú.</summary>
+	[Fact]
+	public void ImportCsvNoveRodneCisloNeprepiseMenovca()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		string subor = Path.Combine(a.Dir, "ziaci.csv");
+		foreach (var (riadok, sposob) in new[] { ("Novák;Peter;0501011234", "radioSposobVsetkoNove"), ("Novák;Peter;0601011234", "radioSposobDovtipSa") })
+		{
+			File.WriteAllText(subor, "priezvisko;meno;rodnecislo\r\n" + riadok + "\r\n", Encoding.GetEncoding(1250));
+			a.Odpovedz = Raz(f =>
+			{
+				if (JeDialogSuboru(f)) return OtvorSubor(f, subor);
+				if (!(f is ImportClipboard i)) return false;
+				((CheckBox)Pole(i, "checkPrvyRiadok")).Checked = true;
+				i.BeginInvoke((Action)(() =>
+				{
+					KlikniHned(i, "Načítať CSV súbor...");
+					((RadioButton)Pole(i, sposob)).Checked = true;
+					KlikniHned(i, "Importuj tieto údaje");
+				}));
+				return true;
+			});
+			Prikaz(a, "ImportClipboard");
+			a.Odpovedz = null;
+		}
+		Assert.Equal(new[] { "0501011234", "0601011234" }, Tabulka(a, "Student").Select(r => r["p_rodne_cislo"].ToString()).OrderBy(x => x));
+	}
+
 	/// <summary>C26: import z eŠkoly: súbor žiakov (.xls s hlavičkou) cez okno importu zo schránky, žiaci sú potom v databáze.</summary>
 	[Fact]
 	public void ImportESkolyPridaZiakov()
