@@ -71,6 +71,28 @@ public class MriezkaTests
 		Assert.Equal(new[] { "Fyzika 2", "Správanie" }, Hodnoty(a, "p_meno").OrderBy(x => x));
 	}
 
+	/// <summary>Issue 56: z dvoch vybraných predmetov druhý učí trieda tohto roka, označenie za historický sa odmietne celé:
+	/// ani prvý predmet neostane označený (v programe ani v zozname predmetov).</summary>
+	[Fact]
+	public void HistorickePredmetyOdmietnuteCele()
+	{
+		using var a = Spusti();
+		NovyPredmet(a, "Fyzika", "FYZ");
+		NovyPredmet(a, "Matematika", "MAT");
+		NovaTrieda(a, "1.A", "1A", 1);
+		PredmetyTriedy(a, "1.A", "MAT");
+		Obrazovka(a, "ItemPredmety");
+		VyberRiadok(a, "p_meno", "Fyzika");
+		var g = Mriezka(a);
+		DataRow fyzika = ((DataRowView)g.GetRow().DataRow).Row;
+		g.SelectedItems.Add(Enumerable.Range(0, g.RowCount).First(i => Convert.ToString(g.GetRow(i).Cells["p_meno"].Value) == "Matematika"));
+		Dialog<agenda2.evberaMessageBox>(a, "PredmetyVyprsali", d => { });
+		Assert.Contains(a.Hlasenia, h => h.Contains("Predmet Matematika nemožno označiť ako historický"));
+		Assert.Equal(DBNull.Value, fyzika["p_vyprsal_v_roku"]);
+		Obrazovka(a, "ItemPredmety");
+		Assert.Contains("Fyzika", Hodnoty(a, "p_meno"));
+	}
+
 	/// <summary>B23, B37: poplatky krúžku a platby ukáže mriežka v eurách, v zázname ostanú, ako ich dialóg uložil.</summary>
 	[Theory]
 	[InlineData("ItemKruzok", "p_name", "Kruzok")]
