@@ -532,5 +532,17 @@ public class PrikazyMaturitaTests
 		Assert.Equal(2, a.Hlasenia.Count);
 		Assert.StartsWith("frmPercenta Prepočet výsledku (percent/priemeru) na známku", a.Hlasenia[0]);
 		Assert.EndsWith(": Nebola vykonaná (ani potrebná) žiadna zmena.", a.Hlasenia[1]);
+
+		// právo učiteľky na SMS triede najprv len na čítanie, potom aj na úpravy: platí úprava (celé právo aj pre triedu)
+		var prava = a.Form.GetNonPrintDataSet().Rights;
+		foreach (int citanie in new[] { 1, 0 })
+		{
+			var r = prava.NewRightsRow();
+			r["ID"] = -10 - citanie; r["UcitelID"] = ho; r["RightTypeID"] = (int)UserRights.RightTypes.SMS_TRIEDA; r["TriedaID"] = trieda; r["p_read_edit_flag"] = citanie;
+			prava.AddRightsRow(r);
+		}
+		typeof(UserRights).GetField("basicRightsCache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(a.Form.m_UserRights, null);
+		Assert.Equal(UserRights.ReadEditFlag.READ_EDIT, a.Form.m_UserRights.GetBasicRight(UserRights.RightTypes.SMS_TRIEDA));
+		Assert.Equal(UserRights.ReadEditFlag.READ_EDIT, a.Form.m_UserRights.GetBasicRight(UserRights.RightTypes.SMS_TRIEDA, trieda.ToString()));
 	}
 }
