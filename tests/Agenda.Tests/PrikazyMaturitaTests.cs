@@ -504,6 +504,12 @@ public class PrikazyMaturitaTests
 		Assert.Empty(a.Hlasenia);
 		PravoNaZnamky(a, trieda, ho);
 		Assert.Equal(new[] { ho + "|" + trieda + "|" + m }, Sql(a, "SELECT UcitelID, TriedaID, PredmetID FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+		// uložené právo bez príznaku čítania a zmeny: nové uloženie osnovy ho učiteľke dá na zmenu (0)
+		ds.Rights.Select("RightTypeID=7")[0]["p_read_edit_flag"] = DBNull.Value;
+		a.Form.m_DataManag.Update("Rights");
+		((MultiColumnCombo)Pole(a.Form.m_controlZTPU, "comboUcitel1")).Value = null;
+		PravoNaZnamky(a, trieda, ho);
+		Assert.Equal(new[] { "0" }, Sql(a, "SELECT p_read_edit_flag FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 		void Uzavri()
 		{
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
