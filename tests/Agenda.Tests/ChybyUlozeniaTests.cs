@@ -317,7 +317,7 @@ public class ChybyUlozeniaTests
 		Assert.Equal(new DateTime(2014, 9, 15), (DateTime)r["datum9"]);
 	}
 
-	/// <summary>C101: Publikovať lokálne prepína Default → lokálny disk → CymeZa a hlásenie povie, na čo sa prepol.</summary>
+	/// <summary>C101: Publikovať lokálne prepína Default (CymeZa) → lokálny disk → späť a hlásenie povie, na čo sa prepol.</summary>
 	[Fact]
 	public void C101_HlasenieOSposobePublikovania()
 	{
@@ -329,6 +329,6 @@ public class ChybyUlozeniaTests
 		Assert.Collection(a.Hlasenia,
 			h => Assert.Contains("zmenil na: Lokálny disk", h),
 			h => Assert.Contains("zmenil na: CymeZa", h));
-		Assert.Equal(frmWWW_Export.ExportTarget.CymeZa, frmWWW_Export.m_exportTarget);
+		Assert.Equal(frmWWW_Export.ExportTarget.Default, frmWWW_Export.m_exportTarget);
 	}
 }
