@@ -105,6 +105,8 @@ namespace agenda2.Primacky {
 			else if (rowNum % 2 == 1)
 				backBrush = new SolidBrush(m_Form.m_PrimackyDG.m_ColorAlternateBack);
 			base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+			if (m_bFarba || rowNum % 2 == 1)
+				backBrush.Dispose();
 		}
 	}
 }
