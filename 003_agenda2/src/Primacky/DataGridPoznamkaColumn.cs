@@ -57,6 +57,8 @@ namespace agenda2.Primacky {
 			if (rowNum % 2 == 1)
 				backBrush = new SolidBrush(m_Form.m_PrimackyDG.m_ColorAlternateBack);
 			base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+			if (rowNum % 2 == 1)
+				backBrush.Dispose();
 		}
 	}
 }
