@@ -599,6 +599,9 @@ public class PrikazyZoznamyTests
 		Assert.StartsWith("KP1300001;12345678;Gymnázium Test;2;0;", File.ReadAllText(Path.Combine(sluzby.Data, "kp-registracie.txt")));
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR ") && h.Contains("KP1300001"));
 		Assert.Equal("KP1300007,KP1300001", a.Form.m_DataManag.GetDBSetting("CisloProtokoluKP2013"));
+		// odpoveď so zlyhaním bez '#' a s '#' ďalej na stránke (odkaz): neznáma chyba v konzole, bez výnimky
+		Assert.True(PrintTELVOTOR.FailStringToConsole(a.Form, "<!--FAIL -->\n<a href=\"#hore\">Hore</a>"));
+		Assert.Equal(new[] { "Neznáma chyba" }, (List<string>)Pole(a.Form.m_UserConsole, "m_list"));
 	}
 
 	/// <summary>C40: zoznam škôl strednej školy ukáže záznam vlastnej školy (identifikátor CymeZa zvolený v okne Záloha,
