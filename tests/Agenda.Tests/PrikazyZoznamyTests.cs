@@ -459,6 +459,15 @@ public class PrikazyZoznamyTests
 		var priemery = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record)
 			.Select(r => r.Cells["Priezvisko"].Text + " " + r.Cells["2017_2_priemer"].Value).OrderBy(x => x);
 		Assert.Equal(new[] { "Kováčová 3", "Novák 1,5" }, priemery);
+		// vybrané predmety: zaškrtnutá Fyzika ostane zaškrtnutá aj po prepnutí na všetky predmety a obnovení zoznamov
+		var c = a.Form.m_controlPriemeryZiakov;
+		var zoznam = (ListView)Pole(c, "listPredmety");
+		((DevComponents.DotNetBar.Controls.CheckBoxX)Pole(c, "checkPredmetyVybrane")).Checked = true;
+		zoznam.Items.Cast<ListViewItem>().Single(i => i.Text == "F").Checked = true;
+		((DevComponents.DotNetBar.Controls.CheckBoxX)Pole(c, "checkPredmetyVsetky")).Checked = true;
+		c.UpdateZoznamy();
+		((DevComponents.DotNetBar.Controls.CheckBoxX)Pole(c, "checkPredmetyVybrane")).Checked = true;
+		Assert.Equal(new[] { "F" }, zoznam.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Text));
 	}
 
 	/// <summary>C61: údaje o vzdelávacích poukazoch (škola, prijatý poukaz externého žiaka, počet z Všeobecných údajov poukazov)
