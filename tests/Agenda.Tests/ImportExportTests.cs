@@ -190,68 +190,17 @@ public class ImportExportTests
 			new[] { "kod.sasz", "skolsky.rok", "rocnik", "forma.vzdelavania" }.Select(k => d[k].InnerText)));
 	}
 
-	/// <summary>C24: import zo súboru CSV (hlavička priezvisko;meno;rodnecislo) pridá žiakov do zoznamu žiakov.</summary>
+	/// <summary>C24: import zo súboru CSV (hlavička priezvisko;meno;rodnecislo) pridá žiakov do zoznamu žiakov; druhý súbor
+	/// v UTF-8 s doplnením (Dovtip sa): mená ostanú s diakritikou a žiak s novým rodným číslom, ktorého meno má už iný
+	/// žiak, sa pridá, údaje toho druhého ostanú.</summary>
 	[Fact]
 	public void ImportCsvPridaZiakov()
 	{
 		using var a = AgendaStart.Spusti(true, true);
 		string subor = Path.Combine(a.Dir, "ziaci.csv");
-		File.WriteAllText(subor, "priezvisko;meno;rodnecislo\r\nNovák;Peter;0501011234\r\nKováčová;Eva;0556021234\r\n", Encoding.GetEncoding(1250));
-		a.Odpovedz = Raz(f =>
+		void Importuj(string riadky, Encoding kodovanie, string sposob)
 		{
-			if (JeDialogSuboru(f)) return OtvorSubor(f, subor);
-			if (!(f is ImportClipboard i)) return false;
-			((CheckBox)Pole(i, "checkPrvyRiadok")).Checked = true;
-			i.BeginInvoke((Action)(() =>
-			{
-				KlikniHned(i, "Načítať CSV súbor...");
-				((RadioButton)Pole(i, "radioSposobVsetkoNove")).Checked = true;
-				KlikniHned(i, "Importuj tieto údaje");
-			}));
-			return true;
-		});
-		Prikaz(a, "ImportClipboard");
-		a.Odpovedz = null;
-		Assert.Equal(new[] { "Kováčová Eva", "Novák Peter" }, Ziaci(a));
-		Assert.Equal("0556021234", a.Form.GetDataSet().Student.Select("p_meno = 'Eva'")[0]["p_rodne_cislo"]);
-	}
-
-	/// <summary>C24: CSV v UTF-8 s kódovaním UTF-8 zvoleným v okne importu: mená žiakov ostanú s diakritikou.</summary>
-	[Fact]
-	public void ImportCsvUtf8ZachovaDiakritiku()
-	{
-		using var a = AgendaStart.Spusti(true, true);
-		string subor = Path.Combine(a.Dir, "ziaci.csv");
-		File.WriteAllText(subor, "priezvisko;meno\r\nNovák;Peter\r\nKováčová;Eva\r\n", new UTF8Encoding(false));
-		a.Odpovedz = Raz(f =>
-		{
-			if (JeDialogSuboru(f)) return OtvorSubor(f, subor);
-			if (!(f is ImportClipboard i)) return false;
-			((CheckBox)Pole(i, "checkPrvyRiadok")).Checked = true;
-			i.BeginInvoke((Action)(() =>
-			{
-				KlikniHned(i, "Načítať CSV súbor...");
-				((ComboBox)Pole(i, "comboKodovanie")).SelectedItem = "UTF-8";
-				((RadioButton)Pole(i, "radioSposobVsetkoNove")).Checked = true;
-				KlikniHned(i, "Importuj tieto údaje");
-			}));
-			return true;
-		});
-		Prikaz(a, "ImportClipboard");
-		a.Odpovedz = null;
-		Assert.Equal(new[] { "Kováčová Eva", "Novák Peter" }, Ziaci(a));
-	}
-
-	/// <summary>C24: import CSV s doplnením (Dovtip sa): žiak s novým rodným číslom, ktorého meno má už iný žiak,
-	/// sa pridá; údaje toho druhého (jeho rodné číslo) ostanú.</summary>
-	[Fact]
-	public void ImportCsvNoveRodneCisloNeprepiseMenovca()
-	{
-		using var a = AgendaStart.Spusti(true, true);
-		string subor = Path.Combine(a.Dir, "ziaci.csv");
-		foreach (var (riadok, sposob) in new[] { ("Novák;Peter;0501011234", "radioSposobVsetkoNove"), ("Novák;Peter;0601011234", "radioSposobDovtipSa") })
-		{
-			File.WriteAllText(subor, "priezvisko;meno;rodnecislo\r\n" + riadok + "\r\n", Encoding.GetEncoding(1250));
+			File.WriteAllText(subor, "priezvisko;meno;rodnecislo\r\n" + riadky, kodovanie);
 			a.Odpovedz = Raz(f =>
 			{
 				if (JeDialogSuboru(f)) return OtvorSubor(f, subor);
@@ -260,6 +209,7 @@ public class ImportExportTests
 				i.BeginInvoke((Action)(() =>
 				{
 					KlikniHned(i, "Načítať CSV súbor...");
+					if (kodovanie is UTF8Encoding) ((ComboBox)Pole(i, "comboKodovanie")).SelectedItem = "UTF-8";
 					((RadioButton)Pole(i, sposob)).Checked = true;
 					KlikniHned(i, "Importuj tieto údaje");
 				}));
@@ -268,7 +218,13 @@ public class ImportExportTests
 			Prikaz(a, "ImportClipboard");
 			a.Odpovedz = null;
 		}
-		Assert.Equal(new[] { "0501011234", "0601011234" }, Tabulka(a, "Student").Select(r => r["p_rodne_cislo"].ToString()).OrderBy(x => x));
+		Importuj("Novák;Peter;0501011234\r\nKováčová;Eva;0556021234\r\n", Encoding.GetEncoding(1250), "radioSposobVsetkoNove");
+		Assert.Equal(new[] { "Kováčová Eva", "Novák Peter" }, Ziaci(a));
+		Assert.Equal("0556021234", a.Form.GetDataSet().Student.Select("p_meno = 'Eva'")[0]["p_rodne_cislo"]);
+
+		Importuj("Novák;Peter;0601011234\r\nŽilová;Ľubica;0655011234\r\n", new UTF8Encoding(false), "radioSposobDovtipSa");
+		Assert.Equal(new[] { "Kováčová Eva", "Novák Peter", "Novák Peter", "Žilová Ľubica" }, Ziaci(a));
+		Assert.Contains("0501011234", Tabulka(a, "Student").Select(r => r["p_rodne_cislo"].ToString()));
 	}
 
 	/// <summary>C26: import z eŠkoly: súbor žiakov (.xls s hlavičkou) cez okno importu zo schránky, žiaci sú potom v databáze.</summary>
