@@ -181,6 +181,7 @@ namespace agenda2
             // field is exactly "1". Example: "0;1" turns barcode off and chip on.
             m_citacka_ciarova = words.Length > 0 && words[0] == "0" ? false : true;
             m_citacka_cipova = words.Length > 1 && words[1] == "1" ? true : false;
+            m_data_loaded = true;
         }
 
         /// <summary>
