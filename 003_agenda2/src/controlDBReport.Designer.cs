@@ -27,6 +27,7 @@ namespace agenda2
 		public static bool m_bAllowTempProperty = false;
 		private int m_bModified = 0;
 		private System.Windows.Forms.Control m_inlineEditControl = null;
+		private System.Drawing.Font m_inlineEditFont = null;
 		private string m_selectedStudent = null;
 		private string m_strankaHeader = null;
 		private bool m_bInitialized = false;
@@ -809,6 +810,11 @@ namespace agenda2
 				this.Controls.Remove(m_inlineEditControl);
 				m_inlineEditControl.Dispose();
 				m_inlineEditControl = null;
+				if (m_inlineEditFont != null)
+				{
+					m_inlineEditFont.Dispose();
+					m_inlineEditFont = null;
+				}
 			}
 
 			InlineEditPolickoUpdateRibbon(null);
@@ -830,7 +836,7 @@ namespace agenda2
 
 			if (iepd.enteredVal != null)
 			{
-				iepd.val = iepd.m_details.ToString(m_Form, m_Form.GetDataSet().Tables["Student"].Rows[iepd.rowidAgenda],
+				iepd.val = iepd.m_details == null ? iepd.enteredVal : iepd.m_details.ToString(m_Form, m_Form.GetDataSet().Tables[iepd.m_report.Report.BaseTable].Rows[iepd.rowidAgenda],
 					iepd.enteredVal, iepd.style, m_saveZmenaTabulka);
 				ZmeniloSa(iepd);
 			}
@@ -865,7 +871,7 @@ namespace agenda2
 				iepd.enteredVal = "";
 			else
 				iepd.enteredVal = DataProp.GetDatumPropertyValue(control.Value, "datum_db10");
-			iepd.val = iepd.m_details.ToString(m_Form, m_Form.GetDataSet().Tables["Student"].Rows[iepd.rowidAgenda],
+			iepd.val = iepd.m_details.ToString(m_Form, m_Form.GetDataSet().Tables[iepd.m_report.Report.BaseTable].Rows[iepd.rowidAgenda],
 				iepd.enteredVal, iepd.style, m_saveZmenaTabulka);
 			ZmeniloSa(iepd);
 		}
@@ -1074,6 +1080,7 @@ namespace agenda2
 			if (e.Index >= 0)
 				item = cb.Items[e.Index].ToString();
 			e.Graphics.DrawString(item, e.Font, Brushes.Black, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), stringFormat);
+			stringFormat.Dispose();
 
 			e.DrawFocusRectangle();
 		}
@@ -1342,6 +1349,7 @@ namespace agenda2
 						System.Drawing.Font font1 = new System.Drawing.Font(m_inlineEditControl.Font.FontFamily, (float)fontSize, fontStyle);
 
 						m_inlineEditControl.Font = font1;
+						m_inlineEditFont = font1;
 					}
 
 					m_inlineEditControl.Name = "m_inlineEditControl";
@@ -1524,7 +1532,7 @@ namespace agenda2
 					if (tlacitStudentov != null)
 					{
 						int pocetStran = 2;
-						if (m_report != null)
+						if (m_report != null && m_report.Report.KolkoStranovaZostava() > 0)
 						{
 							pocetStran = m_report.Report.KolkoStranovaZostava();
 						}
@@ -2448,6 +2456,7 @@ namespace agenda2
 				foreach (Control c in triediButtony)
 				{
 					ExpPanel.Controls.Remove(c);
+					c.Dispose();
 				}
 
 				// - - - - - - - - - - - - - -
