@@ -340,6 +340,8 @@ namespace agenda2
 					foreach (DataRow aPredmetRow in m_Form.GetDataSet().Predmet.Select(null, "p_meno"))
 					{
 						MainDataSet.PredmetRow rowPredmet = (MainDataSet.PredmetRow)aPredmetRow;
+						if (rowPredmet.PredmetID == oldPredmetID)
+							newSelectIndex = comboPredmet.Items.Count;
 						comboPredmet.Items.Add(new MainTools.ComboItem(rowPredmet.PredmetID, rowPredmet["p_skratka"].ToString() + " " + rowPredmet["p_meno"].ToString()));
 					}
 				}
@@ -629,7 +631,7 @@ namespace agenda2
 					}
 					case 30:
 					{
-						DateTime aPrve = value;
+						DateTime aPrve = value.Date;
 						if (aPrve.Day != 1)
 						{
 							aPrve = new DateTime(aPrve.Year,aPrve.Month,1);
