@@ -897,7 +897,7 @@ namespace agenda2
                             if( PastedHTML != "" )
                                 tabCasti.SelectedTab = tabWord;
                             else
-                                if( Subor != "" )
+                                if( Subor != "" && tabCasti.TabPages.Contains( tabSubor ) )
                                     tabCasti.SelectedTab = tabSubor;
                             else
                                 tabCasti.SelectedTab = tabText;
@@ -1121,7 +1121,7 @@ namespace agenda2
                         // Pasting starts at the current cell and adds rows and columns as needed.
                         // For example, "1\t2\n3" at row 0, column 1 fills (0,1)=1, (0,2)=2 and
                         // (1,1)=3.
-                        string[] rows = data.Trim( '\n', '\r' ).Split( '\n' );
+                        string[] rows = data.Replace( "\r", "" ).Trim( '\n' ).Split( '\n' );
                         int row = gridCSV.Row;
                         if( row < 0 )
                             row = 0;
@@ -1134,17 +1134,20 @@ namespace agenda2
                             if( dt.Rows.Count <= row2 )
                                 dt.Rows.Add( dt.NewRow() );
                             int col2 = col;
-                            // Spaces and ';' are trimmed from both ends of each row, so empty
-                            // cells at the row edges are not pasted.
-                            string[] cols = datarow.Trim( ' ', ';' ).Split( ';' );
+                            // Spaces are trimmed from both ends of each row and ';' from its end,
+                            // so empty cells at the row end are not pasted.
+                            string[] cols = datarow.Trim( ' ' ).TrimEnd( ';' ).Split( ';' );
                             foreach( string datacell in cols )
                             {
                                 // A new column is added to both the DataTable and the grid under
                                 // the same "c" name, so binding stays aligned.
                                 if( dt.Columns.Count <= col2 )
                                 {
-                                    dt.Columns.Add( "c" + col2 );
-                                    gridCSV.Tables[0].Columns.Add( "c" + col2 ).Caption = "";
+                                    string nm = "c" + ( int.Parse( dt.Columns[dt.Columns.Count - 1].ColumnName.Substring( 1 ) ) + 1 );
+                                    dt.Columns.Add( nm );
+                                    GridEXColumn gx = gridCSV.Tables[0].Columns.Add( nm );
+                                    gx.Caption = "";
+                                    gx.DataMember = nm;
                                 }
                                 dt.Rows[row2][col2] = datacell;
                                 col2++;
