@@ -2431,7 +2431,7 @@ namespace agenda2
 				{
 					MC.comboUcitelInitialized = false;
                     frmFilter.filterPodmienkaStudent pc = (frmFilter.filterPodmienkaStudent)fp.PodmienkaPodlaTypu(typeof(frmFilter.filterPodmienkaStudent));
-                    if (pc != null && pc.FilterStudentDatumTyp == frmFilter.filterPodmienkaStudent.FilterStudentDatumFiltrovatTyp.hocikedy)
+                    if (pc == null || pc.FilterStudentDatumTyp == frmFilter.filterPodmienkaStudent.FilterStudentDatumFiltrovatTyp.hocikedy)
 					{
 						m_Form.MC.comboUcitelZamestnany.IsNullDate = true;
 					}
@@ -3075,6 +3075,7 @@ namespace agenda2
 							string sprava = "Poukazy v tejto verzii programu evbeRaAgenda môžete odosielať iba za rok " + MainTools.Tools.GetYearString(MainForm.m_vzdelavaciePoukazyRok) + ". Momentálne máte v programe zvolený iný školský rok.";
 							MsgHelp msg1 = new MsgHelp(sprava, 826);
 							msg1.ShowDialog();
+							msg1.Dispose();
 							return;
 						}
 						if ((!m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.ALL))
