@@ -90,6 +90,7 @@ namespace agenda2
                     listKarty.Items.Add(item);
                 }
             }
+            Form.Dispose();
         }
 
         private void listKarty_DoubleClick(object sender, System.EventArgs e)
@@ -111,6 +112,7 @@ namespace agenda2
                     // the type text.
                     listKarty.SelectedItems[0].SubItems[1].Text = KartaCislo.GetTypKartaText(karta.Typ);
                 }
+                Form.Dispose();
             }
         }
 
