@@ -690,6 +690,7 @@ namespace agenda2
 				this.radioKlasifikaciaPredmet.Checked = false;
 				this.radioKlasifikaciaTriedy.Checked = false;
 				this.radioKlasifikaciaZiaci.Checked = false;
+				this.radioKlasifikaciaPriebezne.Checked = false;
 
                 this.radioDochadzkaPredmetTriedy.Checked = false;
                 this.radioDochadzkaPredmetZiaci.Checked = false;
@@ -828,6 +829,7 @@ namespace agenda2
                 }
                 m_printLogPopisy = archiv;
             }
+            frmDetail.Dispose();
 
         }
 
@@ -1071,7 +1073,7 @@ namespace agenda2
 				// yields -1, as does an empty subject combo.
 				if (this.Klasifikacia == EnumKlasifikacia.Predmet)
 				{
-					if (comboPredmet.Value == null)
+					if ((comboPredmet.Value == null) || (comboPredmet.Value == System.DBNull.Value))
 					{
 						return -1;
 					}
@@ -1097,7 +1099,7 @@ namespace agenda2
 				// nothing is chosen. Otherwise the ID is returned as text.
 				if (checkKlasifikaciaIbaOdbor.Checked)
 				{
-					if (comboOdbor.Value == null)
+					if ((comboOdbor.Value == null) || (comboOdbor.Value == System.DBNull.Value))
 					{
 						return "";
 					}
