@@ -419,7 +419,7 @@ namespace agenda2
 
 		public KruzokPlatbaPoplatky Poplatky {
 			get {
-				// Returns null when the shared fee does not parse. The error message has already
+				// Returns null when a fee does not parse. The error message has already
 				// been shown.
 				if (!UpdatePoplatky())
 					return null;
@@ -446,6 +446,7 @@ namespace agenda2
 			{
 				m_editboxy[i].Text = m_Poplatky.GetPoplatokString(i, DataFormat.pref_radsej_koruny_ako_euro);
 			}
+			checkAjPrazdniny.Checked = m_Poplatky.AjPrazdniny;
 			UpdateRovnake();
 			robKopirovanieZoSeptembra = true;
 
@@ -549,7 +550,7 @@ namespace agenda2
 				for (int i=1;i<=12;i++)
 				{
 					string s = m_editboxy[i].Text;
-					UlozPoplatokAkTreba(i, s);
+					if (!UlozPoplatokAkTreba(i, s)) return false;
 				}
 			}
 			return true;
