@@ -165,6 +165,7 @@ namespace agenda2
                     {
                         vzor.groupPrerusenia.Controls.Remove(cc);
                     }
+                    cc.Dispose();
                 }
             }
             btnDel.Click -= vzor.btnDel_Click;
@@ -279,7 +280,7 @@ namespace agenda2
                 // always covers at least one day even if Validate was skipped.
                 if (ret.Od != DateTime.MinValue)
                 {
-                    if (ret.Do.CompareTo(ret.Od) < 0)
+                    if (ret.Do.CompareTo(ret.Od) <= 0)
                         ret.Do = ret.Od.AddDays(1);
                 }
             }
