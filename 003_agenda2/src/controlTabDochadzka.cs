@@ -257,12 +257,12 @@ namespace agenda2
 			sourChart.OpenData(SoftwareFX.ChartFX.Lite.COD.Values, 2, 3);
 			for(int ix=0; ix<3; ix++) {
 				if(m_nPocetZiakov != 0) {
-					// The class bar is the class total plus this pupil's own value, divided by the
-					// pupil count. For example, a class total of 40, a pupil value of 4 and 22
+					// The class bar is the class total, which already includes this pupil, divided
+					// by the pupil count. For example, a class total of 44 and 22
 					// pupils gives 2.
-					sourChart.Value[1,0] = (m_DochadzkaTrieda[p].Ospr + m_DochadzkaZiak[p].Ospr)/m_nPocetZiakov;
-					sourChart.Value[1,1] = (m_DochadzkaTrieda[p].Neosp + m_DochadzkaZiak[p].Neosp)/m_nPocetZiakov;
-					sourChart.Value[1,2] = (m_DochadzkaTrieda[p].Neskore + m_DochadzkaZiak[p].Neskore)/m_nPocetZiakov;
+					sourChart.Value[1,0] = m_DochadzkaTrieda[p].Ospr/m_nPocetZiakov;
+					sourChart.Value[1,1] = m_DochadzkaTrieda[p].Neosp/m_nPocetZiakov;
+					sourChart.Value[1,2] = m_DochadzkaTrieda[p].Neskore/m_nPocetZiakov;
 				} else {
 					sourChart.Value[1,ix] = 0;
 				}
