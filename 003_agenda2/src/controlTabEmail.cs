@@ -602,7 +602,7 @@ namespace agenda2
             }
 
             // Skontrolujme, či boli zmenené
-            if (povodnaSkupina.SaveString() != m_surodenciSkupina.SaveString())
+            if (m_surodenciSkupina != null && povodnaSkupina.SaveString() != m_surodenciSkupina.SaveString())
             {
                 // Tí čo boli doteraz uložení ale je medzi nimi rozdiel
                 for (int i = 0; i < povodnaSkupina.Pocet; i++)
@@ -725,10 +725,6 @@ namespace agenda2
 
         public bool ValidateControlsEx()
 		{
-            // Sibling links are written before any check below can return false. Those writes to
-            // other students' rows happen even when this validation fails.
-            VyriesitSurodencov();
-
             m_frmStudent.PrepareStudentExtraRow();
 
             if (checkIbaInicialky.Checked)
@@ -771,6 +767,9 @@ namespace agenda2
                     return false;
                 }
             }
+
+            // Sibling links are written only after all checks above have passed.
+            VyriesitSurodencov();
 
             return true;
 		}
@@ -943,6 +942,7 @@ namespace agenda2
                 {
                     if (surodenecLabel.Parent.Controls.Contains(surodenecLabel))
                         surodenecLabel.Parent.Controls.Remove(surodenecLabel);
+                    surodenecLabel.Dispose();
                 }
                 foreach (Button surodenecBtnDel in m_surodenciBtnDel)
                 {
@@ -951,6 +951,7 @@ namespace agenda2
                     surodenecBtnDel.Click -= new EventHandler(btnSurodenecDel_Click);
                     if (surodenecBtnDel.Parent.Controls.Contains(surodenecBtnDel))
                         surodenecBtnDel.Parent.Controls.Remove(surodenecBtnDel);
+                    surodenecBtnDel.Dispose();
                 }
             }
             m_surodenciLabel = new List<Label>();
