@@ -1492,9 +1492,9 @@ namespace agenda2
       // value. A clear always stores an empty string.
       if (prevValueRajon != comboRajonValue)
       {
-        // Because of the || in the parentheses, any non-empty combo value that differs from the
-        // stored one is written.
-        if (comboRajonValue == "" || comboRajonValue != "" && (prevValueRajon != "" || prevValueRajon != computedValueRajon))
+        // A non-empty combo value is written when a value was already stored, or when it differs
+        // from the value derived from the address.
+        if (comboRajonValue == "" || comboRajonValue != "" && (prevValueRajon != "" || comboRajonValue != computedValueRajon))
           m_frmStudent.m_DataRowStudentExtra["p_spadova_skola"] = comboRajonValue;
       }
 
