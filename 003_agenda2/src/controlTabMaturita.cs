@@ -2694,9 +2694,9 @@ namespace agenda2
 				m_ucast_ufic[i - 1].Enabled = !(!predmetSelected || !canMaturitaRozpis) && m_predmety[i - 1].Enabled;
 				m_nahrada[i - 1].Enabled = nahradaEnabled && canMaturitaRozpis && m_predmety[i - 1].Enabled;
 				m_nahrada_uroven[i - 1].Enabled = nahradaEnabled && m_predmety[i - 1].Enabled;
-				// A level combo that already holds text stays enabled whatever the type, so an
-				// existing value can be changed.
-				m_urovne[i - 1].Enabled = (urovenEnabled && m_predmety[i - 1].Enabled) || m_urovne[i-1].Text != "";
+				// In an editable row, a level combo that already holds text stays enabled whatever
+				// the type, so an existing value can be changed.
+				m_urovne[i - 1].Enabled = m_predmety[i - 1].Enabled && (urovenEnabled || m_urovne[i-1].Text != "");
 				if (m_urovne[i - 1].Enabled && m_predmety[i - 1].Value != null && m_predmety[i - 1].Value is int)
 				{
 					MainDataSet.PredmetRow predmetRow = this.m_Form.GetDataSet().Predmet.FindByPredmetID((int)m_predmety[i - 1].Value);
@@ -3040,6 +3040,7 @@ namespace agenda2
 					string msg = "Pre žiaka máte zvolených niekoľko maturitných predmetov, ale žiaden predmet nemá zvolený typ predmetu v karte predmetu. Chcete vedieť, ako typ predmetu zadať?";
 					MsgHelp msgh = new MsgHelp(msg, 764);
 					msgh.ShowDialog();
+					msgh.Dispose();
 					pocetZobrazeniTypPredmetu++;
 				}
 				if (pocetTypov > 0 && pocetSpravnePlnenychPodmienok > 0 && pocetZobrazeniChybaPercentaDB < 2 && DateTime.Now < new DateTime(2006, 5, 25))
@@ -3208,6 +3209,7 @@ namespace agenda2
 			{
 				frmMaturitaOpravna frm = new frmMaturitaOpravna(this.m_Form, this.m_mfr.StudentID, this.m_mfr.Opakovanie, 1);
 				frm.ShowDialog(this);
+				frm.Dispose();
 			}
 		}
 
