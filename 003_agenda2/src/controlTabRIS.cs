@@ -246,6 +246,7 @@ namespace agenda2
       this.comboOblastPosobnosti.Size = new System.Drawing.Size( 306, 20 );
       this.comboOblastPosobnosti.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
       this.comboOblastPosobnosti.TabIndex = 1007;
+      this.comboOblastPosobnosti.KeyDown += new System.Windows.Forms.KeyEventHandler( combo_KeyDown );
       // 
       // labelOblastPosobnosti
       // 
