@@ -793,6 +793,7 @@ namespace agenda2
 			m_frmAgendaDialog.BindCalendar(datumSpecialPripl, m_frmAgendaDialog.m_DataRow, "p_special_pripl_datum", "Ucitel");
 			m_frmAgendaDialog.BindCalendar(datumSpecialPripl2, m_frmAgendaDialog.m_DataRow, "p_special_pripl2_datum", "Ucitel");
 
+			m_frmAgendaDialog.BindNumber(editKreditSumar, m_frmAgendaDialog.m_DataRow, "p_kredit", "Ucitel");
 			m_frmAgendaDialog.BindNumber(editKreditPriplVyska, m_frmAgendaDialog.m_DataRow, "p_kredit_pripl_vyska", "Ucitel");
 			m_frmAgendaDialog.BindNumber(editSpecialPriplVyska, m_frmAgendaDialog.m_DataRow, "p_special_pripl_vyska", "Ucitel");
 			m_frmAgendaDialog.BindNumber(editSpecialPripl2Vyska, m_frmAgendaDialog.m_DataRow, "p_special_pripl2_vyska", "Ucitel");			
@@ -825,6 +826,7 @@ namespace agenda2
 			editPracZmluvaCislo.DataBindings.Clear();
 			editVypovedCislo.DataBindings.Clear();
 
+			editKreditSumar.DataBindings.Clear();
 			editKreditPriplVyska.DataBindings.Clear();
 			editSpecialPriplVyska.DataBindings.Clear();
 			editSpecialPripl2Vyska.DataBindings.Clear();
