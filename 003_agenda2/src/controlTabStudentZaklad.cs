@@ -1194,7 +1194,7 @@ namespace agenda2
             }
 
             // uplatnujePoukaz ale nie je vybrany typ uplatnuje?
-            if (checkUplatnujePoukazMain.Checked && ComboTypUplatnuje.Value == DBNull.Value)
+            if (checkUplatnujePoukazMain.Checked && (ComboTypUplatnuje.Value == DBNull.Value || ComboTypUplatnuje.Value == null))
             {
                 DateTime dt = DateTime.Now;
 
@@ -1262,9 +1262,9 @@ namespace agenda2
                 for (int i = 0; i < numStudents; i++)
                 {
                     MainDataSet.StudentRow sr = m_Form.GetDataSet().Student[i];
-                    // A row with the same StudentID and YearID is the record being edited and is
-                    // skipped; the same student in another year is still counted as a duplicate.
-                    if (sr.StudentID != studentID || sr.YearID != yearID) {
+                    // A row with the same StudentID is the student being edited, in this or
+                    // another year, and is skipped.
+                    if (sr.StudentID != studentID) {
                         if (sr.Isp_rodne_cisloNull() == false) {
                             string strCheckRodneCislo = sr.p_rodne_cislo;
                             if (strCheckRodneCislo.Length > 6 && strCheckRodneCislo[6] == '/') {
@@ -1669,13 +1669,15 @@ namespace agenda2
                     }
 
                     Image originalImage = System.Drawing.Image.FromFile(fileName);
+                    try
+                    {
                     MainTools.Tools.EvidujRunLog("Fotka načítaná: " + fileName);
 
                     Image new100ThumbImage = MainTools.Tools.GetThumbnail(originalImage, 150);
                     MainTools.Tools.EvidujRunLog("Fotka thumbnail 150: " + fileName);
 
-                    // The button keeps the 150-pixel thumbnail. originalImage is disposed only
-                    // after both files are saved.
+                    // The button keeps the 150-pixel thumbnail. originalImage is disposed when
+                    // this block is left, after both files are saved or on any failure.
                     if (btnFotka.Image != null)
                         btnFotka.Image.Dispose();
                     btnFotka.Image = new100ThumbImage;
@@ -1749,8 +1751,11 @@ namespace agenda2
 
                     MainTools.Tools.EvidujRunLog("Zapisujem thumbnail...");
                     new100ThumbImage.Save(strFile, codecInfo, encParam);
-
-                    originalImage.Dispose();
+                    }
+                    finally
+                    {
+                        originalImage.Dispose();
+                    }
                 }
             }
             catch (System.Runtime.InteropServices.ExternalException exExt)
