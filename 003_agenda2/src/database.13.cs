@@ -305,6 +305,7 @@ namespace agenda2
             // oleDbDeleteCommand55
             // 
             this.oleDbDeleteCommand55.CommandText = resources.GetString("oleDbDeleteCommand55.CommandText");
+            this.oleDbDeleteCommand55.Connection = this.mainDBConnection;
             this.oleDbDeleteCommand55.Parameters.AddRange(new OleDbParameter[]
             {
                 new OleDbParameter(
@@ -489,6 +490,7 @@ namespace agenda2
             // 
             this.oleDbInsertCommand55.CommandText = "INSERT INTO ZriadUcebna(p_kapacita, p_nazov, p_typ, p_velkost_m2, p_velkost_m3, p_vyuzitie, " +
                                                     "YearID, ZriadSkolaID, ZriadUcebnaID) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)";
+            this.oleDbInsertCommand55.Connection = this.mainDBConnection;
             this.oleDbInsertCommand55.Parameters.AddRange(new OleDbParameter[]
             {
                 new OleDbParameter("p_kapacita", OleDbType.Integer, 0, "p_kapacita"),
@@ -506,10 +508,12 @@ namespace agenda2
             // 
             this.oleDbSelectCommand55.CommandText = "SELECT p_kapacita, p_nazov, p_typ, p_velkost_m2, p_velkost_m3, p_vyuzitie, YearID, Zriad" +
                                                     "SkolaID, ZriadUcebnaID FROM ZriadUcebna";
+            this.oleDbSelectCommand55.Connection = this.mainDBConnection;
             // 
             // oleDbUpdateCommand55
             // 
             this.oleDbUpdateCommand55.CommandText = resources.GetString("oleDbUpdateCommand55.CommandText");
+            this.oleDbUpdateCommand55.Connection = this.mainDBConnection;
             this.oleDbUpdateCommand55.Parameters.AddRange(new OleDbParameter[]
             {
                 new OleDbParameter("p_kapacita", OleDbType.Integer, 0, "p_kapacita"),
