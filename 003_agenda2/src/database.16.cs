@@ -64,6 +64,8 @@ namespace agenda2
         public string Backup(string nazov)
         {
             bool is_multiuser = MultiUser.IsMultiUserClient();
+            bool open = false;
+            ZipOutputStream zipstream = null;
             try
             {
                 string zdrojove_mdb = Tools.GetDBDirectory() + "\\agenda2.mdb";
@@ -78,9 +80,9 @@ namespace agenda2
                 string mdbfiledest = suffix + ".mdb";
 
                 // The main connection is closed before the file is read and zipped so the database
-                // file is not held open by this process; it is reopened only on success, so a
-                // failure leaves it closed.
-                bool open = m_Form.m_db.mainDBConnection.State == ConnectionState.Open;
+                // file is not held open by this process; it is reopened afterwards, also when the
+                // backup fails.
+                open = m_Form.m_db.mainDBConnection.State == ConnectionState.Open;
                 if (open)
                     m_Form.m_db.mainDBConnection.Close();
 
@@ -108,7 +110,7 @@ namespace agenda2
                     if (file != null && File.Exists(file)) data_files.Add(file);                    
                 }
 
-                ZipOutputStream zipstream = Tools.CreateZip(zipfiledest);
+                zipstream = Tools.CreateZip(zipfiledest);
 
                 if (info_doc != null)
                     Tools.ZipStringAdd(zipstream, XMLTools.XmlDocument2String(info_doc, System.Xml.Formatting.Indented), "db_info.xml");
@@ -132,6 +134,16 @@ namespace agenda2
             }
             catch (Exception ex)
             {
+                if (zipstream != null)
+                {
+                    try { zipstream.Close(); }
+                    catch { }
+                }
+                if (open && m_Form.m_db.mainDBConnection.State != ConnectionState.Open)
+                {
+                    try { m_Form.m_db.mainDBConnection.Open(); }
+                    catch { }
+                }
                 // On any failure the user sees a warning and the method returns "Fail" instead of
                 // a path, so callers must check for that text.
                 Tools.EvidujCrash(ex, "Záloha databázy padla (multiuser:" + is_multiuser.ToString() + ")");
