@@ -106,7 +106,7 @@ namespace agenda2
                     // The major part defaults to 1 and the minor to 0 when unparsable, so any
                     // major above 1 passes regardless of minor; with major 1 the minor must be at
                     // least 7, e.g. "1.7" and "2.0" pass, "1.6" fails.
-                    if (MainTools.Tools.StrToInt(rozsek[0], 1)>1 || MainTools.Tools.StrToInt(rozsek[1], 0) >= 7)
+                    if (MainTools.Tools.StrToInt(rozsek[0], 1)>1 || (MainTools.Tools.StrToInt(rozsek[0], 1) == 1 && MainTools.Tools.StrToInt(rozsek[1], 0) >= 7))
                         return true;
                 }
             }
