@@ -122,6 +122,8 @@ namespace agenda2
                         byte[] b = new byte[downSize];
                         int readSize = 0;
                         int totalReadSize = 0;
+                        try
+                        {
                         while (true)
                         {
                             readSize = readStream.Read(b, totalReadSize, Math.Min(256 * 1024, downSize - totalReadSize));
@@ -134,6 +136,11 @@ namespace agenda2
                                 m_Form.mainProgress.MoveTo(dwld);
                                 System.Windows.Forms.Application.DoEvents();
                             }                            
+                        }
+                        }
+                        finally
+                        {
+                            readStream.Close();
                         }
                         Tools.EvidujRunLog("Downloaded: " + dwnFilename + " - " + downSize + " bytes");
                         Tools.WriteFile(tmpdir + dwnFilename, b);
@@ -153,6 +160,7 @@ namespace agenda2
                             }
                         }
                     }
+                    if (wcclient != null) wcclient.Dispose();
                     if (m_Form != null)
                     {
                         m_Form.mainProgress.Close();
