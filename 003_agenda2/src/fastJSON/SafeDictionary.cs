@@ -11,15 +11,18 @@ namespace fastJSON
         private readonly Dictionary<TKey, TValue> _Dictionary = new Dictionary<TKey, TValue>();
 
         /// <summary>
-        /// Reads take no lock, so only Add is serialized against other Adds.
+        /// Reads and Add share one lock, so every access is serialized.
         /// </summary>
         public bool ContainsKey(TKey key)
         {
-            return _Dictionary.ContainsKey(key);
+            lock (_Padlock)
+            {
+                return _Dictionary.ContainsKey(key);
+            }
         }
         public TValue this[TKey key] 
         {
-        	get { return _Dictionary[key]; }
+        	get { lock (_Padlock) { return _Dictionary[key]; } }
         }
         public void Add(TKey key, TValue value) 
         {
