@@ -791,6 +791,8 @@ namespace agenda2
 			}
 			catch (Exception ex)
 			{
+				m_Form.m_DataProp.NewReport();
+				m_Form.UseMainDataSet();
 				MainTools.Tools.EvidujCrash(ex);
 				evberaMessageBox.Show(this, "Chyba pri exportovaní.", "evbeRa Agenda - Chybové hlásenie", 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
