@@ -70,6 +70,8 @@ namespace agenda2
                 {
                     text2 = text2.Replace("prospel", "prospela");
                 }
+                if (text == "neklasifikovaný") text2 = "neklasifikovaná";
+                else if (text == "neklasifikovaná") text2 = "neklasifikovaný";
                 // With no match, index 0, the automatic item, is selected.
                 int index = 0;
                 for (int i = 0; i < comboProspech.Items.Count; i++)
