@@ -116,6 +116,8 @@ namespace agenda2
 					List<string> links = ReadFile(absoluteLinkFile);
 					foreach (string link in links)
 					{
+						try
+						{
 						// A line with a wildcard is split at the last slash: the part before it is
 						// the directory and the part after it is the GetFiles pattern. For example
 						// "Tried\*.xml" lists *.xml in the Tried folder under the report root.
@@ -151,6 +153,11 @@ namespace agenda2
 								lfi.Add(fi2);
 								fdic[de] = true;
 							}
+						}
+						}
+						catch (Exception exx)
+						{
+							Tools.EvidujRunLog("Links: " + exx.ToString());
 						}
 					}
 				}
