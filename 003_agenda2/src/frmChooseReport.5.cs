@@ -468,6 +468,7 @@ namespace agenda2
             System.Windows.Forms.DialogResult result = frm.ShowDialog(this);
             if (result != System.Windows.Forms.DialogResult.OK)
             {
+                frm.Dispose();
                 return;
             }
             repXml = frm.PrintReport;
