@@ -508,7 +508,7 @@ namespace agenda2
                 m_text = text;
                 m_dir = dir;
                 m_icon = icon;
-                m_automatic = true;
+                m_automatic = auto;
             }
 
             public bool AreTagsInitialized()
