@@ -282,7 +282,8 @@ namespace agenda2
       this.BindText(this.editPopis, "p_popis");
       this.BindNumber(this.editOhodnotenie, "p_narocnost");
       // Matching is by category text. If several items match, the later one wins, and if none
-      // match the previous selection is left as it was.
+      // match nothing is selected.
+      comboKategoria.SelectedIndex = -1;
       for(int i = 0; i < this.comboKategoria.Items.Count; i++)
       {
         MainTools.ComboItem item = (MainTools.ComboItem)this.comboKategoria.Items[i];
