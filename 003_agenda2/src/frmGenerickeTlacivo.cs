@@ -122,7 +122,7 @@ namespace agenda2
                             if (m_report != null && m_report.OfficialCurrentOrOriginalFilename == "evbera_12_kat_list_ss_022.xml" && jazyk == "MAD") chk.Enabled = false;
 
 
-                            if (!m_report.JePovolenyJazyk(jazyk, true)) chk.Enabled = false;
+                            if (m_report != null && !m_report.JePovolenyJazyk(jazyk, true)) chk.Enabled = false;
                         }
 
 
@@ -276,7 +276,7 @@ namespace agenda2
                     // Iba tie sablony, ktore zodpovedaju prave otvorenemu tlaci = report. Alebo vsetko s CTRL
                     if (gts.m_predpisReportXML != null && gts.m_predpisReportXML != "")
                     {
-                        if (report.OfficialCurrentOrOriginalFilename != null && report.OfficialCurrentOrOriginalFilename.ToLower().Trim() != gts.m_predpisReportXML.ToLower().Trim()) continue;
+                        if (report != null && report.OfficialCurrentOrOriginalFilename != null && report.OfficialCurrentOrOriginalFilename.ToLower().Trim() != gts.m_predpisReportXML.ToLower().Trim()) continue;
                     }
                     else if ((ModifierKeys & Keys.Control) != Keys.Control) continue;
                     
@@ -508,7 +508,7 @@ namespace agenda2
 
                 
 
-				if (checkJazykSkusky.Checked || !checkPraktickaCast.Checked)
+				if (checkJazykSkusky.Checked || checkPraktickaCast.Checked)
 				{
 					panelMaturitnePredmety.Expanded = true;
 				}
@@ -758,7 +758,7 @@ namespace agenda2
                 }
             }
             this.labelPredpis.Text = predmety;
-            if (predmety == "") this.labelPredpis.Visible = false;
+            this.labelPredpis.Visible = (predmety != "");
             // The combo's bottom is 36 + 20 = 56, so the panel becomes 64 high.
             this.panelPredmety.Height = this.comboPredpis.Bottom +8;
         }
@@ -842,7 +842,7 @@ namespace agenda2
 
             // The final combination is checked the same way as the SK pair check, unless all
             // languages were unlocked.
-            if (m_settings != null && m_settings.GetLangsString() != "" && !m_report.JePovolenyJazyk(m_settings.GetLangsString(), false) && !m_bDovolVsetkyJazyky)
+            if (m_settings != null && m_settings.GetLangsString() != "" && m_report != null && !m_report.JePovolenyJazyk(m_settings.GetLangsString(), false) && !m_bDovolVsetkyJazyky)
             {
                 evberaMessageBox.Show(this, "Vybrali ste nepovolenú kombináciu jazykov.", "evbeRa Agenda - Oznam");
                 return;
