@@ -237,6 +237,12 @@ namespace agenda2
                 // survives, but a static export never includes them. This matches the checkbox
                 // being disabled in static mode.
                 hashtable["znamky"] = "n";
+                // Later paths are built by plain concatenation, so a typed folder gets its trailing
+                // backslash here.
+                if (this.textOutputDirectory.Text.Length > 0 && !this.textOutputDirectory.Text.EndsWith(@"\") && !this.textOutputDirectory.Text.EndsWith("/"))
+                {
+                    this.textOutputDirectory.Text += @"\";
+                }
                 // Creating the root here is why the "." entry is skipped below.
                 Directory.CreateDirectory(this.textOutputDirectory.Text);
                 string[] strArray = new string[2];
@@ -276,11 +282,17 @@ namespace agenda2
                 this.m_Form.m_DataProp.m_bPrintAll = true;
                 this.m_Form.m_DataProp.NewReport();
                 string path = this.textOutputDirectory.Text + "index.html";
-                new HTML_Export(this.inputDirectory, this.textOutputDirectory.Text, "index.html", this.m_Form, null, null, null, hashtable).Export();
-                this.m_Form.m_DataProp.NewReport();
-                this.m_Form.mainProgress.Close();
-                this.m_Form.EndWaitCursor();
-                this.m_Form.UseMainDataSet();
+                try
+                {
+                    new HTML_Export(this.inputDirectory, this.textOutputDirectory.Text, "index.html", this.m_Form, null, null, null, hashtable).Export();
+                }
+                finally
+                {
+                    this.m_Form.m_DataProp.NewReport();
+                    this.m_Form.mainProgress.Close();
+                    this.m_Form.EndWaitCursor();
+                    this.m_Form.UseMainDataSet();
+                }
                 // Only Yes opens the pages. No and Cancel both just leave the dialog open.
                 if (MessageBox.Show(this, "Stránky boli úspešne vytvorené. Mám ich zobraziť?", "evbeRa Agenda - Oznam", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
