@@ -402,9 +402,11 @@ namespace agenda2
             {//aj ukaz stranku
                 try
                 {
-                    frmISICbrowser frm = new frmISICbrowser(m_Form);
-                    frm.InitURL(url2);
-                    frm.ShowDialog(m_Form);
+                    using (frmISICbrowser frm = new frmISICbrowser(m_Form))
+                    {
+                        frm.InitURL(url2);
+                        frm.ShowDialog(m_Form);
+                    }
                 }
                 catch (Exception ee)
                 {
