@@ -585,9 +585,9 @@ namespace agenda2 {
 
 
           int skolrok = 0;  // 2016
-          // Only start years 1990 to 2019 are recognized, and the first match wins. A sheet
-          // outside that range is logged and skipped.
-          for (int i = 1990; i < 2020; i++) {
+          // Only start years from 1990 to the current year are recognized, and the first match
+          // wins. A sheet outside that range is logged and skipped.
+          for (int i = 1990; i <= DateTime.Now.Year; i++) {
             if (nazov.Contains(i + "/" + (i + 1))) {
               skolrok = i;
               break;
@@ -746,7 +746,7 @@ namespace agenda2 {
             }
 
             // najdi ziaka
-            MainDataSet.StudentRow[] rowStudentArr = (MainDataSet.StudentRow[])m_Form.GetDataSet().Student.Select("YearID=" + skolrok + " and p_priezvisko='" + priezv.Replace('\'', '"') + "' and p_meno='" + meno.Replace('\'', '"') + "'");
+            MainDataSet.StudentRow[] rowStudentArr = (MainDataSet.StudentRow[])m_Form.GetDataSet().Student.Select("YearID=" + skolrok + " and p_priezvisko='" + priezv.Replace("'", "''") + "' and p_meno='" + meno.Replace("'", "''") + "'");
             MainDataSet.StudentRow rowStudent = null;
             if (rowStudentArr != null && rowStudentArr.Length == 1) {
               rowStudent = rowStudentArr[0];
@@ -770,7 +770,7 @@ namespace agenda2 {
               int newStudentID = 0;
 
               // skus najst v inom roku, podla mena
-              rowStudentArr = (MainDataSet.StudentRow[])m_Form.GetDataSet().Student.Select("YearID<>" + skolrok + " and p_priezvisko='" + priezv.Replace('\'', '"') + "' and p_meno='" + meno.Replace('\'', '"') + "'");
+              rowStudentArr = (MainDataSet.StudentRow[])m_Form.GetDataSet().Student.Select("YearID<>" + skolrok + " and p_priezvisko='" + priezv.Replace("'", "''") + "' and p_meno='" + meno.Replace("'", "''") + "'");
               Dictionary<int, int> rokGroup = new Dictionary<int, int>();
               int found1st = 0;
               bool foundOne = true;
