@@ -741,10 +741,17 @@ namespace agenda2
 				DataRow[] rows = m_Form.GetDataSet().Kniznica.Select("KniznicaID>=" + nKniznicaID,"KniznicaID desc");
 				// The highest KniznicaID at or above the proposed one is taken plus one only while
 				// it stays below twice the proposal. Example: proposal 100 and highest 150 give
-				// 151; highest 250 keeps 100.
+				// 151; highest 250 gives the first free ID from 100 upward.
 				if(rows != null && (int)rows[0]["KniznicaID"] < (nKniznicaID*2))
 				{
 					nKniznicaID = (int)rows[0]["KniznicaID"]+1;
+				}
+				else
+				{
+					while(m_Form.GetDataSet().Kniznica.FindByKniznicaID(nKniznicaID) != null)
+					{
+						nKniznicaID++;
+					}
 				}
 			}
 
@@ -825,10 +832,11 @@ namespace agenda2
 
                     MainDataSet.KnihaPozickaRow pozRow = (pRows.Length > 0) ? pRows[0] : null;
 
-                    // The newest loan row is reused only when it names the same table and ID, so
+                    // The newest loan row is reused only when it names the same table and ID and is
+                    // not yet returned, so
                     // re-saving an unchanged loan updates its date instead of adding a duplicate
                     // history row.
-                    if (pozRow != null && pozRow["p_table"].ToString() == table && pozRow["p_id"].ToString() == userId.ToString())
+                    if (pozRow != null && pozRow["p_table"].ToString() == table && pozRow["p_id"].ToString() == userId.ToString() && pozRow["p_cas_vratenie"] == DBNull.Value)
                     {
                         // last borrowed again by the same user,
                         // only check for date update
@@ -855,7 +863,7 @@ namespace agenda2
                     }
                 }
             }
-            else if (pRows.Length > 0)
+            else if (pRows.Length > 0 && pRows[0]["p_cas_vratenie"] == DBNull.Value)
             {
                 // not borrowed - set return time of the last loan
                 MainDataSet.KnihaPozickaRow pozRow = pRows[0];
