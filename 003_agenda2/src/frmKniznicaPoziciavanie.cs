@@ -92,6 +92,7 @@ namespace agenda2
             if (m_quickMode)
             {
                 checkQuickMode.Visible = m_quickMode;
+                checkQuickMode.Checked = m_quickMode;
             }
 
             // Without a shared reader object, key presses on the dialog's controls are collected
@@ -620,9 +621,10 @@ namespace agenda2
                 showPoziciavajuciInfo(selectedPoziciavajuci);
             }
 
-            if (pictBoxKniha.Image != null)
+            if (pictBoxKniha.Image != null && selectedKniha != null)
             {
-                showKnihaInfo(selectedKniha);
+                fitImage(pictBoxKniha,
+                    MainTools.Tools.getObrazokTabulkaInit("Kniznica", selectedKniha.KniznicaID));
             }
 
         }
