@@ -832,10 +832,13 @@ namespace agenda2
 				}
 			}
 
-			// With no students the label keeps whatever text it already had, so a count from an
-			// earlier record can remain visible after moving to a record with none.
+			// With no students the label is cleared, so a count from an earlier record does not
+			// remain visible after moving to a record with none.
 			if (pocet == 0)
+			{
+				labelPocetZiakov.Text = "";
 				return;
+			}
 
 			labelPocetZiakov.Text = "Počet žiakov maturujúcich s touto komisiou: " + pocet;
 		}
