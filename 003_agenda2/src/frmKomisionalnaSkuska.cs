@@ -671,7 +671,7 @@ namespace agenda2
                         object PredmetID = vys.GetPredmetID(xTrPr.PredmetTyp.TypPovinny, i);
                         if (PredmetID != null && PredmetID is int && (int)PredmetID == (int)m_DataRow["PredmetID"])
                         {
-                            object Znamka = vys.GetZnamka(xTrPr.PredmetTyp.TypPovinny, i, (int)m_DataRow["polrok"]);
+                            object Znamka = vys.GetZnamka(xTrPr.PredmetTyp.TypPovinny, i, (radioPolrok1.Checked ? 1 : 2));
                             // A matching subject with no grade for the chosen term leaves found
                             // false, hiding the label rather than showing an empty grade.
                             if (Znamka != null && Znamka.ToString().Length>0)
