@@ -858,6 +858,7 @@ namespace agenda2 {
 			} catch (Exception eR) {
 				MainTools.Tools.EvidujCrash(eR);
 				evberaMessageBox.Show(m_Form, "Pri príprave údajov nastala chyba.", "evbeRa Agenda - Chybové hlásenie");
+				frm1.Dispose();
 				return false;
 			}
 			// kontrola informacii
@@ -890,6 +891,7 @@ namespace agenda2 {
 					// Any answer other than Yes, including Cancel or closing the box, aborts the
 					// whole registration. Nothing is sent in that case.
 					if (dlgyn != DialogResult.Yes) {
+						frm1.Dispose();
 						return false;
 					}
 				}
