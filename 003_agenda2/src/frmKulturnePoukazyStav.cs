@@ -348,6 +348,7 @@ namespace agenda2
 			frmPrint.Text = "Zobrazenie stavu";
 			frmPrint.btnPrint.Visible = false;
 			frmPrint.ShowDialog(this.m_Form);
+			frmPrint.Dispose();
 			return true;
 		}
 	}
