@@ -268,7 +268,7 @@ namespace agenda2
         {
             if (data != null && data != "")
             {
-                string[] a = data.Split(new char[] { ',', ';' });
+                string[] a = data.IndexOf(';') >= 0 ? data.Split(';') : data.Split(',');
                 p_obsah_dlzka = a.Length > 0 ? a[0] : "";
                 p_clenenie_stavba = a.Length > 1 ? a[1] : "";
                 p_gramatika = a.Length > 2 ? a[2] : "";

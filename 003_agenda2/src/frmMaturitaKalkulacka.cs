@@ -964,7 +964,7 @@ namespace agenda2
 			if(str == "")
 				return "?";
 			
-			string[] val = str.Split(new char[]{',', ';'});
+			string[] val = str.IndexOf(';') >= 0 ? str.Split(';') : str.Split(',');
 			double spolu = 0.0;
 			double percent = 0.0;
 		
@@ -1020,7 +1020,7 @@ namespace agenda2
 			checkPoruchyUcenia.Checked = mcj.PoruchyUcenia;
 			string data = mcj.Serializuj();
 			
-			string[] vals = data.Split(new char[]{',', ';'});
+			string[] vals = data.Split(';');
 			
 			for(int i = 0; i < nCombos; i++)
 			{
