@@ -1358,10 +1358,10 @@ namespace agenda2
 			// Pokus o dvojite ulozenie.
 			m_Form.m_DataManag.FillMaturitaOpravnaStudent(m_StudentID);
 			MainDataSet.MaturitaOpravnaDataTable mct = m_Form.GetDataSet().MaturitaOpravna;
-			// Deletes every row for this student and round, whatever its Opakovanie, and commits
+			// Deletes every row for this student, round and Opakovanie, and commits
 			// the deletion before adding new rows; the dialog then rebuilds the round from the
 			// controls, so each call replaces the stored round instead of merging with it.
-			MainDataSet.MaturitaOpravnaRow[] dra = (MainDataSet.MaturitaOpravnaRow[])mct.Select("StudentID=" + m_StudentID + " and poradie=" + m_poradie);
+			MainDataSet.MaturitaOpravnaRow[] dra = (MainDataSet.MaturitaOpravnaRow[])mct.Select("StudentID=" + m_StudentID + " and poradie=" + m_poradie + " and Opakovanie=" + m_Opakovanie);
 			bool vymazane = false;
 			foreach (MainDataSet.MaturitaOpravnaRow d in dra)
 			{
@@ -1487,6 +1487,7 @@ namespace agenda2
 			// beneath it.
 			frmMaturitaOpravna frm = new frmMaturitaOpravna(m_Form, m_StudentID, m_Opakovanie, m_poradie+1);
 			frm.ShowDialog(this);
+			frm.Dispose();
 		}
 			
 		private void maturitaPredmet_keyDown(object sender, KeyEventArgs e)
