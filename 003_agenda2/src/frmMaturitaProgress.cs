@@ -310,7 +310,7 @@ namespace agenda2
 				try {
 					SetTextCallback d = new SetTextCallback(SetTextHelper);
 					// Invoke blocks until the UI thread runs the update, and failures during
-					// shutdown are swallowed. SetEnabled below has no such guard.
+					// shutdown are swallowed.
 					this.Invoke(d, new object[] {label, newText});
 				}
 				catch { }
@@ -325,8 +325,11 @@ namespace agenda2
 
 			m_updatingUI++;
 			if (ctrl.InvokeRequired) {
-				SetEnabledCallback d = new SetEnabledCallback(SetEnabledHelper);
-				this.Invoke(d, new object[] {ctrl, really});
+				try {
+					SetEnabledCallback d = new SetEnabledCallback(SetEnabledHelper);
+					this.Invoke(d, new object[] {ctrl, really});
+				}
+				catch { }
 			}
 			else { 
 				ctrl.Enabled = really;
@@ -337,15 +340,14 @@ namespace agenda2
 		public MaturitaGenerator m_Generator;
 
 		/// <summary>
-		/// Runs on the worker thread. The button update after Generate is called directly, without
-		/// Invoke.
+		/// Runs on the worker thread. The button update after Generate goes through SetEnabled.
 		/// </summary>
 		public void Generuj() {
 			m_Generator.Generate();
 			
 			generatorThread = null;
 
-			buttonPause.Enabled = false;
+			SetEnabled(buttonPause, false);
 		}
 
 		Thread generatorThread = null;
@@ -558,6 +560,7 @@ namespace agenda2
 			frmMaturitaKalendar maturitaKalendar = new frmMaturitaKalendar(m_Form, m_Generator.BestRozvrh(),
 				false, maturitaParams.Termin);
 			maturitaKalendar.ShowDialog(this);
+			maturitaKalendar.Dispose();
 		}
 		private void SaveKalendar() {
 			frmMaturitaKalendar maturitaKalendar = new frmMaturitaKalendar(m_Form, m_Generator.BestRozvrh(),
