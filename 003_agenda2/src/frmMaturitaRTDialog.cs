@@ -281,11 +281,11 @@ namespace agenda2
                                     dlzkaStudiaPocet[zm.dlzka_studia] = dlzkaStudiaPocet[zm.dlzka_studia] + 1;
                                 }
 
-                                if (!vyucovaciJazykPocet.ContainsKey(zm.vyucovaci_jazyk))
+                                if (zm.vyucovaci_jazyk != null && !vyucovaciJazykPocet.ContainsKey(zm.vyucovaci_jazyk))
                                 {
                                     vyucovaciJazykPocet.Add(zm.vyucovaci_jazyk, 1);
                                 }
-                                else
+                                else if (zm.vyucovaci_jazyk != null)
                                 {
                                     vyucovaciJazykPocet[zm.vyucovaci_jazyk] = vyucovaciJazykPocet[zm.vyucovaci_jazyk] + 1;
                                 }
