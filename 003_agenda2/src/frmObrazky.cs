@@ -101,6 +101,17 @@ namespace agenda2
 			if( disposing )
 			{
 				if (components != null)	components.Dispose();
+				if (pictObr != null && pictObr.Image != null)
+				{
+					Image img = pictObr.Image;
+					pictObr.Image = null;
+					img.Dispose();
+				}
+				if (LastImageOriginal != null)
+				{
+					LastImageOriginal.Dispose();
+					LastImageOriginal = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -391,7 +402,9 @@ namespace agenda2
 		/// </summary>
 		private void pictObr_SizeChanged(object sender, System.EventArgs e)
 		{
+			Image oldImage = pictObr.Image;
 			pictObr.Image = ScaleImage(LastImageOriginal, pictObr.Size);
+			if (oldImage != null)	oldImage.Dispose();
 		}
 
 		public class ObrazokTag
