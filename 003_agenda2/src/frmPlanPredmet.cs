@@ -548,8 +548,12 @@ namespace agenda2
 				}
 			}
 
-			// The result of Save is not checked; the dialog closes with OK either way.
-			Save();
+			// The dialog closes with OK only when Save succeeds.
+			if (!Save())
+			{
+				evberaMessageBox.Show(this, "Uloženie sa nepodarilo.", "Nordal Agenda - Oznam");
+				return;
+			}
 			DialogResult = DialogResult.OK;
 			Close();
 		}
