@@ -347,11 +347,13 @@ namespace agenda2
 			{
 				for (int i=0; i<predmety.Length; i++)
 				{
-					// Entry i fills row i. Rows past the end of the list, or null entries, only
-					// get their subject cleared.
+					// Entry i fills row i. Rows past the end of the list, or null entries, get
+					// their subject and hour boxes cleared.
 					if (value==null || value.m_predmety==null || value.m_predmety.Count<=i || value.m_predmety[i]==null || value.m_predmety[i]==System.DBNull.Value)
 					{
 						predmety[i].Value=null;
+						hodinyTyzdenne[i].Text="";
+						hodinyCelkovo[i].Text="";
 					}
 					else
 					{
