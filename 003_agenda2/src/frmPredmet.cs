@@ -174,7 +174,7 @@ namespace agenda2
 				linkPomocTeoriaPrax.LinkClicked -= new LinkLabelLinkClickedEventHandler(this.linkPomocTeoriaPrax_LinkClicked);
 				checkedListUcebne.ItemCheck -= new ItemCheckEventHandler(this.checkedListUcebne_ItemCheck);
 				radioTypPCOZ.CheckedChanged -= new EventHandler(this.radioTypPCOZ_CheckedChanged);
-				tabControl1.TabIndexChanged -= new System.EventHandler(this.tabControl1_TabIndexChanged);
+				tabControl1.SelectedIndexChanged -= new System.EventHandler(this.tabControl1_TabIndexChanged);
 				editSkratka.Enter -= new EventHandler(this.editSkratka_Enter);
 				DisposeButton(btnCancel);
 				DisposeButton(btnOK);
@@ -315,7 +315,7 @@ namespace agenda2
 			this.tabControl1.SelectedIndex = 0;
 			this.tabControl1.Size = new System.Drawing.Size(618, 346);
 			this.tabControl1.TabIndex = 9;
-			this.tabControl1.TabIndexChanged += new System.EventHandler(this.tabControl1_TabIndexChanged);
+			this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_TabIndexChanged);
 			// 
 			// tabPageZakladne
 			// 
