@@ -1178,7 +1178,7 @@ namespace agenda2
 
                         }
 
-                        if (sProp.StartsWith("Znamka"))
+                        if (sProp.StartsWith("Znamka") && sProp.Length > "Znamka".Length)
                         {
                             char chOcislovane = sProp["Znamka".Length];
                             if (char.IsDigit(chOcislovane))
@@ -1199,7 +1199,7 @@ namespace agenda2
                                 iRocnik = (chOcislovane - '0');
                             }
                         }
-                        else if (e.strProperty.StartsWith("Znamka"))
+                        else if (e.strProperty.StartsWith("Znamka") && e.strProperty.Length > "Znamka".Length)
                         {
                             char chOcislovane = e.strProperty["Znamka".Length];
                             if (char.IsDigit(chOcislovane))
@@ -2129,23 +2129,31 @@ namespace agenda2
                             int bytesReadX = 0;
                             int totalRead = 0;
 
-                            while (true)
+                            try
                             {
-                                bytesReadX = inputStream.Read(buffer, totalRead, Math.Min(1048576, iCount - totalRead) );
-                                if (bytesReadX == 0)
+                                while (true)
                                 {
-                                    break;
+                                    bytesReadX = inputStream.Read(buffer, totalRead, Math.Min(1048576, iCount - totalRead) );
+                                    if (bytesReadX == 0)
+                                    {
+                                        break;
+                                    }
+
+                                    totalRead += bytesReadX;
+
+                                    if (totalRead == iCount) { break; }
+
+                                    Application.DoEvents();
                                 }
-
-                                totalRead += bytesReadX;
-
-                                if (totalRead == iCount) { break; }
-
-                                Application.DoEvents();
                             }
-
-                            inputStream.Close();
-                            MainTools.Tools.WriteFile(lokalnySubor, buffer);
+                            finally
+                            {
+                                inputStream.Close();
+                            }
+                            if (totalRead == iCount)
+                            {
+                                MainTools.Tools.WriteFile(lokalnySubor, buffer);
+                            }
                         }
                     }
 
@@ -3093,6 +3101,7 @@ namespace agenda2
                     return;
 
                 case "maturita_opravna":
+                case "maturita_opravna_optional":
                 case "group_by":
                     this.control = control;
                     return;
