@@ -764,6 +764,7 @@ namespace agenda2
 				m_DataRow["p_farba" + indexKriteria] = Tools.ColorToHTML6( dialog.Color );
 				kriteria[indexKriteria - 1].BackColor = dialog.Color;
 			}
+			dialog.Dispose();
 		}
 
 		private void checkMinimaUvazovat_CheckedChanged( object sender, EventArgs e )
