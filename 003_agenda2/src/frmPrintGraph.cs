@@ -64,6 +64,9 @@ namespace agenda2
 			
 			// Everything is drawn on this single page.
 			ev.HasMorePages = false;
+			format.Dispose();
+			f2.Dispose();
+			f.Dispose();
 			
 		}
 
