@@ -545,6 +545,7 @@ namespace agenda2
       {
         Tools.EvidujCrash(ex);
 
+        m_Dialog.Dispose();
         evberaMessageBox.Show(m_Form, "Pri príprave údajov nastala chyba.", "evbeRa Agenda - Chybové hlásenie");
         return false;
       }
