@@ -50,6 +50,10 @@ namespace agenda2
                 if (m_heslo == null) m_heslo = "";
                 if (m_heslo != null && m_heslo != "") checkZapamatatHeslo.Checked = true;
             }
+            else if (!String.IsNullOrEmpty(m_Form.m_DataManag.GetObjektProperty("Ucitel", m_Form.m_UserRights.GetUserID(), "Risk")))
+            {
+                checkZapamatatHeslo.Checked = true;
+            }
             if (m_kod_skoly == "")
             {
                 m_kod_skoly = m_Form.m_DataManag.GetObjektProperty("Ucitel", m_Form.m_UserRights.GetUserID(), "Riss");
@@ -289,6 +293,8 @@ namespace agenda2
 
         private void btnCall_Click(object sender, EventArgs e)
         {
+            m_tbTokenID = "";
+            m_tbTokenCheck = "";
             this.btnLogin_Click(null, null);
             if (m_tbTokenID == null || m_tbTokenID == "")
             {
@@ -913,6 +919,7 @@ namespace agenda2
                         else if (r.State != ESBService.RequestState.ResponseDelivered)
                         {
                             String xmlfault = Encoding.UTF8.GetString(System.Convert.FromBase64String(r.ResponseBase64));
+                            VystupPridajHlasenie("RIS: " + xmlfault);
                             r = null;
                         }
                     }
