@@ -445,7 +445,7 @@ namespace agenda2
 							{               
 								GridEXFilterCondition condition = new GridEXFilterCondition();
 								condition.AddCondition(new GridEXFilterCondition(search_col, ConditionOperator.GreaterThanOrEqualTo, datum));
-								condition.AddCondition(LogicalOperator.Or, new GridEXFilterCondition(search_col, ConditionOperator.LessThan, datum.AddDays(1)));
+								condition.AddCondition(LogicalOperator.And, new GridEXFilterCondition(search_col, ConditionOperator.LessThan, datum.AddDays(1)));
 								nasiel = ((MainGrid.FindAll(condition) > 0));
 							}
 						}
