@@ -407,7 +407,7 @@ namespace agenda2
               if (s.Contains(slovo))
               {
                 bool bBoldItalicFlag = false;
-                if (slovoLower == "i" || slovoLower == "b")
+                if (slovo == "i" || slovo == "b")
                 {
                   if (s.Contains("<i>") || s.Contains("<b>"))
                   {
@@ -436,6 +436,8 @@ namespace agenda2
                 {
                   idx = s.ToLower().IndexOf(slovoLower, idx, StringComparison.Ordinal);
                   if (idx < 0) break;
+                  // A hit inside a tag added for an earlier word (the b of <b>) is skipped.
+                  if (s.LastIndexOf('<', idx) > s.LastIndexOf('>', idx)) { idx++; continue; }
                   s = s.Substring(0, idx) + "<b>" + s.Substring(idx, slovoLower.Length) + "</b>" + s.Substring(idx + slovoLower.Length);
                   // The index skips past the inserted tags so the same hit is not found again.
                   // Example: "Novak" with "nov" becomes "<b>Nov</b>ak", and idx = 0 + 3 + 3 + 4 =
