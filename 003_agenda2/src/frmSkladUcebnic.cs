@@ -631,6 +631,17 @@ namespace agenda2
 				radioKuUcitelovi.Checked = true;
 			}
 
+			// A radio that was already checked raises no CheckedChanged, so the combo of the checked
+			// radio is rebound to the current row here.
+			if( radioZTriedy.Checked || radioOdUcitela.Checked ) 
+			{
+				radioOdkial_CheckedChanged( radioZTriedy.Checked ? radioZTriedy : radioOdUcitela, EventArgs.Empty );
+			}
+			if( radioDoTriedy.Checked || radioKuUcitelovi.Checked ) 
+			{
+				radioKam_CheckedChanged( radioDoTriedy.Checked ? radioDoTriedy : radioKuUcitelovi, EventArgs.Empty );
+			}
+
 			if( m_DataRow["p_storno"] == System.DBNull.Value || (int)m_DataRow["p_storno"] == 0 ) 
 			{
 				// On a live movement the cancel box shows only when deleting is allowed. A
