@@ -70,6 +70,7 @@ namespace agenda2
 		private TextBox editPopis;
 		private bool m_bStarted = false;
 		private TypVzdelania m_fixedTyp;
+		private TypVzdelania m_zvolenyTyp = TypVzdelania.NENASTAVENE;
 		public enum TypVzdelania
 		{
 			NENASTAVENE =0, //ak nie je specifikovane
@@ -922,10 +923,15 @@ namespace agenda2
 				return m_fixedTyp;
 			}
 
+			if (m_zvolenyTyp != TypVzdelania.NENASTAVENE)
+			{
+				return m_zvolenyTyp;
+			}
+
 			TypVzdelania typ = TypVzdelania.NENASTAVENE;
 			// A stored category on an existing row wins over the category buttons; the buttons are
 			// read only for a new row or a row whose category is null. This is why
-			// btnKategoria_Click writes the chosen category into the row at once.
+			// btnKategoria_Click remembers the chosen category in m_zvolenyTyp, checked above.
 			if (m_SkolenieUcitelRow == null || m_SkolenieUcitelRow.Isp_typ_vzdelaniaNull())
 			{
 				if (btnKategoriaDosiahnute.Checked) typ = TypVzdelania.DOSIAHNUTE;
@@ -1022,9 +1028,9 @@ namespace agenda2
 
 			if (typ != TypVzdelania.NENASTAVENE && m_SkolenieUcitelRow != null)
 			{
-				// The choice goes into the row before OK, so GetTypVzdelania returns it from the
-				// row on the next call. Cancel does not undo this write.
-				m_SkolenieUcitelRow.p_typ_vzdelania = (int)typ;
+				// The choice is remembered until OK, so GetTypVzdelania returns it on the next
+				// call. The row itself is written only in btnOK_Click.
+				m_zvolenyTyp = typ;
 			}
 
 			UpdateKategoria(typ);
