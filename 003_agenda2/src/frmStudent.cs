@@ -2070,7 +2070,7 @@ namespace agenda2
 		/// ShowTab methods look up. An unknown key throws from the dictionary lookup.
 		/// </summary>
 		public void AddTab(string tab) {
-			DevComponents.DotNetBar.SuperTabItem TabItem = GetTab(tab);
+			DevComponents.DotNetBar.SuperTabItem TabItem = GetTab("tab" + tab.Substring(0, 1).ToUpper() + tab.Substring(1));
 			if ( TabItem == null )
             {
                 InitTabs();
