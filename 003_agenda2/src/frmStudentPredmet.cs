@@ -1273,9 +1273,9 @@ namespace agenda2
                 }
                 int pocet = 0;
                 
-                // Filters only by TriedaID, not by year, so students of the class in every loaded
-                // year are tested.
-                foreach (System.Data.DataRow r in m_Form.GetDataSet().Student.Select("TriedaID=" + TriedaID))
+                // Filters by TriedaID and the current year, so only current members of the class
+                // are tested.
+                foreach (System.Data.DataRow r in m_Form.GetDataSet().Student.Select("YearID=" + m_Form.m_CurrentYear + " and TriedaID=" + TriedaID))
                 {
                     MainDataSet.StudentRow rStudent = (MainDataSet.StudentRow)r;
 
