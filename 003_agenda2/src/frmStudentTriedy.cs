@@ -392,7 +392,13 @@ namespace agenda2
 				table.Select( "StudentID=" + m_StudentID + " and YearID=" +
 					m_Form.m_CurrentYear, "Kopia");
 			if ( srs.Length == 0 )
+			{
 				MainTools.Tools.EvidujRunLog("frmStudentTriedy::pridatTriedu, srs.Length==0" );
+				evberaMessageBox.Show( this,
+					"Žiak nemá v aktuálnom roku záznam, triedu nie je možné pridať.",
+					"evbeRa Agenda - Oznam" );
+				return;
+			}
 			
 			foreach( MainDataSet.StudentRow sr in srs )
 			{
