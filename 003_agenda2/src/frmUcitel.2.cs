@@ -593,6 +593,7 @@ namespace agenda2
 			}
 			else
 				tmpRow = null;
+			editDlg.Dispose();
 		}
 
 		private void FillRightsList()
