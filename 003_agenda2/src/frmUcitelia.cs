@@ -154,7 +154,7 @@ private void InitializeComponent()
 		// "I/2", 3 is "II/", 4 is "III/".
 		double[,] arrDat = new double[arrUci.Count,5];
 	
-		ch.OpenData(SoftwareFX.ChartFX.Lite.COD.Values,4,10);
+		ch.OpenData(SoftwareFX.ChartFX.Lite.COD.Values,5,arrUci.Count);
 
 		int j=0;
 		foreach(MainDataSet.UcitelRow rowUc in arrUci)
@@ -268,6 +268,8 @@ ch.LeftGap = 25;
 		pd.PrintPage+= new System.Drawing.Printing.PrintPageEventHandler(this.pd_PrintPage);
 		ppd.Document = pd;
 		ppd.ShowDialog(this);
+		ppd.Dispose();
+		pd.Dispose();
 	}
 	private void pd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
 	{
@@ -305,6 +307,10 @@ ch.LeftGap = 25;
 		ch.Paint(ev.Graphics, new System.Drawing.Rectangle(ev.MarginBounds.X, ev.MarginBounds.Y+(int) fontH1.GetHeight(ev.Graphics), ev.MarginBounds.Width, (int) (ev.MarginBounds.Height- 2*fontH1.GetHeight())), SoftwareFX.ChartFX.Lite.Base.PaintFlags.Print);
 			
 		ev.HasMorePages = false;
+		sf.Dispose();
+		ch.Dispose();
+		fontH1.Dispose();
+		fontReg.Dispose();
 	}
 
 	private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
