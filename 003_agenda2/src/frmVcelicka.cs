@@ -519,10 +519,11 @@ namespace agenda2
 
 
 			// Selects the picture whose VcelickaTyp.ID equals the stored p_typ; if no item
-			// matches, the previous selection is left unchanged.
+			// matches, no picture is selected.
 			if (m_DataRow["p_typ"] != DBNull.Value)
 			{
 				int v = (int)m_DataRow["p_typ"];
+				this.comboTyp.SelectedIndex = -1;
 				for (int i = 0; i < this.comboTyp.Items.Count; i++)
 				{
 					if (((VcelickaTyp)((DevComponents.Editors.ComboItem)this.comboTyp.Items[i]).Tag).ID == v)
