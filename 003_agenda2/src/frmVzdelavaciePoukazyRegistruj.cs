@@ -626,10 +626,11 @@ namespace agenda2
 
 			ArrayList zoznamDat = frm.PrepareData();								
 			DialogResult modalny = frm.ShowDialog(m_Form);
-			// PrepareData runs again after the dialog closes, so the data sent reflects any edits
+			// PrepareData runs again after the dialog closes with OK, so the data sent reflects any edits
 			// made while it was open, such as the count set through btnPoukazyVseob. A null result
 			// here means the user console still holds errors or the IČO prompt was cancelled.
-			zoznamDat = frm.PrepareData();
+			if (modalny == DialogResult.OK)
+				zoznamDat = frm.PrepareData();
 			// The form is disposed before the OK check, so every path from here on uses only
 			// zoznamDat and m_Form, never the dialog's controls.
 			frm.Dispose();
