@@ -136,6 +136,17 @@ namespace agenda2
 
 		
 		/// <summary>
+		/// Ukonci neuspesnu inicializaciu: zatvori progres, obnovi zoznam a povoli kontroly.
+		/// </summary>
+		private bool ZrusInit()
+		{
+			zoznam.EndUpdate();
+			m_Form.mainProgress.Close();
+			inFunction_zoznam_ItemCheck = false;
+			return false;
+		}
+
+		/// <summary>
 		/// Inicializuj data. Načíta zoznam zmien z WWW stránky, skontroluje ich voči databáze
 		/// a zobrazí ich v zozname spolu s počtami zmien jednotlivých používateľov.
 		/// </summary>
@@ -144,8 +155,8 @@ namespace agenda2
 		public bool InitData(System.Collections.ArrayList changelog, string changelog_stamp)
 		{
 			// Filling the list sets item.Checked, which raises ItemCheck. The flag keeps those
-			// events from applying dependency rules to a half-built list. It is cleared only on
-			// the successful return path.
+			// events from applying dependency rules to a half-built list. It is cleared whenever
+			// InitData returns a result.
 			inFunction_zoznam_ItemCheck = true; // nebudeme vyvolat kontroly pri kliknuti
 			string oldStamp = m_Form.m_DataManag.GetDBSetting("changelog_stamp");
 			AddToSynchroLog("\r\nInitializing synchro: " + oldStamp);
@@ -270,7 +281,7 @@ namespace agenda2
 				if (casdt == DateTime.MinValue)
 				{
 					m_Form.m_UserConsole.Add("Údaj, ktorý načítavate, nemá správne časové razítko: " + cas + ". Kontaktujte prosím evbeRa: podpora@helpdesk.example");
-					return false;
+					return ZrusInit();
 				}
 
 				wwwSynchronizujZmena aktZmena = new wwwSynchronizujZmena(casdt, ucitelIDint);
@@ -286,7 +297,7 @@ namespace agenda2
 					if (kluc == 0)
 					{
 						m_Form.m_UserConsole.Add("Údaj, ktorý načítavate, nemá správny identifikátor riadku: " + riadokID + ". Kontaktujte prosím evbeRa: podpora@helpdesk.example");
-						return false;
+						return ZrusInit();
 					}
 					aktZmena.riadokIDint = kluc;
 				}
@@ -317,11 +328,11 @@ namespace agenda2
 				else
 				{
 					m_Form.m_UserConsole.Add("Údaj, ktorý načítavate, nemá správny typ. Pravdepodobne používate staršiu verziu programu evbeRaAgenda.");
-					return false;
+					return ZrusInit();
 				}
 				// A malformed field makes the whole load fail, not only this row.
 				if (udaje == null)
-					return false;
+					return ZrusInit();
 
 				if (aktZmena.tabulka == "znamkytabulka")
 				{
@@ -1025,7 +1036,7 @@ namespace agenda2
 			if (m_PoslednaZmenaNaWWW.CompareTo(changelog_stamp) >= 0)
 			{
 				m_Form.m_UserConsole.Add("Niektoré z údajov, ktoré načítavate, majú nesprávny čas zmeny. Zopakujte prosím synchronizačný proces.");
-				return false;
+				return ZrusInit();
 			}
 			zoznam.EndUpdate();
 
@@ -1319,7 +1330,7 @@ namespace agenda2
 			this.btnOK.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnOK.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnOK.Location = new System.Drawing.Point(293, 218);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(336, 23);
