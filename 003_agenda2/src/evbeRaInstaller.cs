@@ -184,6 +184,7 @@ namespace agenda2
             }
             catch (Exception ex)
             {
+                if (m_Form != null && m_Form.mainProgress != null) m_Form.mainProgress.Close();
                 Tools.EvidujCrash(ex);
                 return false;
             }

@@ -568,24 +568,26 @@ namespace agenda2
 					m_Form.mainProgress.SetMax(filesize);
 					m_Form.mainProgress.SetOperacia("Download súboru zálohy");
 
-					WebClient wc = new WebClient();
-					Stream srm = wc.OpenRead(m_Form.ABM.GetConnectAgendaBackupURL(false) + "?" + "akcia=download&ESID=" + esid);
 					byte[] buffer = new byte[65536];
 					MemoryStream ms = new MemoryStream();
 					int readbytes = 0, rb = 0;
-					while (true)
+					using (WebClient wc = new WebClient())
+					using (Stream srm = wc.OpenRead(m_Form.ABM.GetConnectAgendaBackupURL(false) + "?" + "akcia=download&ESID=" + esid))
 					{
-						rb = srm.Read(buffer, 0, Math.Min(buffer.Length, filesize - readbytes));
-						if (rb == 0)
-							break;
-						ms.Write(buffer, 0, rb);
-						readbytes += rb;
-						if (readbytes >= filesize)
-							break;
-						m_Form.mainProgress.MoveTo(readbytes);
-						Application.DoEvents();
+						while (true)
+						{
+							rb = srm.Read(buffer, 0, Math.Min(buffer.Length, filesize - readbytes));
+							if (rb == 0)
+								break;
+							ms.Write(buffer, 0, rb);
+							readbytes += rb;
+							if (readbytes >= filesize)
+								break;
+							m_Form.mainProgress.MoveTo(readbytes);
+							Application.DoEvents();
+						}
+						srm.Close();
 					}
-					srm.Close();
 					byte[] bytes = ms.ToArray();
 					
 					m_Form.mainProgress.Close();
@@ -634,6 +636,8 @@ namespace agenda2
 			}
 			catch (Exception ex)
 			{
+				if (m_Form.mainProgress != null)
+					m_Form.mainProgress.Close();
 				Tools.EvidujCrash(ex);
 				evberaMessageBox.Show(this, "Vyskytla sa chyba pri pripájaní na CymeZa www server. Skontroluje prosím Vaše pripojenie na Internet, prípadne skúste neskôr znovu.", "evbeRa Agenda - Chybové hlásenie");
 			}
