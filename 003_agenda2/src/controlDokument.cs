@@ -518,7 +518,7 @@ namespace agenda2
         private void ZobrazHTML( string data )
         {
             HiliteTab( tabWord, ( data != "" ) );
-            if( data == webShowHTMLData )
+            if( data == webShowHTMLData && webShowHTMLData == webShowingHTMLData )
                 return;
             webShowHTMLData = data;
             if( axWebBrowser != null )

@@ -124,6 +124,12 @@ namespace agenda2
       m_initializing = false;
     }
 
+    protected override void OnLoad( EventArgs e )
+    {
+      base.OnLoad( e );
+      tabCasti_SelectedIndexChanged( this, EventArgs.Empty );
+    }
+
 
 
 
@@ -1010,7 +1016,7 @@ namespace agenda2
             // Tabs from a spreadsheet paste become cell separators.
             str = str.Replace( "\t", ";" );
 
-            string[] lines = str.Trim( '\n', '\r' ).Split( '\n' );
+            string[] lines = str.Replace( "\r", "" ).Trim( '\n' ).Split( '\n' );
 
             int rowIndexStart = gridCSV.Row;
             int colIndexStart = gridCSV.Col;
@@ -1028,9 +1034,9 @@ namespace agenda2
 
               int colIndex = colIndexStart;
 
-              // Leading and trailing separators are dropped, so an empty edge cell in a line is
-              // not pasted.
-              string[] pieces = line.Trim( ' ', ';' ).Split( ';' );
+              // Trailing separators are dropped, so an empty cell at the end of a line is not
+              // pasted.
+              string[] pieces = line.Trim( ' ' ).TrimEnd( ';' ).Split( ';' );
 
               foreach( string piece in pieces )
               {
@@ -1038,8 +1044,11 @@ namespace agenda2
                 // table.
                 if( dt.Columns.Count <= colIndex )
                 {
-                  dt.Columns.Add( "c"+colIndex );
-                  gridCSV.Tables[0].Columns.Add( "c"+colIndex ).Caption = "";
+                  string name = "c" + ( int.Parse( dt.Columns[ dt.Columns.Count-1 ].ColumnName.Substring(1) ) + 1 );
+                  dt.Columns.Add( name );
+                  GridEXColumn col = gridCSV.Tables[0].Columns.Add( name );
+                  col.Caption = "";
+                  col.DataMember = name;
                 }
 
                 dt.Rows[rowIndex][colIndex] = piece;
@@ -1116,7 +1125,7 @@ namespace agenda2
 
       // webShowHTMLData is the last requested content and webShowingHTMLData is the content loaded
       // in the browser. Skipping equal data avoids rewriting the temp file on every tab switch.
-      if( data == webShowHTMLData ) return;
+      if( data == webShowHTMLData && webShowHTMLData == webShowingHTMLData ) return;
 
       webShowHTMLData = data;
 
