@@ -823,7 +823,7 @@ namespace agenda2
 			string fname=Tools.GetTabulkaPicture("ZriadSkola",(int)m_DataRow["ZriadSkolaID"],0);
 			if ((fname!="")&&File.Exists(fname))
 			{
-				pictureSchool.Image=Image.FromFile(fname);
+				using (Image img=Image.FromFile(fname)) pictureSchool.Image=new Bitmap(img);
 			}	
 		}
 
