@@ -121,7 +121,7 @@ namespace agenda2
                             continue;
 
                         MainDataSet.UcebnaRow rowUcebna = (MainDataSet.UcebnaRow)m_Form.GetDataSet().Ucebna.FindByUcebnaID(UcebnaID);
-                        string ucebna = rowUcebna["p_skratka"].ToString().Trim();
+                        string ucebna = rowUcebna == null ? "" : rowUcebna["p_skratka"].ToString().Trim();
                         if (ucebna != "")
                         {
                             if (ucebneStr.Length > 0)
