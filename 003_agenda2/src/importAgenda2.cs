@@ -22,6 +22,8 @@ namespace agenda2 {
 
             OpenFileDialog dialog = new OpenFileDialog();
             DialogResult result = dialog.ShowDialog();
+            string fileName = dialog.FileName;
+            dialog.Dispose();
 
             if (result != DialogResult.OK) {
                 return false;
@@ -35,13 +37,19 @@ namespace agenda2 {
             //import priputenych tabuliek do docasnych
             int HighID = (int)m_Form.m_DataManag.GetNewID();
             //priradit nove spojenie
-            m_Form.ResetConnectionString(dialog.FileName);
+            m_Form.ResetConnectionString(fileName);
 
             MainDataSet importDS = new MainDataSet();
 
             string[] tables = new string[] { "Vysvedcenie", "Trieda", "Student", "Maturita", "Primacky", "Ucitel", "Kruzok", "KruzokStudent" };
-            for (int i = 0; i < tables.Length; i++)
-                m_Form.m_DataManag.FillSimple(tables[i], importDS);
+            try {
+                for (int i = 0; i < tables.Length; i++)
+                    m_Form.m_DataManag.FillSimple(tables[i], importDS);
+            } catch {
+                m_Form.ResetConnectionString(null);
+                m_Form.mainProgress.Close();
+                throw;
+            }
 
 
             //vratit pripojenie naspat - lebo kopirovanie sa robi v docasnej .mdb - vsetko by sa robilo v importnutom mdb
