@@ -275,6 +275,7 @@ namespace agenda2
 					catch (Exception ex)
 					{
 						Console.WriteLine (column_BA + "->" + column_Agenda + ": " + ex);
+						m_Form.m_UserConsole.Add("Položku " + column_BA + "->" + column_Agenda + " sa nepodarilo načítať: " + ex.Message);
 					}
 				}
 
