@@ -75,12 +75,15 @@ namespace agenda2
 
 			m_Form.mainProgress = new progress();
 			m_Form.mainProgress.Show();
+			m_Form.m_UserConsole.Clear();
 
 			string workgroup = MainTools.Tools.GetDBDirectory() + "\\agenda2.mdw";
 			OleDbConnection oleDbConnection = new OleDbConnection();
 			// The source database is opened through the program's own workgroup file under the
 			// data directory.
 			oleDbConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdbPath + ";Jet OLEDB:System database=\"" + workgroup + "\";";
+			try
+			{
 			oleDbConnection.Open();
 
 			DataSet dsImport = new DataSet("ImportTELVOTOR");
@@ -125,9 +128,18 @@ namespace agenda2
 			// rows.
 			m_Form.m_DataManag.Update("KruzokStudent");
 			m_Form.m_DataManag.Update("Trieda");
+			}
+			finally
+			{
 			m_Form.mainProgress.Close();
 
 			oleDbConnection.Close();
+			}
+			if (m_Form.m_UserConsole.Count() > 0)
+			{
+				m_Form.m_UserConsole.ShowModally("Zavrieť", false, "Informácia o načítaní údajov");
+				return false;
+			}
 			return true;
 		}
 
@@ -232,7 +244,7 @@ namespace agenda2
 					string col_imp = s;
 					string col = (string)stlpce[col_imp];
 
-					// A value that fails to convert is logged and skipped, leaving that column
+					// A value that fails to convert is reported and skipped, leaving that column
 					// unset while the row is still imported.
 					try
 					{
@@ -305,6 +317,7 @@ namespace agenda2
 					catch (Exception e)
 					{
 						Console.Out.WriteLine(col_imp + "->" + col + ": " + e);
+						m_Form.m_UserConsole.Add("Položku " + col_imp + "->" + col + " sa nepodarilo načítať: " + e.Message);
 					}
 				}
 
