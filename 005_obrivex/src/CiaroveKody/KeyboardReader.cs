@@ -120,6 +120,8 @@ namespace obrivex.CiaroveKody
             public void Stop()
             {
                 status = readerStates.notReady;
+                sReadCode = "";
+                sPartialCode = "";
             }
 
             /// <summary>
