@@ -44,7 +44,7 @@ namespace obrivex.CipoveKarty
             public System.Net.Sockets.Socket thisSocket;
             /// <summary>
             /// Fixed 256-byte receive buffer. A longer message, or one split across TCP reads,
-            /// arrives in pieces, and each piece is raised as its own event.
+            /// arrives in pieces; an unfinished line is kept until its end arrives.
             /// </summary>
             public byte[] dataBuffer = new byte [256];
         }
@@ -78,6 +78,7 @@ namespace obrivex.CipoveKarty
             Udalost=1
         }
         private bool _ukonceny=false;
+        private string m_zvysok="";
 
         public System.Net.Sockets.Socket m_clientSocket;
         public System.AsyncCallback m_pfnCallBack;
@@ -179,6 +180,7 @@ namespace obrivex.CipoveKarty
                     m_clientSocket.Close();
                 }
 
+                m_zvysok="";
                 m_clientSocket=new Socket(System.Net.Sockets.AddressFamily.InterNetwork,System.Net.Sockets.SocketType.Stream,System.Net.Sockets.ProtocolType.Tcp);
                 m_clientSocket.Connect(endp);
 
@@ -312,7 +314,11 @@ namespace obrivex.CipoveKarty
                         return;
                     }
 
-                    System.String szData = System.Text.Encoding.ASCII.GetString(theSockId.dataBuffer, 0, iRx);
+                    System.String szData = m_zvysok + System.Text.Encoding.ASCII.GetString(theSockId.dataBuffer, 0, iRx);
+                    // Text after the last line end is kept until the rest of the line arrives.
+                    int posl = szData.LastIndexOfAny("\r\n".ToCharArray());
+                    m_zvysok = szData.Substring(posl + 1);
+                    szData = szData.Substring(0, posl + 1);
 
                     // A bare CRLF is skipped without raising an event.
                     if (!szData.Equals("\r\n"))

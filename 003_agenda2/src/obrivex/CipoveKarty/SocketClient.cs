@@ -46,6 +46,8 @@ namespace obrivex.CipoveKarty
 		
 		private bool _ukonceny;
 
+		private string m_zvysok = "";
+
 		public bool Connected
 		{
 			get { return ((m_clientSocket == null) ? false : m_clientSocket.Connected); }
@@ -100,8 +102,8 @@ namespace obrivex.CipoveKarty
 		{
 			public Socket thisSocket;
 			/// <summary>
-			/// Each receive reads at most 256 bytes, so a longer line is split over two callbacks
-			/// and raised as two events.
+			/// Each receive reads at most 256 bytes; an unfinished line is kept until its end
+			/// arrives in a later callback.
 			/// </summary>
 			public byte[] dataBuffer = new byte[256];
 		}
@@ -130,6 +132,7 @@ namespace obrivex.CipoveKarty
 					catch{}
 					m_clientSocket.Close();
 				}
+				m_zvysok = "";
 				m_clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 				m_clientSocket.Connect(ipEnd);
 			
@@ -234,10 +237,21 @@ namespace obrivex.CipoveKarty
 				
 				SocketPacket theSockId = (SocketPacket)asyn.AsyncState ;
 				int iRx  = theSockId.thisSocket.EndReceive (asyn);
+				// A read of 0 bytes means the remote side closed the connection; it is reported
+				// and the receive is not re-armed.
+				if(iRx == 0)
+				{
+					string cmsg = "Chyba pri prijimani dat. Spojenie bolo ukoncene druhou stranou";
+					SocketEventArgs ce = new SocketEventArgs(EventType.Chyba, cmsg);
+					so(ce);
+					return;
+				}
 				System.Text.Encoding enc = System.Text.Encoding.ASCII;
-				// A read of 0 bytes gives an empty string, so no event is raised, yet the receive
-				// is re-armed.
-				string msg = enc.GetString (theSockId.dataBuffer,0, iRx);
+				string msg = m_zvysok + enc.GetString (theSockId.dataBuffer,0, iRx);
+				// Text after the last line end is kept until the rest of the line arrives.
+				int posl = msg.LastIndexOfAny("\r\n".ToCharArray());
+				m_zvysok = msg.Substring(posl + 1);
+				msg = msg.Substring(0, posl + 1);
 				
 				if(!msg.Equals("\r\n"))
 				{
