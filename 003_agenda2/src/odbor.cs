@@ -45,7 +45,7 @@ namespace agenda2
         /// <summary>
         /// Falls back to the base name when the CSV row gives no female form after ';'.
         /// </summary>
-        public string NazovOdboruZena { get { if (m_nazov_zena != null) { return m_nazov_zena; } else { return m_nazov; } } }
+        public string NazovOdboruZena { get { if (!string.IsNullOrEmpty(m_nazov_zena)) { return m_nazov_zena; } else { return m_nazov; } } }
         public string NazovOdboruSoZameranim { get { if (m_zameranie == null || m_zameranie == "") { return m_nazov; } else { return m_nazov + " - " + m_zameranie; } } }
         public string Zameranie { get { return m_zameranie; } }
 
