@@ -595,8 +595,8 @@ namespace agenda2
             if ((this.fOd <= vysledok) && (vysledok < this.fDo))
                 return true;
             // Exactly 100 would fall outside every half-open range, so a row ending at 100 also
-            // takes its upper bound; an average of exactly 5 under the default average table still
-            // matches no row.
+            // takes its upper bound; any other value equal to a row's upper bound is placed by the
+            // table's second pass.
             if ((vysledok == this.fDo) && (this.fDo == 100))
                 return true;
 			return false;
@@ -712,6 +712,14 @@ namespace agenda2
 				UzatvaraciaZnamka uz = (UzatvaraciaZnamka)this.odDoZnamka[i];
                 if (uz.sedi(vysledok))
                     return uz.znamka;
+			}
+			// A value at the top of a range that no later range continues, such as an average of
+			// exactly 5, takes the row it closes.
+			for (int i = 0; i < this.odDoZnamka.Count; i++)
+			{
+				UzatvaraciaZnamka uz = (UzatvaraciaZnamka)this.odDoZnamka[i];
+				if (uz.fDo == vysledok)
+					return uz.znamka;
 			}
 			// No matching row yields an empty mark rather than an error, e.g. 110 percent or any
 			// value in a gap between rows.
