@@ -973,11 +973,12 @@ namespace agenda2
 
             title += "   Obdobie: " + GetObdobieString();
 
+            Font titleFont = new Font("Arial", 20, FontStyle.Bold);
             if (ev != null)
                 FitTextToRectangle(
                     ev.Graphics,
                     title,
-                    new Font("Arial", 20, FontStyle.Bold),
+                    titleFont,
                     Brushes.Black,
                     titleRect,
                     titleFormat);
@@ -1295,6 +1296,10 @@ namespace agenda2
             {
                 ei.AppendTabulkaKoniec(sb);
             }
+
+            font.Dispose();
+            colorFont.Dispose();
+            titleFont.Dispose();
 
             VytlacInfoNaOkraj(ev);
 
@@ -1620,12 +1625,16 @@ namespace agenda2
                 int studentID = (int)aktualnyStudent["StudentID"];
                 bool sumarnyRiadok = studentID < 0;
                 // Rows with StudentID -4 leave no trace in print, and only an empty cell in
-                // export. Export does not open a row for them.
+                // export. Export writes that cell in a row of its own.
                 if (studentID == -4)
                 {
                     m_iStudent++;
                     if (sb != null)
+                    {
+                        ei.AppendRiadokZaciatok(sb);
                         ei.AppendBunka(sb, "");
+                        ei.AppendRiadokKoniec(sb);
+                    }
                     continue;
                 }
 
@@ -2079,6 +2088,9 @@ namespace agenda2
             MainDataSet.StudentRow[] studentRows = (MainDataSet.StudentRow[])m_Form.GetDataSet().Student.Select("TriedaID=" + TriedaID);
             foreach (MainDataSet.StudentRow studentRow in studentRows)
             {
+                if (odborID > 0 && (studentRow.IsOdborIDNull() || studentRow.OdborID != odborID))
+                    continue;
+
                 if (!m_Form.FiltrujOdidenehoZiaka(studentRow, datumOd, datumDo, null, PrerusenieParameter.ZOZNAM_ZIAKOV))
                 {
                     DochadzkaSpolu aktualnaDochadzka = new ChybanieZiaka(m_Form, studentRow.StudentID, PredmetID).GetSpolu(datumOd, datumDo);
@@ -2921,6 +2933,7 @@ namespace agenda2
                 Brushes.Black,
                 titleRect,
                 titleFormat);
+            titleFont.Dispose();
         }
 
 		/// <summary>
