@@ -364,7 +364,7 @@ namespace agenda2 {
 						xTrPrItem.PredmetID, 
 						studentID,
 						Const.STUDENT_PREDMET_NEMA, 
-						m_Form.m_CurrentYear);
+						(int)m_frmStudent.m_DataRow["YearID"]);
 					// A missing "does not have" row means the student takes the subject. The box
 					// is unchecked only when a row exists and p_uci_sa is null or zero.
 					bool check = (rSP == null || (!rSP.Isp_uci_saNull() && rSP.p_uci_sa != 0));
@@ -439,7 +439,7 @@ namespace agenda2 {
 				// PE subjects are matched by exact lower-cased, trimmed name. Other spellings get
 				// no exemption checkbox.
 				if (strNameCompareToEazy == "telesná výchova" || strNameCompareToEazy == "telesná a športová výchova" || strNameCompareToEazy == "športová výchova") {
-					MainDataSet.ZnamkyRow rZ = m_Form.GetDataSet().Znamky.FindByPredmetIDStudentIDYearID(xTrPrItem.PredmetID, studentID, m_Form.m_CurrentYear);
+					MainDataSet.ZnamkyRow rZ = m_Form.GetDataSet().Znamky.FindByPredmetIDStudentIDYearID(xTrPrItem.PredmetID, studentID, (int)m_frmStudent.m_DataRow["YearID"]);
 					// A subject counts as exempt if either half-year grade is "o".
 					bool oslobodeny = (rZ != null && (rZ["V1"].ToString() == "o" || rZ["V2"].ToString() == "o"));
 					CheckBox checkOslobodenyItem = new CheckBox();
