@@ -96,10 +96,10 @@ namespace agenda2
 
             int userid = m_Form.m_UserRights.GetUserID();
             // A user ID of -1 skips the per-teacher check. Otherwise the teacher's own assignment
-            // row for the selected subject can block the save in the same way.
+            // row for this subject can block the save in the same way.
             if (userid != -1)
             {
-                studPredRowsCheck = m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(SelectedPredmet, StudentID, userid, m_Form.m_CurrentYear);
+                studPredRowsCheck = m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(PredmetID, StudentID, userid, m_Form.m_CurrentYear);
                 if (studPredRowsCheck != null)
                 {
                     if (studPredRowsCheck.Isp_uci_saNull() || studPredRowsCheck.p_uci_sa == 0)
