@@ -146,7 +146,14 @@ namespace obrivex.CiaroveKody
                                 DeviceEventArgs myCiarKodArgs = new DeviceEventArgs();
                                 myCiarKodArgs.IDKod = code;
                                 myCiarKodArgs.Info = "CIAROVY_KOD";
-                                this.CiaroveKodyEvent(myCiarKodArgs);
+                                try
+                                {
+                                    this.CiaroveKodyEvent(myCiarKodArgs);
+                                }
+                                catch
+                                {
+                                    // One failing delivery must not discard the other codes of this tick.
+                                }
                             }
                         }
                     }
