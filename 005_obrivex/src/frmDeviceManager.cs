@@ -80,6 +80,12 @@ namespace obrivex
 
         public DeviceManager()
         {
+            // inicializacia bufra pre zaradenie do bufra prichadzajucich deviceEvent udalosti
+            EventsQueue = new Queue();
+            // A synchronized wrapper is needed because device callbacks enqueue on their own
+            // threads while EventThread dequeues.
+            EventsQueue=Queue.Synchronized(EventsQueue);
+
             // Ciarove kody budu delegovat udalosti na deviceManager
             myCiaroveKody = new frmCiaroveKody();
             // Scanner events are queued, not handled directly, so all consumers receive them on
@@ -99,12 +105,6 @@ namespace obrivex
             myLnNetwork.CipoveKartyEvent += new DeviceEventHandler(myLnNetwork_CipoveKartyEvent);
             myLnNetwork.LogEvent += new LogHandler(myLnNetwork_LogEvent);
             myLnNetwork.Init();
-
-            // inicializacia bufra pre zaradenie do bufra prichadzajucich deviceEvent udalosti
-            EventsQueue = new Queue();
-            // A synchronized wrapper is needed because device callbacks enqueue on their own
-            // threads while EventThread dequeues.
-            EventsQueue=Queue.Synchronized(EventsQueue);
 
             // inicializacia threadu, ktory ma na starosti delegovanie udalosti
             Thread myThread=new Thread(new ThreadStart(this.EventThreadProcedure));
@@ -202,11 +202,12 @@ namespace obrivex
                         // holds when Dequeue runs.
                         DeviceEventArgs arg = (DeviceEventArgs)EventsQueue.Dequeue();
 
-                        if (deviceEventHandler != null)
+                        DeviceEventHandler handler = deviceEventHandler;
+                        if (handler != null)
                         {
                             // Subscribers run on EventThread. Windows Forms code must marshal to
                             // the UI thread itself.
-                            deviceEventHandler(arg);
+                            handler(arg);
                         }
                     }
 
