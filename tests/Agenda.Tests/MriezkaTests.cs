@@ -264,6 +264,29 @@ public class MriezkaTests
 		Assert.Contains(Hodnoty(a, stlpec), h => h.EndsWith("1") || h == "10");
 	}
 
+	/// <summary>Sklad učebníc: Ok a Nový nechá presun do triedy; trieda vybraná v druhom zázname sa uloží.</summary>
+	[Fact]
+	public void SkladUcebnicOkANovyDoInejTriedy()
+	{
+		using var a = Spusti();
+		Obrazovka(a, "ItemTriedyZoznam");
+		foreach (string t in new[] { "1.A", "2.A" })
+			Dialog<frmTrieda>(a, "ItemNew", d => { Nastav(d, "editMeno", t); Nastav(d, "editCislo", t.Replace(".", "")); Nastav(d, "editRocnik", t.Substring(0, 1)); });
+		Obrazovka(a, "ItemUcebnicaTyp");
+		Dialog<frmUcebnicaTyp>(a, "ItemNew", d => Nastav(d, "editp_nazov", "Matematika 1"));
+		Obrazovka(a, "ItemSkladUcebnic");
+		Dialog<frmSkladUcebnic>(a, "ItemNew", d =>
+		{
+			foreach (string t in new[] { "1.A", "2.A" })
+			{
+				if (t == "2.A") Pole<Button>(d, "btnOKAndNew").PerformClick();
+				Nastav(d, "comboUcebnicaTyp", "Matematika"); Nastav(d, "numPocetKusov", "10"); Nastav(d, "radioDoTriedy", true); Nastav(d, "comboDoTriedy", t);
+			}
+		});
+		int[] Cisla(string prikaz) => DataSuboryTests.Sql(a, prikaz).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
+		Assert.Equal(Cisla("SELECT TriedaID FROM Trieda ORDER BY p_rocnik"), Cisla("SELECT TriedaKam FROM SkladUcebnic ORDER BY SkladUcebnicID"));
+	}
+
 	/// <summary>B47: učitelia zadaní na obrazovke učiteľov sú v registri zamestnancov; Zrušiť na novom učiteľovi s menom nič neuloží a nehodí výnimku.</summary>
 	[Fact]
 	public void RegisterUcitelov()

@@ -160,6 +160,13 @@ public class PrikazyNastrojeTests
 		Assert.True(Poziciavanie("CmdKniznicaPoziciavanie", "Kniha A", "btnVracanie", null));
 		Assert.Equal(false, ZDatabazy(a, "Kniznica").Single(r => (string)r["p_nazov"] == "Kniha A")["p_pozicane"]);
 		Assert.IsType<DateTime>(ZDatabazy(a, "KnihaPozicka").Single()["p_cas_vratenie"]);
+
+		// vrátenú knihu znova požičia tomu istému žiakovi karta knihy: nová pôžička, vrátená ostane
+		VyberRiadok(a, "p_nazov", "Kniha A");
+		a.Odpovedz = Raz(f => f is frmKniznica k && ((Func<bool>)(() => { Nastav(k, "checkPozicane", true); Nastav(k, "comboBoxStudent", "Novák"); return Klikni(k, "OK"); }))());
+		Prikaz(a, "ItemEdit");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { true, false }, ZDatabazy(a, "KnihaPozicka").Select(r => r["p_cas_vratenie"] is DateTime).OrderBy(x => !x));
 	}
 
 	/// <summary>Riadky tabuľky, ako ich program načíta z databázy (do nového DataSetu; texty sú v databáze zakódované).</summary>
