@@ -510,6 +510,7 @@ public class PrikazyMaturitaTests
 		((MultiColumnCombo)Pole(a.Form.m_controlZTPU, "comboUcitel1")).Value = null;
 		PravoNaZnamky(a, trieda, ho);
 		Assert.Equal(new[] { "0" }, Sql(a, "SELECT p_read_edit_flag FROM Rights WHERE RightTypeID=7").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+		string priklad = null;
 		void Uzavri()
 		{
 			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZnamky"));
@@ -517,7 +518,8 @@ public class PrikazyMaturitaTests
 			var pr = (ComboBoxItem)a.Form.MC.comboPredmety.m_control;
 			pr.SelectedIndex = Enumerable.Range(0, pr.Items.Count).First(i => pr.Items[i].ToString() == "Matematika");
 			a.Hlasenia.Clear();
-			a.Odpovedz = Raz(f => f is frmPercenta p && Klikni(p, "OK"));
+			// príklad tabuľky: priemer presne 5 (horná hranica poslednej známky) je známka 5
+			a.Odpovedz = Raz(f => { if (!(f is frmPercenta p)) return false; Nastav(p, "testVysledok", "5"); priklad = Pole<TextBox>(p, "testZnamka").Text; return Klikni(p, "OK"); });
 			Prikaz(a, "CmdUzatvorenieZnamok");
 		}
 		Uzavri();
@@ -538,6 +540,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(2, a.Hlasenia.Count);
 		Assert.StartsWith("frmPercenta Prepočet výsledku (percent/priemeru) na známku", a.Hlasenia[0]);
 		Assert.EndsWith(": Nebola vykonaná (ani potrebná) žiadna zmena.", a.Hlasenia[1]);
+		Assert.Equal("5", priklad);
 
 		// právo učiteľky na SMS triede najprv len na čítanie, potom aj na úpravy: platí úprava (celé právo aj pre triedu)
 		var prava = a.Form.GetNonPrintDataSet().Rights;

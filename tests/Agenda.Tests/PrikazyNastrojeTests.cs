@@ -111,6 +111,12 @@ public class PrikazyNastrojeTests
 		Assert.Equal(2, riadky.Length);
 		Assert.EndsWith(";0;Prvá hodina;", riadky[0]);
 		Assert.EndsWith(";0;Druhá hodina;", riadky[1]);
+
+		// zvonenie iba pre učebňu, ktorá už nie je v zozname učební: rozpis sa otvorí aj tak
+		Sql(a, "UPDATE Zvonenie SET p_typ=2, p_ucebneIDs='999' WHERE p_popis='Prvá hodina'");
+		a.Hlasenia.Clear();
+		Prikaz(a, "Zvonenie");
+		Assert.Contains(a.Hlasenia, h => h.StartsWith("frmZvonenieKalendar "));
 	}
 
 	/// <summary>C90 a C133: kniha s cenou z knižnice sa požičia žiakovi (Knižnica - požičiavanie) a vráti (Požičiavanie na obrazovke knižnice);
