@@ -569,4 +569,28 @@ public class MriezkaTests
 		Pis(a, "nov");
 		Assert.Equal("Novák", Mriezka(a).GetRow().Cells["p_priezvisko"].Value);
 	}
+
+	/// <summary>Hľadať (starý spôsob) s prázdnym textom a dátumom v zozname žiakov označí len žiaka narodeného v ten deň.</summary>
+	[Fact]
+	public void HladanieDatumuOznaciLenTenDen()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		foreach (var (priezvisko, den) in new[] { ("Kováčová", new DateTime(2010, 3, 1)), ("Novák", new DateTime(2011, 5, 2)) })
+		{
+			VyberRiadok(a, "p_priezvisko", priezvisko);
+			Dialog<frmStudent>(a, "ItemEdit", s =>
+			{
+				var d = Pole<Janus.Windows.CalendarCombo.CalendarCombo>(Pole<Control>(s, "m_controlTabZaklad"), "comboDatumNarodenia");
+				d.Value = den;
+				foreach (Binding b in d.DataBindings) b.WriteValue();
+			});
+		}
+		Dialog<frmSearch>(a, () => a.Form.SearchOld_Zoznam(), d =>
+		{
+			Pole<TextBox>(d, "textSearch").Text = "";
+			Pole<Janus.Windows.CalendarCombo.CalendarCombo>(d, "editDatum").Value = new DateTime(2010, 3, 1);
+		}, "buttonSearch");
+		Assert.Equal(new[] { "Kováčová" }, Mriezka(a).SelectedItems.Cast<GridEXSelectedItem>().Select(i => i.GetRow().Cells["p_priezvisko"].Value));
+	}
 }
