@@ -267,6 +267,40 @@ public class ChybyUlozeniaTests
 		Assert.Equal(nazvy, ZDatabazy(a, "Stat", "StatID").Select(r => (string)r["p_nazov"]));
 	}
 
+	/// <summary>Súrodenec pridaný na karte žiaka (E-maily), OK odmietnuté pre slabé heslo na www a Zrušiť: súrodenec nemá v databáze zapísaného žiaka.</summary>
+	[Fact]
+	public void SurodenecSaPoOdmietnutomOKaZruseniNeulozi()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		DataSuboryTests.TriedaAZiaci(a, "1.A", 1);
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		Odpovedaj(a, f =>
+		{
+			if (Ano(f, "Nezadali ste")) return true;
+			if (f is agenda2.evberaMessageBox m) { m.DialogResult = DialogResult.OK; return true; }
+			if (f is frmSurodenec d)
+			{
+				var c = (ComboBox)d.Controls.Find("comboBoxStudent", true).First();
+				c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.GetItemText(c.Items[i]).StartsWith("Kováčová"));
+				OK(a, d);
+				return true;
+			}
+			if (!(f is frmStudent s)) return false;
+			s.BeginInvoke((Action)(() =>
+			{
+				s.TrySelectTab("tabEmail");
+				((Button)s.Controls.Find("btnSurodenecPridaj", true).First()).PerformClick();
+				Pis(s, "editwwwheslo", "a");
+				((Button)s.Controls.Find("btnOK", true).First()).PerformClick();
+				((Button)s.Controls.Find("btnCancel", true).First()).PerformClick();
+			}));
+			return true;
+		});
+		Klik(a, "ItemEdit");
+		Assert.Contains(a.Hlasenia, h => h.Contains("nedostatočné"));
+		Assert.All(ZDatabazy(a, "StudentGlobal", ""), r => Assert.Equal("", r["p_surodenci"].ToString()));
+	}
+
 	private static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
 	{
 		var g = a.Form.GetMainGrid();
