@@ -137,6 +137,51 @@ public class PrikazyZoznamyTests
 		Assert.Equal(hodnoty, string.Join(" ", Stlpec(a, stlpec).OrderBy(x => x)));
 	}
 
+	/// <summary>Karta učiteľa, záložka Školenia: bez automatického výpočtu sa zapísaný súčet kreditov uloží.</summary>
+	[Fact]
+	public void SucetKreditovUcitelaSaUlozi()
+	{
+		using var a = Spusti();
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmUcitel u)) return false;
+			Zapis((Control)Pole(u, "editPriezvisko"), "Horváthová");
+			Zapis((Control)Pole(u, "editMeno"), "Anna");
+			((DevComponents.DotNetBar.SuperTabControl)Pole(u, "superTab")).SelectedTab = (DevComponents.DotNetBar.SuperTabItem)Pole(u, "tabSkolenia");
+			var s = (controlTabSkolenia)Pole(u, "m_controlTabSkolenia");
+			Zapis(s.editKreditSumar, "12");
+			return Klikni(u, "OK");
+		});
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemOtherUcitelia"));
+		Prikaz(a, "ItemNew");
+		a.Odpovedz = null;
+		Assert.Equal("12", Convert.ToString(Sql(a, "SELECT p_kredit FROM Ucitel").Rows[0][0]));
+	}
+
+	/// <summary>Zoznam kreditov učiteľov: iná kategória vzdelávania zvolená v dialógu záznamu a Zrušiť nechajú záznam, ako bol.</summary>
+	[Fact]
+	public void KategoriaVzdelavaniaPoZruseniOstane()
+	{
+		using var a = Spusti();
+		Ucitel(a, "Horváthová", "Anna", "HO");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemSkolenie"));
+		Dialog<frmSkolenie>(a, "ItemNew", d => Zapis((Control)Pole(d, "editNazov"), "Kurz IKT"));
+		Prikaz(a, "ZoznamKredity");
+		object ucitel = a.Form.GetDataSet().Ucitel.Rows[0]["UcitelID"];
+		Dialog<frmSkolenieUcitel>(a, "ItemNew", d => { ((MultiColumnCombo)Pole(d, "comboUcitel")).Value = ucitel; Vyber((MultiColumnCombo)Pole(d, "comboSkolenie"), "Kurz IKT"); });
+		var r = a.Form.GetDataSet().SkolenieUcitel.Cast<MainDataSet.SkolenieUcitelRow>().Single();
+		VyberRiadok(a, "SkolenieUcitelID", r.SkolenieUcitelID);
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmSkolenieUcitel d)) return false;
+			((DevComponents.DotNetBar.ButtonItem)Pole(d, "btnKategoriaDosiahnute")).RaiseClick();
+			return Klikni(d, "Zrušiť");
+		});
+		Prikaz(a, "ItemEdit");
+		a.Odpovedz = null;
+		Assert.Equal(3, r.p_typ_vzdelania);
+	}
+
 	/// <summary>C38: záloha sa vytvorí (zip v zozname záloh okna Záloha) a obnoví: trieda zadaná po zálohe v obnovenej databáze nie je.</summary>
 	[Fact]
 	public void ZalohaSaVytvoriAObnovi()
