@@ -247,6 +247,31 @@ public class ImportExportTests
 		Assert.Equal(new[] { "Kováčová Eva", "Novák Peter" }, Ziaci(a));
 	}
 
+	/// <summary>Import z eŠkoly: hárok známok za polrok tohto školského roka (aj od 2020) zapíše známku žiakovi triedy.</summary>
+	[Fact]
+	public void ImportESkolyZapiseZnamkyTohtoRoka()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		NovyPredmet(a, "Matematika", "MAT");
+		TriedaSoZiakmi(a);
+		int rok = a.Form.m_CurrentYear;
+		string subor = Path.Combine(a.Dir, "znamky.xls");
+		Xls(subor, new[] { "I. polrok " + rok + "/" + (rok + 1), "1.A" }, new[] { "Žiak", "MAT" }, new[] { "Novák Peter", "1" });
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is MsgHelp m) return Klikni(m, "OK");
+			if (!(f is frmImportESkola e)) return false;
+			((TextBox)Pole(e, "textZnamky")).Text = subor;
+			e.BeginInvoke((Action)(() => { ((Button)Pole(e, "btnZnamky")).PerformClick(); Klikni(e, "OK"); }));
+			return true;
+		});
+		Prikaz(a, "ImportESkola");
+		a.Odpovedz = null;
+		var ds = a.Form.GetDataSet();
+		Assert.Equal(new[] { "Novák MAT 1" }, Tabulka(a, "Znamky").Select(r => ds.Student.Select("StudentID = " + r["StudentID"])[0]["p_priezvisko"] + " "
+			+ ds.Predmet.Select("PredmetID = " + r["PredmetID"])[0]["p_skratka"] + " " + r["V1"]).ToArray());
+	}
+
 	/// <summary>C27: import prijatých uchádzačov (CSV s hlavičkou) ich pridá do zvolenej triedy; kto tam už je, sa nepridá.</summary>
 	[Fact]
 	public void ImportUchadzacovPridaZiakovDoTriedy()
