@@ -711,6 +711,21 @@ public class DataSuboryTests
 		Assert.True(File.Exists(Path.Combine(a.Dir, "html", "out", "icons", "skola.gif")));
 	}
 
+	/// <summary>WWW stránky do adresára, ktorého cestu používateľ zapíše bez lomky na konci: súbory sú v ňom.</summary>
+	[Fact]
+	public void WwwStrankyDoZapisanehoAdresara()
+	{
+		using var a = Spusti();
+		string www = Path.Combine(a.Dir, "www");
+		a.Odpovedz = Raz(f =>
+			f is evberaMessageBox e ? Klikni(e, "Áno") :
+			f is frmHTMLExport h ? (Pole<TextBox>(h, "textOutputDirectory").Text = www) != null && Klikni(h, "Vytvoriť HTML stránky") :
+			f.GetType().Name == "MessageBoxForm" && Klikni(f, "No"));
+		Prikaz(a, "HTML");
+		a.Odpovedz = null;
+		Assert.True(File.Exists(Path.Combine(www, "index.html")));
+	}
+
 	/// <summary>C62: štatistiky o vzdelávacích poukazoch sa uložia do HTML súboru (šablóna web/index_vydpos.html)
 	/// s údajmi školy a prijatým poukazom; školský rok poukazov 2013/2014 (MainForm.m_vzdelavaciePoukazyRok).</summary>
 	[Fact]
