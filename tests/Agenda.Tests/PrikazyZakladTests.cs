@@ -365,6 +365,43 @@ public class PrikazyZakladTests
 		Assert.Equal(new[] { "Kováčová, Eva", "Novák, Peter" }, xml.SelectNodes("//ziaci/ziak").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).OrderBy(x => x));
 	}
 
+	/// <summary>C8: synchronizácia zo súboru: zmeny s časom po časovej značke program odmietne a okno priebehu zavrie;
+	/// odpoveď Nie na otázku, či nevybrané zmeny navždy ignorovať, nechá zoznam zmien otvorený na opravu výberu.</summary>
+	[Fact]
+	public void SynchronizaciaZoSuboruNechaVyberOpravit()
+	{
+		using var a = AgendaStart.Spusti();
+		string zle = Path.Combine(a.Dir, "zle.txt"), zmeny = Path.Combine(a.Dir, "zmeny.txt");
+		File.WriteAllText(zle, "2020-01-02 10:00:00\n0;2024-01-01 10:00:00;c;xyz;5;col;a;b\n");
+		File.WriteAllText(zmeny, "2024-01-02 10:00:00\n0;2024-01-01 10:00:00;c;xyz;5;col;a;b\n");
+		bool progres = true;
+		DialogResult poNie = DialogResult.Abort;
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is evberaMessageBox m) return Klikni(m, "Nie");
+			if (f is frmWWW_Synchronizuj s)
+				s.BeginInvoke((Action)(() => { KlikniHned(s, "OK"); poNie = s.DialogResult; s.Close(); }));
+			else if (f is frmWWW_Export w)
+				w.BeginInvoke((Action)(() =>
+				{
+					Zapis((Control)Pole(w, "editAdresar"), zle);
+					KlikniHned(w, "Načítať");
+					progres = Application.OpenForms.OfType<progress>().Any();
+					Zapis((Control)Pole(w, "editAdresar"), zmeny);
+					KlikniHned(w, "Načítať");
+					w.Close();
+				}));
+			else return false;
+			return true;
+		});
+		Prikaz(a, "WWWzDiskety");
+		a.Odpovedz = null;
+		Assert.Contains(a.Hlasenia, h => h.Contains("majú nesprávny čas zmeny"));
+		Assert.False(progres);
+		Assert.Contains(a.Hlasenia, h => h.Contains("Nezvolili ste žiaden údaj"));
+		Assert.Equal(DialogResult.None, poNie);
+	}
+
 	/// <summary>C7: Odoslať štatistiky, odber výsledkov maturity (2013/2014, jediný ponúkaný zber): služba (zástupca; škola
 	/// prihlásená na odber, PFIČ maturanta na serveri) vráti výsledky podľa rodného čísla, program ich ukáže pri maturantovi a importuje.</summary>
 	[Fact]
