@@ -260,6 +260,38 @@ public class PrikazyMaturitaTests
 		Assert.Equal(sjl + "||" + m, Predmety());
 	}
 
+	/// <summary>Kalkulačka písomnej matematiky: pol bodu (2,5) v 1. úlohe dá 12,5 %, aj keď sa kalkulačka znova otvorí a potvrdí.</summary>
+	[Fact]
+	public void MatematikaSPolBodom()
+	{
+		using var a = Maturanti();
+		void Kalkulacka(int? uloha1)
+		{
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+			VyberRiadok(a, "p_priezvisko", "Novák");
+			a.Odpovedz = Raz(f =>
+			{
+				if (f is frmMaturitaKalkulacka k)
+				{
+					if (uloha1 != null) ((ComboBox[])Pole(k, "combos"))[0].SelectedIndex = uloha1.Value;
+					return Klikni(k, "OK");
+				}
+				if (!(f is frmStudent st)) return false;
+				st.TrySelectTab("tabMaturity");
+				var mat = Vsetky(st).OfType<controlTabMaturita>().Single();
+				((SuperTabControl)Pole(mat, "superTabCasti")).SelectedTab = (SuperTabItem)Pole(mat, "superTabHodnotenie");
+				var tlacidlo = ((Button[])Pole(mat, "m_btns"))[0];
+				st.BeginInvoke((Action)(() => { tlacidlo.PerformClick(); KlikniHned(st, "OK"); }));
+				return true;
+			});
+			Prikaz(a, "ItemEdit");
+			a.Odpovedz = null;
+			Assert.Equal("12,5%", Sql(a, "SELECT p_pisomna_1 FROM Maturita WHERE StudentID=" + Id(a, "Novák")).Rows[0][0]);
+		}
+		Kalkulacka(5);
+		Kalkulacka(null);
+	}
+
 	/// <summary>C77: priradenie predmetov žiakom: maturanti s ich predmetom a počty maturantov predmetu.</summary>
 	[Fact]
 	public void PriradeniePredmetovUkazeMaturantov()
