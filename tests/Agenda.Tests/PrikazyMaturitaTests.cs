@@ -292,6 +292,33 @@ public class PrikazyMaturitaTests
 		Kalkulacka(null);
 	}
 
+	/// <summary>Úprava 1. termínu opravnej skúšky nezmaže riadok toho istého termínu z iného opakovania maturity.</summary>
+	[Fact]
+	public void OpravnaNezmazeInyPokus()
+	{
+		using var a = Maturanti();
+		Sql(a, "INSERT INTO MaturitaOpravna (StudentID, PredmetID, poradie, Opakovanie, p_ustna) SELECT StudentID, p_maturita_p1, 1, 1, '2' FROM Maturita WHERE StudentID=" + Id(a, "Novák"));
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Novák");
+		a.Odpovedz = Raz(f =>
+		{
+			if (f is frmMaturitaOpravna o)
+			{
+				Vyber((MultiColumnCombo)Pole(o, "ComboMat1"), "M");
+				Zapis((Control)Pole(o, "Ustna1"), "1");
+				return Klikni(o, "OK");
+			}
+			if (!(f is frmStudent st)) return false;
+			st.TrySelectTab("tabMaturity");
+			var tlacidlo = (Button)Pole(Vsetky(st).OfType<controlTabMaturita>().Single(), "btnMaturitaOpravna");
+			st.BeginInvoke((Action)(() => { tlacidlo.PerformClick(); KlikniHned(st, "OK"); }));
+			return true;
+		});
+		Prikaz(a, "ItemEdit");
+		a.Odpovedz = null;
+		Assert.Equal(new[] { "0|1", "1|2" }, Sql(a, "SELECT Opakovanie, p_ustna FROM MaturitaOpravna ORDER BY Opakovanie").Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
+	}
+
 	/// <summary>C77: priradenie predmetov žiakom: maturanti s ich predmetom a počty maturantov predmetu.</summary>
 	[Fact]
 	public void PriradeniePredmetovUkazeMaturantov()
