@@ -214,6 +214,28 @@ public class PrikazyZakladTests
 		Assert.Equal(new[] { "Kováčová Eva|1.A", "Novák Peter|1.A" }, ukazka.Select(r => string.Join("|", r.Take(2))).OrderBy(x => x));
 	}
 
+	/// <summary>C11: zostava inej zložky pripojená odkazom (links.txt) je vo výbere, aj keď riadok pred ňou menuje zložku, ktorá nie je.</summary>
+	[Fact]
+	public void VyberZostavyUkazeOdkazanuZostavu()
+	{
+		using var a = AgendaStart.Spusti(true, true);
+		File.WriteAllLines(Path.Combine(a.Dir, "reports", "ZoznamyZiakov", "links.txt"), new[] { "Nie je\\*.xml", "Vysved\\koncorocne_vysvedcenie_ss_140.xml" });
+		List<string> zoznam = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmChooseReport c)) return false;
+			var strom = (TreeView)Pole(c, "treeViewDirs");
+			strom.SelectedNode = strom.Nodes.Cast<TreeNode>().First(u => u.Text == "Zoznamy žiakov");
+			var zostavy = (DevComponents.AdvTree.AdvTree)typeof(frmChooseReport).GetMethod("GetList", Skryte).Invoke(c, null);
+			zoznam = zostavy.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text).ToList();
+			c.BeginInvoke((Action)c.Close);
+			return true;
+		});
+		Prikaz(a, "Tlac");
+		a.Odpovedz = null;
+		Assert.Contains("Koncoročné vysvedčenie", zoznam);
+	}
+
 	/// <summary>C12: rýchla tlač zoznamu žiakov: náhľad a jeho tlačidlo tlače pošlú zoznam na predvolenú tlačiareň
 	/// (CUPS PDF do $HOME/PDF); v PDF sú zadaní žiaci.</summary>
 	[Fact]
