@@ -260,6 +260,18 @@ public class PrikazyMaturitaTests
 		Assert.Equal(sjl + "||" + m, Predmety());
 	}
 
+	/// <summary>Karta žiaka: záložka maturít, časť Hodnotenie, prvé tlačidlo kalkulačky a potom OK karty.</summary>
+	static bool KalkulackaNaKarte(Form f)
+	{
+		if (!(f is frmStudent st)) return false;
+		st.TrySelectTab("tabMaturity");
+		var mat = Vsetky(st).OfType<controlTabMaturita>().Single();
+		((SuperTabControl)Pole(mat, "superTabCasti")).SelectedTab = (SuperTabItem)Pole(mat, "superTabHodnotenie");
+		var tlacidlo = ((Button[])Pole(mat, "m_btns"))[0];
+		st.BeginInvoke((Action)(() => { tlacidlo.PerformClick(); KlikniHned(st, "OK"); }));
+		return true;
+	}
+
 	/// <summary>Kalkulačka písomnej matematiky: pol bodu (2,5) v 1. úlohe dá 12,5 %, aj keď sa kalkulačka znova otvorí a potvrdí.</summary>
 	[Fact]
 	public void MatematikaSPolBodom()
@@ -276,13 +288,7 @@ public class PrikazyMaturitaTests
 					if (uloha1 != null) ((ComboBox[])Pole(k, "combos"))[0].SelectedIndex = uloha1.Value;
 					return Klikni(k, "OK");
 				}
-				if (!(f is frmStudent st)) return false;
-				st.TrySelectTab("tabMaturity");
-				var mat = Vsetky(st).OfType<controlTabMaturita>().Single();
-				((SuperTabControl)Pole(mat, "superTabCasti")).SelectedTab = (SuperTabItem)Pole(mat, "superTabHodnotenie");
-				var tlacidlo = ((Button[])Pole(mat, "m_btns"))[0];
-				st.BeginInvoke((Action)(() => { tlacidlo.PerformClick(); KlikniHned(st, "OK"); }));
-				return true;
+				return KalkulackaNaKarte(f);
 			});
 			Prikaz(a, "ItemEdit");
 			a.Odpovedz = null;
@@ -516,13 +522,7 @@ public class PrikazyMaturitaTests
 					Zapis((Control)Pole(k, pole), body);
 				return Klikni(k, "OK");
 			}
-			if (!(f is frmStudent st)) return false;
-			st.TrySelectTab("tabMaturity");
-			var mat = Vsetky(st).OfType<controlTabMaturita>().Single();
-			((SuperTabControl)Pole(mat, "superTabCasti")).SelectedTab = (SuperTabItem)Pole(mat, "superTabHodnotenie");
-			var tlacidlo = ((Button[])Pole(mat, "m_btns"))[0];
-			st.BeginInvoke((Action)(() => { tlacidlo.PerformClick(); KlikniHned(st, "OK"); }));
-			return true;
+			return KalkulackaNaKarte(f);
 		});
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
 		VyberRiadok(a, "p_priezvisko", "Novák");
