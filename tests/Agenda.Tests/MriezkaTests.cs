@@ -451,6 +451,9 @@ public class MriezkaTests
 	public void PlanVzdelavaciDetail()
 	{
 		using var a = Spusti();
+		// Plán, ako ho vyberie Detail v okne plánu; bez neho detail ukáže naposledy zmenený plán a plány založené
+		// pri otvorení sa v čase zmeny môžu líšiť o sekundu.
+		a.Form.PlanVzdelavaciID = agenda2.PlanVzdelavaciDetail.PlanVzdelavaciISCED12slovensky;
 		Obrazovka(a, "ItemPlanVzdelavaciDetail");
 		var g = Mriezka(a);
 		Assert.Contains("Predmet", Popisy(a));
