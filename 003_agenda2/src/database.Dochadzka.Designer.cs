@@ -276,10 +276,6 @@ namespace agenda2 {
             this.DADochadzka.SelectCommand = this.oleDbSelectCommand22;
             System.Data.Common.DataTableMappingCollection tableMappings = this.DADochadzka.TableMappings;
             tableMappings_DA20 = new System.Data.Common.DataTableMapping[1];
-            System.Data.Common.DataTableMapping[] mappings_DA20 = tableMappings_DA20;
-            int index_DA20 = 0;
-            string sourceTable_DA20 = "Table";
-            string dataSetTable_DA20 = "Dochadzka";
             columnMappings_DA20 = new System.Data.Common.DataColumnMapping[15];
             columnMappings_DA20[0] = new System.Data.Common.DataColumnMapping("StudentID", "StudentID");
             columnMappings_DA20[1] = new System.Data.Common.DataColumnMapping("Datum", "Datum");
@@ -296,7 +292,7 @@ namespace agenda2 {
             columnMappings_DA20[12] = new System.Data.Common.DataColumnMapping("p_zmena_user", "p_zmena_user");
             columnMappings_DA20[13] = new System.Data.Common.DataColumnMapping("DochadzkaID", "DochadzkaID");
             columnMappings_DA20[14] = new System.Data.Common.DataColumnMapping("p_hodiny", "p_hodiny");
-            mappings_DA20[index_DA20] = new System.Data.Common.DataTableMapping(sourceTable_DA20, dataSetTable_DA20, columnMappings_DA20);
+            tableMappings_DA20[0] = new System.Data.Common.DataTableMapping("Table", "Dochadzka", columnMappings_DA20);
             tableMappings.AddRange(tableMappings_DA20);
             this.DADochadzka.UpdateCommand = this.oleDbUpdateCommand21;
             // 

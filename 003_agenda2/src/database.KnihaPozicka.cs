@@ -172,10 +172,6 @@ namespace agenda2
             this.DAKnihaPozicka.SelectCommand = this.oleDbCommand3;
             System.Data.Common.DataTableMappingCollection bdi = this.DAKnihaPozicka.TableMappings;
             b = new System.Data.Common.DataTableMapping[1];
-            System.Data.Common.DataTableMapping[] bdj = b;
-            int bdk = 0;
-            string bdl = "Table";
-            string bdm = "KnihaPozicka";
             c = new System.Data.Common.DataColumnMapping[13];
             c[0] = new System.Data.Common.DataColumnMapping("KnihaPozickaID", "KnihaPozickaID");
             c[1] = new System.Data.Common.DataColumnMapping("YearID", "YearID");
@@ -190,7 +186,7 @@ namespace agenda2
             c[10] = new System.Data.Common.DataColumnMapping("p_cas_rezervacia_od", "p_cas_rezervacia_od");
             c[11] = new System.Data.Common.DataColumnMapping("p_cas_rezervacia_koniec", "p_cas_rezervacia_koniec");
             c[12] = new System.Data.Common.DataColumnMapping("p_flag_rezervacia_podobna", "p_flag_rezervacia_podobna");
-            bdj[bdk] = new System.Data.Common.DataTableMapping(bdl, bdm, c);
+            b[0] = new System.Data.Common.DataTableMapping("Table", "KnihaPozicka", c);
             bdi.AddRange(b);
             this.DAKnihaPozicka.UpdateCommand = this.oleDbCommand4;
             this.oleDbCommand1.CommandText = a.GetString("oleDbCommand1.CommandText");

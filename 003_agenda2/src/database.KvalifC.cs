@@ -92,10 +92,6 @@ public partial class database : Component
 		DAKvalifC.SelectCommand = oleDbSelectCommand39;
 		DataTableMappingCollection tableMappings = DAKvalifC.TableMappings;
 		array = new DataTableMapping[1];
-		DataTableMapping[] array4 = array;
-		int num = 0;
-		string srcTable = "Table";
-		string dstTable = "KvalifC";
 		array2 = new DataColumnMapping[61];
 		array2[0] = new DataColumnMapping("JAZMZNP1", "JAZMZNP1");
 		array2[1] = new DataColumnMapping("JAZMZNP10", "JAZMZNP10");
@@ -158,7 +154,7 @@ public partial class database : Component
 		array2[58] = new DataColumnMapping("ZIAKODBOR7", "ZIAKODBOR7");
 		array2[59] = new DataColumnMapping("ZIAKODBOR8", "ZIAKODBOR8");
 		array2[60] = new DataColumnMapping("ZIAKODBOR9", "ZIAKODBOR9");
-		array4[num] = new DataTableMapping(srcTable, dstTable, array2);
+		array[0] = new DataTableMapping("Table", "KvalifC", array2);
 		tableMappings.AddRange(array);
 		DAKvalifC.UpdateCommand = oleDbUpdateCommand39;
 		oleDbDeleteCommand39.CommandText = componentResourceManager.GetString("oleDbDeleteCommand39.CommandText");

@@ -94,10 +94,6 @@ namespace agenda2 {
             			this.DAUcitelRIS.SelectCommand = this.oleDbCommand43;
             			System.Data.Common.DataTableMappingCollection dataTableMappingCollection121 = this.DAUcitelRIS.TableMappings;
             			DataTableMappings = new System.Data.Common.DataTableMapping[1];
-            			System.Data.Common.DataTableMapping[] dataTableMappingArray121 = DataTableMappings;
-            			int intArray121 = 0;
-            			string stringArray474 = "Table";
-            			string stringArray475 = "UcitelRIS";
             			DataColumnMappings = new System.Data.Common.DataColumnMapping[10];
             			DataColumnMappings[0] = new System.Data.Common.DataColumnMapping("UcitelID", "UcitelID");
             			DataColumnMappings[1] = new System.Data.Common.DataColumnMapping("p_percent_pokles", "p_percent_pokles");
@@ -109,7 +105,7 @@ namespace agenda2 {
             			DataColumnMappings[7] = new System.Data.Common.DataColumnMapping("p_isco", "p_isco");
             			DataColumnMappings[8] = new System.Data.Common.DataColumnMapping("p_kzam", "p_kzam");
             			DataColumnMappings[9] = new System.Data.Common.DataColumnMapping("p_oblast_posobnosti", "p_oblast_posobnosti");
-            			dataTableMappingArray121[intArray121] = new System.Data.Common.DataTableMapping(stringArray474, stringArray475, DataColumnMappings);
+            			DataTableMappings[0] = new System.Data.Common.DataTableMapping("Table", "UcitelRIS", DataColumnMappings);
             			dataTableMappingCollection121.AddRange(DataTableMappings);
             			this.DAUcitelRIS.UpdateCommand = this.oleDbCommand44;
             			// 
@@ -203,17 +199,13 @@ namespace agenda2 {
             			this.DAObjektPropertyRok.SelectCommand = this.oleDbCommand47;
             			System.Data.Common.DataTableMappingCollection dataTableMappingCollection122 = this.DAObjektPropertyRok.TableMappings;
             			DataTableMappings1 = new System.Data.Common.DataTableMapping[1];
-            			System.Data.Common.DataTableMapping[] dataTableMappingArray122 = DataTableMappings1;
-            			int intArray122 = 0;
-            			string stringArray476 = "Table";
-            			string stringArray477 = "ObjektPropertyRok";
             			DataColumnMappings = new System.Data.Common.DataColumnMapping[5];
             			DataColumnMappings[0] = new System.Data.Common.DataColumnMapping("Tabulka", "Tabulka");
             			DataColumnMappings[1] = new System.Data.Common.DataColumnMapping("ObjektID", "ObjektID");
             			DataColumnMappings[2] = new System.Data.Common.DataColumnMapping("YearID", "YearID");
             			DataColumnMappings[3] = new System.Data.Common.DataColumnMapping("Property", "Property");
             			DataColumnMappings[4] = new System.Data.Common.DataColumnMapping("data", "data");
-            			dataTableMappingArray122[intArray122] = new System.Data.Common.DataTableMapping(stringArray476, stringArray477, DataColumnMappings);
+            			DataTableMappings1[0] = new System.Data.Common.DataTableMapping("Table", "ObjektPropertyRok", DataColumnMappings);
             			dataTableMappingCollection122.AddRange(DataTableMappings1);
             			this.DAObjektPropertyRok.UpdateCommand = this.oleDbCommand48;
             			// 
@@ -275,10 +267,6 @@ namespace agenda2 {
             			this.DAStudentRIS.SelectCommand = this.oleDbCommand51;
             			System.Data.Common.DataTableMappingCollection dataTableMappingCollection123 = this.DAStudentRIS.TableMappings;
             			DataTableMappings2 = new System.Data.Common.DataTableMapping[1];
-            			System.Data.Common.DataTableMapping[] dataTableMappingArray123 = DataTableMappings2;
-            			int intArray123 = 0;
-            			string stringArray478 = "Table";
-            			string stringArray479 = "StudentRIS";
             			DataColumnMappings = new System.Data.Common.DataColumnMapping[17];
             			DataColumnMappings[0] = new System.Data.Common.DataColumnMapping("StudentID", "StudentID");
             			DataColumnMappings[1] = new System.Data.Common.DataColumnMapping("YearID", "YearID");
@@ -297,7 +285,7 @@ namespace agenda2 {
             			DataColumnMappings[14] = new System.Data.Common.DataColumnMapping("p_vyber_skolneho", "p_vyber_skolneho");
             			DataColumnMappings[15] = new System.Data.Common.DataColumnMapping("p_oslobodenie_od_dochadzky", "p_oslobodenie_od_dochadzky");
             			DataColumnMappings[16] = new System.Data.Common.DataColumnMapping("p_priprava_na_povolanie", "p_priprava_na_povolanie");
-            			dataTableMappingArray123[intArray123] = new System.Data.Common.DataTableMapping(stringArray478, stringArray479, DataColumnMappings);
+            			DataTableMappings2[0] = new System.Data.Common.DataTableMapping("Table", "StudentRIS", DataColumnMappings);
             			dataTableMappingCollection123.AddRange(DataTableMappings2);
             			this.DAStudentRIS.UpdateCommand = this.oleDbCommand52;
             			// 

@@ -175,10 +175,6 @@ namespace agenda2 {
             this.DAStudentGlobal.SelectCommand = this.oleDbSelectCommand42;
             System.Data.Common.DataTableMappingCollection dotNetBarParam4 = this.DAStudentGlobal.TableMappings;
             __mappings = new System.Data.Common.DataTableMapping[1];
-            System.Data.Common.DataTableMapping[] dotNetBarParam5 = __mappings;
-            int dotNetBarParam6 = 0;
-            string dotNetBarParam7 = "Table";
-            string dotNetBarParam8 = "StudentGlobal";
             __colMappings = new System.Data.Common.DataColumnMapping[20];
             __colMappings[0] = new System.Data.Common.DataColumnMapping("StudentID", "StudentID");
             __colMappings[1] = new System.Data.Common.DataColumnMapping("Kopia", "Kopia");
@@ -200,7 +196,7 @@ namespace agenda2 {
             __colMappings[17] = new System.Data.Common.DataColumnMapping("p_surodenci", "p_surodenci");
             __colMappings[18] = new System.Data.Common.DataColumnMapping("p_eduid", "p_eduid");
             __colMappings[19] = new System.Data.Common.DataColumnMapping("p_cestovne", "p_cestovne");
-            dotNetBarParam5[dotNetBarParam6] = new System.Data.Common.DataTableMapping(dotNetBarParam7, dotNetBarParam8, __colMappings);
+            __mappings[0] = new System.Data.Common.DataTableMapping("Table", "StudentGlobal", __colMappings);
             dotNetBarParam4.AddRange(__mappings);
             this.DAStudentGlobal.UpdateCommand = this.oleDbUpdateCommand42;
             this.oleDbDeleteCommand42.CommandText = resources.GetString("oleDbDeleteCommand42.CommandText");
@@ -309,10 +305,6 @@ namespace agenda2 {
             this.DASkladUcebnic.SelectCommand = this.oleDbSelectCommand43;
             System.Data.Common.DataTableMappingCollection dotNetBarParam12 = this.DASkladUcebnic.TableMappings;
             __mappings = new System.Data.Common.DataTableMapping[1];
-            System.Data.Common.DataTableMapping[] dotNetBarParam13 = __mappings;
-            int dotNetBarParam14 = 0;
-            string dotNetBarParam15 = "Table";
-            string dotNetBarParam16 = "SkladUcebnic";
             __colMappings = new System.Data.Common.DataColumnMapping[11];
             __colMappings[0] = new System.Data.Common.DataColumnMapping("p_datum", "p_datum");
             __colMappings[1] = new System.Data.Common.DataColumnMapping("p_datum_zadania", "p_datum_zadania");
@@ -325,7 +317,7 @@ namespace agenda2 {
             __colMappings[8] = new System.Data.Common.DataColumnMapping("TriedaKam", "TriedaKam");
             __colMappings[9] = new System.Data.Common.DataColumnMapping("TriedaOdkial", "TriedaOdkial");
             __colMappings[10] = new System.Data.Common.DataColumnMapping("UcebnicaTyp", "UcebnicaTyp");
-            dotNetBarParam13[dotNetBarParam14] = new System.Data.Common.DataTableMapping(dotNetBarParam15, dotNetBarParam16, __colMappings);
+            __mappings[0] = new System.Data.Common.DataTableMapping("Table", "SkladUcebnic", __colMappings);
             dotNetBarParam12.AddRange(__mappings);
             this.DASkladUcebnic.UpdateCommand = this.oleDbUpdateCommand43;
             this.oleDbDeleteCommand43.CommandText = resources.GetString("oleDbDeleteCommand43.CommandText");

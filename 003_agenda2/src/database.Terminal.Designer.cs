@@ -252,15 +252,11 @@ namespace agenda2 {
             DADochSystemParametre.SelectCommand = oleDbSelectCommand58;
             System.Data.Common.DataTableMappingCollection parametreMappingCollection = DADochSystemParametre.TableMappings;
             tableMappings = new System.Data.Common.DataTableMapping[1];
-            System.Data.Common.DataTableMapping[] parametreTableMappings = tableMappings;
-            int parametreMappingIndex = 0;
-            string parametreSourceTable = "Table";
-            string parametreDataSetTable = "DochSystemParametre";
             columnMappings = new System.Data.Common.DataColumnMapping[3];
             columnMappings[0] = new System.Data.Common.DataColumnMapping("DochSystemID", "DochSystemID");
             columnMappings[1] = new System.Data.Common.DataColumnMapping("p_hodnota", "p_hodnota");
             columnMappings[2] = new System.Data.Common.DataColumnMapping("p_nazov", "p_nazov");
-            parametreTableMappings[parametreMappingIndex] = new System.Data.Common.DataTableMapping(parametreSourceTable, parametreDataSetTable, columnMappings);
+            tableMappings[0] = new System.Data.Common.DataTableMapping("Table", "DochSystemParametre", columnMappings);
             parametreMappingCollection.AddRange(tableMappings);
             DADochSystemParametre.UpdateCommand = oleDbUpdateCommand58;
             oleDbDeleteCommand58.CommandText = "DELETE FROM DochSystemParametre WHERE (DochSystemID = ?) AND (p_nazov = ?) AND (p_hodnota = ? OR ? IS NULL AND p_hodnota IS NULL)";
@@ -297,10 +293,6 @@ namespace agenda2 {
             DATerminal.SelectCommand = oleDbSelectCommand59;
             System.Data.Common.DataTableMappingCollection terminalMappingCollection = DATerminal.TableMappings;
             tableMappings = new System.Data.Common.DataTableMapping[1];
-            System.Data.Common.DataTableMapping[] terminalTableMappings = tableMappings;
-            int terminalMappingIndex = 0;
-            string terminalSourceTable = "Table";
-            string terminalDataSetTable = "Terminal";
             columnMappings = new System.Data.Common.DataColumnMapping[6];
             columnMappings[0] = new System.Data.Common.DataColumnMapping("DochSystemID", "DochSystemID");
             columnMappings[1] = new System.Data.Common.DataColumnMapping("p_kod", "p_kod");
@@ -308,7 +300,7 @@ namespace agenda2 {
             columnMappings[3] = new System.Data.Common.DataColumnMapping("p_popis", "p_popis");
             columnMappings[4] = new System.Data.Common.DataColumnMapping("p_typ", "p_typ");
             columnMappings[5] = new System.Data.Common.DataColumnMapping("TerminalID", "TerminalID");
-            terminalTableMappings[terminalMappingIndex] = new System.Data.Common.DataTableMapping(terminalSourceTable, terminalDataSetTable, columnMappings);
+            tableMappings[0] = new System.Data.Common.DataTableMapping("Table", "Terminal", columnMappings);
             terminalMappingCollection.AddRange(tableMappings);
             DATerminal.UpdateCommand = oleDbUpdateCommand59;
             oleDbDeleteCommand59.CommandText = resources.GetString("oleDbDeleteCommand59.CommandText");

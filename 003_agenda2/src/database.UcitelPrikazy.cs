@@ -20,10 +20,6 @@ private void InitializeComponentPart12()
     System.Data.OleDb.OleDbParameter[] parameters95;
     System.Data.Common.DataTableMappingCollection dataTableMappings11 = this.DAUcitel.TableMappings;
     tableMappings11 = new System.Data.Common.DataTableMapping[1];
-    System.Data.Common.DataTableMapping[] tableMappings11_ = tableMappings11;
-    int tableMappings11_0 = 0;
-    string tableMappings11_0Table = "Table";
-    string tableMappings11_0Table2 = "Ucitel";
     columnMappings143 = new System.Data.Common.DataColumnMapping[75];
     columnMappings143[0] = new System.Data.Common.DataColumnMapping("UcitelID", "UcitelID");
     columnMappings143[1] = new System.Data.Common.DataColumnMapping("TitulID_pred", "TitulID_pred");
@@ -100,7 +96,7 @@ private void InitializeComponentPart12()
     columnMappings143[72] = new System.Data.Common.DataColumnMapping("p_special_pripl2_datum", "p_special_pripl2_datum");
     columnMappings143[73] = new System.Data.Common.DataColumnMapping("p_special_pripl2_vyska", "p_special_pripl2_vyska");
     columnMappings143[74] = new System.Data.Common.DataColumnMapping("p_eduid", "p_eduid");
-    tableMappings11_[tableMappings11_0] = new System.Data.Common.DataTableMapping(tableMappings11_0Table, tableMappings11_0Table2, columnMappings143);
+    tableMappings11[0] = new System.Data.Common.DataTableMapping("Table", "Ucitel", columnMappings143);
     dataTableMappings11.AddRange(tableMappings11);
     this.DAUcitel.UpdateCommand = this.oleDbUpdateCommand17;
     this.oleDbDeleteCommand17.CommandText = resources.GetString("oleDbDeleteCommand17.CommandText");

@@ -241,10 +241,6 @@ namespace agenda2 {
             DAZnamka.SelectCommand = oleDbSelectCommand19;
             DataTableMappingCollection znamkaTableMappings = DAZnamka.TableMappings;
             tableMappings = new DataTableMapping[1];
-            DataTableMapping[] mappingTarget = tableMappings;
-            int mappingIndex = 0;
-            string sourceTable = "Table";
-            string dataSetTable = "Znamky";
             columnMappings = new DataColumnMapping[27];
             columnMappings[0] = new DataColumnMapping("StudentID", "StudentID");
             columnMappings[1] = new DataColumnMapping("YearID", "YearID");
@@ -273,7 +269,7 @@ namespace agenda2 {
             columnMappings[24] = new DataColumnMapping("p_zmena_user", "p_zmena_user");
             columnMappings[25] = new DataColumnMapping("P1", "P1");
             columnMappings[26] = new DataColumnMapping("P2", "P2");
-            mappingTarget[mappingIndex] = new DataTableMapping(sourceTable, dataSetTable, columnMappings);
+            tableMappings[0] = new DataTableMapping("Table", "Znamky", columnMappings);
             znamkaTableMappings.AddRange(tableMappings);
             DAZnamka.UpdateCommand = oleDbUpdateCommand18;
             oleDbDeleteCommand18.CommandText = resources.GetString("oleDbDeleteCommand18.CommandText");
