@@ -8,8 +8,8 @@ namespace agenda2 {
 		#region Designer generated code
 		private void InitializeComponentPart34() {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(database));
-			System.Data.Common.DataTableMapping[] oleDbDataAdapter70TableMappings;
-			System.Data.Common.DataColumnMapping[] ArrayDataColumnMapping1;
+			System.Data.Common.DataTableMapping[] tableMappings;
+			System.Data.Common.DataColumnMapping[] columnMappings;
 			this.oleDbDeleteCommand70.Parameters.AddRange(new System.Data.OleDb.OleDbParameter[] {
 																									  new System.Data.OleDb.OleDbParameter("Original_StudentID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "StudentID", System.Data.DataRowVersion.Original, null),
 																									  new System.Data.OleDb.OleDbParameter("Original_PredmetID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "PredmetID", System.Data.DataRowVersion.Original, null),
@@ -128,11 +128,11 @@ namespace agenda2 {
 			this.DAAbsolventskaSkuska.DeleteCommand = this.oleDbDeleteCommand71;
 			this.DAAbsolventskaSkuska.InsertCommand = this.oleDbInsertCommand71;
 			this.DAAbsolventskaSkuska.SelectCommand = this.oleDbSelectCommand71;
-			System.Data.Common.DataTableMappingCollection collectionDataTableMapping1 = this.DAAbsolventskaSkuska.TableMappings;
+			System.Data.Common.DataTableMappingCollection absolventskaSkuskaMappingCollection = this.DAAbsolventskaSkuska.TableMappings;
 
-			oleDbDataAdapter70TableMappings = new System.Data.Common.DataTableMapping[1];
+			tableMappings = new System.Data.Common.DataTableMapping[1];
 
-			ArrayDataColumnMapping1 = new System.Data.Common.DataColumnMapping[14] {
+			columnMappings = new System.Data.Common.DataColumnMapping[14] {
 																		new System.Data.Common.DataColumnMapping("StudentID", "StudentID"),
 																		new System.Data.Common.DataColumnMapping("YearID", "YearID"),
 																		new System.Data.Common.DataColumnMapping("KomisiaID", "KomisiaID"),
@@ -147,8 +147,8 @@ namespace agenda2 {
 																		new System.Data.Common.DataColumnMapping("p_celkove_hodnotenie", "p_celkove_hodnotenie"),
 																		new System.Data.Common.DataColumnMapping("p_datum_vysvedcenie", "p_datum_vysvedcenie"),
 																		new System.Data.Common.DataColumnMapping("p_skuska_prakticka_prospech", "p_skuska_prakticka_prospech")};
-			oleDbDataAdapter70TableMappings[0] = new System.Data.Common.DataTableMapping("Table", "AbsolventskaSkuska", ArrayDataColumnMapping1);
-			collectionDataTableMapping1.AddRange(oleDbDataAdapter70TableMappings);
+			tableMappings[0] = new System.Data.Common.DataTableMapping("Table", "AbsolventskaSkuska", columnMappings);
+			absolventskaSkuskaMappingCollection.AddRange(tableMappings);
 			this.DAAbsolventskaSkuska.UpdateCommand = this.oleDbUpdateCommand71;
 			this.oleDbDeleteCommand71.CommandText = resources.GetString("oleDbDeleteCommand71.CommandText");
 			this.oleDbDeleteCommand71.Connection = this.mainDBConnection;
@@ -238,11 +238,11 @@ namespace agenda2 {
 			this.DAZaverecnaSkuska.DeleteCommand = this.oleDbDeleteCommand72;
 			this.DAZaverecnaSkuska.InsertCommand = this.oleDbInsertCommand72;
 			this.DAZaverecnaSkuska.SelectCommand = this.oleDbSelectCommand72;
-			System.Data.Common.DataTableMappingCollection collectionDataTableMapping2 = this.DAZaverecnaSkuska.TableMappings;
+			System.Data.Common.DataTableMappingCollection zaverecnaSkuskaMappingCollection = this.DAZaverecnaSkuska.TableMappings;
 
-			oleDbDataAdapter70TableMappings = new System.Data.Common.DataTableMapping[1];
+			tableMappings = new System.Data.Common.DataTableMapping[1];
 
-			ArrayDataColumnMapping1 = new System.Data.Common.DataColumnMapping[26] {
+			columnMappings = new System.Data.Common.DataColumnMapping[26] {
 																		new System.Data.Common.DataColumnMapping("StudentID", "StudentID"),
 																		new System.Data.Common.DataColumnMapping("YearID", "YearID"),
 																		new System.Data.Common.DataColumnMapping("KomisiaID", "KomisiaID"),
@@ -269,8 +269,8 @@ namespace agenda2 {
 																		new System.Data.Common.DataColumnMapping("p_celkove_hodnotenie", "p_celkove_hodnotenie"),
 																		new System.Data.Common.DataColumnMapping("p_celkove_hodnotenieALT", "p_celkove_hodnotenieALT"),
 																		new System.Data.Common.DataColumnMapping("p_datum_vysvedcenie", "p_datum_vysvedcenie")};
-			oleDbDataAdapter70TableMappings[0] = new System.Data.Common.DataTableMapping("Table", "ZaverecnaSkuska", ArrayDataColumnMapping1);
-			collectionDataTableMapping2.AddRange(oleDbDataAdapter70TableMappings);
+			tableMappings[0] = new System.Data.Common.DataTableMapping("Table", "ZaverecnaSkuska", columnMappings);
+			zaverecnaSkuskaMappingCollection.AddRange(tableMappings);
 			this.DAZaverecnaSkuska.UpdateCommand = this.oleDbUpdateCommand72;
 			this.oleDbDeleteCommand72.CommandText = resources.GetString("oleDbDeleteCommand72.CommandText");
 			this.oleDbDeleteCommand72.Connection = this.mainDBConnection;

@@ -26,10 +26,10 @@ namespace agenda2 {
         ///</summary>
         private void InitializeComponentPart41() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(database));
-            System.Data.Common.DataTableMapping[] DataTableMappings;
-            System.Data.Common.DataTableMapping[] DataTableMappings1;
-            System.Data.Common.DataTableMapping[] DataTableMappings2;
-            System.Data.Common.DataColumnMapping[] DataColumnMappings;
+            System.Data.Common.DataTableMapping[] ucitelRISTableMappings;
+            System.Data.Common.DataTableMapping[] objektPropertyRokTableMappings;
+            System.Data.Common.DataTableMapping[] studentRISTableMappings;
+            System.Data.Common.DataColumnMapping[] columnMappings;
             System.Data.OleDb.OleDbParameter[] parameters;
             	
             			// 
@@ -37,7 +37,7 @@ namespace agenda2 {
             			// 
             			this.oleDbCommand38.CommandText = resources.GetString("oleDbCommand38.CommandText");
             			this.oleDbCommand38.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection202 = this.oleDbCommand38.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters38 = this.oleDbCommand38.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[10];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("RISCallID", System.Data.OleDb.OleDbType.Integer, 0, "RISCallID");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("UcitelID", System.Data.OleDb.OleDbType.Integer, 0, "UcitelID");
@@ -49,7 +49,7 @@ namespace agenda2 {
             			parameters[7] = new System.Data.OleDb.OleDbParameter("p_last_response", System.Data.OleDb.OleDbType.VarWChar, 0, "p_last_response");
             			parameters[8] = new System.Data.OleDb.OleDbParameter("p_response_data", System.Data.OleDb.OleDbType.LongVarWChar, 0, "p_response_data");
             			parameters[9] = new System.Data.OleDb.OleDbParameter("p_data", System.Data.OleDb.OleDbType.LongVarWChar, 0, "p_data");
-            			oleDbParameterCollection202.AddRange(parameters);
+            			commandParameters38.AddRange(parameters);
             			// 
             			// oleDbCommand39
             			// 
@@ -60,7 +60,7 @@ namespace agenda2 {
             			// 
             			this.oleDbCommand40.CommandText = resources.GetString("oleDbCommand40.CommandText");
             			this.oleDbCommand40.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection203 = this.oleDbCommand40.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters40 = this.oleDbCommand40.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[23];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("RISCallID", System.Data.OleDb.OleDbType.Integer, 0, "RISCallID");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("UcitelID", System.Data.OleDb.OleDbType.Integer, 0, "UcitelID");
@@ -85,35 +85,35 @@ namespace agenda2 {
             			parameters[20] = new System.Data.OleDb.OleDbParameter("Original_p_last_get", System.Data.OleDb.OleDbType.Date, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_last_get", System.Data.DataRowVersion.Original, null);
             			parameters[21] = new System.Data.OleDb.OleDbParameter("IsNull_p_last_response", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, ((byte)(0)), ((byte)(0)), "p_last_response", System.Data.DataRowVersion.Original, true, null);
             			parameters[22] = new System.Data.OleDb.OleDbParameter("Original_p_last_response", System.Data.OleDb.OleDbType.VarWChar, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_last_response", System.Data.DataRowVersion.Original, null);
-            			oleDbParameterCollection203.AddRange(parameters);
+            			commandParameters40.AddRange(parameters);
             			// 
             			// DAUcitelRIS
             			// 
             			this.DAUcitelRIS.DeleteCommand = this.oleDbCommand41;
             			this.DAUcitelRIS.InsertCommand = this.oleDbCommand42;
             			this.DAUcitelRIS.SelectCommand = this.oleDbCommand43;
-            			System.Data.Common.DataTableMappingCollection dataTableMappingCollection121 = this.DAUcitelRIS.TableMappings;
-            			DataTableMappings = new System.Data.Common.DataTableMapping[1];
-            			DataColumnMappings = new System.Data.Common.DataColumnMapping[10];
-            			DataColumnMappings[0] = new System.Data.Common.DataColumnMapping("UcitelID", "UcitelID");
-            			DataColumnMappings[1] = new System.Data.Common.DataColumnMapping("p_percent_pokles", "p_percent_pokles");
-            			DataColumnMappings[2] = new System.Data.Common.DataColumnMapping("p_ikt_kompetencie", "p_ikt_kompetencie");
-            			DataColumnMappings[3] = new System.Data.Common.DataColumnMapping("p_zdravotna_poistovna", "p_zdravotna_poistovna");
-            			DataColumnMappings[4] = new System.Data.Common.DataColumnMapping("p_karierova_pozicia", "p_karierova_pozicia");
-            			DataColumnMappings[5] = new System.Data.Common.DataColumnMapping("p_typ_poberaneho_dochodku", "p_typ_poberaneho_dochodku");
-            			DataColumnMappings[6] = new System.Data.Common.DataColumnMapping("p_rodinny_stav", "p_rodinny_stav");
-            			DataColumnMappings[7] = new System.Data.Common.DataColumnMapping("p_isco", "p_isco");
-            			DataColumnMappings[8] = new System.Data.Common.DataColumnMapping("p_kzam", "p_kzam");
-            			DataColumnMappings[9] = new System.Data.Common.DataColumnMapping("p_oblast_posobnosti", "p_oblast_posobnosti");
-            			DataTableMappings[0] = new System.Data.Common.DataTableMapping("Table", "UcitelRIS", DataColumnMappings);
-            			dataTableMappingCollection121.AddRange(DataTableMappings);
+            			System.Data.Common.DataTableMappingCollection ucitelRISMappingCollection = this.DAUcitelRIS.TableMappings;
+            			ucitelRISTableMappings = new System.Data.Common.DataTableMapping[1];
+            			columnMappings = new System.Data.Common.DataColumnMapping[10];
+            			columnMappings[0] = new System.Data.Common.DataColumnMapping("UcitelID", "UcitelID");
+            			columnMappings[1] = new System.Data.Common.DataColumnMapping("p_percent_pokles", "p_percent_pokles");
+            			columnMappings[2] = new System.Data.Common.DataColumnMapping("p_ikt_kompetencie", "p_ikt_kompetencie");
+            			columnMappings[3] = new System.Data.Common.DataColumnMapping("p_zdravotna_poistovna", "p_zdravotna_poistovna");
+            			columnMappings[4] = new System.Data.Common.DataColumnMapping("p_karierova_pozicia", "p_karierova_pozicia");
+            			columnMappings[5] = new System.Data.Common.DataColumnMapping("p_typ_poberaneho_dochodku", "p_typ_poberaneho_dochodku");
+            			columnMappings[6] = new System.Data.Common.DataColumnMapping("p_rodinny_stav", "p_rodinny_stav");
+            			columnMappings[7] = new System.Data.Common.DataColumnMapping("p_isco", "p_isco");
+            			columnMappings[8] = new System.Data.Common.DataColumnMapping("p_kzam", "p_kzam");
+            			columnMappings[9] = new System.Data.Common.DataColumnMapping("p_oblast_posobnosti", "p_oblast_posobnosti");
+            			ucitelRISTableMappings[0] = new System.Data.Common.DataTableMapping("Table", "UcitelRIS", columnMappings);
+            			ucitelRISMappingCollection.AddRange(ucitelRISTableMappings);
             			this.DAUcitelRIS.UpdateCommand = this.oleDbCommand44;
             			// 
             			// oleDbCommand41
             			// 
             			this.oleDbCommand41.CommandText = resources.GetString("oleDbCommand41.CommandText");
             			this.oleDbCommand41.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection204 = this.oleDbCommand41.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters41 = this.oleDbCommand41.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[17];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("Original_UcitelID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "UcitelID", System.Data.DataRowVersion.Original, null);
             			parameters[1] = new System.Data.OleDb.OleDbParameter("IsNull_p_percent_pokles", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, ((byte)(0)), ((byte)(0)), "p_percent_pokles", System.Data.DataRowVersion.Original, true, null);
@@ -132,13 +132,13 @@ namespace agenda2 {
             			parameters[14] = new System.Data.OleDb.OleDbParameter("Original_p_kzam", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_kzam", System.Data.DataRowVersion.Original, null);
             			parameters[15] = new System.Data.OleDb.OleDbParameter("IsNull_p_oblast_posobnosti", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, ((byte)(0)), ((byte)(0)), "p_oblast_posobnosti", System.Data.DataRowVersion.Original, true, null);
             			parameters[16] = new System.Data.OleDb.OleDbParameter("Original_p_oblast_posobnosti", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_oblast_posobnosti", System.Data.DataRowVersion.Original, null);
-            			oleDbParameterCollection204.AddRange(parameters);
+            			commandParameters41.AddRange(parameters);
             			// 
             			// oleDbCommand42
             			// 
             			this.oleDbCommand42.CommandText = resources.GetString("oleDbCommand42.CommandText");
             			this.oleDbCommand42.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection205 = this.oleDbCommand42.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters42 = this.oleDbCommand42.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[10];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("UcitelID", System.Data.OleDb.OleDbType.Integer, 0, "UcitelID");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("p_percent_pokles", System.Data.OleDb.OleDbType.Integer, 0, "p_percent_pokles");
@@ -150,7 +150,7 @@ namespace agenda2 {
             			parameters[7] = new System.Data.OleDb.OleDbParameter("p_isco", System.Data.OleDb.OleDbType.Integer, 0, "p_isco");
             			parameters[8] = new System.Data.OleDb.OleDbParameter("p_kzam", System.Data.OleDb.OleDbType.Integer, 0, "p_kzam");
             			parameters[9] = new System.Data.OleDb.OleDbParameter("p_oblast_posobnosti", System.Data.OleDb.OleDbType.Integer, 0, "p_oblast_posobnosti");
-            			oleDbParameterCollection205.AddRange(parameters);
+            			commandParameters42.AddRange(parameters);
             			// 
             			// oleDbCommand43
             			// 
@@ -161,7 +161,7 @@ namespace agenda2 {
             			// 
             			this.oleDbCommand44.CommandText = resources.GetString("oleDbCommand44.CommandText");
             			this.oleDbCommand44.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection206 = this.oleDbCommand44.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters44 = this.oleDbCommand44.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[27];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("UcitelID", System.Data.OleDb.OleDbType.Integer, 0, "UcitelID");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("p_percent_pokles", System.Data.OleDb.OleDbType.Integer, 0, "p_percent_pokles");
@@ -190,23 +190,23 @@ namespace agenda2 {
             			parameters[24] = new System.Data.OleDb.OleDbParameter("Original_p_kzam", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_kzam", System.Data.DataRowVersion.Original, null);
             			parameters[25] = new System.Data.OleDb.OleDbParameter("IsNull_p_oblast_posobnosti", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, ((byte)(0)), ((byte)(0)), "p_oblast_posobnosti", System.Data.DataRowVersion.Original, true, null);
             			parameters[26] = new System.Data.OleDb.OleDbParameter("Original_p_oblast_posobnosti", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_oblast_posobnosti", System.Data.DataRowVersion.Original, null);
-            			oleDbParameterCollection206.AddRange(parameters);
+            			commandParameters44.AddRange(parameters);
             			// 
             			// DAObjektPropertyRok
             			// 
             			this.DAObjektPropertyRok.DeleteCommand = this.oleDbCommand45;
             			this.DAObjektPropertyRok.InsertCommand = this.oleDbCommand46;
             			this.DAObjektPropertyRok.SelectCommand = this.oleDbCommand47;
-            			System.Data.Common.DataTableMappingCollection dataTableMappingCollection122 = this.DAObjektPropertyRok.TableMappings;
-            			DataTableMappings1 = new System.Data.Common.DataTableMapping[1];
-            			DataColumnMappings = new System.Data.Common.DataColumnMapping[5];
-            			DataColumnMappings[0] = new System.Data.Common.DataColumnMapping("Tabulka", "Tabulka");
-            			DataColumnMappings[1] = new System.Data.Common.DataColumnMapping("ObjektID", "ObjektID");
-            			DataColumnMappings[2] = new System.Data.Common.DataColumnMapping("YearID", "YearID");
-            			DataColumnMappings[3] = new System.Data.Common.DataColumnMapping("Property", "Property");
-            			DataColumnMappings[4] = new System.Data.Common.DataColumnMapping("data", "data");
-            			DataTableMappings1[0] = new System.Data.Common.DataTableMapping("Table", "ObjektPropertyRok", DataColumnMappings);
-            			dataTableMappingCollection122.AddRange(DataTableMappings1);
+            			System.Data.Common.DataTableMappingCollection objektPropertyRokMappingCollection = this.DAObjektPropertyRok.TableMappings;
+            			objektPropertyRokTableMappings = new System.Data.Common.DataTableMapping[1];
+            			columnMappings = new System.Data.Common.DataColumnMapping[5];
+            			columnMappings[0] = new System.Data.Common.DataColumnMapping("Tabulka", "Tabulka");
+            			columnMappings[1] = new System.Data.Common.DataColumnMapping("ObjektID", "ObjektID");
+            			columnMappings[2] = new System.Data.Common.DataColumnMapping("YearID", "YearID");
+            			columnMappings[3] = new System.Data.Common.DataColumnMapping("Property", "Property");
+            			columnMappings[4] = new System.Data.Common.DataColumnMapping("data", "data");
+            			objektPropertyRokTableMappings[0] = new System.Data.Common.DataTableMapping("Table", "ObjektPropertyRok", columnMappings);
+            			objektPropertyRokMappingCollection.AddRange(objektPropertyRokTableMappings);
             			this.DAObjektPropertyRok.UpdateCommand = this.oleDbCommand48;
             			// 
             			// oleDbCommand45
@@ -214,27 +214,27 @@ namespace agenda2 {
             			this.oleDbCommand45.CommandText = "DELETE FROM `ObjektPropertyRok` WHERE ((`Tabulka` = ?) AND (`ObjektID` = ?) AND (`Y" +
                 "earID` = ?) AND (`Property` = ?))";
             			this.oleDbCommand45.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection207 = this.oleDbCommand45.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters45 = this.oleDbCommand45.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[4];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("Original_Tabulka", System.Data.OleDb.OleDbType.VarWChar, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "Tabulka", System.Data.DataRowVersion.Original, null);
             			parameters[1] = new System.Data.OleDb.OleDbParameter("Original_ObjektID", System.Data.OleDb.OleDbType.VarWChar, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ObjektID", System.Data.DataRowVersion.Original, null);
             			parameters[2] = new System.Data.OleDb.OleDbParameter("Original_YearID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "YearID", System.Data.DataRowVersion.Original, null);
             			parameters[3] = new System.Data.OleDb.OleDbParameter("Original_Property", System.Data.OleDb.OleDbType.VarWChar, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "Property", System.Data.DataRowVersion.Original, null);
-            			oleDbParameterCollection207.AddRange(parameters);
+            			commandParameters45.AddRange(parameters);
             			// 
             			// oleDbCommand46
             			// 
             			this.oleDbCommand46.CommandText = "INSERT INTO `ObjektPropertyRok` (`Tabulka`, `ObjektID`, `YearID`, `Property`, `da" +
                 "ta`) VALUES (?, ?, ?, ?, ?)";
             			this.oleDbCommand46.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection208 = this.oleDbCommand46.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters46 = this.oleDbCommand46.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[5];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("Tabulka", System.Data.OleDb.OleDbType.VarWChar, 0, "Tabulka");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("ObjektID", System.Data.OleDb.OleDbType.VarWChar, 0, "ObjektID");
             			parameters[2] = new System.Data.OleDb.OleDbParameter("YearID", System.Data.OleDb.OleDbType.Integer, 0, "YearID");
             			parameters[3] = new System.Data.OleDb.OleDbParameter("Property", System.Data.OleDb.OleDbType.VarWChar, 0, "Property");
             			parameters[4] = new System.Data.OleDb.OleDbParameter("data", System.Data.OleDb.OleDbType.LongVarWChar, 0, "data");
-            			oleDbParameterCollection208.AddRange(parameters);
+            			commandParameters46.AddRange(parameters);
             			// 
             			// oleDbCommand47
             			// 
@@ -247,7 +247,7 @@ namespace agenda2 {
                 "rty` = ?, `data` = ? WHERE ((`Tabulka` = ?) AND (`ObjektID` = ?) AND (`YearID` = " +
                 "?) AND (`Property` = ?))";
             			this.oleDbCommand48.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection209 = this.oleDbCommand48.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters48 = this.oleDbCommand48.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[9];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("Tabulka", System.Data.OleDb.OleDbType.VarWChar, 0, "Tabulka");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("ObjektID", System.Data.OleDb.OleDbType.VarWChar, 0, "ObjektID");
@@ -258,42 +258,42 @@ namespace agenda2 {
             			parameters[6] = new System.Data.OleDb.OleDbParameter("Original_ObjektID", System.Data.OleDb.OleDbType.VarWChar, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ObjektID", System.Data.DataRowVersion.Original, null);
             			parameters[7] = new System.Data.OleDb.OleDbParameter("Original_YearID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "YearID", System.Data.DataRowVersion.Original, null);
             			parameters[8] = new System.Data.OleDb.OleDbParameter("Original_Property", System.Data.OleDb.OleDbType.VarWChar, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "Property", System.Data.DataRowVersion.Original, null);
-            			oleDbParameterCollection209.AddRange(parameters);
+            			commandParameters48.AddRange(parameters);
             			// 
             			// DAStudentRIS
             			// 
             			this.DAStudentRIS.DeleteCommand = this.oleDbCommand49;
             			this.DAStudentRIS.InsertCommand = this.oleDbCommand50;
             			this.DAStudentRIS.SelectCommand = this.oleDbCommand51;
-            			System.Data.Common.DataTableMappingCollection dataTableMappingCollection123 = this.DAStudentRIS.TableMappings;
-            			DataTableMappings2 = new System.Data.Common.DataTableMapping[1];
-            			DataColumnMappings = new System.Data.Common.DataColumnMapping[17];
-            			DataColumnMappings[0] = new System.Data.Common.DataColumnMapping("StudentID", "StudentID");
-            			DataColumnMappings[1] = new System.Data.Common.DataColumnMapping("YearID", "YearID");
-            			DataColumnMappings[2] = new System.Data.Common.DataColumnMapping("Kopia", "Kopia");
-            			DataColumnMappings[3] = new System.Data.Common.DataColumnMapping("p_potreba_zau", "p_potreba_zau");
-            			DataColumnMappings[4] = new System.Data.Common.DataColumnMapping("p_starostlivost_zau", "p_starostlivost_zau");
-            			DataColumnMappings[5] = new System.Data.Common.DataColumnMapping("p_starostlivost_sau", "p_starostlivost_sau");
-            			DataColumnMappings[6] = new System.Data.Common.DataColumnMapping("p_druha_zmena", "p_druha_zmena");
-            			DataColumnMappings[7] = new System.Data.Common.DataColumnMapping("p_spojena_trieda", "p_spojena_trieda");
-            			DataColumnMappings[8] = new System.Data.Common.DataColumnMapping("p_rodicia_poberaju_soc_davky", "p_rodicia_poberaju_soc_davky");
-            			DataColumnMappings[9] = new System.Data.Common.DataColumnMapping("p_druh_studia", "p_druh_studia");
-            			DataColumnMappings[10] = new System.Data.Common.DataColumnMapping("p_sposob_vychovy_a_vzdelavania", "p_sposob_vychovy_a_vzdelavania");
-            			DataColumnMappings[11] = new System.Data.Common.DataColumnMapping("p_forma_vzdelavania", "p_forma_vzdelavania");
-            			DataColumnMappings[12] = new System.Data.Common.DataColumnMapping("p_typ_dochadzky", "p_typ_dochadzky");
-            			DataColumnMappings[13] = new System.Data.Common.DataColumnMapping("p_stravnik_v_sj", "p_stravnik_v_sj");
-            			DataColumnMappings[14] = new System.Data.Common.DataColumnMapping("p_vyber_skolneho", "p_vyber_skolneho");
-            			DataColumnMappings[15] = new System.Data.Common.DataColumnMapping("p_oslobodenie_od_dochadzky", "p_oslobodenie_od_dochadzky");
-            			DataColumnMappings[16] = new System.Data.Common.DataColumnMapping("p_priprava_na_povolanie", "p_priprava_na_povolanie");
-            			DataTableMappings2[0] = new System.Data.Common.DataTableMapping("Table", "StudentRIS", DataColumnMappings);
-            			dataTableMappingCollection123.AddRange(DataTableMappings2);
+            			System.Data.Common.DataTableMappingCollection studentRISMappingCollection = this.DAStudentRIS.TableMappings;
+            			studentRISTableMappings = new System.Data.Common.DataTableMapping[1];
+            			columnMappings = new System.Data.Common.DataColumnMapping[17];
+            			columnMappings[0] = new System.Data.Common.DataColumnMapping("StudentID", "StudentID");
+            			columnMappings[1] = new System.Data.Common.DataColumnMapping("YearID", "YearID");
+            			columnMappings[2] = new System.Data.Common.DataColumnMapping("Kopia", "Kopia");
+            			columnMappings[3] = new System.Data.Common.DataColumnMapping("p_potreba_zau", "p_potreba_zau");
+            			columnMappings[4] = new System.Data.Common.DataColumnMapping("p_starostlivost_zau", "p_starostlivost_zau");
+            			columnMappings[5] = new System.Data.Common.DataColumnMapping("p_starostlivost_sau", "p_starostlivost_sau");
+            			columnMappings[6] = new System.Data.Common.DataColumnMapping("p_druha_zmena", "p_druha_zmena");
+            			columnMappings[7] = new System.Data.Common.DataColumnMapping("p_spojena_trieda", "p_spojena_trieda");
+            			columnMappings[8] = new System.Data.Common.DataColumnMapping("p_rodicia_poberaju_soc_davky", "p_rodicia_poberaju_soc_davky");
+            			columnMappings[9] = new System.Data.Common.DataColumnMapping("p_druh_studia", "p_druh_studia");
+            			columnMappings[10] = new System.Data.Common.DataColumnMapping("p_sposob_vychovy_a_vzdelavania", "p_sposob_vychovy_a_vzdelavania");
+            			columnMappings[11] = new System.Data.Common.DataColumnMapping("p_forma_vzdelavania", "p_forma_vzdelavania");
+            			columnMappings[12] = new System.Data.Common.DataColumnMapping("p_typ_dochadzky", "p_typ_dochadzky");
+            			columnMappings[13] = new System.Data.Common.DataColumnMapping("p_stravnik_v_sj", "p_stravnik_v_sj");
+            			columnMappings[14] = new System.Data.Common.DataColumnMapping("p_vyber_skolneho", "p_vyber_skolneho");
+            			columnMappings[15] = new System.Data.Common.DataColumnMapping("p_oslobodenie_od_dochadzky", "p_oslobodenie_od_dochadzky");
+            			columnMappings[16] = new System.Data.Common.DataColumnMapping("p_priprava_na_povolanie", "p_priprava_na_povolanie");
+            			studentRISTableMappings[0] = new System.Data.Common.DataTableMapping("Table", "StudentRIS", columnMappings);
+            			studentRISMappingCollection.AddRange(studentRISTableMappings);
             			this.DAStudentRIS.UpdateCommand = this.oleDbCommand52;
             			// 
             			// oleDbCommand49
             			// 
             			this.oleDbCommand49.CommandText = resources.GetString("oleDbCommand49.CommandText");
             			this.oleDbCommand49.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection210 = this.oleDbCommand49.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters49 = this.oleDbCommand49.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[31];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("Original_StudentID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "StudentID", System.Data.DataRowVersion.Original, null);
             			parameters[1] = new System.Data.OleDb.OleDbParameter("Original_YearID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "YearID", System.Data.DataRowVersion.Original, null);
@@ -326,13 +326,13 @@ namespace agenda2 {
             			parameters[28] = new System.Data.OleDb.OleDbParameter("Original_p_oslobodenie_od_dochadzky", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_oslobodenie_od_dochadzky", System.Data.DataRowVersion.Original, null);
             			parameters[29] = new System.Data.OleDb.OleDbParameter("IsNull_p_priprava_na_povolanie", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, ((byte)(0)), ((byte)(0)), "p_priprava_na_povolanie", System.Data.DataRowVersion.Original, true, null);
             			parameters[30] = new System.Data.OleDb.OleDbParameter("Original_p_priprava_na_povolanie", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_priprava_na_povolanie", System.Data.DataRowVersion.Original, null);
-            			oleDbParameterCollection210.AddRange(parameters);
+            			commandParameters49.AddRange(parameters);
             			// 
             			// oleDbCommand50
             			// 
             			this.oleDbCommand50.CommandText = resources.GetString("oleDbCommand50.CommandText");
             			this.oleDbCommand50.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection211 = this.oleDbCommand50.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters50 = this.oleDbCommand50.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[17];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("StudentID", System.Data.OleDb.OleDbType.Integer, 0, "StudentID");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("YearID", System.Data.OleDb.OleDbType.Integer, 0, "YearID");
@@ -351,7 +351,7 @@ namespace agenda2 {
             			parameters[14] = new System.Data.OleDb.OleDbParameter("p_vyber_skolneho", System.Data.OleDb.OleDbType.Integer, 0, "p_vyber_skolneho");
             			parameters[15] = new System.Data.OleDb.OleDbParameter("p_oslobodenie_od_dochadzky", System.Data.OleDb.OleDbType.Integer, 0, "p_oslobodenie_od_dochadzky");
             			parameters[16] = new System.Data.OleDb.OleDbParameter("p_priprava_na_povolanie", System.Data.OleDb.OleDbType.Integer, 0, "p_priprava_na_povolanie");
-            			oleDbParameterCollection211.AddRange(parameters);
+            			commandParameters50.AddRange(parameters);
             			// 
             			// oleDbCommand51
             			// 
@@ -362,7 +362,7 @@ namespace agenda2 {
             			// 
             			this.oleDbCommand52.CommandText = resources.GetString("oleDbCommand52.CommandText");
             			this.oleDbCommand52.Connection = this.mainDBConnection;
-            			System.Data.OleDb.OleDbParameterCollection oleDbParameterCollection212 = this.oleDbCommand52.Parameters;
+            			System.Data.OleDb.OleDbParameterCollection commandParameters52 = this.oleDbCommand52.Parameters;
             			parameters = new System.Data.OleDb.OleDbParameter[48];
             			parameters[0] = new System.Data.OleDb.OleDbParameter("StudentID", System.Data.OleDb.OleDbType.Integer, 0, "StudentID");
             			parameters[1] = new System.Data.OleDb.OleDbParameter("YearID", System.Data.OleDb.OleDbType.Integer, 0, "YearID");
@@ -412,7 +412,7 @@ namespace agenda2 {
             			parameters[45] = new System.Data.OleDb.OleDbParameter("Original_p_oslobodenie_od_dochadzky", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_oslobodenie_od_dochadzky", System.Data.DataRowVersion.Original, null);
             			parameters[46] = new System.Data.OleDb.OleDbParameter("IsNull_p_priprava_na_povolanie", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, ((byte)(0)), ((byte)(0)), "p_priprava_na_povolanie", System.Data.DataRowVersion.Original, true, null);
             			parameters[47] = new System.Data.OleDb.OleDbParameter("Original_p_priprava_na_povolanie", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_priprava_na_povolanie", System.Data.DataRowVersion.Original, null);
-            			oleDbParameterCollection212.AddRange(parameters);
+            			commandParameters52.AddRange(parameters);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace agenda2
             this.DAVysetrenie.DeleteCommand = this.oleDbCommand29;
             this.DAVysetrenie.InsertCommand = this.oleDbCommand30;
             this.DAVysetrenie.SelectCommand = this.oleDbCommand31;
-            System.Data.Common.DataTableMapping tableMapping0 = new System.Data.Common.DataTableMapping("Table", "Vysetrenie", new System.Data.Common.DataColumnMapping[] {
+            System.Data.Common.DataTableMapping vysetrenieMapping = new System.Data.Common.DataTableMapping("Table", "Vysetrenie", new System.Data.Common.DataColumnMapping[] {
                         new System.Data.Common.DataColumnMapping("VysetrenieID", "VysetrenieID"),
                         new System.Data.Common.DataColumnMapping("StudentID", "StudentID"),
                         new System.Data.Common.DataColumnMapping("YearID", "YearID"),
@@ -44,7 +44,7 @@ namespace agenda2
                         new System.Data.Common.DataColumnMapping("p_zaver", "p_zaver"),
                         new System.Data.Common.DataColumnMapping("p_lekar", "p_lekar")});
             this.DAVysetrenie.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
-            tableMapping0});
+            vysetrenieMapping});
             this.DAVysetrenie.UpdateCommand = this.oleDbCommand32;
             this.oleDbCommand29.CommandText = resources.GetString("oleDbCommand29.CommandText");
             this.oleDbCommand29.Connection = this.mainDBConnection;
@@ -110,7 +110,7 @@ namespace agenda2
             this.DAZakonnyZastupca.DeleteCommand = this.oleDbCommand33;
             this.DAZakonnyZastupca.InsertCommand = this.oleDbCommand34;
             this.DAZakonnyZastupca.SelectCommand = this.oleDbCommand35;
-            System.Data.Common.DataTableMapping tableMapping1 = new System.Data.Common.DataTableMapping("Table", "ZakonnyZastupca", new System.Data.Common.DataColumnMapping[] {
+            System.Data.Common.DataTableMapping zakonnyZastupcaMapping = new System.Data.Common.DataTableMapping("Table", "ZakonnyZastupca", new System.Data.Common.DataColumnMapping[] {
                         new System.Data.Common.DataColumnMapping("ZakonnyZastupcaID", "ZakonnyZastupcaID"),
                         new System.Data.Common.DataColumnMapping("YearID", "YearID"),
                         new System.Data.Common.DataColumnMapping("p_pravnicka_osoba", "p_pravnicka_osoba"),
@@ -139,7 +139,7 @@ namespace agenda2
                         new System.Data.Common.DataColumnMapping("p_narodnost", "p_narodnost"),
                         new System.Data.Common.DataColumnMapping("p_obcianstvo", "p_obcianstvo")});
             this.DAZakonnyZastupca.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
-            tableMapping1});
+            zakonnyZastupcaMapping});
             this.DAZakonnyZastupca.UpdateCommand = this.oleDbCommand36;
             this.oleDbCommand33.CommandText = resources.GetString("oleDbCommand33.CommandText");
             this.oleDbCommand33.Connection = this.mainDBConnection;
@@ -309,7 +309,7 @@ namespace agenda2
             this.DARISCall.DeleteCommand = this.oleDbCommand37;
             this.DARISCall.InsertCommand = this.oleDbCommand38;
             this.DARISCall.SelectCommand = this.oleDbCommand39;
-            System.Data.Common.DataTableMapping tableMapping2 = new System.Data.Common.DataTableMapping("Table", "RISCall", new System.Data.Common.DataColumnMapping[] {
+            System.Data.Common.DataTableMapping risCallMapping = new System.Data.Common.DataTableMapping("Table", "RISCall", new System.Data.Common.DataColumnMapping[] {
                         new System.Data.Common.DataColumnMapping("RISCallID", "RISCallID"),
                         new System.Data.Common.DataColumnMapping("UcitelID", "UcitelID"),
                         new System.Data.Common.DataColumnMapping("p_datum", "p_datum"),
@@ -321,7 +321,7 @@ namespace agenda2
                         new System.Data.Common.DataColumnMapping("p_response_data", "p_response_data"),
                         new System.Data.Common.DataColumnMapping("p_data", "p_data")});
             this.DARISCall.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
-            tableMapping2});
+            risCallMapping});
             this.DARISCall.UpdateCommand = this.oleDbCommand40;
             this.oleDbCommand37.CommandText = resources.GetString("oleDbCommand37.CommandText");
             this.oleDbCommand37.Connection = this.mainDBConnection;

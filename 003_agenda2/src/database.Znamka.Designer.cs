@@ -239,7 +239,7 @@ namespace agenda2 {
             DAZnamka.DeleteCommand = oleDbDeleteCommand18;
             DAZnamka.InsertCommand = oleDbInsertCommand18;
             DAZnamka.SelectCommand = oleDbSelectCommand19;
-            DataTableMappingCollection znamkaTableMappings = DAZnamka.TableMappings;
+            DataTableMappingCollection znamkaMappingCollection = DAZnamka.TableMappings;
             tableMappings = new DataTableMapping[1];
             columnMappings = new DataColumnMapping[27];
             columnMappings[0] = new DataColumnMapping("StudentID", "StudentID");
@@ -270,7 +270,7 @@ namespace agenda2 {
             columnMappings[25] = new DataColumnMapping("P1", "P1");
             columnMappings[26] = new DataColumnMapping("P2", "P2");
             tableMappings[0] = new DataTableMapping("Table", "Znamky", columnMappings);
-            znamkaTableMappings.AddRange(tableMappings);
+            znamkaMappingCollection.AddRange(tableMappings);
             DAZnamka.UpdateCommand = oleDbUpdateCommand18;
             oleDbDeleteCommand18.CommandText = resources.GetString("oleDbDeleteCommand18.CommandText");
             oleDbDeleteCommand18.Connection = mainDBConnection;
