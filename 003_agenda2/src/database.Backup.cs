@@ -73,11 +73,10 @@ namespace agenda2
                     zdrojove_mdb = MultiUser.GetMultiUserDatabaza() + "db\\agenda2.mdb";
                 DateTime cas = DateTime.Now;
                 string sdnesok = Tools.GetDateFileName(cas);
-                string suffix = sdnesok;
                 // The archive name is the date file name of the backup time, so two backups
                 // yielding the same name target the same path.
                 string zipfiledest = Tools.GetDBBackupDirectory() + "\\\\" + sdnesok + ".zip";
-                string mdbfiledest = suffix + ".mdb";
+                string mdbfiledest = sdnesok + ".mdb";
 
                 // The main connection is closed before the file is read and zipped so the database
                 // file is not held open by this process; it is reopened afterwards, also when the
