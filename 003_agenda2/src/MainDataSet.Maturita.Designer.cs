@@ -13,9 +13,9 @@ namespace agenda2 {
                 add {
                     MaturitaRowChangeEventHandler handler;
                     do {
-                        handler = this.js;
+                        handler = this.maturitaRowDeleted;
                         MaturitaRowChangeEventHandler handler2 = (MaturitaRowChangeEventHandler)global::System.Delegate.Combine(handler, value);
-                        if ((object)global::System.Threading.Interlocked.CompareExchange(ref this.js, handler2, handler) != (object)handler) {
+                        if ((object)global::System.Threading.Interlocked.CompareExchange(ref this.maturitaRowDeleted, handler2, handler) != (object)handler) {
                             continue;
                         }
 
@@ -27,9 +27,9 @@ namespace agenda2 {
                 remove {
                     MaturitaRowChangeEventHandler handler;
                     do {
-                        handler = this.js;
+                        handler = this.maturitaRowDeleted;
                         MaturitaRowChangeEventHandler handler2 = (MaturitaRowChangeEventHandler)global::System.Delegate.Remove(handler, value);
-                        if ((object)global::System.Threading.Interlocked.CompareExchange(ref this.js, handler2, handler) != (object)handler) {
+                        if ((object)global::System.Threading.Interlocked.CompareExchange(ref this.maturitaRowDeleted, handler2, handler) != (object)handler) {
                             continue;
                         }
 

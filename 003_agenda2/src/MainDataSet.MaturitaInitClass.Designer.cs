@@ -340,8 +340,8 @@ namespace agenda2 {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.js != null)) {
-                    this.js(this, new MaturitaRowChangeEvent(((MaturitaRow)(e.Row)), e.Action));
+                if ((this.maturitaRowDeleted != null)) {
+                    this.maturitaRowDeleted(this, new MaturitaRowChangeEvent(((MaturitaRow)(e.Row)), e.Action));
                 }
             }
             

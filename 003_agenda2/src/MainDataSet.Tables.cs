@@ -13721,7 +13721,7 @@ namespace agenda2 {
             
             public event MaturitaRowChangeEventHandler MaturitaRowDeleting;
             
-            private MaturitaRowChangeEventHandler js;
+            private MaturitaRowChangeEventHandler maturitaRowDeleted;
             
             public MaturitaDataTable() {
                 this.TableName = "Maturita";
