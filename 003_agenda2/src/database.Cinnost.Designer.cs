@@ -4,7 +4,7 @@ namespace agenda2
 {
     public partial class database : Component
     {
-        void CreatePrimacieSkuskyXPrimacieSkuskyDT(System.ComponentModel.ComponentResourceManager resources)
+        void InitializePrimacieSkusky(System.ComponentModel.ComponentResourceManager resources)
         {
             DAPrimacieSkusky.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
             new System.Data.Common.DataTableMapping("Table", "PrimacieSkusky", new System.Data.Common.DataColumnMapping[] {
@@ -324,7 +324,7 @@ namespace agenda2
             new System.Data.OleDb.OleDbParameter("Original_PrimacieSkuskyID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "PrimacieSkuskyID", System.Data.DataRowVersion.Original, null)});
         }
 
-        void CreateCinnostXCinnostDT(System.ComponentModel.ComponentResourceManager resources)
+        void InitializeCinnost(System.ComponentModel.ComponentResourceManager resources)
         {
             DACinnost.DeleteCommand = oleDbDeleteCommand29;
             DACinnost.InsertCommand = this.oleDbInsertCommand29;
@@ -382,7 +382,7 @@ namespace agenda2
             new System.Data.OleDb.OleDbParameter("Original_p_typ1", System.Data.OleDb.OleDbType.VarWChar, 255, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_typ", System.Data.DataRowVersion.Original, null)});
         }
 
-        void CreateCinnost_UcitelXCinnostDT()
+        void InitializeCinnostUcitel()
         {
             DACinnostUcitel.DeleteCommand = oleDbDeleteCommand30;
             DACinnostUcitel.InsertCommand = this.oleDbInsertCommand30;
@@ -418,7 +418,7 @@ namespace agenda2
             new System.Data.OleDb.OleDbParameter("Original_p_hodin1", System.Data.OleDb.OleDbType.Double, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "p_hodin", System.Data.DataRowVersion.Original, null)});
         }
 
-        void CreateOdborXOdborDT(System.ComponentModel.ComponentResourceManager resources)
+        void InitializeOdbor(System.ComponentModel.ComponentResourceManager resources)
         {
             DAOdbor.DeleteCommand = oleDbDeleteCommand31;
             DAOdbor.InsertCommand = this.oleDbInsertCommand31;
@@ -452,10 +452,10 @@ namespace agenda2
         private void InitializeComponentPart17()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(database));
-            this.CreatePrimacieSkuskyXPrimacieSkuskyDT(resources);
-            this.CreateCinnostXCinnostDT(resources);
-            this.CreateCinnost_UcitelXCinnostDT();
-            this.CreateOdborXOdborDT(resources);
+            this.InitializePrimacieSkusky(resources);
+            this.InitializeCinnost(resources);
+            this.InitializeCinnostUcitel();
+            this.InitializeOdbor(resources);
         }
     }
 }
