@@ -31,16 +31,16 @@ namespace agenda2
             {
                 if (TriedaIDs != null)
                 {
-                    bool flag = false;
+                    bool triedaVybrana = false;
                     for (int j = 0; j < TriedaIDs.Length; j++)
                     {
                         if (TriedaIDs[j] == row.TriedaID)
                         {
-                            flag = true;
+                            triedaVybrana = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!triedaVybrana)
                     {
                         continue;
                     }
@@ -48,26 +48,26 @@ namespace agenda2
                 if (akoPocitat == DataProp.PriemerSkolyVypocet.priemery_tried)
                 {
                     string triedaPropertyValue = this.GetTriedaPropertyValue(row, "Prospech->" + polrok + "->priemer", null);
-                    double num3 = Tools.StrToDouble(triedaPropertyValue, 0.0);
+                    double priemerTriedy = Tools.StrToDouble(triedaPropertyValue, 0.0);
                     // A missing or unparsable class average also comes out as 0.0 and is left out
                     // of the count. For classes at 1.5, 0 and 2.5 this gives pocet 2 and sucet
                     // 4.0.
-                    if (num3 != 0.0)
+                    if (priemerTriedy != 0.0)
                     {
                         priemer.pocet++;
-                        priemer.sucet += num3;
+                        priemer.sucet += priemerTriedy;
                     }
                 }
                 else if ((akoPocitat == DataProp.PriemerSkolyVypocet.prospechy_ziakov) || (akoPocitat == DataProp.PriemerSkolyVypocet.znamky_ziakov))
                 {
-                    foreach (MainDataSet.StudentRow row2 in (MainDataSet.StudentRow[]) this.m_Form.GetDataSet().Student.Select("TriedaID=" + row.TriedaID + " and YearID=" + row.YearID))
+                    foreach (MainDataSet.StudentRow studentRow in (MainDataSet.StudentRow[]) this.m_Form.GetDataSet().Student.Select("TriedaID=" + row.TriedaID + " and YearID=" + row.YearID))
                     {
                         // The student is skipped if the leaver filter for this half-year drops
                         // them. When a field of study is selected, the student's own field must
                         // match it, and a student with no field is excluded.
-                        if (!this.m_Form.FiltrujOdidenehoZiaka(row2, "V" + polrok, PrerusenieParameter.ZOZNAM_ZIAKOV) && ((this.m_SelectedOdbor == 0) || (!row2.IsOdborIDNull() && (row2.OdborID == this.m_SelectedOdbor))))
+                        if (!this.m_Form.FiltrujOdidenehoZiaka(studentRow, "V" + polrok, PrerusenieParameter.ZOZNAM_ZIAKOV) && ((this.m_SelectedOdbor == 0) || (!studentRow.IsOdborIDNull() && (studentRow.OdborID == this.m_SelectedOdbor))))
                         {
-                            MainDataSet.VysvedcenieRow vysvedcenieRow = this.m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia(row2.StudentID, row2.YearID, row2.Kopia);
+                            MainDataSet.VysvedcenieRow vysvedcenieRow = this.m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia(studentRow.StudentID, studentRow.YearID, studentRow.Kopia);
                             // Students the filter marks as not classified in this half-year add
                             // nothing to either mode.
                             if (!this.m_Form.FiltrujNeklasifikovanehoZiaka(vysvedcenieRow, polrok))
@@ -76,14 +76,14 @@ namespace agenda2
                                 {
                                     if (vysvedcenieRow["p_priemer_" + polrok] != DBNull.Value)
                                     {
-                                        double num = Tools.StrToDouble(vysvedcenieRow["p_priemer_" + polrok].ToString(), 0.0);
+                                        double priemerZiaka = Tools.StrToDouble(vysvedcenieRow["p_priemer_" + polrok].ToString(), 0.0);
                                         // A zero or unparsable student average parses to 0.0 and
                                         // is skipped, so it never lowers the result. For 1.0, 0
                                         // and 2.0 this gives pocet 2 and sucet 3.0.
-                                        if (num != 0.0)
+                                        if (priemerZiaka != 0.0)
                                         {
                                             priemer.pocet++;
-                                            priemer.sucet += num;
+                                            priemer.sucet += priemerZiaka;
                                         }
                                     }
                                 }
@@ -117,18 +117,17 @@ namespace agenda2
         /// </summary>
         private string GetUcebnaPropertyValue(DataRow row, string prop)
         {
-            string str;
+            string tabName;
             string subProp;
             if (row == null)
             {
                 return "";
             }
             this.FillReportTable("Ucebna", false);
-            this.ParseProperty(prop, out str, out subProp);
-            if (str != "")
+            this.ParseProperty(prop, out tabName, out subProp);
+            if (tabName != "")
             {
-                string str2 = str;
-                if ((str2 != null) && (str2 == "Budova"))
+                if (tabName == "Budova")
                 {
                     return this.GetBudovaPropertyValue(this.m_Form.m_DataManag.FindBudova(DataProp.ToInt(row["BudovaID"])), subProp);
                 }
@@ -193,22 +192,22 @@ namespace agenda2
         /// </summary>
         private string GetUcitelPropertyValue(DataRow row, string prop, string style)
         {
-            string str2;
+            string baseObject;
             string subProp;
             if (row == null)
             {
                 return "";
             }
-            int num = (int) row["UcitelID"];
+            int ucitelID = (int) row["UcitelID"];
             this.FillReportTable("Ucitel", false);
-            this.ParseProperty(prop, out str2, out subProp);
-            if (str2 != "")
+            this.ParseProperty(prop, out baseObject, out subProp);
+            if (baseObject != "")
             {
-                switch (str2)
+                switch (baseObject)
                 {
                     case "TitulID_pred":
                     case "TitulID_po":
-                        return this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row[str2])), subProp);
+                        return this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row[baseObject])), subProp);
 
                     case "Ucebna":
                         return this.GetUcebnaPropertyValue(this.m_Form.m_DataManag.FindUcebna(DataProp.ToInt(row["UcebnaID"])), subProp);
@@ -223,7 +222,7 @@ namespace agenda2
                         return this.GetKvalifCPropertyValue(this.m_Form.m_DataManag.FindKvalifC(DataProp.ToInt(row["UcitelID"])), subProp);
 
                     case "p_pohlavie":
-                        return this.GetPohlaviePropertyValue(this.m_Form.m_DataManag.FindPohlavie(DataProp.ToInt(row[str2])), subProp);
+                        return this.GetPohlaviePropertyValue(this.m_Form.m_DataManag.FindPohlavie(DataProp.ToInt(row[baseObject])), subProp);
 
                     case "datum_narodenia":
                         // The birth date is hidden unless the user has read rights for
@@ -239,15 +238,15 @@ namespace agenda2
                         return GetDatumPropertyValue((DateTime) row["p_narodeny_datum"], subProp);
 
                     case "p_narodeny_okres":
-                        return this.GetOkresPropertyValue(this.m_Form.m_DataManag.FindOkres(DataProp.ToInt(row[str2])), subProp);
+                        return this.GetOkresPropertyValue(this.m_Form.m_DataManag.FindOkres(DataProp.ToInt(row[baseObject])), subProp);
 
                     case "p_zamestnany_od":
                     case "p_zamestnany_do":
-                        if (row[str2] == DBNull.Value)
+                        if (row[baseObject] == DBNull.Value)
                         {
                             return "";
                         }
-                        return GetDatumPropertyValue((DateTime) row[str2], subProp);
+                        return GetDatumPropertyValue((DateTime) row[baseObject], subProp);
 
                     case "kulturne_poukazy":
                     {
@@ -259,13 +258,13 @@ namespace agenda2
                         // The subproperty ends in a 1-based number, and the stored list is offset
                         // by two leading entries. For kp_c1 the index is 0 + 2 = 2, the third item
                         // after splitting on ';'. A non-numeric suffix throws in int.Parse.
-                        int num3 = int.Parse(subProp.Substring(4)) - 1;
-                        num3 += 2;
+                        int index = int.Parse(subProp.Substring(4)) - 1;
+                        index += 2;
                         // A list shorter than the requested position gives empty text rather than
                         // an exception.
-                        if (strArray.Length > num3)
+                        if (strArray.Length > index)
                         {
-                            return strArray[num3];
+                            return strArray[index];
                         }
                         return "";
                     }
@@ -273,33 +272,33 @@ namespace agenda2
                     case "last_logout_cas":
                     {
                         this.FillReportTable("LoginLog", false);
-                        DataRow[] rowArray2 = this.m_Form.GetDataSet().LoginLog.Select("UcitelID=" + ((int) row["UcitelID"]), "p_login");
-                        if ((rowArray2 == null) || (rowArray2.Length == 0))
+                        DataRow[] loginLogRows = this.m_Form.GetDataSet().LoginLog.Select("UcitelID=" + ((int) row["UcitelID"]), "p_login");
+                        if ((loginLogRows == null) || (loginLogRows.Length == 0))
                         {
                             return "";
                         }
                         // Rows are sorted by p_login, so the last one is the most recent session.
                         // If that session has no logout yet, the login time is returned even when
                         // the logout time was asked for.
-                        MainDataSet.LoginLogRow row2 = (MainDataSet.LoginLogRow) rowArray2[rowArray2.Length - 1];
-                        if (row2.Isp_logoutNull() || (str2 == "last_login_cas"))
+                        MainDataSet.LoginLogRow poslednyLogin = (MainDataSet.LoginLogRow) loginLogRows[loginLogRows.Length - 1];
+                        if (poslednyLogin.Isp_logoutNull() || (baseObject == "last_login_cas"))
                         {
-                            return GetDatumPropertyValue(row2["p_login"], subProp);
+                            return GetDatumPropertyValue(poslednyLogin["p_login"], subProp);
                         }
-                        return GetDatumPropertyValue(row2["p_logout"], subProp);
+                        return GetDatumPropertyValue(poslednyLogin["p_logout"], subProp);
                     }
                     case "p_isic_plati_od":
                     case "p_isic_plati_do":
-                        return GetDatumPropertyValue(row[str2], subProp);
+                        return GetDatumPropertyValue(row[baseObject], subProp);
 
                     case "p_meniny_datum":
                     {
-                        string time = row["p_meno"].ToString().Trim();
-                        if (time == "")
+                        string meno = row["p_meno"].ToString().Trim();
+                        if (meno == "")
                         {
                             return "";
                         }
-                        DateTime date = this.m_Form.m_StartPage.KedyMaMeniny(time);
+                        DateTime date = this.m_Form.m_StartPage.KedyMaMeniny(meno);
                         // DateTime.MinValue from the lookup means no name day was found for this
                         // first name.
                         if (date == DateTime.MinValue)
@@ -327,46 +326,46 @@ namespace agenda2
                         this.ParseProperty(subProp, out typeOfRightValue, out stav);
                         // The subproperty must look like rocnik_<number>-><state>. Any other
                         // prefix length or a non-numeric suffix throws here.
-                        int num6 = int.Parse(typeOfRightValue.Substring("rocnik_".Length));
+                        int rocnik = int.Parse(typeOfRightValue.Substring("rocnik_".Length));
                         this.FillReportTable("Rights", false);
                         this.FillReportTable("Trieda", false);
                         this.FillReportTable("Student", false);
                         // Only rights of this one type tied to a class are checked. Rights without
                         // a class are skipped in the loop.
-                        MainDataSet.RightsRow[] rowArray3 = (MainDataSet.RightsRow[]) this.m_Form.GetDataSet().Rights.Select("UcitelID=" + num + " and RightTypeID=" + 7);
-                        bool flag2 = false;
-                        foreach (MainDataSet.RightsRow row3 in rowArray3)
+                        MainDataSet.RightsRow[] pravaRows = (MainDataSet.RightsRow[]) this.m_Form.GetDataSet().Rights.Select("UcitelID=" + ucitelID + " and RightTypeID=" + (int) UserRights.RightTypes.PREDMET_TRIEDA_ZNAMKY);
+                        bool uci = false;
+                        foreach (MainDataSet.RightsRow pravoRow in pravaRows)
                         {
-                            if (row3.IsTriedaIDNull())
+                            if (pravoRow.IsTriedaIDNull())
                             {
                                 continue;
                             }
                             // A class counts when the current year's class row has the requested
                             // grade. Failing that, any student in the class whose own non-zero
                             // grade matches also makes it count.
-                            MainDataSet.TriedaRow row4 = this.m_Form.GetDataSet().Trieda.FindByTriedaIDYearID(row3.TriedaID, this.m_Form.m_CurrentYear);
-                            if ((row4 != null) && (!row4.Isp_rocnikNull() && (row4.p_rocnik == num6)))
+                            MainDataSet.TriedaRow triedaRow = this.m_Form.GetDataSet().Trieda.FindByTriedaIDYearID(pravoRow.TriedaID, this.m_Form.m_CurrentYear);
+                            if ((triedaRow != null) && (!triedaRow.Isp_rocnikNull() && (triedaRow.p_rocnik == rocnik)))
                             {
-                                flag2 = true;
+                                uci = true;
                                 break;
                             }
-                            MainDataSet.StudentRow[] rowArray5 = (MainDataSet.StudentRow[]) this.m_Form.GetDataSet().Student.Select("TriedaID=" + row3.TriedaID + " and YearID=" + this.m_Form.m_CurrentYear);
-                            foreach (MainDataSet.StudentRow row5 in rowArray5)
+                            MainDataSet.StudentRow[] studentRows = (MainDataSet.StudentRow[]) this.m_Form.GetDataSet().Student.Select("TriedaID=" + pravoRow.TriedaID + " and YearID=" + this.m_Form.m_CurrentYear);
+                            foreach (MainDataSet.StudentRow studentRow in studentRows)
                             {
-                                if (!row5.Isp_rocnikNull() && (row5.p_rocnik != 0) && (row5.p_rocnik == num6))
+                                if (!studentRow.Isp_rocnikNull() && (studentRow.p_rocnik != 0) && (studentRow.p_rocnik == rocnik))
                                 {
-                                    flag2 = true;
+                                    uci = true;
                                     break;
                                 }
                             }
-                            if (flag2)
+                            if (uci)
                             {
                                 break;
                             }
                         }
                         if (stav == "stav_ano_nie")
                         {
-                            if (flag2)
+                            if (uci)
                             {
                                 return "áno";
                             }
@@ -374,7 +373,7 @@ namespace agenda2
                         }
                         if (stav == "stav_0_1")
                         {
-                            if (flag2)
+                            if (uci)
                             {
                                 return "1";
                             }
@@ -387,7 +386,7 @@ namespace agenda2
                         this.FillReportTable("Trieda", false);
                         // When several classes name this teacher, only the first one returned is
                         // used.
-                        MainDataSet.TriedaRow[] rowArray = (MainDataSet.TriedaRow[]) this.m_Form.GetDataSet().Trieda.Select("UcitelID_triedy=" + num);
+                        MainDataSet.TriedaRow[] rowArray = (MainDataSet.TriedaRow[]) this.m_Form.GetDataSet().Trieda.Select("UcitelID_triedy=" + ucitelID);
                         if ((rowArray != null) && (rowArray.Length > 0))
                         {
                             return this.GetTriedaPropertyValue(rowArray[0], subProp, style);
@@ -401,25 +400,25 @@ namespace agenda2
                     case "p_special_pripl_datum":
                     case "p_prac_zmluva_datum":
                     case "p_vypoved_zmluva_datum":
-                        return GetDatumPropertyValue(row[str2], subProp);
+                        return GetDatumPropertyValue(row[baseObject], subProp);
 
                     case "rod":
                     {
-                        bool flag = false;
-                        bool flag4 = false;
-                        MainDataSet.UcitelRow row7 = (MainDataSet.UcitelRow) row;
-                        if ((row7 != null) && !row7.Isp_pohlavieNull())
+                        bool chlapec = false;
+                        bool dievca = false;
+                        MainDataSet.UcitelRow ucitelRow = (MainDataSet.UcitelRow) row;
+                        if ((ucitelRow != null) && !ucitelRow.Isp_pohlavieNull())
                         {
-                            if (row7.p_pohlavie == 1)
+                            if (ucitelRow.p_pohlavie == 1)
                             {
-                                flag = true;
+                                chlapec = true;
                             }
-                            if (row7.p_pohlavie == 2)
+                            if (ucitelRow.p_pohlavie == 2)
                             {
-                                flag4 = true;
+                                dievca = true;
                             }
                         }
-                        return DataProp.GetUcitelRodValue(subProp, flag, flag4);
+                        return DataProp.GetUcitelRodValue(subProp, chlapec, dievca);
                     }
                 }
             }
@@ -431,8 +430,7 @@ namespace agenda2
                 {
                     return "";
                 }
-                string str3 = row["p_meno"].ToString().Trim() + " " + row["p_priezvisko"].ToString().Trim();
-                return str3.Trim();
+                return (row["p_meno"].ToString().Trim() + " " + row["p_priezvisko"].ToString().Trim()).Trim();
             }
             if (prop == "plne_meno_titl")
             {
@@ -440,22 +438,22 @@ namespace agenda2
                 {
                     return "";
                 }
-                string str4 = (row["p_meno"].ToString().Trim() + " " + row["p_priezvisko"].ToString().Trim()).Trim();
-                string str5 = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row["TitulID_pred"])), "p_skratka");
-                string str6 = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row["TitulID_po"])), "p_skratka");
+                string meno = (row["p_meno"].ToString().Trim() + " " + row["p_priezvisko"].ToString().Trim()).Trim();
+                string titulPred = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row["TitulID_pred"])), "p_skratka");
+                string titulPo = this.GetTitulPropertyValue(this.m_Form.m_DataManag.FindTitul(DataProp.ToInt(row["TitulID_po"])), "p_skratka");
                 // No space is added before the trailing title, so the stored abbreviation is
                 // expected to carry its own separator, such as a leading comma.
-                str4 = str5.Trim() + " " + str4 + str6.Trim();
-                return str4.Trim();
+                meno = titulPred.Trim() + " " + meno + titulPo.Trim();
+                return meno.Trim();
             }
             if (prop == "p_rodne_priezvisko")
             {
-                string str7 = row["p_rodne_priezvisko"].ToString().Trim();
-                if (str7 == "")
+                string rodnePriezvisko = row["p_rodne_priezvisko"].ToString().Trim();
+                if (rodnePriezvisko == "")
                 {
-                    str7 = row["p_priezvisko"].ToString().Trim();
+                    rodnePriezvisko = row["p_priezvisko"].ToString().Trim();
                 }
-                return str7;
+                return rodnePriezvisko;
             }
             if (prop == "p_narodeny_datum")
             {
@@ -466,14 +464,14 @@ namespace agenda2
                 // A teacher counts as employed unless there is a positive interruption or
                 // maternity value, or today lies before the start date or after the end date. A
                 // missing date does not limit the range.
-                bool flag3 = true;
+                bool zamestnany = true;
                 if ((row["p_prerusenie"] != DBNull.Value) && (((int) row["p_prerusenie"]) > 0))
                 {
-                    flag3 = false;
+                    zamestnany = false;
                 }
                 else if ((row["p_materska"] != DBNull.Value) && (((int) row["p_materska"]) > 0))
                 {
-                    flag3 = false;
+                    zamestnany = false;
                 }
                 else
                 {
@@ -482,19 +480,19 @@ namespace agenda2
                         DateTime now = DateTime.Now;
                         if (now.CompareTo((DateTime) row["p_zamestnany_od"]) < 0)
                         {
-                            flag3 = false;
+                            zamestnany = false;
                         }
                     }
                     if (row["p_zamestnany_do"] != DBNull.Value)
                     {
-                        DateTime time3 = DateTime.Now;
-                        if (time3.CompareTo((DateTime) row["p_zamestnany_do"]) > 0)
+                        DateTime now = DateTime.Now;
+                        if (now.CompareTo((DateTime) row["p_zamestnany_do"]) > 0)
                         {
-                            flag3 = false;
+                            zamestnany = false;
                         }
                     }
                 }
-                if (flag3)
+                if (zamestnany)
                 {
                     return "áno";
                 }
@@ -504,35 +502,35 @@ namespace agenda2
             {
                 // A missing or unparsable gender is read as 1. Only 2 tries the female job title,
                 // and it falls back to the male title when that is empty.
-                int num8 = Tools.StrToInt(row["p_pohlavie"].ToString(), 1);
-                if (num8 == 2)
+                int pohlavie = Tools.StrToInt(row["p_pohlavie"].ToString(), 1);
+                if (pohlavie == 2)
                 {
-                    string str8 = this.GetUcitelPropertyValue(row, "ZamestnanecTyp->p_nazov_zena", style);
-                    if (str8 != "")
+                    string nazovZena = this.GetUcitelPropertyValue(row, "ZamestnanecTyp->p_nazov_zena", style);
+                    if (nazovZena != "")
                     {
-                        return str8;
+                        return nazovZena;
                     }
                 }
                 return this.GetUcitelPropertyValue(row, "ZamestnanecTyp->p_nazov_muz", style);
             }
             if ((prop == "p_order_sort") || (prop == "p_order_sort_hierarchia"))
             {
-                string str10 = row["p_priezvisko"].ToString().Trim().ToLower();
-                str10 = str10 + " " + row["p_meno"].ToString().Trim().ToLower();
+                string sortKluc = row["p_priezvisko"].ToString().Trim().ToLower();
+                sortKluc = sortKluc + " " + row["p_meno"].ToString().Trim().ToLower();
                 if (prop == "p_order_sort")
                 {
-                    return str10;
+                    return sortKluc;
                 }
                 if (prop == "p_order_sort_hierarchia")
                 {
-                    string str11 = this.GetZamestnanecTypPropertyValue(this.m_Form.m_DataManag.FindZamestnanecTyp(DataProp.ToInt(row["TypZamestnanca"])), "p_dolezitost");
+                    string dolezitost = this.GetZamestnanecTypPropertyValue(this.m_Form.m_DataManag.FindZamestnanecTyp(DataProp.ToInt(row["TypZamestnanca"])), "p_dolezitost");
                     // Types without an importance value sort as 9, after the ones that have it.
                     // Names within a type sort by lower-cased surname, then first name.
-                    if (str11 == "")
+                    if (dolezitost == "")
                     {
-                        str11 = "9";
+                        dolezitost = "9";
                     }
-                    return (str11 + " " + str10);
+                    return (dolezitost + " " + sortKluc);
                 }
             }
             // The same rule as for the birth date hides the personal number.
@@ -548,8 +546,7 @@ namespace agenda2
             }
             if ((prop == "p_fotka") || (prop == "fotka_ak_existuje"))
             {
-                string tabulkaPicture = Tools.GetTabulkaPicture("Ucitel", (int) row["UcitelID"], 0);
-                return tabulkaPicture.ToLower();
+                return Tools.GetTabulkaPicture("Ucitel", (int) row["UcitelID"], 0).ToLower();
             }
             if (prop == "p_domov_cislo_domu")
             {
@@ -563,8 +560,8 @@ namespace agenda2
             {
                 // The postal code is read through the student helper with a teacher row, so it
                 // relies on that helper reading the same column name.
-                string str9 = this.GetStudentPropertyValue(row, "p_domov_psc", style).Trim();
-                PostaPosta posta = PostaPosta.NajdiPodlaPSC(str9);
+                string psc = this.GetStudentPropertyValue(row, "p_domov_psc", style).Trim();
+                PostaPosta posta = PostaPosta.NajdiPodlaPSC(psc);
                 if (posta == null)
                 {
                     return "";
@@ -579,10 +576,10 @@ namespace agenda2
             {
                 // An empty full-time value counts as full time, in the same way as the code below,
                 // which reports 1 when it is empty.
-                bool flag5 = (row["p_plny_uvazok"] == DBNull.Value) || (((int) row["p_plny_uvazok"]) == 1);
+                bool plnyUvazok = (row["p_plny_uvazok"] == DBNull.Value) || (((int) row["p_plny_uvazok"]) == 1);
                 if (prop == "p_plny_uvazok_stav_ano_nie")
                 {
-                    if (flag5)
+                    if (plnyUvazok)
                     {
                         return "áno";
                     }
@@ -590,7 +587,7 @@ namespace agenda2
                 }
                 if (prop == "p_plny_uvazok_stav_0_1")
                 {
-                    if (flag5)
+                    if (plnyUvazok)
                     {
                         return "1";
                     }
@@ -601,7 +598,7 @@ namespace agenda2
             {
                 if (row["p_plny_uvazok"] == DBNull.Value)
                 {
-                    return ((int) 1).ToString();
+                    return 1.ToString();
                 }
                 return ((int) row["p_plny_uvazok"]).ToString();
             }
@@ -610,42 +607,42 @@ namespace agenda2
                 StringBuilder builder = new StringBuilder();
                 this.FillReportTable("SkolenieUcitel", false);
                 this.FillReportTable("Skolenie", false);
-                foreach (MainDataSet.SkolenieUcitelRow row8 in (MainDataSet.SkolenieUcitelRow[]) this.m_Form.GetDataSet().SkolenieUcitel.Select("UcitelID=" + num, "p_zaciatok"))
+                foreach (MainDataSet.SkolenieUcitelRow skolenieUcitelRow in (MainDataSet.SkolenieUcitelRow[]) this.m_Form.GetDataSet().SkolenieUcitel.Select("UcitelID=" + ucitelID, "p_zaciatok"))
                 {
                     // Only trainings valid today are listed, in order of start date. Each one is
                     // joined with CRLF and shows its credits, its date range and a type text when
                     // the type is not "0".
-                    if (DataManag.SkoleniePlatneDna(row8, DateTime.Now))
+                    if (DataManag.SkoleniePlatneDna(skolenieUcitelRow, DateTime.Now))
                     {
                         // Trainings whose record is missing or has no type are left out entirely.
-                        MainDataSet.SkolenieRow row9 = this.m_Form.GetDataSet().Skolenie.FindBySkolenieID(row8.SkolenieID);
-                        if ((row9 != null) && !row9.Isp_typNull())
+                        MainDataSet.SkolenieRow skolenieRow = this.m_Form.GetDataSet().Skolenie.FindBySkolenieID(skolenieUcitelRow.SkolenieID);
+                        if ((skolenieRow != null) && !skolenieRow.Isp_typNull())
                         {
                             if (builder.Length > 0)
                             {
                                 builder.Append("\r\n");
                             }
-                            builder.Append(row9["p_nazov"].ToString().Trim());
-                            if (!row8.Isp_uznanie_kreditNull())
+                            builder.Append(skolenieRow["p_nazov"].ToString().Trim());
+                            if (!skolenieUcitelRow.Isp_uznanie_kreditNull())
                             {
                                 builder.Append(", ");
-                                builder.Append(row8.p_uznanie_kredit);
+                                builder.Append(skolenieUcitelRow.p_uznanie_kredit);
                                 builder.Append("kr.");
                             }
-                            if (!row8.Isp_zaciatokNull())
+                            if (!skolenieUcitelRow.Isp_zaciatokNull())
                             {
                                 builder.Append(", ");
-                                builder.Append(GetDatumPropertyValue(row8.p_zaciatok, "datum"));
-                                if (!row8.Isp_koniecNull())
+                                builder.Append(GetDatumPropertyValue(skolenieUcitelRow.p_zaciatok, "datum"));
+                                if (!skolenieUcitelRow.Isp_koniecNull())
                                 {
                                     builder.Append("-");
-                                    builder.Append(GetDatumPropertyValue(row8.p_koniec, "datum"));
+                                    builder.Append(GetDatumPropertyValue(skolenieUcitelRow.p_koniec, "datum"));
                                 }
                             }
-                            if (!row9.Isp_typNull() && (row9.p_typ != "0"))
+                            if (!skolenieRow.Isp_typNull() && (skolenieRow.p_typ != "0"))
                             {
                                 builder.Append(", ");
-                                builder.Append(DataManag.TypVzdelavaniaText(row9.p_typ));
+                                builder.Append(DataManag.TypVzdelavaniaText(skolenieRow.p_typ));
                             }
                         }
                     }
@@ -703,17 +700,17 @@ namespace agenda2
             {
                 return false;
             }
-            string str = "";
+            string popis = "";
             if ((this.m_lastReport != null) && (this.m_lastReport.Popis != null))
             {
-                str = this.m_lastReport.Popis;
+                popis = this.m_lastReport.Popis;
             }
             if ((this.m_lastGenerickeTlacivo != null) && (this.m_lastGenerickeTlacivo.Settings.m_nazovPredpisu != null))
             {
-                str = this.m_lastGenerickeTlacivo.Settings.m_nazovPredpisu;
+                popis = this.m_lastGenerickeTlacivo.Settings.m_nazovPredpisu;
             }
-            str = str.ToLower();
-            if ((((str.Contains("šzš") || str.Contains("špeciálnej základnej školy")) || (str.Contains("špeciálnu základnú školu") || str.Contains(" 8."))) || (((this.m_lastReport != null) && ((this.m_lastReport.Control != null) && this.m_lastReport.Control.StartsWith("vypisUniverzalny"))) && this.m_lastReport.VhodnePreTypSkoly("1"))) || ((this.m_lastReport != null) && this.m_lastReport.OfficialCurrentOrOriginalFilename.Contains("_vypis_")))
+            popis = popis.ToLower();
+            if ((((popis.Contains("šzš") || popis.Contains("špeciálnej základnej školy")) || (popis.Contains("špeciálnu základnú školu") || popis.Contains(" 8."))) || (((this.m_lastReport != null) && ((this.m_lastReport.Control != null) && this.m_lastReport.Control.StartsWith("vypisUniverzalny"))) && this.m_lastReport.VhodnePreTypSkoly("1"))) || ((this.m_lastReport != null) && this.m_lastReport.OfficialCurrentOrOriginalFilename.Contains("_vypis_")))
             {
                 return true;
             }
