@@ -47,8 +47,7 @@ namespace agenda2
                 }
                 if (akoPocitat == DataProp.PriemerSkolyVypocet.priemery_tried)
                 {
-                    string triedaPropertyValue = this.GetTriedaPropertyValue(row, "Prospech->" + polrok + "->priemer", null);
-                    double priemerTriedy = Tools.StrToDouble(triedaPropertyValue, 0.0);
+                    double priemerTriedy = Tools.StrToDouble(this.GetTriedaPropertyValue(row, "Prospech->" + polrok + "->priemer", null), 0.0);
                     // A missing or unparsable class average also comes out as 0.0 and is left out
                     // of the count. For classes at 1.5, 0 and 2.5 this gives pocet 2 and sucet
                     // 4.0.
@@ -254,7 +253,7 @@ namespace agenda2
                         {
                             return "";
                         }
-                        string[] strArray = row["p_kulturne_poukazy_cisla"].ToString().Split(new char[] { ';' });
+                        string[] poukazyCisla = row["p_kulturne_poukazy_cisla"].ToString().Split(new char[] { ';' });
                         // The subproperty ends in a 1-based number, and the stored list is offset
                         // by two leading entries. For kp_c1 the index is 0 + 2 = 2, the third item
                         // after splitting on ';'. A non-numeric suffix throws in int.Parse.
@@ -262,9 +261,9 @@ namespace agenda2
                         index += 2;
                         // A list shorter than the requested position gives empty text rather than
                         // an exception.
-                        if (strArray.Length > index)
+                        if (poukazyCisla.Length > index)
                         {
-                            return strArray[index];
+                            return poukazyCisla[index];
                         }
                         return "";
                     }
@@ -386,10 +385,10 @@ namespace agenda2
                         this.FillReportTable("Trieda", false);
                         // When several classes name this teacher, only the first one returned is
                         // used.
-                        MainDataSet.TriedaRow[] rowArray = (MainDataSet.TriedaRow[]) this.m_Form.GetDataSet().Trieda.Select("UcitelID_triedy=" + ucitelID);
-                        if ((rowArray != null) && (rowArray.Length > 0))
+                        MainDataSet.TriedaRow[] triedy = (MainDataSet.TriedaRow[]) this.m_Form.GetDataSet().Trieda.Select("UcitelID_triedy=" + ucitelID);
+                        if ((triedy != null) && (triedy.Length > 0))
                         {
-                            return this.GetTriedaPropertyValue(rowArray[0], subProp, style);
+                            return this.GetTriedaPropertyValue(triedy[0], subProp, style);
                         }
                         return "";
                     }
