@@ -268,11 +268,11 @@ namespace agenda2
                             {
                                 var xTrPrI = predmetTriedy.Get(i);
                                 var predmetID = xTrPrI.PredmetID;
-                                var pom = xTrPrI.TypID;
+                                var typPredmetu = xTrPrI.TypID;
                                 // nevypoadava, v zozname triedy
-                                if (pom == xTrPr.PredmetTyp.TypVolitelny)
-                                    pom = xTrPr.PredmetTyp.TypPovinny;
-                                var predmetTyp = (int)pom;
+                                if (typPredmetu == xTrPr.PredmetTyp.TypVolitelny)
+                                    typPredmetu = xTrPr.PredmetTyp.TypPovinny;
+                                var predmetTyp = (int)typPredmetu;
                                 // nechceme predmety, co student nema
                                 if (!DataFormat.pref_katalog_predmety_co_nema)
                                 {
@@ -291,7 +291,7 @@ namespace agenda2
                                        && (studentPredmetNema.Isp_uci_saNull()
                                        || studentPredmetNema.p_uci_sa == 0))
                                     {
-                                        int ktore1 = vysv.FindPredmetIndex(predmetID, pom);
+                                        int ktore1 = vysv.FindPredmetIndex(predmetID, typPredmetu);
                                         if (ktore1 < 0)
                                             continue;
                                     }

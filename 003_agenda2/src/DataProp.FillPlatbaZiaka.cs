@@ -210,16 +210,16 @@ namespace agenda2
 					case "StudentID#PredmetID#polrok":
 						if (m_PrintTriedaOnly == -1)
 						{
-							bool b = false;
+							bool najdeny = false;
 							// Keys here are "StudentID#PredmetID#polrok"; a pupil is kept if any
 							// key starts with his ID followed by "#".
 							foreach(string key in m_SelectedIDs)
 								if (key.StartsWith(sr.StudentID + "#"))
 								{
-									b = true;
+									najdeny = true;
 									break;
 								}
-							if (!b)
+							if (!najdeny)
 								return true;
 						}
 						else

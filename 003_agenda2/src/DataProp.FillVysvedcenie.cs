@@ -476,33 +476,33 @@ namespace agenda2 {
           if (rocnik > 0)
             tn = "rocnik_minule" + rocnik;
 
-          MainDataSet.StudentRow r2 = studRow;
+          MainDataSet.StudentRow studRowRoka = studRow;
           if (rocnik > 0) {
             // Earlier years are found by subtracting from YearID, so this assumes year IDs count
             // up by one per school year.
-            r2 = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(studRow.StudentID,
+            studRowRoka = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(studRow.StudentID,
                 studRow.YearID - rocnik, studRow.Kopia);
           }
-          if (r2 != null) {
+          if (studRowRoka != null) {
             int iRocnik = -1;
             // A rocnik of 0 or null on the student counts as unset, and the class's rocnik is used
             // instead; -1 means neither is known.
-            if (r2.Isp_rocnikNull() || r2.p_rocnik == 0) {
-              if (!r2.IsTriedaIDNull()) {
+            if (studRowRoka.Isp_rocnikNull() || studRowRoka.p_rocnik == 0) {
+              if (!studRowRoka.IsTriedaIDNull()) {
                 MainDataSet.TriedaRow trRow = m_Form.GetDataSet().Trieda.FindByTriedaIDYearID(
-                    r2.TriedaID, r2.YearID);
+                    studRowRoka.TriedaID, studRowRoka.YearID);
                 if (trRow != null && !trRow.Isp_rocnikNull()) {
                   iRocnik = trRow.p_rocnik;
                 }
               }
             }
             else {
-              iRocnik = r2.p_rocnik;
+              iRocnik = studRowRoka.p_rocnik;
             }
             mainRow[tn] = iRocnik;
 
             MainDataSet.VysvedcenieRow vysvRow = m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia(
-                r2.StudentID, r2.YearID, r2.Kopia);
+                studRowRoka.StudentID, studRowRoka.YearID, studRowRoka.Kopia);
             if (vysvRow != null) {
               tn = "prospech_teraz";
               if (rocnik > 0)
