@@ -573,8 +573,7 @@ namespace agenda2
             // property name is still passed to GetZnamkaStyle together with the style.
             if (prop == "Ustna" || prop == "Prakticka" || prop == "UstnaMAD" || prop == "PraktickaMAD")
             {
-                string pom = Tools.StripMad(prop);
-                return DataFormat.GetZnamkaStyle(m_Form, row[pom].ToString().Trim(), style, 1, prop, 0);
+                return DataFormat.GetZnamkaStyle(m_Form, row[Tools.StripMad(prop)].ToString().Trim(), style, 1, prop, 0);
             }
 
             // "PFEC_3" and "Percentil_3" read the PFEC or Percentil column. A positive value gets

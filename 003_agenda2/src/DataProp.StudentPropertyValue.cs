@@ -354,7 +354,7 @@ namespace agenda2
                         if (studextra == null || studextra[prop1_start] == DBNull.Value) return "";
                         // The stored value is a subject id; a null column prints empty before the
                         // int cast.
-                        return GetPredmetPropertyValue((System.Data.DataRow)this.m_Form.m_DataManag.FindPredmet((int)studextra[prop1_start]), prop1_end);
+                        return GetPredmetPropertyValue(this.m_Form.m_DataManag.FindPredmet((int)studextra[prop1_start]), prop1_end);
                     case "p_isic_plati_od":
                     case "p_isic_plati_do":
                         studextra = m_Form.m_DataManag.FindStudentExtraReport(id, year, kopia);
@@ -1014,7 +1014,7 @@ namespace agenda2
             {
                 // Builds a sort key: the class name padded to 20 with leading zeros, followed by
                 // the 3-digit catalogue number.
-                return this.GetTriedaPropertyValue(this.m_Form.m_DataManag.FindTriedaReport(ToInt(row["TriedaID"]), (int)row["YearID"]), "Meno", "").ToString().PadLeft(20, '0') + row["p_cislo_katalogu"].ToString().PadLeft(3, '0');
+                return this.GetTriedaPropertyValue(this.m_Form.m_DataManag.FindTriedaReport(ToInt(row["TriedaID"]), (int)row["YearID"]), "Meno", "").PadLeft(20, '0') + row["p_cislo_katalogu"].ToString().PadLeft(3, '0');
             }
             // Grade and stage names need special-class status and fall back to class values when
             // the student's own grade, attendance year or field is null or 0.
@@ -2446,19 +2446,19 @@ namespace agenda2
             {
                 string overenLang = MainTools.Tools.StripLangGetLang(prop);
                 string lang = overenLang != "" || prop.EndsWith("ALT") ? "ALT" : "";
-                string a = this.GetStudentPropertyValue(row, "p_forma" + lang, style);
-                string b =  GetStudentPropertyValue(row, "Trieda->p_druh_studia->Dlzka_slovom_rocne_studium" + overenLang, style);
-                if (b != "")
+                string forma = this.GetStudentPropertyValue(row, "p_forma" + lang, style);
+                string dlzka =  GetStudentPropertyValue(row, "Trieda->p_druh_studia->Dlzka_slovom_rocne_studium" + overenLang, style);
+                if (dlzka != "")
                 {
-                    a = UnfixCodePage(a);
-                    b = UnfixCodePage(b);
-                    if (a != "")
+                    forma = UnfixCodePage(forma);
+                    dlzka = UnfixCodePage(dlzka);
+                    if (forma != "")
                     {
-                        a += ", ";
+                        forma += ", ";
                     }
-                    a += b;
+                    forma += dlzka;
                 }
-                return this.FixCodePage(a);
+                return this.FixCodePage(forma);
             }
             if (prop == "datum_vystavenia_odpis"
                 || prop == "datum_prevzatia_odpis"
