@@ -19,7 +19,7 @@ namespace agenda2
             // than the previous screen's IDs.
             m_SelectedIDs.Clear();
 
-            if (m_Form.m_currentlyShowing == 2)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
             {
                 m_SelectedID = m_Form.m_DataDef.GetIDStrForPohlad(m_Form.m_AktPohladFile, true);
                 m_SelectedIDStrUser = m_Form.m_DataDef.GetIDStrUserForPohlad(m_Form.m_AktPohladFile, true);
@@ -27,38 +27,38 @@ namespace agenda2
 
                 // These overrides only apply when the caller asks for that table on that grid.
                 // Otherwise the table defined for the view is kept.
-                if (m_Form.m_currentGrid == 56 && preferujTabulku == "KomisionalnaSkuska")
+                if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIONALNA_SKUSKA && preferujTabulku == "KomisionalnaSkuska")
                 {
                     m_SelectedID = "StudentID#PredmetID#polrok"; 
                     m_SelectedIDStrUser = "Komisionálna skúška";
                     m_SelectedTable = "KomisionalnaSkuska";
                 }
-                if (m_Form.m_currentGrid == 26 && preferujTabulku == "Student")
+                if (m_Form.m_currentGrid == Const.CONST_GRID_ARCHIV && preferujTabulku == "Student")
                 {
                     m_SelectedID = "StudentID";
                     m_SelectedIDStrUser = "Študent";
                     m_SelectedTable = "Student";
                 }
-                if (m_Form.m_currentGrid == 6 && preferujTabulku == "Primacky")
+                if (m_Form.m_currentGrid == Const.CONST_GRID_PRIJIMACKY && preferujTabulku == "Primacky")
                 {
                     m_SelectedID = "StudentID#PrimacieSkuskyID";
                     m_SelectedIDStrUser = "Prijímacie skúšky";
                     m_SelectedTable = "Primacky";
                 }
             }
-            else if (m_Form.m_currentlyShowing == 17)
+            else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV)
             {
                 m_SelectedID = "StudentID";
                 m_SelectedIDStrUser = "Študent";
                 m_SelectedTable = "Student";
             }
-            else if (m_Form.m_currentlyShowing == 19)
+            else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV)
             {
                 m_SelectedID = "UcitelID";
                 m_SelectedIDStrUser = "Učiteľ";
                 m_SelectedTable = "Ucitel";
             }
-            else if (m_Form.m_currentlyShowing == 1)
+            else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
             {
                 if (preferujTabulku == "Student")
                 {
@@ -73,7 +73,7 @@ namespace agenda2
                     m_SelectedTable = "Trieda";
                 }
             }
-            else if (m_Form.m_currentlyShowing == 14)
+            else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
             {
                 // When a table other than Platba is asked for here, the previous m_SelectedID,
                 // m_SelectedIDStrUser and m_SelectedTable are left as they were.
@@ -98,7 +98,7 @@ namespace agenda2
 
             if (m_SelectedID != "")
             {
-                if (m_Form.m_currentlyShowing == 1)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
                 {
                     // Errors while reading the grade grid are swallowed, so the selection simply
                     // stays empty.
@@ -136,7 +136,7 @@ namespace agenda2
                     {
                     }
                 }
-                else if (m_Form.m_currentlyShowing == 14)
+                else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
                 {
                     try
                     {
