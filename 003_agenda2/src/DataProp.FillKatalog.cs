@@ -66,17 +66,17 @@ namespace agenda2
             ArrayList predmetyTypyPoradieList = new ArrayList();
             // Slot counts here must match what the report card holds per type; a slot beyond these
             // ranges is never read, so its marks never reach the catalogue.
-            for (int i = 1; i <= 50; i++)
+            for (int i = 1; i <= Const.VYSVED_PROPERTY_POVINNE; i++)
             {
                 predmetyTypyPoradieList.Add(xTrPr.PredmetTyp.TypPovinny);
                 predmetyTypyList.Add(i);
             }
-            for (int i = 1; i <= 16; i++)
+            for (int i = 1; i <= Const.VYSVED_PROPERTY_PVOLIT; i++)
             {
                 predmetyTypyPoradieList.Add(xTrPr.PredmetTyp.TypVolitelny);
                 predmetyTypyList.Add(i);
             }
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= Const.VYSVED_VOLIT; i++)
             {
                 predmetyTypyPoradieList.Add(xTrPr.PredmetTyp.TypNepovinny);
                 predmetyTypyList.Add(i);

@@ -297,7 +297,7 @@ namespace agenda2
                         }
 
                         //prospechy
-                        for (int i = 1; i <= 24; i++)
+                        for (int i = 1; i <= Const.VYSVED_POVINNE; i++)
                         {
                             // A report card holds up to 24 subject slots; empty slots and subjects
                             // without an index are skipped.

@@ -196,19 +196,19 @@ namespace agenda2 {
       Poradie.Add(0);
       // The slot counts 50, 16 and 4 fix how many compulsory, elective and optional subjects are
       // read from each report card.
-      for (int poradie = 1; poradie <= 50; poradie++) {
+      for (int poradie = 1; poradie <= Const.VYSVED_PROPERTY_POVINNE; poradie++) {
         TableColName.Add("p_Znamka" + poradie);
         PredmetColName.Add("PredmetID" + poradie);
         predmetTypy.Add(PredmetTyp.TypPovinny);
         Poradie.Add(poradie);
       }
-      for (int poradie = 1; poradie <= 16; poradie++) {
+      for (int poradie = 1; poradie <= Const.VYSVED_PROPERTY_PVOLIT; poradie++) {
         TableColName.Add("p_PVZnamka" + poradie);
         PredmetColName.Add("PVolitID" + poradie);
         predmetTypy.Add(PredmetTyp.TypVolitelny);
         Poradie.Add(poradie);
       }
-      for (int poradie = 1; poradie <= 4; poradie++) {
+      for (int poradie = 1; poradie <= Const.VYSVED_VOLIT; poradie++) {
         TableColName.Add("p_VZnamka" + poradie);
         PredmetColName.Add("VolitID" + poradie);
         predmetTypy.Add(PredmetTyp.TypNepovinny);

@@ -46,7 +46,7 @@ namespace agenda2
 			bool required2 = MainForm.m_povolitScanReport ? required : (m_BasePropertyName != "RokyStudenta" && m_BasePropertyName != "RokyStudentaZUS" && m_BasePropertyName != "PredmetStudentKatalog");
 			// Standard subjects 1..24 each contribute an ID and grades for both terms to the fixed
 			// list, and a grade-field group to the output.
-			for (int i=1; i<=24; i++)
+			for (int i=1; i<=Const.VYSVED_POVINNE; i++)
 			{
 				fixPropBuilder.Append("PredmetID" + i + (","));
 				fixPropBuilder.Append("p_Znamka" + i + "_1" + (","));
@@ -63,10 +63,10 @@ namespace agenda2
 				fixPropBuilder.Append("p_PVZnamka" + i + "_1" + (","));
 				fixPropBuilder.Append("p_PVZnamka" + i + "_2" + (","));
 				//spolu 16
-				AddZnamkaVysvedceniePropertyString(sb, "Povinne voliteľný predmet", "PVPredmet", prefix, prefixUser, i, (required2 && required) && i<=16);
+				AddZnamkaVysvedceniePropertyString(sb, "Povinne voliteľný predmet", "PVPredmet", prefix, prefixUser, i, (required2 && required) && i<=Const.VYSVED_PROPERTY_PVOLIT);
 			}
 			// Four elective-subject slots, built in the same pattern as the standard subjects.
-			for (int i=1; i<=4; i++)
+			for (int i=1; i<=Const.VYSVED_VOLIT; i++)
 			{
 				fixPropBuilder.Append("VolitID" + i + (","));
 				fixPropBuilder.Append("p_VZnamka" + i + "_1" + (","));
@@ -241,7 +241,7 @@ namespace agenda2
 			if (m_BasePropertyName != "RokyStudenta" && m_BasePropertyName != "RokyStudentaZUS" && m_BasePropertyName != "PredmetStudentKatalog")
             {
 				//predmety nad ramec
-				for (int i=1; i<=42; i++)
+				for (int i=1; i<=Const.VYSVED_NAD_RAMEC; i++)
 					AddZnamkaVysvedceniePropertyString(sb, "Predmet nad rámec", "PredmetNadRamec", prefix, prefixUser, i, false);
 			}
 
