@@ -51,7 +51,7 @@ namespace agenda2
                     return GetStudentPropertyValue(m_Form.m_DataManag.FindStudentFromIDs(studentID, m_Form.m_CurrentYear), secondPropName, style);
 
                 case "Predmet":
-                    return GetPredmetPropertyValue((DataRow)m_Form.GetDataSet().Predmet.FindByPredmetID((int)row["PredmetID"]), secondPropName);
+                    return GetPredmetPropertyValue(m_Form.GetDataSet().Predmet.FindByPredmetID((int)row["PredmetID"]), secondPropName);
 
                 case "Komisia":
                     return GetKomisiaPropertyValue(m_Form.m_DataManag.FindKomisia(ToInt(row["KomisiaID"])), secondPropName);
@@ -189,17 +189,17 @@ namespace agenda2
                         vysledok = "";
                         if (secondPropName == "nazov")
                         {
-                            vysledok = GetPredmetPropertyValue((DataRow)m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_meno");
+                            vysledok = GetPredmetPropertyValue(m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_meno");
                         }
                         else if (secondPropName == "skratka")
                         {
-                            vysledok = GetPredmetPropertyValue((DataRow)m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_skratka");
+                            vysledok = GetPredmetPropertyValue(m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_skratka");
                         }
                         else if (secondPropName == "nazov_skratka")
                         {
-                            vysledok = GetPredmetPropertyValue((DataRow)m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_meno");
+                            vysledok = GetPredmetPropertyValue(m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_meno");
                             vysledok += " (";
-                            vysledok += GetPredmetPropertyValue((DataRow)m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_skratka");
+                            vysledok += GetPredmetPropertyValue(m_Form.m_DataManag.FindPredmet(ToInt(row["PredmetID"])), "p_skratka");
                             vysledok += ")";
                         }
                         else
@@ -493,11 +493,11 @@ namespace agenda2
 
                 // The name and abbreviation forms return subject data, not a mark.
                 if (secondPropName == "nazov")
-                    return GetPredmetPropertyValue((DataRow)m_Form.m_DataManag.FindPredmet(suvisiaciPredmetID), "p_meno");
+                    return GetPredmetPropertyValue(m_Form.m_DataManag.FindPredmet(suvisiaciPredmetID), "p_meno");
                 if (secondPropName == "skratka")
-                    return GetPredmetPropertyValue((DataRow)m_Form.m_DataManag.FindPredmet(suvisiaciPredmetID), "p_skratka");
+                    return GetPredmetPropertyValue(m_Form.m_DataManag.FindPredmet(suvisiaciPredmetID), "p_skratka");
                 if (secondPropName == "nazov_skratka")
-                    return GetPredmetPropertyValue((DataRow)m_Form.m_DataManag.FindPredmet(suvisiaciPredmetID), "nazov_skratka");
+                    return GetPredmetPropertyValue(m_Form.m_DataManag.FindPredmet(suvisiaciPredmetID), "nazov_skratka");
 
                 bool usesPredmetSkratka = false;
                 if (secondPropName.EndsWith("_skratka"))
@@ -616,7 +616,7 @@ namespace agenda2
             switch (mainPropName)
             {
                 case "Predmet":
-                    return GetPredmetPropertyValue((DataRow)m_Form.GetDataSet().Predmet.FindByPredmetID((int)row["PredmetID"]), secondPropName);
+                    return GetPredmetPropertyValue(m_Form.GetDataSet().Predmet.FindByPredmetID((int)row["PredmetID"]), secondPropName);
             }
 
             // Zero is shown as empty. Other values get 2 decimals and a percent sign, e.g. 87.5
