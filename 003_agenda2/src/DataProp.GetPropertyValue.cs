@@ -251,8 +251,7 @@ namespace agenda2
                     // An empty string means the row carries no temp data; it is not an error.
                     return ""; //nie su ziadne temp data
                 }
-                string res = objtemp.GetValue(prop);
-                return res;
+                return objtemp.GetValue(prop);
             }
             
             switch (strTable)

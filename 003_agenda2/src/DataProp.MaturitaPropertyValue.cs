@@ -1077,14 +1077,12 @@ namespace agenda2
                                 }
                             }
                         }
-                        string aa = hodnotenia.CelkoveHodnotenie(false);
-                        return aa;
+                        return hodnotenia.CelkoveHodnotenie(false);
                     }
 
                     if (prop == "p_mj_spolu_bodov")
                     {
-                        string aa = hodnotenia.CelkoveHodnotenie(true);
-                        return aa;
+                        return hodnotenia.CelkoveHodnotenie(true);
                     }
                 }
                 if (prop == "p_mj_cislo_temy"){

@@ -1352,8 +1352,7 @@ namespace agenda2
                 {
                     return "";
                 }
-                string sk = DataManag.TypVzdelavaniaText(skRow.p_typ);
-                return sk;
+                return DataManag.TypVzdelavaniaText(skRow.p_typ);
             }
             return row[prop].ToString();
         }

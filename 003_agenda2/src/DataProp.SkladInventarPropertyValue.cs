@@ -477,8 +477,7 @@ namespace agenda2
                 UserRight ur = UserRights.GetUserRight(row.RightTypeID);
                 if (ur == null)
                     return "?";
-                String desc = UserRights.GetDescription(m_Form, row);
-                return desc;
+                return UserRights.GetDescription(m_Form, row);
             }
             if (prop == "poradie3")
             {
@@ -585,8 +584,7 @@ namespace agenda2
                 MainDataSet.UcitelRow ur = m_Form.m_DataManag.FindUcitel(TriedaID);
                 if (ur == null)
                     return "Nenájdený učiteľ";
-                String uc = GetUcitelPropertyValue(ur, "plne_meno_titl", "");
-                return uc;
+                return GetUcitelPropertyValue(ur, "plne_meno_titl", "");
             }
             return "???";
         }

@@ -557,8 +557,7 @@ namespace agenda2
                     proper = prop.Substring(0, prop.Length - "ALT".Length);
                 }
 
-                string ret = MainTools.Tools.GetAltProperty(proper, row[proper].ToString(), prop, GetAltJazykTlaciva());
-                return ret;
+                return MainTools.Tools.GetAltProperty(proper, row[proper].ToString(), prop, GetAltJazykTlaciva());
             }
 
             return row[prop].ToString();
