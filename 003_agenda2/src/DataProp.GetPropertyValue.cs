@@ -521,10 +521,10 @@ namespace agenda2
                 for (int i = 1; i <= 7; i++)
                 {
                     string istr = (i <= 5) ? i.ToString() : ("d" + (i - 5));
-                    object pordie = maturitarow["p_maturita_p" + istr];
+                    object predmetIDSlotu = maturitarow["p_maturita_p" + istr];
                     // A DBNull subject slot is skipped before the cast, since casting DBNull to
                     // int would throw.
-                    if ((pordie != DBNull.Value) && ((int)pordie == (int)row["PredmetID"]))
+                    if ((predmetIDSlotu != DBNull.Value) && ((int)predmetIDSlotu == (int)row["PredmetID"]))
                     {
                         // The level string is formatted for the exam's own school year, falling
                         // back to the current year when YearID is null.

@@ -1068,11 +1068,11 @@ namespace agenda2
                                 if (predmetRow != null && !predmetRow.Isp_maturita_typNull() && predmetRow.p_maturita_typ == 1)
                                 {
                                     // hlavny volny predmet, vezmeme pisomnu
-                                    string asd = row["p_pisomna_" + i].ToString().Trim();
-                                    double hh = Tools.StrToDouble(asd.Trim(new char[] { '%' }), -1);
-                                    if( hh != -1)
+                                    string pisomna = row["p_pisomna_" + i].ToString().Trim();
+                                    double percenta = Tools.StrToDouble(pisomna.Trim(new char[] { '%' }), -1);
+                                    if( percenta != -1)
                                     {
-                                        return Tools.DoubleToStr(hh, 1);
+                                        return Tools.DoubleToStr(percenta, 1);
                                     }
                                 }
                             }
@@ -1489,9 +1489,9 @@ namespace agenda2
                                                 // filled with the NazovSPA name of the language.
                                                 if (hlaseniePredmetu != null && hlaseniePredmetu.Contains("{nazov}") && hlaseniePredmetu.Contains("{datum}"))
                                                 {
-                                                    string aha = hlaseniePredmetu;
-                                                    aha = aha.Replace("{nazov}", testName).Replace("{jazyk}", skratkaJazyka != null ? skratkaJazyka.NazovSPA : "").Replace("{datum}", datumSlovom).Replace("{cislo}", cisloListu);
-                                                    res.Append(aha);
+                                                    string hlasenie = hlaseniePredmetu;
+                                                    hlasenie = hlasenie.Replace("{nazov}", testName).Replace("{jazyk}", skratkaJazyka != null ? skratkaJazyka.NazovSPA : "").Replace("{datum}", datumSlovom).Replace("{cislo}", cisloListu);
+                                                    res.Append(hlasenie);
                                                 }
                                                 else
                                                 {
@@ -1959,10 +1959,10 @@ namespace agenda2
                     }
                     // Text for properties with a language suffix is converted to that language's
                     // code page.
-                    string ff = Tools.StripLangGetLang(znamkaProp);
-                    if (ff != "")
+                    string jazyk = Tools.StripLangGetLang(znamkaProp);
+                    if (jazyk != "")
                     {
-                        return FixCodePage(val, ff);
+                        return FixCodePage(val, jazyk);
                     }
                     return val;
                 }

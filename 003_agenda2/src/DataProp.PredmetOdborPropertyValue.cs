@@ -835,20 +835,20 @@ namespace agenda2
                 // The ALT parts come back already converted. They are converted back here because
                 // the whole joined text is converted once at the end, and converting twice would
                 // corrupt it.
-                string ern = UnfixCodePage(GetOdborPropertyValue(row, "NazovALT", pohlavie));
-                string der = UnfixCodePage(GetOdborPropertyValue(row, "p_zameranieALT", pohlavie));
-                if (der != "")
+                string nazovALT = UnfixCodePage(GetOdborPropertyValue(row, "NazovALT", pohlavie));
+                string zameranieALT = UnfixCodePage(GetOdborPropertyValue(row, "p_zameranieALT", pohlavie));
+                if (zameranieALT != "")
                 {
-                    ern += " - " + der;
+                    nazovALT += " - " + zameranieALT;
                 }
 
-                if (ern != "")
+                if (nazovALT != "")
                 {
                     if (DataFormat.pref_sk_alt_pomlcka)
                     {
                         vrs += " - ";
                     }
-                    vrs += ern;
+                    vrs += nazovALT;
                 }
 
                 return FixCodePage(vrs);
@@ -1021,17 +1021,17 @@ namespace agenda2
                 {
                     if (DataFormat.pref_charakteristika_odbor_rod)
                     {
-                        string m, ff;
+                        string tvarMuz, tvarZena;
                         // The text is split into a masculine form and a feminine form. Any
                         // pohlavie other than 1 or 2 keeps the undivided text.
-                        MainTools.Tools.PrelozDoRodu(vzt, out m, out ff);
+                        MainTools.Tools.PrelozDoRodu(vzt, out tvarMuz, out tvarZena);
                         if (pohlavie == 1)
                         {
-                            vzt = m;
+                            vzt = tvarMuz;
                         }
                         else if (pohlavie == 2)
                         {
-                            vzt = ff;
+                            vzt = tvarZena;
                         }
 
                     }
@@ -1092,8 +1092,8 @@ namespace agenda2
                     {
                         if (row[prop] != System.DBNull.Value)
                         {
-                            double hhh = (double)(row[prop]);
-                            return DataFormat.GetCisloStringStyle(MainTools.Tools.DoubleToStr(hhh, 1), "Číslo: --čiarky--");
+                            double cislo = (double)(row[prop]);
+                            return DataFormat.GetCisloStringStyle(MainTools.Tools.DoubleToStr(cislo, 1), "Číslo: --čiarky--");
                         }
                     }
                 }

@@ -320,12 +320,12 @@ namespace agenda2
                         {
                             return DataLoadingRowTools.AzVoVerzii2009;
                         }
-                        string typeOfRightValue;
+                        string rocnikText;
                         string stav;
-                        this.ParseProperty(subProp, out typeOfRightValue, out stav);
+                        this.ParseProperty(subProp, out rocnikText, out stav);
                         // The subproperty must look like rocnik_<number>-><state>. Any other
                         // prefix length or a non-numeric suffix throws here.
-                        int rocnik = int.Parse(typeOfRightValue.Substring("rocnik_".Length));
+                        int rocnik = int.Parse(rocnikText.Substring("rocnik_".Length));
                         this.FillReportTable("Rights", false);
                         this.FillReportTable("Trieda", false);
                         this.FillReportTable("Student", false);
