@@ -286,28 +286,28 @@ namespace agenda2
                         return sb.ToString();
                     }
             }
-            // Two-language value. For "p_menoSK_MAD", mlc1 is the value of "p_meno" and mlc2 the
-            // value of "p_menoMAD", both got through this same method. Any suffix checked here is
-            // 6 characters, hence the "SK_XXX" length.
+            // Two-language value. For "p_menoSK_MAD", hodnotaSK is the value of "p_meno" and
+            // hodnotaALT the value of "p_menoMAD", both got through this same method. Any suffix
+            // checked here is 6 characters, hence the "SK_XXX" length.
             if (prop.EndsWith("SK_ALT") || prop.EndsWith("SK_MAD") || prop.EndsWith("SK_UKR") || prop.EndsWith("SK_NEM"))
             {
-                string mlc1 = GetMaturitnyRozvrhPropertyValue(row, prop.Substring(0, prop.Length - "SK_XXX".Length), style);
-                string mlc2 = GetMaturitnyRozvrhPropertyValue(row, prop.Substring(0, prop.Length - "SK_XXX".Length) + prop.Substring(prop.Length - "XXX".Length), style);
+                string hodnotaSK = GetMaturitnyRozvrhPropertyValue(row, prop.Substring(0, prop.Length - "SK_XXX".Length), style);
+                string hodnotaALT = GetMaturitnyRozvrhPropertyValue(row, prop.Substring(0, prop.Length - "SK_XXX".Length) + prop.Substring(prop.Length - "XXX".Length), style);
 
                 // When the second-language value ends with "{1251}", the Slovak part is passed
                 // through Tools.Oddiakritizuj first.
-                if (mlc2.EndsWith("{1251}")) mlc1 = Tools.Oddiakritizuj(mlc1);
+                if (hodnotaALT.EndsWith("{1251}")) hodnotaSK = Tools.Oddiakritizuj(hodnotaSK);
 
                 // Both parts get a separator, a dash or a space depending on pref_sk_alt_pomlcka.
                 // If one part is empty, the other is returned alone.
-                if (mlc1 != "" && mlc2 != "")
+                if (hodnotaSK != "" && hodnotaALT != "")
                 {
                     if (DataFormat.pref_sk_alt_pomlcka)
-                        return mlc1 + " - " + mlc2;
-                    return mlc1 + " " + mlc2;
+                        return hodnotaSK + " - " + hodnotaALT;
+                    return hodnotaSK + " " + hodnotaALT;
                 }
 
-                return mlc1 + mlc2;
+                return hodnotaSK + hodnotaALT;
             }
 
             if (prop == "dobrovolny_ano_nie")

@@ -489,13 +489,13 @@ namespace agenda2
                     // An empty ALT column is filled by translating the primary-language text
                     // through the static dictionary for the form's alternate language.
                     string skSkola = row[prop.Substring(0, prop.Length - "ALT".Length)].ToString();
-                    string nx = GetAltJazykTlaciva();
-                    if (nx != null)
+                    string altJazyk = GetAltJazykTlaciva();
+                    if (altJazyk != null)
                     {
-                        string mno = GenerickeTlacivo.GetStaticTextPreklad(skSkola, nx);
-                        if (mno != null && mno != "")
+                        string preklad = GenerickeTlacivo.GetStaticTextPreklad(skSkola, altJazyk);
+                        if (preklad != null && preklad != "")
                         {
-                            val = mno;
+                            val = preklad;
                         }
                     }
                 }
