@@ -488,7 +488,7 @@ namespace agenda2
 				int j;
 				for(j = 0; j < m_Form.GetDataSet().agSettings.Rows.Count; j++)
 				{
-					DataRow row = (DataRow)m_Form.GetDataSet().agSettings.Rows[j];
+					DataRow row = m_Form.GetDataSet().agSettings.Rows[j];
 					if(row["Meno"].ToString() == values[i, 0])
 						wasSet = true;
 				}
@@ -520,7 +520,7 @@ namespace agenda2
 					int j;
 					for(j = 0; j < m_Form.GetNonPrintDataSet().Vseob.Count; j++)
 					{
-						MainDataSet.VseobRow row = (MainDataSet.VseobRow)m_Form.GetNonPrintDataSet().Vseob[j];
+						MainDataSet.VseobRow row = m_Form.GetNonPrintDataSet().Vseob[j];
 						if(!row.IsVseobNameNull() && row.VseobName == DefaultVseobValues[i, 0])
 							wasSet = true;
 					}

@@ -48,7 +48,7 @@ namespace agenda2
 					// definition; nazov and ciselnik are then ignored, since they only apply when
 					// a new table is created here.
 					if( m_ColumnNamesHash.ContainsKey(strID) == true )
-						tabDef = (TableColumnDef)m_ColumnNamesHash[strID];
+						tabDef = m_ColumnNamesHash[strID];
 					else
 					{
 						tabDef = new TableColumnDef(strID, strNazovTabulky);
@@ -452,7 +452,7 @@ namespace agenda2
 			if( m_ColumnNamesHash.ContainsKey(strTable) == false )
 				return null;
 
-			return (TableColumnDef)m_ColumnNamesHash[strTable];
+			return m_ColumnNamesHash[strTable];
 		}
 
 		// ------------------------------------

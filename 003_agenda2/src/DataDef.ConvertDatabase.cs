@@ -644,13 +644,13 @@ namespace agenda2
                             foreach (MainDataSet.KvalifBRow rKv in m_Form.GetDataSet().KvalifB.Rows)
                             {
                                 if (!rKv.IsDTNARONull())
-                                    rKv.p_rok_narodenia = ((DateTime)rKv.DTNARO).Year.ToString();
+                                    rKv.p_rok_narodenia = rKv.DTNARO.Year.ToString();
 
                                 MainDataSet.UcitelRow rUcitel = m_Form.GetDataSet().Ucitel.FindByUcitelID(rKv.UcitelID);
                                 if (rUcitel != null)
                                 {
                                     if (rKv.Isp_rok_narodeniaNull() && !rUcitel.Isp_narodeny_datumNull())
-                                        rKv.p_rok_narodenia = ((DateTime)rUcitel.p_narodeny_datum).Year.ToString();
+                                        rKv.p_rok_narodenia = rUcitel.p_narodeny_datum.Year.ToString();
                                     if (rKv["POHLAV"].ToString() == "" && !rUcitel.Isp_pohlavieNull())
                                     {
                                         rKv.POHLAV = rUcitel.p_pohlavie == 1 ? "M" : "Z";

@@ -696,7 +696,7 @@ namespace agenda2
 			}
 			int[] StudentIDs = new int[m_Form.GetDataSet().Student.Count];
 			for(int i=0;i<m_Form.GetDataSet().Student.Count;i++) {
-				StudentIDs[i]=(int)m_Form.GetDataSet().Student[i].StudentID;
+				StudentIDs[i]=m_Form.GetDataSet().Student[i].StudentID;
 			}
 			int[] YearIDs = new int[1] { YearID } ;
 			SetYearStudentParameters(m_Form.m_db.DAZnamka, YearIDs, StudentIDs);
@@ -716,7 +716,7 @@ namespace agenda2
 			}
 			int[] StudentIDs = new int[m_Form.GetDataSet().Student.Count];
 			for(int i=0;i<m_Form.GetDataSet().Student.Count;i++) {
-				StudentIDs[i]=(int)m_Form.GetDataSet().Student[i].StudentID;
+				StudentIDs[i]=m_Form.GetDataSet().Student[i].StudentID;
 			}
 			int[] YearIDs = new int[1] { YearID } ;
 			SetYearStudentParameters(m_Form.m_db.DAVysvedcenie, YearIDs, StudentIDs);
@@ -742,7 +742,7 @@ namespace agenda2
 			}
 			int[] StudentIDs = new int[m_Form.GetDataSet().Student.Count];
 			for(int i=0;i<m_Form.GetDataSet().Student.Count;i++) {
-				StudentIDs[i]=(int)m_Form.GetDataSet().Student[i].StudentID;
+				StudentIDs[i]=m_Form.GetDataSet().Student[i].StudentID;
 			}
 
 			int[] YearIDs = new int[1] { YearID } ;

@@ -1018,7 +1018,7 @@ namespace agenda2
             MainDataSet.KruzokStudentRow[] KruzokStudentRows = (MainDataSet.KruzokStudentRow[])m_Form.GetDataSet().KruzokStudent.Select(sFilter);
             // Print and non-print sets may be different objects. The one with more matching rows
             // is used, since that one is more likely to hold rows copied in from the parent.
-            if (((object)m_Form.GetDataSet() != (object)m_Form.GetNonPrintDataSet()))
+            if (m_Form.GetDataSet() != m_Form.GetNonPrintDataSet())
             {
                 MainDataSet.KruzokStudentRow[] KruzokStudentRowsNP = (MainDataSet.KruzokStudentRow[])m_Form.GetNonPrintDataSet().KruzokStudent.Select(sFilter);
                 if (KruzokStudentRowsNP != null)
@@ -1034,7 +1034,7 @@ namespace agenda2
             if (KruzokStudentRows == null || KruzokStudentRows.Length==0)
             {
                 MainDataSet.VysvedcenieRow vr = m_Form.GetDataSet().Vysvedcenie.FindByStudentIDYearIDKopia(StudentID, YearID, 0);
-                if (vr == null && (object)m_Form.GetDataSet() != (object)m_Form.GetNonPrintDataSet())
+                if (vr == null && m_Form.GetDataSet() != m_Form.GetNonPrintDataSet())
                 {
                     vr = m_Form.GetNonPrintDataSet().Vysvedcenie.FindByStudentIDYearIDKopia(StudentID, YearID, 0);
                 }
@@ -1071,7 +1071,7 @@ namespace agenda2
                         }
                     }
                     MainDataSet.KruzokRow kr = m_Form.GetDataSet().Kruzok.FindByKruzokIDYearID(r.KruzokID, r.YearID);
-                    if (kr == null && (object)m_Form.GetDataSet() != (object)m_Form.GetNonPrintDataSet())
+                    if (kr == null && m_Form.GetDataSet() != m_Form.GetNonPrintDataSet())
                     {
                         kr = m_Form.GetNonPrintDataSet().Kruzok.FindByKruzokIDYearID(r.KruzokID, r.YearID);
                     }

@@ -916,7 +916,7 @@ namespace agenda2
 
                 for (int index = 0; index < frm.studenti.Count; ++index)
                 {
-                    DataRow rr = (DataRow)this.frm.studenti[index];
+                    DataRow rr = this.frm.studenti[index];
                     // Pupils with no class are skipped here and counted as unchanged in the row
                     // loop.
                     if (rr["TriedaID"].ToString() == "") continue;
