@@ -326,7 +326,7 @@ namespace agenda2
 
 				m_Form.m_DataManag.m_tablesFillInfo.InvalidujVsetko();
 
-				#region Defect #64973
+				#region Iny klient pocas konverzie
 				// Another client may have registered while the conversion ran. More than one
 				// active client (this one included) aborts the conversion before work.mdb is
 				// copied over a database that is in use.
