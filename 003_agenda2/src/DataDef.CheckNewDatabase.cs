@@ -434,8 +434,7 @@ namespace agenda2
 			}
 			else
 			{
-				int result = MainTools.Tools.StrToInt(rValue);
-				return result;
+				return MainTools.Tools.StrToInt(rValue);
 			}
 		}
 

@@ -289,8 +289,7 @@ namespace agenda2
         }
         public string KategoriaText {
             get {
-                string ret = (m_kategoria + " " + m_popis);
-                return ret;
+                return m_kategoria + " " + m_popis;
             }
         }
         public string HlavnaKategoria {
@@ -347,8 +346,7 @@ namespace agenda2
             m_bMaVelkostM3 = maCiNema; return this;
         }
         public override string ToString() {
-            string ret = (Kategoria + " " + Popis);
-            return ret;
+            return Kategoria + " " + Popis;
         }
         /// <summary>
         /// Adds every registered type, including the unselectable main groups. Callers must check
@@ -499,8 +497,7 @@ namespace agenda2
         public static UcebnaTyp Find(int id) {
             InitZoznam();
             // Unknown IDs give null, because the Hashtable indexer returns null for a missing key.
-            UcebnaTyp ut = ((UcebnaTyp)m_hashtable[id]);
-            return ut;
+            return (UcebnaTyp)m_hashtable[id];
         }
 
         /// <summary>

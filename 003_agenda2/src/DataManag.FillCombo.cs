@@ -198,8 +198,7 @@ namespace agenda2
 				PropertyInfo pi = ob.GetType().GetProperty(c.ValueMember);
 				if (pi != null)
 				{
-					object val = pi.GetValue(ob, null);
-					return val;
+					return pi.GetValue(ob, null);
 				}
 			}
 
@@ -881,8 +880,7 @@ namespace agenda2
 		public int GetTrieda(System.Data.DataRowView r) {
 			// Any failure, such as DBNull in TriedaID, returns -1.
 			try {
-				int tr = (int)r["TriedaID"];
-				return tr;
+				return (int)r["TriedaID"];
 			} catch {
 				return -1;
 			}
@@ -891,8 +889,7 @@ namespace agenda2
 		public string SQLEncodeDate(System.DateTime t) {
 			// The date is written as month/day/year without padding and with # delimiters. The
 			// time is dropped.
-			string d = "#" + t.Month + "/" + t.Day + "/" + t.Year + "#";
-			return d;
+			return "#" + t.Month + "/" + t.Day + "/" + t.Year + "#";
 		}
 
 		public int GetTriedaPocetZiakov(int nTrieda) {

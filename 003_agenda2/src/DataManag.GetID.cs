@@ -25,8 +25,7 @@ namespace agenda2
                 return FindStudentFromIDs(StudentID, YearID);
             }
 
-            MainDataSet.StudentRow row = (MainDataSet.StudentRow)m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(StudentID, YearID, Kopia);
-            return row;
+            return m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia(StudentID, YearID, Kopia);
 		}
 
         public MainDataSet.StudentRow FindStudentFromIDsUprednostniTriedu(int StudentID, int YearID, int TriedaID)

@@ -127,8 +127,7 @@ namespace agenda2
                             polrok = 2;
                         }
                         bool uprav_alt = sAsk.EndsWith("ALT");
-                        string res = m_Form.m_DataFormat.GetDatumOdovzdaniaVysvedcenia(m_Form.m_CurrentYear, polrok, uprav_alt);
-                        return res;
+                        return m_Form.m_DataFormat.GetDatumOdovzdaniaVysvedcenia(m_Form.m_CurrentYear, polrok, uprav_alt);
                     }
                 case "riaditeľ v rode":
                 case "riaditeľa v rode":
