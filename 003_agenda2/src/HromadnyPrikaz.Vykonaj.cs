@@ -793,36 +793,36 @@ namespace agenda2
             }
 
             // este nejake upravy pre specialne pripady
-            object val2 = extraValue;
+            object valExtra = extraValue;
             // A school-year choice is passed on as its YearID, not as the display object.
             if (extra_value != null && extra_value is CBYear)
             {
                 CBYear cbY = (CBYear)extra_value;
-                val2 = cbY.YearID;
+                valExtra = cbY.YearID;
             }
             else if (extra_value != null && extra_value is MainTools.ComboItem)
             {
-                if (name == "NastavPravoUcitelom" || name == "NastavPravoTriednymUcitelom") val2 = ((MainTools.ComboItem)extra_value).m_Value;
+                if (name == "NastavPravoUcitelom" || name == "NastavPravoTriednymUcitelom") valExtra = ((MainTools.ComboItem)extra_value).m_Value;
             }
 
-			object val3 = val;
-			object val4 = val;
+			object valMuzsky = val;
+			object valZensky = val;
             // The note is turned into masculine and feminine forms and both are shown to the user.
             // The per-row write then picks the form by the pupil's gender.
             if (name == "VysvedcenieDolozka" || name == "VysvedcenieDolozkaDopisat")
             {
-                string val3male = frm.txtData.Text;
-                string val3female = frm.txtData.Text;
-                MainTools.Tools.PrelozDoRodu(val.ToString(), out val3male, out val3female);
-                val3 = val3male;
-                val4 = val3female;
+                string textMuzsky = frm.txtData.Text;
+                string textZensky = frm.txtData.Text;
+                MainTools.Tools.PrelozDoRodu(val.ToString(), out textMuzsky, out textZensky);
+                valMuzsky = textMuzsky;
+                valZensky = textZensky;
 
                 string aktu = "nastavená";
                 if (this.name == "VysvedcenieDolozkaDopisat") aktu = "doplnená";
-                 string vv = "Chlapcom bude " + aktu + " doložka: \"" + val3 + "\"\n";
-                    vv+= "Dievčatám bude " + aktu + " doložka: \"" + val4 + "\"";
+                 string oznam = "Chlapcom bude " + aktu + " doložka: \"" + valMuzsky + "\"\n";
+                    oznam+= "Dievčatám bude " + aktu + " doložka: \"" + valZensky + "\"";
                 DialogResult dr;
-                dr = evberaMessageBox.Show(vv, "Skolix Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                dr = evberaMessageBox.Show(oznam, "Skolix Agenda - Oznam", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
                 if (dr == DialogResult.Cancel) return false;
             }
@@ -1875,15 +1875,15 @@ namespace agenda2
                         if (cislo > 0 && cislo < min) min = cislo;
 
 
-                        int rr33 = 2;
+                        int cielovaPozicia = 2;
                         if (name == "UsporiadajMaturitnePredmetySOUmad" || name == "UsporiadajMaturitnePredmetyGymMad")
                         {
-                            rr33 = 3;
+                            cielovaPozicia = 3;
                         }
 
-                        if (min < 100 && min != rr33)
+                        if (min < 100 && min != cielovaPozicia)
                         {                            
-                            VymenPredmety(mrFull, rr33, min);
+                            VymenPredmety(mrFull, cielovaPozicia, min);
                         }
 
                         if (name == "UsporiadajMaturitnePredmety" || name == "UsporiadajMaturitnePredmetyGym" || name == "UsporiadajMaturitnePredmetyGymMad")
@@ -3052,7 +3052,7 @@ namespace agenda2
                 }
                 else if (name == "NastavCisloTlaciva")
                 {
-                    string vt = DataFormat.IDTlacivaNormalizuj(val2.ToString());
+                    string vt = DataFormat.IDTlacivaNormalizuj(valExtra.ToString());
                     // Only the newest archive entry for this form and year gets the number. The
                     // form name is quoted for the Select filter by doubling apostrophes.
                     MainDataSet.PrintLogRow[] printLogDr = (MainDataSet.PrintLogRow[])this.frm.m_Form.GetDataSet().PrintLog.Select("p_table='Student' and p_id=" + (int)r["StudentID"] + " and YearID=" + (int)r["YearID"] + " and p_popis='" + val.ToString().Replace("'", "''") + "'", "p_datum DESC");
@@ -3093,13 +3093,13 @@ namespace agenda2
                     cc++;
                     vt = pre + cc.ToString().PadLeft(po.Length, '0');
 
-                    val2 = vt;
+                    valExtra = vt;
                 }
                 else if (name == "NastavPravoTriednymUcitelom" || name == "NastavPravoUcitelom")
                 {
                     int ucitelID = (int)r["UcitelID"];
                     int rt = (int)main_value;
-                    int tt = (int)val2;
+                    int tt = (int)valExtra;
 
                     UserRight ur = UserRights.GetUserRight(rt);
                     if (ur == null) 
@@ -3398,8 +3398,8 @@ namespace agenda2
 							if (r["p_pohlavie"]!= DBNull.Value)
 							{
 								int gg = (int)r["p_pohlavie"];
-								if (gg == 1) pridavat = val3;
-								else if (gg == 2) pridavat = val4;
+								if (gg == 1) pridavat = valMuzsky;
+								else if (gg == 2) pridavat = valZensky;
 							}
 						}
 
