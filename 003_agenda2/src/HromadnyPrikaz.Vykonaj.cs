@@ -632,24 +632,24 @@ namespace agenda2
                 // Splits the selected pupils: those who already have a group for the subject are
                 // counted per group; those who have the subject but no group yet are the ones to
                 // place.
-                foreach (DataRow ttrr in frm.studenti)
+                foreach (DataRow rStudent in frm.studenti)
                 {
-                    MainDataSet.MaturitaRow mm = frm.m_Form.m_DataManag.FindMaturitaRow((int)ttrr["StudentID"]);
-                    if (mm != null && !mm.IsYearIDNull() && mm.YearID == frm.m_Form.m_CurrentYear)
+                    MainDataSet.MaturitaRow rMaturita = frm.m_Form.m_DataManag.FindMaturitaRow((int)rStudent["StudentID"]);
+                    if (rMaturita != null && !rMaturita.IsYearIDNull() && rMaturita.YearID == frm.m_Form.m_CurrentYear)
                     {
-                        MaturitaFullRow kk = new MaturitaFullRow(frm.m_Form, mm);
-                        string koncovka = kk.NajdiKoncovkuPredmetu(global_predmetID);
+                        MaturitaFullRow mfr = new MaturitaFullRow(frm.m_Form, rMaturita);
+                        string koncovka = mfr.NajdiKoncovkuPredmetu(global_predmetID);
 
                         if (koncovka != null && koncovka != "")
                         {
-                            object vv = kk.GetProp("p_skupina_" + koncovka);
-                            if (vv == null || vv == DBNull.Value)
+                            object skupinaID = mfr.GetProp("p_skupina_" + koncovka);
+                            if (skupinaID == null || skupinaID == DBNull.Value)
                             {
-                                studenti.Add(kk);
+                                studenti.Add(mfr);
                             }
                             else
                             {
-                                int id = (int)vv;
+                                int id = (int)skupinaID;
                                 if (!count_per_skupina.ContainsKey(id))
                                 {
                                     count_per_skupina.Add(id, 1);
@@ -873,13 +873,13 @@ namespace agenda2
             {
                 // The source pupil's plan is loaded, edited in a dialog, and saved to a string
                 // once. The same string is then written to every selected pupil.
-                MainDataSet.StudentRow ssrr = frm.m_Form.m_DataManag.FindStudentFromIDs((int)main_value, frm.m_Form.m_CurrentYear);
-                if (ssrr == null) 
+                MainDataSet.StudentRow srZdroj = frm.m_Form.m_DataManag.FindStudentFromIDs((int)main_value, frm.m_Form.m_CurrentYear);
+                if (srZdroj == null) 
                 {
                     evberaMessageBox.Show(frm, "Nepodarilo sa prečítať údaje pre vybraného študenta.", "Skolix Agenda - Oznam");
                     return false;
                 }
-                PlanVzdelavaciStudent plv = PlanVzdelavaciStudent.Load(this.frm.m_Form, ssrr);
+                PlanVzdelavaciStudent plv = PlanVzdelavaciStudent.Load(this.frm.m_Form, srZdroj);
                 if (plv == null || plv.m_predmety == null || plv.m_predmety.Count == 0) {
                     evberaMessageBox.Show(frm, "Vybraný študent nemá žiadne predmety v zozname.", "Skolix Agenda - Oznam");
                     return false;
@@ -951,7 +951,7 @@ namespace agenda2
                     // pripadne sa vyhodnotia len ziaci z kruzku
                     if (poradie == 2 || poradie == 3)
                     {
-                        ArrayList xx = new ArrayList();
+                        ArrayList ziaciVKruzku = new ArrayList();
                         foreach (MainDataSet.StudentRow dd in ziakTriedy)
                         {
                             bool bOkKruzok = false;
@@ -964,12 +964,12 @@ namespace agenda2
                                     break;
                                 }
                             }
-                            if (bOkKruzok) xx.Add(dd);
+                            if (bOkKruzok) ziaciVKruzku.Add(dd);
                         }
-                        ziakTriedy = new MainDataSet.StudentRow[xx.Count];
-                        for (int i3 = 0; i3 < xx.Count; ++i3)
+                        ziakTriedy = new MainDataSet.StudentRow[ziaciVKruzku.Count];
+                        for (int i3 = 0; i3 < ziaciVKruzku.Count; ++i3)
                         {
-                            ziakTriedy[i3] = (MainDataSet.StudentRow)xx[i3];
+                            ziakTriedy[i3] = (MainDataSet.StudentRow)ziaciVKruzku[i3];
                         }
                     }
 
