@@ -80,14 +80,14 @@ namespace agenda2 {
 		public static int NajdiTypPredmetu(MainForm m_Form, MaturitaFullRow mfr, int typ, bool ajNepovinne) {
 			// Only the seven regular positions are searched unless ajNepovinne is set, which
 			// extends the scan to the three d-positions.
-			int pocitadlo = 7;
+			int pocitadlo = Const.MATURITA_POCET_PREDMETOV_PROPERTY;
 			if (ajNepovinne) {
-				pocitadlo = 10;
+				pocitadlo = Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY;
 			}
 			for (int n = 1; n <= pocitadlo; n ++) {
 				// Positions 1..7 map to columns suffixed "1".."7"; positions 8..10 map to
 				// "d1".."d3". Example: n = 9 gives "d2", so the column is p_maturita_pd2.
-				string cislo = (n <= 7 ? n + "" : "d" + (n-7)); // d1,d2,d3
+				string cislo = (n <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? n + "" : "d" + (n-Const.MATURITA_POCET_PREDMETOV_PROPERTY)); // d1,d2,d3
 				string stlpec = "p_maturita_p" + cislo;
 				// Both DBNull and 0 count as an empty slot and are skipped before the cast,
 				// because casting DBNull to int would throw.
@@ -113,7 +113,7 @@ namespace agenda2 {
 		public static string NazovPredmetu(MainForm m_Form, MaturitaFullRow mfr, int pozicia) {
 			// Uses the same position-to-suffix mapping as NajdiTypPredmetu, so positions 8..10
 			// read the d-columns.
-			string cislo = (pozicia <= 7 ? pozicia + "" : "d" + (pozicia-7));
+			string cislo = (pozicia <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? pozicia + "" : "d" + (pozicia-Const.MATURITA_POCET_PREDMETOV_PROPERTY));
 			// An empty slot yields an empty string instead of throwing on the cast. An unknown
 			// subject ID also yields an empty string.
 			if (mfr.GetProp("p_maturita_p" + cislo) == DBNull.Value)
@@ -147,8 +147,8 @@ namespace agenda2 {
 
 		// vymeni dva predmety
 		public static void VymenPredmety(MaturitaFullRow mr, int a, int b) {
-			string cisloA = (a <=7 ? a + "" : "d" + (a-7));
-			string cisloB = (b <=7 ? b + "" : "d" + (b-7));
+			string cisloA = (a <=Const.MATURITA_POCET_PREDMETOV_PROPERTY ? a + "" : "d" + (a-Const.MATURITA_POCET_PREDMETOV_PROPERTY));
+			string cisloB = (b <=Const.MATURITA_POCET_PREDMETOV_PROPERTY ? b + "" : "d" + (b-Const.MATURITA_POCET_PREDMETOV_PROPERTY));
 			// Every per-position column group is swapped together so that a subject keeps its own
 			// time, level, committee, room and results. A new per-position column must be added to
 			// this list, or it will stay behind at the old position.

@@ -1352,9 +1352,9 @@ namespace agenda2
                         // The 10 graduation slots have suffixes 1 to 7 for the required ones and
                         // d1 to d3 (slots 8 to 10) for the voluntary ones. Example: slot 9 maps to
                         // suffix d2.
-                        for (int i2 = 1; i2 <= 10; ++i2)
+                        for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                         {
-                            string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                            string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                             string prop_p = "p_maturita_p" + koncovka;
                             if (mrFull.GetProp(prop_p) != DBNull.Value && ((int)mrFull.GetProp(prop_p)) != 0)
                             {
@@ -1389,9 +1389,9 @@ namespace agenda2
 
                         bool predmet_dany = false;
 
-                        for (int i2 = 1; i2 <= 10; ++i2)
+                        for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                         {
-                            string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                            string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                             string prop_p = "p_maturita_p" + koncovka;
                             if (mrFull.GetProp(prop_p) != DBNull.Value && ((int)mrFull.GetProp(prop_p)) != 0)
                             {
@@ -1470,9 +1470,9 @@ namespace agenda2
                         int existuje = 0;
                         int prazdne = 0;
 
-                        for (int i2 = 1; i2 <= 10; ++i2)
+                        for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                         {
-                            string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                            string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                             string prop_p = "p_maturita_p" + koncovka;
                             if (mrFull.GetProp(prop_p) == DBNull.Value || ((int)mrFull.GetProp(prop_p)) == 0)
                             {
@@ -1481,11 +1481,11 @@ namespace agenda2
                                 {
                                     if (bTyka8910)
                                     {
-                                        if (i2 > 7) prazdne = i2;
+                                        if (i2 > Const.MATURITA_POCET_PREDMETOV_PROPERTY) prazdne = i2;
                                     }
                                     else
                                     {
-                                        if (i2 <= 7) prazdne = i2;
+                                        if (i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY) prazdne = i2;
                                     }
                                 }
                             }
@@ -1504,20 +1504,20 @@ namespace agenda2
                             // vymenime si ju s niektorym z uz predmetov
                             if (extraValue.Length > 0)
                             {
-                                string ex = existuje <= 7 ? "" + existuje : "d" + (existuje - 7);
+                                string ex = existuje <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + existuje : "d" + (existuje - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                                 mrFull.SetProp("p_uroven_" + ex, extraValue);
                             }
 
                             if (bTyka8910)
                             {
-                                if (existuje <= 7 && prazdne > 0)
+                                if (existuje <= Const.MATURITA_POCET_PREDMETOV_PROPERTY && prazdne > 0)
                                 {
                                     VymenPredmety(mrFull, existuje, prazdne);
                                 }
                             }
                             else
                             {
-                                if (existuje > 7 && prazdne > 0)
+                                if (existuje > Const.MATURITA_POCET_PREDMETOV_PROPERTY && prazdne > 0)
                                 {
                                     VymenPredmety(mrFull, existuje, prazdne);
                                 }
@@ -1527,7 +1527,7 @@ namespace agenda2
                         else if (prazdne > 0)
                         {
                             int i2 = prazdne;
-                            string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                            string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                             string prop_p = "p_maturita_p" + koncovka;
                             string prop_u = "p_uroven_" + koncovka;
                             
@@ -1551,9 +1551,9 @@ namespace agenda2
 
                             bool predmet_dany = false;
 
-                            for (int i2 = 1; i2 <= 10; ++i2)
+                            for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                             {
-                                string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                                string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                                 string prop_p = "p_komisia_" + koncovka;
                                 // Compared as text so that a DBNull slot never matches a committee
                                 // ID.
@@ -1578,9 +1578,9 @@ namespace agenda2
                     if (mr != null)
                     {
                         MaturitaFullRow mrFull = new MaturitaFullRow(frm.m_Form, mr);
-                        for (int i2 = 1; i2 <= 10; ++i2)
+                        for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                         {
-                            string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                            string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                             string prop_p = "p_maturita_p" + koncovka;
                             if (mrFull.GetProp(prop_p) != DBNull.Value &&
                                 ((int)mrFull.GetProp(prop_p)) != 0 &&
@@ -1614,9 +1614,9 @@ namespace agenda2
                         {
                             MaturitaFullRow mrFull = new MaturitaFullRow(frm.m_Form, mr);
 
-                            for (int i2 = 1; i2 <= 10; ++i2)
+                            for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                             {
-                                string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                                string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                                 string prop_p = "p_maturita_p" + koncovka;
                                 if (mrFull.GetProp(prop_p).ToString() == r["PredmetID"].ToString())
                                 {
@@ -1642,7 +1642,7 @@ namespace agenda2
                         int cislo = NajdiTypPredmetu(frm.m_Form, mrFull, 8);
                         if (cislo != -1)
                         {
-                            string koncovka = cislo <= 7 ? "" + cislo : "d" + (cislo - 7);
+                            string koncovka = cislo <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + cislo : "d" + (cislo - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                             mr["p_cas_" + koncovka] = val;
                             bZmenene = true;
                         }
@@ -1681,9 +1681,9 @@ namespace agenda2
                     if (mr != null)
                     {
                         MaturitaFullRow mrFull = new MaturitaFullRow(frm.m_Form, mr);
-                        for (int i2 = 1; i2 <= 10; ++i2)
+                        for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                         {
-                            string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                            string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                             string prop_p = "p_maturita_p" + koncovka;
                             if (mrFull.GetProp(prop_p) != DBNull.Value &&
                                 ((int)mrFull.GetProp(prop_p)) != 0 &&
@@ -1771,9 +1771,9 @@ namespace agenda2
                             DateTime max_datum = DateTime.MinValue;
                             // The graduation end date is taken as the latest scheduled exam date;
                             // a record with no dates is left alone, but still counted as changed.
-                            for (int i2 = 1; i2 <= 10; ++i2)
+                            for (int i2 = 1; i2 <= Const.MATURITA_POCET_PREDMETOV_SPOLU_PROPERTY; ++i2)
                             {
-                                string koncovka = i2 <= 7 ? "" + i2 : "d" + (i2 - 7);
+                                string koncovka = i2 <= Const.MATURITA_POCET_PREDMETOV_PROPERTY ? "" + i2 : "d" + (i2 - Const.MATURITA_POCET_PREDMETOV_PROPERTY);
                                 if (mrFull.GetProp("p_cas_" + koncovka) != DBNull.Value)
                                 {
                                     DateTime novy_datum = (DateTime)mrFull.GetProp("p_cas_" + koncovka);
