@@ -287,10 +287,10 @@ namespace agenda2
                     // A failed load is tolerated when the source predates the table. After a
                     // tolerated failure, dsImport may not contain the table, which is why the
                     // cleaning steps check Tables.Contains.
-                    if (!LoadTable(strOrigDb: strDatabaseOrig, dsImport: dsImport, strTable: strTable, verOrig: verOrig))
+                    if (!LoadTable(strDatabaseOrig, dsImport, strTable, verOrig))
                     {
                         if (m_DictTableStartVer.ContainsKey(strTable) && verOrig >= m_DictTableStartVer[strTable])
-                            throw new AgendaDBException(message: "Problém s načítaním tabuľky " + strTable);
+                            throw new AgendaDBException("Problém s načítaním tabuľky " + strTable);
                     }
 
                     // Sources older than version 20 have no usable year on Maturita rows, so every
@@ -307,17 +307,17 @@ namespace agenda2
                     }
 
                     //vyradenie riadkov bez id
-                    if (rejectKeyInfo.ContainsKey(key: strTable) && dsImport.Tables.Contains(name: strTable))
+                    if (rejectKeyInfo.ContainsKey(strTable) && dsImport.Tables.Contains(strTable))
                     {
-                        var rejectFields = (string[])rejectKeyInfo[key: strTable];
+                        var rejectFields = (string[])rejectKeyInfo[strTable];
                         // Deleted rows stay in the Rows collection, marked as Deleted. That lets
                         // the foreach continue safely, and the next pass skips them by RowState.
-                        foreach (DataRow row in dsImport.Tables[name: strTable].Rows)
+                        foreach (DataRow row in dsImport.Tables[strTable].Rows)
                         {
                             var bReject = false;
                             for (var i = 0; i < rejectFields.Length; i++)
                             {
-                                if (row[columnName: rejectFields[i]] == System.DBNull.Value || row[columnName: rejectFields[i]].ToString() == "")
+                                if (row[rejectFields[i]] == System.DBNull.Value || row[rejectFields[i]].ToString() == "")
                                 {
                                     bReject = true;
                                     break;
@@ -333,13 +333,13 @@ namespace agenda2
 
                     // The duplicate cleaning runs only if the source table has every key column.
                     // Otherwise a key could not be built, and the table is written unchanged.
-                    if (keyInfo.ContainsKey(strTable) && dsImport.Tables.Contains(name: strTable))
+                    if (keyInfo.ContainsKey(strTable) && dsImport.Tables.Contains(strTable))
                     {
                         var fields = keyInfo[strTable];
                         var cleanData = true;
                         foreach (string field in fields)
                         {
-                            if (!dsImport.Tables[name: strTable].Columns.Contains(name: field))
+                            if (!dsImport.Tables[strTable].Columns.Contains(field))
                             {
                                 cleanData = false;
                                 break;
@@ -353,7 +353,7 @@ namespace agenda2
 
                             var keyValues = new Hashtable();
                             List<DataRow> alActual = null;
-                            foreach (DataRow row in dsImport.Tables[name: strTable].Rows)
+                            foreach (DataRow row in dsImport.Tables[strTable].Rows)
                             {
                                 if (row.RowState == DataRowState.Deleted)
                                     continue;
@@ -366,9 +366,9 @@ namespace agenda2
                                 {
                                     if (i > 0)
                                         strPrimary += "#";
-                                    object objPrim = row[columnName: fields[i]];
+                                    object objPrim = row[fields[i]];
                                     strPrimary += objPrim.ToString();
-                                    if (objPrim == System.DBNull.Value && !m_Form.GetDataSet().Tables[name: strTable].Columns[fields[i]].AllowDBNull)
+                                    if (objPrim == System.DBNull.Value && !m_Form.GetDataSet().Tables[strTable].Columns[fields[i]].AllowDBNull)
                                         missingValues = true;
                                 }
                                 if (missingValues)
@@ -376,10 +376,10 @@ namespace agenda2
                                     MainTools.Tools.EvidujRunLog($"{strTable} zly index: {strPrimary}");
                                     row.Delete();
                                 }
-                                else if (keyValues.ContainsKey(key: strPrimary))
+                                else if (keyValues.ContainsKey(strPrimary))
                                 {
                                     MainTools.Tools.EvidujRunLog($"{strTable} duplikat: {strPrimary}");
-                                    var rTmp = (DataRow)keyValues[key: strPrimary];
+                                    var rTmp = (DataRow)keyValues[strPrimary];
                                     var values1 = rTmp.ItemArray;
                                     var values2 = row.ItemArray;
                                     var deleteSame = false;
@@ -415,18 +415,18 @@ namespace agenda2
                                                 if (alActual == null)
                                                     alActual = new List<DataRow>();
                                                 if (row["p_zmena"] == System.DBNull.Value)
-                                                    alActual.Add(item: row);
+                                                    alActual.Add(row);
                                                 else if (rTmp["p_zmena"] == System.DBNull.Value)
-                                                    alActual.Add(item: rTmp);
+                                                    alActual.Add(rTmp);
                                                 else
                                                 {
                                                     // The cast assumes a non-null p_zmena holds a
                                                     // DateTime. CompareTo > 0 means row is newer, so
                                                     // rTmp is the one collected.
-                                                    if (((DateTime)row["p_zmena"]).CompareTo(value: rTmp["p_zmena"]) > 0)
-                                                        alActual.Add(item: row);
+                                                    if (((DateTime)row["p_zmena"]).CompareTo(rTmp["p_zmena"]) > 0)
+                                                        alActual.Add(row);
                                                     else
-                                                        alActual.Add(item: rTmp);
+                                                        alActual.Add(rTmp);
                                                 }
                                                 MainTools.Tools.EvidujRunLog($"Duplikované id rôzneho riadku {strPrimary}");
                                                 // This skips row.Delete(), so both copies remain
@@ -437,13 +437,13 @@ namespace agenda2
                                         }
                                         // Rows in any other table that share a key but differ
                                         // abort the whole conversion.
-                                        throw new Exception(message: $"Duplikované id rôzneho riadku {strPrimary}");
+                                        throw new Exception($"Duplikované id rôzneho riadku {strPrimary}");
                                     }
                                     row.Delete();
                                 }
                                 else
                                 {
-                                    keyValues.Add(key: strPrimary, value: row);
+                                    keyValues.Add(strPrimary, row);
                                 }
                             }
 
@@ -456,7 +456,7 @@ namespace agenda2
                                         foreach (DataRow drCurr in alActual)
                                             drCurr.Delete();
                                     else
-                                        throw new Exception(message: $"Duplikované id rôzneho riadku: {alActual.Count}");
+                                        throw new Exception($"Duplikované id rôzneho riadku: {alActual.Count}");
                                 }
                             }
                         }
@@ -481,7 +481,7 @@ namespace agenda2
                                 }
                                 dr["PrimacieSkuskyID"] = prSk.PrimacieSkuskyID;
                             }
-                            if (m_Form.m_PrimackyDG.IsSkuskaRiadokEmpty(r: dr))
+                            if (m_Form.m_PrimackyDG.IsSkuskaRiadokEmpty(dr))
                                 dr.Delete();
                         }
                         // AcceptChanges removes the deleted rows from dsImport, so WriteTable
@@ -493,20 +493,20 @@ namespace agenda2
                     // The old language-evaluation data is captured from the raw rows before
                     // WriteTable. The target schema may lack these source columns. If YearID is
                     // null, the current year is used. A StudentID appearing twice throws on Add.
-                    if (strTable == "Maturita" && verOrig < 164 && dsImport.Tables["Maturita"].Columns.Contains(name: "p_porucha"))
+                    if (strTable == "Maturita" && verOrig < 164 && dsImport.Tables["Maturita"].Columns.Contains("p_porucha"))
                     {
                         htMatur = new Hashtable();
                         foreach (DataRow dr in dsImport.Tables["Maturita"].Rows)
                         {
-                            var hodn = new MaturitaJazykHodnotenie(YearID: dr["YearID"] == DBNull.Value ? m_Form.m_CurrentYear : (int)dr["YearID"],
-                                poruchyUcenia: dr["p_porucha"] != DBNull.Value && (int)dr["p_porucha"] == 1, data: "");
-                            if (hodn.NacitajStareData(mat: dr))
-                                htMatur.Add(key: (int)dr["StudentID"], value: hodn);
+                            var hodn = new MaturitaJazykHodnotenie(dr["YearID"] == DBNull.Value ? m_Form.m_CurrentYear : (int)dr["YearID"],
+                                dr["p_porucha"] != DBNull.Value && (int)dr["p_porucha"] == 1, "");
+                            if (hodn.NacitajStareData(dr))
+                                htMatur.Add((int)dr["StudentID"], hodn);
                         }
                     }
                     // WriteTable moves dsImport into the main dataset and database. Every fix
                     // below edits the written rows and saves them with its own Update call.
-                    m_Form.m_DataDef.WriteTable(dsImport: dsImport, strTable: strTable, prg: m_Form.mainProgress, verOrig: verOrig);
+                    m_Form.m_DataDef.WriteTable(dsImport, strTable, m_Form.mainProgress, verOrig);
 
                     //prevod prav
                     if (verOrig < 85 && strTable == "Rights")
@@ -515,12 +515,12 @@ namespace agenda2
                         foreach (DataRow dr in m_Form.GetDataSet().Rights.Rows)
                         {
                             var rightStr = dr["p_RightType"].ToString();
-                            if (!ht.ContainsKey(key: rightStr))
-                                throw new Exception(message: "Right type string id fail");
-                            dr["RightTypeID"] = (int)ht[key: rightStr];
+                            if (!ht.ContainsKey(rightStr))
+                                throw new Exception("Right type string id fail");
+                            dr["RightTypeID"] = (int)ht[rightStr];
                             dr["p_read_edit_flag"] = 0;
                         }
-                        m_Form.m_DataManag.Update(strTable: "Rights");
+                        m_Form.m_DataManag.Update("Rights");
                     }
 
                     // Sources older than version 43 get a type for each non-empty V1/V2 grade.
@@ -532,24 +532,24 @@ namespace agenda2
                         {
                             for (var nPolOn = 1; nPolOn <= 2; nPolOn++)
                             {
-                                if (dr[columnName: "V" + nPolOn].ToString() != "")
+                                if (dr["V" + nPolOn].ToString() != "")
                                 {
-                                    if ((int)dr[columnName: "PredmetID"] == 1)
+                                    if ((int)dr["PredmetID"] == 1)
                                         dr["Typ" + nPolOn] = 0;
                                     else
                                     {
                                         dr["Typ" + nPolOn] = 1;
-                                        DataRow drS = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia((int)dr[columnName: "StudentID"], 2004, 0);
+                                        DataRow drS = m_Form.GetDataSet().Student.FindByStudentIDYearIDKopia((int)dr["StudentID"], 2004, 0);
                                         if (drS != null)
                                         {
-                                            if (drS[columnName: "TriedaID"] != DBNull.Value)
+                                            if (drS["TriedaID"] != DBNull.Value)
                                             {
-                                                DataRow drTr = m_Form.GetDataSet().Trieda.FindByTriedaIDYearID((int)drS[columnName: "TriedaID"], 2004);
+                                                DataRow drTr = m_Form.GetDataSet().Trieda.FindByTriedaIDYearID((int)drS["TriedaID"], 2004);
                                                 if (drTr != null)
                                                 {
-                                                    var tpOptional = new TriedaPredmet(aForm: m_Form);
-                                                    tpOptional.InitFromString(str: drTr[columnName: "p_Predmety"].ToString());
-                                                    var typPredmetu = tpOptional.GetPredmetTyp(PredmetID: (int)dr[columnName: "PredmetID"]);
+                                                    var tpOptional = new TriedaPredmet(m_Form);
+                                                    tpOptional.InitFromString(drTr["p_Predmety"].ToString());
+                                                    var typPredmetu = tpOptional.GetPredmetTyp((int)dr["PredmetID"]);
                                                     if (typPredmetu != xTrPr.PredmetTyp.TypNedefinovany)
                                                     {
                                                         dr["Typ" + nPolOn] = typPredmetu;
@@ -561,7 +561,7 @@ namespace agenda2
                                 }
                             }
                         }
-                        m_Form.m_DataManag.Update(strTable: "Znamky");
+                        m_Form.m_DataManag.Update("Znamky");
                     }
 
                     // An old source with no exam terms gets one default term, with ID 1 and year
@@ -572,8 +572,8 @@ namespace agenda2
                         prSRow.p_Nazov = "Riadny termín";
                         prSRow.YearID = 2004;
                         prSRow.PrimacieSkuskyID = 1;
-                        m_Form.GetDataSet().PrimacieSkusky.AddPrimacieSkuskyRow(row: prSRow);
-                        m_Form.m_DataManag.Update(strTable: "PrimacieSkusky");
+                        m_Form.GetDataSet().PrimacieSkusky.AddPrimacieSkuskyRow(prSRow);
+                        m_Form.m_DataManag.Update("PrimacieSkusky");
                     }
 
                     if (strTable == "Ucitel")
@@ -597,12 +597,12 @@ namespace agenda2
                                     string strBirthNr = drUcitel.p_rodne_cislo.Trim();
                                     if (strBirthNr.Length >= 6)
                                     {
-                                        if (strBirthNr[index: 2] == '0' || strBirthNr[index: 2] == '1')
+                                        if (strBirthNr[2] == '0' || strBirthNr[2] == '1')
                                         {
                                             drUcitel.p_pohlavie = 1;
                                             bUctlUpd = true;
                                         }
-                                        else if (strBirthNr[index: 2] == '5' || strBirthNr[index: 2] == '6')
+                                        else if (strBirthNr[2] == '5' || strBirthNr[2] == '6')
                                         {
                                             drUcitel.p_pohlavie = 2;
                                             bUctlUpd = true;
@@ -614,7 +614,7 @@ namespace agenda2
 
                         if (bUctlUpd)
                         {
-                            m_Form.m_DataManag.Update(strTable: "Ucitel");
+                            m_Form.m_DataManag.Update("Ucitel");
                         }
                     }
                     if (strTable == "KvalifB")
@@ -637,7 +637,7 @@ namespace agenda2
                                     // Existing nicks are collected first so that generated ones do
                                     // not clash with them. Two rows sharing a nick after trimming
                                     // and lowercasing throw on Add.
-                                    htNicks.Add(key: rKv["p_nick"].ToString().Trim().ToLower(), value: rKv);
+                                    htNicks.Add(rKv["p_nick"].ToString().Trim().ToLower(), rKv);
                                 }
                             }
 
@@ -657,16 +657,16 @@ namespace agenda2
                                     }
                                     if (rKv["p_nick"].ToString() == "")
                                     {
-                                        string strSkratka = m_Form.m_DataFormat.GetUcitelSkratka(r: rUcitel).ToLower();
+                                        string strSkratka = m_Form.m_DataFormat.GetUcitelSkratka(rUcitel).ToLower();
                                         string strTest = strSkratka;
                                         int nTest = 0;
-                                        while (htNicks.ContainsKey(key: strTest))
+                                        while (htNicks.ContainsKey(strTest))
                                         {
                                             nTest++;
                                             strTest = strSkratka + nTest;
                                         }
                                         rKv.p_nick = strTest;
-                                        htNicks.Add(key: strTest, value: rKv);
+                                        htNicks.Add(strTest, rKv);
                                     }
                                 }
                             }
@@ -681,54 +681,54 @@ namespace agenda2
                             var ht = new Hashtable();
                             if (verOrig < 204)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "statconv");
-                                ht.Add(key: "ICZEMEO", value: tb1);
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik("statconv");
+                                ht.Add("ICZEMEO", tb1);
                             }
 
                             if (verOrig < 205)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "katconv");
-                                ht.Add(key: "KLASPP", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "druhppconv");
-                                ht.Add(key: "DRUHPP", value: tb1);
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik("katconv");
+                                ht.Add("KLASPP", tb1);
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik("druhppconv");
+                                ht.Add("DRUHPP", tb1);
                             }
 
                             if (verOrig < 206)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "anconv");
-                                ht.Add(key: "DOPEST", value: tb1);
-                                ht.Add(key: "SPCPED", value: tb1);
-                                ht.Add(key: "POVERCIRKEV", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "jazmznconv");
-                                ht.Add(key: "JAZMZN1", value: tb1);
-                                ht.Add(key: "JAZMZN2", value: tb1);
-                                ht.Add(key: "JAZMZN3", value: tb1);
-                                ht.Add(key: "JAZMZN4", value: tb1);
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik("anconv");
+                                ht.Add("DOPEST", tb1);
+                                ht.Add("SPCPED", tb1);
+                                ht.Add("POVERCIRKEV", tb1);
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik("jazmznconv");
+                                ht.Add("JAZMZN1", tb1);
+                                ht.Add("JAZMZN2", tb1);
+                                ht.Add("JAZMZN3", tb1);
+                                ht.Add("JAZMZN4", tb1);
                             }
                             if (verOrig < 207)
                             {
-                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "dalvzpconv");
-                                ht.Add(key: "DALVZP", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "aprobaconv");
-                                ht.Add(key: "APROBA1", value: tb1);
-                                ht.Add(key: "APROBA2", value: tb1);
-                                ht.Add(key: "APROBA3", value: tb1);
-                                ht.Add(key: "APROBA4", value: tb1);
-                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "odbor");
-                                ht.Add(key: "ODBVZD1", value: tb1);
-                                ht.Add(key: "ODBVZD2", value: tb1);
-                                ht.Add(key: "ODBVZD3", value: tb1);
+                                var tb1 = new Statistiky.Kvalif2005.NapravCiselnik("dalvzpconv");
+                                ht.Add("DALVZP", tb1);
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik("aprobaconv");
+                                ht.Add("APROBA1", tb1);
+                                ht.Add("APROBA2", tb1);
+                                ht.Add("APROBA3", tb1);
+                                ht.Add("APROBA4", tb1);
+                                tb1 = new Statistiky.Kvalif2005.NapravCiselnik("odbor");
+                                ht.Add("ODBVZD1", tb1);
+                                ht.Add("ODBVZD2", tb1);
+                                ht.Add("ODBVZD3", tb1);
                             }
 
                             foreach (MainDataSet.KvalifBRow rKv in m_Form.GetDataSet().KvalifB.Rows)
                             {
                                 foreach (string strField in ht.Keys)
                                 {
-                                    if (rKv[columnName: strField].ToString().Trim() != "")
+                                    if (rKv[strField].ToString().Trim() != "")
                                     {
-                                        var tb = (Statistiky.Kvalif2005.NapravCiselnik)ht[key: strField];
-                                        var strValue = rKv[columnName: strField].ToString().Trim();
-                                        var strNewValue = tb.Naprav(val: strValue);
+                                        var tb = (Statistiky.Kvalif2005.NapravCiselnik)ht[strField];
+                                        var strValue = rKv[strField].ToString().Trim();
+                                        var strNewValue = tb.Naprav(strValue);
                                         var strNewField = strField;
                                         // KLASPP values are written into p_kategoria. KLASPP
                                         // itself keeps its old value.
@@ -736,14 +736,14 @@ namespace agenda2
                                             strNewField = "p_kategoria";
                                         if (strValue != strNewValue)
                                         {
-                                            rKv[columnName: strNewField] = strNewValue;
+                                            rKv[strNewField] = strNewValue;
                                             bChange = true;
                                             // When a JAZMZNn language code converts to empty, the
                                             // matching JAZNALn field is cleared too. The length
                                             // check limits this to single-digit suffixes.
-                                            if (strField.StartsWith(value: "JAZMZN") && strField.Length == 7 && strNewValue == "")
+                                            if (strField.StartsWith("JAZMZN") && strField.Length == 7 && strNewValue == "")
                                             {
-                                                rKv[columnName: strField.Replace(oldValue: "JAZMZN", newValue: "JAZNAL")] = "";
+                                                rKv[strField.Replace("JAZMZN", "JAZNAL")] = "";
                                             }
                                         }
                                     }
@@ -752,7 +752,7 @@ namespace agenda2
                         }
                         if (bChange)
                         {
-                            m_Form.m_DataManag.Update(strTable: "KvalifB");
+                            m_Form.m_DataManag.Update("KvalifB");
                         }
                     }
 
@@ -764,26 +764,26 @@ namespace agenda2
                         if (verOrig < 206)
                         {
                             var ht = new Hashtable();
-                            var tb1 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "jazmznpconv");
-                            var tb2 = new Statistiky.Kvalif2005.NapravCiselnik(convfile: "zdruhskconv");
+                            var tb1 = new Statistiky.Kvalif2005.NapravCiselnik("jazmznpconv");
+                            var tb2 = new Statistiky.Kvalif2005.NapravCiselnik("zdruhskconv");
                             for (int i = 1; i <= 10; ++i)
                             {
-                                ht.Add(key: "JAZMZNP" + i, value: tb1);
-                                ht.Add(key: "ZIAKODBOR" + i, value: tb2);
+                                ht.Add("JAZMZNP" + i, tb1);
+                                ht.Add("ZIAKODBOR" + i, tb2);
                             }
                             foreach (MainDataSet.KvalifCRow rKv in m_Form.GetDataSet().KvalifC.Rows)
                             {
                                 foreach (string strField in ht.Keys)
                                 {
-                                    if (rKv[columnName: strField].ToString().Trim() != "")
+                                    if (rKv[strField].ToString().Trim() != "")
                                     {
-                                        var tb = (Statistiky.Kvalif2005.NapravCiselnik)ht[key: strField];
-                                        var strValue = rKv[columnName: strField].ToString().Trim();
-                                        var strNewValue = tb.Naprav(val: strValue);
+                                        var tb = (Statistiky.Kvalif2005.NapravCiselnik)ht[strField];
+                                        var strValue = rKv[strField].ToString().Trim();
+                                        var strNewValue = tb.Naprav(strValue);
                                         var strNewField = strField;
                                         if (strValue != strNewValue)
                                         {
-                                            rKv[columnName: strNewField] = strNewValue;
+                                            rKv[strNewField] = strNewValue;
                                             bChange = true;
                                         }
                                     }
@@ -792,7 +792,7 @@ namespace agenda2
                         }
                         if (bChange)
                         {
-                            m_Form.m_DataManag.Update(strTable: "KvalifC");
+                            m_Form.m_DataManag.Update("KvalifC");
                         }
                     }
 
@@ -811,7 +811,7 @@ namespace agenda2
                         }
                         if (bChange)
                         {
-                            m_Form.m_DataManag.Update(strTable: "Skoly");
+                            m_Form.m_DataManag.Update("Skoly");
                         }
                     }
                     if (strTable == "Maturita")
@@ -825,9 +825,9 @@ namespace agenda2
                         {
                             foreach (MainDataSet.MaturitaRow rMat in m_Form.GetDataSet().Maturita.Rows)
                             {
-                                if (htMatur.ContainsKey(key: rMat.StudentID))
+                                if (htMatur.ContainsKey(rMat.StudentID))
                                 {
-                                    var hodn = (MaturitaJazykHodnotenie)htMatur[key: rMat.StudentID];
+                                    var hodn = (MaturitaJazykHodnotenie)htMatur[rMat.StudentID];
                                     var strStlpecUloz = "p_slovensky_jazyk";
                                     if (htMaturitaPredmety != null)
                                     {
@@ -835,7 +835,7 @@ namespace agenda2
                                         {
                                             if (rMat["p_maturita_p" + i] != System.DBNull.Value)
                                             {
-                                                var objPr = htMaturitaPredmety[(int)rMat[columnName: "p_maturita_p" + i]];
+                                                var objPr = htMaturitaPredmety[(int)rMat["p_maturita_p" + i]];
                                                 if (objPr != null && objPr is int pr2)
                                                 {
                                                     if (pr2 == 1 || pr2 == 15 || pr2 == 13 || pr2 == 14)
@@ -847,7 +847,7 @@ namespace agenda2
                                             }
                                         }
                                     }
-                                    rMat[columnName: strStlpecUloz] = hodn.Serializuj();
+                                    rMat[strStlpecUloz] = hodn.Serializuj();
 
                                     bUpd = true;
                                 }
@@ -855,7 +855,7 @@ namespace agenda2
                         }
                         if (bUpd)
                         {
-                            m_Form.m_DataManag.Update(strTable: "Maturita");
+                            m_Form.m_DataManag.Update("Maturita");
                         }
                     }
 
@@ -871,7 +871,7 @@ namespace agenda2
                             htMaturitaPredmety = new Hashtable();
                             foreach (MainDataSet.PredmetRow rPredmet in m_Form.GetDataSet().Predmet)
                             {
-                                var pred = Predmet.NajdiPredmet(meno: rPredmet["p_meno"].ToString());
+                                var pred = Predmet.NajdiPredmet(rPredmet["p_meno"].ToString());
                                 if (pred != null && pred.Maturitny && pred.TypPredmetu != 0)
                                 {
                                     var typPred = rPredmet.Isp_maturita_typNull() ? 0 : rPredmet.p_maturita_typ;
@@ -882,7 +882,7 @@ namespace agenda2
                                     }
                                 }
                                 if (!rPredmet.Isp_maturita_typNull())
-                                    htMaturitaPredmety.Add(key: rPredmet.PredmetID, value: rPredmet.p_maturita_typ);
+                                    htMaturitaPredmety.Add(rPredmet.PredmetID, rPredmet.p_maturita_typ);
                             }
                         }
                         // Sources older than version 176 get an education area filled in only
@@ -891,7 +891,7 @@ namespace agenda2
                         {
                             foreach (MainDataSet.PredmetRow rPredmet in m_Form.GetDataSet().Predmet)
                             {
-                                var pred = Predmet.NajdiPredmet(meno: rPredmet["p_meno"].ToString());
+                                var pred = Predmet.NajdiPredmet(rPredmet["p_meno"].ToString());
                                 if (pred != null)
                                 {
                                     var vzdelOblast = pred.VzdelavaciaOblast;
@@ -905,7 +905,7 @@ namespace agenda2
                         }
                         if (bUpd)
                         {
-                            m_Form.m_DataManag.Update(strTable: "Predmet");
+                            m_Form.m_DataManag.Update("Predmet");
                         }
                     }
 
@@ -922,7 +922,7 @@ namespace agenda2
                             {
                                 var strNazov = rKruzok["p_name"].ToString().ToLower().Trim();
                                 var strToTest = strNazov + rKruzok["p_skratka"].ToString().ToLower().Trim() + rKruzok["p_popis"].ToString().Trim().ToLower();
-                                var bJeSKD = strNazov.StartsWith(value: "školský klub") || (strToTest.IndexOf(value: @"škd") >= 0 || (strToTest.IndexOf(value: @"školský klub") >= 0 ? true : false));
+                                var bJeSKD = strNazov.StartsWith("školský klub") || (strToTest.IndexOf(@"škd") >= 0 || (strToTest.IndexOf(@"školský klub") >= 0 ? true : false));
                                 var j = bJeSKD ? 1 : 0;
                                 if (rKruzok.Isp_je_skdNull() || rKruzok.p_je_skd != j)
                                 {
@@ -934,7 +934,7 @@ namespace agenda2
 
                         if (bUpd)
                         {
-                            m_Form.m_DataManag.Update(strTable: "Kruzok");
+                            m_Form.m_DataManag.Update("Kruzok");
                         }
                     }
 
@@ -953,17 +953,17 @@ namespace agenda2
                                 if (!rTitul.Isp_skratkaNull())
                                 {
                                     string strTrim = rTitul.p_skratka.Trim();
-                                    if (strTrim.StartsWith(value: ","))
+                                    if (strTrim.StartsWith(","))
                                     {
                                         rTitul.p_pozicia = 2; //Titul.POZ_ZA
                                         bChange = true;
                                     }
-                                    else if (strTrim.EndsWith(value: "."))
+                                    else if (strTrim.EndsWith("."))
                                     {
                                         rTitul.p_pozicia = 1; //Titul.POZ_PRED
                                         bChange = true;
                                     }
-                                    else if (rTitul.p_skratka.ToLower().IndexOf(value: "csc") >= 0 || rTitul.p_skratka.ToLower().IndexOf(value: "drsc") >= 0 || rTitul.p_skratka.ToLower().IndexOf(value: "phd.") >= 0)
+                                    else if (rTitul.p_skratka.ToLower().IndexOf("csc") >= 0 || rTitul.p_skratka.ToLower().IndexOf("drsc") >= 0 || rTitul.p_skratka.ToLower().IndexOf("phd.") >= 0)
                                     {
                                         rTitul.p_pozicia = 2; //Titul.POZ_ZA
                                         bChange = true;
@@ -973,7 +973,7 @@ namespace agenda2
                         }
                         if (bChange)
                         {
-                            m_Form.m_DataManag.Update(strTable: "Titul");
+                            m_Form.m_DataManag.Update("Titul");
                         }
                     }
 
@@ -997,10 +997,10 @@ namespace agenda2
                                         string strP = (i <= 5) ? $"{i}" : "d" + (i - 5);
                                         if (drMaturita["p_maturita_p" + strP] != DBNull.Value)
                                         {
-                                            int nPID = (int)drMaturita[columnName: "p_maturita_p" + strP];
+                                            int nPID = (int)drMaturita["p_maturita_p" + strP];
                                             if (nPID == drMatPred.PredmetID)
                                             {
-                                                drMatPred.Dobrovolny = (strP.StartsWith(value: "d")) ? 1 : 0;
+                                                drMatPred.Dobrovolny = (strP.StartsWith("d")) ? 1 : 0;
                                                 bChange = true;
                                                 break;
                                             }
@@ -1010,7 +1010,7 @@ namespace agenda2
                             }
                         }
                         if (bChange)
-                            m_Form.m_DataManag.Update(strTable: "MaturitaPredmetStudent");
+                            m_Form.m_DataManag.Update("MaturitaPredmetStudent");
                     }
 
                     if (strTable == "StudentProperty")
@@ -1023,12 +1023,12 @@ namespace agenda2
                         {
                             m_Form.m_DataManag.FillStudentsAllYears();
 
-                            var statial = (MainDataSet.StudentPropertyRow[])m_Form.GetDataSet().StudentProperty.Select(filterExpression: "Property='VseobecnyLekar'", sort: "YearID");
-                            var alCheck = new ArrayList(c: statial);
+                            var statial = (MainDataSet.StudentPropertyRow[])m_Form.GetDataSet().StudentProperty.Select("Property='VseobecnyLekar'", "YearID");
+                            var alCheck = new ArrayList(statial);
                             while (alCheck.Count > 0)
                             {
-                                var drData = (MainDataSet.StudentPropertyRow)alCheck[index: 0];
-                                alCheck.RemoveAt(index: 0);
+                                var drData = (MainDataSet.StudentPropertyRow)alCheck[0];
+                                alCheck.RemoveAt(0);
                                 // Year 0 and empty values are never propagated.
                                 if (drData.YearID == 0 || drData["data"].ToString() == "")
                                     continue;
@@ -1047,11 +1047,11 @@ namespace agenda2
                                             drNew.StudentID = drData.StudentID;
                                             drNew.YearID = drData.YearID + 1;
                                             drNew.Kopia = drData.Kopia;
-                                            m_Form.GetDataSet().StudentProperty.AddStudentPropertyRow(row: drNew);
+                                            m_Form.GetDataSet().StudentProperty.AddStudentPropertyRow(drNew);
                                             // A newly created row is queued again, so one value
                                             // propagates across every following year in which the
                                             // student exists.
-                                            alCheck.Add(value: drNew);
+                                            alCheck.Add(drNew);
                                         }
                                         drNew.data = drData.data;
                                         bChange = true;
@@ -1061,15 +1061,15 @@ namespace agenda2
                         }
                         if (bChange)
                         {
-                            m_Form.m_DataManag.Update(strTable: "StudentProperty");
+                            m_Form.m_DataManag.Update("StudentProperty");
                         }
                     }
                 }
 
                 DateTime dtEnd = DateTime.Now;
-                MainTools.Tools.EvidujRunLog("koniec: " + MainTools.Tools.DoubleToStr(dtEnd.Subtract(value: dtStart).TotalSeconds, 3) + "s, " + m_Form.GetDataSet().Tables[name: strTable].Rows.Count + " ks");
+                MainTools.Tools.EvidujRunLog("koniec: " + MainTools.Tools.DoubleToStr(dtEnd.Subtract(dtStart).TotalSeconds, 3) + "s, " + m_Form.GetDataSet().Tables[strTable].Rows.Count + " ks");
                 // The short sleep and DoEvents keep the progress window repainting between tables.
-                System.Threading.Thread.Sleep(millisecondsTimeout: 10);
+                System.Threading.Thread.Sleep(10);
                 m_Form.mainProgress.MoveNext();
                 Application.DoEvents();
             }
@@ -1084,19 +1084,19 @@ namespace agenda2
                 // holding whatever each step left. The parameters are set so that FillSimple loads
                 // all students and years.
                 m_Form.m_DataManag.SetYearStudentParameters(m_Form.m_db.DAZnamka, null, null);
-                m_Form.m_DataManag.FillSimple(strTable: "Znamky");
+                m_Form.m_DataManag.FillSimple("Znamky");
                 foreach (MainDataSet.ZnamkyRow drZnamky in m_Form.GetDataSet().Znamky)
                 {
                     for (int i = 1; i <= 2; ++i)
                     {
-                        string strChybanie = drZnamky[columnName: "chybanie" + i].ToString().Trim();
+                        string strChybanie = drZnamky["chybanie" + i].ToString().Trim();
                         if (strChybanie == "")
                             continue;
-                        var chybanie = new ChybanieStare(data: strChybanie);
+                        var chybanie = new ChybanieStare(strChybanie);
                         foreach (string strObd in chybanie.GetObdobia())
                         {
-                            var ospr = chybanie.GetOspravedlneneInt(obdobie: strObd);
-                            var neosp = chybanie.GetNeospravedlneneInt(obdobie: strObd);
+                            var ospr = chybanie.GetOspravedlneneInt(strObd);
+                            var neosp = chybanie.GetNeospravedlneneInt(strObd);
                             if (ospr <= 0 && neosp <= 0)
                                 continue;
                             MainDataSet.DochadzkaRow drDoch = m_Form.GetDataSet().Dochadzka.NewDochadzkaRow();
@@ -1104,17 +1104,17 @@ namespace agenda2
                             drDoch.PredmetID = drZnamky.PredmetID;
                             drDoch.StudentID = drZnamky.StudentID;
                             drDoch.Typ = 30;
-                            drDoch.Datum = ZnamkyDataGrid.GetObdobieZaciatokDatum(m_Form: m_Form, obdobie: strObd, YearID: drZnamky.YearID);
+                            drDoch.Datum = ZnamkyDataGrid.GetObdobieZaciatokDatum(m_Form, strObd, drZnamky.YearID);
                             drDoch.Ospr = ospr;
                             drDoch.Neosp = neosp;
-                            m_Form.GetDataSet().Dochadzka.AddDochadzkaRow(row: drDoch);
+                            m_Form.GetDataSet().Dochadzka.AddDochadzkaRow(drDoch);
                             bChange = true;
                         }
                     }
                 }
                 if (bChange)
                 {
-                    m_Form.m_DataManag.Update(strTable: "Dochadzka");
+                    m_Form.m_DataManag.Update("Dochadzka");
                 }
             }
 
@@ -1130,16 +1130,16 @@ namespace agenda2
                 {
                     if (spr.Property == "VseobecnyLekar" && spr.YearID == 2008)
                     {
-                        alCon.Add(value: spr);
+                        alCon.Add(spr);
                     }
                 }
                 foreach (MainDataSet.StudentPropertyRow spr in alCon)
                 {
-                    frmPrechod.copyStudentPropertyRow(frmMain: m_Form, studid: spr.StudentID, kopia: spr.Kopia,
-                        yearidFrom: spr.YearID, yearidTo: spr.YearID + 1);
+                    frmPrechod.copyStudentPropertyRow(m_Form, spr.StudentID, spr.Kopia,
+                        spr.YearID, spr.YearID + 1);
                 }
                 if (alCon.Count > 0)
-                    m_Form.m_DataManag.Update(strTable: "StudentProperty");
+                    m_Form.m_DataManag.Update("StudentProperty");
             }
 
             // This runs last, after every table and the rebuilt absences are saved.
