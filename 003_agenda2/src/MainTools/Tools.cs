@@ -8,8 +8,8 @@ namespace MainTools
 {
 	/// <summary>
 	/// Spolocne staticke pomocne funkcie programu: cisla, datumy, texty.
-	/// Dalsie casti su v Tools.2.cs (adresare, subory, logy), Tools.3.cs (web, verzia, registracia),
-	/// Tools.4.cs (zip, obrazky, farby) a Tools.5.cs (funkcie nad databazou programu).
+	/// Dalsie casti su v Tools.Adresare.cs (adresare, subory, logy), Tools.Web.cs (web, verzia, registracia),
+	/// Tools.ZipObrazky.cs (zip, obrazky, farby) a Tools.Databaza.cs (funkcie nad databazou programu).
 	/// </summary>
 	public static partial class Tools
 	{
