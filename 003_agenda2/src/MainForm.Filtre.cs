@@ -573,7 +573,7 @@ namespace agenda2
 
         public void menuExportISICITICfotky_Click() {
             if (!m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.ISIC_ITIC)) { m_Form.m_UserRights.MessageBoxNoRight(this); return; }
-            frmISICexport.ConnectISICServer(m_Form, "fotky", (List<System.Data.DataRow>)null);
+            frmISICexport.ConnectISICServer(m_Form, "fotky", null);
         }
 
         public void menuZvonenie_Click() {

@@ -219,7 +219,7 @@ namespace agenda2 {
 									System.Data.DataView dv = new System.Data.DataView(GetDataSet().Student, 
 										"StudentID="+student.StudentID+" AND Kopia="+student.Kopia, null, System.Data.DataViewRowState.CurrentRows);
 									if (dv.Count == 1) {
-										System.Data.DataRowView drv = (System.Data.DataRowView)dv[0];
+										System.Data.DataRowView drv = dv[0];
 										Edit(drv);
 									}
 								}
@@ -249,7 +249,7 @@ namespace agenda2 {
 								System.Data.DataView dv = new System.Data.DataView(GetDataSet().Kniznica, 
 									"KniznicaID="+knih.KniznicaID, null, System.Data.DataViewRowState.CurrentRows);
 								if (dv.Count == 1) {
-									System.Data.DataRowView drv = (System.Data.DataRowView)dv[0];
+									System.Data.DataRowView drv = dv[0];
 									Edit(drv);
 								}
 							}

@@ -25,7 +25,7 @@ namespace agenda2
             }
             else
             {
-                MainDataSet.PlanVzdelavaciRow row = (MainDataSet.PlanVzdelavaciRow)GetDataSet().PlanVzdelavaci.FindByPlanVzdelavaciID(PlanVzdelavaciID);
+                MainDataSet.PlanVzdelavaciRow row = GetDataSet().PlanVzdelavaci.FindByPlanVzdelavaciID(PlanVzdelavaciID);
 
                 if (row != null && !UserRights.IsRead(MainForm.m_Form.m_UserRights.GetRightVzdelavaciPlanPredmet(PlanVzdelavaciID, 0)))
                 {
@@ -46,13 +46,13 @@ namespace agenda2
                         allOk = false;
                         for (int i = 0; i < rows.Length; i++)
                         {
-                            int last = (int)rows[i].PlanVzdelavaciID;
+                            int last = rows[i].PlanVzdelavaciID;
                             if (UserRights.IsRead(MainForm.m_Form.m_UserRights.GetRightVzdelavaciPlanPredmet(last,0)))
                             {
 #							if DEBUG
                                 Console.Out.WriteLine("last selected {0}", last);
 #							endif
-                                PlanVzdelavaciID = (int)last;
+                                PlanVzdelavaciID = last;
 
                                 allOk = true;
                                 break;
