@@ -648,7 +648,6 @@ namespace agenda2
 				}
 			}
 
-			string s2 = MC.comboPohlady.Text;
 			// The new view copies the current grid layout, including unsaved changes.
 			string layout = GetMainGrid().GetLayout().LayoutString;
 			gl = new GridEXLayout();

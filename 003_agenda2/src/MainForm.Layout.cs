@@ -177,9 +177,7 @@ namespace agenda2
 					{
 						s = str.Substring(pos2+s.Length, pos3-pos2-s.Length);
 						pos2 = s.LastIndexOf("|");
-						int ver = MainTools.Tools.StrToInt( s.Substring(pos2+1), 0 );
-
-						return ver;
+						return MainTools.Tools.StrToInt( s.Substring(pos2+1), 0 );
 					}
 				}
 			}
