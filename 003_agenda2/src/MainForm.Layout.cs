@@ -216,12 +216,12 @@ namespace agenda2
 				// The user file is replaced by the default when the default carries a higher
 				// version, e.g. user 2 and default 3 loads the default and records 3, so a newer
 				// shipped layout supersedes saved user changes.
-				int ver1 = this.GetLayoutFileVersion(defFile);
+				int verDef = this.GetLayoutFileVersion(defFile);
 				verLay = this.GetLayoutFileVersion(layFile);
-				if (verLay<ver1)
+				if (verLay<verDef)
 				{
 					readFile = defFile;
-					verLay = ver1;
+					verLay = verDef;
 				}
 			}
 																			

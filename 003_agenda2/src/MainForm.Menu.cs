@@ -799,10 +799,10 @@ namespace agenda2
                 triedaZnamky.Dispose();
                 return;
             }
-            int sender1 = 1;
+            int polrok = 1;
             if (sender != "ZnamkyMoznoMenit1")
-                sender1 = 2;
-            frmZnamkyMoznoMenit thickForm = new frmZnamkyMoznoMenit(this, sender1);
+                polrok = 2;
+            frmZnamkyMoznoMenit thickForm = new frmZnamkyMoznoMenit(this, polrok);
             thickForm.ShowDialog(this);
             thickForm.Dispose();
             thickForm.Close(); // for sure
