@@ -366,11 +366,11 @@ namespace agenda2
                     }
                     m_Form.m_DataManag.Update("Rights");
                 }
-                MainDataSet.StudentPredmetRow [] rows1 = (MainDataSet.StudentPredmetRow [])
+                MainDataSet.StudentPredmetRow [] studentPredmety = (MainDataSet.StudentPredmetRow [])
                     m_Form.GetDataSet().StudentPredmet.Select("UcitelID=" + idUcitelaPovodny);
-                if (rows1 != null && rows1.Length > 0)
+                if (studentPredmety != null && studentPredmety.Length > 0)
                 {
-                    foreach (MainDataSet.StudentPredmetRow row in rows1)
+                    foreach (MainDataSet.StudentPredmetRow row in studentPredmety)
                     {
                         if (row.UcitelID == idUcitelaPovodny)
                         {
@@ -379,11 +379,11 @@ namespace agenda2
                     }
                     m_Form.m_DataManag.Update("StudentPredmet");
                 }
-                MainDataSet.ZnamkyUdalostRow[] rows2 = (MainDataSet.ZnamkyUdalostRow[])
+                MainDataSet.ZnamkyUdalostRow[] znamkyUdalosti = (MainDataSet.ZnamkyUdalostRow[])
                     m_Form.GetDataSet().ZnamkyUdalost.Select("UcitelID=" + idUcitelaPovodny);
-                if (rows2 != null && rows2.Length > 0)
+                if (znamkyUdalosti != null && znamkyUdalosti.Length > 0)
                 {
-                    foreach (MainDataSet.ZnamkyUdalostRow row in rows2)
+                    foreach (MainDataSet.ZnamkyUdalostRow row in znamkyUdalosti)
                     {
                         if (row.UcitelID == idUcitelaPovodny)
                         {
