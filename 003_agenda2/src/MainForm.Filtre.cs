@@ -405,7 +405,7 @@ namespace agenda2
                         bool isAbsolventskaSkuska = JeAbsolventskaSkuska(sgr.StudentID, YearID);
                         // In single-dataset mode the end of V1 cannot be worked out during export,
                         // so the end of V2 is used in its place.
-                        if ((obdobie == "V1") && (m_currentlyShowing == 1) && (m_Form.GetDataSet() == m_Form.GetNonPrintDataSet())) {
+                        if ((obdobie == "V1") && (m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY) && (m_Form.GetDataSet() == m_Form.GetNonPrintDataSet())) {
                             // specialny pripad - export z V1 do V2, kde v samostatnom mode nemame DS na to, aby sme vyratali koniec V1
                             // tj. v exporte sa pouziva GetNonPrintDataSet, ale uz je to v rezime mam jednu DS
                             // koniec V1 resp. konic 1. polroka = koniec V2 resp. koniec 2. polroka

@@ -181,7 +181,7 @@ namespace agenda2
 		public void ObnovTabulkuVGride(string tabulka) {
 			// Reloading applies only to the table view (display mode 2); other displays are left
 			// as they are.
-			if (m_currentlyShowing != 2)
+			if (m_currentlyShowing != Const.CONST_SHOWING_GRID)
 				return;
 			m_DataManag.Fill(tabulka);
 			GetMainGrid().Refetch();
@@ -204,15 +204,15 @@ namespace agenda2
 			MainDataSet.KruzokRow r;
 			MainDataSet.PlatbaRow p;
 				frmChooseReport form = new frmChooseReport(this);
-				if (m_currentlyShowing == 1) {
+				if (m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY) {
 					// klasifikacia
 					int selYearID = GetSelectedTrieda(); // trieda hodnoteneho
 					string selYearCode = HT.GetSelectedPohlad();
 					form.StartKlasifikacia( selYearID, selYearCode);
 				} else
-				if (m_currentlyShowing == 5 || m_currentlyShowing == 14) { // dgKruzokStudent alebo dgPlatba
+				if (m_currentlyShowing == Const.CONST_SHOWING_KRUZKY || m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV) { // dgKruzokStudent alebo dgPlatba
 					string r_kruzok_name = "";
-					bool platby = (m_currentlyShowing==14);
+					bool platby = (m_currentlyShowing==Const.CONST_SHOWING_PLATBY_STUDENTOV);
 					int s_ID = -1; // studentid
 					double suma = -1;
 					bool koruny = false; 
@@ -239,7 +239,7 @@ namespace agenda2
 					// month cell the user picked.
 					suma =  Tools.ParseDouble((string)GetDataGridZnamky()[dgc]);
 					koruny = DataFormat.pref_radsej_koruny_ako_euro;
-					if (m_currentlyShowing==5) { // kruzok
+					if (m_currentlyShowing==Const.CONST_SHOWING_KRUZKY) { // kruzok
 						m_DataManag.FillKruzky();
 						k_ID = GetSelectedKruzok(); // kruzok id
 						if (k_ID != -1) {
@@ -247,7 +247,7 @@ namespace agenda2
 							r_kruzok_name = r["p_name"].ToString();
 						}
 					}
-					else if (m_currentlyShowing==14) { //platba
+					else if (m_currentlyShowing==Const.CONST_SHOWING_PLATBY_STUDENTOV) { //platba
 						m_DataManag.FillPlatba();
 						k_ID = HT.GetSelectedPlatba();
 						if (k_ID != -1) {
@@ -275,7 +275,7 @@ namespace agenda2
 					// this case.
 					if (TlacimBumazku) { form.Dispose(); return; }
 					} catch (Exception ex) {Tools.EvidujCrash(ex);}
-			} else if (m_currentlyShowing == 7) {
+			} else if (m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY) {
 				if (m_PrimackyDG.m_SelectedPrimaciaSkuska != -1) {
 					// In the entrance exam view the selected exam becomes the only report
 					// selection.
@@ -474,17 +474,17 @@ namespace agenda2
 				
 						col.ColumnType = ColumnType.Image;
 						col.BoundMode = ColumnBoundMode.Unbound;
-						if (m_currentlyShowing == 2) {
+						if (m_currentlyShowing == Const.CONST_SHOWING_GRID) {
 							col.ImageIndex = GetImageIndex(m_CurrentViewTable);
-						} else if (m_currentlyShowing == 9) {
+						} else if (m_currentlyShowing == Const.CONST_SHOWING_ZIAK_PREDMET_TRIEDA_UCITEL) {
 							col.ImageIndex = GetImageIndex("Trieda");
-						} else if (m_currentlyShowing == 8) {
+						} else if (m_currentlyShowing == Const.CONST_SHOWING_STAV_SKLADU_UCEBNIC) {
 							col.ImageIndex = GetImageIndex("Predmet");
-						} else if (m_currentlyShowing == 31) {
+						} else if (m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAK) {
 							col.ImageIndex = GetImageIndex("Student");
-						} else if (m_currentlyShowing == 30) {
+						} else if (m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_UCITEL) {
 							col.ImageIndex = GetImageIndex("Ucitel");
-						} else if (m_currentlyShowing == 13) {
+						} else if (m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV) {
 							col.ImageIndex = GetImageIndex("Dochadzka");
 						} else {
 							// Image index 0 is the fallback for displays without their own icon.
@@ -513,7 +513,7 @@ namespace agenda2
 
 			// The card layout file is matched without regard to case and shows the photo column as
 			// an image.
-			if (m_currentlyShowing ==2 && m_AktPohladFile != null && m_AktPohladFile.ToLower() == "student_karty.gxl") {
+			if (m_currentlyShowing ==Const.CONST_SHOWING_GRID && m_AktPohladFile != null && m_AktPohladFile.ToLower() == "student_karty.gxl") {
 				// Assumes the layout has an "Icon" and a "p_foto" column; if either is missing the
 				// indexer fails.
 				if (!print) gridex.CurrentTable.Columns["Icon"].CardIcon =true;
@@ -553,7 +553,7 @@ namespace agenda2
 		}
 
 		public void UpdateCurrentViewData() {
-			if (m_currentlyShowing != 2) return;
+			if (m_currentlyShowing != Const.CONST_SHOWING_GRID) return;
 			// Creates the data adapter for the table before the changes are saved.
 			m_DataManag.GetDA(m_CurrentViewTable);
 			DataTable dt = m_DataManag.GetDataTable(m_CurrentViewTable);
@@ -594,7 +594,7 @@ namespace agenda2
 			m_LastTime = d;
 		}
 		private void menuPohladZmazat_Click(object sender, System.EventArgs e) {
-			if (m_Form.m_currentlyShowing != 2) return; // display musi byt menic pohlady
+			if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID) return; // display musi byt menic pohlady
 			if (MC.comboPohlady.SelectedIndex < 0) return;
 
 			string s = MC.comboPohlady.SelectedItem.ToString();
@@ -618,15 +618,15 @@ namespace agenda2
 			HT.FillComboPohlady();
 		}
 		private void menuPohladUlozit_Click(object sender, System.EventArgs e) {
-			if (m_currentlyShowing != 2) return; // display musi byt menic pohlady
+			if (m_currentlyShowing != Const.CONST_SHOWING_GRID) return; // display musi byt menic pohlady
 			// Grid 3 has no saved views.
-			if (m_currentGrid == 3) return;
+			if (m_currentGrid == Const.CONST_GRID_VYSVEDCENIA) return;
 			
 			SaveLayout(m_AktPohladFile); // layout SAVE
 		}
 		private void menuPohladUlozitAko_Click(object sender, System.EventArgs e) {
-			if (m_currentlyShowing != 2) return; // display musi byt menic pohlady
-			if (m_currentGrid == 3) return;
+			if (m_currentlyShowing != Const.CONST_SHOWING_GRID) return; // display musi byt menic pohlady
+			if (m_currentGrid == Const.CONST_GRID_VYSVEDCENIA) return;
 			
 			GridEXLayout gl;
 			InputBox formName = new InputBox("Názov pohľadu");
@@ -669,8 +669,8 @@ namespace agenda2
 		public void SetLayout(string name, bool bVisualUpdate) {
 			m_DataLoadingRowTools.m_stackHlbka = 0;
 			Tools.EvidujRunLog("Layout: "+name);
-			// "Všetky údaje" on grid 4 needs students and classes from all years loaded first.
-			if (m_currentGrid == 4 && name=="Všetky údaje") {
+			// "Všetky údaje" on the school-leaving exam grid needs students and classes from all years loaded first.
+			if (m_currentGrid == Const.CONST_GRID_MATURITA && name=="Všetky údaje") {
 				m_DataManag.FillStudentsAllYears();
 				m_DataManag.FillTriedaAllYears();
 			}
@@ -731,10 +731,10 @@ namespace agenda2
 
 		}// SetLayout
 		public bool CurrentGridMozeMatFilter() {
-			if (m_Form.m_currentlyShowing == 2) {
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) {
 				// Only grids 1 and 22 in the table view can be filtered.
-				if (m_Form.m_currentGrid == 1 ) return true;
-				if (m_Form.m_currentGrid == 22 ) return true;
+				if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT ) return true;
+				if (m_Form.m_currentGrid == Const.CONST_GRID_UCITEL ) return true;
 			}
 			return false;
 		}

@@ -227,7 +227,7 @@ namespace agenda2
 																			
 			System.IO.FileStream fs = new System.IO.FileStream(readFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
-			if ((m_currentGrid==8)||(m_currentGrid==3))
+			if ((m_currentGrid==Const.CONST_GRID_STUDENTI_KARTY)||(m_currentGrid==Const.CONST_GRID_VYSVEDCENIA))
 			{
 				GetMainGrid().HideFieldChooser();
 			}
@@ -474,7 +474,7 @@ namespace agenda2
 		{
 			UpdateComboDefGrid(grid, this.m_CurrentViewTable);
 
-			if (print && (m_currentlyShowing == 17 || m_currentlyShowing == 19))
+			if (print && (m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV || m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV))
 			{
 				m_RegisterZiakov.UpdateComboDefGrid(grid, false);
 			}

@@ -1023,7 +1023,7 @@ namespace agenda2
 
 		public bool HandleLayoutChanged()
 		{
-			if (m_currentlyShowing==22)
+			if (m_currentlyShowing==Const.CONST_SHOWING_REPORTOVAC)
 				return true;
 
 			if (MainGridLayoutChanged)

@@ -1267,9 +1267,9 @@ namespace agenda2
 							m_DochadzkaZiakov.FillDataGrid(true);
 						}
 
-						// If attendance failed while screen 13 was on view, the start page
+						// If attendance failed while the pupils' attendance screen was on view, the start page
 						// replaces it so a stale screen is not left showing.
-						if (!rv && m_currentlyShowing == 13)
+						if (!rv && m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV)
 							ShowStartPage();
 					}
 					else

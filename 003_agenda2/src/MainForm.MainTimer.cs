@@ -19,8 +19,8 @@ namespace agenda2 {
 
 		public void menuPredmetyPriprsali_Click() {
 			if (!CheckRegistration2008(this)) return;
-			if (m_currentlyShowing != 2) return;
-			if (m_currentGrid != 9) return;
+			if (m_currentlyShowing != Const.CONST_SHOWING_GRID) return;
+			if (m_currentGrid != Const.CONST_GRID_PREDMET) return;
 
 			int pocet = 0;
             foreach (GridEXSelectedItem i in m_Form.GetMainGrid().SelectedItems) {
@@ -54,8 +54,8 @@ namespace agenda2 {
 
 		public void menuPredmetyVyprsali_Click() {
 			if (!CheckRegistration2008(this)) return;
-			if (m_currentlyShowing != 2) return;
-			if (m_currentGrid != 9) return;
+			if (m_currentlyShowing != Const.CONST_SHOWING_GRID) return;
+			if (m_currentGrid != Const.CONST_GRID_PREDMET) return;
 
 			// The reference tables have to be filled before GetPredmetReferences, which searches
 			// them for uses of the subject.
@@ -137,14 +137,14 @@ namespace agenda2 {
 			if (m_citacka != null) {
 				// Codes are read only while the list view is shown and its grid has focus, so a
 				// scan made elsewhere stays queued.
-				if (m_Form.m_currentlyShowing == 2 && GetMainGrid().Focused) {
+				if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && GetMainGrid().Focused) {
 					string cc = m_citacka.PopKod();
 					if (cc != null && cc.Length > 0) {
 						// Single quotes are doubled because the code is placed inside a quoted
 						// DataTable.Select filter, where a lone quote would end the literal or
 						// break the expression.
 						string ccFilter = cc.Replace("'", "''");
-						if (m_Form.m_currentGrid == 1 || m_Form.m_currentGrid == 8) {
+						if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT || m_Form.m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY) {
 							MainDataSet.StudentRow student = null;
 							MainDataSet.StudentGlobalRow[] studGlobal = (MainDataSet.StudentGlobalRow[])
 								m_Form.GetDataSet().StudentGlobal.Select("p_cislo_cipu='"+ccFilter+"'");
@@ -224,7 +224,7 @@ namespace agenda2 {
 									}
 								}
 							}
-						} else if (m_Form.m_currentGrid == 5) {
+						} else if (m_Form.m_currentGrid == Const.CONST_GRID_KNIZNICA) {
 							MainDataSet.KniznicaRow knih = null;
 							MainDataSet.KniznicaRow[] den = (MainDataSet.KniznicaRow[])
 								m_Form.GetDataSet().Kniznica.Select("p_ciarovy_kod='"+ccFilter+"'");
@@ -286,7 +286,7 @@ namespace agenda2 {
 
 			InitControlsStyle(true, 0);
 
-			if (m_currentlyShowing == 3) {
+			if (m_currentlyShowing == Const.CONST_SHOWING_START) {
 				if (m_controlPanelStart != null) {
 					try {
 						m_controlPanelStart.hodinky.Value = DateTime.Now;
@@ -476,26 +476,26 @@ namespace agenda2 {
 
         public void menuKopirovanieZnamok_Click() {
             if (!CheckRegistration2008(this)) return;
-            if (m_currentlyShowing != 1) return;
+            if (m_currentlyShowing != Const.CONST_SHOWING_ZNAMKY) return;
             m_Form.m_ZnamkyDG.KopirujZnamkyPolrok1na2();
         }
 
         public void menuAutomatickyStlpec_Click() {
             if (!CheckRegistration(2013, this)) return;
-            if (m_currentlyShowing != 1) return;
+            if (m_currentlyShowing != Const.CONST_SHOWING_ZNAMKY) return;
             m_Form.m_ZnamkyDG.AutomatickyStlpec();
         }
 
         public void menuKopirovaniePlatieb_Click() {
             if (!CheckRegistration2012(this)) return;
-            if (m_currentlyShowing != 2) return;
-            if (m_currentGrid != 48) return;
+            if (m_currentlyShowing != Const.CONST_SHOWING_GRID) return;
+            if (m_currentGrid != Const.CONST_GRID_PLATBA) return;
             frmPlatba.KopirujPlatbyZMinulehoRoku(this);
         }
 
 		public void menuPrijimackyVyhodnot_Click() {
             if (!CheckRegistration2010(this)) return;
-			if (m_currentlyShowing != 7) return;
+			if (m_currentlyShowing != Const.CONST_SHOWING_PRIMACKY) return;
 			m_Form.m_PrimackyDG.PrijimackyVyhodnot();
 		}
 
@@ -550,14 +550,14 @@ namespace agenda2 {
             FixMenuMena();
             // Only grids and views that display amounts are redrawn, so they show the newly chosen
             // currency.
-            if (m_currentlyShowing == 2) {
-                if (m_currentGrid == 14 || m_currentGrid == 48
-                    || m_currentGrid == 12 || m_currentGrid == 30
-                    || m_currentGrid == 31) {
+            if (m_currentlyShowing == Const.CONST_SHOWING_GRID) {
+                if (m_currentGrid == Const.CONST_GRID_KRUZOK || m_currentGrid == Const.CONST_GRID_PLATBA
+                    || m_currentGrid == Const.CONST_GRID_INVENTAR || m_currentGrid == Const.CONST_GRID_UCEBNICA_TYP
+                    || m_currentGrid == Const.CONST_GRID_SKLAD_UCEBNIC) {
                         GetMainGrid().Refresh();
                 }
-            } else if (m_currentlyShowing == 5
-                || m_currentlyShowing == 14) {
+            } else if (m_currentlyShowing == Const.CONST_SHOWING_KRUZKY
+                || m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV) {
                     if (this.HT != null) {
                         this.HT.comboKruzkyFilter_SelectedIndexChanged();
                     }
@@ -718,7 +718,7 @@ namespace agenda2 {
         public void menuHlavny() {
             // While view 22 is open, its report may refuse to close, and in that case the main
             // menu is not shown.
-            if (m_Form.m_currentlyShowing == 22 && !HAO.DBReport.OnClosing()) {
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REPORTOVAC && !HAO.DBReport.OnClosing()) {
                 return;
             }
                 
@@ -733,7 +733,7 @@ namespace agenda2 {
             MainTools.Tools.EvidujRunLog("Menu: "+ribbonControl.SelectedRibbonTabItem.Name);
             if (this.MC != null) this.MC.RibbonUprac();
 
-            if (m_Form != null && m_Form.m_currentlyShowing == 22) {
+            if (m_Form != null && m_Form.m_currentlyShowing == Const.CONST_SHOWING_REPORTOVAC) {
                 // When view 22 is shown and the newly selected tab is disabled, the selection
                 // moves to the form tab if that tab is enabled.
                 if (!ribbonControl.SelectedRibbonTabItem.Enabled && ribbonTabTlacivo != null && ribbonTabTlacivo.Enabled) {
@@ -902,7 +902,7 @@ namespace agenda2 {
         public void Search() {
             // The old search is used only when it is preferred and the list view with a ready grid
             // is shown. Otherwise the database search opens.
-            if (m_preferujeStarySearch && HAO != null && this.HAO.MainGrid != null && this.HAO.MainGrid.RootTable != null && m_Form.m_currentlyShowing == 2) {
+            if (m_preferujeStarySearch && HAO != null && this.HAO.MainGrid != null && this.HAO.MainGrid.RootTable != null && m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) {
                 SearchOld_Zoznam();
                 return;
             }

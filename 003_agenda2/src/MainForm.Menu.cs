@@ -25,7 +25,7 @@ namespace agenda2
         {
             // ukoncovanie programu must be logged out, to free license. Such line must be here as
             // there is no simple way to do this elsewhere
-            if (m_currentlyShowing == 1)
+            if (m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
             {
                 // In view 1 (grades), the close is cancelled unless the user answers Yes. Because
                 // the default button is No, pressing Enter or choosing Cancel keeps the program
@@ -42,8 +42,8 @@ namespace agenda2
                     return;
                 }
             }
-            else if (m_currentlyShowing == 14 ||
-                    m_currentlyShowing == 5)
+            else if (m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV ||
+                    m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
             {
                 // Views 14 and 5 share the m_KruzkyStudenti editor, so one modified flag covers
                 // both.
@@ -57,7 +57,7 @@ namespace agenda2
                     return;
                 }
             }
-            else if (m_Form.m_currentlyShowing == 22 && !m_Form.HAO.DBReport.OnClosing())
+            else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REPORTOVAC && !m_Form.HAO.DBReport.OnClosing())
             {
                 // In view 22 the report component decides for itself whether it may close. A false
                 // result keeps the form open and the user logged in.
@@ -416,8 +416,8 @@ namespace agenda2
             dialog.ShowDialog(this);
             dialog.Dispose();
             // After generation, the school-leaving exam grid is reloaded only if it is currently
-            // on screen (view 2, grid 4).
-            if (m_currentlyShowing == 2 && m_currentGrid == 4)
+            // on screen.
+            if (m_currentlyShowing == Const.CONST_SHOWING_GRID && m_currentGrid == Const.CONST_GRID_MATURITA)
             {
                 ShowMaturita();
             }
@@ -601,7 +601,7 @@ namespace agenda2
         /// </summary>
         public void menuUzatvorenieZnamok_Click()
         {
-            if (m_currentlyShowing != 1)
+            if (m_currentlyShowing != Const.CONST_SHOWING_ZNAMKY)
                 return;
             if (!m_ZnamkyDG.IsPohladVysvedcenie() && !m_ZnamkyDG.IsPohladKlasifikacia())
             {
@@ -712,9 +712,9 @@ namespace agenda2
         {
             // Selection commands apply only to grid views 2, 17, 18, 19 and 20, and only while the
             // main grid is visible with a root table.
-            if (m_currentlyShowing == 2 || m_currentlyShowing == 17 ||
-                m_currentlyShowing == 19 || m_currentlyShowing == 18
-                || m_currentlyShowing == 20)
+            if (m_currentlyShowing == Const.CONST_SHOWING_GRID || m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV ||
+                m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV || m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV
+                || m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                 if (GetMainGrid().Visible && GetMainGrid().RootTable != null)
                 {
@@ -733,9 +733,9 @@ namespace agenda2
         }
         private void menuOznacInverzne_Click(object sender, System.EventArgs e)
         {
-            if (m_currentlyShowing == 2 || m_currentlyShowing == 17 ||
-                m_currentlyShowing == 19 || m_currentlyShowing == 18
-                || m_currentlyShowing == 20)
+            if (m_currentlyShowing == Const.CONST_SHOWING_GRID || m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV ||
+                m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV || m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV
+                || m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                 if (GetMainGrid().Visible && GetMainGrid().RootTable != null)
                 {

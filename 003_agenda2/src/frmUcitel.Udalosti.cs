@@ -129,7 +129,7 @@ namespace agenda2
 
             // The column-based preselection runs only when the main form is in this showing state
             // and both register objects exist. Otherwise the combo keeps its designer default.
-            if (m_Form != null && m_Form.m_currentlyShowing == 19 && comboRegister != null && comboRegister.Enabled
+            if (m_Form != null && m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV && comboRegister != null && comboRegister.Enabled
                 && m_Form.m_controlRegisterUcitelov != null && m_Form.m_RegisterZiakov != null)
             { // daj, aby v editore zostal zvoleny register na tom stlpci, na ktory klikoli v registri
                 selectedRegister = m_Form.m_controlRegisterUcitelov.SelectedPismeno;
