@@ -502,39 +502,39 @@ public class controlHlavneAgendoveOkno : UserControl
             m_originalZoomFontSize = fontSize;
         }
 
-        float num = m_originalZoomFontSize;
+        float newFontSize = m_originalZoomFontSize;
         if (!reset)
         {
             if (plus)
             {
-                num = fontSize * 1.1f;
-                if (num > m_originalZoomFontSize * 2f)
+                newFontSize = fontSize * 1.1f;
+                if (newFontSize > m_originalZoomFontSize * 2f)
                 {
-                    num = fontSize;
+                    newFontSize = fontSize;
                 }
             }
             else
             {
-                num = fontSize / 1.1f;
-                if (num < m_originalZoomFontSize / 2f)
+                newFontSize = fontSize / 1.1f;
+                if (newFontSize < m_originalZoomFontSize / 2f)
                 {
-                    num = fontSize;
+                    newFontSize = fontSize;
                 }
             }
         }
 
         bool zmena = false;
-        if (num != fontSize)
+        if (newFontSize != fontSize)
         {
             // Snapping to the base within 0.1 absorbs float drift from repeated ×1.1 and ÷1.1, so
             // returning to the base restores it exactly.
-            if (Math.Abs(num - m_originalZoomFontSize) < 0.1)
+            if (Math.Abs(newFontSize - m_originalZoomFontSize) < 0.1)
             {
-                num = m_originalZoomFontSize;
+                newFontSize = m_originalZoomFontSize;
             }
 
-            ((Control)GetMainGrid()).Font = new Font(((Control)GetMainGrid()).Font.FontFamily, num, ((Control)GetMainGrid()).Font.Style);
-            m_lastZoomFontSize = num;
+            ((Control)GetMainGrid()).Font = new Font(((Control)GetMainGrid()).Font.FontFamily, newFontSize, ((Control)GetMainGrid()).Font.Style);
+            m_lastZoomFontSize = newFontSize;
             zmena = true;
         }
 
@@ -545,13 +545,13 @@ public class controlHlavneAgendoveOkno : UserControl
     {
         float fontSize = ((Control)GetMainGrid()).Font.Size;
         // The Icon column is shown only while the font is above 80% of the base size.
-        bool flag = fontSize > m_originalZoomFontSize * 0.8;
+        bool showIcon = fontSize > m_originalZoomFontSize * 0.8;
         if (GetMainGrid().RootTable.Columns.Contains("Icon"))
         {
             GridEXColumn gridEXColumn = GetMainGrid().RootTable.Columns["Icon"];
-            if (flag != gridEXColumn.Visible)
+            if (showIcon != gridEXColumn.Visible)
             {
-                gridEXColumn.Visible = flag;
+                gridEXColumn.Visible = showIcon;
             }
         }
 
@@ -562,7 +562,7 @@ public class controlHlavneAgendoveOkno : UserControl
             return;
         }
 
-        if (flag)
+        if (showIcon)
         {
             // RowHeight -1 hands row height back to the grid. Below 80% of the base, the height is
             // the measured "Ag" line height rounded to the nearest pixel.
@@ -668,28 +668,28 @@ public class controlHlavneAgendoveOkno : UserControl
         }
         else if (m_Form.m_currentGrid == 31)
         {
-            GridEXRow row2 = e.Row;
-            if (row2.Table.Columns.Contains("p_storno"))
+            GridEXRow row = e.Row;
+            if (row.Table.Columns.Contains("p_storno"))
             {
                 // p_storno is cast to int, so a non-integer column type would throw here. Values
                 // above 0 grey the row.
-                object value = ((DataRowView)(object)row2.DataRow)["p_storno"];
+                object value = ((DataRowView)(object)row.DataRow)["p_storno"];
                 if (value != DBNull.Value && (int)value > 0)
                 {
-                    row2.RowStyle = GetFormattingStyleDeleted();
+                    row.RowStyle = GetFormattingStyleDeleted();
                 }
             }
         }
         else if (m_Form.m_currentGrid == 12)
         {
-            GridEXRow row3 = e.Row;
-            if (row3.Table.Columns.Contains("Vyradene"))
+            GridEXRow row = e.Row;
+            if (row.Table.Columns.Contains("Vyradene"))
             {
-                object value2 = row3.Cells["Vyradene"].Value;
+                object value = row.Cells["Vyradene"].Value;
                 // The row is greyed only when the Vyradene cell value's text equals "Áno" exactly.
-                if (value2 != null && value2.ToString() == "Áno")
+                if (value != null && value.ToString() == "Áno")
                 {
-                    row3.RowStyle = GetFormattingStyleDeleted();
+                    row.RowStyle = GetFormattingStyleDeleted();
                 }
             }
         }
@@ -704,10 +704,10 @@ public class controlHlavneAgendoveOkno : UserControl
             // colour type. Other filter types are handled elsewhere.
             if (filterPodmienky != null && filterPodmienky.Aktivne && filterPodmienky.Typ == frmFilter.FilterTyp.farebne)
             {
-                GridEXRow row4 = e.Row;
-                if (frmFilter.isRowFiltered(m_Form, row4))
+                GridEXRow row = e.Row;
+                if (frmFilter.isRowFiltered(m_Form, row))
                 {
-                    row4.RowStyle = GetFormattingStyleHilite();
+                    row.RowStyle = GetFormattingStyleHilite();
                 }
             }
         }
@@ -790,23 +790,23 @@ public class controlHlavneAgendoveOkno : UserControl
             }
         }
 
-        int num = MainGrid.SelectedItems.Count;
+        int selectedCount = MainGrid.SelectedItems.Count;
         // With more than one selected item, only Record rows are counted, so group rows are
         // excluded. If that count throws, the raw item count is kept.
-        if (num > 1)
+        if (selectedCount > 1)
         {
             try
             {
-                int num2 = 0;
+                int recordCount = 0;
                 foreach (GridEXSelectedItem selectedItem in MainGrid.SelectedItems)
                 {
                     if (selectedItem.RowType == RowType.Record)
                     {
-                        num2++;
+                        recordCount++;
                     }
                 }
 
-                num = num2;
+                selectedCount = recordCount;
             }
             catch
             {
@@ -814,15 +814,15 @@ public class controlHlavneAgendoveOkno : UserControl
         }
 
         // When the count is unchanged, the label and ribbon are not touched.
-        if (num == m_lastSelectionCount)
+        if (selectedCount == m_lastSelectionCount)
         {
             return;
         }
 
-        textSelectionCount.Text = num.ToString();
+        textSelectionCount.Text = selectedCount.ToString();
         // The label is only ever made visible here, for counts above 1 in view 2. It is hidden
         // only by the early branch above.
-        if (!textSelectionCount.Visible && num > 1 && m_Form.m_currentlyShowing == 2)
+        if (!textSelectionCount.Visible && selectedCount > 1 && m_Form.m_currentlyShowing == 2)
         {
             textSelectionCount.Visible = true;
         }
@@ -832,8 +832,8 @@ public class controlHlavneAgendoveOkno : UserControl
             textSelectionCount.Top = btnVyberStlpcov.Top;
         }
 
-        m_lastSelectionCount = num;
-        ((BaseItem)m_Form.rbPocetOznacenych).Text = "Označených: " + num;
+        m_lastSelectionCount = selectedCount;
+        ((BaseItem)m_Form.rbPocetOznacenych).Text = "Označených: " + selectedCount;
     }
 
     /// <summary>
@@ -853,17 +853,17 @@ public class controlHlavneAgendoveOkno : UserControl
             return null;
         }
 
-        List<string> list = new List<string>();
+        List<string> columnNames = new List<string>();
         if (dataTable.PrimaryKey != null && dataTable.PrimaryKey.Length != 0)
         {
             DataColumn[] primaryKey = dataTable.PrimaryKey;
             foreach (DataColumn dataColumn in primaryKey)
             {
-                list.Add(dataColumn.ColumnName);
+                columnNames.Add(dataColumn.ColumnName);
             }
         }
 
-        return list;
+        return columnNames;
     }
 
     /// <summary>
@@ -915,30 +915,30 @@ public class controlHlavneAgendoveOkno : UserControl
             value = new Dictionary<string, int>();
         }
 
-        string text = null;
-        foreach (string item in iDColumnsForTable)
+        string rowKey = null;
+        foreach (string columnName in iDColumnsForTable)
         {
-            if (!dr.Table.Columns.Contains(item))
+            if (!dr.Table.Columns.Contains(columnName))
             {
                 return;
             }
 
-            string text2 = dr[item].ToString();
-            if (text == null)
+            string keyPart = dr[columnName].ToString();
+            if (rowKey == null)
             {
-                text = text2;
+                rowKey = keyPart;
             }
             else
             {
-                text = text + "#" + text2;
+                rowKey = rowKey + "#" + keyPart;
             }
         }
 
         // With no primary-key columns, the key stays null and no entry is written, but the table's
         // dictionary is still stored.
-        if (text != null)
+        if (rowKey != null)
         {
-            value[text] = 2;
+            value[rowKey] = 2;
         }
 
         m_selectionSave[tableName] = value;
@@ -962,8 +962,8 @@ public class controlHlavneAgendoveOkno : UserControl
             m_selectionSave = new Dictionary<string, Dictionary<string, int>>();
         }
 
-        string text = m_Form.m_CurrentViewTable;
-        if (text == null || text == "" || text == "Primacky")
+        string tableName = m_Form.m_CurrentViewTable;
+        if (tableName == null || tableName == "" || tableName == "Primacky")
         {
             return;
         }
@@ -971,20 +971,20 @@ public class controlHlavneAgendoveOkno : UserControl
         // When the table already has an entry, this is the same dictionary object, so the removals
         // below change it in place even if the count ends at zero. A new dictionary is stored only
         // if it is non-empty.
-        Dictionary<string, int> dictionary = null;
-        if (m_selectionSave.ContainsKey(text))
+        Dictionary<string, int> marks = null;
+        if (m_selectionSave.ContainsKey(tableName))
         {
-            dictionary = m_selectionSave[text];
+            marks = m_selectionSave[tableName];
         }
 
-        if (dictionary == null)
+        if (marks == null)
         {
-            dictionary = new Dictionary<string, int>();
+            marks = new Dictionary<string, int>();
         }
 
-        List<string> iDColumnsForTable = GetIDColumnsForTable(text);
-        bool flag = GetMainGrid().CurrentTable.Columns.Contains("Selektor");
-        if (flag && m_bMainGridShowSelektor)
+        List<string> iDColumnsForTable = GetIDColumnsForTable(tableName);
+        bool hasSelektor = GetMainGrid().CurrentTable.Columns.Contains("Selektor");
+        if (hasSelektor && m_bMainGridShowSelektor)
         {
             int rowCount = m_Form.GetMainGrid().RowCount;
             for (int i = 0; i < rowCount; i++)
@@ -995,66 +995,66 @@ public class controlHlavneAgendoveOkno : UserControl
                     continue;
                 }
 
-                DataRow row2 = ((DataRowView)(object)row.DataRow).Row;
-                if (row2 == null)
+                DataRow dataRow = ((DataRowView)(object)row.DataRow).Row;
+                if (dataRow == null)
                 {
                     continue;
                 }
 
-                string text2 = null;
-                foreach (string item in iDColumnsForTable)
+                string rowKey = null;
+                foreach (string columnName in iDColumnsForTable)
                 {
-                    if (!row2.Table.Columns.Contains(item))
+                    if (!dataRow.Table.Columns.Contains(columnName))
                     {
                         // A key column missing from the row's table ends the whole save at that
                         // point. Entries already changed in place stay changed.
                         return;
                     }
 
-                    string text3 = row2[item].ToString();
-                    if (text2 == null)
+                    string keyPart = dataRow[columnName].ToString();
+                    if (rowKey == null)
                     {
-                        text2 = text3;
+                        rowKey = keyPart;
                     }
                     else
                     {
-                        text2 = text2 + "#" + text3;
+                        rowKey = rowKey + "#" + keyPart;
                     }
                 }
 
-                if (text2 == null)
+                if (rowKey == null)
                 {
                     continue;
                 }
 
-                bool flag2 = row.Cells["Selektor"].Value != null && row.Cells["Selektor"].Value is bool && (bool)row.Cells["Selektor"].Value;
-                if (flag2)
+                bool isChecked = row.Cells["Selektor"].Value != null && row.Cells["Selektor"].Value is bool && (bool)row.Cells["Selektor"].Value;
+                if (isChecked)
                 {
-                    dictionary[text2] = 2;
+                    marks[rowKey] = 2;
                 }
-                else if (dictionary.ContainsKey(text2))
+                else if (marks.ContainsKey(rowKey))
                 {
-                    dictionary.Remove(text2);
+                    marks.Remove(rowKey);
                 }
             }
         }
 
         // Earlier plain selections are discarded so the 1 entries always reflect only the latest
         // grid selection. Checkbox marks (2) survive.
-        if (dictionary.Count > 0)
+        if (marks.Count > 0)
         {
-            List<string> list = new List<string>();
-            foreach (string key in dictionary.Keys)
+            List<string> plainKeys = new List<string>();
+            foreach (string key in marks.Keys)
             {
-                if (dictionary[key] == 1)
+                if (marks[key] == 1)
                 {
-                    list.Add(key);
+                    plainKeys.Add(key);
                 }
             }
 
-            foreach (string item2 in list)
+            foreach (string plainKey in plainKeys)
             {
-                dictionary.Remove(item2);
+                marks.Remove(plainKey);
             }
         }
 
@@ -1067,48 +1067,48 @@ public class controlHlavneAgendoveOkno : UserControl
                     continue;
                 }
 
-                GridEXRow row3 = selectedItem.GetRow();
-                if (row3 == null || row3.DataRow == null || !(row3.DataRow is DataRowView))
+                GridEXRow selectedRow = selectedItem.GetRow();
+                if (selectedRow == null || selectedRow.DataRow == null || !(selectedRow.DataRow is DataRowView))
                 {
                     continue;
                 }
 
-                DataRow row4 = ((DataRowView)(object)row3.DataRow).Row;
-                if (row4 != null)
+                DataRow selectedDataRow = ((DataRowView)(object)selectedRow.DataRow).Row;
+                if (selectedDataRow != null)
                 {
-                    string text4 = null;
-                    foreach (string item3 in iDColumnsForTable)
+                    string rowKey = null;
+                    foreach (string columnName in iDColumnsForTable)
                     {
-                        if (!row4.Table.Columns.Contains(item3))
+                        if (!selectedDataRow.Table.Columns.Contains(columnName))
                         {
                             return;
                         }
 
-                        string text5 = row4[item3].ToString();
-                        if (text4 == null)
+                        string keyPart = selectedDataRow[columnName].ToString();
+                        if (rowKey == null)
                         {
-                            text4 = text5;
+                            rowKey = keyPart;
                         }
                         else
                         {
-                            text4 = text4 + "#" + text5;
+                            rowKey = rowKey + "#" + keyPart;
                         }
                     }
 
                     // A selected row gets 1 only if it has no entry yet. When the Selektor column
                     // is hidden, an existing 2 is also downgraded to 1, so turning the column off
                     // keeps such rows as plain selections.
-                    if (text4 != null && (!dictionary.ContainsKey(text4) || (!m_bMainGridShowSelektor && dictionary[text4] == 2)))
+                    if (rowKey != null && (!marks.ContainsKey(rowKey) || (!m_bMainGridShowSelektor && marks[rowKey] == 2)))
                     {
-                        dictionary[text4] = 1;
+                        marks[rowKey] = 1;
                     }
                 }
             }
         }
 
-        if (dictionary.Count > 0)
+        if (marks.Count > 0)
         {
-            m_selectionSave[text] = dictionary;
+            m_selectionSave[tableName] = marks;
         }
     }
 
@@ -1123,8 +1123,8 @@ public class controlHlavneAgendoveOkno : UserControl
             return;
         }
 
-        string text = m_Form.m_CurrentViewTable;
-        if (text == null || text == "" || !m_bMainGridShowSelektor || !GetMainGrid().CurrentTable.Columns.Contains("Selektor"))
+        string tableName = m_Form.m_CurrentViewTable;
+        if (tableName == null || tableName == "" || !m_bMainGridShowSelektor || !GetMainGrid().CurrentTable.Columns.Contains("Selektor"))
         {
             return;
         }
@@ -1162,8 +1162,8 @@ public class controlHlavneAgendoveOkno : UserControl
             return;
         }
 
-        bool flag = m_bMainGridShowSelektor && AllowsSelectionSave();
-        if (flag)
+        bool showSelektor = m_bMainGridShowSelektor && AllowsSelectionSave();
+        if (showSelektor)
         {
             GridEXColumn gridEXColumn = null;
             if (GetMainGrid().CurrentTable.Columns.Contains("Selektor"))
@@ -1209,17 +1209,17 @@ public class controlHlavneAgendoveOkno : UserControl
                 gridEXColumn.AutoSize();
             }
         }
-        else if (!flag)
+        else if (!showSelektor)
         {
             try
             {
                 GridEXTable currentTable = GetMainGrid().CurrentTable;
                 if (currentTable.Columns.Contains("Selektor"))
                 {
-                    GridEXColumn gridEXColumn2 = currentTable.Columns["Selektor"];
-                    if (gridEXColumn2 != null)
+                    GridEXColumn selektorColumn = currentTable.Columns["Selektor"];
+                    if (selektorColumn != null)
                     {
-                        gridEXColumn2.Visible = false;
+                        selektorColumn.Visible = false;
                     }
                 }
             }
@@ -1244,14 +1244,14 @@ public class controlHlavneAgendoveOkno : UserControl
             return;
         }
 
-        string text = m_Form.m_CurrentViewTable;
-        if (text == null || text == "")
+        string tableName = m_Form.m_CurrentViewTable;
+        if (tableName == null || tableName == "")
         {
             return;
         }
 
         ShowSelektorColumn();
-        if (m_selectionSave == null || !m_selectionSave.ContainsKey(text))
+        if (m_selectionSave == null || !m_selectionSave.ContainsKey(tableName))
         {
             return;
         }
@@ -1259,12 +1259,12 @@ public class controlHlavneAgendoveOkno : UserControl
         m_selectionUpdateRekurziaCounter++;
         try
         {
-            Dictionary<string, int> dictionary = m_selectionSave[text];
-            if (dictionary.Count > 0)
+            Dictionary<string, int> marks = m_selectionSave[tableName];
+            if (marks.Count > 0)
             {
-                List<string> iDColumnsForTable = GetIDColumnsForTable(text);
+                List<string> iDColumnsForTable = GetIDColumnsForTable(tableName);
                 int rowCount = m_Form.GetMainGrid().RowCount;
-                Dictionary<string, int> dictionary2 = new Dictionary<string, int>();
+                Dictionary<string, int> rowIndexByKey = new Dictionary<string, int>();
                 for (int i = 0; i < rowCount; i++)
                 {
                     GridEXRow row = m_Form.GetMainGrid().GetRow(i);
@@ -1273,70 +1273,70 @@ public class controlHlavneAgendoveOkno : UserControl
                         continue;
                     }
 
-                    DataRow row2 = ((DataRowView)(object)row.DataRow).Row;
-                    if (row2 == null)
+                    DataRow dataRow = ((DataRowView)(object)row.DataRow).Row;
+                    if (dataRow == null)
                     {
                         continue;
                     }
 
-                    string text2 = null;
-                    foreach (string item in iDColumnsForTable)
+                    string rowKey = null;
+                    foreach (string columnName in iDColumnsForTable)
                     {
-                        if (!row2.Table.Columns.Contains(item))
+                        if (!dataRow.Table.Columns.Contains(columnName))
                         {
                             return;
                         }
 
-                        string text3 = row2[item].ToString();
-                        if (text2 == null)
+                        string keyPart = dataRow[columnName].ToString();
+                        if (rowKey == null)
                         {
-                            text2 = text3;
+                            rowKey = keyPart;
                         }
                         else
                         {
-                            text2 = text2 + "#" + text3;
+                            rowKey = rowKey + "#" + keyPart;
                         }
                     }
 
                     // Maps each row key to its first grid index. A later row with the same key is
                     // not selected.
-                    if (text2 != null && !dictionary2.ContainsKey(text2))
+                    if (rowKey != null && !rowIndexByKey.ContainsKey(rowKey))
                     {
-                        dictionary2.Add(text2, i);
+                        rowIndexByKey.Add(rowKey, i);
                     }
                 }
 
                 m_Form.GetMainGrid().SelectedItems.Clear();
-                bool flag = GetMainGrid().CurrentTable.Columns.Contains("Selektor");
-                int num = -1;
-                foreach (string key in dictionary.Keys)
+                bool hasSelektor = GetMainGrid().CurrentTable.Columns.Contains("Selektor");
+                int firstIndex = -1;
+                foreach (string key in marks.Keys)
                 {
-                    int num2 = dictionary[key];
+                    int mark = marks[key];
                     // Mark 0 is never restored. Mark 2 is skipped while the Selektor column is
                     // hidden. Keys of rows no longer in the grid are ignored.
-                    if (num2 == 0 || (!m_bMainGridShowSelektor && num2 == 2) || !dictionary2.ContainsKey(key))
+                    if (mark == 0 || (!m_bMainGridShowSelektor && mark == 2) || !rowIndexByKey.ContainsKey(key))
                     {
                         continue;
                     }
 
-                    int num3 = dictionary2[key];
-                    m_Form.GetMainGrid().SelectedItems.Add(num3);
+                    int rowIndex = rowIndexByKey[key];
+                    m_Form.GetMainGrid().SelectedItems.Add(rowIndex);
                     // The first restored key, in dictionary enumeration order, becomes the current
                     // row.
-                    if (num == -1)
+                    if (firstIndex == -1)
                     {
-                        num = num3;
-                        m_Form.GetMainGrid().Row = num;
+                        firstIndex = rowIndex;
+                        m_Form.GetMainGrid().Row = firstIndex;
                     }
 
-                    if (flag && num2 == 2)
+                    if (hasSelektor && mark == 2)
                     {
-                        GridEXRow row3 = m_Form.GetMainGrid().GetRow(num3);
-                        if (row3 != null)
+                        GridEXRow markedRow = m_Form.GetMainGrid().GetRow(rowIndex);
+                        if (markedRow != null)
                         {
-                            row3.BeginEdit();
-                            row3.Cells["Selektor"].Value = true;
-                            row3.EndEdit();
+                            markedRow.BeginEdit();
+                            markedRow.Cells["Selektor"].Value = true;
+                            markedRow.EndEdit();
                         }
                     }
                 }
@@ -1410,25 +1410,25 @@ public class controlHlavneAgendoveOkno : UserControl
                 return;
             }
 
-            bool flag = false;
+            bool showPriprsali = false;
             if (MainGrid.SelectedItems.Count == 1 && MainGrid.SelectedItems[0].RowType == RowType.Record)
             {
-                GridEXRow row2 = MainGrid.SelectedItems[0].GetRow();
-                if (row2 != null)
+                GridEXRow selectedRow = MainGrid.SelectedItems[0].GetRow();
+                if (selectedRow != null)
                 {
-                    DataRowView dataRowView = (DataRowView)(object)row2.DataRow;
+                    DataRowView dataRowView = (DataRowView)(object)selectedRow.DataRow;
                     if (dataRowView.Row["p_vyprsal_v_roku"] != DBNull.Value)
                     {
-                        flag = true;
+                        showPriprsali = true;
                     }
                 }
             }
 
             // In grid 9, the PredmetyPriprsali menu item is visible only when exactly one record
             // is selected and its p_vyprsal_v_roku is not DBNull.
-            if (MC.FindPolozka("PredmetyPriprsali").Visible != flag)
+            if (MC.FindPolozka("PredmetyPriprsali").Visible != showPriprsali)
             {
-                MC.FindPolozka("PredmetyPriprsali").Visible = flag;
+                MC.FindPolozka("PredmetyPriprsali").Visible = showPriprsali;
             }
         }
     }
@@ -1490,41 +1490,41 @@ public class controlHlavneAgendoveOkno : UserControl
         if (MainForm.m_reg2008cached && MainGrid.CurrentTable != null && MainGrid.CurrentTable.Groups != null)
         {
             GridEXGroupCollection groups = MainGrid.CurrentTable.Groups;
-            foreach (GridEXGroup item in groups)
+            foreach (GridEXGroup group in groups)
             {
-                if (item.Column.Key == "TriedaMeno" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 1)
+                if (group.Column.Key == "TriedaMeno" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 1)
                 {
                     GroupInterval groupInterval = GroupInterval.None;
-                    if (item.GroupInterval != groupInterval)
+                    if (group.GroupInterval != groupInterval)
                     {
-                        item.GroupInterval = groupInterval;
+                        group.GroupInterval = groupInterval;
                     }
                 }
 
-                if (item.Column.Key == "YearID" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 4)
+                if (group.Column.Key == "YearID" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 4)
                 {
                     GroupInterval groupInterval2 = GroupInterval.Value;
-                    if (item.GroupInterval != groupInterval2)
+                    if (group.GroupInterval != groupInterval2)
                     {
-                        item.GroupInterval = groupInterval2;
+                        group.GroupInterval = groupInterval2;
                     }
                 }
 
-                if (item.Column.Key == "p_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 9)
+                if (group.Column.Key == "p_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 9)
                 {
                     GroupInterval groupInterval3 = GroupInterval.Value;
-                    if (item.GroupInterval != groupInterval3)
+                    if (group.GroupInterval != groupInterval3)
                     {
-                        item.GroupInterval = groupInterval3;
+                        group.GroupInterval = groupInterval3;
                     }
                 }
 
-                if (item.Column.Key == "order_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 16)
+                if (group.Column.Key == "order_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 16)
                 {
                     GroupInterval groupInterval4 = GroupInterval.None;
-                    if (item.GroupInterval != groupInterval4)
+                    if (group.GroupInterval != groupInterval4)
                     {
-                        item.GroupInterval = groupInterval4;
+                        group.GroupInterval = groupInterval4;
                     }
                 }
             }
@@ -1597,15 +1597,15 @@ public class controlHlavneAgendoveOkno : UserControl
             font = ((Control)MainGrid).Font;
         }
 
-        Font font2 = null;
+        Font boldFont = null;
         if (font != null)
         {
-            font2 = new Font(font.FontFamily, font.Size, FontStyle.Bold);
+            boldFont = new Font(font.FontFamily, font.Size, FontStyle.Bold);
         }
 
-        if (font2 != null)
+        if (boldFont != null)
         {
-            gec.CellStyle.Font = font2;
+            gec.CellStyle.Font = boldFont;
         }
     }
 
@@ -1617,68 +1617,68 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     private int FindBestRowMatch(int startRow)
     {
-        ArrayList arrayList = new ArrayList();
+        ArrayList columns = new ArrayList();
         foreach (GridEXColumn column in MainGrid.CurrentTable.Columns)
         {
             if (column.Visible && !(column.Key == "Icon"))
             {
-                int num = 0;
+                int insertAt = 0;
                 // Insertion by Position keeps the column list sorted left to right. A column whose
                 // Position equals an earlier one goes after it.
-                for (; num < arrayList.Count; num++)
+                for (; insertAt < columns.Count; insertAt++)
                 {
-                    GridEXColumn gridEXColumn = (GridEXColumn)arrayList[num];
-                    if (gridEXColumn.Position > column.Position)
+                    GridEXColumn placedColumn = (GridEXColumn)columns[insertAt];
+                    if (placedColumn.Position > column.Position)
                     {
                         break;
                     }
                 }
 
-                arrayList.Insert(num, column);
+                columns.Insert(insertAt, column);
             }
         }
 
         int result = -1;
-        int num2 = -1;
+        int bestOffset = -1;
         int rowCount = MainGrid.RowCount;
         for (int k = 0; k < rowCount; k++)
         {
             // The modulo makes the walk wrap, so startRow == RowCount (passed as row + 1 from the
             // last row) starts again at row 0.
-            int num3 = (startRow + k) % rowCount;
-            GridEXRow row = MainGrid.GetRow(num3);
+            int rowIndex = (startRow + k) % rowCount;
+            GridEXRow row = MainGrid.GetRow(rowIndex);
             if (row.RowType != RowType.Record || row.DataRow == null)
             {
                 continue;
             }
 
-            foreach (GridEXColumn item in arrayList)
+            foreach (GridEXColumn searchColumn in columns)
             {
-                string text = row.Cells[item].Text;
+                string cellText = row.Cells[searchColumn].Text;
                 // Only the cell text is lowercased here. gridSearchWord is built from lowercased
                 // chars in MainGrid_KeyPress, so both sides compare in lower case.
-                int num4 = text.ToLower().IndexOf(gridSearchWord);
-                if (num4 >= 0)
+                int offset = cellText.ToLower().IndexOf(gridSearchWord);
+                if (offset >= 0)
                 {
                     // A strictly smaller offset is needed to replace the result. On a tie, the row
                     // met first from startRow wins, which keeps the current row when it already
                     // matches.
-                    if (num2 == -1 || num4 < num2)
+                    if (bestOffset == -1 || offset < bestOffset)
                     {
-                        num2 = num4;
-                        result = num3;
+                        bestOffset = offset;
+                        result = rowIndex;
                     }
 
                     // An offset of 0 is a prefix match and cannot be beaten, so the column and row
                     // loops both stop.
-                    if (num2 == 0)
+                    if (bestOffset == 0)
                     {
                         break;
                     }
                 }
             }
 
-            if (num2 == 0)
+            if (bestOffset == 0)
             {
                 break;
             }
@@ -1710,9 +1710,9 @@ public class controlHlavneAgendoveOkno : UserControl
             return;
         }
 
-        int num = MainGrid.RowCount;
+        int rowCount = MainGrid.RowCount;
         // With zero or one row there is nothing to jump to.
-        if (num <= 1)
+        if (rowCount <= 1)
         {
             return;
         }
@@ -1735,21 +1735,21 @@ public class controlHlavneAgendoveOkno : UserControl
         gridSearchWord += c;
         try
         {
-            int num2 = FindBestRowMatch(row);
-            if (num2 != -1)
+            int match = FindBestRowMatch(row);
+            if (match != -1)
             {
-                if (num2 != row)
+                if (match != row)
                 {
-                    MainGrid.Row = num2;
+                    MainGrid.Row = match;
                 }
             }
             else if (gridSearchWord.Length > 0)
             {
                 gridSearchWord = gridSearchWord.Substring(0, gridSearchWord.Length - 1);
-                num2 = FindBestRowMatch(row + 1);
-                if (num2 != row)
+                match = FindBestRowMatch(row + 1);
+                if (match != row)
                 {
-                    MainGrid.Row = num2;
+                    MainGrid.Row = match;
                 }
             }
         }
@@ -1826,7 +1826,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     return;
                 }
 
-                bool flag = false;
+                bool allowEdit = false;
                 if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 4 && MainGrid.CurrentLayout.Key == "Základ")
                 {
                     if (!m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.MATURITA_ZNAMKY))
@@ -1835,7 +1835,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                     else
                     {
-                        flag = true;
+                        allowEdit = true;
                     }
                 }
 
@@ -1847,7 +1847,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                     else
                     {
-                        flag = true;
+                        allowEdit = true;
                     }
                 }
 
@@ -1859,11 +1859,11 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                     else
                     {
-                        flag = true;
+                        allowEdit = true;
                     }
                 }
 
-                if (flag)
+                if (allowEdit)
                 {
                     evberaMessageBox.Show(this, "Priame editovanie povolené.", "Edu Agenda - Oznam", MessageBoxButtons.OK, "ok", 1000);
                     MainGrid.AllowEdit = InheritableBoolean.True;
@@ -1880,46 +1880,45 @@ public class controlHlavneAgendoveOkno : UserControl
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    byte[] array = Tools.ReadFile(openFileDialog.FileName);
-                    string[] array2 = Encoding.UTF8.GetString(array).Split('\n');
+                    byte[] fileBytes = Tools.ReadFile(openFileDialog.FileName);
+                    string[] lines = Encoding.UTF8.GetString(fileBytes).Split('\n');
                     m_Form.mainProgress = new progress();
-                    m_Form.mainProgress.SetMax(array2.Length);
+                    m_Form.mainProgress.SetMax(lines.Length);
                     m_Form.mainProgress.Show();
                     m_Form.BeginWaitCursor();
                     bool conAlreadyWasOpen = m_Form.m_DataManag.SafeOpenConnection();
-                    int num = 0;
-                    int num2 = 0;
-                    int num3 = 0;
-                    bool flag2 = false;
-                    string[] array3 = array2;
-                    foreach (string text in array3)
+                    int lineNumber = 0;
+                    int okCount = 0;
+                    int errorCount = 0;
+                    bool cancelled = false;
+                    foreach (string line in lines)
                     {
                         m_Form.mainProgress.MoveNext();
-                        num++;
+                        lineNumber++;
                         // Trim also removes a trailing '\r', so files with CRLF line ends give
                         // clean command text.
-                        string text2 = text.Trim();
-                        if (!(text2 == ""))
+                        string command = line.Trim();
+                        if (!(command == ""))
                         {
                             try
                             {
-                                OleDbCommand oleDbCommand = new OleDbCommand(text2, m_Form.m_db.mainDBConnection);
+                                OleDbCommand oleDbCommand = new OleDbCommand(command, m_Form.m_db.mainDBConnection);
                                 oleDbCommand.ExecuteNonQuery();
-                                num2++;
+                                okCount++;
                             }
                             catch (Exception ex)
                             {
-                                num3++;
-                                string text3 = ex.Message;
+                                errorCount++;
+                                string message = ex.Message;
                                 // Failures whose message contains "index" are only counted. Others
                                 // are shown, and Cancel stops the remaining lines and suppresses
                                 // the summary.
-                                if (text3.IndexOf("index") < 0)
+                                if (message.IndexOf("index") < 0)
                                 {
-                                    Console.WriteLine(num + ": " + text3);
-                                    if (evberaMessageBox.Show(this, text3, "Edu Agenda - Chybové hlásenie", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                                    Console.WriteLine(lineNumber + ": " + message);
+                                    if (evberaMessageBox.Show(this, message, "Edu Agenda - Chybové hlásenie", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                                     {
-                                        flag2 = true;
+                                        cancelled = true;
                                         break;
                                     }
                                 }
@@ -1930,11 +1929,11 @@ public class controlHlavneAgendoveOkno : UserControl
                     m_Form.EndWaitCursor();
                     m_Form.mainProgress.Hide();
                     m_Form.m_DataManag.SafeCloseConnection(conAlreadyWasOpen);
-                    if (!flag2)
+                    if (!cancelled)
                     {
                         // The first number is the count of all lines read, blank ones included. OK
                         // and EX count executed and failed commands.
-                        evberaMessageBox.Show(m_Form, "Podarilo sa vykonať " + array2.Length + " zmien. OK:" + num2 + " - EX:" + num3, "Edu Agenda - Oznam");
+                        evberaMessageBox.Show(m_Form, "Podarilo sa vykonať " + lines.Length + " zmien. OK:" + okCount + " - EX:" + errorCount, "Edu Agenda - Oznam");
                     }
 
                     // Once a file was chosen, the application exits after the run, whether it
@@ -2026,31 +2025,31 @@ public class controlHlavneAgendoveOkno : UserControl
                 return;
             }
 
-            bool flag = GetMainGrid().CurrentTable.Columns.Contains("Selektor");
-            if (flag && m_bMainGridShowSelektor)
+            bool hasSelektor = GetMainGrid().CurrentTable.Columns.Contains("Selektor");
+            if (hasSelektor && m_bMainGridShowSelektor)
             {
-                int num = -1;
+                int newValue = -1;
                 int rowCount = m_Form.GetMainGrid().RowCount;
                 for (int i = 0; i < rowCount; i++)
                 {
                     GridEXRow row = m_Form.GetMainGrid().GetRow(i);
                     if (row != null && row.RowType == RowType.Record && row.DataRow != null && row.DataRow is DataRowView)
                     {
-                        bool flag2 = true;
+                        bool isChecked = true;
                         if (row.Cells["Selektor"].Value == null || (row.Cells["Selektor"].Value is bool && !(bool)row.Cells["Selektor"].Value))
                         {
-                            flag2 = false;
+                            isChecked = false;
                         }
 
                         // The first record row decides the bulk action: if it is checked, all rows
                         // are cleared; if it is unchecked or empty, all rows are checked.
-                        if (num == -1)
+                        if (newValue == -1)
                         {
-                            num = (flag2 ? 0 : 1);
+                            newValue = (isChecked ? 0 : 1);
                         }
 
                         row.BeginEdit();
-                        row.Cells["Selektor"].Value = num == 1;
+                        row.Cells["Selektor"].Value = newValue == 1;
                         row.EndEdit();
                     }
                 }
@@ -2078,7 +2077,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     private void controlHlavneAgendoveOkno_Resize(object sender, EventArgs e)
     {
-        int num = 0;
+        int top = 0;
         if (m_currentGridTopControl != null)
         {
             if (m_currentGridTopControl == m_controlZnamkyVysvedcenieDetail)
@@ -2095,18 +2094,18 @@ public class controlHlavneAgendoveOkno : UserControl
                 }
             }
 
-            num = m_currentGridTopControl.Bottom + 5;
+            top = m_currentGridTopControl.Bottom + 5;
         }
         else if (m_Form.m_currentlyShowing == 21)
         {
-            num = buttonSaveZnamky.Bottom + 5;
+            top = buttonSaveZnamky.Bottom + 5;
         }
 
         if (MainGrid != null)
         {
             ((Control)MainGrid).Left = 0;
             ((Control)MainGrid).Width = Width;
-            ((Control)MainGrid).Top = num;
+            ((Control)MainGrid).Top = top;
             ((Control)MainGrid).Height = Height - ((Control)MainGrid).Top;
             btnVyberStlpcov.Top = ((Control)MainGrid).Top + 7;
             btnSelektor.Top = btnVyberStlpcov.Top;
@@ -2118,7 +2117,7 @@ public class controlHlavneAgendoveOkno : UserControl
         {
             m_controlDBReport.Left = 0;
             m_controlDBReport.Width = Width;
-            m_controlDBReport.Top = num;
+            m_controlDBReport.Top = top;
             m_controlDBReport.Height = Height - m_controlDBReport.Top;
         }
 
@@ -2126,14 +2125,14 @@ public class controlHlavneAgendoveOkno : UserControl
         {
             // When the save button is enabled, dataGridZnamky is always pushed below it, even if
             // no top control is shown.
-            if (buttonSaveZnamky.Enabled && num < buttonSaveZnamky.Bottom + 5)
+            if (buttonSaveZnamky.Enabled && top < buttonSaveZnamky.Bottom + 5)
             {
-                num = buttonSaveZnamky.Bottom + 5;
+                top = buttonSaveZnamky.Bottom + 5;
             }
 
             dataGridZnamky.Left = 0;
             dataGridZnamky.Width = Width;
-            dataGridZnamky.Top = num;
+            dataGridZnamky.Top = top;
             dataGridZnamky.Height = Height - dataGridZnamky.Top;
         }
 
@@ -2444,10 +2443,10 @@ public class controlHlavneAgendoveOkno : UserControl
                 {
                     gridEXFieldChooser.Width = Math.Max(gridEXFieldChooser.Width, 250);
                     gridEXFieldChooser.Height = Math.Max(gridEXFieldChooser.Height, 400);
-                    int num = m_Form.Left + ((Control)MainGrid).Right + Left;
-                    if (gridEXFieldChooser.Left > num)
+                    int rightEdge = m_Form.Left + ((Control)MainGrid).Right + Left;
+                    if (gridEXFieldChooser.Left > rightEdge)
                     {
-                        gridEXFieldChooser.Left = num - gridEXFieldChooser.Width;
+                        gridEXFieldChooser.Left = rightEdge - gridEXFieldChooser.Width;
                     }
                 }
 
@@ -2458,12 +2457,12 @@ public class controlHlavneAgendoveOkno : UserControl
 
     public void UpdateSelektorButtonsUI()
     {
-        string text = null;
-        text = ((!m_bMainGridShowSelektor) ? "Možnosť zapamätať si označenie pre každý riadok tabuľky - zobraziť v každom riadku zaškrtávač" : "Skryť možnosť zapamätať si označenie pre každý riadok tabuľky - schovať zaškrtávač na začiatku riadku");
+        string tooltip = null;
+        tooltip = ((!m_bMainGridShowSelektor) ? "Možnosť zapamätať si označenie pre každý riadok tabuľky - zobraziť v každom riadku zaškrtávač" : "Skryť možnosť zapamätať si označenie pre každý riadok tabuľky - schovať zaškrtávač na začiatku riadku");
         AgendaMenuItem agendaMenuItem = m_Form.m_menuControls.FindPolozka("Selektor");
         agendaMenuItem.SetChecked(m_bMainGridShowSelektor);
-        m_Form.mainTooltip.SetToolTip(btnSelektor, text);
-        agendaMenuItem.SetToolTip(text);
+        m_Form.mainTooltip.SetToolTip(btnSelektor, tooltip);
+        agendaMenuItem.SetToolTip(tooltip);
     }
 
     /// <summary>
