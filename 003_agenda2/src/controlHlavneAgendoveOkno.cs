@@ -673,7 +673,7 @@ public class controlHlavneAgendoveOkno : UserControl
             {
                 // p_storno is cast to int, so a non-integer column type would throw here. Values
                 // above 0 grey the row.
-                object value = ((DataRowView)(object)row.DataRow)["p_storno"];
+                object value = ((DataRowView)row.DataRow)["p_storno"];
                 if (value != DBNull.Value && (int)value > 0)
                 {
                     row.RowStyle = GetFormattingStyleDeleted();
@@ -995,7 +995,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     continue;
                 }
 
-                DataRow dataRow = ((DataRowView)(object)row.DataRow).Row;
+                DataRow dataRow = ((DataRowView)row.DataRow).Row;
                 if (dataRow == null)
                 {
                     continue;
@@ -1073,7 +1073,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     continue;
                 }
 
-                DataRow selectedDataRow = ((DataRowView)(object)selectedRow.DataRow).Row;
+                DataRow selectedDataRow = ((DataRowView)selectedRow.DataRow).Row;
                 if (selectedDataRow != null)
                 {
                     string rowKey = null;
@@ -1273,7 +1273,7 @@ public class controlHlavneAgendoveOkno : UserControl
                         continue;
                     }
 
-                    DataRow dataRow = ((DataRowView)(object)row.DataRow).Row;
+                    DataRow dataRow = ((DataRowView)row.DataRow).Row;
                     if (dataRow == null)
                     {
                         continue;
@@ -1401,7 +1401,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 GridEXRow row = MainGrid.SelectedItems[0].GetRow();
                 if (row != null && row.Table.Columns.Contains("PlanVzdelavaciID"))
                 {
-                    m_Form.PlanVzdelavaciID = (int)((DataRowView)(object)row.DataRow)["PlanVzdelavaciID"];
+                    m_Form.PlanVzdelavaciID = (int)((DataRowView)row.DataRow)["PlanVzdelavaciID"];
                 }
             }
 
@@ -1416,7 +1416,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 GridEXRow selectedRow = MainGrid.SelectedItems[0].GetRow();
                 if (selectedRow != null)
                 {
-                    DataRowView dataRowView = (DataRowView)(object)selectedRow.DataRow;
+                    DataRowView dataRowView = (DataRowView)selectedRow.DataRow;
                     if (dataRowView.Row["p_vyprsal_v_roku"] != DBNull.Value)
                     {
                         showPriprsali = true;
@@ -1494,37 +1494,33 @@ public class controlHlavneAgendoveOkno : UserControl
             {
                 if (group.Column.Key == "TriedaMeno" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 1)
                 {
-                    GroupInterval groupInterval = GroupInterval.None;
-                    if (group.GroupInterval != groupInterval)
+                    if (group.GroupInterval != GroupInterval.None)
                     {
-                        group.GroupInterval = groupInterval;
+                        group.GroupInterval = GroupInterval.None;
                     }
                 }
 
                 if (group.Column.Key == "YearID" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 4)
                 {
-                    GroupInterval groupInterval2 = GroupInterval.Value;
-                    if (group.GroupInterval != groupInterval2)
+                    if (group.GroupInterval != GroupInterval.Value)
                     {
-                        group.GroupInterval = groupInterval2;
+                        group.GroupInterval = GroupInterval.Value;
                     }
                 }
 
                 if (group.Column.Key == "p_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 9)
                 {
-                    GroupInterval groupInterval3 = GroupInterval.Value;
-                    if (group.GroupInterval != groupInterval3)
+                    if (group.GroupInterval != GroupInterval.Value)
                     {
-                        group.GroupInterval = groupInterval3;
+                        group.GroupInterval = GroupInterval.Value;
                     }
                 }
 
                 if (group.Column.Key == "order_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 16)
                 {
-                    GroupInterval groupInterval4 = GroupInterval.None;
-                    if (group.GroupInterval != groupInterval4)
+                    if (group.GroupInterval != GroupInterval.None)
                     {
-                        group.GroupInterval = groupInterval4;
+                        group.GroupInterval = GroupInterval.None;
                     }
                 }
             }
@@ -1790,7 +1786,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 GridEXRow row = MainGrid.GetRow();
                 if (row != null && row.RowType == RowType.Record)
                 {
-                    m_Form.Edit((DataRowView)(object)row.DataRow);
+                    m_Form.Edit((DataRowView)row.DataRow);
                 }
             }
             else if (e.KeyCode == Keys.R)
@@ -2457,8 +2453,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
     public void UpdateSelektorButtonsUI()
     {
-        string tooltip = null;
-        tooltip = ((!m_bMainGridShowSelektor) ? "Možnosť zapamätať si označenie pre každý riadok tabuľky - zobraziť v každom riadku zaškrtávač" : "Skryť možnosť zapamätať si označenie pre každý riadok tabuľky - schovať zaškrtávač na začiatku riadku");
+        string tooltip = (!m_bMainGridShowSelektor) ? "Možnosť zapamätať si označenie pre každý riadok tabuľky - zobraziť v každom riadku zaškrtávač" : "Skryť možnosť zapamätať si označenie pre každý riadok tabuľky - schovať zaškrtávač na začiatku riadku";
         AgendaMenuItem agendaMenuItem = m_Form.m_menuControls.FindPolozka("Selektor");
         agendaMenuItem.SetChecked(m_bMainGridShowSelektor);
         m_Form.mainTooltip.SetToolTip(btnSelektor, tooltip);
