@@ -7,15 +7,15 @@ namespace obrivex.CipoveKarty
     {
         public static string ByteArrayToHex(byte[] data)
         {
-            string charArray = "0123456789ABCDEF";
-            StringBuilder builder1 = new StringBuilder((int)(data.Length * 2));
-            for (int num1 = 0; num1 < data.Length; num1++)
+            string hexDigits = "0123456789ABCDEF";
+            StringBuilder builder = new StringBuilder(data.Length * 2);
+            for (int i = 0; i < data.Length; i++)
             {
-                byte num2 = data[num1];
-                builder1.Append(charArray[num2 / 0x10]);
-                builder1.Append(charArray[num2 % 0x10]);
+                byte value = data[i];
+                builder.Append(hexDigits[value / 0x10]);
+                builder.Append(hexDigits[value % 0x10]);
             }
-            return builder1.ToString();
+            return builder.ToString();
         }
 
         public static string HexToNumberString(string hex)
