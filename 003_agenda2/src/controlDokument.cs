@@ -535,10 +535,10 @@ namespace agenda2
                     sb.Append( "</body>\n" );
                     sb.Append( "</html>" );
                     // A single fixed file in the temp folder is overwritten on every display.
-                    string text2 = Tools.GetTempDir() + "/sprava_cast.html";
-                    Tools.WriteFile( text2, Encoding.UTF8.GetBytes( sb.ToString() ) );
+                    string htmlPath = Tools.GetTempDir() + "/sprava_cast.html";
+                    Tools.WriteFile( htmlPath, Encoding.UTF8.GetBytes( sb.ToString() ) );
                     object o = System.Reflection.Missing.Value;
-                    axWebBrowser.Navigate( text2, ref o, ref o, ref o, ref o );
+                    axWebBrowser.Navigate( htmlPath, ref o, ref o, ref o, ref o );
                     webShowingHTMLData = webShowHTMLData;
                 }
         }
