@@ -2548,8 +2548,7 @@ namespace agenda2
 				{
 					return -1;
 				}
-				int item1 = ((MainTools.ComboItem) MC.comboTriedyFilter.SelectedItem).mValue;
-				return item1;
+				return ((MainTools.ComboItem) MC.comboTriedyFilter.SelectedItem).mValue;
 			}
 			catch
 			{
@@ -2608,8 +2607,7 @@ namespace agenda2
 				{
 					return -1;
 				}
-				int item1 = ((MainTools.ComboItem) MC.comboKniznicaTyp.SelectedItem).mValue;
-				return item1;
+				return ((MainTools.ComboItem) MC.comboKniznicaTyp.SelectedItem).mValue;
 			}
 			catch
 			{
