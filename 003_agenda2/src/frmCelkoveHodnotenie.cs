@@ -57,28 +57,28 @@ namespace agenda2
             {
                 // The value must not be null, or Replace throws. Call this after SetRod, because
                 // SetRod clears the list and the selection.
-                string text = value;
+                string grade = value;
                 // pamataj na povodne hodnotenie, aby sa dalo zistit, ci bolo zmenene
-                m_originalCelkoveHodnotenie = text;
+                m_originalCelkoveHodnotenie = grade;
 
                 // preved hodnotenie aj do druheho pohlavia
-                string text2 = text.Replace("prospela", "prospel");
+                string otherGenderGrade = grade.Replace("prospela", "prospel");
                 // A feminine grade becomes masculine; otherwise a masculine one becomes feminine,
                 // e.g. "prospela veľmi dobre" gives "prospel veľmi dobre" and "neprospel" gives
                 // "neprospela". This lets a saved grade match whichever gender list is loaded.
-                if (text2 == text && !(text2.Contains("prospela")))
+                if (otherGenderGrade == grade && !(otherGenderGrade.Contains("prospela")))
                 {
-                    text2 = text2.Replace("prospel", "prospela");
+                    otherGenderGrade = otherGenderGrade.Replace("prospel", "prospela");
                 }
-                if (text == "neklasifikovaný") text2 = "neklasifikovaná";
-                else if (text == "neklasifikovaná") text2 = "neklasifikovaný";
+                if (grade == "neklasifikovaný") otherGenderGrade = "neklasifikovaná";
+                else if (grade == "neklasifikovaná") otherGenderGrade = "neklasifikovaný";
                 // With no match, index 0, the automatic item, is selected.
                 int index = 0;
                 for (int i = 0; i < comboProspech.Items.Count; i++)
                 {
                     MainTools.ComboItem item = (MainTools.ComboItem)comboProspech.Items[i];
                     // porovnajme pre oba rody
-                    if (item.mData == text || item.m_Data == text2)
+                    if (item.mData == grade || item.m_Data == otherGenderGrade)
                     {
                         index = i;
                         break;
