@@ -630,7 +630,7 @@ namespace agenda2
 
 		public bool ValidateControlsEx()
 		{
-		// bug #2114 - ukladame polrocne id cislo, vacsinou sa zadava len v poslednom rocniku, ale je to spolocne
+		// ukladame polrocne id cislo, vacsinou sa zadava len v poslednom rocniku, ale je to spolocne
 			// ak sa nezmenilo tak nerob nic
 			if (editIDTlaciva1.Text != m_originalIDTlaciva1)
 			{
