@@ -10,7 +10,7 @@ namespace agenda2
     private ImportClipboard m_importClipboard;
     private Button buttonOK;
     private Button buttonCancel;
-    private System.ComponentModel.Container components = (System.ComponentModel.Container) null;
+    private System.ComponentModel.Container components = null;
     private Label labelVyber;
     private ListBox listStlpec;
     private Button buttonVymazat;
@@ -32,8 +32,8 @@ namespace agenda2
           string caption = typyStlpcov.Caption;
           if (caption == "TriedaID")
             caption = "Trieda";
-          this.listStlpec.Items.Add((object) caption);
-          if ((object) this.m_importClipboard.m_typyStlpcov[index] == (object) this.m_importClipboard.m_visStlpce[selected])
+          this.listStlpec.Items.Add(caption);
+          if (this.m_importClipboard.m_typyStlpcov[index] == this.m_importClipboard.m_visStlpce[selected])
             this.listStlpec.SelectedIndex = this.listStlpec.Items.Count - 1;
         }
       }
@@ -101,13 +101,13 @@ namespace agenda2
       this.buttonVymazat.Text = "Neimportovať";
       this.buttonVymazat.Click += new EventHandler(this.buttonVymazat_Click);
       this.AutoScaleBaseSize = new Size(5, 13);
-      this.CancelButton = (IButtonControl) this.buttonCancel;
+      this.CancelButton = this.buttonCancel;
       this.ClientSize = new Size(304, 286);
-      this.Controls.Add((Control) this.buttonVymazat);
-      this.Controls.Add((Control) this.listStlpec);
-      this.Controls.Add((Control) this.buttonCancel);
-      this.Controls.Add((Control) this.buttonOK);
-      this.Controls.Add((Control) this.labelVyber);
+      this.Controls.Add(this.buttonVymazat);
+      this.Controls.Add(this.listStlpec);
+      this.Controls.Add(this.buttonCancel);
+      this.Controls.Add(this.buttonOK);
+      this.Controls.Add(this.labelVyber);
       this.Icon = (Icon) resourceManager.GetObject("$this.Icon");
       this.MaximizeBox = false;
       this.MinimizeBox = false;
