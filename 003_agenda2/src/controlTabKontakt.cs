@@ -1294,29 +1294,29 @@ namespace agenda2
         bool isPropertyCol = false;
         // Only the home district is stored in the main student row; the other combos listed here
         // map to columns of the StudentExtra row, which the isPropertyCol flag selects.
-        if (sender == (object)comboOkresDomov)
+        if (sender == comboOkresDomov)
           colName = "p_domov_okres";
-        else if (sender == (object)comboPobytOkres)
+        else if (sender == comboPobytOkres)
         {
           colName = "p_pobyt_okres";
           isPropertyCol = true;
         }
-        else if (sender == (object)comboSkola)
+        else if (sender == comboSkola)
         {
           colName = "SkolaID";
           isPropertyCol = true;
         }
-        else if (sender == (object)comboMajster)
+        else if (sender == comboMajster)
         {
           colName = "p_majster";
           isPropertyCol = true;
         }
-        else if (sender == (object)comboInternat)
+        else if (sender == comboInternat)
         {
           colName = "p_internat";
           isPropertyCol = true;
         }
-        else if (sender == (object)comboSpadovaSkola)
+        else if (sender == comboSpadovaSkola)
         {
           colName = "p_spadova_skola";
           isPropertyCol = true;
@@ -1334,11 +1334,11 @@ namespace agenda2
           combo.Value = "";
           e.Handled = true;
         }
-        else if (sender == (object)this.comboVseobecnyLekar)
+        else if (sender == this.comboVseobecnyLekar)
         {
           this.comboVseobecnyLekar.Value = System.DBNull.Value;
         }
-        else if (sender == (object)this.comboVyrobnaSkupina)
+        else if (sender == this.comboVyrobnaSkupina)
         {
           comboVyrobnaSkupina.Value = System.DBNull.Value;
         }
