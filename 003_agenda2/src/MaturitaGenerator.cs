@@ -892,7 +892,7 @@ public class MaturitaGenerator {
             int pick = rnd.Next(i);
 
             // Save the value at that position.
-            Odpoved tmp = (Odpoved)list[pick];
+            Odpoved tmp = list[pick];
 
             // Move the item at the current position to 
             // the position that we just picked.
@@ -1584,7 +1584,7 @@ public class MaturitaGenerator {
     /// </summary>
     private bool PresunKartickuNaNeskor(int karticka)
     {
-        Odpoved odpoved = (Odpoved)Odpovede[karticka];
+        Odpoved odpoved = Odpovede[karticka];
         
         // Presunieme karticku na nahodne miesto v ramci jej skupiny.
         bool presunul = false;
@@ -1675,12 +1675,12 @@ public class MaturitaGenerator {
         {
             return -47;
         }
-        return ((Odpoved)(ucebna[ucebna.Count - 1])).komisiaID;
+        return ucebna[ucebna.Count - 1].komisiaID;
     }
 
     private int GetVrchKopyPocet(int karticka)
     {
-        Odpoved odpoved = (Odpoved)(Odpovede[karticka]);
+        Odpoved odpoved = Odpovede[karticka];
         int i;
         for (i = karticka + 1; i < Odpovede.Count && (Odpovede[i].komisiaID == odpoved.komisiaID && Odpovede[i].UrovenSimple == odpoved.UrovenSimple); i++) { };
         return (i - karticka);
@@ -1688,7 +1688,7 @@ public class MaturitaGenerator {
 
     private int GetVrchKopyPocet2(int karticka)
     {
-        Odpoved prva = (Odpoved)(Odpovede[karticka]);
+        Odpoved prva = Odpovede[karticka];
         int i = karticka;
         int res = 0;
         while (i < Odpovede.Count)
@@ -1763,8 +1763,8 @@ public class MaturitaGenerator {
                 for (int j = i + 1; j < sRovnako.Count; j++)
                 {
 
-                    if (GetNextTimeForUcebna((List<Odpoved>)Ucebne[(int)sRovnako[j]], odpoved, PokusovUcebne[(int)sRovnako[j]], out posunul, (int)sRovnako[j])
-                        < GetNextTimeForUcebna((List<Odpoved>)Ucebne[(int)sRovnako[i]], odpoved, PokusovUcebne[(int)sRovnako[i]], out posunul, (int)sRovnako[i]))
+                    if (GetNextTimeForUcebna(Ucebne[(int)sRovnako[j]], odpoved, PokusovUcebne[(int)sRovnako[j]], out posunul, (int)sRovnako[j])
+                        < GetNextTimeForUcebna(Ucebne[(int)sRovnako[i]], odpoved, PokusovUcebne[(int)sRovnako[i]], out posunul, (int)sRovnako[i]))
                     {
                         int tmp = (int)sRovnako[j];
                         sRovnako[j] = sRovnako[i];
@@ -1853,7 +1853,7 @@ public class MaturitaGenerator {
         }
         for (int i = karticka; i < Odpovede.Count; i++)
         {
-            Odpoved o = (Odpoved)Odpovede[i];
+            Odpoved o = Odpovede[i];
             ZiakovKomisiu[o.komisiaCislo]++;
             MaxZiakZaDen[o.komisiaCislo] = o.KomisiaMaxZiakovZaDen;
         }
@@ -1905,7 +1905,7 @@ public class MaturitaGenerator {
                         " z " + Odpovede.Count, 1);
                     return;
                 }
-                int vrtenieSkupiny = PresunSkupinu((Odpoved)Odpovede[karticka], karticka);
+                int vrtenieSkupiny = PresunSkupinu(Odpovede[karticka], karticka);
                 // PresunSkupinu removes the group's cards that lay before karticka and appends
                 // them to the end. karticka must move back by that count so it still points at the
                 // first unplaced card. Example: if 4 of the group's cards were already placed,
@@ -1984,7 +1984,7 @@ public class MaturitaGenerator {
                             // This only happens when the proposed time falls on a later date than
                             // the room's last answer, which means the room would leave a day
                             // unused.
-                            if (ucebna.Count > 0 && ((Odpoved)ucebna[ucebna.Count - 1]).Start.Date < token.Date)
+                            if (ucebna.Count > 0 && ucebna[ucebna.Count - 1].Start.Date < token.Date)
                             {
                                 // Pozrieme sa, ci sa odpoved neda vratit do skorsieho dna,
                                 // kedy ucebna este neskusa.
@@ -2060,7 +2060,7 @@ public class MaturitaGenerator {
                                                         // moved.
                                                         for (int kkk = karticka; kkk < Odpovede.Count; kkk++)
                                                         {
-                                                            Odpoved ttt = (Odpoved)Odpovede[kkk];
+                                                            Odpoved ttt = Odpovede[kkk];
                                                             if (!this.RespectKomisie || ttt.komisiaZvolenaTeraz)
                                                             {
                                                                 if (ttt.komisiaID == mojaKomisiaID)
@@ -2338,7 +2338,7 @@ public class MaturitaGenerator {
             Hashtable existingSubjects = new Hashtable();
 
             // Student Row
-            MainDataSet.StudentRow studentRow = (MainDataSet.StudentRow)m_Form.m_DataManag.FindStudentFromIDs(maturitaRow.StudentID, maturitaRow.YearID);
+            MainDataSet.StudentRow studentRow = m_Form.m_DataManag.FindStudentFromIDs(maturitaRow.StudentID, maturitaRow.YearID);
             if (studentRow == null)
             {
                 Error("Chyba v databáze. Spustite prosím funkciu Nástroje/Databáza/Skontroluj databázu.");
