@@ -98,11 +98,11 @@ namespace agenda2
 			// result is 297.5 pt, or about 210.4 pt when m_scale is 1/√2.
 			if ( m_currentPage.Rotate == 90 )
 				{
-					return (((XUnit)m_currentPage.Height).Value * x) / m_pageHeight * m_scale ;
+					return (m_currentPage.Height.Value * x) / m_pageHeight * m_scale ;
 				}
 				else
 				{
-					return (((XUnit)m_currentPage.Width).Value * x) / m_pageWidth * m_scale ;
+					return (m_currentPage.Width.Value * x) / m_pageWidth * m_scale ;
 				}
 		}// X()
 
@@ -113,11 +113,11 @@ namespace agenda2
 		{
 			if ( m_currentPage.Rotate == 90 )
 				{
-					return (((XUnit)m_currentPage.Width).Value * y) / m_pageWidth * m_scale ;
+					return (m_currentPage.Width.Value * y) / m_pageWidth * m_scale ;
 				}
 				else
 				{
-					return (((XUnit)m_currentPage.Height).Value * y) / m_pageHeight * m_scale ;
+					return (m_currentPage.Height.Value * y) / m_pageHeight * m_scale ;
 				}
 		}// Y()
 

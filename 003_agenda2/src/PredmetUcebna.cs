@@ -49,7 +49,7 @@ namespace agenda2
 		
 		public int Get(int index)
 		{
-			return (int)UcebnaIDs[index];
+			return UcebnaIDs[index];
 		}
 		
 		public void Set(int index, int ucebnaID)

@@ -921,7 +921,7 @@ namespace agenda2
 					 {
 						 st = new StringFormat();
 						 st.LineAlignment = StringAlignment.Center;
-						 st.Alignment = (StringAlignment)(column.align == -1 ? StringAlignment.Near : (column.align == 0 ? StringAlignment.Center : StringAlignment.Far));
+						 st.Alignment = column.align == -1 ? StringAlignment.Near : (column.align == 0 ? StringAlignment.Center : StringAlignment.Far);
 						 rect = new RectangleF(left2, top, column.width, deltaRow * 1.5f);
 						 PrintKlasifikacia.FitTextToRectangle(ev.Graphics, column.nazov, column.headFont, Brushes.Black, rect, st);
 					 }
@@ -1003,7 +1003,7 @@ namespace agenda2
 						 //Tlac Dat
 						 st = new StringFormat();
 						 st.LineAlignment = StringAlignment.Far;
-						 st.Alignment = (StringAlignment)(pkl.align == -1 ? StringAlignment.Near : (pkl.align == 0 ? StringAlignment.Center : StringAlignment.Far));
+						 st.Alignment = pkl.align == -1 ? StringAlignment.Near : (pkl.align == 0 ? StringAlignment.Center : StringAlignment.Far);
 						 rect = new RectangleF(left2, posY, pkl.width, deltaRow);
 
 						 String str;

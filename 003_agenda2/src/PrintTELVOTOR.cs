@@ -136,7 +136,7 @@ namespace agenda2
           }
 
 
-        string s = ((string)odpovedStr.Substring(starthashIndex + 1, endIndex - (starthashIndex + 1))).Trim();
+        string s = odpovedStr.Substring(starthashIndex + 1, endIndex - (starthashIndex + 1)).Trim();
 
         m_Form.m_UserConsole.Add(s);
         }
@@ -279,7 +279,7 @@ namespace agenda2
       {
       // Printing is possible only when the OLECMDF_ENABLED bit is set in the status the browser
       // reports for the print command.
-      int status = (int)webBrowser.QueryStatusWB((SHDocVw.OLECMDID)SHDocVw.OLECMDID.OLECMDID_PRINT);
+      int status = (int)webBrowser.QueryStatusWB(SHDocVw.OLECMDID.OLECMDID_PRINT);
       if ((status & (int)SHDocVw.OLECMDF.OLECMDF_ENABLED) == 0)
         {
         return false;
@@ -293,7 +293,7 @@ namespace agenda2
       // OLECMDEXECOPT_PROMPTUSER shows the system print dialog, so the user picks the printer and
       // the number of copies.
       this.webBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_PRINT,
-        (SHDocVw.OLECMDEXECOPT)SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER,ref data,ref data);
+        SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER,ref data,ref data);
       }
 
     private void btnPrint_Click(object sender, System.EventArgs e)

@@ -1041,7 +1041,7 @@ namespace agenda2
                     continue;
                 // The raw column is compared with DBNull before the typed StartDate property is
                 // read, because reading that property on a null value throws.
-                if (m_Form.GetDataSet().Udalosti[i]["StartDate"] == (object)DBNull.Value)
+                if (m_Form.GetDataSet().Udalosti[i]["StartDate"] == DBNull.Value)
                     continue;
                 MainDataSet.UdalostiRow ur = m_Form.GetDataSet().Udalosti[i];
                 if (ur.IsSubjectNull() || ur.Subject.Trim() == "")

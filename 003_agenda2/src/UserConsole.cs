@@ -161,7 +161,7 @@ namespace agenda2
         /// </summary>
         public String Get(int i)
         {
-            return (String) m_list[i];
+            return m_list[i];
         }
 
         /// <summary>

@@ -695,7 +695,7 @@ namespace agenda2
             int numRow = 0;
             for (int i = 0; i < m_Form.GetNonPrintDataSet().Ucitel.Rows.Count; i++)
             {
-                MainDataSet.UcitelRow row = (MainDataSet.UcitelRow)m_Form.GetNonPrintDataSet().Ucitel[i];
+                MainDataSet.UcitelRow row = m_Form.GetNonPrintDataSet().Ucitel[i];
 
                 if (!row.Isp_canLoginNull() && row.p_canLogin)
                     numRow++;

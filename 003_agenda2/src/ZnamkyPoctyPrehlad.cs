@@ -393,12 +393,12 @@ namespace agenda2
                     // A pupil-subject row under the "no teacher" id with p_uci_sa null or 0
                     // excludes the pupil for every teacher. The second lookup can also exclude the
                     // pupil for just one teacher.
-                    MainDataSet.StudentPredmetRow studentPredmetRow = (MainDataSet.StudentPredmetRow)m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(PredmetID,stu.StudentID,Const.STUDENT_PREDMET_NEMA,m_Form.m_CurrentYear);
+                    MainDataSet.StudentPredmetRow studentPredmetRow = m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(PredmetID,stu.StudentID,Const.STUDENT_PREDMET_NEMA,m_Form.m_CurrentYear);
                     if (studentPredmetRow!=null && (studentPredmetRow.Isp_uci_saNull() || studentPredmetRow.p_uci_sa == 0))
                         continue;
 
                     if (kdeUcitel < ucitel.Length) {
-                        studentPredmetRow = (MainDataSet.StudentPredmetRow)m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(PredmetID,stu.StudentID,ucitel[kdeUcitel].UcitelID,m_Form.m_CurrentYear);
+                        studentPredmetRow = m_Form.GetDataSet().StudentPredmet.FindByPredmetIDStudentIDUcitelIDYearID(PredmetID,stu.StudentID,ucitel[kdeUcitel].UcitelID,m_Form.m_CurrentYear);
                         if (studentPredmetRow!=null && (studentPredmetRow.Isp_uci_saNull() || studentPredmetRow.p_uci_sa == 0))
                             continue;
                     }

@@ -348,7 +348,7 @@ namespace agenda2 {
 			System.Collections.Hashtable hashPredmetCudziJazyk = new System.Collections.Hashtable();
 			bool bZobrazitNabozenstvoTyp = false;
 			for (int i = 0; i < triedaPredmetStudentPoradie.GetCount(); i++) {
-				xTrPr xTrPrItem = (xTrPr)triedaPredmetStudentPoradie.Get(i);
+				xTrPr xTrPrItem = triedaPredmetStudentPoradie.Get(i);
 
 				if (xTrPrItem == null) continue;
 				// A subject can appear more than once in the class list. Only its first occurrence
