@@ -930,15 +930,15 @@ namespace agenda2
                             stream.Write(data, 0, data.Length);
                             stream.Close();
 
-                            System.IO.FileStream stream2 = null;
+                            System.IO.FileStream readStream = null;
                             try
                             {
-                                stream2 = fi.OpenRead();
-                                byte[] b2 = new byte[100];
+                                readStream = fi.OpenRead();
+                                byte[] readData = new byte[100];
                                 // The 100-byte buffer must stay at least as long as the test data,
                                 // which is 9 bytes for "test\ntest".
-                                stream2.Read(b2, 0, (int)fi.Length);
-                                stream2.Close();
+                                readStream.Read(readData, 0, (int)fi.Length);
+                                readStream.Close();
 
                                 try
                                 {
@@ -949,7 +949,7 @@ namespace agenda2
                                     bool je_ok = true;
                                     for (int i = 0; i < data.Length; i++)
                                     {
-                                        if (b2[i] != data[i])
+                                        if (readData[i] != data[i])
                                         {
                                             je_ok = false;
                                             break;
@@ -980,7 +980,7 @@ namespace agenda2
                             catch (Exception ex)
                             {
                                 Tools.EvidujCrash(ex);
-                                if (stream2 != null) stream2.Close();
+                                if (readStream != null) readStream.Close();
                                 try { fi.Delete(); } catch { }
                                 string fileTxt = "Chyba: Neviem čítať zo súboru: " + fileName + " napriek tomu, že sa do súboru podarilo zapisovať.";
                                 m_Form.m_UserConsole.Add(fileTxt);

@@ -414,8 +414,8 @@ namespace agenda2
                int intPart2 = (int)Math.Round(100 * (pom - intPart));
                if (intPart2 != 0)
                {
-                  String str2 = peniazeSlovom(intPart2, koruna, true);
-                  str = str + " " + str2;
+                  String halierSlovom = peniazeSlovom(intPart2, koruna, true);
+                  str = str + " " + halierSlovom;
                }
             }
             return str;
@@ -779,16 +779,16 @@ namespace agenda2
                   ev.Graphics.DrawString("Suma: ", popisFont, Brushes.Black, left, posY);
                   double sumaSk = DataFormat.PrevodNaKoruny(m_tlacim.m_dokladSuma, m_tlacim.m_dokladKoruna);
                   double sumaEuro = DataFormat.PrevodNaEura(m_tlacim.m_dokladSuma, m_tlacim.m_dokladKoruna);
-                  String str1 = MainTools.Tools.DoubleToStr(sumaSk, 2) + " Sk";
-                  String str2 = MainTools.Tools.DoubleToStr(sumaEuro, 2) + " €";
+                  String sumaSkText = MainTools.Tools.DoubleToStr(sumaSk, 2) + " Sk";
+                  String sumaEuroText = MainTools.Tools.DoubleToStr(sumaEuro, 2) + " €";
                   String str = "";
                   if (DataFormat.pref_radsej_koruny_ako_euro)
                   {
-                     str = str1 + ", " + str2;
+                     str = sumaSkText + ", " + sumaEuroText;
                   }
                   else
                   {
-                     str = str2 + ", " + str1;
+                     str = sumaEuroText + ", " + sumaSkText;
                   }
                   ev.Graphics.DrawString(str, hodnotaFont, Brushes.Black, left + 100, posY);
                   ev.Graphics.DrawLine(Pens.Black, posx1, posY + 18, posx2, posY + 18);

@@ -11,11 +11,11 @@ namespace agenda2
         {
             // Format is "name" or "name;firmaId"; text after a second semicolon is ignored, so
             // names must not contain ';'.
-            string[] str2 = str.Split(';');
-            Nazov = str2[0];
-            if (str2.Length >= 2)
+            string[] casti = str.Split(';');
+            Nazov = casti[0];
+            if (casti.Length >= 2)
             {
-                Firma = Tools.StrToInt(str2[1].ToString(), 0);
+                Firma = Tools.StrToInt(casti[1], 0);
             }
             else
             {

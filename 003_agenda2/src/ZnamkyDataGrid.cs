@@ -433,9 +433,9 @@ namespace agenda2
             // The mark row is looked up under the redirected subject ID, but cells are still keyed
             // by the requested PredmetID. This keeps the grid's column layout unchanged.
             int PredmetIDZnamky = RedirectPredmetID(PredmetID,studentID,m_Form.m_CurrentYear,Kopia);
-			MainDataSet.ZnamkyRow row2 = m_Form.GetDataSet().Znamky.FindByPredmetIDStudentIDYearID(PredmetIDZnamky,studentID,m_Form.m_CurrentYear);
+			MainDataSet.ZnamkyRow znamkyRow = m_Form.GetDataSet().Znamky.FindByPredmetIDStudentIDYearID(PredmetIDZnamky,studentID,m_Form.m_CurrentYear);
 
-			if (row2!=null)
+			if (znamkyRow!=null)
 			{
 				// ak je pohlad polrok v1 nebude typ v2
 				String Kategoria=m_Kategorie[m_Pohlad,1];
@@ -451,7 +451,7 @@ namespace agenda2
 
                 foreach (string Kat in Kategorie)
                 {
-                    if (row2[Kat] != DBNull.Value)
+                    if (znamkyRow[Kat] != DBNull.Value)
                     {
                         string znTyp = "";
                         // Only the report periods V1 and V2 carry a stored type (Typ1/Typ2). Other
@@ -461,12 +461,12 @@ namespace agenda2
                         bool ziskatZnamku = true;
                         if (znTyp != "")
                         {
-                            ziskatZnamku = LoadZnamkaSediTyp(row2[znTyp].ToString(), TypID);
+                            ziskatZnamku = LoadZnamkaSediTyp(znamkyRow[znTyp].ToString(), TypID);
                         }
 
                         if (ziskatZnamku)
                         {
-                            LoadZnamkaMesiac(ZnamkaMesiac.ZiskajZnamkuAjExtra(m_Form, row2, Kat), PredmetID, TypID,
+                            LoadZnamkaMesiac(ZnamkaMesiac.ZiskajZnamkuAjExtra(m_Form, znamkyRow, Kat), PredmetID, TypID,
                                 newRow1, ajUdalosti && !IsPohladVysvedcenie(), false, Kat.StartsWith("P"));
                         }
                     }
@@ -489,8 +489,8 @@ namespace agenda2
                         // an empty month list.
                         string[] mesiace = GetMesiacePrePolrok(Kat);
                         for (int i = 0; i < mesiace.Length; i++)
-                            if (row2[mesiace[i]].ToString() != "")
-                                LoadZnamkaMesiac(ZnamkaMesiac.ZiskajZnamkuAjExtra(m_Form, row2, mesiace[i]), PredmetID, TypID,
+                            if (znamkyRow[mesiace[i]].ToString() != "")
+                                LoadZnamkaMesiac(ZnamkaMesiac.ZiskajZnamkuAjExtra(m_Form, znamkyRow, mesiace[i]), PredmetID, TypID,
                                     newRow1, true, true, Kat.StartsWith("P"));
                     }
 
@@ -508,7 +508,7 @@ namespace agenda2
 
                         if (KatDoplnok != null)
                         {
-                            string doplnokKonk = row2[KatDoplnok].ToString();
+                            string doplnokKonk = znamkyRow[KatDoplnok].ToString();
                             if (doplnokKonk != "")
                             {
                                 ZnamkaMesiac zm = new ZnamkaMesiac(doplnokKonk);
@@ -535,14 +535,14 @@ namespace agenda2
                                     }
 
 
-                                    if (!LoadZnamkaSediTyp(row2[znTypDoplnok].ToString(), TypID))
+                                    if (!LoadZnamkaSediTyp(znamkyRow[znTypDoplnok].ToString(), TypID))
                                         znKat = "";
                                     m_znamkyDoplnokPolrok[kluc] = znKat;
 
-                                    ZnamkaMesiac zm2 = new ZnamkaMesiac(row2[Kat].ToString());
+                                    ZnamkaMesiac zm2 = new ZnamkaMesiac(znamkyRow[Kat].ToString());
                                     string znKat2 = zm2.Znamka(0);
 
-                                    if (!LoadZnamkaSediTyp(row2[znTypStlpca].ToString(), TypID))
+                                    if (!LoadZnamkaSediTyp(znamkyRow[znTypStlpca].ToString(), TypID))
                                         znKat2 = "";
                                     m_znamkyDoplnokTeraz[kluc] = znKat2;
                                 }
