@@ -513,8 +513,7 @@ namespace agenda2
 				else
 					format = "{0:0.#}%";
 
-				String sPriemer = String.Format(format, priemer);
-				return sPriemer;
+				return String.Format(format, priemer);
 			}
 			else
 			{
@@ -1725,20 +1724,17 @@ namespace agenda2
 
 		public String GetMailAddressStudent(DataRow r)
 		{
-			String ret = r["p_mail"].ToString();
-			return ret;
+			return r["p_mail"].ToString();
 		}
 
 		public String GetMailAddressSkola()
 		{
-			String ret = m_Form.m_DataManag.GetAskValue("E-mail školy");
-			return ret;
+			return m_Form.m_DataManag.GetAskValue("E-mail školy");
 		}
 
 		public String GetMailAddressSkolaVisible()
 		{
-			String ret = m_Form.m_DataManag.GetAskValue("Meno školy pre E-mail");
-			return ret;
+			return m_Form.m_DataManag.GetAskValue("Meno školy pre E-mail");
 		}
 
 		/// <summary>

@@ -1401,9 +1401,7 @@ public class MaturitaGenerator {
             }
             casBuduciDen = NextTimeForKomisia(NextDayMorning(casBuduciDen) + odpoved.DlzkaPripravy, odpoved);
         }
-        DateTime res = casBuduciDen - odpoved.DlzkaPripravy;
-
-        return res;    
+        return casBuduciDen - odpoved.DlzkaPripravy;
     }
 
     /// <summary>

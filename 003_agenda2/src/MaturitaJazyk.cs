@@ -122,8 +122,7 @@ namespace agenda2
         public int ZnamkaVnutornaForma()
         {
             int body = BodyVnutornaForma();
-            int ret = ZnamkaVnutornaForma(m_poruchyUcenia, body);
-            return ret;
+            return ZnamkaVnutornaForma(m_poruchyUcenia, body);
         }
 
         /// <summary>

@@ -52,8 +52,7 @@ namespace agenda2
             PostaOkres po = PostaOkres.NajdiOkres(okres);
             if (po != null)
             {
-                PostaObec p = po.NajdiObec(obec);
-                return p;
+                return po.NajdiObec(obec);
             }
             return null;
         }

@@ -261,9 +261,7 @@ namespace agenda2
 		{
 			InitPredmety();
 
-			Predmet p = (Predmet)m_typNaPredmet[typ_predmetu];
-
-			return p;
+			return (Predmet)m_typNaPredmet[typ_predmetu];
 		}
 
 		/// <summary>

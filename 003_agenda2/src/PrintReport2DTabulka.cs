@@ -684,8 +684,7 @@ namespace agenda2
                 riadokStlpce.Add(stlpec);
             }
 
-            PrintReport2DTabulka tab = VytvorTabulku(m_Form, baseTable, riadokStlpce, triedit, "");
-            return tab;
+            return VytvorTabulku(m_Form, baseTable, riadokStlpce, triedit, "");
         }
 
 

@@ -198,8 +198,7 @@ namespace agenda2
 			if(spp==null)
 				return this;
 
-			TriedaPredmet retVal=spp.GetTriedaPredmetStudentPoradie(this);
-			return retVal;
+			return spp.GetTriedaPredmetStudentPoradie(this);
 		}
 		public xTrPr GetPredmetVyskyt(int PredmetID,int kolkaty)
 		{

@@ -294,8 +294,7 @@ namespace agenda2
             InitZoznam();
             // Only registered plans are found. Database plans with IDs of 1000 or more, and
             // unregistered duplicates, give null.
-            UcebnyPlan up = ((UcebnyPlan)m_hashtable[id]);            
-            return up;
+            return (UcebnyPlan)m_hashtable[id];
         }
 
 

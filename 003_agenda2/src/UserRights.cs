@@ -211,8 +211,7 @@ namespace agenda2
 		public static UserRight GetUserRight(int rightType)
 		{
 			Hashtable h = GetRightTypeIDToUserRight();
-			UserRight ret = h[(RightTypes) rightType] as UserRight;
-			return ret;
+			return h[(RightTypes) rightType] as UserRight;
 		}
 
 		public void SetRegPodlaTypu(int regCode, string menoSkoly, string typ)
@@ -1343,8 +1342,7 @@ namespace agenda2
 				return ReadEditFlag.READ_EDIT;
 
 			string rightparam = PlanVzdelavaciID.ToString();
-			ReadEditFlag ret = GetBasicRight(RightTypes.VZDELAVACI_PLAN, rightparam);
-			return ret;
+			return GetBasicRight(RightTypes.VZDELAVACI_PLAN, rightparam);
 		}
 
 		public ReadEditFlag GetRightVzdelavaciPlanPredmet(int PlanVzdelavaciID, int PredmetID)

@@ -107,8 +107,7 @@ namespace agenda2
         {
             Init();
             // An unknown id gives null rather than an exception.
-            VcelickaTyp typ = (VcelickaTyp)m_vcelickaID2Typ[id];
-            return typ;
+            return (VcelickaTyp)m_vcelickaID2Typ[id];
         }
 
         public Image Thumb16

@@ -1280,8 +1280,7 @@ namespace agenda2
                 str = spr.data;
             }
 
-            StudentSkuskyJednotlivePredmety ssjp = new StudentSkuskyJednotlivePredmety(str);
-            return ssjp;
+            return new StudentSkuskyJednotlivePredmety(str);
         }
 
         /// <summary>

@@ -238,8 +238,7 @@ namespace MainTools
 				return null;
 			}
 
-			byte[] result = ms.ToArray();
-			return result;
+			return ms.ToArray();
 		}
 
 		public static byte[] encodeFormDataSimple( ArrayList values, Encoding uploadEncoding )
@@ -280,8 +279,7 @@ namespace MainTools
 				return null;
 			}
 
-			byte[] result = ms.ToArray();
-			return result;
+			return ms.ToArray();
 		}
 
 		public static ArrayList CompressPostValues( ArrayList values )
