@@ -61,12 +61,12 @@ namespace agenda2
             // Views 17 and 18 are the pupil register, 19 and 20 the staff register; 18 and 20 are
             // the views built from files the schools sent in. Any other value is treated as
             // pupils.
-            if (m_Form.m_currentlyShowing == 17 || m_Form.m_currentlyShowing == 18)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV)
             {
                 return true;
             }
 
-            if (m_Form.m_currentlyShowing == 19 || m_Form.m_currentlyShowing == 20)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                 return false;
             }
@@ -1436,7 +1436,7 @@ namespace agenda2
         {
             // The founding-authority views use a separate builder and have no class or selection
             // to restore.
-            if (m_Form.m_currentlyShowing == 18 || m_Form.m_currentlyShowing == 20)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                 FillDataGridZriadRegister();
                 return;
@@ -1633,9 +1633,9 @@ namespace agenda2
                             column.CellToolTip = Janus.Windows.GridEX.CellToolTip.Default;
                         }
                         
-                        // In view 18 combo columns already hold text, so no lookup list is
-                        // attached.
-                        if (m_Form.m_currentlyShowing != 18 && DataDef.IsFormatCombo(stlpec.columnDef.Format))
+                        // In the founding-authority pupil view combo columns already hold text, so no
+                        // lookup list is attached.
+                        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV && DataDef.IsFormatCombo(stlpec.columnDef.Format))
                         {
                             m_Form.m_DataManag.FillCombo(grid, stlpec.columnDef.Stlpec, stlpec.columnDef.Format, null, false);
                             column.LimitToList = true;
@@ -1764,8 +1764,8 @@ namespace agenda2
                         f.Dispose();
                         if (canWriteGloballToDB && result == System.Windows.Forms.DialogResult.OK)
                         {
-                            // Refilled only when the local staff register, view 19, is shown.
-                            if (m_Form.m_currentlyShowing == 19)
+                            // Refilled only when the local staff register is shown.
+                            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV)
                             {
                                 FillDataGridRegister();
                             }
@@ -1836,7 +1836,7 @@ namespace agenda2
         public void UpdatePocty()
         {
             // The founding-authority views keep no counts.
-            if (m_Form.m_currentlyShowing == 18 || m_Form.m_currentlyShowing == 20)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                 return;
             }
