@@ -10,8 +10,8 @@ using Xunit;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Issue 15: úprava a zmazanie žiaka v krúžku (B24), tematické celky pod vzdelávacím plánom (B55),
-/// platba za mesiac z obrazovky krúžkov (C136) a hlásenie o spôsobe publikovania (C101);
+/// Úprava a zmazanie žiaka v krúžku, tematické celky pod vzdelávacím plánom,
+/// platba za mesiac z obrazovky krúžkov a hlásenie o spôsobe publikovania;
 /// údaje sa zadávajú dialógmi programu, ktoré otvára jeho ribbon, výsledok sa číta z databázy.
 /// </summary>
 public class ChybyUlozeniaTests
@@ -153,7 +153,7 @@ public class ChybyUlozeniaTests
 		dg.CurrentCell = new DataGridCell(riadok, stlpce.IndexOf(stlpce[stlpec]));
 	}
 
-	/// <summary>B24: žiak krúžku sa upraví (oslobodený od poplatkov) a druhý zmaže; stĺpce Áno/Nie (poukaz1..12) sú v databáze False.</summary>
+	/// <summary>Žiak krúžku sa upraví (oslobodený od poplatkov) a druhý zmaže; stĺpce Áno/Nie (poukaz1..12) sú v databáze False.</summary>
 	[Fact]
 	public void B24_ZiakKruzkuSaUpraviAZmaze()
 	{
@@ -183,7 +183,7 @@ public class ChybyUlozeniaTests
 		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("nepodarilo"));
 	}
 
-	/// <summary>B55: dva tematické celky zadané dialógom sú uložené pod vzdelávacím plánom zvoleným v zozname plánov, druhý pod prvým.</summary>
+	/// <summary>Dva tematické celky zadané dialógom sú uložené pod vzdelávacím plánom zvoleným v zozname plánov, druhý pod prvým.</summary>
 	[Fact]
 	public void B55_TematickeCelkyPodPlanom()
 	{
@@ -312,12 +312,12 @@ public class ChybyUlozeniaTests
 		a.Ukaz(300);
 	}
 
-	/// <summary>C136: na obrazovke krúžkov sa žiakovi zapíše platba za september a príkaz Editovať platbu jej zadá spôsob a dátum.</summary>
+	/// <summary>Na obrazovke krúžkov sa žiakovi zapíše platba za september a príkaz Editovať platbu jej zadá spôsob a dátum.</summary>
 	[Fact]
 	public void C136_PlatbaZaMesiacZObrazovkyKruzkov()
 	{
 		using var a = AgendaStart.Spusti(true, registrovany: true);
-		// pri zmene pohľadu dostane mriežka známok pohyb myši aj mimo krúžkov (tak ho Mono doručí po B66)
+		// pri zmene pohľadu dostane mriežka známok pohyb myši aj mimo krúžkov (tak ho Mono doručí po obrazovke vysvedčení)
 		typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
 			.Invoke(a.Form.GetDataGridZnamky(), new object[] { new MouseEventArgs(MouseButtons.None, 0, 40, 40, 0) });
 		ZadajKruzokAZiakov(a);
@@ -351,7 +351,7 @@ public class ChybyUlozeniaTests
 		Assert.Equal(new DateTime(2014, 9, 15), (DateTime)r["datum9"]);
 	}
 
-	/// <summary>C101: Publikovať lokálne prepína Default (CymeZa) → lokálny disk → späť a hlásenie povie, na čo sa prepol.</summary>
+	/// <summary>Publikovať lokálne prepína Default (CymeZa) → lokálny disk → späť a hlásenie povie, na čo sa prepol.</summary>
 	[Fact]
 	public void C101_HlasenieOSposobePublikovania()
 	{

@@ -183,7 +183,7 @@ public class DataSuboryTests
 		a.Odpovedz = null;
 	}
 
-	/// <summary>Hodnota všeobecných údajov školy (B64: riadok, Edituj, Hodnota, OK).</summary>
+	/// <summary>Hodnota všeobecných údajov školy (riadok, Edituj, Hodnota, OK).</summary>
 	internal static void Vseob(AgendaStart a, string nazov, string hodnota)
 	{
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemVseob"));
@@ -221,7 +221,7 @@ public class DataSuboryTests
 		a.Odpovedz = null;
 	}
 
-	/// <summary>C85: vysvedčenia prvej triedy zoznamu (dialóg vysvedčení: Generuj pre túto triedu, potom OK).</summary>
+	/// <summary>Vysvedčenia prvej triedy zoznamu (dialóg vysvedčení: Generuj pre túto triedu, potom OK).</summary>
 	internal static void GenerujVysvedcenia(AgendaStart a)
 	{
 		int generuj = 0;
@@ -460,7 +460,7 @@ public class DataSuboryTests
 	private static List<string> ViditelneStlpce(GridEX g) =>
 		g.RootTable.Columns.Cast<GridEXColumn>().Where(c => c.Visible).Select(c => c.Key).ToList();
 
-	/// <summary>B39: zoznam pohlaví má pevné riadky, ktoré kód porovnáva (1 muž, 2 žena).</summary>
+	/// <summary>Zoznam pohlaví má pevné riadky, ktoré kód porovnáva (1 muž, 2 žena).</summary>
 	[Fact]
 	public void ZoznamPohlaviMaPevneRiadky()
 	{
@@ -473,8 +473,8 @@ public class DataSuboryTests
 		Assert.Equal((object)2, a.Form.m_DataManag.GetPohlavieID("Žena"));
 	}
 
-	/// <summary>B28 a C70: žiak, ktorý je na záložke Maturita karty maturantom, je v zozname maturantov
-	/// a príkaz maturity (čísla protokolov) mu dá číslo; Zrušiť a Nie na Ďalší na karte vrátia aj jej ďalšie riadky (issue 53).</summary>
+	/// <summary>Žiak, ktorý je na záložke Maturita karty maturantom, je v zozname maturantov
+	/// a príkaz maturity (čísla protokolov) mu dá číslo; Zrušiť a Nie na Ďalší na karte vrátia aj jej ďalšie riadky.</summary>
 	[Fact]
 	public void MaturantZKartyJeVZoznameAPrikazMuDaCisloProtokolu()
 	{
@@ -538,7 +538,7 @@ public class DataSuboryTests
 		Assert.Equal(pred, Stav());
 	}
 
-	/// <summary>B41: prehľad počtu žiakov strednej školy ukáže pohľad, ktorý kód vyberie ("SŠ - chlapci a dievčatá"),
+	/// <summary>Prehľad počtu žiakov strednej školy ukáže pohľad, ktorý kód vyberie ("SŠ - chlapci a dievčatá"),
 	/// s počtami žiakov, chlapcov a dievčat triedy.</summary>
 	[Fact]
 	public void PrehladPoctuZiakovUkazeChlapcovADievcata()
@@ -560,7 +560,7 @@ public class DataSuboryTests
 		Assert.Equal(new object[] { 3, 1, 2 }, new[] { "pocet_spolu", "pocet_spolu_ch", "pocet_spolu_d" }.Select(k => r.Cells[k].Value).ToArray());
 	}
 
-	/// <summary>C85: vysvedčenia sa vygenerujú žiakom triedy so známkami (pohlavie je zadané z pevného zoznamu).</summary>
+	/// <summary>Vysvedčenia sa vygenerujú žiakom triedy so známkami (pohlavie je zadané z pevného zoznamu).</summary>
 	[Fact]
 	public void VysvedceniaSaVygenerujuZiakomSoZnamkami()
 	{
@@ -589,7 +589,7 @@ public class DataSuboryTests
 		}
 		((Button)Pole(a.Form.HAO, "buttonSaveZnamky")).PerformClick();
 
-		// C85: dialóg vysvedčení, trieda 1.A, Generuj pre túto triedu
+		// dialóg vysvedčení, trieda 1.A, Generuj pre túto triedu
 		a.Hlasenia.Clear();
 		GenerujVysvedcenia(a);
 		// žiadne hlásenie "Žiak nemá zadané pohlavie"; vysvedčenie má predmet, známku, priemer a prospech v rode žiaka
@@ -600,7 +600,7 @@ public class DataSuboryTests
 		Assert.Equal(new[] { "Kováčová " + predmet + " 3 3,000 neklasifikovaná", "Novák " + predmet + " 1 1,000 neklasifikovaný" }, vysvedcenia);
 	}
 
-	/// <summary>B27: prehľad maturantov, predmetov a výsledkov ukáže stĺpce svojho pohľadu a maturanta s predmetom z karty.</summary>
+	/// <summary>Prehľad maturantov, predmetov a výsledkov ukáže stĺpce svojho pohľadu a maturanta s predmetom z karty.</summary>
 	[Fact]
 	public void PrehladMaturantovUkazeMaturantaSPredmetom()
 	{
@@ -621,7 +621,7 @@ public class DataSuboryTests
 		Assert.Equal(a.Form.GetDataSet().Predmet.Select("p_meno = 'Matematika'")[0]["PredmetID"], r.Cells["PredmetID"].Value);
 	}
 
-	/// <summary>B77–B80: súbor pre zriaďovateľa (C16) zapíše štatistiku ročníkov aj do vlastného zoznamu škôl;
+	/// <summary>Súbor pre zriaďovateľa zapíše štatistiku ročníkov aj do vlastného zoznamu škôl;
 	/// každá zo štyroch obrazoviek ukáže svoj pohľad s jeho stĺpcami a počtom žiakov ročníka.</summary>
 	[Fact]
 	public void StatistikyRocnikovUkazuKazdaSvojePohlady()
@@ -660,7 +660,7 @@ public class DataSuboryTests
 		}
 	}
 
-	/// <summary>C17: výkaz cestovného zapíše súbor podľa šablóny ciselniky/cestovne_priloha1.xml so žiakmi školy.</summary>
+	/// <summary>Výkaz cestovného zapíše súbor podľa šablóny ciselniky/cestovne_priloha1.xml so žiakmi školy.</summary>
 	[Fact]
 	public void VykazCestovnehoZapiseZiakov()
 	{
@@ -687,7 +687,7 @@ public class DataSuboryTests
 		Assert.Equal("2", texty[texty.IndexOf("Počet žiakov:") + 1]);
 	}
 
-	/// <summary>C19: WWW stránky (HTML) sa vytvoria zo šablón html/ s menom školy a triedami.</summary>
+	/// <summary>WWW stránky (HTML) sa vytvoria zo šablón html/ s menom školy a triedami.</summary>
 	[Fact]
 	public void WwwStrankySaVytvoriaZoSablon()
 	{
@@ -726,7 +726,7 @@ public class DataSuboryTests
 		Assert.True(File.Exists(Path.Combine(www, "index.html")));
 	}
 
-	/// <summary>C62: štatistiky o vzdelávacích poukazoch sa uložia do HTML súboru (šablóna web/index_vydpos.html)
+	/// <summary>Štatistiky o vzdelávacích poukazoch sa uložia do HTML súboru (šablóna web/index_vydpos.html)
 	/// s údajmi školy a prijatým poukazom; školský rok poukazov 2013/2014 (MainForm.m_vzdelavaciePoukazyRok).</summary>
 	[Fact]
 	public void StatistikyPoukazovSaUloziaDoSuboru()
@@ -773,7 +773,7 @@ public class DataSuboryTests
 		Assert.Contains("name=\"nesplnili2005\" value=\"3\"", stranka);
 	}
 
-	/// <summary>C64: okno údajov pre RIS sa otvorí bez hlásenia o chýbajúcom číselníku (typ_prevadzky, oblast_posobnosti).</summary>
+	/// <summary>Okno údajov pre RIS sa otvorí bez hlásenia o chýbajúcom číselníku (typ_prevadzky, oblast_posobnosti).</summary>
 	[Fact]
 	public void UdajePreRisBezChybyCiselnika()
 	{

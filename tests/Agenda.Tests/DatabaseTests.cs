@@ -8,7 +8,7 @@ using Xunit;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Databáza programu (issue 5, 9): DataDef otvorí alebo vytvorí agenda2.mdb v čerstvom adresári,
+/// Databáza programu: DataDef otvorí alebo vytvorí agenda2.mdb v čerstvom adresári,
 /// adaptéry komponentu database plnia a ukladajú riadky, aj tie, ktorých SQL je v database.resx.
 /// </summary>
 public class DatabaseTests

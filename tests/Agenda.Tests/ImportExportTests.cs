@@ -98,7 +98,7 @@ public class ImportExportTests
 	private static string Trieda(AgendaStart a, DataRow ziak) =>
 		(string)Tabulka(a, "Trieda").Single(t => t["TriedaID"].Equals(ziak["TriedaID"]))["Meno"];
 
-	/// <summary>C18 a C25: export pre rozvrhy zapíše triedu a učiteľa zadaných v programe; import zo súboru
+	/// <summary>Export pre rozvrhy zapíše triedu a učiteľa zadaných v programe; import zo súboru
 	/// v tom istom formáte pridá triedu, učiteľa, predmet a učebňu, ktoré v programe ešte nie sú.</summary>
 	[Fact]
 	public void RozvrhyExportZapiseAImportPrida()
@@ -137,7 +137,7 @@ public class ImportExportTests
 		Assert.Equal(20, Convert.ToInt32(Tabulka(a, "Ucebna").Single(r => (string)r["p_nazov"] == "Laboratórium")["p_kapacita"]));
 	}
 
-	/// <summary>C21: osoby pre EduConnect (doch.xml v adresári programu) so žiakmi, ich triedou a učiteľom.</summary>
+	/// <summary>Osoby pre EduConnect (doch.xml v adresári programu) so žiakmi, ich triedou a učiteľom.</summary>
 	[Fact]
 	public void OsobyPreEduConnectSaZapisu()
 	{
@@ -157,7 +157,7 @@ public class ImportExportTests
 		Assert.Equal("Horák", ((XmlElement)dom.SelectSingleNode("data/ucitelia/ucitel")).GetAttribute("priezvisko"));
 	}
 
-	/// <summary>C22 a C23: export RIS osoby (mená žiakov, IČO školy v hlavičke) a financovanie (ročník triedy, školský rok).</summary>
+	/// <summary>Export RIS osoby (mená žiakov, IČO školy v hlavičke) a financovanie (ročník triedy, školský rok).</summary>
 	[Fact]
 	public void ExportRisOsobyAFinancovanie()
 	{
@@ -190,7 +190,7 @@ public class ImportExportTests
 			new[] { "kod.sasz", "skolsky.rok", "rocnik", "forma.vzdelavania" }.Select(k => d[k].InnerText)));
 	}
 
-	/// <summary>C24: import zo súboru CSV (hlavička priezvisko;meno;rodnecislo) pridá žiakov do zoznamu žiakov; druhý súbor
+	/// <summary>Import zo súboru CSV (hlavička priezvisko;meno;rodnecislo) pridá žiakov do zoznamu žiakov; druhý súbor
 	/// v UTF-8 s doplnením (Dovtip sa): mená ostanú s diakritikou a žiak s novým rodným číslom, ktorého meno má už iný
 	/// žiak, sa pridá, údaje toho druhého ostanú.</summary>
 	[Fact]
@@ -227,7 +227,7 @@ public class ImportExportTests
 		Assert.Contains("0501011234", Tabulka(a, "Student").Select(r => r["p_rodne_cislo"].ToString()));
 	}
 
-	/// <summary>C26: import z eŠkoly: súbor žiakov (.xls s hlavičkou) cez okno importu zo schránky, žiaci sú potom v databáze.</summary>
+	/// <summary>Import z eŠkoly: súbor žiakov (.xls s hlavičkou) cez okno importu zo schránky, žiaci sú potom v databáze.</summary>
 	[Fact]
 	public void ImportESkolyPridaZiakov()
 	{
@@ -272,7 +272,7 @@ public class ImportExportTests
 			+ ds.Predmet.Select("PredmetID = " + r["PredmetID"])[0]["p_skratka"] + " " + r["V1"]).ToArray());
 	}
 
-	/// <summary>C27: import prijatých uchádzačov (CSV s hlavičkou) ich pridá do zvolenej triedy; kto tam už je, sa nepridá.</summary>
+	/// <summary>Import prijatých uchádzačov (CSV s hlavičkou) ich pridá do zvolenej triedy; kto tam už je, sa nepridá.</summary>
 	[Fact]
 	public void ImportUchadzacovPridaZiakovDoTriedy()
 	{
@@ -294,7 +294,7 @@ public class ImportExportTests
 		Assert.Equal(new object[] { "Nitra", new DateTime(2003, 3, 15), "1.A" }, new[] { jana["p_domov_mesto"], jana["p_datumNarodenia"], Trieda(a, jana) });
 	}
 
-	/// <summary>C29: import z programu Doklady: adresár zs so súborom žiakov (zs2*.dat) a zamestnancov (zam2*.dat),
+	/// <summary>Import z programu Doklady: adresár zs so súborom žiakov (zs2*.dat) a zamestnancov (zam2*.dat),
 	/// riadky s poľami oddelenými tabulátorom; žiaci dostanú triedu podľa mena, zamestnanci typ podľa funkcie.</summary>
 	[Fact]
 	public void ImportDokladovPridaZiakovAUcitelov()
@@ -318,7 +318,7 @@ public class ImportExportTests
 		Assert.Equal(11, Tabulka(a, "Ucitel").Single(r => (string)r["p_priezvisko"] == "Horák")["TypZamestnanca"]);
 	}
 
-	/// <summary>C31: import výsledkov maturity (CSV: žiak, predmet, percento EČ, percentil, percento PFIČ) sa zapíše do predmetu maturanta.</summary>
+	/// <summary>Import výsledkov maturity (CSV: žiak, predmet, percento EČ, percentil, percento PFIČ) sa zapíše do predmetu maturanta.</summary>
 	[Fact]
 	public void ImportMaturityZapiseVysledky()
 	{
@@ -344,7 +344,7 @@ public class ImportExportTests
 		Assert.Equal(new object[] { 85, "92,5", "70" }, new[] { Convert.ToInt32(r[0]), r[1], r[2] });
 	}
 
-	/// <summary>C32: import fotografií (textový súbor: číslo žiaka a cesta k obrázku) uloží fotografiu žiaka a jej náhľad.</summary>
+	/// <summary>Import fotografií (textový súbor: číslo žiaka a cesta k obrázku) uloží fotografiu žiaka a jej náhľad.</summary>
 	[Fact]
 	public void ImportFotiekUloziFotkuZiaka()
 	{
@@ -365,7 +365,7 @@ public class ImportExportTests
 		Assert.True(File.Exists(MainTools.Tools.GetStudentThumbName(id)));
 	}
 
-	/// <summary>C33: import známok z Excelu (hlavička: žiak, skratky predmetov) zapíše známky na vysvedčenie 1. polroka.</summary>
+	/// <summary>Import známok z Excelu (hlavička: žiak, skratky predmetov) zapíše známky na vysvedčenie 1. polroka.</summary>
 	[Fact]
 	public void ImportZnamokZExceluZapiseZnamky()
 	{
@@ -392,7 +392,7 @@ public class ImportExportTests
 		Assert.Equal(new[] { "Kováčová M 3", "Novák FYZ 2", "Novák M 1" }, znamky);
 	}
 
-	/// <summary>C34: súbor zo školy (.azd, C16, zašifrovaný heslom pre zriaďovateľa) sa s tým heslom načíta ako nová škola
+	/// <summary>Súbor zo školy (.azd, zašifrovaný heslom pre zriaďovateľa) sa s tým heslom načíta ako nová škola
 	/// zoznamu škôl zriaďovateľa s menom školy a žiakmi.</summary>
 	[Fact]
 	public void ImportSuboruZoSkolyPridaSkolu()

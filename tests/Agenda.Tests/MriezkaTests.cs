@@ -32,7 +32,7 @@ public class MriezkaTests
 	private static string[] Popisy(AgendaStart a)
 		=> Mriezka(a).RootTable.Columns.Cast<GridEXColumn>().Where(c => c.Visible && c.Key != "Icon").Select(c => c.Caption).ToArray();
 
-	/// <summary>B40, C95, C96: dva predmety (aj druhý, ktorý dialóg dovolí až po prvom), typ vyučovania ukázaný textom, hodnota v riadku ostáva;
+	/// <summary>Dva predmety (aj druhý, ktorý dialóg dovolí až po prvom), typ vyučovania ukázaný textom, hodnota v riadku ostáva;
 	/// predmet označený za historický zmizne z tohto roka a v minulom roku sa dá odznačiť.</summary>
 	[Fact]
 	public void PredmetyAHistorickePredmety()
@@ -71,7 +71,7 @@ public class MriezkaTests
 		Assert.Equal(new[] { "Fyzika 2", "Správanie" }, Hodnoty(a, "p_meno").OrderBy(x => x));
 	}
 
-	/// <summary>Issue 56: z dvoch vybraných predmetov druhý učí trieda tohto roka, označenie za historický sa odmietne celé:
+	/// <summary>Z dvoch vybraných predmetov druhý učí trieda tohto roka, označenie za historický sa odmietne celé:
 	/// ani prvý predmet neostane označený (v programe ani v zozname predmetov).</summary>
 	[Fact]
 	public void HistorickePredmetyOdmietnuteCele()
@@ -93,7 +93,7 @@ public class MriezkaTests
 		Assert.Contains("Fyzika", Hodnoty(a, "p_meno"));
 	}
 
-	/// <summary>B23, B37: poplatky krúžku a platby ukáže mriežka v eurách, v zázname ostanú, ako ich dialóg uložil.</summary>
+	/// <summary>Poplatky krúžku a platby ukáže mriežka v eurách, v zázname ostanú, ako ich dialóg uložil.</summary>
 	[Theory]
 	[InlineData("ItemKruzok", "p_name", "Kruzok")]
 	[InlineData("ItemPlatba", "p_meno", "Platba")]
@@ -127,7 +127,7 @@ public class MriezkaTests
 		Assert.StartsWith("376,57500;", (string)Sql(a, "SELECT p_poplatky FROM " + tabulka));
 	}
 
-	/// <summary>B38: poplatok platby a nedoplatky dvoch žiakov vypočítané zo záznamu platby, ktorý predtým ukázala a po úprave uložila jej obrazovka.</summary>
+	/// <summary>Poplatok platby a nedoplatky dvoch žiakov vypočítané zo záznamu platby, ktorý predtým ukázala a po úprave uložila jej obrazovka.</summary>
 	[Fact]
 	public void PlatbyStudentov()
 	{
@@ -154,7 +154,7 @@ public class MriezkaTests
 		Assert.Equal("25,000", riadky.Single(r => (string)r["KruzokName"] == "Nedoplatky:")["mesiac9"]);
 	}
 
-	/// <summary>B28: maturanti roku 2017/2018 (rok maturity hromadnou operáciou); školský rok ukázaný textom, v riadku ostáva číslo;
+	/// <summary>Maturanti roku 2017/2018 (rok maturity hromadnou operáciou); školský rok ukázaný textom, v riadku ostáva číslo;
 	/// zoznam posunutý doprava ukáže po zmene obrazovky aj ďalší zoznam.</summary>
 	[Fact]
 	public void Maturity()
@@ -190,7 +190,7 @@ public class MriezkaTests
 		Assert.Empty(a.Vynimky);
 	}
 
-	/// <summary>B2: záznamy archívu ukážu meno študenta, v zázname ostane jeho číslo.</summary>
+	/// <summary>Záznamy archívu ukážu meno študenta, v zázname ostane jeho číslo.</summary>
 	[Fact]
 	public void Archiv()
 	{
@@ -213,7 +213,7 @@ public class MriezkaTests
 		Assert.Equal(new[] { "101b" }, Hodnoty(a, "p_cislo_listu"));
 	}
 
-	/// <summary>B15: knihy knižnice ostanú ukázané aj s filtrom, ktorý obrazovka nastaví pred prepnutím pohľadu.</summary>
+	/// <summary>Knihy knižnice ostanú ukázané aj s filtrom, ktorý obrazovka nastaví pred prepnutím pohľadu.</summary>
 	[Fact]
 	public void Kniznica()
 	{
@@ -231,7 +231,7 @@ public class MriezkaTests
 		Assert.Equal(new[] { "Kniha B2" }, Hodnoty(a, "p_nazov"));
 	}
 
-	/// <summary>B7, B62, B50: po knižnici (jej filter na stĺpec, ktorý tieto obrazovky nemajú) ukážu nové záznamy.</summary>
+	/// <summary>Po knižnici (jej filter na stĺpec, ktorý tieto obrazovky nemajú) ukážu nové záznamy.</summary>
 	[Theory]
 	[InlineData("ItemDochTerminaly")]
 	[InlineData("ItemUraz")]
@@ -287,7 +287,7 @@ public class MriezkaTests
 		Assert.Equal(Cisla("SELECT TriedaID FROM Trieda ORDER BY p_rocnik"), Cisla("SELECT TriedaKam FROM SkladUcebnic ORDER BY SkladUcebnicID"));
 	}
 
-	/// <summary>B47: učitelia zadaní na obrazovke učiteľov sú v registri zamestnancov; Zrušiť na novom učiteľovi s menom nič neuloží a nehodí výnimku.</summary>
+	/// <summary>Učitelia zadaní na obrazovke učiteľov sú v registri zamestnancov; Zrušiť na novom učiteľovi s menom nič neuloží a nehodí výnimku.</summary>
 	[Fact]
 	public void RegisterUcitelov()
 	{
@@ -303,7 +303,7 @@ public class MriezkaTests
 		Assert.Equal(2, Hodnoty(a, "p_priezvisko").Length);
 	}
 
-	/// <summary>B52, B53: pohľad bez zoznamu stĺpcov: mriežka ukáže stĺpce tabuľky s popismi, záznamy dialógov a ich zmeny.</summary>
+	/// <summary>Pohľad bez zoznamu stĺpcov: mriežka ukáže stĺpce tabuľky s popismi, záznamy dialógov a ich zmeny.</summary>
 	[Theory]
 	[InlineData("ItemSkolenie", "editNazov", "p_nazov", "Názov", "Kredit")]
 	[InlineData("ItemSkupiny", "editMeno", "Meno", "Názov", "Počet žiakov")]
@@ -324,7 +324,7 @@ public class MriezkaTests
 		Assert.Equal(new[] { "Druhé 2" }, Hodnoty(a, stlpec));
 	}
 
-	/// <summary>B21: komisionálne skúšky dvoch žiakov so stĺpcami a popismi; skúška bez žiaka sa neuloží; prázdny dátum po F2 berie ďalšie klávesy.</summary>
+	/// <summary>Komisionálne skúšky dvoch žiakov so stĺpcami a popismi; skúška bez žiaka sa neuloží; prázdny dátum po F2 berie ďalšie klávesy.</summary>
 	[Fact]
 	public void KomisionalnaSkuska()
 	{
@@ -428,7 +428,7 @@ public class MriezkaTests
 		Assert.Equal(new[] { "", "" }, Hodnoty(a, "p_cislo_protokolu"));
 	}
 
-	/// <summary>B1: absolventi roku 2017/2018 (rok skúšky hromadnou operáciou) so stĺpcami a popismi.</summary>
+	/// <summary>Absolventi roku 2017/2018 (rok skúšky hromadnou operáciou) so stĺpcami a popismi.</summary>
 	[Fact]
 	public void AbsolventskaSkuska()
 	{
@@ -445,7 +445,7 @@ public class MriezkaTests
 		Assert.Contains("Téma práce", Popisy(a));
 	}
 
-	/// <summary>B36: vzdelávací plán: predmety s hodinami po ročníkoch, skupiny podľa vzdelávacej oblasti ukázané jej názvom
+	/// <summary>Vzdelávací plán: predmety s hodinami po ročníkoch, skupiny podľa vzdelávacej oblasti ukázané jej názvom
 	/// (v riadku ostáva poradie oblasti).</summary>
 	[Fact]
 	public void PlanVzdelavaciDetail()
@@ -467,7 +467,7 @@ public class MriezkaTests
 		Assert.Contains(Hodnoty(a, "p_nazov"), n => n == "slovenský jazyk a literatúra");
 	}
 
-	/// <summary>B14: karty študentov ukážu dvoch žiakov s ich údajmi.</summary>
+	/// <summary>Karty študentov ukážu dvoch žiakov s ich údajmi.</summary>
 	[Fact]
 	public void Karty()
 	{

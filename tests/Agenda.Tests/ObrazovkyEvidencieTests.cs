@@ -77,7 +77,7 @@ public class ObrazovkyEvidencieTests
 		Obrazovka(a, polozka);
 	}
 
-	/// <summary>B3, B29, B22, B32, B13, B16, B11, B12, B20, B18, B19: obrazovky, ktorých dialóg postaví číselník z popisu tabuľky
+	/// <summary>Obrazovky, ktorých dialóg postaví číselník z popisu tabuľky
 	/// (prvý textový údaj povinný); komisie záverečných, absolventských a komisionálnych skúšok ukážu iba komisie svojho druhu.</summary>
 	[Theory]
 	[InlineData("ItemBudova", "Budova", "p_meno", null)]
@@ -107,7 +107,7 @@ public class ObrazovkyEvidencieTests
 		NovyEditujZmaz(a, polozka, tabulka, "edit" + stlpec, stlpec, null);
 	}
 
-	/// <summary>B5, B30, B31, B34: vlastné dialógy obrazoviek s povinným názvom (kódom odboru); činnosť má aj kategóriu.</summary>
+	/// <summary>Vlastné dialógy obrazoviek s povinným názvom (kódom odboru); činnosť má aj kategóriu.</summary>
 	[Theory]
 	[InlineData("ItemCinnosti", "Cinnost", "editNazov", "p_Meno", "comboKategoria", "II/7")]
 	[InlineData("ItemOdbor", "Odbor", "editKod", "Kod", null, null)]
@@ -120,7 +120,7 @@ public class ObrazovkyEvidencieTests
 		NovyEditujZmaz(a, polozka, tabulka, pole, stlpec, pole2 == null ? null : d => Nastav(d, pole2, hodnota2));
 	}
 
-	/// <summary>B17, B26: maturitné komisie a skupiny predmetu zadaného na obrazovke predmetov (komisia bez popisu, skupina bez kódu
+	/// <summary>Maturitné komisie a skupiny predmetu zadaného na obrazovke predmetov (komisia bez popisu, skupina bez kódu
 	/// sa neuloží).</summary>
 	[Theory]
 	[InlineData("ItemKomisia", "Komisia", "editPopis", "Popis", "MAT")]
@@ -138,7 +138,7 @@ public class ObrazovkyEvidencieTests
 		Assert.Equal(new[] { predmet }, Mriezka(a).GetDataRows().Select(r => r.Cells["PredmetID"].Text));
 	}
 
-	/// <summary>B35: vzdelávacie plány školy popri rámcových programoch; neštandardný počet rokov štúdia sa uloží až po otázke.</summary>
+	/// <summary>Vzdelávacie plány školy popri rámcových programoch; neštandardný počet rokov štúdia sa uloží až po otázke.</summary>
 	[Fact]
 	public void PlanVzdelavaci()
 	{
@@ -158,7 +158,7 @@ public class ObrazovkyEvidencieTests
 		Assert.Equal(new[] { "4" }, Sql(a, "SELECT p_pocet_rokov FROM PlanVzdelavaci WHERE PlanVzdelavaciID>=30000"));
 	}
 
-	/// <summary>B4: činnosti učiteľov: hodiny učiteľa v činnosti (stĺpec jeho skratky) zapísané do mriežky sa uložia, zmenia a prázdne zmažú.</summary>
+	/// <summary>Činnosti učiteľov: hodiny učiteľa v činnosti (stĺpec jeho skratky) zapísané do mriežky sa uložia, zmenia a prázdne zmažú.</summary>
 	[Fact]
 	public void CinnostUcitel()
 	{
@@ -201,7 +201,7 @@ public class ObrazovkyEvidencieTests
 		Assert.Equal(DBNull.Value, Mriezka(a).GetRow(Riadok(a, "CinnostName", "Dozor")).Cells[ho].Value);
 	}
 
-	/// <summary>B10 (po nastaveniach dochádzky B6): dochádzka žiakov triedy za deň zapísaná priamo do mriežky sa uloží, zmení a nulou
+	/// <summary>Po nastaveniach dochádzky: dochádzka žiakov triedy za deň zapísaná priamo do mriežky sa uloží, zmení a nulou
 	/// zmaže; nemožný počet hodín za deň mriežka nepríjme.</summary>
 	[Fact]
 	public void Dochadzka()
@@ -211,7 +211,7 @@ public class ObrazovkyEvidencieTests
 		// pri presune na bunku padne)
 		a.Form.Size = new System.Drawing.Size(1280, 960);
 		TriedaAZiaci(a, "1.A", 1);
-		// B6: po nastaveniach dochádzky (Zatvoriť so zmenou, Zrušiť) hlavné okno znova prijíma vstup (inak Uložiť nič neurobí)
+		// po nastaveniach dochádzky (Zatvoriť so zmenou, Zrušiť) hlavné okno znova prijíma vstup (inak Uložiť nič neurobí)
 		foreach (string tlacidlo in new[] { "btnClose", "btnCancel" })
 			Dialog<agenda2.Dochadzka.frmDochNastavenia>(a, () => Obrazovka(a, "ItemDochNastavenia"), d => Nastav(d, "timeDayFrom", new DateTime(2000, 1, 1, 6, 30, 0)), tlacidlo);
 		Obrazovka(a, "ItemDochadzka");
@@ -271,7 +271,7 @@ public class ObrazovkyEvidencieTests
 		}
 	}
 
-	/// <summary>B6, B8, B9: dochádzkový systém čiarových čítačiek zvolený v nastaveniach (zrušená zmena sa neuloží); príchody
+	/// <summary>Dochádzkový systém čiarových čítačiek zvolený v nastaveniach (zrušená zmena sa neuloží); príchody
 	/// učiteľky a žiačky prečítané terminálom ukáže prehľad dochádzky učiteľov a žiakov v dni dnešného týždňa, dvojklik na deň
 	/// ukáže záznamy dňa.</summary>
 	[Fact]

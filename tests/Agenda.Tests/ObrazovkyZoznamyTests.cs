@@ -13,7 +13,7 @@ using static Agenda.Tests.DataSuboryTests;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Obrazovky ľavého panela B42–B85 (prijímačky, pomocné zoznamy, triedy, žiaci, známky, čo vidí zriaďovateľ):
+/// Obrazovky ľavého panela (prijímačky, pomocné zoznamy, triedy, žiaci, známky, čo vidí zriaďovateľ):
 /// záznamy zadané dialógmi programu (Nový, Edituj, Zmaž na ribbone) ukáže hlavná mriežka a sú v databáze.
 /// </summary>
 public class ObrazovkyZoznamyTests
@@ -26,7 +26,7 @@ public class ObrazovkyZoznamyTests
 		return ds.Tables[tabulka].Rows.Cast<DataRow>().Select(r => Convert.ToString(r[stlpec])).ToArray();
 	}
 
-	/// <summary>B42, B45, B51, B54, B56, B58, B60, B64, B67: dva záznamy dialógom Nový (a raz s prázdnym povinným poľom, ktoré dialóg
+	/// <summary>Dva záznamy dialógom Nový (a raz s prázdnym povinným poľom, ktoré dialóg
 	/// odmietne svojím hlásením), úprava dialógom Edituj a zmazanie; mriežka po návrate na obrazovku a tabuľka v databáze.</summary>
 	[Theory]
 	[InlineData("ItemPrimacieSkusky", "PrimacieSkusky", "p_Nazov", "editNazov", null, null)]
@@ -72,7 +72,7 @@ public class ObrazovkyZoznamyTests
 		Assert.Contains("Druhý 2", db);
 	}
 
-	/// <summary>B57, B70: triedy a žiaci v nich dialógmi Nový (bez názvu triedy, bez mena žiaka dialóg odmietne), Edituj a Zmaž;
+	/// <summary>Triedy a žiaci v nich dialógmi Nový (bez názvu triedy, bez mena žiaka dialóg odmietne), Edituj a Zmaž;
 	/// zoznam žiakov ukáže triedu žiaka jej menom a pohlavie, ktoré karta odhadla z priezviska (-ný), ako ho uloží; Zrušiť na karte
 	/// žiaka nenechá napísané miesto narodenia v zozname, DataSete ani databáze a ďalšie OK bez zmeny ho neuloží; v ZUŠ ani školský obvod po Viac tried.</summary>
 	[Fact]
@@ -110,7 +110,7 @@ public class ObrazovkyZoznamyTests
 		Assert.Equal(new[] { "", "", "" }, ZDatabazy(a, "Student", "p_narodeny_miesto"));
 		Dialog<frmStudent>(a, "ItemEdit", s => { });
 		Assert.Equal(new[] { "", "", "" }, ZDatabazy(a, "Student", "p_narodeny_miesto"));
-		// ZUŠ: Viac tried uloží napísaný školský obvod, Zrušiť (aj v okne tried) vráti, čo sa napísalo po ňom; ďalšie OK nič neuloží (issue 53)
+		// ZUŠ: Viac tried uloží napísaný školský obvod, Zrušiť (aj v okne tried) vráti, čo sa napísalo po ňom; ďalšie OK nič neuloží
 		OdpovedajPocas(a, () => Prikaz(a, "TypSkoly"), f => { if (!(f is frmChooseTyp t)) return false; t.radioButtonZakladnaUmelecka.Checked = true; t.DialogResult = DialogResult.OK; return true; });
 		Obrazovka(a, "ItemZoznam");
 		VyberRiadok(a, "p_priezvisko", "Novák");
@@ -139,7 +139,7 @@ public class ObrazovkyZoznamyTests
 		Assert.Equal(new[] { "Pavol", "Tomas" }, ZDatabazy(a, "Student", "p_meno").OrderBy(x => x));
 	}
 
-	/// <summary>B59: učebné osnovy dvoch predmetov (bez predmetu dialóg odmietne), ročník zmenený dialógom Edituj, jedny zmazané.</summary>
+	/// <summary>Učebné osnovy dvoch predmetov (bez predmetu dialóg odmietne), ročník zmenený dialógom Edituj, jedny zmazané.</summary>
 	[Fact]
 	public void UcebneOsnovy()
 	{
@@ -169,7 +169,7 @@ public class ObrazovkyZoznamyTests
 		Assert.Equal(new[] { "3" }, ZDatabazy(a, "UcebneOsnovy", "p_rocnik"));
 	}
 
-	/// <summary>B65: vyšetrenia dvoch žiakov (bez druhu vyšetrenia dialóg odmietne), mriežka ukáže meno žiaka; úprava a zmazanie.</summary>
+	/// <summary>Vyšetrenia dvoch žiakov (bez druhu vyšetrenia dialóg odmietne), mriežka ukáže meno žiaka; úprava a zmazanie.</summary>
 	[Fact]
 	public void Vysetrenie()
 	{
@@ -209,7 +209,7 @@ public class ObrazovkyZoznamyTests
 		dg.CurrentCell = new DataGridCell(riadok, stlpce.IndexOf(stlpce[stlpec]));
 	}
 
-	/// <summary>B43: uchádzači zadaní dialógom Nový (externí žiaci, ktorí sa zúčastňujú prijímačiek) v prehľade prijímačiek a v databáze
+	/// <summary>Uchádzači zadaní dialógom Nový (externí žiaci, ktorí sa zúčastňujú prijímačiek) v prehľade prijímačiek a v databáze
 	/// (Zrušiť na novom s menom nič neuloží a nehodí výnimku), úprava dialógom Edituj na riadku uchádzača; zmazanie tu program odmietne.</summary>
 	[Fact]
 	public void Primacky()
@@ -238,7 +238,7 @@ public class ObrazovkyZoznamyTests
 		Assert.Equal(new[] { "Jana", "Pavol" }, ZDatabazy(a, "Student", "p_meno").OrderBy(x => x));
 	}
 
-	/// <summary>B46: zoznamy prijímačiek ukážu výsledky skúšky, ktoré žiakom priradila hromadná operácia (skúška a výsledok textom, kód uchádzača);
+	/// <summary>Zoznamy prijímačiek ukážu výsledky skúšky, ktoré žiakom priradila hromadná operácia (skúška a výsledok textom, kód uchádzača);
 	/// zoznam je iba na čítanie.</summary>
 	[Fact]
 	public void PrimackyZoznamy()
@@ -270,7 +270,7 @@ public class ObrazovkyZoznamyTests
 			Assert.False(((BaseItem)a.Form.MC.FindPolozka(prikaz).m_control).Enabled, prikaz);
 	}
 
-	/// <summary>B44: položka Prijímačky medzi študentmi oznámi, kde prijímačky sú, a otvorí ich skupinu v ľavom paneli.</summary>
+	/// <summary>Položka Prijímačky medzi študentmi oznámi, kde prijímačky sú, a otvorí ich skupinu v ľavom paneli.</summary>
 	[Fact]
 	public void PrimackyHelper()
 	{
@@ -283,7 +283,7 @@ public class ObrazovkyZoznamyTests
 		Assert.True(a.Form.HLP.FindPolozka("ItemPrimackyHelper").Visible);
 	}
 
-	/// <summary>B48: register žiakov ukáže žiakov zadaných v zozname s ich triedou; Nový, Edituj a Zmaž sú tu vypnuté, dvojklik na riadok
+	/// <summary>Register žiakov ukáže žiakov zadaných v zozname s ich triedou; Nový, Edituj a Zmaž sú tu vypnuté, dvojklik na riadok
 	/// otvorí kartu žiaka a register ukáže zmenu.</summary>
 	[Fact]
 	public void RegisterZiakov()
@@ -302,7 +302,7 @@ public class ObrazovkyZoznamyTests
 		Assert.Equal(new[] { "Jana", "Pavol" }, ZDatabazy(a, "Student", "p_meno").OrderBy(x => x));
 	}
 
-	/// <summary>B63: pochvaly a poznámky zadáva učiteľ pri známkach; obrazovka ich ukáže a správcovi Nový oznámi, že ich môže iba prehliadať.</summary>
+	/// <summary>Pochvaly a poznámky zadáva učiteľ pri známkach; obrazovka ich ukáže a správcovi Nový oznámi, že ich môže iba prehliadať.</summary>
 	[Fact]
 	public void Vcelicky()
 	{
@@ -325,7 +325,7 @@ public class ObrazovkyZoznamyTests
 		dg.CurrentCell = new DataGridCell(dg.CurrentCell.RowNumber + 1, dg.CurrentCell.ColumnNumber);
 	}
 
-	/// <summary>B69: predmet triedy (Nastaviť predmety na obrazovke známok), známky dvom žiakom napísané do mriežky a Uložiť:
+	/// <summary>Predmet triedy (Nastaviť predmety na obrazovke známok), známky dvom žiakom napísané do mriežky a Uložiť:
 	/// známky na vysvedčení 1. polroka sú v databáze a mriežka ich po znovuotvorení ukáže.</summary>
 	[Fact]
 	public void Znamky()
@@ -403,10 +403,10 @@ public class ObrazovkyZoznamyTests
 			.Select(r => string.Join("|", stlpce.Select(c => r.Cells[c].Text))).OrderBy(x => x).ToArray();
 	}
 
-	/// <summary>B71–B76, B81–B85: škola zadá heslo pre zriaďovateľa (Všeobecné údaje školy) a ľavý panel ukáže skupinu Čo vidí zriaďovateľ;
-	/// Registre pre zriaďovateľa (C16) zapíšu súbor a jej obrazovky ukážu údaje vypočítané zo záznamov školy (krúžky, bydlisko, odbory
+	/// <summary>Škola zadá heslo pre zriaďovateľa (Všeobecné údaje školy) a ľavý panel ukáže skupinu Čo vidí zriaďovateľ;
+	/// Registre pre zriaďovateľa zapíšu súbor a jej obrazovky ukážu údaje vypočítané zo záznamov školy (krúžky, bydlisko, odbory
 	/// po ročníkoch, učebne, zamestnanci, učebné plány, žiaci, registre); Naša škola bez identifikátora školy oznámi, že treba odoslať údaje.
-	/// Zriaďovateľ načíta súbor (Súbor zo školy..., C9) s heslom školy a Naše školy ukážu školu s počtami žiakov, chlapcov a dievčat.</summary>
+	/// Zriaďovateľ načíta súbor (Súbor zo školy...) s heslom školy a Naše školy ukážu školu s počtami žiakov, chlapcov a dievčat.</summary>
 	[Fact]
 	public void CoVidiZriadovatel()
 	{

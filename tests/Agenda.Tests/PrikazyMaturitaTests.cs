@@ -18,7 +18,7 @@ using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy maturít a operácií (C66–C84, C138) v školskom roku 2017/2018 a prihlásenie na maturitnom portáli, za kontrolou
+/// Príkazy maturít a operácií v školskom roku 2017/2018 a prihlásenie na maturitnom portáli, za kontrolou
 /// registrácie vlastným volaním testu: údaje z obrazoviek programu, maturanti z karty žiaka (záložka Maturita), potom príkaz
 /// ribbonu cez jeho okno až po výsledok (databáza, hlásenie, ktoré kód vypočíta, obrazovka, zástupca webových služieb).
 /// </summary>
@@ -81,7 +81,7 @@ public class PrikazyMaturitaTests
 		a.Odpovedz = null;
 	}
 
-	/// <summary>C66: generovanie rozpisu 1. termínu (Generovať), najlepší nájdený rozpis sa uloží (Uložiť), okná sa zavrú.</summary>
+	/// <summary>Generovanie rozpisu 1. termínu (Generovať), najlepší nájdený rozpis sa uloží (Uložiť), okná sa zavrú.</summary>
 	private static void Generuj(AgendaStart a)
 	{
 		var vybavene = new HashSet<Form>();
@@ -106,7 +106,7 @@ public class PrikazyMaturitaTests
 		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Where(r => r.RowType == RowType.Record).ToList();
 	}
 
-	/// <summary>C66, C68, C80: rozpis sa vygeneruje a uloží (obaja maturanti odpovedajú v termíne maturít, v učebni U1),
+	/// <summary>Rozpis sa vygeneruje a uloží (obaja maturanti odpovedajú v termíne maturít, v učebni U1),
 	/// kontrola v ňom nenájde chyby a prehľad maturantov ukáže ich časy.</summary>
 	[Fact]
 	public void RozpisSaVygenerujeSkontrolujeAUkaze()
@@ -129,7 +129,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(casy.Select(c => c.Date), Riadky(a).Select(r => ((DateTime)r.Cells["datum"].Value).Date));
 	}
 
-	/// <summary>C67: kalendár maturít ukáže uložený rozpis: blok komisie s počtom jej maturantov v deň ich odpovedí.</summary>
+	/// <summary>Kalendár maturít ukáže uložený rozpis: blok komisie s počtom jej maturantov v deň ich odpovedí.</summary>
 	[Fact]
 	public void KalendarUkazeUlozenyRozpis()
 	{
@@ -149,7 +149,7 @@ public class PrikazyMaturitaTests
 			bloky.Select(b => string.Join("|", b.Replace("\r", "").Split('\n').Take(1).Concat(b.Replace("\r", "").Split('\n').Skip(1).OrderBy(x => x)))));
 	}
 
-	/// <summary>C81: hotový rozpis sa posunie o týždeň do budúcnosti (celý rozpis).</summary>
+	/// <summary>Hotový rozpis sa posunie o týždeň do budúcnosti (celý rozpis).</summary>
 	[Fact]
 	public void RozpisSaPosunieOTyzden()
 	{
@@ -163,7 +163,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(casy.Select(c => c.AddDays(7)), Casy(a));
 	}
 
-	/// <summary>C75: dátum konca maturitnej skúšky označeného maturanta (zoznam žiakov) sa nastaví podľa jeho poslednej odpovede v rozpise,
+	/// <summary>Dátum konca maturitnej skúšky označeného maturanta (zoznam žiakov) sa nastaví podľa jeho poslednej odpovede v rozpise,
 	/// neoznačenému ostane prázdny.</summary>
 	[Fact]
 	public void DatumKoncaMaturityZRozpisu()
@@ -180,7 +180,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(new object[] { casy[0], DBNull.Value }, Sql(a, "SELECT p_maturita_datum FROM Maturita WHERE YearID=2017 ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => r[0]));
 	}
 
-	/// <summary>C78, C79: rozpis sa po otázke vymaže (v tomto roku / aj v iných rokoch maturantov).</summary>
+	/// <summary>Rozpis sa po otázke vymaže (v tomto roku / aj v iných rokoch maturantov).</summary>
 	[Theory]
 	[InlineData("OdstranitRozpisMaturit")]
 	[InlineData("OdstranitRozpisMaturitVsetkyRoky")]
@@ -196,7 +196,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(new[] { DateTime.MinValue, DateTime.MinValue }, Casy(a));
 	}
 
-	/// <summary>C69: prehľad podkladov rozpisu: predmet, počet jeho odpovedí, platné komisie a učebne.</summary>
+	/// <summary>Prehľad podkladov rozpisu: predmet, počet jeho odpovedí, platné komisie a učebne.</summary>
 	[Fact]
 	public void PrehladPodkladovRozpisu()
 	{
@@ -215,7 +215,7 @@ public class PrikazyMaturitaTests
 
 	private static int Id(AgendaStart a, string priezvisko) => (int)a.Form.GetDataSet().Student.Select("p_priezvisko = '" + priezvisko + "'")[0]["StudentID"];
 
-	/// <summary>C71–C74: čísla protokolov celej školy (tri cifry), označenému maturantovi (dve, tri cifry), po triedach.</summary>
+	/// <summary>Čísla protokolov celej školy (tri cifry), označenému maturantovi (dve, tri cifry), po triedach.</summary>
 	[Theory]
 	[InlineData("MaturitaGenerCisloProtokoluCelaSkola001", false, "001/18", "002/18")]
 	[InlineData("MaturitaGenerCisloProtokoluOznaceni", true, "", "01/18")]
@@ -232,7 +232,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(new[] { novak, kovacova }, Sql(a, "SELECT p_maturita_cprot FROM Maturita WHERE YearID=2017 ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 	}
 
-	/// <summary>C76: poradie maturitných predmetov pre gymnáziá: slovenský jazyk na 1. miesto, matematika na 3.</summary>
+	/// <summary>Poradie maturitných predmetov pre gymnáziá: slovenský jazyk na 1. miesto, matematika na 3.</summary>
 	[Fact]
 	public void PoradiePredmetovSaUsporiada()
 	{
@@ -325,7 +325,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal(new[] { "0|1", "1|2" }, Sql(a, "SELECT Opakovanie, p_ustna FROM MaturitaOpravna ORDER BY Opakovanie").Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
 	}
 
-	/// <summary>C77: priradenie predmetov žiakom: maturanti s ich predmetom a počty maturantov predmetu.</summary>
+	/// <summary>Priradenie predmetov žiakom: maturanti s ich predmetom a počty maturantov predmetu.</summary>
 	[Fact]
 	public void PriradeniePredmetovUkazeMaturantov()
 	{
@@ -338,7 +338,7 @@ public class PrikazyMaturitaTests
 			Riadky(a).Take(3).Select(r => string.Join("|", new[] { "Priezvisko", "Meno", "Trieda", m, "PocetPredmetov" }.Select(k => r.Cells[k].Text))));
 	}
 
-	/// <summary>C83: synchronizácia so súborom programu na tvorbu rozvrhov: jeho trieda a učiteľ, ktoré v programe nie sú,
+	/// <summary>Synchronizácia so súborom programu na tvorbu rozvrhov: jeho trieda a učiteľ, ktoré v programe nie sú,
 	/// sa pridajú, a súbor potom dostane triedy a učiteľov programu.</summary>
 	[Fact]
 	public void RozvrhySaSynchronizujuSoSuborom()
@@ -369,7 +369,7 @@ public class PrikazyMaturitaTests
 		Assert.Equal("Horváthová", xml.SelectSingleNode("agenda_rozvrhy/ucitelia/ucitel").Attributes["priezvisko"].Value);
 	}
 
-	/// <summary>C84: hromadné operácie: kategória a operácia zo zoznamu (výmena mena a priezviska) na označenom žiakovi zoznamu.</summary>
+	/// <summary>Hromadné operácie: kategória a operácia zo zoznamu (výmena mena a priezviska) na označenom žiakovi zoznamu.</summary>
 	[Fact]
 	public void HromadnaOperaciaVymeniMenoAPriezvisko()
 	{
@@ -429,7 +429,7 @@ public class PrikazyMaturitaTests
 		PredmetyTriedy(a, "1.A", "M");
 	}
 
-	/// <summary>C82: na obrazovke osnovy hodín klik na políčko triedy a predmetu M, učiteľka do prvého poľa, Uložiť.</summary>
+	/// <summary>Na obrazovke osnovy hodín klik na políčko triedy a predmetu M, učiteľka do prvého poľa, Uložiť.</summary>
 	private static void PravoNaZnamky(AgendaStart a, int trieda, int ho)
 	{
 		Assert.Equal(9, a.Form.m_currentlyShowing);
@@ -446,7 +446,7 @@ public class PrikazyMaturitaTests
 
 	/// <summary>Prihlásenie maturantov na písomnú časť maturity na maturitnom portáli (Odoslať štatistiky, v programe len pre 2013/2014):
 	/// maturant s rodným číslom, triedou dennej formy a odborom; prehľad údajov pred odoslaním, heslo školy, zápis na zástupcu
-	/// portálu a výsledok, ktorý program ukáže. Potom výsledky PFIČ (C7, D4; hodnotenie písomnej práce zo záložky Maturita, 75 %):
+	/// portálu a výsledok, ktorý program ukáže. Potom výsledky PFIČ (hodnotenie písomnej práce zo záložky Maturita, 75 %):
 	/// zoznam PFIČ portálu má riadok prihláseného žiaka a predmetu, program naň pošle výsledok a zástupca ho uloží pod kódom
 	/// žiaka a predmetom. (Prihlásenie program zapamätá v statickom zozname zberov, druhé v tom istom procese by už neponúkol.)</summary>
 	[Fact]
@@ -547,7 +547,7 @@ public class PrikazyMaturitaTests
 		Assert.Matches("^VJ\tkod_ziaka=9906151002&predmet=1&.*&cislo_temy=2&.*&uspesnost=75\\.00\\+%25&", File.ReadAllText(Path.Combine(s.Data, "maturita-123456-pfic.txt")));
 	}
 
-	/// <summary>C82, C138: osnova hodín uloží učiteľke právo na známky predmetu v triede; uzatváranie známok administrátora
+	/// <summary>Osnova hodín uloží učiteľke právo na známky predmetu v triede; uzatváranie známok administrátora
 	/// odmietne, učiteľke (prístup do programu na karte učiteľa) prihlásenej dialógom prihlásenia programu (ako pri štarte,
 	/// keď majú učitelia prístup) ponúkne tabuľku percent a známky triedy a predmetu podľa nej uzavrie.</summary>
 	[Fact]

@@ -11,7 +11,7 @@ using static Agenda.Tests.DataSuboryTests;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy ribbonu (C90–C144: nástroje, pomoc, knižnica, krúžky, známky): každý cez svoje okno po výsledok (uložené záznamy, zapísaný súbor,
+/// Príkazy ribbonu (nástroje, pomoc, knižnica, krúžky, známky): každý cez svoje okno po výsledok (uložené záznamy, zapísaný súbor,
 /// tlač na PDF tlačiareň, hlásenie, ktoré kód vypočíta); údaje zadané dialógmi programu,
 /// registrovaný program za kontrolou registrácie vlastným volaním testu.
 /// </summary>
@@ -60,7 +60,7 @@ public class PrikazyNastrojeTests
 		throw new Xunit.Sdk.XunitException("tlačiareň nezapísala PDF s textom " + znacka + "; okná: " + string.Join(" / ", a.Hlasenia));
 	}
 
-	/// <summary>C126–C129: stránky pomoci a webu; bez prehliadača program povie, že ju nevie otvoriť, a dá jej adresu.</summary>
+	/// <summary>Stránky pomoci a webu; bez prehliadača program povie, že ju nevie otvoriť, a dá jej adresu.</summary>
 	[Theory]
 	[InlineData("Navod", "http://help.school-portal.example/text.php?id=")]
 	[InlineData("FAQ", "http://help.school-portal.example/")]
@@ -75,7 +75,7 @@ public class PrikazyNastrojeTests
 		Assert.Matches("^evberaMessageBox .*Nepodarilo sa otvoriť stránku v prehliadači. Adresa bola skopírovaná do schránky:\\s*" + System.Text.RegularExpressions.Regex.Escape(adresa), h);
 	}
 
-	/// <summary>C91: dve zvonenia zadané v rozpise zvonení sa uložia a export ich zapíše do súboru zvonení všetkých učební.</summary>
+	/// <summary>Dve zvonenia zadané v rozpise zvonení sa uložia a export ich zapíše do súboru zvonení všetkých učební.</summary>
 	[Fact]
 	public void ZvoneniaSaUloziaAExportuju()
 	{
@@ -119,7 +119,7 @@ public class PrikazyNastrojeTests
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("frmZvonenieKalendar "));
 	}
 
-	/// <summary>C90 a C133: kniha s cenou z knižnice sa požičia žiakovi (Knižnica - požičiavanie) a vráti (Požičiavanie na obrazovke knižnice);
+	/// <summary>Kniha s cenou z knižnice sa požičia žiakovi (Knižnica - požičiavanie) a vráti (Požičiavanie na obrazovke knižnice);
 	/// nepožičanú knihu vrátiť neponúkne.</summary>
 	[Fact]
 	public void KnihaSaPoziciaZiakoviAVrati()
@@ -190,7 +190,7 @@ public class PrikazyNastrojeTests
 		return Klikni(f, "OK");
 	}
 
-	/// <summary>C94: trieda so žiakmi prejde do ďalšieho školského roka (nový názov podľa ročníka);
+	/// <summary>Trieda so žiakmi prejde do ďalšieho školského roka (nový názov podľa ročníka);
 	/// trieda bez nového názvu sa odmietne.</summary>
 	[Fact]
 	public void PrechodPresunieTriedyAZiakovDoDalsiehoRoka()
@@ -244,7 +244,7 @@ public class PrikazyNastrojeTests
 		return a.Form.GetMainGrid().GetDataRows().Select(r => (DataRowView)r.DataRow).ToArray();
 	}
 
-	/// <summary>C144: predpis platby z minulého roka sa skopíruje do tohto roka; druhé kopírovanie nič nezmení.</summary>
+	/// <summary>Predpis platby z minulého roka sa skopíruje do tohto roka; druhé kopírovanie nič nezmení.</summary>
 	[Fact]
 	public void PlatbySaSkopirujuZMinulehoRoka()
 	{
@@ -271,7 +271,7 @@ public class PrikazyNastrojeTests
 		Assert.Equal("Školné", ZDatabazy(a, "Platba").Single()["p_meno"]);
 	}
 
-	/// <summary>C97 a C98: kto čo kedy robil ukáže prihlásenie tohto štartu; zoznam klientov tento počítač.</summary>
+	/// <summary>Kto čo kedy robil ukáže prihlásenie tohto štartu; zoznam klientov tento počítač.</summary>
 	[Fact]
 	public void PrihlaseniaAKlienti()
 	{
@@ -316,7 +316,7 @@ public class PrikazyNastrojeTests
 		a.Odpovedz = null;
 	}
 
-	/// <summary>C134: graf vyťaženia učiteľov zoradí učiteľov podľa úväzku a jeho tlač (PDF tlačiareň) má nadpis.</summary>
+	/// <summary>Graf vyťaženia učiteľov zoradí učiteľov podľa úväzku a jeho tlač (PDF tlačiareň) má nadpis.</summary>
 	[Fact]
 	public void VytazenieUcitelovGrafATlac()
 	{
@@ -356,7 +356,7 @@ public class PrikazyNastrojeTests
 		foreach (Binding b in c.DataBindings) b.WriteValue();
 	}
 
-	/// <summary>C135: žiak zaplatil poplatok krúžku za september; príjmový doklad jeho sumy sa vytlačí (PDF tlačiareň)
+	/// <summary>Žiak zaplatil poplatok krúžku za september; príjmový doklad jeho sumy sa vytlačí (PDF tlačiareň)
 	/// s menom žiaka a sumou (číslom a slovom); pri bunke bez sumy program tlač odmietne.</summary>
 	[Fact]
 	public void PrijmovyDokladZaPoplatokKruzku()
@@ -426,7 +426,7 @@ public class PrikazyNastrojeTests
 		Assert.Contains("päť eur", pdf);
 	}
 
-	/// <summary>C105–C107: zákaz meniť známky za 1. a 2. polrok (s dôvodom) a pre vybranú triedu: známku napísanú do mriežky
+	/// <summary>Zákaz meniť známky za 1. a 2. polrok (s dôvodom) a pre vybranú triedu: známku napísanú do mriežky
 	/// potom nemožno uložiť (hlásenie s dôvodom, tlačidlo Uložiť známky sa neukáže); po povolení sa uloží.</summary>
 	[Fact]
 	public void ZnamkyZakazanePolrokomATriedou()
@@ -485,7 +485,7 @@ public class PrikazyNastrojeTests
 		Assert.Contains(a.Hlasenia, h => h.Contains("Momentálne nie je možné meniť ani zadávať nové známky vybranej triede."));
 	}
 
-	/// <summary>C130: registrácia (neregistrovaná kópia) so zadaným menom školy ukáže meno a licenčné číslo; prázdne
+	/// <summary>Registrácia (neregistrovaná kópia) so zadaným menom školy ukáže meno a licenčné číslo; prázdne
 	/// a nesprávne registračné číslo odmietne a program ostane neregistrovaný.</summary>
 	[Fact]
 	public void RegistraciaOdmietneNespravneCislo()
@@ -517,7 +517,7 @@ public class PrikazyNastrojeTests
 		KlikniHned(d, "Registrovať");
 	}
 
-	/// <summary>C103 a C109: typ školy (základná škola) a preferencia (netlačiť QR kód na vysvedčenie) sa uložia.</summary>
+	/// <summary>Typ školy (základná škola) a preferencia (netlačiť QR kód na vysvedčenie) sa uložia.</summary>
 	[Fact]
 	public void TypSkolyAPreferencieSaUlozia()
 	{

@@ -14,13 +14,13 @@ using static Agenda.Tests.DataSuboryTests;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy ribbonu s vlastným oknom (C88 Poslať e-maily, C104 Obrázky, C108 Umiestnenie databázy) od príkazu cez ich
+/// Príkazy ribbonu s vlastným oknom (Poslať e-maily, Obrázky, Umiestnenie databázy) od príkazu cez ich
 /// okno po výsledok (správa na SMTP serveri a spočítané hlásenie, obrázok uložený v inštalácii a ukázaný, cesta
 /// k databáze uložená v nastavení programu); za kontrolou registrácie vlastným volaním testu.
 /// </summary>
 public class PrikazyOknaTests
 {
-	/// <summary>C104: obrázok pridaný v okne Obrázky (dialóg Open) sa skopíruje do inštalácie k zvolenému záznamu
+	/// <summary>Obrázok pridaný v okne Obrázky (dialóg Open) sa skopíruje do inštalácie k zvolenému záznamu
 	/// (fotografie školy, trieda) a ukáže sa; súbor, ktorý nie je obrázok, odmietne; v znovu otvorenom okne sú oba.</summary>
 	[Fact]
 	public void ObrazokSaUlozi()
@@ -92,7 +92,7 @@ public class PrikazyOknaTests
 		Assert.Contains("1.A: trieda", strom[1]);
 	}
 
-	/// <summary>C108: okno Umiestnenie databázy ukáže lokálnu databázu; zlá cesta k databáze na inom počítači
+	/// <summary>Okno Umiestnenie databázy ukáže lokálnu databázu; zlá cesta k databáze na inom počítači
 	/// sa neuloží, cesta k adresáru s db/agenda2.mdb sa po kontrole uloží (redirect.txt) a okno ju potom ukáže;
 	/// program sa potom chce zavrieť (test zavretie hlavného okna odmietne).</summary>
 	[Fact]
@@ -133,7 +133,7 @@ public class PrikazyOknaTests
 		Assert.Equal(new[] { "lokálna ", "lokálna ", "klient " + server.Replace('/', '\\') + "\\" }, ukazane);
 	}
 
-	/// <summary>C88: e-maily žiakom triedy (server zo Všeobecných údajov, SSL): bez zvolenej triedy odmietne; potom
+	/// <summary>E-maily žiakom triedy (server zo Všeobecných údajov, SSL): bez zvolenej triedy odmietne; potom
 	/// server dostane správu žiaka s adresou, hlásenie (MessageBox Mona, zavrie ho strážca) spočíta odoslané a žiakov
 	/// bez adresy a trieda má dátum posledného poslania.</summary>
 	[Fact]

@@ -15,11 +15,11 @@ using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy, ktoré vypočítajú a uložia výsledok: automatické vyhodnotenie prijímačiek (C141) na údajoch zadaných
+/// Príkazy, ktoré vypočítajú a uložia výsledok: automatické vyhodnotenie prijímačiek na údajoch zadaných
 /// v programe (výsledky, časť skúšky s minimom, uchádzači a ich body), až po to, kto je v databáze prijatý;
-/// webové služby (D4) RIS (prihlásenie, zoznam zamestnancov cez ESB) a hlásenie o chybe až po lokálneho zástupcu
+/// webové služby RIS (prihlásenie, zoznam zamestnancov cez ESB) a hlásenie o chybe až po lokálneho zástupcu
 /// služieb (stubs/WebServices, spustený testom na voľnom porte ako vo WebSluzbyTests); plán práce a záverečná správa
-/// uložené (C86, C87); okná, ktoré ukážu vypočítané údaje (C92, C99, C100, C132).
+/// uložené; okná, ktoré ukážu vypočítané údaje.
 /// Registrovaný program (plná verzia) za kontrolou registrácie vlastným volaním testu.
 /// </summary>
 public class PrikazyVysledkyTests
@@ -52,7 +52,7 @@ public class PrikazyVysledkyTests
 		c.SelectedIndex = Enumerable.Range(0, c.Items.Count).First(i => c.Items[i].ToString() == text);
 	}
 
-	/// <summary>C141: výsledky (B45) Prijatý, Nevyhovel a Prihlásený; časť Matematika s minimom 50 bodov (B42); dvaja uchádzači (B43) cez Nový, Ok a Nový a OK, obaja externí aj po úprave a uložení,
+	/// <summary>Výsledky Prijatý, Nevyhovel a Prihlásený; časť Matematika s minimom 50 bodov; dvaja uchádzači cez Nový, Ok a Nový a OK, obaja externí aj po úprave a uložení,
 	/// na každej karte štát, národnosť a Podľa triedy (aj po Ok a Nový, keď prvá karta ukázala Základné údaje), ktoré ostanú aj po úprave a uložení;
 	/// v prehľade so Zúčastňuje sa, aj zadaný po Ok a Nový s riadkom maturity a vysvedčenia; prihlásení na Matematiku výberom v bunke; v časti body 70 a 30, Automatické vyhodnotenie a Uložiť: prijatý je ten, kto má minimum;
 	/// v prehľade Automatické vyhodnotenie a Uložiť: celkový výsledok žiaka v databáze, neprijatý ostane v prehľade; v Zozname Prijímačkoví žiaci bez žiaka, ktorý nie je uchádzač.</summary>
@@ -119,12 +119,12 @@ public class PrikazyVysledkyTests
 		var celkovy = (agenda2.Primacky.DataGridComboBoxColumn)stlpce["CelkovyVysledok"];
 		Assert.Equal(new[] { "Zúčastňuje sa", "Zúčastňuje sa" }, Riadky(a).Select((r, i) => celkovy.GetDisplayValue(i, stlpce.IndexOf(celkovy))));
 		int jana = (int)Riadky(a)[0]["StudentID"], peter = (int)Riadky(a)[1]["StudentID"];
-		// aj zadaný po Ok a Nový je v okne aj po OK externý (B43)
+		// aj zadaný po Ok a Nový je v okne aj po OK externý
 		Assert.Equal(new[] { true, true }, externy);
 		// aj karta po Ok a Nový ukáže štát, národnosť a Podľa triedy, ktoré SetBindings dá novému riadku
 		Assert.Equal(Enumerable.Repeat("Slovenská republika|slovenská|Podľa triedy|Podľa triedy", 2), zakladne);
 		Assert.All(a.Form.GetDataSet().Student.Cast<DataRow>(), r => Assert.True((bool)r["bExterny"]));
-		// aj zadaný po Ok a Nový má riadok maturity a vysvedčenia: jeho záložka Maturita sa otvorí bez hlásenia (B43)
+		// aj zadaný po Ok a Nový má riadok maturity a vysvedčenia: jeho záložka Maturita sa otvorí bez hlásenia
 		foreach (string tabulka in new[] { "Maturita", "Vysvedcenie" })
 			Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT StudentID FROM " + tabulka + " ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 		Bunka(a, peter, "StudentName");
@@ -132,7 +132,7 @@ public class PrikazyVysledkyTests
 		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("Chyba v databáze"));
 		string mat = a.Form.GetDataSet().PrimacieSkusky[0].PrimacieSkuskyID.ToString();
 
-		// prehľad: v bunke Matematika výber Prihlásený v jej rozbaľovacom poli (B43), Uložiť
+		// prehľad: v bunke Matematika výber Prihlásený v jej rozbaľovacom poli, Uložiť
 		foreach (int ziak in new[] { jana, peter })
 		{
 			Bunka(a, ziak, mat);
@@ -167,7 +167,7 @@ public class PrikazyVysledkyTests
 		Assert.Equal(id["Prijatý"], ziaci[jana]);
 		Assert.Equal(id["Nevyhovel"], ziaci[peter]);
 		Assert.Equal(new[] { jana, peter }, Riadky(a).Select(r => (int)r["StudentID"]));
-		// aj po úprave v okne žiaka a uložení prijímačiek sú obaja externí (B43)
+		// aj po úprave v okne žiaka a uložení prijímačiek sú obaja externí
 		Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT StudentID FROM Student WHERE bExterny ORDER BY StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 		// aj ich štát a národnosť
 		Assert.Equal(new[] { jana, peter }.OrderBy(x => x), Sql(a, "SELECT s.StudentID FROM Student s, Stat t, Narodnost n WHERE s.p_obcianstvo = t.StatID AND s.p_narodnost = n.NarodnostID ORDER BY s.StudentID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
@@ -181,7 +181,7 @@ public class PrikazyVysledkyTests
 		Assert.Empty(a.Vynimky);
 	}
 
-	/// <summary>D4: hlásenie o chybe, ako ho posiela obsluha neodchytenej výnimky, ktorú Main zaregistruje (Application.ThreadException):
+	/// <summary>Hlásenie o chybe, ako ho posiela obsluha neodchytenej výnimky, ktorú Main zaregistruje (Application.ThreadException):
 	/// program ukáže, kam hlásenie uložil, a zástupca služieb si uloží hlásenie s výnimkou a verziou.</summary>
 	[Fact]
 	public void HlasenieOChybeDojdeNaServer()
@@ -212,7 +212,7 @@ public class PrikazyVysledkyTests
 		}
 	}
 
-	/// <summary>D4: okno RIS (frmRis.RisStart) s adresami služieb z agenda2.exe.config: prihlásenie so zlým heslom RIS odmietne,
+	/// <summary>Okno RIS (frmRis.RisStart) s adresami služieb z agenda2.exe.config: prihlásenie so zlým heslom RIS odmietne,
 	/// so správnym Spustiť komunikáciu prihlási (LogInService) a cez ESB (UC-RegZam-B2B-011, asynchrónne) prevezme zamestnancov školy
 	/// z registra zástupcu; program ich zapíše ako učiteľov s ich EduId.</summary>
 	[Fact]
@@ -268,7 +268,7 @@ public class PrikazyVysledkyTests
 			ds.Ucitel.Rows.Cast<DataRow>().Select(u => u["p_priezvisko"] + " " + u["p_meno"] + " " + u["p_eduid"]).OrderBy(x => x));
 	}
 
-	/// <summary>C86, C87: plán práce a záverečná správa (rok správy v okne výberu roka): text prvej časti (Základné identifikačné údaje)
+	/// <summary>Plán práce a záverečná správa (rok správy v okne výberu roka): text prvej časti (Základné identifikačné údaje)
 	/// napísaný v okne a OK: v databáze je dokument plánu práce a časť správy s týmto textom.</summary>
 	[Fact]
 	public void PlanPraceAZaverecnaSpravaUlozia()
@@ -294,7 +294,7 @@ public class PrikazyVysledkyTests
 		Assert.Empty(a.Vynimky);
 	}
 
-	/// <summary>C99, C92, C100, C132: okná, ktoré ukážu vypočítané údaje školy zadanej v programe (trieda, učiteľ):
+	/// <summary>Okná, ktoré ukážu vypočítané údaje školy zadanej v programe (trieda, učiteľ):
 	/// Test výkonu (Spustiť test) počty riadkov tabuliek a čas spolu; Momentálna prítomnosť učiteľov učiteľa s kartou
 	/// bez príchodu medzi ostatnými neprítomnými; Databáza po zlom hesle nič, po správnom nástroje a pohľady databázy; Info verziu a adresár.</summary>
 	[Fact]

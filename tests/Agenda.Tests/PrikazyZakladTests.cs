@@ -19,7 +19,7 @@ using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy ribbonu (C1, C5, C7–C9, C11–C16) a reportér (D1) od príkazu cez jeho okná po výsledok (údaje roka, zapísaný
+/// Príkazy ribbonu a reportér od príkazu cez jeho okná po výsledok (údaje roka, zapísaný
 /// a prečítaný súbor, náhľad, tlač, odpoveď zástupcu služieb); za kontrolou registrácie vlastným volaním testu.
 /// </summary>
 public class PrikazyZakladTests
@@ -49,7 +49,7 @@ public class PrikazyZakladTests
 		NovyZiak(a, "Kováčová", "Eva", "1.A", 2, "Žena");
 	}
 
-	/// <summary>C1 a C13: Zmeniť školský rok (2017/2018) ukáže triedy toho roka; Späť do roku (BackRok) vráti aktuálny
+	/// <summary>Zmeniť školský rok (2017/2018) ukáže triedy toho roka; Späť do roku (BackRok) vráti aktuálny
 	/// školský rok s jeho triedami; Naspäť (MenuBack) rozbalí ľavý panel a vyberie prvú záložku ribbonu.</summary>
 	[Fact]
 	public void ZmenaRokaASpatDoAktualnehoRoka()
@@ -78,7 +78,7 @@ public class PrikazyZakladTests
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
 		Assert.Equal(new[] { "2.B" }, Riadky(a).Select(r => r.Cells["Meno"].Text));
 
-		// C13: Naspäť
+		// Naspäť
 		a.Form.HLP.ExpPanel.Expanded = false;
 		var ribbon = (RibbonControl)Pole(a.Form, "ribbonControl");
 		ribbon.SelectedRibbonTabItem = ribbon.Items.OfType<RibbonTabItem>().Last(t => t.Visible);
@@ -88,7 +88,7 @@ public class PrikazyZakladTests
 		Assert.Empty(a.Vynimky);
 	}
 
-	/// <summary>C15: preddefinovaný export žiakov s triedami zapíše CSV súbor s hlavičkou a žiakmi; export bez vybranej
+	/// <summary>Preddefinovaný export žiakov s triedami zapíše CSV súbor s hlavičkou a žiakmi; export bez vybranej
 	/// zostavy program odmietne.</summary>
 	[Fact]
 	public void ExportCsvZapiseZiakovSTriedami()
@@ -125,7 +125,7 @@ public class PrikazyZakladTests
 		Assert.Equal(new[] { "Kováčová;Eva;1.A", "Novák;Peter;1.A" }, riadky.Skip(1));
 	}
 
-	/// <summary>C16 a C9: súbor pre zriaďovateľa zašifrovaný heslom zo Všeobecných údajov načíta agenda zriaďovateľa
+	/// <summary>Súbor pre zriaďovateľa zašifrovaný heslom zo Všeobecných údajov načíta agenda zriaďovateľa
 	/// (Súbor zo školy): nesprávne heslo odmietne, so správnym pribudne škola s jej menom a žiakmi.</summary>
 	[Fact]
 	public void SuborPreZriadovatelaNacitaZriadovatel()
@@ -184,7 +184,7 @@ public class PrikazyZakladTests
 		finally { File.Delete(subor); }
 	}
 
-	/// <summary>C11: vo výbere tlačovej zostavy zoznam žiakov a Ukážka / Tlač: náhľad ukáže zadaných žiakov.</summary>
+	/// <summary>Vo výbere tlačovej zostavy zoznam žiakov a Ukážka / Tlač: náhľad ukáže zadaných žiakov.</summary>
 	[Fact]
 	public void VyberZostavyUkazeZiakovVNahlade()
 	{
@@ -214,7 +214,7 @@ public class PrikazyZakladTests
 		Assert.Equal(new[] { "Kováčová Eva|1.A", "Novák Peter|1.A" }, ukazka.Select(r => string.Join("|", r.Take(2))).OrderBy(x => x));
 	}
 
-	/// <summary>C11: zostava inej zložky pripojená odkazom (links.txt) je vo výbere, aj keď riadok pred ňou menuje zložku, ktorá nie je.</summary>
+	/// <summary>Zostava inej zložky pripojená odkazom (links.txt) je vo výbere, aj keď riadok pred ňou menuje zložku, ktorá nie je.</summary>
 	[Fact]
 	public void VyberZostavyUkazeOdkazanuZostavu()
 	{
@@ -236,7 +236,7 @@ public class PrikazyZakladTests
 		Assert.Contains("Koncoročné vysvedčenie", zoznam);
 	}
 
-	/// <summary>C12: rýchla tlač zoznamu žiakov: náhľad a jeho tlačidlo tlače pošlú zoznam na predvolenú tlačiareň
+	/// <summary>Rýchla tlač zoznamu žiakov: náhľad a jeho tlačidlo tlače pošlú zoznam na predvolenú tlačiareň
 	/// (CUPS PDF do $HOME/PDF); v PDF sú zadaní žiaci.</summary>
 	[Fact]
 	public void RychlaTlacZoznamuZiakovDoPdf()
@@ -279,7 +279,7 @@ public class PrikazyZakladTests
 		Assert.Matches(@"Novák\s+Peter\s+1\.A", text);
 	}
 
-	/// <summary>C14 a D1: výkaz (Výkaz ÚIPŠ) cez reportér zo šablóny vykazy/pocty.xls zo všetkých údajov: počty žiakov
+	/// <summary>Výkaz (Výkaz ÚIPŠ) cez reportér zo šablóny vykazy/pocty.xls zo všetkých údajov: počty žiakov
 	/// a učiteľov zadaných v programe v uloženom .xls súbore.</summary>
 	[Fact]
 	public void VykazReporteromPoctyZiakovAUcitelov()
@@ -345,7 +345,7 @@ public class PrikazyZakladTests
 		}
 	}
 
-	/// <summary>C8: WWW pošle zástupcovi služieb údaje školy so žiakmi; zástupca ich uloží ako zverejnené za školský rok;
+	/// <summary>WWW pošle zástupcovi služieb údaje školy so žiakmi; zástupca ich uloží ako zverejnené za školský rok;
 	/// nesprávny identifikátor stránky program odmietne, nesprávne heslo odmietne zástupca a program ukáže jeho odpoveď.</summary>
 	[Fact]
 	public void PublikovanieNaWwwStrankuSkoly()
@@ -387,7 +387,7 @@ public class PrikazyZakladTests
 		Assert.Equal(new[] { "Kováčová, Eva", "Novák, Peter" }, xml.SelectNodes("//ziaci/ziak").Cast<System.Xml.XmlNode>().Select(n => n.InnerText).OrderBy(x => x));
 	}
 
-	/// <summary>C8: synchronizácia zo súboru: zmeny s časom po časovej značke program odmietne a okno priebehu zavrie;
+	/// <summary>Synchronizácia zo súboru: zmeny s časom po časovej značke program odmietne a okno priebehu zavrie;
 	/// odpoveď Nie na otázku, či nevybrané zmeny navždy ignorovať, nechá zoznam zmien otvorený na opravu výberu.</summary>
 	[Fact]
 	public void SynchronizaciaZoSuboruNechaVyberOpravit()
@@ -424,7 +424,7 @@ public class PrikazyZakladTests
 		Assert.Equal(DialogResult.None, poNie);
 	}
 
-	/// <summary>C7: Odoslať štatistiky, odber výsledkov maturity (2013/2014, jediný ponúkaný zber): služba (zástupca; škola
+	/// <summary>Odoslať štatistiky, odber výsledkov maturity (2013/2014, jediný ponúkaný zber): služba (zástupca; škola
 	/// prihlásená na odber, PFIČ maturanta na serveri) vráti výsledky podľa rodného čísla, program ich ukáže pri maturantovi a importuje.</summary>
 	[Fact]
 	public void OdoslatStatistikyPrevezmeVysledkyMaturity()
@@ -571,7 +571,7 @@ public class PrikazyZakladTests
 		}
 	}
 
-	/// <summary>C5: e-mail označenému žiakovi (E-mail kontakt) s autentifikáciou SSL cez System.Net.Mail na server
+	/// <summary>E-mail označenému žiakovi (E-mail kontakt) s autentifikáciou SSL cez System.Net.Mail na server
 	/// zo Všeobecných údajov; server dostane správu so žiakovou adresou a napísaným textom.</summary>
 	[Fact]
 	public void EmailZiakoviCezSmtpServerSoSsl()

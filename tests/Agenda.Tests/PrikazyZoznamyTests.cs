@@ -17,7 +17,7 @@ using Sluzby = Agenda.Tests.WebSluzbyTests.Sluzby;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Príkazy ribbonu zo záložiek Súbor, Zoznamy, Pohľad a Poukazy (C38–C63): záloha a koniec, zoznamy, ktoré príkaz ukáže,
+/// Príkazy ribbonu zo záložiek Súbor, Zoznamy, Pohľad a Poukazy: záloha a koniec, zoznamy, ktoré príkaz ukáže,
 /// s údajmi zadanými cez dialógy programu, pamätaný výber, veľkosť písma mriežky a vzdelávacie a kultúrne poukazy.
 /// Registrovaný program (plná verzia) za kontrolou registrácie vlastným volaním testu.
 /// </summary>
@@ -64,7 +64,7 @@ public class PrikazyZoznamyTests
 		});
 	}
 
-	/// <summary>C41–C45, C47–C51, C54, C55: príkaz ukáže svoju obrazovku (alebo pohľad) so záznamami zadanými cez dialógy programu.</summary>
+	/// <summary>Príkaz ukáže svoju obrazovku (alebo pohľad) so záznamami zadanými cez dialógy programu.</summary>
 	[Theory]
 	[InlineData("ZoznamTriedy", "ItemTriedyZoznam", "ziaci", "Meno", "1.A")]
 	[InlineData("ZoznamStudenti", "ItemZoznam", "ziaci", "p_priezvisko", "Kováčová Novák")]
@@ -182,7 +182,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(3, r.p_typ_vzdelania);
 	}
 
-	/// <summary>C38: záloha sa vytvorí (zip v zozname záloh okna Záloha) a obnoví: trieda zadaná po zálohe v obnovenej databáze nie je.</summary>
+	/// <summary>Záloha sa vytvorí (zip v zozname záloh okna Záloha) a obnoví: trieda zadaná po zálohe v obnovenej databáze nie je.</summary>
 	[Fact]
 	public void ZalohaSaVytvoriAObnovi()
 	{
@@ -227,7 +227,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(pred, Triedy());
 	}
 
-	/// <summary>C39: Koniec zavrie hlavné okno a zapíše odhlásenie prihláseného (čas odhlásenia v LoginLog).</summary>
+	/// <summary>Koniec zavrie hlavné okno a zapíše odhlásenie prihláseného (čas odhlásenia v LoginLog).</summary>
 	[Fact]
 	public void KoniecZavrieHlavneOkno()
 	{
@@ -239,7 +239,7 @@ public class PrikazyZoznamyTests
 		Assert.NotEqual(DBNull.Value, Sql(a, "select p_logout from LoginLog").Rows[0][0]);
 	}
 
-	/// <summary>C53: Pamätať výber ukáže stĺpec označenia; riadky označené kliknutím ostanú označené a vybrané (SRS, C6/C89, ich vezme) aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená; súčtový riadok nemá zaškrtávač ani obrázok.</summary>
+	/// <summary>Pamätať výber ukáže stĺpec označenia; riadky označené kliknutím ostanú označené a vybrané (SRS ich vezme) aj po návrate na obrazovku, stĺpce s číselníkom ukazujú mená; súčtový riadok nemá zaškrtávač ani obrázok.</summary>
 	[Fact]
 	public void PamatatVyberZapamataOznaceneRiadky()
 	{
@@ -273,7 +273,7 @@ public class PrikazyZoznamyTests
 			a.Ukaz(300);
 			g = a.Form.GetMainGrid();
 			Assert.Equal(new[] { "Kováčová", "Novák" }, Oznaceni("p_priezvisko"));
-			// C6/C89: SRS berie žiakov z výberu hlavnej mriežky; vybraní sú obaja označení
+			// SRS berie žiakov z výberu hlavnej mriežky; vybraní sú obaja označení
 			Assert.Equal(2, frmHromadne.GetSelectedRows(a.Form, "Student", null).Count);
 			// stĺpec s číselníkom ukáže v mriežke meno ako bez označovania, nie kód
 			dgv = g.Controls.OfType<DataGridView>().Single();
@@ -309,7 +309,7 @@ public class PrikazyZoznamyTests
 		finally { controlHlavneAgendoveOkno.m_bMainGridShowSelektor = false; }
 	}
 
-	/// <summary>C56–C58: Zväčšiť a Zmenšiť menia písmo hlavnej mriežky po 10 %, Štandard ho vráti; na obrazovke ho nasleduje
+	/// <summary>Zväčšiť a Zmenšiť menia písmo hlavnej mriežky po 10 %, Štandard ho vráti; na obrazovke ho nasleduje
 	/// písmo a výška riadkov zoznamu.</summary>
 	[Fact]
 	public void PismoMriezkySaZvacsiZmensiAVrati()
@@ -401,7 +401,7 @@ public class PrikazyZoznamyTests
 		});
 	}
 
-	/// <summary>C60: čísla vzdelávacích poukazov sa vygenerujú žiakom triedy (rok, IČO, kód triedy, číslo v katalógu);
+	/// <summary>Čísla vzdelávacích poukazov sa vygenerujú žiakom triedy (rok, IČO, kód triedy, číslo v katalógu);
 	/// trieda so žiakom bez rodného čísla je v zozname označená chybou a nedostane nič. Školský rok poukazov 2013/2014
 	/// (MainForm.m_vzdelavaciePoukazyRok).</summary>
 	[Fact]
@@ -437,7 +437,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new[] { "Kováčová 131234567891A02", "Malý ", "Novák 131234567891A01" }, cisla);
 	}
 
-	/// <summary>C63: všeobecné údaje poukazov: počet mimo 0–2000 program odmietne, platný uloží a okno ho znova ukáže.</summary>
+	/// <summary>Všeobecné údaje poukazov: počet mimo 0–2000 program odmietne, platný uloží a okno ho znova ukáže.</summary>
 	[Fact]
 	public void VseobecneUdajePoukazovSaUlozia()
 	{
@@ -467,7 +467,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal("7", znova);
 	}
 
-	/// <summary>C46: priemerné známky žiakov: žiak s vysvedčením (známky z dvoch predmetov, Generuj vysvedčenia) má ich priemer.</summary>
+	/// <summary>Priemerné známky žiakov: žiak s vysvedčením (známky z dvoch predmetov, Generuj vysvedčenia) má ich priemer.</summary>
 	[Fact]
 	public void PriemeryZiakovMajuPriemerZnamok()
 	{
@@ -493,7 +493,7 @@ public class PrikazyZoznamyTests
 			a.Form.m_ZnamkyDG.SetModifiedFlag();
 		}
 		((Button)Pole(a.Form.HAO, "buttonSaveZnamky")).PerformClick();
-		// C85: vysvedčenia triedy 1.A
+		// vysvedčenia triedy 1.A
 		GenerujVysvedcenia(a);
 		a.Hlasenia.Clear();
 
@@ -515,7 +515,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new[] { "F" }, zoznam.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Text));
 	}
 
-	/// <summary>C61: údaje o vzdelávacích poukazoch (škola, prijatý poukaz externého žiaka, počet z Všeobecných údajov poukazov)
+	/// <summary>Údaje o vzdelávacích poukazoch (škola, prijatý poukaz externého žiaka, počet z Všeobecných údajov poukazov)
 	/// sa odošlú zástupcovi služby poukazov, ktorý ich zapíše s číslom protokolu. Pod Mono RichTextBox súhrnu v okne
 	/// registrácie hádže pri prepočte riadkov (Mono Line.RecalculateLine) výnimku; okno sa ukáže a odoslanie prebehne.</summary>
 	[Fact]
@@ -561,7 +561,7 @@ public class PrikazyZoznamyTests
 		Assert.Contains(a.Hlasenia, h => h.StartsWith("PrintTELVOTOR ") && h.Contains(protokol.Split(';')[0]));
 	}
 
-	/// <summary>C59: Kultúrne poukazy ponúknu prihlásenie školy aj prijatie čísel; stav žiadosti podľa kódu protokolu
+	/// <summary>Kultúrne poukazy ponúknu prihlásenie školy aj prijatie čísel; stav žiadosti podľa kódu protokolu
 	/// (prázdny kód program odmietne) sa zistí u zástupcu služby a program ukáže jeho odpoveď a kód si zapamätá.
 	/// Školský rok kultúrnych poukazov 2012/2013 (MainForm.m_kulturnePoukazyRok - 1). Prihlásenie školy: povinné údaje školy
 	/// (druh školy z číselníka DRUHSK, okres podľa názvu zo zoznamu Okresy) doplnené v ponúknutom okne, bez telefónu ho program ponúkne znova; protokol s číslom.</summary>
@@ -658,8 +658,8 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new[] { "Neznáma chyba" }, (List<string>)Pole(a.Form.m_UserConsole, "m_list"));
 	}
 
-	/// <summary>C40: zoznam škôl strednej školy ukáže záznam vlastnej školy (identifikátor CymeZa zvolený v okne Záloha,
-	/// overený u zástupcu služby), ktorý zapísal súbor pre zriaďovateľa (C16), s jej menom a počtom žiakov.</summary>
+	/// <summary>Zoznam škôl strednej školy ukáže záznam vlastnej školy (identifikátor CymeZa zvolený v okne Záloha,
+	/// overený u zástupcu služby), ktorý zapísal súbor pre zriaďovateľa, s jej menom a počtom žiakov.</summary>
 	[Fact]
 	public void ZoznamSkolUkazeVlastnuSkolu()
 	{
@@ -705,7 +705,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal("2", ziakov);
 	}
 
-	/// <summary>B24: po Novom v krúžku ostane vo filtri zvolený krúžok (meno krúžku, ktoré program do filtra nastaví, v jeho
+	/// <summary>Po Novom v krúžku ostane vo filtri zvolený krúžok (meno krúžku, ktoré program do filtra nastaví, v jeho
 	/// zozname nie je) a Edituj a Zmaž pracujú na ňom.</summary>
 	[Fact]
 	public void ZiakKruzkuPoNovomEditujeAZmazeVZvolenomKruzku()
@@ -734,7 +734,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal("1|1", clen[1] + "|" + clen[2]);
 	}
 
-	/// <summary>B14, C45: karty žiakov ukážu polia karty (meno, trieda, adresa, dátum narodenia) s hodnotami žiakov, ostatné stĺpce sú skryté.</summary>
+	/// <summary>Karty žiakov ukážu polia karty (meno, trieda, adresa, dátum narodenia) s hodnotami žiakov, ostatné stĺpce sú skryté.</summary>
 	[Fact]
 	public void KartyZiakovUkazuPoliaKarty()
 	{
@@ -749,7 +749,7 @@ public class PrikazyZoznamyTests
 			Stlpec(a, "p_priezvisko").Zip(Stlpec(a, "p_meno"), (p, m) => p + " " + m).Zip(Stlpec(a, "TriedaMeno"), (pm, t) => pm + " " + t).OrderBy(x => x));
 	}
 
-	/// <summary>B4 v kultúre programu (sk-SK z LANG=sk_SK.UTF-8): hodiny činnosti učiteľa 2,5 napísané do mriežky sú po uložení
+	/// <summary>V kultúre programu (sk-SK z LANG=sk_SK.UTF-8): hodiny činnosti učiteľa 2,5 napísané do mriežky sú po uložení
 	/// v databáze 2.5; text, ktorý nie je číslo, mriežka odmietne.</summary>
 	[Fact]
 	public void CinnostUcitelHodinySCiarkou()
@@ -778,7 +778,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new object[] { 2.5 }, Sql(a, "SELECT p_Hodin FROM Cinnost_ucitel").Rows.Cast<DataRow>().Select(r => r[0]));
 	}
 
-	/// <summary>B60 v kultúre programu (sk-SK z LANG=sk_SK.UTF-8): cena učebnice 7,50 v dialógu typu učebnice je v databáze 7.5;
+	/// <summary>V kultúre programu (sk-SK z LANG=sk_SK.UTF-8): cena učebnice 7,50 v dialógu typu učebnice je v databáze 7.5;
 	/// cenu s bodkou dialóg odmietne.</summary>
 	[Fact]
 	public void UcebnicaTypCenaSCiarkou()
@@ -796,7 +796,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new object[] { 7.5 }, Sql(a, "SELECT p_cena FROM UcebnicaTyp").Rows.Cast<DataRow>().Select(r => r[0]));
 	}
 
-	/// <summary>B36: vlastný plán bez predmetov ukáže prázdnu mriežku (jeho súčtový riadok nepatrí skupine, ktorú číta LoadingRow plánu),
+	/// <summary>Vlastný plán bez predmetov ukáže prázdnu mriežku (jeho súčtový riadok nepatrí skupine, ktorú číta LoadingRow plánu),
 	/// po dvoch pridaných predmetoch ich riadky.</summary>
 	[Fact]
 	public void PlanBezPredmetov()
@@ -825,7 +825,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new[] { "Matematika", "Seminár" }, Stlpec(a, "p_nazov"));
 	}
 
-	/// <summary>B39 po B36: Pohlavie ukáže svoje riadky (nie skupinu a súčtový riadok plánu) a Edituj otvorí záznam.</summary>
+	/// <summary>Po detaile vzdelávacieho plánu: Pohlavie ukáže svoje riadky (nie skupinu a súčtový riadok plánu) a Edituj otvorí záznam.</summary>
 	[Fact]
 	public void PohlaviePoPlane()
 	{
@@ -838,7 +838,7 @@ public class PrikazyZoznamyTests
 		Assert.Equal(new[] { "", "Z" }, Stlpec(a, "p_kod"));
 	}
 
-	/// <summary>B8, B9 po Knižnici a Inventári, ktoré zapli súčtový riadok: dochádzka ukáže učiteľov a žiakov bez výnimky.</summary>
+	/// <summary>Po Knižnici a Inventári, ktoré zapli súčtový riadok: dochádzka ukáže učiteľov a žiakov bez výnimky.</summary>
 	[Fact]
 	public void DochadzkaPoKniznici()
 	{

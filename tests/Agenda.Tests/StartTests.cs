@@ -10,7 +10,7 @@ using Xunit;
 namespace Agenda.Tests;
 
 /// <summary>
-/// A1 (issue 8): štart za kontrolou expirácie na čerstvom adresári db – databáza zo system.mdb,
+/// Štart za kontrolou expirácie na čerstvom adresári db – databáza zo system.mdb,
 /// hlavné okno s ribbonom a ľavým panelom, trieda uložená dialógom frmTrieda je v tabuľke Trieda.
 /// </summary>
 public class StartTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Interaktívny náhľad tlačív (B49, controlDBReport) a povely jeho pásu Tlačivo (C110–C125) na koncoročnom vysvedčení
+/// Interaktívny náhľad tlačív (controlDBReport) a povely jeho pásu Tlačivo na koncoročnom vysvedčení
 /// strednej školy, ktoré program dodáva pre školský rok 2017/2018: trieda, žiaci, predmety a známky zadané programom.
 /// </summary>
 public class TlacivaTests

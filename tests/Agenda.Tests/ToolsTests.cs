@@ -7,7 +7,7 @@ using Xunit;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Pravidlá MainTools.Tools, na ktorých stoja úlohy (issue 6): čísla s čiarkou aj bodkou, dátumy
+/// Pravidlá MainTools.Tools, na ktorých stoja úlohy: čísla s čiarkou aj bodkou, dátumy
 /// z importov a súborov, dátum do SQL, text bez diakritiky, riadok CSV.
 /// </summary>
 public class ToolsTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Zoznam tried (B57): pravidlá, podľa ktorých dialóg triedy uloží alebo odmietne triedu.
+/// Zoznam tried: pravidlá, podľa ktorých dialóg triedy uloží alebo odmietne triedu.
 /// </summary>
 public class TriedyTests
 {
@@ -15,7 +15,7 @@ public class TriedyTests
 		return (TextBox)typeof(frmTrieda).GetField("editCislo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t);
 	}
 
-	/// <summary>Pravidlá kódu triedy v dialógu (B57): povinný názov, iba A–Z a 0–9, najviac päť znakov, jedinečný.</summary>
+	/// <summary>Pravidlá kódu triedy v dialógu: povinný názov, iba A–Z a 0–9, najviac päť znakov, jedinečný.</summary>
 	[Fact]
 	public void DialogTriedyOdmietneNespravnyKod()
 	{

@@ -54,7 +54,7 @@ public class VyberKalendarTests
 		return Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Single(r => r.RowType == RowType.Record && Equals(r.Cells["p_priezvisko"].Value, priezvisko));
 	}
 
-	/// <summary>C52: Označovanie čítačkou (označiť zaškrtávačom); kód karty z čítačky, keď má zoznam žiakov fokus, označí práve toho žiaka.</summary>
+	/// <summary>Označovanie čítačkou (označiť zaškrtávačom); kód karty z čítačky, keď má zoznam žiakov fokus, označí práve toho žiaka.</summary>
 	[Fact]
 	public void CitackaOznaciZiakaVZozname()
 	{
@@ -90,7 +90,7 @@ public class VyberKalendarTests
 		}
 	}
 
-	/// <summary>C137: Označiť všetko v zozname žiakov a Priraď predmety: predmet triedy dostane každý označený žiak.</summary>
+	/// <summary>Označiť všetko v zozname žiakov a Priraď predmety: predmet triedy dostane každý označený žiak.</summary>
 	[Fact]
 	public void OznacitVsetkoPriradiPredmetKazdemu()
 	{
@@ -120,7 +120,7 @@ public class VyberKalendarTests
 		Assert.Equal(new[] { "Kováčová", "Novák" }, znamky.Rows.Cast<System.Data.DataRow>().Select(r => Priezvisko(a, r[0])).OrderBy(x => x));
 	}
 
-	/// <summary>B2: záznam archívu bez mena program odmietne; s menom žiaka sa uloží (dva záznamy).</summary>
+	/// <summary>Záznam archívu bez mena program odmietne; s menom žiaka sa uloží (dva záznamy).</summary>
 	[Fact]
 	public void ArchivOdmietneZaznamBezMena()
 	{
@@ -150,7 +150,7 @@ public class VyberKalendarTests
 		Assert.Equal(new[] { "101 Kováčová", "102 Novák" }, zaznamy.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + Priezvisko(a, r[1])));
 	}
 
-	/// <summary>B61: dve udalosti (prvý pokus bez predmetu program odmietne), jedna zmazaná; Uložiť nechá druhej jej popis.</summary>
+	/// <summary>Dve udalosti (prvý pokus bez predmetu program odmietne), jedna zmazaná; Uložiť nechá druhej jej popis.</summary>
 	[Fact]
 	public void UdalostiZmazanieNechaPopisDruhej()
 	{
@@ -187,7 +187,7 @@ public class VyberKalendarTests
 		Assert.Equal(new[] { "Výlet: Výlet do Tatier" }, udalosti.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ": " + r[1]));
 	}
 
-	/// <summary>B33, C41: po obrazovke učiteľov (dvaja učitelia, prvý pokus bez priezviska program odmietne) ani zoznam tried (ribbon Triedy),
+	/// <summary>Po obrazovke učiteľov (dvaja učitelia, prvý pokus bez priezviska program odmietne) ani zoznam tried (ribbon Triedy),
 	/// ani zoznam žiakov neotvorí okno Filter a ukáže svoje riadky.</summary>
 	[Fact]
 	public void PoUcitelochBezFiltra()

@@ -144,7 +144,7 @@ public class WebSluzbyTests
 
 	private static void Prikaz(AgendaStart a, string key) => ((BaseItem)a.Form.MC.FindPolozka(key).m_control).RaiseClick();
 
-	/// <summary>Nový žiak cez zoznam žiakov (B70, Nový) a jeho dialóg; mobil na záložke kontaktov.</summary>
+	/// <summary>Nový žiak cez zoznam žiakov (Nový) a jeho dialóg; mobil na záložke kontaktov.</summary>
 	private static void NovyZiak(AgendaStart a, string priezvisko, string meno, string mobil, string fotka = null, int trieda = 0)
 	{
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
@@ -212,7 +212,7 @@ public class WebSluzbyTests
 	/// <summary>Text stránky služby kariet, ktorú program ukázal v okne (po zatvorení okna zapísaná v hláseniach).</summary>
 	private static string StrankaKariet(AgendaStart a) => System.Text.RegularExpressions.Regex.Replace(a.Hlasenia.Single(h => h.StartsWith("frmISICbrowser ")), @"\s+", " ");
 
-	/// <summary>Nová trieda cez zoznam tried (B57, Nový) a jej dialóg; vráti jej TriedaID.</summary>
+	/// <summary>Nová trieda cez zoznam tried (Nový) a jej dialóg; vráti jej TriedaID.</summary>
 	private static int NovaTrieda(AgendaStart a, string meno, string kod)
 	{
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemTriedyZoznam"));
@@ -253,7 +253,7 @@ public class WebSluzbyTests
 		a.Odpovedz = null;
 	}
 
-	/// <summary>Zverejnenie na www stránke školy (C8, Publikovať) s identifikátorom stránky; s ním škola odosiela aj SRS a karty.</summary>
+	/// <summary>Zverejnenie na www stránke školy (Publikovať) s identifikátorom stránky; s ním škola odosiela aj SRS a karty.</summary>
 	private static void Zverejni(AgendaStart a, string skola, string heslo)
 	{
 		a.Odpovedz = Odpovede(f =>
@@ -270,7 +270,7 @@ public class WebSluzbyTests
 		Assert.Equal(skola, a.Form.m_DataManag.GetDBSetting("id_skoly"));
 	}
 
-	/// <summary>C10: otázka s e-mailom na odpoveď príde na server aj s e-mailom, ktorý používateľ napísal.</summary>
+	/// <summary>Otázka s e-mailom na odpoveď príde na server aj s e-mailom, ktorý používateľ napísal.</summary>
 	[Fact]
 	public void OtazkyNavrhyPosleNapisanyEmail()
 	{
@@ -291,7 +291,7 @@ public class WebSluzbyTests
 		Assert.Contains("text=Ako vytlačiť vysvedčenie?\n", ulozene);
 	}
 
-	/// <summary>C6: SRS správa označenému žiakovi na jeho mobil; server ju uloží a odráta kredit.</summary>
+	/// <summary>SRS správa označenému žiakovi na jeho mobil; server ju uloží a odráta kredit.</summary>
 	[Fact]
 	public void PoslatSRSZiakovi()
 	{
@@ -324,7 +324,7 @@ public class WebSluzbyTests
 		Assert.Equal("99", File.ReadAllText(Path.Combine(s.Data, "sms", "skola1-kredit.txt")));
 	}
 
-	/// <summary>C89: SRS správa označenému učiteľovi; server ju uloží k učiteľovi a odráta kredit.</summary>
+	/// <summary>SRS správa označenému učiteľovi; server ju uloží k učiteľovi a odráta kredit.</summary>
 	[Fact]
 	public void PoslatSRSkyUcitelovi()
 	{
@@ -357,7 +357,7 @@ public class WebSluzbyTests
 		Assert.Equal("99", File.ReadAllText(Path.Combine(s.Data, "sms", "skola1-kredit.txt")));
 	}
 
-	/// <summary>C35: karty ISIC pre žiakov školy; služba kariet si ich zapíše a program ukáže jej stránku s ich menami.</summary>
+	/// <summary>Karty ISIC pre žiakov školy; služba kariet si ich zapíše a program ukáže jej stránku s ich menami.</summary>
 	[Fact]
 	public void ExportISICZiakov()
 	{
@@ -379,7 +379,7 @@ public class WebSluzbyTests
 		Assert.Equal(2, File.ReadAllLines(Path.Combine(s.Data, "karty", "skola1.txt")).Count(r => r.StartsWith("student;")));
 	}
 
-	/// <summary>C36: karty ITIC pre označeného učiteľa; služba kariet si ho zapíše, ostatných nie.</summary>
+	/// <summary>Karty ITIC pre označeného učiteľa; služba kariet si ho zapíše, ostatných nie.</summary>
 	[Fact]
 	public void ExportITICOznacenehoUcitela()
 	{
@@ -400,7 +400,7 @@ public class WebSluzbyTests
 		Assert.StartsWith("ucitel;" + id + ";export_isic_itic;", File.ReadAllText(Path.Combine(s.Data, "karty", "skola1.txt")));
 	}
 
-	/// <summary>C20/C37: fotografie žiakov pre karty; fotografia vybraná v dialógu žiaka príde službe kariet taká, aká je v programe.</summary>
+	/// <summary>Fotografie žiakov pre karty; fotografia vybraná v dialógu žiaka príde službe kariet taká, aká je v programe.</summary>
 	[Fact]
 	public void FotografieISICITIC()
 	{
@@ -425,7 +425,7 @@ public class WebSluzbyTests
 		Assert.Equal(File.ReadAllBytes(MainTools.Tools.GetStudentPictureName(id)), File.ReadAllBytes(Path.Combine(s.Data, "karty", "skola1", id + ".jpg")));
 	}
 
-	/// <summary>C65: zriaďovateľ aktualizuje svoje školy z ich CymeZa stránok; škola, ktorá zverejnila údaje, príde s nimi
+	/// <summary>Zriaďovateľ aktualizuje svoje školy z ich CymeZa stránok; škola, ktorá zverejnila údaje, príde s nimi
 	/// (názov, e-mail, žiaci v triedach), škola bez zverejnených údajov sa zaráta medzi neúspešné.</summary>
 	[Fact]
 	public void AktualizujVsetkySkolyZoZverejnenychUdajov()
@@ -445,7 +445,7 @@ public class WebSluzbyTests
 	}
 
 	/// <summary>Škola (so žiakmi a učiteľom) zverejní údaje ako skola1; agenda štátneho zriaďovateľa so školami skola1 a skola2
-	/// ich potom aktualizuje (C65).</summary>
+	/// ich potom aktualizuje.</summary>
 	private static AgendaStart ZriadovatelAktualizuje()
 	{
 		using (var skola = AgendaStart.Spusti(true, true))
@@ -501,7 +501,7 @@ public class WebSluzbyTests
 		return a;
 	}
 
-	/// <summary>B72–B85 v škole: s identifikátorom CymeZa (zverejnenie) ukážu pohľady "Čo vidí zriaďovateľ" iba riadky
+	/// <summary>V škole s identifikátorom CymeZa (zverejnenie) ukážu pohľady "Čo vidí zriaďovateľ" iba riadky
 	/// tejto školy, aj keď mriežka už má filter a v Zozname bola predtým vybraná trieda (súbor pre zriaďovateľa zo skola1,
 	/// potom s ďalším žiakom zo skola2).</summary>
 	[Fact]
@@ -543,7 +543,7 @@ public class WebSluzbyTests
 	}
 
 	/// <summary>Spojenia na ten istý server sa po prečítaní odpovede uvoľnia (TELVOTORTools.UploadDataSimple, ktorým ide aj
-	/// maturitný portál): tri kontroly novej verzie za sebou (C131) dostanú odpoveď, tretia nečaká na uvoľnenie spojenia.</summary>
+	/// maturitný portál): tri kontroly novej verzie za sebou dostanú odpoveď, tretia nečaká na uvoľnenie spojenia.</summary>
 	[Fact]
 	public void TriKontrolyVerzieZaSebou()
 	{
@@ -555,7 +555,7 @@ public class WebSluzbyTests
 		Assert.DoesNotContain(a.Hlasenia, h => h.Contains("Nepodarilo sa spojiť so serverom"));
 	}
 
-	/// <summary>B85: učitelia škôl zriaďovateľa (prevzatí aktualizáciou, C65) ukazujú v stĺpci CymeZa stránku svojej školy.</summary>
+	/// <summary>Učitelia škôl zriaďovateľa (prevzatí aktualizáciou) ukazujú v stĺpci CymeZa stránku svojej školy.</summary>
 	[Fact]
 	public void ZriadUcitelUkazujeCymeZaSkoly()
 	{

@@ -13,8 +13,8 @@ using static Agenda.Tests.DataSuboryTests;
 namespace Agenda.Tests;
 
 /// <summary>
-/// Známky (B69) a ich príkazy na bunke, ktorú používateľ zvolí (C139, C140, C142, C143), a nová zostava sprievodcom
-/// s ukážkou jej údajov (D2). Trieda, žiaci, predmet a predmety triedy sú zadané cez dialógy programu.
+/// Známky a ich príkazy na bunke, ktorú používateľ zvolí, a nová zostava sprievodcom
+/// s ukážkou jej údajov. Trieda, žiaci, predmet a predmety triedy sú zadané cez dialógy programu.
 /// Štart za kontrolou registrácie (príkazy známok a zostavy sú plnej verzie) s ukázaným oknom: mriežka známok mení aktuálnu
 /// bunku, len keď má handle.
 /// </summary>
@@ -113,7 +113,7 @@ public class ZnamkyZostavyTests
 
 	private static int Matematika(AgendaStart a) => a.Form.GetDataSet().Predmet.Cast<MainDataSet.PredmetRow>().First(p => p.PredmetID != 1).PredmetID;
 
-	/// <summary>C140: hodnota zvolenej bunky (Jana, Matematika 2) sa zadá prázdnym bunkám jej stĺpca a uloží sa.</summary>
+	/// <summary>Hodnota zvolenej bunky (Jana, Matematika 2) sa zadá prázdnym bunkám jej stĺpca a uloží sa.</summary>
 	[Fact]
 	public void VsetkymRovnakaHodnotaZoZvolenejBunky()
 	{
@@ -129,7 +129,7 @@ public class ZnamkyZostavyTests
 			Sql(a, "SELECT StudentID, V1 FROM Znamky WHERE PredmetID=" + p + " ORDER BY StudentID"));
 	}
 
-	/// <summary>C142: komisionálna skúška k známke 5 zvolenej bunky (Peter, Matematika) sa uloží s údajmi dialógu.</summary>
+	/// <summary>Komisionálna skúška k známke 5 zvolenej bunky (Peter, Matematika) sa uloží s údajmi dialógu.</summary>
 	[Fact]
 	public void KomisionalnaSkuskaZvolenejZnamky()
 	{
@@ -147,7 +147,7 @@ public class ZnamkyZostavyTests
 			Sql(a, "SELECT StudentID, PredmetID, polrok, p_dovod, p_pisomna, p_ustna, p_hodnotenie FROM KomisionalnaSkuska"));
 	}
 
-	/// <summary>C143: skúška z jednotlivého predmetu k zvolenej bunke (Peter, Matematika) sa uloží do vlastnosti žiaka s dátumom dialógu.</summary>
+	/// <summary>Skúška z jednotlivého predmetu k zvolenej bunke (Peter, Matematika) sa uloží do vlastnosti žiaka s dátumom dialógu.</summary>
 	[Fact]
 	public void SkuskaJednotlivyPredmetZvolenejZnamky()
 	{
@@ -166,7 +166,7 @@ public class ZnamkyZostavyTests
 			Sql(a, "SELECT StudentID, Property, data FROM StudentProperty"));
 	}
 
-	/// <summary>C139: v pohľade 2. polroku s oboma polrokmi sa známky stĺpca zvolenej bunky skopírujú z 1. polroka a uložia.</summary>
+	/// <summary>V pohľade 2. polroku s oboma polrokmi sa známky stĺpca zvolenej bunky skopírujú z 1. polroka a uložia.</summary>
 	[Fact]
 	public void KopirovanieZnamokStlpcaZvolenejBunky()
 	{
@@ -186,7 +186,7 @@ public class ZnamkyZostavyTests
 		Assert.Equal(new[] { "1|1", "4|4" }, Sql(a, "SELECT V1, V2 FROM Znamky WHERE PredmetID=" + Matematika(a) + " ORDER BY V1"));
 	}
 
-	/// <summary>D2: Nová zostava (Tlač) sa vytvorí sprievodcom (tabuľka Študent, vybrané vlastnosti), uloží sa do súboru zostáv
+	/// <summary>Nová zostava (Tlač) sa vytvorí sprievodcom (tabuľka Študent, vybrané vlastnosti), uloží sa do súboru zostáv
 	/// a ukážka ukáže údaje zadaných žiakov.</summary>
 	[Fact]
 	public void NovaZostavaSprievodcomSUkazkouUdajov()
