@@ -121,17 +121,17 @@ public class JetOleDbTests : IDisposable
 		t.Rows.Add(20, "Tabuľa", "biela");
 		DAInventarTyp().Update(t);
 
-		var t1 = Nacitaj();
-		var t2 = Nacitaj();
-		t1.Rows[0]["p_popis"] = "zelená";
-		DAInventarTyp().Update(t1);
-		t2.Rows[0]["p_popis"] = "čierna";
-		Assert.Throws<DBConcurrencyException>(() => DAInventarTyp().Update(t2));
+		var prva = Nacitaj();
+		var druha = Nacitaj();
+		prva.Rows[0]["p_popis"] = "zelená";
+		DAInventarTyp().Update(prva);
+		druha.Rows[0]["p_popis"] = "čierna";
+		Assert.Throws<DBConcurrencyException>(() => DAInventarTyp().Update(druha));
 
-		var t3 = Nacitaj();
-		t3.Rows.Add(20, "Tabuľa 2", null);
+		var sDuplicitou = Nacitaj();
+		sDuplicitou.Rows.Add(20, "Tabuľa 2", null);
 		// správa Jet-u: skript príkazov (controlHlavneAgendoveOkno) ticho počíta chyby s "index"
-		var ex = Assert.Throws<OleDbException>(() => DAInventarTyp().Update(t3));
+		var ex = Assert.Throws<OleDbException>(() => DAInventarTyp().Update(sDuplicitou));
 		Assert.Contains("index", ex.Message);
 	}
 
@@ -158,12 +158,12 @@ public class JetOleDbTests : IDisposable
 		Assert.Equal(2, (int)count.ExecuteScalar());
 		// DataDef.LoadTable volá ReadInt s celým ConnectionString ako cestou k databáze
 		string vnoreny = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_conn.ConnectionString + ";Jet OLEDB:System database=\"agenda2.mdw\";";
-		using (var c2 = new OleDbConnection(vnoreny))
+		using (var spojenie = new OleDbConnection(vnoreny))
 		{
-			c2.Open();
-			using var r2 = new OleDbCommand("select count(*) from agSettings", c2).ExecuteReader();
-			Assert.True(r2.Read());
-			Assert.Equal(2, r2.GetInt32(0));
+			spojenie.Open();
+			using var pocet = new OleDbCommand("select count(*) from agSettings", spojenie).ExecuteReader();
+			Assert.True(pocet.Read());
+			Assert.Equal(2, pocet.GetInt32(0));
 		}
 		// DataManag.GetNewID
 		new OleDbCommand("UPDATE evbeRaID SET evbeRaID.evbeRaID = evbeRaID.evbeRaID+1;", m_conn).ExecuteNonQuery();
