@@ -155,7 +155,7 @@ public class ChybyUlozeniaTests
 
 	/// <summary>Žiak krúžku sa upraví (oslobodený od poplatkov) a druhý zmaže; stĺpce Áno/Nie (poukaz1..12) sú v databáze False.</summary>
 	[Fact]
-	public void B24_ZiakKruzkuSaUpraviAZmaze()
+	public void ZiakKruzkuSaUpraviAZmaze()
 	{
 		using var a = AgendaStart.Spusti();
 		ZadajKruzokAZiakov(a);
@@ -185,7 +185,7 @@ public class ChybyUlozeniaTests
 
 	/// <summary>Dva tematické celky zadané dialógom sú uložené pod vzdelávacím plánom zvoleným v zozname plánov, druhý pod prvým.</summary>
 	[Fact]
-	public void B55_TematickeCelkyPodPlanom()
+	public void TematickeCelkyPodPlanom()
 	{
 		using var a = AgendaStart.Spusti(true, registrovany: true);
 		Assert.True(a.Form.HLP.MainBarSelectItem("ItemPlanVzdelavaci"));
@@ -314,7 +314,7 @@ public class ChybyUlozeniaTests
 
 	/// <summary>Na obrazovke krúžkov sa žiakovi zapíše platba za september a príkaz Editovať platbu jej zadá spôsob a dátum.</summary>
 	[Fact]
-	public void C136_PlatbaZaMesiacZObrazovkyKruzkov()
+	public void PlatbaZaMesiacZObrazovkyKruzkov()
 	{
 		using var a = AgendaStart.Spusti(true, registrovany: true);
 		// pri zmene pohľadu dostane mriežka známok pohyb myši aj mimo krúžkov (tak ho Mono doručí po obrazovke vysvedčení)
@@ -353,7 +353,7 @@ public class ChybyUlozeniaTests
 
 	/// <summary>Publikovať lokálne prepína Default (CymeZa) → lokálny disk → späť a hlásenie povie, na čo sa prepol.</summary>
 	[Fact]
-	public void C101_HlasenieOSposobePublikovania()
+	public void HlasenieOSposobePublikovania()
 	{
 		using var a = AgendaStart.Spusti(true, registrovany: true);
 		// spôsob je statický: čerstvý program začína na Default
