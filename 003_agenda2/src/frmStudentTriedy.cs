@@ -383,7 +383,7 @@ namespace agenda2
 
 			// takýto žiak mô¾e by» (z nie príliš logických dôvodov) v jednom ro~níku v tej istej triede nieko¾kokrát;
 			//pritom v iných ro~níkoch mô¾e by» v inej triede
-			// #1251 - uprednostni sa pri priradeni triedy do triedy, kde ma trieda TriedaID==null - TriedaID sa 
+			// uprednostni sa pri priradeni triedy do triedy, kde ma trieda TriedaID==null - TriedaID sa 
 			//pri takom zazname doplni
 			bool uz_je = false;
 			int vyskyty = 0;
@@ -418,7 +418,6 @@ namespace agenda2
 					return;
 				}
 				
-				// #1251 
 				if ( sr.IsTriedaIDNull() && ( srs.Length==1 ) )
 				{
 					m_bolaVaznaZmena = true;
