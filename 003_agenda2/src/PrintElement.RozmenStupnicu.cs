@@ -95,15 +95,15 @@ namespace agenda2 {
                     // The limits only ever shrink. A stored 0 means no limit yet. For example, 5
                     // lines with MINLINEHEIGHT 20 gives a minimum of 100 plus the kept extra.
                     float max = riadkov * nMax;
-                    float n3 = (zmenaVysky + max);
-                    if (m_sekcia.max == 0 || m_sekcia.max > n3) {
-                        m_sekcia.max = n3;
+                    float maxVyska = (zmenaVysky + max);
+                    if (m_sekcia.max == 0 || m_sekcia.max > maxVyska) {
+                        m_sekcia.max = maxVyska;
                     }
 
                     float min = riadkov * nMin;
-                    float n2 = (zmenaVysky + min);
-                    if (m_sekcia.min == 0 || m_sekcia.min > n2) {
-                        m_sekcia.min = n2;
+                    float minVyska = (zmenaVysky + min);
+                    if (m_sekcia.min == 0 || m_sekcia.min > minVyska) {
+                        m_sekcia.min = minVyska;
                     }
                 }
             }
@@ -490,26 +490,26 @@ namespace agenda2 {
                 riadkyNa.Add(pocetJazykov);
 
                 for (int rIndex = 1; rIndex <= pocetRiadkov; rIndex++) {
-                    string s1 = "";
+                    string popis = "";
 
-                    foreach (string s2 in gt.Settings.m_langs) {
+                    foreach (string jazyk in gt.Settings.m_langs) {
                         string spravanieSM =
-                            DataFormat.GetZnamkaSpravanieStyle(rIndex, "Známka: správanie-slovo", "p_spravanie" + s2, nTypProspechu);
-                        if (s1 == "") {
-                            s1 = spravanieSM;
+                            DataFormat.GetZnamkaSpravanieStyle(rIndex, "Známka: správanie-slovo", "p_spravanie" + jazyk, nTypProspechu);
+                        if (popis == "") {
+                            popis = spravanieSM;
                         }
-                        else if (s1 != spravanieSM) {
-                            s1 += cEnter + spravanieSM;
+                        else if (popis != spravanieSM) {
+                            popis += cEnter + spravanieSM;
                         }
                     }
 
                     // When the lookup returns only the step number, no text exists for that step.
                     // The cell is cleared and later printed as "---".
-                    if (s1 == rIndex.ToString()) {
-                        s1 = "";
+                    if (popis == rIndex.ToString()) {
+                        popis = "";
                     }
 
-                    zaciatok[rIndex] = s1;
+                    zaciatok[rIndex] = popis;
                 }
             }
 
@@ -532,26 +532,26 @@ namespace agenda2 {
                 riadkyNa.Add(pocetJazykov);
 
                 for (int rIndex = 1; rIndex <= pocetRiadkov; rIndex++) {
-                    string s1 = "";
+                    string popis = "";
 
-                    foreach (string s2 in gt.Settings.m_langs) {
+                    foreach (string jazyk in gt.Settings.m_langs) {
                         // The verbal band always looks up its texts with grading type 12, whatever
                         // the current type is.
-                        string strZnamka = DataFormat.GetZnamkaStyle(m_Form, rIndex, znamkaSM, nPohlavie, "p_znamka" + s2, 12);
+                        string strZnamka = DataFormat.GetZnamkaStyle(m_Form, rIndex, znamkaSM, nPohlavie, "p_znamka" + jazyk, 12);
 
-                        if (s1 == "") {
-                            s1 = strZnamka;
+                        if (popis == "") {
+                            popis = strZnamka;
                         }
-                        else if (s1 != strZnamka) {
-                            s1 += cEnter + strZnamka;
+                        else if (popis != strZnamka) {
+                            popis += cEnter + strZnamka;
                         }
                     }
 
-                    if (s1 == rIndex.ToString()) {
-                        s1 = "";
+                    if (popis == rIndex.ToString()) {
+                        popis = "";
                     }
 
-                    zaciatok[rIndex] = s1;
+                    zaciatok[rIndex] = popis;
                 }
 
                 DataFormat.pref_vysvedcenie_slovne_styl = strStyl;
@@ -575,29 +575,29 @@ namespace agenda2 {
                 riadkyNa.Add(pocetJazykov);
 
                 for (int rIndex = 1; rIndex <= pocetRiadkov; rIndex++) {
-                    string s1 = "";
+                    string popis = "";
 
-                    foreach (string s2 in gt.Settings.m_langs) {
-                        string znamkaSM2 = DataFormat.GetZnamkaStyle(m_Form, rIndex, znamkaSM, nPohlavie, "p_znamka" + s2, nTypProspechu);
-                        if (s1 == "") {
-                            s1 = znamkaSM2;
+                    foreach (string jazyk in gt.Settings.m_langs) {
+                        string znamkaSM2 = DataFormat.GetZnamkaStyle(m_Form, rIndex, znamkaSM, nPohlavie, "p_znamka" + jazyk, nTypProspechu);
+                        if (popis == "") {
+                            popis = znamkaSM2;
                         }
-                        else if (s1 != znamkaSM2) {
-                            s1 += cEnter + znamkaSM2;
+                        else if (popis != znamkaSM2) {
+                            popis += cEnter + znamkaSM2;
                         }
 
                         // From version 2 on, the step number is added in brackets after each
                         // language's text, unless the text is already just the number.
                         if (verziaPredpisu >= 2 && znamkaSM2 != rIndex.ToString()) {
-                            s1 += " (" + rIndex.ToString() + ")";
+                            popis += " (" + rIndex.ToString() + ")";
                         }
                     }
 
-                    if (s1 == rIndex.ToString()) {
-                        s1 = "";
+                    if (popis == rIndex.ToString()) {
+                        popis = "";
                     }
 
-                    zaciatok[rIndex] = s1;
+                    zaciatok[rIndex] = popis;
                 }
 
                 // The number row has a null label. The drawing loop then merges its height into
@@ -676,7 +676,7 @@ namespace agenda2 {
                 // is.
                 string[] mozne = DataFormat.GetProspechMoznosti(16);
                 for (int rIndex = 1; rIndex <= pocetRiadkov; rIndex++) {
-                    string s1 = "";
+                    string popis = "";
                     if (mozne != null && mozne.Length >= rIndex) {
                         string strZanam = DataFormat.GetProspechStringLongFromShort(mozne[rIndex - 1], 0, 16);
                         foreach (string jazyk in gt.Settings.m_langs) {
@@ -692,16 +692,16 @@ namespace agenda2 {
                             }
 
                             prelozene = prelozene.Replace("(a)", "<prop>rod->zatvorka_a</prop>");
-                            if (s1 == "") {
-                                s1 = prelozene;
+                            if (popis == "") {
+                                popis = prelozene;
                             }
-                            else if (s1 != prelozene) {
-                                s1 = s1 + cEnter + prelozene;
+                            else if (popis != prelozene) {
+                                popis = popis + cEnter + prelozene;
                             }
                         }
                     }
 
-                    zaciatok[rIndex] = s1;
+                    zaciatok[rIndex] = popis;
                 }
             }
 
@@ -728,7 +728,7 @@ namespace agenda2 {
                 riadkyNa.Add(pocetJazykov * (bDvojRiadkovaCelkovaZnamka ? 2 : 1));
 
                 for (int rIndex = 1; rIndex <= pocetRiadkov; rIndex++) {
-                    string s1 = "";
+                    string popis = "";
                     if (prospechMoznosti != null && prospechMoznosti.Length >= rIndex) {
                         string strZanam = DataFormat.GetProspechStringLongFromShort(prospechMoznosti[rIndex - 1], 0, nTypProspechu);
                         foreach (string jazyk in gt.Settings.m_langs) {
@@ -744,17 +744,17 @@ namespace agenda2 {
                             // "(a)" is turned into a gender-dependent placeholder after the line
                             // break is inserted, so the break still finds the literal "(a)".
                             prelozene = prelozene.Replace("(a)", "<prop>rod->zatvorka_a</prop>");
-                            if (s1 == "") {
-                                s1 = prelozene;
+                            if (popis == "") {
+                                popis = prelozene;
                             }
-                            else if (s1 != prelozene) {
-                                s1 += cEnter;
-                                s1 += prelozene;
+                            else if (popis != prelozene) {
+                                popis += cEnter;
+                                popis += prelozene;
                             }
                         }
                     }
 
-                    zaciatok[rIndex] = s1;
+                    zaciatok[rIndex] = popis;
                 }
             }
 

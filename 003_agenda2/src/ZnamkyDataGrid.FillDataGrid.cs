@@ -836,8 +836,8 @@ namespace agenda2
                 // A stored sort order is used only if every listed column exists in Student.
                 // Otherwise the sort falls back to surname and first name, so that Select does not
                 // fail on an unknown column.
-                string[] arr1 = sOrderBy.Split(',');
-                foreach (string s in arr1)
+                string[] stlpceOrderBy = sOrderBy.Split(',');
+                foreach (string s in stlpceOrderBy)
                 {
                     if (!m_Form.GetDataSet().Student.Columns.Contains(s))
                     {
@@ -1036,38 +1036,38 @@ namespace agenda2
 
                     m_student2zus_stupen[studentID] = nStudentZUSStupen;
 
-                    string s1 = "";
+                    string rocnikStupen = "";
 
                     if (nStudentRocnik != -1)
-                        s1 = s1 + nStudentRocnik.ToString() + ".";
+                        rocnikStupen = rocnikStupen + nStudentRocnik.ToString() + ".";
                     if (nStudentZUSStupen != 0)
                     {
-                        string s5 = "";
+                        string zusStupenCast = "";
                         string sStupen = DataLoadingRowTools.GetStupenString(m_Form, nStudentZUSStupen, nStudentRocnik, true);
                         if ((sStupen != null) && (sStupen != ""))
-                            s5 = s5 + " " + sStupen + "°"; //stupen
+                            zusStupenCast = zusStupenCast + " " + sStupen + "°"; //stupen
                         string sZus = DataLoadingRowTools.GetZusCastString(m_Form, nStudentZUSStupen, nStudentRocnik, true);
                         if ((sZus != null) && (sZus != ""))
-                            s5 = s5 + " " + sZus + " časť"; //zus cast
+                            zusStupenCast = zusStupenCast + " " + sZus + " časť"; //zus cast
 
                         // With an art-school level, the label is built as "<level>° <part> časť
                         // <year>. roč.", and " r.š." is added for extended study. Otherwise it is
                         // just "<year>.", for example "3.".
-                        s1 = (s5.Trim() + " " + s1 + " roč.").Trim();
+                        rocnikStupen = (zusStupenCast.Trim() + " " + rocnikStupen + " roč.").Trim();
 
                         string sRS = DataLoadingRowTools.GetRozsireneStudiumString(m_Form, nStudentZUSStupen);
                         if ((sRS != null) && (sRS == "Áno"))
-                            s1 += " r.š.";
+                            rocnikStupen += " r.š.";
                     }
 
                     // Pupils are counted per distinct year/level label. The RocnikStupen column is
                     // shown only when there is more than one label.
-                    if (!udalostiRocnikZusStupenPocty.ContainsKey(s1))
-                        udalostiRocnikZusStupenPocty.Add(s1, 1);
+                    if (!udalostiRocnikZusStupenPocty.ContainsKey(rocnikStupen))
+                        udalostiRocnikZusStupenPocty.Add(rocnikStupen, 1);
                     else
-                        udalostiRocnikZusStupenPocty[s1] = udalostiRocnikZusStupenPocty[s1] + 1;
+                        udalostiRocnikZusStupenPocty[rocnikStupen] = udalostiRocnikZusStupenPocty[rocnikStupen] + 1;
 
-                    r["RocnikStupen"] = s1;
+                    r["RocnikStupen"] = rocnikStupen;
 
                     tbl.Rows.Add(r);
 

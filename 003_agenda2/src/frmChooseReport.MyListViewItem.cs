@@ -535,8 +535,8 @@ namespace agenda2
             // zapise zaznam do PrintLog:
             for (int i = 0; i < printRowIDs.Count; i++)
             {
-                DataRow dr2 = m_Form.GetDataSet().Tables[tabulka].Rows[(int)printRowIDs[i]];
-                int trID = (int)dr2[pidcko];
+                DataRow riadok = m_Form.GetDataSet().Tables[tabulka].Rows[(int)printRowIDs[i]];
+                int trID = (int)riadok[pidcko];
                 string cisloListu = null;
                 // pridam vypocitane cislo listu aj do premennych - ukazat som mu ho nemohol kym vypocitane nebolo:
                 if (cislaListov != null) cisloListu = (string)cislaListov[printRowIDs[i]];
