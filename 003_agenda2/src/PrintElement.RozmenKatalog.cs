@@ -504,7 +504,7 @@ namespace agenda2
 			if (a == null) XMLTools.AddAttribute(xmlDoc, m_xml, "Print", m_print.ToString());
 			else a.Value = m_print.ToString();
 
-			a = (XmlAttribute)m_xml.Attributes["Type"];
+			a = m_xml.Attributes["Type"];
 			if (a == null) XMLTools.AddAttribute(xmlDoc, m_xml, "Type", m_type);
 			else a.Value = m_type;
 

@@ -46,7 +46,7 @@ namespace agenda2
                             // Pridanie vcelicky
                             itemVcelickaMenu = new ButtonItem("bVcelickaPridat");
                             itemVcelickaMenu.Text = "Pridať";
-                            itemVcelickaMenu.Image = (Image)m_Form.GetImageBmp("Vcelicka");
+                            itemVcelickaMenu.Image = m_Form.GetImageBmp("Vcelicka");
                             itemVcelickaMenu.Click += new System.EventHandler(this.itemVcelickaMenu_Click);
                             itemVcelickaMenuMain.SubItems.Add(itemVcelickaMenu);
 
@@ -115,7 +115,7 @@ namespace agenda2
                             return;
                         }
                         if (m_udalostiStlpce.ContainsKey(strColumnName)) {
-                            udalostStlpec = (ZnamkyDataGridStlpecUdalost)m_udalostiStlpce[strColumnName];
+                            udalostStlpec = m_udalostiStlpce[strColumnName];
                             // Read-only columns, and columns with no backing assessment (ID 0),
                             // get no menu.
                             if (udalostStlpec.ReadOnly || udalostStlpec.ZnamkyUdalostID == 0) {

@@ -922,7 +922,7 @@ public partial class ZnamkyDataGrid : ZnamkyKruzkyCommon
                             // Example: a pupil with "1 2" gives 1.5, and another with "3" gives 3.
                             // The column shows 2.25 with the tooltip "2.25=4.5/2" and
                             // "4.5=1.5+3.0".
-                            double r_priemer = (double)r_sucet / ki;
+                            double r_priemer = r_sucet / ki;
                             if (priemerRiadokString.Length > 0) priemerRiadokString.Append("+");
                             priemerRiadokString.Append(MainTools.Tools.DoubleToStr(r_priemer, 1));
                             StlpecniPriemer += r_priemer;
