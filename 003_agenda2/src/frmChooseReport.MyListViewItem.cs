@@ -298,8 +298,7 @@ namespace agenda2
             // Each report folder keeps its own prefer.txt, a list of file names with one favourite
             // per line.
             FileInfo preferfile = new FileInfo(dir.FullName + "\\prefer.txt");
-            List<string> prefer = ReadFile(preferfile.FullName);
-            return prefer;
+            return ReadFile(preferfile.FullName);
         }
         private bool WritePrefer(DirectoryInfo dir, List<string> prefer)
         {

@@ -547,8 +547,7 @@ namespace agenda2
 
             string GetFlagsFile()
             {
-                string flagsFile = Tools.GetRepDir() + "/" + m_dir + "/flags.txt";
-                return flagsFile;
+                return Tools.GetRepDir() + "/" + m_dir + "/flags.txt";
             }
 
             /// <summary>
