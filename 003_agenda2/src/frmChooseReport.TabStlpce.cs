@@ -34,11 +34,11 @@ namespace agenda2
 
 			// klasifikacia a platby otvoria svoju skupinu, inak posledna pouzita
 			string dir = m_Form.m_lastSelectedPrintTab;
-			if (m_Form.m_currentlyShowing == 1)
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
 			{
 				dir = "Klasifikacia";
 			}
-			else if (m_Form.m_currentlyShowing == 5 || m_Form.m_currentlyShowing == 14)
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY || m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
 			{
 				dir = "KruzokStudent";
 			}

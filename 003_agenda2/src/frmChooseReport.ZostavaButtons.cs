@@ -623,12 +623,12 @@ namespace agenda2
             {
                 return baseTable;
             }
-            // m_currentlyShowing == 2 together with a grid number selects the target table. The
-            // grid numbers are compared as they stand.
+            // In the table view (m_currentlyShowing 2, CONST_SHOWING_GRID) the shown grid selects
+            // the target table.
             if (baseTable == @"StudentMaPredmet")
             {
                 // studenti aj predmety
-                if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 9)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                 {
                     baseTable = @"Predmet";
                 } else
@@ -643,29 +643,29 @@ namespace agenda2
             }
             else if (baseTable == "MaturitnyRozvrh")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 9)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                     {
                         baseTable = "Predmet";
                     }
-                    else if (m_Form.m_currentGrid == 27)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA)
                     {
                         baseTable = "Komisia";
                     }
-                    else if (m_Form.m_currentGrid == 43)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_MATURITNA_SKUPINA)
                     {
                         baseTable = "MaturitnaSkupina";
                     }
-                    else if (m_Form.m_currentGrid == 2)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 28)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_SKOLY)
                     {
                         baseTable = "Skola";
                     }
-                    else if (m_Form.m_currentGrid == 1)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT)
                     {
                         baseTable = "Student";
                     }
@@ -675,15 +675,15 @@ namespace agenda2
             {
                 if (MainForm.m_reg2008cached && m_Form.m_currentlyShowing == 2)
                 {
-                    if (m_Form.m_currentGrid == 9)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                     {
                         baseTable = "Predmet";
                     }
-                    else if (m_Form.m_currentGrid == 2)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 1 || m_Form.m_currentGrid == 8 || m_Form.m_currentGrid == 3 || m_Form.m_currentGrid == 4)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT || m_Form.m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY || m_Form.m_currentGrid == Const.CONST_GRID_VYSVEDCENIA || m_Form.m_currentGrid == Const.CONST_GRID_MATURITA)
                     {
                         baseTable = "Student";
                     }
@@ -691,21 +691,21 @@ namespace agenda2
             }
             else if (baseTable == "VysvedceniePredmet")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 9)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                     {
                         baseTable = "Predmet";
                     }
-                    else if (m_Form.m_currentGrid == 2)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 27)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA)
                     {
                         baseTable = "Komisia";
                     }
-                    else if (m_Form.m_currentGrid == 1 || m_Form.m_currentGrid == 4)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT || m_Form.m_currentGrid == Const.CONST_GRID_MATURITA)
                     {
                         baseTable = "Student";
                     }
@@ -713,17 +713,17 @@ namespace agenda2
             }
             else if (baseTable == "PredmetStudentRokVysvedcenie")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 9)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                     {
                         baseTable = "Predmet";
                     }
-                    else if (m_Form.m_currentGrid == 2)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 1 || m_Form.m_currentGrid == 4)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT || m_Form.m_currentGrid == Const.CONST_GRID_MATURITA)
                     {
                         baseTable = "Student";
                     }
@@ -731,17 +731,17 @@ namespace agenda2
             }
             else if (baseTable == @"VysvedceniaVsetkyRoky" || baseTable == @"PredmetStudentKatalog" || baseTable == @"RokyStudenta" || baseTable == @"RokyStudentaZUS")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 2)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 28)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_SKOLY)
                     {
                         baseTable = "Skola";
                     }
-                    else if (m_Form.m_currentGrid == 1 || m_Form.m_currentGrid == 8 || m_Form.m_currentGrid == 3 || m_Form.m_currentGrid == 4 || m_Form.m_currentGrid == 56)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT || m_Form.m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY || m_Form.m_currentGrid == Const.CONST_GRID_VYSVEDCENIA || m_Form.m_currentGrid == Const.CONST_GRID_MATURITA || m_Form.m_currentGrid == Const.CONST_GRID_KOMISIONALNA_SKUSKA)
                     {
                         baseTable = "Student";
                     }
@@ -749,21 +749,21 @@ namespace agenda2
             }
             else if (baseTable == @"UcitelPredmetStudent" || baseTable == @"UcitelPredmetTrieda")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 22)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_UCITEL)
                     {
                         baseTable = "Ucitel";
                     }
-                    else if (m_Form.m_currentGrid == 9)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                     {
                         baseTable = "Predmet";
                     }
-                    else if (m_Form.m_currentGrid == 2)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (baseTable == @"UcitelPredmetStudent" && (m_Form.m_currentGrid == 1 || m_Form.m_currentGrid == 8 || m_Form.m_currentGrid == 3 || m_Form.m_currentGrid == 4))
+                    else if (baseTable == @"UcitelPredmetStudent" && (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT || m_Form.m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY || m_Form.m_currentGrid == Const.CONST_GRID_VYSVEDCENIA || m_Form.m_currentGrid == Const.CONST_GRID_MATURITA))
                     {
                         baseTable = "Student";
                     }
@@ -771,15 +771,15 @@ namespace agenda2
             }
             else if (baseTable == @"PlatbaZiaka" || baseTable == @"PlatbaZiakaMesiac")
             {  
-                if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 48)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_PLATBA)
                 {
                     baseTable = "Platba";
                 }
-                else if (m_Form.m_currentlyShowing == 14)
+                else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
                 {
                     baseTable = "Platba";
                 }
-                else if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 2)
+                else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                 {
                     baseTable = "Trieda";
                 }
@@ -790,7 +790,7 @@ namespace agenda2
             }
             else if (baseTable == @"PlatbaZiakaKruzok" || baseTable == @"PlatbaZiakaKruzokMesiac")
             {
-                if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 14)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_KRUZOK)
                 {
                     baseTable = "Kruzok";
                 }
@@ -801,7 +801,7 @@ namespace agenda2
             }
             else if (baseTable == @"KruzokStudent")
             {
-                if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 14)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_KRUZOK)
                 {
                     baseTable = "Kruzok";
                 }
@@ -813,7 +813,7 @@ namespace agenda2
             else if (baseTable == @"Kniznica")
             {
                 // Both checks run in turn, so grid 62 with m_reg2012cached ends as KniznicaTyp.
-                if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 1)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_STUDENT)
                 {
                     baseTable = "Student";
                 }
@@ -838,11 +838,11 @@ namespace agenda2
             {
                 if (MainForm.m_reg2008cached && m_Form.m_currentlyShowing == 2)
                 {
-                    if (m_Form.m_currentGrid == 2)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 50 || m_Form.m_currentGrid == 51)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA_ZAVER || m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA_ABSOL)
                     {
                         baseTable = "KomisiaZaverAbsol";
                     }
@@ -852,15 +852,15 @@ namespace agenda2
             {
                 if (MainForm.m_reg2010cached && m_Form.m_currentlyShowing == 2)
                 {
-                    if (m_Form.m_currentGrid == 2)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 57)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA_KOMISIONALNA_SKUSKA)
                     {
                         baseTable = "KomisiaZaverAbsol";
                     }
-                    else if (m_Form.m_currentGrid == 9)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                     {
                         baseTable = "Predmet";
                     }
@@ -874,19 +874,19 @@ namespace agenda2
             {
                 if (MainForm.m_reg2010cached && m_Form.m_currentlyShowing == 2)
                 {
-                    if (m_Form.m_currentGrid == 2)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 1 || m_Form.m_currentGrid == 8)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT || m_Form.m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY)
                     {
                         baseTable = "Student";
                     }
-                    else if (m_Form.m_currentGrid == 9)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                     {
                         baseTable = "Predmet";
                     }
-                    else if (m_Form.m_currentGrid == 56)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIONALNA_SKUSKA)
                     {
                         baseTable = "KomisionalnaSkuska";
                     }
@@ -894,20 +894,20 @@ namespace agenda2
             }
             else if (baseTable == @"Prichod")
             {
-                if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                 {
                     baseTable = "Trieda";
                 } 
             }
             else if (baseTable == @"SkolenieUcitel")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 22)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_UCITEL)
                     {
                         baseTable = "Ucitel";
                     }
-                    else if (m_Form.m_currentGrid == 58)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_SKOLENIE)
                     {
                         baseTable = "Skolenie";
                     }
@@ -917,11 +917,11 @@ namespace agenda2
             {
                 if (MainForm.m_reg2012cached && m_Form.m_currentlyShowing == 2)
                 {
-                    if (m_Form.m_currentGrid == 21)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_UCEBNA)
                     {
                         baseTable = "Ucebna";
                     }
-                    else if (m_Form.m_currentGrid == 15)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_INVENTAR_TYP)
                     {
                         baseTable = "InventarTyp";
                     }
@@ -940,9 +940,9 @@ namespace agenda2
             }
             else if (baseTable == @"StudentDen")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 2)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
@@ -958,13 +958,13 @@ namespace agenda2
             }
             else if (baseTable == @"DochadzkaMesiac" || baseTable == @"DochadzkaTyzden")
             {
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if (m_Form.m_currentGrid == 2)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 1)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT)
                     {
                         baseTable = "Student";
                     }
@@ -974,15 +974,15 @@ namespace agenda2
             {
                 if (MainForm.m_reg2012cached && m_Form.m_currentlyShowing == 2)
                 {
-                    if (m_Form.m_currentGrid == 2)
+                    if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
                     {
                         baseTable = "Trieda";
                     }
-                    else if (m_Form.m_currentGrid == 22)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_UCITEL)
                     {
                         baseTable = "Ucitel";
                     }
-                    else if (m_Form.m_currentGrid == 30)
+                    else if (m_Form.m_currentGrid == Const.CONST_GRID_UCEBNICA_TYP)
                     {
                         baseTable = "UcebnicaTyp";
                     }
