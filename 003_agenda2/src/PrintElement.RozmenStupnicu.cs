@@ -875,8 +875,8 @@ namespace agenda2 {
                 if (verziaPredpisu >= 2) {
                     pocetPosunovanychStlpcov = 0;
                     for (int i = 1; i <= pocetRiadkov; i++) {
-                        string tmp = row[i];
-                        if (tmp == "" || tmp == "---")
+                        string hodnota = row[i];
+                        if (hodnota == "" || hodnota == "---")
                             break;
                         pocetPosunovanychStlpcov++;
                     }

@@ -39,30 +39,30 @@ namespace agenda2
 								String s = dsc.MappingName;
 								// A header mapping name is split as "<subjectID>[#suffix]_<type>".
 								// For example, "12#5_3" gives subject 12 and type 3, and the part
-								// after '#' is dropped here. Without '_', s2 stays empty, so k2
+								// after '#' is dropped here. Without '_', sTyp stays empty, so nTyp
 								// becomes -1.
 								int index = s.IndexOf('_');
-								String s1 = s;
-								String s2 = "";
+								String sPredmet = s;
+								String sTyp = "";
 								// index > 0 instead of >= 0, so a name that starts with '_' or '#'
 								// is read whole, as the subject part.
 								if (index > 0) {
-									s1 = s.Substring(0, index);
-									s2 = s.Substring(index + 1);
+									sPredmet = s.Substring(0, index);
+									sTyp = s.Substring(index + 1);
 								}
-								index = s1.IndexOf('#');
+								index = sPredmet.IndexOf('#');
 								if (index > 0) {
-									s1 = s1.Substring(0, index);
+									sPredmet = sPredmet.Substring(0, index);
 								}
 								// -1 marks a name part that is not a number. Columns that are not
 								// subjects fall through to the header text below.
-								int k1 = Tools.StrToInt(s1, -1);
-								int k2 = Tools.StrToInt(s2, -1);
+								int nPredmetID = Tools.StrToInt(sPredmet, -1);
+								int nTyp = Tools.StrToInt(sTyp, -1);
 
-								if (k1 != -1) {
-									strInfo = m_Form.m_DataManag.GetPredmetName(k1);
+								if (nPredmetID != -1) {
+									strInfo = m_Form.m_DataManag.GetPredmetName(nPredmetID);
 
-									String koncovka = xTrPr.GetKoncovka((xTrPr.PredmetTyp) k2, false);
+									String koncovka = xTrPr.GetKoncovka((xTrPr.PredmetTyp) nTyp, false);
 									if (koncovka != "") {
 										strInfo += " - " + koncovka;
 									}
