@@ -2862,7 +2862,7 @@ namespace agenda2
 
 		public static bool EditPredmety(MainForm m_Form)
 		{
-			if (m_Form.m_currentlyShowing == 2 && m_Form.m_CurrentViewTable == "Student")
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_CurrentViewTable == "Student")
 			{
 				if (!m_Form.CheckRegistration(m_Form)) return false;
 

@@ -884,7 +884,7 @@ namespace agenda2
                 return false;
             }
             // Stepping works only while the main form is in showing mode 2.
-            if (m_Form.m_currentlyShowing != 2)
+            if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
             {
                 return false;
             }

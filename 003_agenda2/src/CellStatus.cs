@@ -148,11 +148,11 @@ namespace agenda2
         private void labelOrigin_Click(object sender, System.EventArgs e)
         {
             // Any other m_currentlyShowing value makes the click do nothing.
-            if (m_Form.m_currentlyShowing == 1)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
             {
                 m_Form.m_ZnamkyDG.currentCellChangesDiscarded();
             }
-            else if ((m_Form.m_currentlyShowing == 5) || (m_Form.m_currentlyShowing == 14))
+            else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY) || (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV))
             {
                 m_Form.m_KruzkyStudenti.currentCellChangesDiscarded();
             }

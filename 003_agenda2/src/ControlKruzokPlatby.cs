@@ -42,7 +42,7 @@ namespace agenda2
 				radioPlatby.Enabled = false;
 				return;
 			}
-			if( m_Form.m_currentlyShowing == 14 || ( m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 48 ) )
+			if( m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV || ( m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_PLATBA ) )
 			{
 				radioPlatby.Checked = true;
 			}

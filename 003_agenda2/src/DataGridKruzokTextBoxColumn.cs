@@ -207,7 +207,7 @@ namespace agenda2
 			// Runs after base.Paint so that the marker is drawn over the painted cell.
 			bool bPouka = true;
 			// The voucher marker is used only in view 5, on month columns of real students.
-			if (nStudentID >= 0 && this.MappingName.StartsWith("mesiac") && m_Form.m_currentlyShowing == 5)
+			if (nStudentID >= 0 && this.MappingName.StartsWith("mesiac") && m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
 			{
 				try
 				{

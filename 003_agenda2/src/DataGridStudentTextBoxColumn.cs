@@ -69,7 +69,7 @@ namespace agenda2
             }
             // Hiding by rule applies only in view mode 1, where columns 1 and 2 hold the subject
             // and the grade.
-            if (studentID>0 && m_Form.m_currentlyShowing == 1)
+            if (studentID>0 && m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
             {
                 // jeden predmet
                 int predmet = (int)this.DataGridTableStyle.DataGrid[rowNum, 1];
@@ -93,7 +93,7 @@ namespace agenda2
             {
                 // View mode 7 keeps its own modified flag on m_PrimackyDG; every other mode uses
                 // the grade grid.
-                if (m_Form.m_currentlyShowing == 7)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
                     m_Form.m_PrimackyDG.SetModifiedFlag();
                 else
                     m_Form.m_ZnamkyDG.SetModifiedFlag();
@@ -105,7 +105,7 @@ namespace agenda2
         /// </summary>
         private void HandleKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (m_Form.m_currentlyShowing == 7)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
                 m_Form.m_PrimackyDG.SetModifiedFlag();
             else
                 m_Form.m_ZnamkyDG.SetModifiedFlag();

@@ -264,7 +264,7 @@ namespace agenda2
             // When the main grid is showing this very table from the non-print data set, binding
             // is suspended during the reload and resumed at the end, so the grid does not react to
             // every cleared and added row.
-            if (m_Form.m_currentlyShowing == 2 &&
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID &&
                 object.ReferenceEquals(m_Form.GetNonPrintDataSet(), m_Form.GetDataSet())
                 && m_Form.m_CurrentViewTable == strTable)
             {

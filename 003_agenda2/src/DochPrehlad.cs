@@ -285,8 +285,8 @@ namespace agenda2 {
 
         public void FilterChecked() {
             m_TerminalFilter = m_Form.m_controlDochPrehlad.GetFilterChecked();
-            if (m_Form.m_currentlyShowing == 30 ||
-                m_Form.m_currentlyShowing == 31) {
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_UCITEL ||
+                m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAK) {
                 this.FillGridDatas(m_Form.m_controlDochPrehlad);
             }
         }
@@ -296,11 +296,11 @@ namespace agenda2 {
         /// students in the branches below.
         /// </summary>
         protected bool IsStudent() {
-            return m_Form.m_currentlyShowing == 31;
+            return m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAK;
         }
 
         protected bool IsUcitel() {
-            return m_Form.m_currentlyShowing == 30;
+            return m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_UCITEL;
         }
 
         protected string GetMeno(DataRow row) {

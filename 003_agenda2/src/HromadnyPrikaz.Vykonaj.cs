@@ -3705,12 +3705,12 @@ namespace agenda2
 			}
 
             // Views 11 and 1 are refreshed so they show the new data.
-            if (this.frm.m_Form.m_currentlyShowing == 11)
+            if (this.frm.m_Form.m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV)
             {
                 this.frm.m_Form.menuMaturitaPriradeniePredmetov_Click();
             }
 
-            if (this.frm.m_Form.m_currentlyShowing == 1)
+            if (this.frm.m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
             {
                 this.frm.m_Form.m_ZnamkyDG.FillDataGrid();
             }

@@ -91,17 +91,17 @@ namespace agenda2
 
 					ShowMainGrid(show);
 
-					MC.FindPolozka("CmdKniznicaPoziciavanie").Visible = show && m_currentGrid == 5;
-					MC.FindPolozka("KopirovaniePlatieb").Visible = show && m_currentGrid == 48;
+					MC.FindPolozka("CmdKniznicaPoziciavanie").Visible = show && m_currentGrid == Const.CONST_GRID_KNIZNICA;
+					MC.FindPolozka("KopirovaniePlatieb").Visible = show && m_currentGrid == Const.CONST_GRID_PLATBA;
 
-					if(show && (m_currentGrid == 1 || m_currentGrid == 8))
+					if(show && (m_currentGrid == Const.CONST_GRID_STUDENT || m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY))
 						MC.comboTypZiaka.Visible = true;
 					else
 						MC.comboTypZiaka.Visible = false;
 
 					MC.comboPohlady.Visible = show;
 
-					if(show && m_currentGrid == 5)
+					if(show && m_currentGrid == Const.CONST_GRID_KNIZNICA)
 					{
 						HT.FillKniznicaTypFilter();
 						MC.comboKniznicaTyp.Visible = true;
@@ -109,7 +109,7 @@ namespace agenda2
 					else
 						MC.comboKniznicaTyp.Visible = false;
 
-					m_comboUcitelZamestnanyItemVisible = show && (m_currentGrid == 22 || m_currentGrid == 27 || m_currentGrid == 50 || m_currentGrid == 51 || m_currentGrid == 57);
+					m_comboUcitelZamestnanyItemVisible = show && (m_currentGrid == Const.CONST_GRID_UCITEL || m_currentGrid == Const.CONST_GRID_KOMISIA || m_currentGrid == Const.CONST_GRID_KOMISIA_ZAVER || m_currentGrid == Const.CONST_GRID_KOMISIA_ABSOL || m_currentGrid == Const.CONST_GRID_KOMISIA_KOMISIONALNA_SKUSKA);
 
 					MC.comboUcitelZamestnany.Visible = m_comboUcitelZamestnanyItemVisible;
 					comboUcitelZamestnanyItem.Visible = m_comboUcitelZamestnanyItemVisible;
@@ -117,23 +117,23 @@ namespace agenda2
 					//tooltip pre comboUcitelZamestnany
 					if(show)
 					{
-						if(m_currentGrid == 22)
+						if(m_currentGrid == Const.CONST_GRID_UCITEL)
 							mainTooltip.SetToolTip(MC.comboUcitelZamestnany, "Výber dátumu, ku ktorému boli učitelia zamestnaní v škole");
-						else if(m_currentGrid == 27 || m_currentGrid == 50 || m_currentGrid == 51)
+						else if(m_currentGrid == Const.CONST_GRID_KOMISIA || m_currentGrid == Const.CONST_GRID_KOMISIA_ZAVER || m_currentGrid == Const.CONST_GRID_KOMISIA_ABSOL)
 							mainTooltip.SetToolTip(MC.comboUcitelZamestnany, "Výber dátumu, ku ktorému mala komisia platný mandát");
 					}
 
-					MC.FindPolozka("PredmetyVyprsali").Visible = show && m_currentGrid == 9;
+					MC.FindPolozka("PredmetyVyprsali").Visible = show && m_currentGrid == Const.CONST_GRID_PREDMET;
 
-					MC.FindPolozka("PredmetyPriprsali").Visible = show && m_currentGrid == 9;
+					MC.FindPolozka("PredmetyPriprsali").Visible = show && m_currentGrid == Const.CONST_GRID_PREDMET;
 					
 					if(show)
 					{
-						if(m_currentGrid != 34 && m_currentGrid != 41 && m_currentGrid != 35 && m_currentGrid  != 44 
-							&& m_currentGrid != 36 && m_currentGrid != 42 && m_currentGrid != 38 && m_currentGrid != 40)
+						if(m_currentGrid != Const.CONST_GRID_ZRIAD_KRUZOK && m_currentGrid != Const.CONST_GRID_ZRIAD_OBEC && m_currentGrid != Const.CONST_GRID_ZRIAD_ODBOR && m_currentGrid  != Const.CONST_GRID_ZRIAD_STUDENT 
+							&& m_currentGrid != Const.CONST_GRID_ZRIAD_UCEBNA && m_currentGrid != Const.CONST_GRID_ZRIAD_UCEBNY_PLAN && m_currentGrid != Const.CONST_GRID_ZRIAD_ROCNIK_STATISTIKA && m_currentGrid != Const.CONST_GRID_ZRIAD_UCITEL)
 						{
 							bool bAdd = true;
-							if(m_currentGrid == 33 && m_Form.m_DataManag.GetSchoolType() != "8")
+							if(m_currentGrid == Const.CONST_GRID_ZRIAD_SKOLA && m_Form.m_DataManag.GetSchoolType() != "8")
 								bAdd = false;
 							EnableBasicGridButtons(bAdd);
 						}
@@ -145,7 +145,7 @@ namespace agenda2
 
 						if(HAO != null)
 						{
-							HAO.btnFilter.Visible = m_currentGrid == 36  || CurrentGridMozeMatFilter();
+							HAO.btnFilter.Visible = m_currentGrid == Const.CONST_GRID_ZRIAD_UCEBNA  || CurrentGridMozeMatFilter();
 							if(HAO.btnFilter.Visible)
 								HAO.btnFilter.BringToFront();
 						}
@@ -157,7 +157,7 @@ namespace agenda2
 							HAO.btnFilter.Visible = false;
 					}
 
-					MC.comboPolrokFilter.Visible = show && m_currentGrid == 38;
+					MC.comboPolrokFilter.Visible = show && m_currentGrid == Const.CONST_GRID_ZRIAD_ROCNIK_STATISTIKA;
 
 					rbPohladSave.Enabled = show;
 					rbPohladSaveAs.Enabled = show;
@@ -170,7 +170,7 @@ namespace agenda2
 					rbPocetOznacenych.Enabled = bEnable;
 					rbPohladTlacit.Enabled = show;
 
-					if(m_currentGrid == 4 && show != false)
+					if(m_currentGrid == Const.CONST_GRID_MATURITA && show != false)
 					{
 						if(HAO.m_controlPanelMaturita == null)
 						{
@@ -192,7 +192,7 @@ namespace agenda2
 							HAO.ShowMainGridTopControl(HAO.m_controlPanelMaturita, false);					
 					}
 
-					if(m_currentGrid == 59)
+					if(m_currentGrid == Const.CONST_GRID_TEMATICKY_CELOK)
 					{
 						ShowPlanVzdelavaciTematickyCelokControl(show);
 						if(show)
@@ -200,22 +200,22 @@ namespace agenda2
 					}
 
 
-					if(m_currentGrid == 7)
+					if(m_currentGrid == Const.CONST_GRID_DOCHADZKA)
 					{
 						MC.comboObdobie.Visible = show;
 						ShowDochadzkaControl(show);
 					}
 
-					MC.FindPolozka("Selektovanie").Enabled = show && (m_currentGrid == 1 || m_currentGrid == 8);
+					MC.FindPolozka("Selektovanie").Enabled = show && (m_currentGrid == Const.CONST_GRID_STUDENT || m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY);
 
-					if(show && m_currentGrid != 4 && m_currentGrid != 3 && m_currentGrid != 8)
+					if(show && m_currentGrid != Const.CONST_GRID_MATURITA && m_currentGrid != Const.CONST_GRID_VYSVEDCENIA && m_currentGrid != Const.CONST_GRID_STUDENTI_KARTY)
 					{
 						rbStlpce.Enabled = show;
 						HAO.btnVyberStlpcov.Visible = show;
 						HAO.btnSelektor.Visible = show;
 						MC.FindPolozka("Selektor").Enabled = show;
-						rbVyberPoloziek.Enabled = show && (m_currentGrid != 7 && m_currentGrid != 49 
-							&& m_currentGrid != 52);
+						rbVyberPoloziek.Enabled = show && (m_currentGrid != Const.CONST_GRID_DOCHADZKA && m_currentGrid != Const.CONST_GRID_PREHLAD_POCTU_ZIAKOV 
+							&& m_currentGrid != Const.CONST_GRID_MATURITNY_ROZVRH);
 						HAO.btnVyberPoloziek.Visible = rbVyberPoloziek.Enabled;
 
 						if(show)
@@ -239,11 +239,11 @@ namespace agenda2
 					}
 
 					//sklad ucebnic - pohlad Z-V; input pre vekost pridavanych poloziek
-					MC.comboSkladUcebnic.Visible = show && m_currentGrid == 31;
+					MC.comboSkladUcebnic.Visible = show && m_currentGrid == Const.CONST_GRID_SKLAD_UCEBNIC;
 					if(!show)
 					{
 						m_CurrentViewTable = "";
-						m_currentGrid = 0;
+						m_currentGrid = Const.CONST_GRID_NONE;
 					}
 
 					ribbonControl.ResumeLayout();
@@ -326,7 +326,7 @@ namespace agenda2
 						MC.comboPredmety.Visible = false;
 					}
 					if(show)
-						m_currentGrid = 0;
+						m_currentGrid = Const.CONST_GRID_NONE;
 				}
 					break;
 				case 5:
@@ -606,7 +606,7 @@ namespace agenda2
 
 			}
 			if(!show)
-				m_currentlyShowing = 0;
+				m_currentlyShowing = Const.CONST_SHOWING_NOTHING;
 
 			m_bHidingBasicType = false;
 		}
@@ -747,7 +747,7 @@ namespace agenda2
 		public void ShowStart(bool bShowSplash)
 		{
 			ShowBasicType(m_currentlyShowing, false);	//skryje 
-			m_currentlyShowing = 0;
+			m_currentlyShowing = Const.CONST_SHOWING_NOTHING;
 
 			HT.FillTypZiakaFilter();
 

@@ -168,7 +168,7 @@ namespace agenda2
 		{
 			// && binds tighter than ||, so view 2 alone is enough to collapse. The other checks
 			// apply only when another view is showing.
-			if ((m_currentlyShowing == 2) ||
+			if ((m_currentlyShowing == Const.CONST_SHOWING_GRID) ||
 				(HAO != null) &&
 				(GetMainGrid().Visible) &&
 				(GetMainGrid().RootTable != null))
@@ -532,7 +532,7 @@ namespace agenda2
 				if (HLP != null)
 					HLP.FixCoVidiZriadovatel();
 				// Grid 16 shows the general list, so it is refilled to display the edited values.
-				if (m_currentGrid == 16)
+				if (m_currentGrid == Const.CONST_GRID_VSEOB)
 					ShowSimpleZoznam("Vseob");
 
 				if (DataFormat.pref_zobrazovat_meno_skoly_v_hlavicke)
@@ -562,7 +562,7 @@ namespace agenda2
 		public void menuNavod_Click()
 		{
 			// View 22 opens a fixed help page instead of the general guide.
-			if (m_Form.m_currentlyShowing == 22)
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REPORTOVAC)
 			{
 				Tools.UkazStrankuPomocSkolyOrg(1363);
 				return;
@@ -832,7 +832,7 @@ namespace agenda2
 				fis[i].CopyTo(Tools.GetLayoutDir()+"\\"+fis[i].Name, true);
 			}
 
-			if (m_currentlyShowing == 2)
+			if (m_currentlyShowing == Const.CONST_SHOWING_GRID)
 			{
 				try
 				{

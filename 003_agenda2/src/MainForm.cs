@@ -351,8 +351,8 @@ namespace agenda2 {
             // it only at this point.
             m_DataAdapter.FixDataSet(this.mainDataSet);
 
-            m_currentlyShowing = 0;
-            m_currentGrid = 0;
+            m_currentlyShowing = Const.CONST_SHOWING_NOTHING;
+            m_currentGrid = Const.CONST_GRID_NONE;
             
             // A failure loading icons is logged and shown to the user, but it does not abort
             // construction, so the form still opens without some icons.

@@ -32,7 +32,7 @@ namespace agenda2
 				// ---------------- zaloguj sem kde ma moznost urobit run time error -----
 				MainTools.Tools.EvidujRunLog("Edit " + strTableAlias);
 
-				if(m_currentlyShowing == 7)
+				if(m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
 				{
 					dlg = new frmStudent(this);
 					if(row == null)
@@ -46,19 +46,19 @@ namespace agenda2
 				}
 
                 // ---- PLAN VZDELAVACI DETAIL -----
-                if (m_currentlyShowing == 16)
+                if (m_currentlyShowing == Const.CONST_SHOWING_PLAN_VZDELAVACI_DETAIL)
                 {
                     m_PlanVzdelavaciDetail.PredmetEdituj();
                 }
                 // ---- EDIT REGISTRATURY -- evidencia zmien v ZiakHistoria tabulke -----
-                else if (m_currentlyShowing == 17 || m_currentlyShowing == 19)
+                else if (m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV || m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV)
                 {
                     m_RegisterZiakov.GridEditRow(row);
                 }
                 
 
 				// ---- POSTUPNE PREBERAM NAVIGACNE TLACIDLA -- HORNY OKRAJ
-				if(m_currentlyShowing == 2) 
+				if(m_currentlyShowing == Const.CONST_SHOWING_GRID) 
 				{
 					// ------ fix to avoid edit && delete rows that no longer exist in data set
 					if(row != null)
@@ -813,8 +813,8 @@ namespace agenda2
 
 				// In these views the grid row is swapped for the pupil's own row, and the pupil
 				// dialog opens under the "Student" alias.
-				if(m_currentlyShowing == 11 || (m_currentlyShowing == 2 && 
-					m_currentGrid == 52 /*Maturitny rozpis*/))
+				if(m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV || (m_currentlyShowing == Const.CONST_SHOWING_GRID && 
+					m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH /*Maturitny rozpis*/))
 				{
 					int stID = (int)row["StudentID"];
 					if(stID > 0)
@@ -834,12 +834,12 @@ namespace agenda2
 						}
 					}
 				}
-				else if(m_currentlyShowing == 30 || m_currentlyShowing == 31 /*Dochadzka z administrativneho pohladu*/)
+				else if(m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_UCITEL || m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAK /*Dochadzka z administrativneho pohladu*/)
 				{
 					// Edit v gride vyriesene vo vnutri Dochadzky
 					m_DochPrehlad.GridCellDoubleClicked();
 				}
-				else if(m_currentlyShowing == 5) 
+				else if(m_currentlyShowing == Const.CONST_SHOWING_KRUZKY) 
 				{
 					int stID = (int)row["StudentID"];
 					int kruzokID = m_KruzkyStudenti.SelectedKruzok;
@@ -891,8 +891,8 @@ namespace agenda2
 					dlg.Edit(row, strTableAlias);
                     // This grid is redrawn straight after the dialog closes, before the logging
                     // and the dispose.
-                    if (m_currentlyShowing == 2 &&
-                        m_currentGrid == 56)
+                    if (m_currentlyShowing == Const.CONST_SHOWING_GRID &&
+                        m_currentGrid == Const.CONST_GRID_KOMISIONALNA_SKUSKA)
                     {
                         GetMainGrid().Refresh();
                     }
@@ -901,23 +901,23 @@ namespace agenda2
 					MainTools.Tools.EvidujDebugLog("Po Edit(); dispose: " + m_CurrentViewTable);
 
 					// OBNOVENIE GRIDU
-					if(m_currentlyShowing == 11)
+					if(m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV)
 					{
 						m_DataManag.FillMaturita();
 						m_MaturitaPriradeniePredmetov.FillDataGridMaturitaPriradeniePredmetov();
 					}
-					else if(m_currentlyShowing == 2)
+					else if(m_currentlyShowing == Const.CONST_SHOWING_GRID)
 					{
-						if(m_currentGrid == 27 || m_currentGrid == 50 || 
-							m_currentGrid == 51) 
+						if(m_currentGrid == Const.CONST_GRID_KOMISIA || m_currentGrid == Const.CONST_GRID_KOMISIA_ZAVER || 
+							m_currentGrid == Const.CONST_GRID_KOMISIA_ABSOL) 
 						{
 							HT.UpdateKomisiaFilter();
 						}
-						else if(m_currentGrid == 22) // Ucitel
+						else if(m_currentGrid == Const.CONST_GRID_UCITEL) // Ucitel
 						{
 							HT.UpdateUcitelFilter();
 						}
-						else if(m_currentGrid == 52 /*Maturitny rozpis*/)
+						else if(m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH /*Maturitny rozpis*/)
 						{
 							// Rebuilding the schedule grid collapses its groups, so the open
 							// groups are saved first and expanded again afterwards.
@@ -925,7 +925,7 @@ namespace agenda2
 							ShowMaturitnyRozpisGrid();
 							GridOpenGroups(saveGroups);
 						}
-                        else if(m_currentGrid == 59 /*TematickyCelok*/)
+                        else if(m_currentGrid == Const.CONST_GRID_TEMATICKY_CELOK /*TematickyCelok*/)
                         {
                             // Saved before the refetch, which resets expansion. FixTempUIDS runs
                             // first so the refetched rows carry their final IDs.

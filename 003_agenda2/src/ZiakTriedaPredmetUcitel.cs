@@ -582,7 +582,7 @@ namespace agenda2
         public void GridCurrentCellChanged()
         {
             // Ignored unless m_currentlyShowing is 9, since the grid is shared with other views.
-            if (m_Form.m_currentlyShowing != 9) return;
+            if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_ZIAK_PREDMET_TRIEDA_UCITEL) return;
 
             GridEXRow gridRow = m_Form.GetMainGrid().GetRow();
 

@@ -1113,7 +1113,7 @@ namespace agenda2
                             if (vysl == DialogResult.OK)
                             {
                                 m_Form.ShowStartPage();
-                                m_Form.m_currentlyShowing = 0;
+                                m_Form.m_currentlyShowing = Const.CONST_SHOWING_NOTHING;
                                 AdminPage.SkontrolujDatabazu(null, m_Form);
                             }
 

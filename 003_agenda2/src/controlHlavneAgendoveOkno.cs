@@ -358,11 +358,11 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void dataGridZnamky_Click(object sender, EventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 7)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
         {
             m_Form.m_PrimackyDG.dataGridClicked();
         }
-        else if (m_Form.m_currentlyShowing == 1)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
         {
             m_Form.m_ZnamkyDG.dataGridZnamkyClicked();
         }
@@ -370,11 +370,11 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void dataGridZnamky_DoubleClick(object sender, EventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 5)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
         {
             m_Form.HT.btnEdit_Click();
         }
-        else if (m_Form.m_currentlyShowing == 1)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
         {
             m_Form.m_ZnamkyDG.dataGridZnamkyDoubleClicked();
         }
@@ -386,11 +386,11 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     private void dataGridZnamky_CurrentCellChanged(object sender, EventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 1)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
         {
             m_Form.m_ZnamkyDG.currentCellChanged();
         }
-        else if (m_Form.m_currentlyShowing == 7)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
         {
             m_Form.m_PrimackyDG.currentCellChanged();
         }
@@ -402,11 +402,11 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void dataGridZnamky_MouseMove(object sender, MouseEventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 1)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
         {
             m_Form.m_ZnamkyDG.dataGrid_MouseMove(e);
         }
-        else if (m_Form.m_currentlyShowing == 7)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
         {
             m_Form.m_PrimackyDG.dataGrid_MouseMove(e);
         }
@@ -418,11 +418,11 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void dataGridZnamky_MouseUp(object sender, MouseEventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 1)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
         {
             m_Form.m_ZnamkyDG.dataGrid_MouseUp(e);
         }
-        else if (m_Form.m_currentlyShowing == 7)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
         {
             m_Form.m_PrimackyDG.dataGrid_MouseUp(e);
         }
@@ -462,12 +462,12 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     private void MainGrid_ColumnVisibleChanged(object sender, ColumnActionEventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 23 && m_Form.m_PriemeryZiakov != null)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIEMERY_ZIAKOV && m_Form.m_PriemeryZiakov != null)
         {
             m_Form.m_PriemeryZiakov.GridColumnAction(e);
         }
 
-        if (m_Form.m_currentlyShowing == 2 && e.Column.Visible && MainGrid.IsFieldChooserVisible())
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && e.Column.Visible && MainGrid.IsFieldChooserVisible())
         {
             MainGrid.Refetch();
             m_Form.m_DataLoadingRowTools.NastavPoradoveCisla();
@@ -476,7 +476,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void MainGrid_FetchCellToolTipText(object sender, FetchCellToolTipTextEventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 9)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZIAK_PREDMET_TRIEDA_UCITEL)
         {
             m_Form.m_ZiakTriedaPredmetUcitel.GridFetchCellToolTipText(e);
         }
@@ -643,7 +643,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     public void MainGrid_FormattingRow(object sender, RowLoadEventArgs e)
     {
-        if (m_Form.m_currentlyShowing != 2)
+        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
         {
             return;
         }
@@ -653,7 +653,7 @@ public class controlHlavneAgendoveOkno : UserControl
             return;
         }
 
-        if (m_Form.m_currentGrid == 4)
+        if (m_Form.m_currentGrid == Const.CONST_GRID_MATURITA)
         {
             if (!frmMaturitnyFilter.maturitaFilterAktivny)
             {
@@ -666,7 +666,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 row.RowStyle = GetFormattingStyleHilite();
             }
         }
-        else if (m_Form.m_currentGrid == 31)
+        else if (m_Form.m_currentGrid == Const.CONST_GRID_SKLAD_UCEBNIC)
         {
             GridEXRow row = e.Row;
             if (row.Table.Columns.Contains("p_storno"))
@@ -680,7 +680,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 }
             }
         }
-        else if (m_Form.m_currentGrid == 12)
+        else if (m_Form.m_currentGrid == Const.CONST_GRID_INVENTAR)
         {
             GridEXRow row = e.Row;
             if (row.Table.Columns.Contains("Vyradene"))
@@ -693,7 +693,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 }
             }
         }
-        else if (m_Form.m_currentGrid == 59)
+        else if (m_Form.m_currentGrid == Const.CONST_GRID_TEMATICKY_CELOK)
         {
             TematickyCelok.FormattingRow(m_Form, e.Row);
         }
@@ -733,11 +733,11 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void MainGrid_RecordUpdated(object sender, EventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 6)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_CINNOSTI)
         {
             m_Form.m_CinnostiDG.SetModifiedFlag();
         }
-        else if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 4)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_MATURITA)
         {
             m_Form.UpdateCurrentViewData();
         }
@@ -767,7 +767,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void MainGrid_CurrentCellChanged(object sender, EventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 9)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZIAK_PREDMET_TRIEDA_UCITEL)
         {
             m_Form.m_ZiakTriedaPredmetUcitel.GridCurrentCellChanged();
         }
@@ -780,9 +780,9 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     private void UpdateSelectionCount()
     {
-        if (m_Form.m_currentlyShowing != 2 || m_Form.m_currentGrid == 8 || m_Form.m_currentGrid == 3)
+        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID || m_Form.m_currentGrid == Const.CONST_GRID_STUDENTI_KARTY || m_Form.m_currentGrid == Const.CONST_GRID_VYSVEDCENIA)
         {
-            if (m_Form.m_currentlyShowing != 17 && m_Form.m_currentlyShowing != 19 && m_Form.m_currentlyShowing != 18 && m_Form.m_currentlyShowing != 20)
+            if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_REGISTER_ZIAKOV && m_Form.m_currentlyShowing != Const.CONST_SHOWING_REGISTER_UCITELOV && m_Form.m_currentlyShowing != Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV && m_Form.m_currentlyShowing != Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                 textSelectionCount.Visible = false;
                 ((BaseItem)m_Form.rbPocetOznacenych).Text = "Označených: " + 0;
@@ -822,7 +822,7 @@ public class controlHlavneAgendoveOkno : UserControl
         textSelectionCount.Text = selectedCount.ToString();
         // The label is only ever made visible here, for counts above 1 in view 2. It is hidden
         // only by the early branch above.
-        if (!textSelectionCount.Visible && selectedCount > 1 && m_Form.m_currentlyShowing == 2)
+        if (!textSelectionCount.Visible && selectedCount > 1 && m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
         {
             textSelectionCount.Visible = true;
         }
@@ -1118,7 +1118,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     public void SelectSelektorRows()
     {
-        if (m_Form.m_currentlyShowing != 2)
+        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
         {
             return;
         }
@@ -1157,7 +1157,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     public void ShowSelektorColumn()
     {
-        if (m_Form.m_currentlyShowing != 2)
+        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
         {
             return;
         }
@@ -1239,7 +1239,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     public void SelectionLoad()
     {
-        if (m_Form.m_currentlyShowing != 2)
+        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
         {
             return;
         }
@@ -1353,14 +1353,14 @@ public class controlHlavneAgendoveOkno : UserControl
     private void MainGrid_EditingCell(object sender, EditingCellEventArgs e)
     {
         string key = e.Column.Key;
-        if (m_Form.m_currentlyShowing != 2)
+        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
         {
             return;
         }
 
         // In grid 4, editing is cancelled for every column except those whose key starts with the
         // listed p_ prefixes.
-        if (m_Form.m_currentGrid == 4 && !key.StartsWith("p_maturita_z") && !key.StartsWith("p_ustna_") && !key.StartsWith("p_pisomna_") && !key.StartsWith("p_percentil_") && !key.StartsWith("p_praktik_"))
+        if (m_Form.m_currentGrid == Const.CONST_GRID_MATURITA && !key.StartsWith("p_maturita_z") && !key.StartsWith("p_ustna_") && !key.StartsWith("p_pisomna_") && !key.StartsWith("p_percentil_") && !key.StartsWith("p_praktik_"))
         {
             e.Cancel = true;
         }
@@ -1377,18 +1377,18 @@ public class controlHlavneAgendoveOkno : UserControl
             return;
         }
 
-        if (m_Form.m_currentlyShowing == 16)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLAN_VZDELAVACI_DETAIL)
         {
             m_Form.m_PlanVzdelavaciDetail.GridSelectionChanged();
         }
-        else if (m_Form.m_currentlyShowing == 17 || m_Form.m_currentlyShowing == 19 || m_Form.m_currentlyShowing == 18 || m_Form.m_currentlyShowing == 20)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
         {
             m_Form.m_RegisterZiakov.GridSelectionChanged();
             UpdateSelectionCount();
         }
         else
         {
-            if (m_Form.m_currentlyShowing != 2)
+            if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
             {
                 return;
             }
@@ -1396,7 +1396,7 @@ public class controlHlavneAgendoveOkno : UserControl
             SelectSelektorRows();
             UpdateSelectionCount();
             // In grid 53, exactly one selected record sets PlanVzdelavaciID from that row.
-            if (m_Form.m_currentGrid == 53 && MainGrid.SelectedItems.Count == 1 && MainGrid.SelectedItems[0].RowType == RowType.Record)
+            if (m_Form.m_currentGrid == Const.CONST_GRID_PLAN_VZDELAVACI && MainGrid.SelectedItems.Count == 1 && MainGrid.SelectedItems[0].RowType == RowType.Record)
             {
                 GridEXRow row = MainGrid.SelectedItems[0].GetRow();
                 if (row != null && row.Table.Columns.Contains("PlanVzdelavaciID"))
@@ -1405,7 +1405,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 }
             }
 
-            if (m_Form.m_currentGrid != 9)
+            if (m_Form.m_currentGrid != Const.CONST_GRID_PREDMET)
             {
                 return;
             }
@@ -1438,7 +1438,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     private void MeniSaLayout()
     {
-        if (m_Form.m_currentlyShowing == 2)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
         {
             m_Form.MainGridLayoutChanged = true;
         }
@@ -1475,7 +1475,7 @@ public class controlHlavneAgendoveOkno : UserControl
     private void MainGrid_SizingColumn(object sender, SizingColumnEventArgs e)
     {
         MeniSaLayout();
-        if (m_Form.m_currentlyShowing == 17 || m_Form.m_currentlyShowing == 18 || m_Form.m_currentlyShowing == 19 || m_Form.m_currentlyShowing == 20)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
         {
             m_Form.m_RegisterZiakov.GridSizingColumn(e);
         }
@@ -1492,7 +1492,7 @@ public class controlHlavneAgendoveOkno : UserControl
             GridEXGroupCollection groups = MainGrid.CurrentTable.Groups;
             foreach (GridEXGroup group in groups)
             {
-                if (group.Column.Key == "TriedaMeno" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 1)
+                if (group.Column.Key == "TriedaMeno" && m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_STUDENT)
                 {
                     if (group.GroupInterval != GroupInterval.None)
                     {
@@ -1500,7 +1500,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                 }
 
-                if (group.Column.Key == "YearID" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 4)
+                if (group.Column.Key == "YearID" && m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_MATURITA)
                 {
                     if (group.GroupInterval != GroupInterval.Value)
                     {
@@ -1508,7 +1508,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                 }
 
-                if (group.Column.Key == "p_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 9)
+                if (group.Column.Key == "p_vzdelavacia_oblast" && m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
                 {
                     if (group.GroupInterval != GroupInterval.Value)
                     {
@@ -1516,7 +1516,7 @@ public class controlHlavneAgendoveOkno : UserControl
                     }
                 }
 
-                if (group.Column.Key == "order_vzdelavacia_oblast" && m_Form.m_currentlyShowing == 16)
+                if (group.Column.Key == "order_vzdelavacia_oblast" && m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLAN_VZDELAVACI_DETAIL)
                 {
                     if (group.GroupInterval != GroupInterval.None)
                     {
@@ -1530,7 +1530,7 @@ public class controlHlavneAgendoveOkno : UserControl
         {
             foreach (GridEXColumn column in MainGrid.CurrentTable.Columns)
             {
-                if (column.Key == "p_meno" && m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 9 || (column.Key == "Meno" || column.Key == "TriedaMeno") && (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 2))
+                if (column.Key == "p_meno" && m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_PREDMET || (column.Key == "Meno" || column.Key == "TriedaMeno") && (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY))
                 {
                     MainGridUrobBoldColumn(column);
                 }
@@ -1823,7 +1823,7 @@ public class controlHlavneAgendoveOkno : UserControl
                 }
 
                 bool allowEdit = false;
-                if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 4 && MainGrid.CurrentLayout.Key == "Základ")
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_MATURITA && MainGrid.CurrentLayout.Key == "Základ")
                 {
                     if (!m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.MATURITA_ZNAMKY))
                     {
@@ -1951,7 +1951,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void MainGrid_CellUpdated(object sender, ColumnActionEventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 13)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV)
         {
             m_Form.m_DochadzkaZiakov.GridCellUpdated(e);
         }
@@ -1965,7 +1965,7 @@ public class controlHlavneAgendoveOkno : UserControl
     {
         m_lastMainGridMouseX = e.X;
         m_lastMainGridMouseY = e.Y;
-        if (m_Form.m_currentlyShowing == 13)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV)
         {
             if (m_Form.m_DochadzkaZiakov != null)
             {
@@ -1980,7 +1980,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
     private void MainGrid_MouseHover(object sender, EventArgs e)
     {
-        if (m_Form.m_currentlyShowing == 13)
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV)
         {
             if (m_Form.m_DochadzkaZiakov != null)
             {
@@ -2092,7 +2092,7 @@ public class controlHlavneAgendoveOkno : UserControl
 
             top = m_currentGridTopControl.Bottom + 5;
         }
-        else if (m_Form.m_currentlyShowing == 21)
+        else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ETLACIVA_EXPORT_GRID)
         {
             top = buttonSaveZnamky.Bottom + 5;
         }
@@ -2422,7 +2422,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     public void mnuStlpce_Click(object sender, EventArgs e)
     {
-        if (m_Form.m_currentGrid != 8 && m_Form.m_currentGrid != 3 && MainGrid != null && MainGrid.RootTable != null)
+        if (m_Form.m_currentGrid != Const.CONST_GRID_STUDENTI_KARTY && m_Form.m_currentGrid != Const.CONST_GRID_VYSVEDCENIA && MainGrid != null && MainGrid.RootTable != null)
         {
             GridEXFieldChooser gridEXFieldChooser = MainGrid.ShowFieldChooser(m_Form, "Výber stĺpcov");
             if (MainForm.m_reg2011cached)
@@ -2518,12 +2518,12 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     public void btnFilter_Click(object sender, EventArgs e)
     {
-        if (m_Form.m_currentlyShowing != 2)
+        if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
         {
             return;
         }
 
-        if (m_Form.m_currentGrid == 21 || m_Form.m_currentGrid == 36)
+        if (m_Form.m_currentGrid == Const.CONST_GRID_UCEBNA || m_Form.m_currentGrid == Const.CONST_GRID_ZRIAD_UCEBNA)
         {
             frmUcebnaFilter frmUcebnaFilter = new frmUcebnaFilter();
             if (frmUcebnaFilter.ShowDialog() == DialogResult.OK)
@@ -2575,7 +2575,7 @@ public class controlHlavneAgendoveOkno : UserControl
     /// </summary>
     public void ApplyUcebnaFilter()
     {
-        if (m_Form.m_currentlyShowing == 2 && (m_Form.m_currentGrid == 21 || m_Form.m_currentGrid == 36))
+        if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && (m_Form.m_currentGrid == Const.CONST_GRID_UCEBNA || m_Form.m_currentGrid == Const.CONST_GRID_ZRIAD_UCEBNA))
         {
             GridEXFilterCondition gridEXFilterCondition = null;
             if (frmUcebnaFilter.m_filterUcebnaTyp != null)

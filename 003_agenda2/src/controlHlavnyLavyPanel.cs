@@ -124,7 +124,7 @@ namespace agenda2
             }
 
             // Ak chceme vypnut hlavny panel, musime sa najprv rozhodnut, ci chceme mozno opustit report
-            if (m_Form.m_currentlyShowing == 22 && m_Form.HAO != null && m_Form.HAO.DBReport != null && e.NewExpandedValue == true)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REPORTOVAC && m_Form.HAO != null && m_Form.HAO.DBReport != null && e.NewExpandedValue == true)
             {
                 // View 22 hosts a report, which can refuse to close. Only an expand request asks
                 // it, and a refusal cancels the change.
@@ -276,7 +276,7 @@ namespace agenda2
 
             // Leaving view 22 first asks the report to close. A refusal keeps the current view and
             // highlight.
-            if (m_currentlyShowing == 22 && HAO.DBReport.OnClosing() == false)
+            if (m_currentlyShowing == Const.CONST_SHOWING_REPORTOVAC && HAO.DBReport.OnClosing() == false)
             {
                 return false;
             }

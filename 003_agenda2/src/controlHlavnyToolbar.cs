@@ -62,7 +62,7 @@ namespace agenda2
 		/// </summary>
 		public void btnNew_Click()
 		{
-			if (m_Form.m_currentlyShowing == 5) 
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY) 
 			{ 
 				// Adding a student to a krúžok needs the all-krúžky right. A right on one krúžok
 				// is not enough here.
@@ -101,7 +101,7 @@ namespace agenda2
 				}
 				return;
 			}
-			else if (m_Form.m_currentlyShowing == 14)
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
 			{
 				// plID is negative both with no selection (-1) and with the summary item (-2).
 				// Both cases take the first branch.
@@ -133,11 +133,11 @@ namespace agenda2
 				}
 				return;
 			}
-			else if (m_Form.m_currentlyShowing == 2)
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
 			{
 				// Records of grid 60 are never created through New. The message depends on whether
 				// a teacher is logged in, that is, whether the user ID is above zero.
-				if (m_Form.m_currentGrid == 60)
+				if (m_Form.m_currentGrid == Const.CONST_GRID_VCELICKA)
 				{
 					string text;
 					if (m_Form.m_UserRights.GetUserID() <= 0)
@@ -161,7 +161,7 @@ namespace agenda2
 			m_Form.Edit(null);
 			// In the prijímačky view, the selected exam is reset to -1 before the refill. Without
 			// this, the grid stays narrowed to the previously selected exam.
-			if (m_Form.m_currentlyShowing == 7)
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
 			{
                 m_Form.m_PrimackyDG.m_SelectedPrimaciaSkuska = -1;
 				m_Form.m_PrimackyDG.FillDataGrid();
@@ -179,8 +179,8 @@ namespace agenda2
 		{
 			ArrayList rows = new ArrayList();
 
-			if ((m_Form.m_currentlyShowing == 2) &&
-				(m_Form.m_currentGrid == 4))
+			if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) &&
+				(m_Form.m_currentGrid == Const.CONST_GRID_MATURITA))
 			{
 				// Maturita rows (grid 4) are never deleted. The year of the maturita is changed on
 				// the student card instead.
@@ -190,8 +190,8 @@ namespace agenda2
 
 			// The krúžok and prijímačky views use the older DataGrid. The student ID is read from
 			// column 0 of the current row. Any failure leaves -1 and returns without a message.
-			if ((m_Form.m_currentlyShowing == 5) 
-				|| (m_Form.m_currentlyShowing == 7))
+			if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY) 
+				|| (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY))
 			{
 				DataGridCell bunka = m_Form.GetDataGridZnamky().CurrentCell;
 				int rowNumber = bunka.RowNumber;
@@ -212,12 +212,12 @@ namespace agenda2
 				// the student.
 				if (dv.Count > 0)
 				{
-					if (m_Form.m_currentlyShowing == 7)
+					if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
 					{
 						evberaMessageBox.Show(m_Form, "Žiakov nie je možné mazať v tomto pohľade. Zvoľte prosím pohľad zoznam žiakov.", "evbeRa Agenda - Oznam", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
 					}
-					else if (m_Form.m_currentlyShowing == 5)
+					else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
 					{
 						// krúžky
 						if (!UserRights.IsWrite(m_Form.m_UserRights.HasRightKruzok(m_Form.m_KruzkyStudenti.SelectedKruzok)))
@@ -277,9 +277,9 @@ namespace agenda2
 			// rozsirenie prav ucitelov
 			if (!bHasRight)
 			{
-				if (m_Form.m_currentlyShowing == 2)
+				if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
 				{
-					if (m_Form.m_currentGrid == 7)
+					if (m_Form.m_currentGrid == Const.CONST_GRID_DOCHADZKA)
 					{
 						// Grid 7: every selected row's student must have a class and write access
 						// to that class's data. One student failing denies the whole batch.
@@ -302,8 +302,8 @@ namespace agenda2
 					}
 					// Grids 27 and 43 accept either maturita right. The right is granted for the
 					// whole selection, with no per-row check.
-					if ((m_Form.m_currentGrid == 27) ||
-						(m_Form.m_currentGrid == 43))
+					if ((m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA) ||
+						(m_Form.m_currentGrid == Const.CONST_GRID_MATURITNA_SKUPINA))
 					{ // maturitny rozpis
 						if (m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.MATURITA_ROZPIS)
 							|| m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.MATURITA_VSETKO))
@@ -311,23 +311,23 @@ namespace agenda2
 							bHasRight = true;
 						}
 					}
-					if ((m_Form.m_currentGrid == 5) &&
+					if ((m_Form.m_currentGrid == Const.CONST_GRID_KNIZNICA) &&
 						(m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.KNIZNICA)))
 					{
 						bHasRight = true;
 					}
-					if (((m_Form.m_currentGrid == 31) ||
-						(m_Form.m_currentGrid == 30)) &&
+					if (((m_Form.m_currentGrid == Const.CONST_GRID_SKLAD_UCEBNIC) ||
+						(m_Form.m_currentGrid == Const.CONST_GRID_UCEBNICA_TYP)) &&
 						(m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.SKLAD_UCEBNIC)))
 					{
 						bHasRight = true;
 					}
-					if (((m_Form.m_currentGrid == 58)) &&
+					if (((m_Form.m_currentGrid == Const.CONST_GRID_SKOLENIE)) &&
 						(m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.REGISTER_UCITELOV)))
 					{
 						bHasRight = true;
 					}
-					if ((m_Form.m_currentGrid == 20) &&
+					if ((m_Form.m_currentGrid == Const.CONST_GRID_PARTNER) &&
 						(m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.FIRMA)))
 					{
 						bHasRight = true;
@@ -335,7 +335,7 @@ namespace agenda2
 					// Grid 12: INVENTAR allows any selection. INVENTAR_KABINET allows exactly one
 					// row, and only if it has a UcebnaID with write access to that room. Selecting
 					// two rows with only INVENTAR_KABINET is denied.
-					if (m_Form.m_currentGrid == 12)
+					if (m_Form.m_currentGrid == Const.CONST_GRID_INVENTAR)
 					{
                         if (m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.INVENTAR))
                         {
@@ -366,7 +366,7 @@ namespace agenda2
 					return;
 				}
 			}
-			if (m_Form.m_currentlyShowing == 2)
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
 			{
 				// Records of the textbook store (grid 31) can be deleted only when m_reg2010cached
 				// is set. Otherwise they can only be cancelled (storno) on the card.
@@ -1027,8 +1027,8 @@ namespace agenda2
 		/// </summary>
 		public void btnEdit_Click()
 		{
-			if ((m_Form.m_currentlyShowing == 5) 
-                || (m_Form.m_currentlyShowing == 7))
+			if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY) 
+                || (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY))
 			{
 				DataGridCell bunka = m_Form.GetDataGridZnamky().CurrentCell;
 				int rowNumber = bunka.RowNumber;
@@ -1048,7 +1048,7 @@ namespace agenda2
 				dv.RowFilter = "StudentID = " + studentID;
                 if (dv.Count > 0)
                 {
-                    if (m_Form.m_currentlyShowing == 5)
+                    if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
                     {
                         if (!m_Form.m_UserRights.HasRightKruzkyAll())
                         {
@@ -1057,11 +1057,11 @@ namespace agenda2
                         }
                     }
                     m_Form.Edit(dv[0]);
-                    if (m_Form.m_currentlyShowing == 7)
+                    if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
                     {
                         m_Form.m_PrimackyDG.FillDataGrid();
                     }
-                    if (m_Form.m_currentlyShowing == 5)
+                    if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
                     {
                         m_Form.m_KruzkyStudenti.FillDataGrid();
                     }
@@ -1092,7 +1092,7 @@ namespace agenda2
 			string editButtonTooltip = null;
 			string deleteButtonTooltip = null;
 
-			if (m_Form.m_currentlyShowing == 2)
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
 			{
 				switch (m_Form.m_currentGrid)
 				{
@@ -1247,7 +1247,7 @@ namespace agenda2
 			if (show) 
 			{
 				MC.comboKruzkyFilter.BeginUpdate();
-				if (m_Form.m_currentlyShowing == 14)
+				if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
 				{
 					MC.comboKruzkyFilter.SetToolTip("Výber typu platby");
 					// The summary item for platby needs the PLATBY_VSETKY read right.
@@ -1389,13 +1389,13 @@ namespace agenda2
 		/// </summary>
 		public void comboKruzkyFilter_SelectedIndexChanged()
 		{
-			if (m_Form.m_currentlyShowing == 7)
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY)
 			{
 				m_Form.m_PrimackyDG.FillDataGrid();
 				return;
 			}
-			if ((m_Form.m_currentlyShowing == 5)
-                || (m_currentlyShowing == 14))
+			if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
+                || (m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV))
 			{
 				if (m_Form.m_KruzkyStudenti != null)
 				{
@@ -1411,7 +1411,7 @@ namespace agenda2
 						m_Form.EnableBasicGridButtons(false);
                         m_Form.MC.FindPolozka("TlacitPrijmovyDoklad").Visible = false;
                         m_Form.MC.FindPolozka("KruzokStudentMesiac").Visible = false;
-						if (m_Form.m_currentlyShowing == 14)
+						if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
 						{
 							m_Form.EnableEditButtons(true, false, false);
 						}
@@ -1427,11 +1427,11 @@ namespace agenda2
                         m_Form.MC.RibbonSuperUprac();
 						if (c.m_Value >= 0)
 						{
-							if (m_Form.m_currentlyShowing == 5)
+							if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
 							{
 								m_Form.EnableEditButtons(true);
 							}
-							if (m_Form.m_currentlyShowing == 14)
+							if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
 							{
 								m_Form.EnableEditButtons(true, false, false);
 							}
@@ -1525,7 +1525,7 @@ namespace agenda2
 			{
 				bAddNullItem = false;
 			}
-			if (m_Form.m_currentlyShowing == 11)
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV)
 			{
 				if (!(m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_PREDMETY)
 					|| m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_VSETKO)))
@@ -1533,8 +1533,8 @@ namespace agenda2
 					bAddNullItem = false;
 				}
 			}
-			else if ((m_Form.m_currentlyShowing == 13)
-                || ((m_Form.m_currentlyShowing == 2) && (this.m_currentGrid == 7)))
+			else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV)
+                || ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (this.m_currentGrid == Const.CONST_GRID_DOCHADZKA)))
 			{
 				if ((!(m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.DOCHADZKA)))
 					&& ((!m_Form.m_DataFormat.PouzivaSaPrax()) || (!m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.DOCHADZKA_PRAX))))
@@ -1542,14 +1542,14 @@ namespace agenda2
 					bAddNullItem = false;
 				}
 			}
-			else if (m_Form.m_currentlyShowing == 17)
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV)
 			{
 				if (!m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.REGISTER_ZIAKOV))
 				{
 					bAddNullItem = false;
 				}
 			}
-			else if ((m_Form.m_currentlyShowing == 2) && ((m_Form.m_currentGrid == 4) || (m_Form.m_currentGrid == 52)))
+			else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && ((m_Form.m_currentGrid == Const.CONST_GRID_MATURITA) || (m_Form.m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH)))
 			{
 				bAddNullItem = (m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_PREDMETY)
 						|| m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_ROZPIS) 
@@ -1557,19 +1557,19 @@ namespace agenda2
 						|| m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_ZNAMKY)
                         || m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_ZNAMKY_PREDMET));
 			}
-			else if ((m_Form.m_currentlyShowing == 2) && (m_currentGrid == 26))
+			else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_currentGrid == Const.CONST_GRID_ARCHIV))
 			{
 				bAddNullItem = (m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.ALL));
 			}
-			else if (m_Form.m_currentlyShowing == 14)
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
 			{
 				bAddNullItem = (m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.PLATBY_VSETKY));
 			}
-            else if (m_Form.m_currentlyShowing == 5)
+            else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
             {
                 bAddNullItem = (m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.KRUZKY_POPLATKY));
             }
-			else if ((m_currentlyShowing == 2) && (m_currentGrid == 56))
+			else if ((m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_currentGrid == Const.CONST_GRID_KOMISIONALNA_SKUSKA))
 			{
 				bAddNullItem = (m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.KOMISIONALNA_SKUSKA_VSETKO)
 					|| m_Form.m_UserRights.HasBasicRightRead(UserRights.RightTypes.VSETKY_ZNAMKY));
@@ -1613,7 +1613,7 @@ namespace agenda2
 				// Rows without a name are never listed.
 				if (tr["Meno"] != DBNull.Value)
 				{
-					if (m_currentlyShowing == 1)
+					if (m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
 					{
 						if (!UserRights.IsRead(m_UserRights.GetRightZnamkyTrieda(aID))
 							&& (!m_UserRights.HasBasicRightRead(UserRights.RightTypes.PREDMET_ZNAMKY))
@@ -1650,8 +1650,8 @@ namespace agenda2
 							}
 						}
 					}
-					else if ((m_currentlyShowing == 13)
-                        || ((m_currentlyShowing == 2) && (this.m_currentGrid == 7)))
+					else if ((m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV)
+                        || ((m_currentlyShowing == Const.CONST_SHOWING_GRID) && (this.m_currentGrid == Const.CONST_GRID_DOCHADZKA)))
 					{
 						bool bCanSee = false;
 						if (UserRights.IsRead(m_UserRights.GetRightTriedaDochadzka(aID)))
@@ -1692,7 +1692,7 @@ namespace agenda2
 							continue;
 						}
 					}
-					else if (m_currentlyShowing == 17)
+					else if (m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV)
 					{
 
 						bool bCanSee = false;
@@ -1706,7 +1706,7 @@ namespace agenda2
 							continue;
 						}
 					}
-					else if (m_currentlyShowing == 11)
+					else if (m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV)
 					{ // vsetko maturita
 						if (!(m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_PREDMETY)
 							|| m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_VSETKO)
@@ -1715,7 +1715,7 @@ namespace agenda2
 							continue;
 						}
 					}
-					else if ((m_currentlyShowing == 2) && (m_currentGrid == 52))
+					else if ((m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH))
 					{
 						if (!(m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_PREDMETY)
 							|| m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_VSETKO) 
@@ -1725,7 +1725,7 @@ namespace agenda2
 							continue;
 						}
 					}
-					else if ((m_currentlyShowing == 2) && (m_currentGrid == 4))
+					else if ((m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_currentGrid == Const.CONST_GRID_MATURITA))
 					{
 						if (!(m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_PREDMETY)
 							|| m_UserRights.HasBasicRightRead(UserRights.RightTypes.MATURITA_VSETKO)
@@ -1735,7 +1735,7 @@ namespace agenda2
 							continue;
 						}
 					}
-					else if ((m_currentlyShowing == 2) && (m_currentGrid == 26))
+					else if ((m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_currentGrid == Const.CONST_GRID_ARCHIV))
 					{
 						if (!(UserRights.IsRead(m_UserRights.GetRightTriedaVsetko(aID))
 							|| UserRights.IsRead(m_UserRights.GetRightTriedaUdaje(aID))))
@@ -1743,7 +1743,7 @@ namespace agenda2
 							continue;
 						}
 					}
-					else if (m_currentlyShowing == 14)
+					else if (m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV)
 					{
 						if (!(
 							UserRights.IsRead(m_UserRights.GetRightTriedaPlatba(aID))
@@ -1752,7 +1752,7 @@ namespace agenda2
 							continue;
 						}
 					}
-					else if (m_currentlyShowing == 5)
+					else if (m_currentlyShowing == Const.CONST_SHOWING_KRUZKY)
 					{
 						if (!m_UserRights.HasBasicRightRead(UserRights.RightTypes.KRUZKY_POPLATKY))
 						{
@@ -1863,11 +1863,11 @@ namespace agenda2
 		public void UpdatePolrokFilter()
 		{
 			// The half-year filter exists only for grid 38 of view 2.
-			if (m_currentlyShowing != 2)
+			if (m_currentlyShowing != Const.CONST_SHOWING_GRID)
 			{
 				return;
 			}
-			if (m_currentGrid != 38)
+			if (m_currentGrid != Const.CONST_GRID_ZRIAD_ROCNIK_STATISTIKA)
 			{
 				return;
 			}
@@ -1964,15 +1964,15 @@ namespace agenda2
 				{
 					filtr2 = new Janus.Windows.GridEX.GridEXFilterCondition(GetMainGrid().RootTable.Columns["TriedaID"], Janus.Windows.GridEX.ConditionOperator.Equal, i_TriedaID);
                 }
-				if (m_currentlyShowing == 11)
+				if (m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV)
 				{
 					m_Form.m_MaturitaPriradeniePredmetov.FillDataGridMaturitaPriradeniePredmetov();
 				}
-                else if (m_currentlyShowing == 23)
+                else if (m_currentlyShowing == Const.CONST_SHOWING_PRIEMERY_ZIAKOV)
                 {
                     m_Form.m_PriemeryZiakov.FillDataGridPriemeryZiakov();
                 }
-                else if (m_currentlyShowing == 13)
+                else if (m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV)
 				{
 					// The attendance grid refills only when no batch is running.
 					// comboTriedyFilter_SelectedIndexChanged raises this counter while it updates
@@ -1982,14 +1982,14 @@ namespace agenda2
 						m_Form.m_DochadzkaZiakov.FillDataGrid(false);
 					}
 				}
-				else if (m_currentlyShowing == 17)
+				else if (m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV)
 				{
 					if (m_Form.m_DoFillDataGridRegister_Counter == 0)
 					{
 						m_Form.m_RegisterZiakov.FillDataGridRegister();
 					}
 				}
-				else if ((m_Form.m_currentlyShowing == 2) && (m_CurrentViewTable == "Dochadzka"))
+				else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_CurrentViewTable == "Dochadzka"))
 				{
 					// obmedz filter dochadzky podla zobrazeneho obdobia
 					filter = filtr2;
@@ -2035,7 +2035,7 @@ namespace agenda2
 						filter.AddCondition(Janus.Windows.GridEX.LogicalOperator.And, filtr_predmet);
 					}
 				}
-				else if ((m_Form.m_currentlyShowing == 2) && (m_currentGrid == 3))
+				else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_currentGrid == Const.CONST_GRID_VYSVEDCENIA))
 				{
 					filter = filtr2;
 					// Certificates (grid 3) show only rows whose "filter" column is 0.
@@ -2049,7 +2049,7 @@ namespace agenda2
 						filter.AddCondition(Janus.Windows.GridEX.LogicalOperator.And, filtrVysvedcenie);
 					}
 				}
-				else if ((m_Form.m_currentlyShowing == 2) && (m_CurrentViewTable == "Maturita"))
+				else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_CurrentViewTable == "Maturita"))
 				{
 					filter = filtr2;
 					// Maturita rows are limited to the current year unless the layout "Všetky
@@ -2076,7 +2076,7 @@ namespace agenda2
 						filter.AddCondition(Janus.Windows.GridEX.LogicalOperator.And, filtrData2);
 					}
 				}
-				else if ((m_Form.m_currentlyShowing == 2) && ((m_Form.m_currentGrid == 46) || (m_Form.m_currentGrid == 45)))
+				else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && ((m_Form.m_currentGrid == Const.CONST_GRID_ZAVERECNA_SKUSKA) || (m_Form.m_currentGrid == Const.CONST_GRID_ABSOLVENTSKA_SKUSKA)))
 				{
 					filter = filtr2;
 					Janus.Windows.GridEX.GridEXFilterCondition filtrData = new Janus.Windows.GridEX.GridEXFilterCondition(GetMainGrid().RootTable.Columns["YearID"], Janus.Windows.GridEX.ConditionOperator.Equal, m_CurrentYear);
@@ -2089,12 +2089,12 @@ namespace agenda2
 						filter.AddCondition(Janus.Windows.GridEX.LogicalOperator.And, filtrData);
 					}
 				}
-				else if ((m_Form.m_currentlyShowing == 2) && (m_Form.m_currentGrid == 26))
+				else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_Form.m_currentGrid == Const.CONST_GRID_ARCHIV))
 				{
 					// Grid 26 ignores the class selection and filters only on p_filtered.
 					filter = new Janus.Windows.GridEX.GridEXFilterCondition(GetMainGrid().RootTable.Columns["p_filtered"], Janus.Windows.GridEX.ConditionOperator.Equal, 1);
 				}
-				else if ((m_Form.m_currentlyShowing == 2) && (m_currentGrid == 60))
+				else if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_currentGrid == Const.CONST_GRID_VCELICKA))
 				{
 					filter = filtr2;
 					Janus.Windows.GridEX.GridEXFilterCondition filtrData = new Janus.Windows.GridEX.GridEXFilterCondition(GetMainGrid().RootTable.Columns["p_filtered"], Janus.Windows.GridEX.ConditionOperator.Equal, 1);
@@ -2204,7 +2204,7 @@ namespace agenda2
 			// filtrovat, or the table is SkolenieUcitel or Kniznica. Outside view 2 the filter
 			// passes through unchanged. AddCondition changes the caller's condition object in
 			// place.
-			if (m_currentlyShowing == 2)
+			if (m_currentlyShowing == Const.CONST_SHOWING_GRID)
 			{
 				bool bNotNull = false;
 				if (m_CurrentViewTable == "Student")
@@ -2282,7 +2282,7 @@ namespace agenda2
 			// For attendance, the counter is raised while the rights are updated, so any refill
 			// triggered from there is skipped. UpdateTriedyFilter then runs with the counter at
 			// zero and refills once.
-			if ((m_currentlyShowing == 13) || ((m_currentlyShowing == 2) && (this.m_currentGrid == 7)))
+			if ((m_currentlyShowing == Const.CONST_SHOWING_DOCHADZKA_ZIAKOV) || ((m_currentlyShowing == Const.CONST_SHOWING_GRID) && (this.m_currentGrid == Const.CONST_GRID_DOCHADZKA)))
 			{
 				m_Form.m_DoFillDataGridDochadzkaZiakov_Counter++;
 				if (m_Form.m_controlDochadzkaZiakov != null)
@@ -2292,14 +2292,14 @@ namespace agenda2
 				m_Form.m_DoFillDataGridDochadzkaZiakov_Counter--;
 				UpdateTriedyFilter();                
 			}
-			else if (m_currentlyShowing == 17)
+			else if (m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV)
 			{
 				if (m_Form.m_DoFillDataGridRegister_Counter == 0)
 				{
 					m_Form.m_RegisterZiakov.FillDataGridRegister();
 				}
 			}
-			else if ((m_currentlyShowing == 14) || (m_currentlyShowing == 5))
+			else if ((m_currentlyShowing == Const.CONST_SHOWING_PLATBY_STUDENTOV) || (m_currentlyShowing == Const.CONST_SHOWING_KRUZKY))
 			{
 				m_Form.m_KruzkyStudenti.FillDataGrid();
 			}
@@ -2311,7 +2311,7 @@ namespace agenda2
 			{
 				// In the grade view, the ID is looked up first as a class, then as a group, in the
 				// current year. If the same ID exists in both tables, the class wins.
-				if (m_currentlyShowing == 1)
+				if (m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY)
 				{
 					int aVybTriedaID =  GetSelectedTrieda();
 
@@ -2356,7 +2356,7 @@ namespace agenda2
 							m_DoFillDataGrid_Counter--;
 							UpdateTriedyFilterZnamky();
 							this.m_DoFillDataGrid_Counter++;
-							if ((m_currentlyShowing == 1) && (m_Form.HAO.m_controlZnamkyVysvedcenieDetail != null))
+							if ((m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY) && (m_Form.HAO.m_controlZnamkyVysvedcenieDetail != null))
 							{
 								m_Form.HAO.m_controlZnamkyVysvedcenieDetail.FillComboTriedaOdbor(aVybTriedaID);
 							}
@@ -2372,7 +2372,7 @@ namespace agenda2
 				}
 			}
 			// Focus goes back to the main grid so keyboard navigation continues there.
-			if ((m_currentlyShowing == 2) && (m_Form.HAO != null)) 
+			if ((m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_Form.HAO != null)) 
 			{
 				((Control)GetMainGrid()).Select();
 			}
@@ -2427,7 +2427,7 @@ namespace agenda2
 				// comboUcitelInitialized is false while the date is written, so
 				// comboUcitelZamestnany_ValueChanged ignores this change. It is set back
 				// afterwards.
-				if ((m_Form.m_currentGrid == 22) && (MC.comboUcitelInitialized))
+				if ((m_Form.m_currentGrid == Const.CONST_GRID_UCITEL) && (MC.comboUcitelInitialized))
 				{
 					MC.comboUcitelInitialized = false;
                     frmFilter.filterPodmienkaStudent pc = (frmFilter.filterPodmienkaStudent)fp.PodmienkaPodlaTypu(typeof(frmFilter.filterPodmienkaStudent));
@@ -2459,15 +2459,15 @@ namespace agenda2
             Janus.Windows.GridEX.GridEXFilterCondition filtrData = null;
             // Grids 50, 51 and 57 keep only commissions whose p_zaverecna, p_absolventska or
             // p_komisionalna flag is above 0. Other grids have no type condition.
-            if (m_currentGrid == 50)
+            if (m_currentGrid == Const.CONST_GRID_KOMISIA_ZAVER)
             {
                 filtrData = new Janus.Windows.GridEX.GridEXFilterCondition(GetMainGrid().RootTable.Columns["p_zaverecna"], Janus.Windows.GridEX.ConditionOperator.GreaterThan, 0);
             }
-            else if (m_currentGrid == 51)
+            else if (m_currentGrid == Const.CONST_GRID_KOMISIA_ABSOL)
             {
                 filtrData = new Janus.Windows.GridEX.GridEXFilterCondition(GetMainGrid().RootTable.Columns["p_absolventska"], Janus.Windows.GridEX.ConditionOperator.GreaterThan, 0);
             }
-			else if (m_currentGrid == 57)
+			else if (m_currentGrid == Const.CONST_GRID_KOMISIA_KOMISIONALNA_SKUSKA)
             {
                 filtrData = new Janus.Windows.GridEX.GridEXFilterCondition(GetMainGrid().RootTable.Columns["p_komisionalna"], Janus.Windows.GridEX.ConditionOperator.GreaterThan, 0);
             }
@@ -2511,9 +2511,9 @@ namespace agenda2
 		{
 			try
 			{
-                if (m_Form.m_currentlyShowing == 2)
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
                 {
-                    if ((m_Form.m_currentGrid == 2) || (m_Form.m_currentGrid == 63))
+                    if ((m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY) || (m_Form.m_currentGrid == Const.CONST_GRID_SKUPINA))
                     {
                         if (GetMainGrid().SelectedItems.Count > 0)
                         {
@@ -2521,14 +2521,14 @@ namespace agenda2
                             if (item.RowType == Janus.Windows.GridEX.RowType.Record)
                             {
                                 Janus.Windows.GridEX.GridEXRow row = item.GetRow();
-                                if (m_Form.m_currentGrid == 2)
+                                if (m_Form.m_currentGrid == Const.CONST_GRID_TRIEDY)
 								{
 									if (row.Cells["TriedaID"].Value is int)
 									{
 										return (int) row.Cells["TriedaID"].Value;
 									}
 								}
-								else if (m_Form.m_currentGrid == 63)
+								else if (m_Form.m_currentGrid == Const.CONST_GRID_SKUPINA)
 								{
 									if (row.Cells["SkupinaID"].Value is int)
 									{
@@ -2583,7 +2583,7 @@ namespace agenda2
 		{
 			try
 			{
-				if ((m_Form.m_currentlyShowing == 2) && (m_Form.m_currentGrid == 62))
+				if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) && (m_Form.m_currentGrid == Const.CONST_GRID_KNIZNICA_TYP))
 				{
 					if (GetMainGrid().SelectedItems.Count > 0)
 					{
@@ -2617,7 +2617,7 @@ namespace agenda2
 		
 		public int GetSelectedKruzok()
 		{	// vrati -1 ak nevyselectoval, alebo KruzokID
-			if (m_Form.m_currentlyShowing != 5)
+			if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_KRUZKY)
 			{
 				return -1;
 			}
@@ -2626,7 +2626,7 @@ namespace agenda2
 
 		public int GetSelectedPlatba()
 		{	// vrati -1 ak nevyselectoval, alebo PlatbaID
-			if (m_Form.m_currentlyShowing != 14)
+			if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_PLATBY_STUDENTOV)
 			{
 				return -1;
 			}
@@ -2639,7 +2639,7 @@ namespace agenda2
 		/// </summary>
 		public int GetSelectedKruzokOrPlatba()
 		{	// vrati -1 ak nevyselectoval, alebo KruzokID / PlatbaID
-			if ((m_Form.m_currentlyShowing != 5) && (m_Form.m_currentlyShowing != 14))
+			if ((m_Form.m_currentlyShowing != Const.CONST_SHOWING_KRUZKY) && (m_Form.m_currentlyShowing != Const.CONST_SHOWING_PLATBY_STUDENTOV))
 			{
 				return -1;
 			}
@@ -2680,7 +2680,7 @@ namespace agenda2
 		public void FillComboPohladyZnamky()
 		{
 			MC.comboPohlady.Items.Clear();
-			if (m_currentlyShowing != 1)
+			if (m_currentlyShowing != Const.CONST_SHOWING_ZNAMKY)
 			{
 				return;
 			}
@@ -2788,7 +2788,7 @@ namespace agenda2
                         {
 							GetMainGrid().CurrentTable.Groups[0].Expand();
 						}
-						else if (m_currentGrid == 49) 
+						else if (m_currentGrid == Const.CONST_GRID_PREHLAD_POCTU_ZIAKOV) 
 						{
 							GetMainGrid().ExpandGroups();
 						}
@@ -3310,7 +3310,7 @@ namespace agenda2
 				m_UserRights.MessageBoxNoRight(m_Form);
 				return;
 			}
-			if ((m_CurrentViewTable == "Student") || (m_currentGrid == 4))
+			if ((m_CurrentViewTable == "Student") || (m_currentGrid == Const.CONST_GRID_MATURITA))
 			{
 				ArrayList studenti = new ArrayList();
 				foreach (Janus.Windows.GridEX.GridEXSelectedItem item in GetMainGrid().SelectedItems)
@@ -3318,7 +3318,7 @@ namespace agenda2
 					if (item.RowType == Janus.Windows.GridEX.RowType.Record)
 					{
 						MainDataSet.StudentRow sr = null;
-						if (m_currentGrid == 4)
+						if (m_currentGrid == Const.CONST_GRID_MATURITA)
 						{
 							MainDataSet.MaturitaRow mr = (MainDataSet.MaturitaRow) ((DataRowView) item.GetRow().DataRow).Row;
 							sr = m_DataManag.FindStudentFromIDs(mr.StudentID, m_CurrentYear);
@@ -3520,11 +3520,11 @@ namespace agenda2
 			{
 				return;
 			}
-			if (m_currentlyShowing == 2)
+			if (m_currentlyShowing == Const.CONST_SHOWING_GRID)
 			{
 				// The date is stored in the Ucitel filter condition, then applied through
 				// btnFilter_Click. No date means hocikedy.
-				if (m_currentGrid == 22) // Učitelia
+				if (m_currentGrid == Const.CONST_GRID_UCITEL) // Učitelia
 				{
 					frmFilter.filterPodmienky fp = frmFilter.GetFilterPodmienky("Ucitel");
 					if (fp != null)
@@ -3559,16 +3559,16 @@ namespace agenda2
 					}
 					m_Form.HAO.btnFilter_Click(null, null);
 				}
-				else if (m_currentGrid == 27)
+				else if (m_currentGrid == Const.CONST_GRID_KOMISIA)
 				{
 					// The commission list is reloaded first, so the validity filter applies to
 					// fresh rows.
 					m_Form.ShowSimpleZoznam(@"Komisia");
 					UpdateKomisiaFilter();
 				}
-                else if ((m_currentGrid == 50)
-                    || (m_currentGrid == 51)
-                    || (m_currentGrid == 57))
+                else if ((m_currentGrid == Const.CONST_GRID_KOMISIA_ZAVER)
+                    || (m_currentGrid == Const.CONST_GRID_KOMISIA_ABSOL)
+                    || (m_currentGrid == Const.CONST_GRID_KOMISIA_KOMISIONALNA_SKUSKA))
                 {
                     m_Form.ShowSimpleZoznam(@"KomisiaZaverAbsol");
                     UpdateKomisiaFilter();

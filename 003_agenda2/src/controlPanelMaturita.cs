@@ -132,7 +132,7 @@ namespace agenda2
         {
             // Only grid 4 is handled. With any other grid the click does nothing, and no dialog
             // opens.
-            if (m_Form.m_currentGrid != 4) return;
+            if (m_Form.m_currentGrid != Const.CONST_GRID_MATURITA) return;
 
             frmMaturitnyFilter dlg = new frmMaturitnyFilter(m_Form);
             DialogResult dr = dlg.ShowDialog(this);
@@ -194,7 +194,7 @@ namespace agenda2
 
         private void btnMaturitnyFilterOznac_Click(object sender, System.EventArgs e)
         {
-            if (m_Form.m_currentGrid != 4) return;
+            if (m_Form.m_currentGrid != Const.CONST_GRID_MATURITA) return;
             if (!frmMaturitnyFilter.maturitaFilterAktivny) return;
 
             int n = m_Form.GetMainGrid().RowCount;

@@ -172,7 +172,7 @@ namespace agenda2
 		/// </summary>
 		public void StiahniAgendaInfo(bool ajStranku)
 		{
-			if (ajStranku && m_Form.m_StartPage != null && m_Form.m_currentlyShowing == 3)
+			if (ajStranku && m_Form.m_StartPage != null && m_Form.m_currentlyShowing == Const.CONST_SHOWING_START)
 				m_Form.m_StartPage.Show();
 			UpdateObsah();
 		}

@@ -255,7 +255,7 @@ namespace agenda2
         private void btnDetail_Click(object sender, EventArgs e)
         {
             m_Form.m_PlanVzdelavaciDetail.Detail();
-            if (m_Form.m_currentlyShowing == 16)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PLAN_VZDELAVACI_DETAIL)
                 m_Form.m_PlanVzdelavaciDetail.FillDataGridPlanVzdelavaci();
         }
 

@@ -163,8 +163,8 @@ namespace agenda2
 		{
 			m_Form.m_PlanVzdelavaciDetail.Detail();
 			// The main grid is refetched only while the main form is in that view and grid state.
-			if ((m_Form.m_currentlyShowing==2)
-				&& (m_Form.m_currentGrid==59))
+			if ((m_Form.m_currentlyShowing==Const.CONST_SHOWING_GRID)
+				&& (m_Form.m_currentGrid==Const.CONST_GRID_TEMATICKY_CELOK))
 				m_Form.GetMainGrid().Refetch();
 		}
 

@@ -120,7 +120,7 @@ namespace agenda2
 
 			// Views 18 and 20 use the founder layout: a school picker instead of a date, and no
 			// count columns.
-			bool jeZriadovatelsky = (m_Form.m_currentlyShowing == 18 || m_Form.m_currentlyShowing == 20);
+			bool jeZriadovatelsky = (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV);
 			comboDatum.Visible = !jeZriadovatelsky;
 			labelPlatnost.Visible = !jeZriadovatelsky;
 			comboSkola.Visible = jeZriadovatelsky;
@@ -218,11 +218,11 @@ namespace agenda2
 
                     // In views 18 and 20, items c and d always start unchecked, whatever was
                     // saved. This matches the refusal to check them in listPismena_ItemCheck.
-                    if (m_Form.m_currentlyShowing == 18 && pismeno.Pismeno == "c") 
+                    if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV && pismeno.Pismeno == "c") 
                     {
                         itm.Checked = false;
                     }
-                    else if (m_Form.m_currentlyShowing == 20 && pismeno.Pismeno == "d") 
+                    else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV && pismeno.Pismeno == "d") 
                     {
                         itm.Checked = false;
                     }
@@ -544,19 +544,19 @@ namespace agenda2
 
 		private void linkPopis_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			if (m_Form.m_currentlyShowing == 18) 
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV) 
 			{
 				MainTools.Tools.UkazStrankuPomocSkolyOrg(1213);
 			}
-			else if (m_Form.m_currentlyShowing == 17) 
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV) 
 			{
 				MainTools.Tools.UkazStrankuPomocSkolyOrg(1181);
 			}
-			else if (m_Form.m_currentlyShowing == 20) 
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV) 
 			{
                 MainTools.Tools.UkazStrankuPomocSkolyOrg(1278);
 			}
-			else if (m_Form.m_currentlyShowing == 19) 
+			else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV) 
 			{
                 MainTools.Tools.UkazStrankuPomocSkolyOrg(1276);
 			}
@@ -608,14 +608,14 @@ namespace agenda2
 			}
 			// Checking item c in view 18, or d in view 20, is reverted and the notice is shown.
 			if (pismeno.Pismeno == "c" && e.NewValue == CheckState.Checked && 
-			    m_Form.m_currentlyShowing == 18) 
+			    m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV) 
 			{
 				e.NewValue = CheckState.Unchecked;
 				evberaMessageBox.Show(this, "Rodné číslo sa z bezpečnostných dôvodov nikdy cez Internet neprenáša.", "evbeRa Agenda - Oznam");
 				return;
 			}
             if (pismeno.Pismeno == "d" && e.NewValue == CheckState.Checked &&
-                m_Form.m_currentlyShowing == 20)
+                m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                 e.NewValue = CheckState.Unchecked;
                 evberaMessageBox.Show(this, "Rodné číslo sa z bezpečnostných dôvodov nikdy cez Internet neprenáša.", "evbeRa Agenda - Oznam");
@@ -639,7 +639,7 @@ namespace agenda2
 		{
             // In views 18 and 20 the rows have only the letter and the description, so sub-items 1
             // and 2 don't exist.
-            if (m_Form.m_currentlyShowing == 18 || m_Form.m_currentlyShowing == 20)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_ZIAKOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZRIAD_REGISTER_UCITELOV)
             {
                return;
             }

@@ -250,7 +250,7 @@ namespace agenda2
 			{
 				checkVysvedcenieOpacneUvadzat.BackColor = Color.FromArgb(233, 238, 252);
 			}
-			if ( m_Form.m_currentlyShowing == 1 ) 
+			if ( m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY ) 
 			{
 				m_Form.m_ZnamkyDG.FillDataGrid();
 			}
@@ -273,7 +273,7 @@ namespace agenda2
 			{
 				checkVysvedcenieUpozornenia.BackColor = Color.FromArgb(233, 238, 252);
 			}
-			if ( m_Form.m_currentlyShowing == 1 ) 
+			if ( m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY ) 
 			{
 				m_Form.m_ZnamkyDG.FillDataGrid();
 			}
@@ -312,7 +312,7 @@ namespace agenda2
 
 		private void comboTriedaOdbor_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if ( m_Form.m_IsDataGridZnamky && (m_Form.m_currentlyShowing == 1) ) 
+			if ( m_Form.m_IsDataGridZnamky && (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY) ) 
 			{
 				if ( comboTriedaOdbor.Visible )
 				{

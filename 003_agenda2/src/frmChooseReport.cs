@@ -301,7 +301,7 @@ namespace agenda2 {
             // Pre-selects a subject from the main view. With view 2 and grid 9, the PredmetID cell
             // of the first selected record row is used. Any failure there, such as a missing cell
             // or a non-int value, is swallowed so the dialog still opens.
-            if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 9)
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_PREDMET)
             {
                 try
                 {
@@ -316,7 +316,7 @@ namespace agenda2 {
                 }
                 catch { } 
             }
-            else if (m_Form.m_currentlyShowing == 1 && m_Form.m_ZnamkyDG.SelectedPredmet != -1)
+            else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY && m_Form.m_ZnamkyDG.SelectedPredmet != -1)
             {
                 Klasifikacia.PredmetID = m_Form.m_ZnamkyDG.SelectedPredmet;
             }
@@ -377,7 +377,7 @@ namespace agenda2 {
              textSearch.Text = DEFAULT_SEARCH_STRING;
              textSearch.ForeColor = Color.Gray;
 
-             Tools.EvidujRunLog("Tlac start: " + m_Form.m_currentlyShowing + (m_Form.m_currentlyShowing == 2 ? ("->" + m_Form.m_currentGrid) : ""));
+             Tools.EvidujRunLog("Tlac start: " + m_Form.m_currentlyShowing + (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID ? ("->" + m_Form.m_currentGrid) : ""));
 
              if (MainForm.m_reg2013cached)
              {

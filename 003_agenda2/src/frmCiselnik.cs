@@ -262,11 +262,11 @@ namespace agenda2
 		public override void SetIDs()
 		{
 			base.SetIDs();
-			if (m_Form.m_currentGrid == 50)
+			if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA_ZAVER)
 				m_DataRow["p_zaverecna"] = 1;
-			else if (m_Form.m_currentGrid == 51)
+			else if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA_ABSOL)
 				m_DataRow["p_absolventska"] = 1;
-			else if (m_Form.m_currentGrid == 57)
+			else if (m_Form.m_currentGrid == Const.CONST_GRID_KOMISIA_KOMISIONALNA_SKUSKA)
 				m_DataRow["p_komisionalna"] = 1;
 		}
 	}

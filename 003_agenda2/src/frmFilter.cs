@@ -35,7 +35,7 @@ namespace agenda2
 			// the current grid are shown, and btnOK builds conditions only for the pages left in
 			// the control.
 			tabFiltre.TabPages.Clear();
-			if (m_Form.m_currentlyShowing == 2 
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID 
 				&& m_Form.CurrentGridMozeMatFilter())
 			{
 				filterPodmienky tmpFiltrovatPodmienky = (filterPodmienky) filterPodmienkyPreTabulku[m_Form.m_CurrentViewTable];
@@ -58,9 +58,9 @@ namespace agenda2
 
 				// The date tab is offered only for these grids. Pupil wording is the default, and
 				// only the staff table changes the labels.
-				if (m_Form.m_currentGrid == 1
-					|| m_Form.m_currentGrid == 3
-					|| m_Form.m_currentGrid == 22)
+				if (m_Form.m_currentGrid == Const.CONST_GRID_STUDENT
+					|| m_Form.m_currentGrid == Const.CONST_GRID_VYSVEDCENIA
+					|| m_Form.m_currentGrid == Const.CONST_GRID_UCITEL)
 				{
 					filterPodmienkaStudent tmpPodmStudent = null;
 

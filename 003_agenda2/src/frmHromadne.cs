@@ -725,12 +725,12 @@ namespace agenda2
                 // These view and grid codes mark screens whose rows hold a StudentID rather than
                 // student rows. Selections are mapped back to the student rows of the current
                 // year, so the operation changes the real records.
-                if ((m_Form.m_currentlyShowing == 11 || m_Form.m_currentlyShowing == 17) ||
-                    (m_Form.m_currentlyShowing == 2 && (m_Form.m_currentGrid == 4
-                        || m_Form.m_currentGrid == 45 
-                        || m_Form.m_currentGrid == 46 
-                        || m_Form.m_currentGrid == 52 
-                        || m_Form.m_currentGrid == 60))
+                if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV || m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_ZIAKOV) ||
+                    (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && (m_Form.m_currentGrid == Const.CONST_GRID_MATURITA
+                        || m_Form.m_currentGrid == Const.CONST_GRID_ABSOLVENTSKA_SKUSKA 
+                        || m_Form.m_currentGrid == Const.CONST_GRID_ZAVERECNA_SKUSKA 
+                        || m_Form.m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH 
+                        || m_Form.m_currentGrid == Const.CONST_GRID_VCELICKA))
                 )
                 {
                     if (tabulka == "Student")
@@ -768,7 +768,7 @@ namespace agenda2
                 }
                 // The teacher branch runs only when the student branch did not finish the job. The
                 // hotovo flag stops the general fallbacks below from adding rows a second time.
-                if (!hotovo && (m_Form.m_currentlyShowing == 19 || (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 22)))
+                if (!hotovo && (m_Form.m_currentlyShowing == Const.CONST_SHOWING_REGISTER_UCITELOV || (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_UCITEL)))
                 {
                     if (tabulka == "Ucitel")
                     {
@@ -819,7 +819,7 @@ namespace agenda2
                             }
                         }
                     }
-                    else if (m_Form.m_currentlyShowing == 1 && tabulka == "Student")
+                    else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY && tabulka == "Student")
                     {
                         // On the grades view the selection is ignored, and every student in the
                         // grades table is taken. Rows whose StudentID, year and copy number cannot

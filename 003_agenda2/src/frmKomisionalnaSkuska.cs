@@ -84,7 +84,7 @@ namespace agenda2
             radioPolrok2.CheckedChanged += new EventHandler(radioPolrok_CheckedChanged);
             // The "OK and New" button is offered only when the main form shows this specific view
             // and grid.
-            if (m_Form.m_currentlyShowing != 2 || m_Form.m_currentGrid != 56)
+            if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID || m_Form.m_currentGrid != Const.CONST_GRID_KOMISIONALNA_SKUSKA)
             {
                 btnOKAndNew.Visible = false;
             }

@@ -339,7 +339,7 @@ public override void SetBindings()
 
   numPocetRokov.Value = pocetRokov;
 
-  if (m_Form.m_currentlyShowing != 2)  
+  if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)  
     btnOKAndNew.Visible = false;
   
   // Only the exact text "1" hides the programme; empty or any other value keeps it shown.

@@ -836,7 +836,7 @@ namespace agenda2
         {
           // Ignore tells the caller to use the old search method. It is returned only when
           // m_currentlyShowing is 2 and the main grid has a root table.
-          if (m_Form.HAO != null && m_Form.HAO.MainGrid != null && m_Form.HAO.MainGrid.RootTable != null && m_Form.m_currentlyShowing == 2)
+          if (m_Form.HAO != null && m_Form.HAO.MainGrid != null && m_Form.HAO.MainGrid.RootTable != null && m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID)
           {
             DialogResult = DialogResult.Ignore;
             Close();

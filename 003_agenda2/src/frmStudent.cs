@@ -822,7 +822,7 @@ namespace agenda2
                     GetTab("tabVysved").Visible = false;
                 }
                 TrySelectTab("tabZakladne");
-                if (m_Form.m_currentlyShowing == 7) {
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY) {
                     m_DataRow["PrimackyVysledok"] = 1;
                 }
                 editPriezvisko.Focus();
@@ -887,7 +887,7 @@ namespace agenda2
             m_DataRow["bUplatnujePoukaz"] = false;
             m_DataRow["bChodiNaKruzok"] = false;
             // On the Prijímačky screen the new pupil is an applicant before any control is bound to the row
-            m_DataRow["PrimackyVysledok"] = (int)(m_Form.m_currentlyShowing == 7 ? 1 : 0);
+            m_DataRow["PrimackyVysledok"] = (int)(m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY ? 1 : 0);
 
             dataview = new DataView(m_Form.m_DataManag.GetDataTable("Vysvedcenie"));
             m_DataRowVysved = dataview.AddNew();
@@ -1340,22 +1340,22 @@ namespace agenda2
             SetBindings();
             if (m_bNew) {
                 TrySelectTab("tabZakladne");
-                if (m_Form.m_currentlyShowing == 7) {
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY) {
                     m_DataRow["PrimackyVysledok"] = 1;
                     TrySelectTab("tabPrimacky");
                 }
             } else {
                 // doc, zn, vysv, mat, archiv, prijim
-                if ((m_Form.m_currentlyShowing == 2 && (m_Form.m_currentGrid == 4 || m_Form.m_currentGrid == 52)) ||
-                    m_Form.m_currentlyShowing == 11) {
+                if ((m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && (m_Form.m_currentGrid == Const.CONST_GRID_MATURITA || m_Form.m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH)) ||
+                    m_Form.m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV) {
                     // The Maturita tab is selected in Load, because selecting it here, before the
                     // form is shown, does not keep.
                     m_onLoadSelectTab = "tabMaturity";
-                } else if (m_Form.m_currentlyShowing == 7) {
+                } else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_PRIMACKY) {
                     TrySelectTab("tabPrimacky");
-                } else if (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 3) {
+                } else if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_VYSVEDCENIA) {
                     TrySelectTab("tabVysved");
-                } else if (m_Form.m_currentlyShowing != 5) {
+                } else if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_KRUZKY) {
                     superTab.SelectedTab = GetTab("tabZakladne");
                 }
             }
@@ -1594,13 +1594,13 @@ namespace agenda2
 			bool bForceMaturity = false;
 			// When opened from grid 11, or from grid 2 with sub-grid 52, only the Maturita tab is
 			// offered and renaming is blocked.
-			if (m_Form.m_currentlyShowing == 11 ||
-                (m_Form.m_currentlyShowing == 2 && m_Form.m_currentGrid == 52)) {
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_MATURITA_PRIRADENIE_PREDMETOV ||
+                (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID && m_Form.m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH)) {
                 bForceMaturity = true;
                 m_bButtonZmenMenoPovolit = false;
             }
-            if (m_Form.m_currentlyShowing == 2) {
-                if (m_Form.m_currentGrid == 4 || m_Form.m_currentGrid == 52) {
+            if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_GRID) {
+                if (m_Form.m_currentGrid == Const.CONST_GRID_MATURITA || m_Form.m_currentGrid == Const.CONST_GRID_MATURITNY_ROZVRH) {
                     m_bButtonZmenMenoPovolit = false;
 
 
@@ -1613,7 +1613,7 @@ namespace agenda2
 			}
 
 			bool bForceData = false;
-			if (m_Form.m_currentlyShowing == 1 ) {
+			if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY ) {
                 bForceData = true;
 			}
 
@@ -1622,7 +1622,7 @@ namespace agenda2
 			if (bForceData) {
                 m_bButtonZmenMenoPovolit = false;
                 AddTab("zakladne");
-                if (m_Form.m_currentlyShowing == 1 && m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.ALL)) {
+                if (m_Form.m_currentlyShowing == Const.CONST_SHOWING_ZNAMKY && m_Form.m_UserRights.HasBasicRight(UserRights.RightTypes.ALL)) {
                     AddTab("vysved");
                 }
                 btnOKAndNew.Visible = false;

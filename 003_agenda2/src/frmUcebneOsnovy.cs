@@ -344,7 +344,7 @@ namespace agenda2
       checkTrieda.Checked = (m_DataRow["TriedaID"] != DBNull.Value);
 
       // The "OK and New" button stays visible only when the main form's m_currentlyShowing is 2.
-      if (m_Form.m_currentlyShowing != 2)
+      if (m_Form.m_currentlyShowing != Const.CONST_SHOWING_GRID)
         btnOKAndNew.Visible = false;
 
       // Runs after the check boxes are set from the row, so the enabled state matches the loaded
