@@ -373,19 +373,19 @@ namespace agenda2
 			bool rowIndicator = false;
 			bool iconColumn = true;
 
-			// These grid numbers never get an icon column.
+			// These grids never get an icon column.
 			switch (m_currentGrid) {
-				case 10:
-				case 11:
-				case 13:
-				case 15:
-				case 16:
-				case 17:
-				case 18:
-				case 19:
-				case 62:
-				case 64:
-				case 65:
+				case Const.CONST_GRID_STAT:
+				case Const.CONST_GRID_TITUL:
+				case Const.CONST_GRID_NARODNOST:
+				case Const.CONST_GRID_INVENTAR_TYP:
+				case Const.CONST_GRID_VSEOB:
+				case Const.CONST_GRID_POHLAVIE:
+				case Const.CONST_GRID_KRAJ:
+				case Const.CONST_GRID_OKRES:
+				case Const.CONST_GRID_KNIZNICA_TYP:
+				case Const.CONST_GRID_DOVOD_PRERUSENIA:
+				case Const.CONST_GRID_ODDELENIE:
 					iconColumn = false;
 					break;
 
