@@ -60,12 +60,11 @@ namespace agenda2
                 //prispech
                 Dictionary<String, String> dictProspech = new Dictionary<String, String>();
                 // Keys are the long result texts in both genders; values are the column suffixes,
-                // so "prospel" and "prospela" land in the same column. Only "neprospel" and
-                // "neprospela" keep separate columns.
+                // so "prospel" and "prospela" land in the same column.
                 dictProspech["prospel"] = "prospel";
                 dictProspech["prospela"] = "prospel";
                 dictProspech["neprospel"] = "neprospel";
-                dictProspech["neprospela"] = "neprospela";
+                dictProspech["neprospela"] = "neprospel";
                 dictProspech["neklasifikovaný"] = "neklasifikovany";
                 dictProspech["neklasifikovaná"] = "neklasifikovany";
                 dictProspech["prospel veľmi dobre"] = "prospel_velmi_dobre";

@@ -658,6 +658,12 @@ public class DataSuboryTests
 			var r = Enumerable.Range(0, g.RowCount).Select(i => g.GetRow(i)).Single(x => x.RowType == RowType.Record);
 			Assert.Equal(new object[] { 4, 2, 1 }, new[] { "p_rocnik", "p_pocet_ziakov", "p_pocet_tried" }.Select(k => r.Cells[k].Value).ToArray());
 		}
+
+		// neprospel aj neprospela sa rátajú v jednom stĺpci
+		foreach (DataRow v in a.Form.GetDataSet().Vysvedcenie.Rows)
+			v["p_prospech_2"] = a.Form.GetDataSet().Student.Select("StudentID = " + v["StudentID"])[0]["p_priezvisko"].Equals("Kováčová") ? "neprospela" : "neprospel";
+		a.Form.m_DataProp.FillRocnikStatistika(false);
+		Assert.Equal(2, a.Form.GetDataSet().Tables["RocnikStatistika"].Select("p_polrok = 2").Single()["p_prospech_neprospel"]);
 	}
 
 	/// <summary>Výkaz cestovného zapíše súbor podľa šablóny ciselniky/cestovne_priloha1.xml so žiakmi školy.</summary>
