@@ -715,10 +715,9 @@ namespace agenda2
 
                         if (capacity <= 0 || capacity > actual_count)
                         {
-                            // max_count == 0 also lets a later group with 0 pupils win over an
-                            // earlier one, so among empty groups the last one in name order is
-                            // picked first.
-                            if (max_count == 0 || max_count > actual_count)
+                            // On a tie the earlier group keeps the pupil, so among empty groups
+                            // the first one in name order is picked first.
+                            if (max_skupina == 0 || max_count > actual_count)
                             {
                                 max_skupina = zz;
                                 max_count = actual_count;
