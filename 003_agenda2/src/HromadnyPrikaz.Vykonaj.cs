@@ -1447,6 +1447,7 @@ namespace agenda2
                             else
                             {
                                 mrFull.SetProp("p_skupina_" + koncovka, id);
+                                mrFull.SaveStringExtraItems();
                             }
                         }                        
                     }
@@ -3633,8 +3634,8 @@ namespace agenda2
                      this.name == "PriradMaturitnyTermin")
 			{
 				frm.m_Form.m_DataManag.Update("Maturita");
-                // StudentProperty is saved too, though the graduation commands shown do not write
-                // it.
+                // StudentProperty is saved too: it holds subject slots 6, 7 and d3, which some of
+                // these commands write.
                 frm.m_Form.m_DataManag.Update("StudentProperty");
 			}
             else if (this.name == "PridajArchivZaznam" || this.name == "NastavCisloTlaciva")

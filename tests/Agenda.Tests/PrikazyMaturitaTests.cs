@@ -338,6 +338,51 @@ public class PrikazyMaturitaTests
 			Riadky(a).Take(3).Select(r => string.Join("|", new[] { "Priezvisko", "Meno", "Trieda", m, "PocetPredmetov" }.Select(k => r.Cells[k].Text))));
 	}
 
+	/// <summary>Hromadné rozdelenie maturantov z M do dvoch skupín predmetu (bez učebne): každý do inej skupiny, aj keď má
+	/// Kováčová M až na 6. mieste (to sa ukladá vo vlastnostiach žiaka).</summary>
+	[Fact]
+	public void MaturitneSkupinySaRozdeliaRovnomerne()
+	{
+		using var a = Maturanti(true);
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		VyberRiadok(a, "p_priezvisko", "Kováčová");
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmStudent s)) return false;
+			s.TrySelectTab("tabMaturity");
+			var predmety = (MultiColumnCombo[])Pole(Vsetky(s).OfType<controlTabMaturita>().Single(), "m_predmety");
+			Vyber(predmety[0], "SJL");
+			Vyber(predmety[5], "M");
+			return Klikni(s, "OK");
+		});
+		Prikaz(a, "ItemEdit");
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemMaturitnaSkupina"));
+		foreach (string kod in new[] { "01", "02" })
+		{
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is frmMaturitnaSkupina d)) return false;
+				Zapis((Control)Pole(d, "editKod"), kod);
+				Zapis((Control)Pole(d, "editNazov"), "Skupina " + kod);
+				Vyber((MultiColumnCombo)Pole(d, "comboPredmet"), "M");
+				return Klikni(d, "OK");
+			});
+			Prikaz(a, "ItemNew");
+		}
+		Assert.True(a.Form.HLP.MainBarSelectItem("ItemZoznam"));
+		var g = a.Form.GetMainGrid();
+		g.SelectedItems.Clear();
+		foreach (int i in Enumerable.Range(0, g.RowCount).Where(i => g.GetRow(i).RowType == RowType.Record)) g.SelectedItems.Add(i);
+		a.Hlasenia.Clear();
+		Hromadne(a, "Maturita", "PriradMaturitneSkupiny", "comboData", "M");
+		Assert.Contains(a.Hlasenia, h => h.Contains("Dáta boli úspešne zmenené pre 2 položky."));
+		string novak = Sql(a, "SELECT p_skupina_1 FROM Maturita WHERE StudentID=" + Id(a, "Novák")).Rows[0][0].ToString();
+		string kovacova = Sql(a, "SELECT data FROM StudentProperty WHERE Property='MaturitaExtra' AND StudentID=" + Id(a, "Kováčová")).Rows
+			.Cast<DataRow>().Select(r => r[0].ToString().Split(new[] { "{;}" }, StringSplitOptions.None).Single(x => x.StartsWith("6;")).Split(';')[14]).SingleOrDefault();
+		Assert.Equal(Sql(a, "SELECT MaturitnaSkupinaID FROM MaturitnaSkupina ORDER BY p_nazov").Rows.Cast<DataRow>().Select(r => r[0].ToString()),
+			new[] { novak, kovacova }.OrderBy(x => x));
+	}
+
 	/// <summary>Synchronizácia so súborom programu na tvorbu rozvrhov: jeho trieda a učiteľ, ktoré v programe nie sú,
 	/// sa pridajú, a súbor potom dostane triedy a učiteľov programu.</summary>
 	[Fact]
