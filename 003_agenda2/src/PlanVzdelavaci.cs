@@ -427,7 +427,11 @@ namespace agenda2 {
             PlanPredmet planpredmetVolnychHodin = null;
             if (p_master_plan != null) {
                 // The master's PlanPredmet objects are shared, not copied, so the hour changes
-                // below alter the master's objects. Calling this again applies them again.
+                // below alter the master's objects. A later run therefore starts from a master
+                // built anew, so the changes are not applied twice.
+                if (p_predmety_planu != null) {
+                    p_master_plan = new PlanVzdelavaci(m_Form, p_master_plan.m_dataRow);
+                }
                 ArrayList pred = p_master_plan.PlanPredmety;
                 foreach (PlanPredmet pp in pred) {
                     novyZoznam.Add(pp);
@@ -456,6 +460,10 @@ namespace agenda2 {
                             planpredmetVolnychHodin.OdpocitajHodiny(pp);
                         }
                         PlanPredmet povodca = pp.Povodca;
+                        if (povodca != null && p_master_plan != null) {
+                            // The replaced row is taken from the master's current list by its id.
+                            povodca = p_master_plan.GetPlanPredmet(povodca.PlanPredmetID) ?? povodca;
+                        }
                         if (povodca != null) {
                             // A replacement goes right after the row it replaces. If that row is
                             // not in the list, IndexOf gives -1 and the new row goes to index 0.

@@ -158,6 +158,33 @@ public class ObrazovkyEvidencieTests
 		Assert.Equal(new[] { "4" }, Sql(a, "SELECT p_pocet_rokov FROM PlanVzdelavaci WHERE PlanVzdelavaciID>=30000"));
 	}
 
+	/// <summary>Plán odvodený z plánu s 4 disponibilnými hodinami a s pridaným predmetom za 1 hodinu: po uložení (nový prepočet) ostanú 3.</summary>
+	[Fact]
+	public void PlanSMastromPoUlozeni()
+	{
+		using var a = AgendaStart.Spusti(false);
+		var ds = a.Form.GetDataSet();
+		void Predmet(int id, string predmety, string hodiny)
+		{
+			var r = ds.PlanPredmet.NewPlanPredmetRow();
+			r.PlanPredmetID = id; r.p_predmety = predmety; r.p_hodiny = hodiny;
+			ds.PlanPredmet.AddPlanPredmetRow(r);
+		}
+		Predmet(900001, "4;", "-1,4;");
+		Predmet(900002, "3;jk", "-1,1;");
+		var master = ds.PlanVzdelavaci.NewPlanVzdelavaciRow();
+		master.PlanVzdelavaciID = 900010; master.p_predmety_zmeny = "+,900001";
+		ds.PlanVzdelavaci.AddPlanVzdelavaciRow(master);
+		var plan = ds.PlanVzdelavaci.NewPlanVzdelavaciRow();
+		plan.PlanVzdelavaciID = 900011; plan.p_master_plan = 900010; plan.p_predmety_zmeny = "+,900002";
+		ds.PlanVzdelavaci.AddPlanVzdelavaciRow(plan);
+
+		var pv = new PlanVzdelavaci(a.Form, plan);
+		Assert.Equal(3, pv.GetPlanPredmet(900001).GetHodiny(-1));
+		pv.Save();
+		Assert.Equal(3, pv.GetPlanPredmet(900001).GetHodiny(-1));
+	}
+
 	/// <summary>Činnosti učiteľov: hodiny učiteľa v činnosti (stĺpec jeho skratky) zapísané do mriežky sa uložia, zmenia a prázdne zmažú.</summary>
 	[Fact]
 	public void CinnostUcitel()
