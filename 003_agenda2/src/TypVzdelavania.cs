@@ -243,9 +243,9 @@ namespace agenda2 {
         /// dropped, and a repeated key throws from Hashtable.Add.
         /// </summary>
         public SpecialnePredmety(string p_specialne_predmety) {
-            // With null input the table stays null, and GetSaveString would then fail.
+            // With null input the table stays empty, and GetSaveString returns "".
+            m_specialne_predmety = new Hashtable();
             if (p_specialne_predmety != null) {
-                m_specialne_predmety = new Hashtable();
                 string[] arr = p_specialne_predmety.Split(';');
                 foreach (string line in arr) {
                     if (line.Length == 0) continue;

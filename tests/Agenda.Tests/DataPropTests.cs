@@ -60,4 +60,11 @@ public class DataPropTests
 	{
 		Assert.Equal("žiak s mentálnym postihnutím", new DruhPostihnutia("MP; žiak s mentálnym postihnutím").ToString());
 	}
+
+	/// <summary>Špeciálne predmety z prázdneho poľa (null) sa uložia ako prázdny text.</summary>
+	[Fact]
+	public void SpecialnePredmetyZPrazdnehoPola()
+	{
+		Assert.Equal("", new SpecialnePredmety(null).GetSaveString());
+	}
 }
