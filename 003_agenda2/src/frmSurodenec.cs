@@ -350,6 +350,7 @@ namespace agenda2
             {
                 radioZiakSkoly.Checked = value.JeZoSkoly;
                 radioZiakMimoSkoly.Checked = !value.JeZoSkoly;
+                comboBoxStudent.SelectedValue = value.StudentID;
                 editMeno.Text = value.Meno;
                 if (value.Pohlavie == 0)
                 {

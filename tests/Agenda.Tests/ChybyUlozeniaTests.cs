@@ -301,6 +301,18 @@ public class ChybyUlozeniaTests
 		Assert.All(ZDatabazy(a, "StudentGlobal", ""), r => Assert.Equal("", r["p_surodenci"].ToString()));
 	}
 
+	/// <summary>Dialóg súrodenca s uloženým súrodencom, žiakom školy: zoznam žiakov ukáže tohto žiaka a dialóg ho vráti.</summary>
+	[Fact]
+	public void SurodenecZiakSkolySaVDialoguUkaze()
+	{
+		using var a = AgendaStart.Spusti(true, registrovany: true);
+		DataSuboryTests.TriedaAZiaci(a, "1.A", 1);
+		int id = (int)a.Form.GetDataSet().Student.Select("p_priezvisko = 'Kováčová'")[0]["StudentID"];
+		using var d = new frmSurodenec(a.Form);
+		d.Data = new Surodenec(id, "Jana Kováčová", 0, 2);
+		Assert.Equal(id, d.Data.StudentID);
+	}
+
 	private static void VyberRiadok(AgendaStart a, string stlpec, object hodnota)
 	{
 		var g = a.Form.GetMainGrid();
