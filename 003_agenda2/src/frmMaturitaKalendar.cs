@@ -961,14 +961,14 @@ namespace agenda2
                                                 // The first committee name is appended under the
                                                 // title line. For a shared entry, any later name is
                                                 // inserted directly under the title, after the text
-                                                // is first cut at its second line break.
+                                                // is first cut before its From/To lines.
                                                 if (!konflikt.Text.Contains("\r\n"))
                                                     konflikt.Text = konflikt.Text + "\r\n" + komisia["Nazov"].ToString() + vynimkaPopis;
                                                 else
                                                     if (skratkaKey != null)
                                                     {
                                                         int pocKomHodnota = konflikt.Text.IndexOf("\r\n");
-                                                        int endKomHodnota = konflikt.Text.IndexOf("\r\n", pocKomHodnota + 2);
+                                                        int endKomHodnota = konflikt.Text.IndexOf("\r\nOd: ", pocKomHodnota);
                                                         if (endKomHodnota > 0)
                                                             konflikt.Text = konflikt.Text.Substring(0, endKomHodnota);
                                                         konflikt.Text = konflikt.Text.Substring(0, pocKomHodnota) + "\r\n" + 

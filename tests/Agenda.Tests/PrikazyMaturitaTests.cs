@@ -149,6 +149,43 @@ public class PrikazyMaturitaTests
 			bloky.Select(b => string.Join("|", b.Replace("\r", "").Split('\n').Take(1).Concat(b.Replace("\r", "").Split('\n').Skip(1).OrderBy(x => x)))));
 	}
 
+	/// <summary>Kalendár po učebniach: prestávka troch komisií predmetu M v tej istej učebni a čase je jeden blok s menami všetkých troch.</summary>
+	[Fact]
+	public void KalendarPrestavkaTrochKomisiiVJednejUcebni()
+	{
+		using var a = Maturanti();
+		foreach (string nazov in new[] { "KM2", "KM3" })
+		{
+			a.Odpovedz = Raz(f =>
+			{
+				if (!(f is frmKomisia k)) return false;
+				Zapis((Control)Pole(k, "editPopis"), "Komisia " + nazov);
+				Zapis((Control)Pole(k, "editNazov"), nazov);
+				Vyber((MultiColumnCombo)Pole(k, "comboPredmet"), "M");
+				return Klikni(k, "OK");
+			});
+			Assert.True(a.Form.HLP.MainBarSelectItem("ItemKomisia"));
+			Prikaz(a, "ItemNew");
+		}
+		var komisie = a.Form.GetDataSet().Komisia.Rows.Cast<DataRow>().Select(r => (int)r["KomisiaID"]).ToArray();
+		string[] prestavky = null;
+		a.Odpovedz = Raz(f =>
+		{
+			if (!(f is frmMaturitaKalendar k)) return false;
+			int termin = (int)typeof(frmMaturitaKalendar).GetField("m_termin", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(k);
+			File.WriteAllText(MainTools.Tools.GetDBDirectoryMU() + "maturitny_rozpis_vynimky_2017_" + termin + ".xml", "<MaturitnyRozpisVynimky>"
+				+ string.Concat(komisie.Select(id => "<vynimka od=\"2018-05-16 10:00:00\" do=\"2018-05-16 11:00:00\" komisia=\"" + id + "\" />")) + "</MaturitnyRozpisVynimky>");
+			typeof(frmMaturitaKalendar).GetMethod("InitKalendar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(bool), typeof(bool), typeof(bool) }, null)
+				.Invoke(k, new object[] { true, true, false });
+			var kal = (Janus.Windows.Schedule.Schedule)Pole(k, "kalendar");
+			prestavky = kal.Appointments.Cast<Janus.Windows.Schedule.ScheduleAppointment>().Where(x => x.Text.StartsWith("Prestávka")).Select(x => x.Text).ToArray();
+			return false;
+		});
+		Prikaz(a, "MaturitaKalendar");
+		Assert.Single(prestavky);
+		Assert.Equal(new[] { "KM", "KM2", "KM3" }, prestavky[0].Replace("\r", "").Split('\n').Skip(1).OrderBy(x => x));
+	}
+
 	/// <summary>Hotový rozpis sa posunie o týždeň do budúcnosti (celý rozpis).</summary>
 	[Fact]
 	public void RozpisSaPosunieOTyzden()
