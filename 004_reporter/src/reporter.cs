@@ -169,8 +169,9 @@ namespace reporter
 				linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
 			}
 
-			// Tells background loops to stop when the control is disposed.
+			// Tells background loops to stop when the control is disposed, a paused one too.
 			threadDie = true;
+			pauseEvent.Set();
 			if( disposing )
 			{
 				if( components != null )
@@ -955,10 +956,23 @@ namespace reporter
 
 		public void parsujSubor() 
 		{
-			// Clear the cancel and pause flags from a previous run before the new thread starts.
+			// Clear the cancel and pause flags from a previous run before the new thread starts. A run
+			// left paused by the back button was told to stop there; its threads end before the flags clear.
+			if (parseThread != null)
+			{
+				parseThread.Join();
+			}
+			if (executeThreads != null)
+			{
+				foreach (Thread t in executeThreads)
+				{
+					t.Join();
+				}
+			}
 			executeThreads = null;
 			threadDie = false;
 			isPaused = false;
+			pauseEvent.Set();
 			parseThread = new Thread(new ThreadStart(threadParsujSubor));
 			parseThread.Start();
 
@@ -1268,6 +1282,9 @@ namespace reporter
 
 		private void naspatZGenerovania()
 		{
+			// Back is enabled only while a run is paused: that run is stopped, and woken so it sees it.
+			threadDie = true;
+			pauseEvent.Set();
 			vykazPanel.Visible = true;
 			progressPanel.Visible = false;
 			dalejBtn1.Enabled = false;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -212,6 +213,44 @@ public class ReporterTests
 		{
 			Directory.Delete(dir, true);
 			// without MONO_IOMAP the reporter's backslash paths are plain file names beside dir
+			foreach (string f in new[] { ulozeny, dir + "\\temp\\vykazylog.txt" })
+				if (f != null && File.Exists(f))
+					File.Delete(f);
+		}
+	}
+
+	[Fact]
+	public void Reporter_PoPozastaveniNaspatANovomVykazeBehDobehne()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "reporter-test-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Path.Combine(dir, "vykazy"));
+		Directory.CreateDirectory(Path.Combine(dir, "temp"));
+		Reporter rep = new Reporter();
+		try
+		{
+			string sablona = Path.Combine(dir, "vykazy", "sablona.xls");
+			File.WriteAllBytes(sablona, Xls(new[] { "A1", "#select count from student where rocnik = 1" }));
+			typeof(Reporter).GetField("workingDir", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(rep, dir);
+			rep.getData = GetData;
+			rep.closeWindow = () => { };
+			rep.setFileName(sablona);
+			rep.parsujSubor();
+			Thread prvy = rep.parseThread;
+			// Pozastav, then Naspäť (enabled while paused), then the next report
+			foreach (string klik in new[] { "pauseBtn_Click", "naspatBtn2_Click_1" })
+				typeof(Reporter).GetMethod(klik, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rep, new object[] { null, EventArgs.Empty });
+			rep.parsujSubor();
+
+			Assert.True(rep.parseThread.Join(30000), "the new run hangs");
+			Assert.False(prvy.IsAlive);
+		}
+		finally
+		{
+			rep.threadDie = true;
+			rep.pauseEvent.Set();
+			rep.parseThread.Join();
+			string ulozeny = (string)typeof(Reporter).GetField("saveFileName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rep);
+			Directory.Delete(dir, true);
 			foreach (string f in new[] { ulozeny, dir + "\\temp\\vykazylog.txt" })
 				if (f != null && File.Exists(f))
 					File.Delete(f);
