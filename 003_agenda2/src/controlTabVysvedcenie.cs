@@ -400,7 +400,6 @@ namespace agenda2
 			int subjects = ( r.Table.Columns.Count - 2 ) / 2;
 			chartVysvedcenia.OpenData(SoftwareFX.ChartFX.Lite.COD.Values, 2, subjects);
 			chartVysvedcenia.Value[1,0] = 10.0;
-			chartVysvedcenia.CloseData(SoftwareFX.ChartFX.Lite.COD.Values);
 
 			for(int i=0;i<subjects;i++)
 			{
@@ -415,6 +414,7 @@ namespace agenda2
 				for(int j=0;j<2;j++)
 					chartVysvedcenia.Value[j,i] = Tools.StrToDouble(r[2*i+3+j].ToString(), 0.0);
 			}
+			chartVysvedcenia.CloseData(SoftwareFX.ChartFX.Lite.COD.Values);
 		}
 		public void ShowTabVysvedcenie()
 		{
