@@ -836,9 +836,6 @@ namespace agenda2
 
 							PrintReport pr = PrintReport.LoadReport(f);
 							m_Form.m_DataProp.m_Filter = pr.Filter;
-							// The second assignment replaces the first, so m_Filter ends up
-							// holding pr.Check.
-							m_Form.m_DataProp.m_Filter = pr.Check;
 
 							m_Form.m_DataProp.FillReportTable(pr.BaseTable, true);
 							

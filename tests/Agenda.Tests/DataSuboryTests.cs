@@ -732,6 +732,29 @@ public class DataSuboryTests
 		Assert.True(File.Exists(Path.Combine(www, "index.html")));
 	}
 
+	/// <summary>Graf uloženej zostavy s filtrom (iba 2. stupeň) aj kontrolou v šablóne WWW stránok: tabuľku grafu,
+	/// ktorú potom číta aj {for:}, plní filter zostavy, teda bez žiakov 1.A.</summary>
+	[Fact]
+	public void WwwStrankyGrafSFiltromZostavy()
+	{
+		using var a = Spusti();
+		TriedaAZiaci(a, "1.A", 1);
+		string html = Path.Combine(a.Dir, "html");
+		var graf = new agenda2.Graph();
+		new PrintReport("Grafy", "RokyStudenta", "Graf", "Žiaci", graf.SaveArchive(), "filterKatalog2stupen", "checkTlacPoukazy", "", "graph_test.xml", "graph_test.xml", "", DateTime.Now, "", 1, false, 0, "", "", false, true, false, null, "", "", "", true, true, -1, -1, null)
+			.SaveReport(new FileInfo(Path.Combine(html, "graph_test.xml")));
+		File.WriteAllText(Path.Combine(html, "index.html"), "{graph:200x100;graph_test.xml}{for:RokyStudenta}<li>x</li>{endfor}{ascfooter}");
+		a.Odpovedz = Raz(f =>
+			f is evberaMessageBox e ? Klikni(e, "Áno") :
+			f is frmHTMLExport h ? Klikni(h, "Vytvoriť HTML stránky") :
+			f.GetType().Name == "MessageBoxForm" && Klikni(f, "No"));
+		Prikaz(a, "HTML");
+		a.Odpovedz = null;
+		string stranka = File.ReadAllText(Path.Combine(html, "out", "index.html"), System.Text.Encoding.GetEncoding("windows-1250"));
+		Assert.Contains("<img src=\"graph_test_200x100.jpg\"", stranka);
+		Assert.Equal(0, stranka.Split(new[] { "<li>" }, StringSplitOptions.None).Length - 1);
+	}
+
 	/// <summary>Štatistiky o vzdelávacích poukazoch sa uložia do HTML súboru (šablóna web/index_vydpos.html)
 	/// s údajmi školy a prijatým poukazom; školský rok poukazov 2013/2014 (MainForm.m_vzdelavaciePoukazyRok).</summary>
 	[Fact]
